@@ -1,0 +1,11 @@
+namespace Calrozo.Core.Frame {
+using Calrozo.Core.UI;
+
+/// <summary>
+/// This is the frame's menu strip, and the UI implements it to display the program title.
+/// </summary>
+public abstract class cFrameMenuStrip {
+  protected internal abstract string ProgramTitle { set; }
+  }
+  
+} // end namespace

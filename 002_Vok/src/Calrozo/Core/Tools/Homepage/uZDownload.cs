@@ -1,0 +1,31 @@
+using Calrozo.Core.Med;
+using Calrozo.Core.Online;
+using Calrozo.Core.UserInterface;
+
+namespace Calrozo.Core.Tools.Homepage
+{
+    /// <summary>
+    /// Holds only the session and its UI; it has no other behaviour.
+    /// </summary>
+    public class uZDownload
+    {
+
+        public uZDownload(cSession vSession)
+        {
+            this.mSession = vSession;
+            this.mUI = this.mSession.mUI;
+        }
+
+        private cSession mSession;
+
+        private cUI mUI;
+
+        public class cShowArgs
+        {
+
+            internal cShowArgs()
+            {
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using Calrozo.Core.IO;
+using Calrozo.Core.VP;
+
+namespace Calrozo.Core.Training
+{
+  internal class cHalfMemo : cHalf
+  {
+    internal cVP mVPMini;
+    internal int mjCard;
+    internal bool mbVPMiniAllowPaint;
+    /// <summary>
+    /// Memo halves ignore the content type and always own a mini view.
+    /// </summary>
+    internal cHalfMemo (nControls veControls) : base (gM.nCT.Irrelevant, veControls) {mVPMini = new cVP();}
+  }
+}

@@ -1,0 +1,26 @@
+using Calrozo.Core;
+using Calrozo.Core.VP;
+
+namespace Calrozo.Core.VEntry
+{
+    /// <summary>
+    /// Pairs an addition type with its compose format element; the caption is looked up through the
+    /// given UI.
+    /// </summary>
+    internal class cAddType
+    {
+        gM.torbeBex meAT;
+        internal cVPComposeFormatType.nElem meVPComposeElem;
+        cAddType() { }
+        internal cAddType(gM.torbeBex veAT, cVPComposeFormatType.nElem veVPComposeElem)
+        {
+            meAT = veAT;
+            meVPComposeElem = veVPComposeElem;
+        }
+
+        internal string Name(cUI vUI)
+        {
+            return vUI.AddTypeCaption(meAT);
+        }
+    }
+};

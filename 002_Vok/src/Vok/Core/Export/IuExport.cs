@@ -1,0 +1,14 @@
+using Vok.Core.UI;
+using Vok.Core.VF;
+using Vok.Core.Vocables;
+
+namespace Vok.Core.Export
+{
+    /// <summary>
+    /// Exposes only the export screen's title.
+    /// </summary>
+    public interface IuExport
+    {
+        string Title { get; }
+    }
+}

@@ -1,0 +1,1815 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Text;
+using Vok.Core;
+using Vok.Core.UI;
+
+using Vok.Core.VEntry;
+using Vok.Core.VF;
+using Vok.Core.VEntry.Sty;
+using Vok.Core.User;
+
+namespace Vok.Core.Export.Text {
+
+	public class cTextImport {
+
+		#region VarDecl
+		//=====================================
+		public delegate cRichTextBoxUI CreateRichTextBox();
+	    private CreateRichTextBox mdelCreateRichTextBox;
+
+		private const int miSTY_IND_DEFAULT = 0;
+		private const int miSEP_TYPE1_COUNT = 4;
+		private const int miSEP_TYPE2_COUNT = 3;
+		private static char maMED_TEMP = '\0';
+		private static char maADD_TEMP = '\u0001';
+		private static int miMED_TEMP_LEN = maMED_TEMP.ToString().Length;
+		private static int miADD_TEMP_LEN = maADD_TEMP.ToString().Length;
+		private static string msMED_SEP_TEMP = "*";
+		private static string msSORT_MARK_TEMP = "\u0003";
+		public enum nEncoding {
+			Auto = 0, ANSI = 1, Unicode = 2, UnicodeBigEndian = 3, UTF8 = 4
+		}
+
+		public enum nSepType1 {
+			D123 = 0, Abc = 1, RomanCap = 2, RomanSm = 3
+		}
+		internal enum nSepType2 {
+			Dot = 0, Brack = 1, Bracks = 2
+		}
+		internal enum nSource {
+			Clipboard = 0, File = 1, Text = 2
+		}
+		internal enum nSourceFormat {
+			PlainText = 0, Rtf = 1
+		}
+
+		private cAct mAct;
+		private cVF mVF;
+		private cSelection mSelection;
+		private bool[] mbStySupportsRoundBrackets;
+		private bool[] mbStySupportsSquareBrackets;
+		private bool[,] mbSepNum = new bool[4, 4];
+		public string msFirst;
+		public string msLast;
+		public bool mbOverwrite;
+		private string msGapMark1;
+		private string msGapMark2;
+		private string msMedMark1;
+		private string msMedMark2;
+		public int miMedMarkStyle;
+		public bool mbShowAddAdd;
+		private string msAddMark1;
+		private string msAddMark2;
+		public bool mbUseSep;
+		public bool mbAvoidTwins;
+		public string[] msMainTextSeps;
+		private static string msSEP_PAR = "[par]";
+		private static string msSEP_TAB = "[tab]";
+		public string[] msParSeps;
+		public string[] msTabSeps;
+		private static string[] msMAIN_TEXT_SEPS_DEFAULT = new string[] {
+			", ", "; ", " / ", msSEP_PAR, msSEP_TAB
+		};
+		public string[] msNumSeps;
+		public bool mbSepNumUsePar;
+		public bool mbSepUseTrim;
+		public bool mbSepProtectedSpace;
+		public bool mbSepUseSrt;
+		private nSource meSource;
+		private nSourceFormat meSourceFormat;
+		private string msSourcePth;
+		private bool mbEnforcePlainText;
+		private string msSourceText;
+		private cRichTextBoxUI mrtfTemp;
+		private static string[] msADD_TEXT_SEPS = new string[] { "; " };
+		private static string[] msPAR_SEPS = new string[] {
+			"\r\n", "\r", "\n"
+		};
+		private static int miSTY_IND_SEP = cStyString.maSTY_NO_TEXT;
+		private static int miSTY_IND_MED = cStyString.maSTY_NO_TEXT;
+		private static string[] msPROTECTED_FIND = new string[] {
+			",_", ";_", "_/_", "_//_", "_-_"
+		};
+		private static string[] msPROTECTED_REPL = new string[] {
+			", ", "; ", " / ", " // ", " - "
+		};
+		private readonly List<cStyImport> mStyImports = new List<cStyImport>();
+		private char maStyDefault;
+		private bool mbStyFontUsed;
+		private bool mbStyColorUsed;
+		private readonly List<cTextFileStyProp.nType> meStyProps = new List<cTextFileStyProp.nType>();
+		private readonly List<cTextImportElem> mElems = new List<cTextImportElem>();
+
+		//=====================================
+		#endregion
+
+		#region Initialize
+		//=====================================
+		public cTextImport(CreateRichTextBox vdelCreateRichTextBox = null) {
+			mdelCreateRichTextBox = vdelCreateRichTextBox;
+		}
+
+		internal void Dispose() {
+			mAct = null;
+			mVF = null;
+			mbStySupportsRoundBrackets = null;
+			mbStySupportsSquareBrackets = null;
+			mSelection = null;
+			mStyImports.Clear();
+			meStyProps.Clear();
+			foreach (cTextImportElem Elem in mElems) {
+				if (Elem != null) {
+					Elem.Dispose();
+				}
+			}
+			mElems.Clear();
+			msSourceText = null;
+		}
+
+		private void DisposeRtf() {
+			try {
+				if (mrtfTemp != null) {
+					mrtfTemp.Dispose();
+					mrtfTemp = null;
+				}
+			} catch (Exception ex) {
+			}
+		}
+
+		public void InitActAndSelection(cAct vAct, cSelection vSelection) {
+			mAct = vAct;
+			mVF = vAct.mVF;
+			mSelection = vSelection;
+			if (mVF == null || mVF.Stys.miStyAdd1 <= 0) {
+				gM.UnexpectedCase("");
+				return;
+			}
+			mbStySupportsRoundBrackets = new bool[mVF.Stys.miStyAdd1];
+			mbStySupportsSquareBrackets = new bool[mVF.Stys.miStyAdd1];
+			var flag = true;
+			var flag2 = true;
+			for (var num = 0; num < mVF.Stys.miStyAdd1; num++) {
+				var cSty = mVF.Stys.mSty[num];
+				mbStySupportsRoundBrackets[num] = cSty.SupportsRoundBrackets;
+				if (!mbStySupportsRoundBrackets[num]) {
+					flag = false;
+				}
+				mbStySupportsSquareBrackets[num] = cSty.SupportsSquareBrackets;
+				if (!mbStySupportsSquareBrackets[num]) {
+					flag2 = false;
+				}
+			}
+			if (flag) {
+				mbStySupportsRoundBrackets = null;
+			}
+			if (flag2) {
+				mbStySupportsSquareBrackets = null;
+			}
+		}
+
+		public void InitGapMark(cTextFile.cMarkStyle vMarkStyleGap) {
+			msGapMark1 = vMarkStyleGap.msMarkBegin;
+			msGapMark2 = vMarkStyleGap.msMarkEnd;
+		}
+
+		public void InitMedMark(cTextFile.cMarkStyle vMarkStyleMed) {
+			msMedMark1 = vMarkStyleMed.msMarkBegin;
+			msMedMark2 = vMarkStyleMed.msMarkEnd;
+		}
+
+		public void InitAddMark(cTextFile.cMarkStyle vMarkStyleAdd) {
+			msAddMark1 = vMarkStyleAdd.msMarkBegin;
+			msAddMark2 = vMarkStyleAdd.msMarkEnd;
+			if (string.IsNullOrEmpty(msAddMark1) || string.IsNullOrEmpty(msAddMark2)) {
+				msAddMark1 = " (";
+				msAddMark2 = ")";
+			}
+		}
+
+		public void InitSepsDefault() {
+			msMainTextSeps = msMAIN_TEXT_SEPS_DEFAULT;
+			msParSeps = null;
+			msTabSeps = null;
+			mbSepNum = new bool[4, 3];
+			msNumSeps = null;
+			mbSepNumUsePar = false;
+			mbSepUseTrim = true;
+			mbSepProtectedSpace = true;
+			mbSepUseSrt = false;
+		}
+
+		public void InitEnableSeps(nSepType1 veType1, bool vbEnableDot, bool vbEnableBrack, bool vbEnableBracks) {
+			mbSepNum[(int)veType1, 0] = vbEnableDot;
+			mbSepNum[(int)veType1, 1] = vbEnableBrack;
+			mbSepNum[(int)veType1, 2] = vbEnableBracks;
+		}
+
+		public void InitClearStyImports(int viExpectedItemCount) {
+			mStyImports.Clear();
+			mStyImports.Capacity = viExpectedItemCount;
+		}
+
+		public void InitAddStyImport(cSty vSty) {
+			var miIndex = mVF.Stys.StyIndOfSty(vSty, 0);
+			mStyImports.Add(new cStyImport(vSty, miIndex, mVF.Stys.StyToFontSize(miIndex, 0)));
+		}
+
+		public void InitClearStyProps(int viExpectedItemCount) {
+			meStyProps.Clear();
+			meStyProps.Capacity = viExpectedItemCount;
+		}
+
+		public void InitAddStyProp(cTextFileStyProp.nType veType) {
+			meStyProps.Add(veType);
+		}
+
+		internal cTextImportError InitFinish(string vsCont, cTextFileFields vFields, cUI vUI) {
+			var array = new[] { "{", "[", "}" };
+			var instance = new List<string>(msMainTextSeps);
+
+            var array3 = msPAR_SEPS;
+            foreach (var text in array3) {
+				if (!instance.Contains(text)) {
+					instance.Add(text);
+				}
+            }
+
+            msMainTextSeps = instance.ToArray();
+			mElems.Clear();
+			// Holds the current group ID for each nesting level; index 0 stays 0 for the outer
+			// wrap, and levels 1 to 8 are allowed, so nine slots suffice.
+			var array2 = new int[9];
+			var num = vsCont.Length;
+			var num2 = 0;
+			var num3 = 0;
+            var num4 = 0;
+            // The template is wrapped in an outer brace pair so the whole entry is group 0 and
+            // every element has an enclosing group; element 0 is always that outer start and the
+            // last element its end.
+            vsCont = "{" + vsCont + "}";
+			while (true) {
+				var index = new cTextImportElem();
+				// Scans for the next brace or field opener; text between the previous element and
+				// this one becomes the element's prefix, which later serves as the search string
+				// that introduces it.
+				var cInstrResult = gV.FirstInstr(num4, vsCont, array);
+				var mkStart = cInstrResult.mkStart;
+				if (!cInstrResult.Found) {
+					break;
+				}
+				index.mkTxtPrefix = num4;
+				index.mkTxtElemMin = mkStart;
+				index.mkTxtElemMax = mkStart;
+				// Example: with template "[A]\t[B]" wrapped as "{[A]\t[B]}", the element "[B]"
+				// gets prefix "\t" and "[A]" gets an empty prefix.
+				index.msPrefix = (mkStart - num4 <= 0) ? "" : vsCont.Substring(num4, mkStart - num4);
+				var c = cInstrResult.msText[0];
+				switch (c) {
+					case '[':
+						var num5 = vsCont.IndexOf(']', mkStart + 1);
+						if (num5 < 0) {
+							return new cTextImportError(
+								gV.Tx(vUI.Res(3438, "Klammer ~1 fehlt!"), new[] { "]" }), mkStart, num);
+						}
+						var text = vsCont.Substring(mkStart + 1, num5 - mkStart - 1);
+						index.msCaption = "[" + text + "]";
+						index.mkTxtElemMax = num5;
+						index.miGroupLevel = num2;
+						index.miGroupID = array2[num2];
+						var flag = false;
+						foreach (var cTextFileField in vFields.mTFields) {
+							// Field captions match case-insensitively; if several fields share a
+							// caption, the last one wins.
+							if (string.Compare(text, cTextFileField.Caption, StringComparison.OrdinalIgnoreCase) != 0) {
+								continue;
+							}
+							flag = true;
+							index.meFieldType = cTextFileField.FieldType;
+							index.msCatTableName = cTextFileField.CatTableName;
+							switch (cTextFileField.meBlock) {
+								case cTextFileField.nBlock.None:
+									index.meBlock = cTextImportElem.nBlock.None;
+									break;
+								case cTextFileField.nBlock.Wrd:
+									index.meBlock = cTextImportElem.nBlock.Wrd;
+									break;
+								case cTextFileField.nBlock.Phr1:
+								case cTextFileField.nBlock.Phr2OrHigher:
+									index.meBlock = cTextImportElem.nBlock.Phr;
+									break;
+								default:
+									gM.UnexpectedCase("");
+									break;
+							}
+						}
+						if (!flag) {
+							return new cTextImportError(
+								gV.Tx(vUI.Res(3439, "Unbekanntes Element ~1!"), new[] { index.msCaption }), mkStart,
+								text.Length + 2);
+						}
+						num4 = num5 + 1;
+						break;
+					case '{':
+						index.meBrack = cTextImportElem.nBrack.Start;
+						index.msCaption = "{";
+						index.miGroupLevel = num2;
+						num2++;
+						// More than eight nested levels would overflow array2; the message reports
+						// seven because the outer wrap already takes one level.
+						if (num2 > 8) {
+							return new cTextImportError(
+								gV.Tx(vUI.Res(3437, "Mehr als ~1 Ebenen von geschweiften Klammern sind nicht erlaubt!"),
+									new[] { gV.CultStr(7) }), -1, -1);
+						}
+						index.miGroupID = num3;
+						array2[num2] = index.miGroupID;
+						num3++;
+						num4 = mkStart + 1;
+						break;
+					case '}':
+						index.meBrack = cTextImportElem.nBrack.End;
+						index.msCaption = "}";
+						index.miGroupLevel = num2;
+						index.miGroupID = array2[num2];
+						num2--;
+						// Closing the outer group before the end of the wrapped text means the
+						// user typed a surplus closing brace.
+						if (num2 <= 0 && mkStart + 1 < vsCont.Length) {
+							return new cTextImportError(
+								gV.Tx(vUI.Res(3440, "Überschüssige Klammer ~1 !"), new[] { "}" }), mkStart, 1);
+						}
+						num4 = mkStart + 1;
+						break;
+				}
+				mElems.Add(index);
+			}
+			// An unclosed brace leaves the level above zero after the scan.
+			if (num2 > 0) {
+				return new cTextImportError(
+					gV.Tx(vUI.Res(3441, "Klammer ~1 fehlt!"), new[] { "}" }), vsCont.Length - 1, 0);
+			}
+			// For each group, every element of that group between its start and matching end
+			// records the start's index as mjGroupMin; CalcSearch uses this to jump back to a
+			// group's start when a closing brace lets the group repeat.
+			for (var i = 0; i < mElems.Count; i++) {
+				var cTextImportElem2 = mElems[i];
+				if (!cTextImportElem2.IsBrackStart) {
+					continue;
+				}
+				for (var j = i + 1; j < mElems.Count; j++) {
+					var cTextImportElem3 = mElems[j];
+					if (!cTextImportElem3.IsBrackEnd || cTextImportElem3.miGroupID != cTextImportElem2.miGroupID) {
+						continue;
+					}
+					for (var k = i; k <= j; k++) {
+						var cTextImportElem4 = mElems[k];
+						if (cTextImportElem4.miGroupID == cTextImportElem2.miGroupID) {
+							cTextImportElem4.mjGroupMin = i;
+						}
+					}
+					break;
+				}
+			}
+			var num6 = mElems.Count;
+			foreach (var cTextImportElem5 in mElems) {
+				cTextImportElem5.mbCanBeFound = false;
+			}
+			// The first real element (index 1) is reachable at the start of each entry even
+			// without a prefix, since reading begins there.
+			if (!mElems[1].IsBrackStartOrEnd) {
+				mElems[1].mbCanBeFound = true;
+			}
+			var num7 = -1;
+			for (var l = 1; l < mElems.Count - 1; l++) {
+				var cTextImportElem6 = mElems[l];
+				// Only element 1 and elements with a prefix decide where reading continues; other
+				// elements run until the next prefix found by CalcSearch.
+				if (l == 1 || !string.IsNullOrEmpty(cTextImportElem6.msPrefix)) {
+					CalcSearch(l, cTextImportElem6);
+					// An element with no following prefix can never end, so its index is
+					// remembered to report a missing delimiter.
+					if (cTextImportElem6.mSearches.Count == 0) {
+						num7 = l;
+					} else {
+						for (var m = 0; m < cTextImportElem6.mSearches.Count; m++) {
+							var cTextImportSearch = cTextImportElem6.mSearches[m];
+							if (cTextImportSearch.mbNextEntry) {
+								// num6 becomes the lowest element index reachable as the start of
+								// a new entry; elements before it would be ambiguous.
+								num6 = Math.Min(num6, cTextImportSearch.mjElem);
+							}
+							var mjElem = cTextImportSearch.mjElem;
+							var cTextImportElem7 = mElems[mjElem];
+							cTextImportElem7.mbCanBeFound = true;
+							if (m + 1 >= cTextImportElem6.mSearches.Count) {
+								continue;
+							}
+                            var m2 = m + 1;
+                            while (m2 < cTextImportElem6.mSearches.Count) {
+								var cTextImportSearch2 = cTextImportElem6.mSearches[m2];
+								// Two successor candidates with the same introducing text could
+								// not be told apart while reading, so this is rejected.
+								if (cTextImportSearch.msText == cTextImportSearch2.msText) {
+									return new
+									cTextImportError(
+										gV.Tx(vUI.Res(3442,
+													"Element Nr. ~1 '~2' und Nr. ~3 '~4' werden mit derselben Zeichenfolge ~5 eingeleitet!"),
+											new[] {
+												gV.CultStr(mjElem + 1), cTextImportElem7.msCaption,
+												gV.CultStr(cTextImportSearch2.mjElem + 1),
+												mElems[cTextImportSearch2.mjElem].msCaption, cTextImportSearch.msText
+											}),
+										cTextImportElem7.mkTxtPrefix,
+										cTextImportElem7.mkTxtElemMin - cTextImportElem7.mkTxtPrefix);
+								}
+                                m2++;
+							}
+						}
+					}
+				}
+			}
+			for (var num8 = 0; num8 < mElems.Count; num8++) {
+				var cTextImportElem10 = mElems[num8];
+				// An element nobody searches for can only be reached if it has a prefix; without
+				// one the template is ambiguous.
+				if (!cTextImportElem10.mbCanBeFound && !cTextImportElem10.IsBrackStartOrEnd) {
+					if (string.IsNullOrEmpty(cTextImportElem10.msPrefix)) {
+						return
+						new cTextImportError(
+							gV.Tx(vUI.Res(3443, "Das Element Nr. ~1 '~2' ist nicht eindeutig abgegrenzt."),
+									new[] { gV.CultStr(num8 + 1), cTextImportElem10.msCaption }) + " " +
+							vUI.Res(3444, "Bitte geben Sie an, mit welcher Zeichenfolge es eingeleitet wird!"),
+							cTextImportElem10.mkTxtElemMin, 0);
+					}
+					gM.UnexpectedCase("");
+				}
+			}
+			if (num7 >= 0) {
+				var cTextImportElem8 = mElems[num7];
+				return
+				new cTextImportError(
+					gV.Tx(
+						vUI.Res(3445,
+							"Die Abgrenzung des Elements Nr. ~1 '~2' zum nächsten Element fehlt!"),
+						new[] { gV.CultStr(num7 + 1), cTextImportElem8.msCaption }), cTextImportElem8.mkTxtElemMin,
+					cTextImportElem8.mkTxtElemMax - cTextImportElem8.mkTxtElemMin + 1);
+			}
+			// When a new entry can begin at element num6, any field before it has no clear
+			// boundary to the end of the previous entry.
+			if (num6 < mElems.Count) {
+				for (var num9 = 0; num9 < mElems.Count; num9++) {
+					if (!mElems[num9].IsBrackStartOrEnd && num9 < num6) {
+						return
+						new cTextImportError(
+							vUI.Res(3446,
+									"Das Ende eines V+eintrags bzw. der Beginn eines neuen Eintrags ist nicht klar bestimmt!") +
+							" " + vUI.Res(3447,
+									"Bitte geben Sie ein, mit welcher Zeichenfolge ein V+eintrag eingeleitet oder beendet wird!"),
+							0, 0);
+					}
+				}
+			}
+			foreach (var cTextImportElem9 in mElems) {
+				// Prefixes are converted only after all checks, so error positions above still
+				// refer to the raw template text.
+				cTextImportElem9.msPrefix = cTextFile.ChangeText(cTextImportElem9.msPrefix);
+			}
+			return null;
+		}
+
+		/// <summary>
+		/// Builds a fixed template "{[lang1]\t[lang2]\r\n}" directly, skipping InitFinish, for
+		/// plain text with one entry per line and tab-separated sides.
+		/// </summary>
+		internal void SetPrefsImportAML_DEV(cAct vAct) {
+			InitActAndSelection(vAct, null);
+			msFirst = "";
+			msLast = "";
+			mbOverwrite = false;
+			msGapMark1 = "";
+			msGapMark2 = "";
+			msMedMark1 = "";
+			msMedMark2 = "";
+			miMedMarkStyle = 1;
+			mbShowAddAdd = false;
+			mbUseSep = true;
+			mbAvoidTwins = true;
+			meSource = nSource.Text;
+			meSourceFormat = nSourceFormat.PlainText;
+			mElems.Clear();
+            var cTextImportElem = new cTextImportElem();
+            cTextImportElem.msPrefix = "";
+			cTextImportElem.mjGroupMin = 0;
+            cTextImportElem.miGroupLevel = 0;
+            cTextImportElem.msCaption = "{";
+            cTextImportElem.meBrack = cTextImportElem.nBrack.Start;
+			mElems.Add(cTextImportElem);
+			cTextImportElem = new cTextImportElem();
+			cTextImportElem.msPrefix = "";
+			cTextImportElem.mjGroupMin = 0;
+            cTextImportElem.miGroupLevel = 1;
+            cTextImportElem.msCaption = "[" + vAct.Lang1Caption + "]";
+            cTextImportElem.meFieldType = gM.nFT.VocEntry1;
+            cTextImportElem.meBlock = cTextImportElem.nBlock.Wrd;
+            cTextImportElem.mbCanBeFound = true;
+			mElems.Add(cTextImportElem);
+			cTextImportElem = new cTextImportElem();
+			cTextImportElem.msPrefix = "\t";
+			cTextImportElem.mjGroupMin = 0;
+            cTextImportElem.miGroupLevel = 1;
+            cTextImportElem.msCaption = "[" + vAct.Lang2Caption + "]";
+            cTextImportElem.meFieldType = gM.nFT.VocEntry2;
+            cTextImportElem.meBlock = cTextImportElem.nBlock.Wrd;
+            cTextImportElem.mbCanBeFound = true;
+			mElems.Add(cTextImportElem);
+			cTextImportElem = new cTextImportElem();
+			cTextImportElem.msPrefix = "\r\n";
+			cTextImportElem.mjGroupMin = 0;
+            cTextImportElem.miGroupLevel = 1;
+            cTextImportElem.msCaption = "}";
+            cTextImportElem.meBrack = cTextImportElem.nBrack.End;
+            cTextImportElem.mbCanBeFound = true;
+			mElems.Add(cTextImportElem);
+			// Searches are computed for the inner elements only; the closing brace at the end
+			// needs none.
+			var loopTo = mElems.Count - 2;
+			for (var i = 1; i <= loopTo; i++) {
+				var cTextImportElem2 = mElems[i];
+				if (i == 1 || !string.IsNullOrEmpty(cTextImportElem2.msPrefix)) {
+					CalcSearch(i, cTextImportElem2);
+				}
+			}
+		}
+
+		internal void SetSourceClipboard(bool vbEnforcePlainText) {
+			meSource = nSource.Clipboard;
+			msSourcePth = "";
+			if (!vbEnforcePlainText && gM.OS.ClipboardContainsText(cOS.TextDataFormat.Rtf)) {
+				meSourceFormat = nSourceFormat.Rtf;
+				msSourceText = gM.OS.ClipboardGetText(cOS.TextDataFormat.Rtf);
+			} else {
+				meSourceFormat = nSourceFormat.PlainText;
+				msSourceText = gM.OS.ClipboardGetText(cOS.TextDataFormat.UnicodeText);
+			}
+			// Clipboard RTF is only taken when plain text is not enforced, so the flag is already
+			// honoured here and reset.
+			mbEnforcePlainText = false;
+		}
+
+		internal void SetSourceFile(string vsTextPth, nEncoding veEncoding, nSourceFormat veFormat,
+			bool vbEnforcePlainText, cUI vUI) {
+			Encoding encoding;
+			meSource = nSource.File;
+			msSourcePth = vsTextPth;
+			meSourceFormat = veFormat;
+			mbEnforcePlainText = vbEnforcePlainText;
+			if (veEncoding == nEncoding.Auto) {
+				encoding = GetEncoding(vsTextPth, vUI);
+			} else if (veEncoding == nEncoding.ANSI) {
+				encoding = Encoding.Default;
+			} else if (veEncoding == nEncoding.Unicode) {
+				encoding = Encoding.Unicode;
+			} else if (veEncoding == nEncoding.UnicodeBigEndian) {
+				encoding = Encoding.BigEndianUnicode;
+			} else {
+				encoding = Encoding.UTF8;
+			}
+			try {
+				msSourceText = File.ReadAllText(vsTextPth, encoding);
+			} catch (Exception ex) {
+				gM.ErrorMsg(gM.nErrorLevel.Medium, ex, vsTextPth,
+					vUI.Res(3457, "Fehler{{error}} beim Einlesen der Datei"));
+				msSourceText = "";
+			}
+		}
+
+		private Encoding GetEncoding(string vsTextPth, cUI vUI) {
+            var fileStream = (FileStream)null;
+            var streamReader = (StreamReader)null;
+			var textFileEncoding = gIO.GetTextFileEncoding(vsTextPth);
+			// Text that is not detected as UTF-8 is checked again by a BOM-aware reader; if it
+			// reports UTF-8 without a BOM, ANSI is used instead.
+			if (!ReferenceEquals(textFileEncoding, Encoding.UTF8)) {
+				try {
+					fileStream = new FileStream(vsTextPth, FileMode.Open, FileAccess.Read, FileShare.Read);
+					streamReader = new StreamReader(fileStream, true);
+					if (ReferenceEquals(streamReader.CurrentEncoding, Encoding.UTF8)) {
+						textFileEncoding = Encoding.Default;
+					}
+				} catch {
+				} finally {
+					gIO.SecureClose(streamReader);
+					gIO.SecureClose(fileStream);
+				}
+			}
+			return textFileEncoding;
+		}
+
+		internal void SetSourceString(string vsWholeText, nSourceFormat veFormat = nSourceFormat.PlainText) {
+			meSource = nSource.Text;
+			msSourcePth = "";
+			meSourceFormat = veFormat;
+			msSourceText = vsWholeText;
+		}
+
+		private void ReadSourceText(cBackgroundWorkerStatusUI vStatus = null) {
+			// Zero means no style index; it stays so for plain text and when style matching is
+			// switched off below.
+			maStyDefault = '\0';
+			if (meSourceFormat == nSourceFormat.PlainText) {
+				return;
+			}
+			foreach (var nType in meStyProps) {
+				switch (nType) {
+					case cTextFileStyProp.nType.FontName:
+					case cTextFileStyProp.nType.Size:
+					case cTextFileStyProp.nType.Bold:
+					case cTextFileStyProp.nType.Italic:
+					case cTextFileStyProp.nType.Underline:
+					case cTextFileStyProp.nType.StrikeOut:
+						mbStyFontUsed = true;
+						continue;
+					case cTextFileStyProp.nType.Color:
+						mbStyColorUsed = true;
+						continue;
+					default:
+						gM.UnexpectedCase("");
+						mbStyColorUsed = true;
+						mbStyFontUsed = true;
+						continue;
+				}
+			}
+			try {
+				// The RTF is loaded into a rich text box so the plain text and per-character
+				// formatting can be read; the box is kept while formatting is still needed by
+				// StartCalcStyString.
+				mrtfTemp = mdelCreateRichTextBox();
+				mrtfTemp.Rtf = msSourceText;
+				msSourceText = mrtfTemp.Text;
+				if (string.IsNullOrEmpty(msSourceText)) {
+					meSourceFormat = nSourceFormat.PlainText;
+				} else if (mbEnforcePlainText) {
+					meSourceFormat = nSourceFormat.PlainText;
+				} else if (mStyImports.Count == 0 || meStyProps.Count == 0) {
+					meSourceFormat = nSourceFormat.PlainText;
+				} else if (mStyImports.Count == 1) {
+					maStyDefault = mStyImports[0].maIndexInStys;
+					meSourceFormat = nSourceFormat.PlainText;
+				} else if (!gV.StrContains(msSourceText, '\r')) {
+					foreach (var cTextImportElem in mElems) {
+						cTextImportElem.msPrefix = gV.SReplace(cTextImportElem.msPrefix, "\r\n", "\n", false);
+					}
+				}
+			} catch(Exception ex) {
+				msSourceText = "";
+				meSourceFormat = nSourceFormat.PlainText;
+			}
+			if (meSourceFormat == nSourceFormat.PlainText) {
+				DisposeRtf();
+			}
+		}
+
+		/// <summary>
+		/// Fills the element's search list with the prefixes of elements that may follow it,
+		/// walking forward through the template. Closing braces also offer the prefixes inside
+		/// their group, because a group may repeat. A search is flagged as a new entry when it
+		/// comes from the final closing brace.
+		/// </summary>
+		private void CalcSearch(int viIDestElem, cTextImportElem vDestElem) {
+			vDestElem.ClearSearch();
+			var num = mElems.Count - 1;
+			var num2 = viIDestElem;
+			var num3 = viIDestElem;
+			var cTextImportElem = mElems[num3];
+			var num4 = cTextImportElem.miGroupLevel;
+			do {
+				var num5 = 0;
+				if (cTextImportElem.IsBrackEnd) {
+					var num6 = cTextImportElem.mjGroupMin;
+					var num7 = mElems[num6 + 1].miGroupLevel;
+					do {
+						num6++;
+						if (num6 > num2) {
+							break;
+						}
+						var cTextImportElem2 = mElems[num6];
+						num7 = Math.Min(num7, cTextImportElem2.miGroupLevel);
+						if (!string.IsNullOrEmpty(cTextImportElem2.msPrefix)) {
+							vDestElem.AddSearch(new cTextImportSearch(cTextImportElem2.msPrefix, num6,
+								num3 == mElems.Count - 1));
+							// A prefix at the lowest level seen so far must always occur, so
+							// nothing beyond it can follow directly.
+							if (cTextImportElem2.miGroupLevel <= num7) {
+								break;
+							}
+							num5 = cTextImportElem2.miGroupLevel;
+							// Deeper, optional groups are skipped as a whole after their first
+							// prefix is added.
+							while (cTextImportElem2.miGroupLevel >= num5 && num6 <= num2) {
+								num6++;
+							}
+							num6--;
+						}
+					} while (num6 < num2);
+					num2 = cTextImportElem.mjGroupMin;
+				}
+				num3++;
+				if (num3 >= mElems.Count) {
+					break;
+				}
+				cTextImportElem = mElems[num3];
+				num4 = Math.Min(num4, cTextImportElem.miGroupLevel);
+				if (!string.IsNullOrEmpty(cTextImportElem.msPrefix)) {
+					vDestElem.AddSearch(new cTextImportSearch(cTextImportElem.msPrefix, num3, false));
+					// The first prefix that is not inside an optional deeper group ends the
+					// search.
+					if (cTextImportElem.miGroupLevel <= num4) {
+						return;
+					}
+					num5 = cTextImportElem.miGroupLevel;
+					while (num3 <= num && mElems[num3].miGroupLevel >= num5) {
+						num3++;
+					}
+					num3--;
+				}
+			} while (num3 < mElems.Count);
+		}
+
+		internal cTextImportResult Start(cUser vUser, cUI vUI, cBackgroundWorkerStatusUI vStatus = null) {
+			cVoc cVoc = null;
+			var hItems = new cHashItems<cTrainResult>();
+			cTextImportEntry cTextImportEntry = null;
+            try {
+				if (vStatus != null) {
+					switch (meSource) {
+						case nSource.Clipboard:
+							vStatus.CurTask = vUI.Res(8162, "V+einträge aus der Zwischenablage isolieren:");
+							break;
+						case nSource.File:
+							vStatus.CurTask = vUI.Res(3453, "V+einträge aus der Textdatei isolieren:");
+							break;
+						case nSource.Text:
+							break;
+						default:
+							gM.UnexpectedCase("");
+							break;
+					}
+				}
+				ReadSourceText(vStatus);
+				if (!mbOverwrite) {
+					mVF.DeleteEmptyEntries();
+				}
+				var num = -1;
+				var num2 = 1;
+				var cTextImportElem = mElems[num2];
+				var flag = true;
+				var flag2 = false;
+				// Searches are recalculated here because ReadSourceText may have rewritten
+				// prefixes from "\r\n" to "\n".
+				var loopTo = mElems.Count - 1;
+				for (var i = 1; i <= loopTo; i++) {
+					CalcSearch(i, mElems[i]);
+				}
+				var cTextImportFlags = new cTextImportFlags(mbAvoidTwins, mVF);
+				var num3 = 0;
+				if (gV.StrHasContent(msFirst)) {
+					// Reading starts just after the first occurrence of msFirst; if it is missing,
+					// nothing is read.
+					num3 = msSourceText.IndexOf(msFirst, StringComparison.Ordinal);
+					if (num3 < 0) {
+						num3 = msSourceText.Length;
+					} else {
+						num3 += msFirst.Length;
+					}
+				}
+				var num4 = msSourceText.Length;
+				if (gV.StrHasContent(msLast)) {
+					// msLast is searched from the start position so an earlier occurrence does not
+					// cut the range; when missing, reading goes to the end.
+					num4 = msSourceText.IndexOf(msLast, num3, StringComparison.Ordinal);
+					if (num4 < 0) {
+						num4 = msSourceText.Length;
+					}
+				}
+				var num5 = num4 - num3;
+				// A leading prefix of the first element is skipped so the first entry parses like
+				// any later one.
+				if (gV.StrContainsAtB(msSourceText, num3, mElems[num2].msPrefix)) {
+					num3 += mElems[num2].msPrefix.Length;
+				}
+				var cReadPos = new cReadPos(num3);
+				while (cReadPos.mkRead < num4) {
+					var mkRead = cReadPos.mkRead;
+					var text2 = mElems[num2].NextText(msSourceText, cReadPos);
+					if (flag) {
+						// The previous entry is finished only when the next one starts, since its
+						// fields come in one by one.
+						if (flag2) {
+							StartUpdateVoc(cVoc, cTextImportEntry, hItems, cTextImportFlags, vUI);
+							cVoc.Update();
+							flag2 = false;
+						}
+						cTextImportEntry = new cTextImportEntry();
+						var flag3 = false;
+						// In overwrite mode the selected entries are reused in order; once they
+						// run out, or an ID no longer exists, new entries are created.
+						if (mbOverwrite && num + 1 < mSelection.Count) {
+							num++;
+							cVoc = mVF.VocOfID(mSelection.mItems[num].miVocID);
+							if (cVoc != null) {
+								cVoc.mtChanged = cTextImportFlags.DateChanged;
+							} else {
+								flag3 = true;
+							}
+						} else {
+							flag3 = true;
+						}
+						if (flag3) {
+							// Stops the import as soon as the access rules refuse another entry.
+							if (!gM.mAccess.AllowsNewEntry(mVF.VocCount, true, vUI)) {
+								break;
+							}
+							cVoc = mVF.NewVoc();
+							cVoc.mtCreated = cTextImportFlags.DateCreated;
+							cVoc.mtChanged = cTextImportFlags.DateChanged;
+						}
+						if (mVF.mbEnterAuthor) {
+							mVF.AuthorAdd(cVoc, vUser.Shortcut);
+						}
+						flag2 = true;
+					}
+					if (!cTextImportElem.IsBrackStartOrEnd) {
+						if (cTextImportElem.IsVocEntry) {
+							// mkRead is the text's start offset, needed to look up each
+							// character's formatting in the rich text box.
+							var cStyString = StartCalcStyString(text2, mkRead);
+							StartVText(cStyString, cTextImportEntry.mVEntry[cTextImportElem.Lang], cTextImportElem,
+								cTextImportElem.Lang, vUI);
+							cTextImportEntry.mbUseVLang[cTextImportElem.Lang] = true;
+							cStyString.Dispose();
+						} else {
+							StartTreatElem(cTextImportElem, cTextImportEntry, cVoc, text2, cTextImportFlags);
+						}
+					}
+					num2 = cReadPos.mCurSearch.mjElem;
+					cTextImportElem = mElems[num2];
+					flag = cReadPos.mCurSearch.mbNextEntry;
+					// Without a prefix on the first element, reaching the final brace wraps
+					// straight back to element 1 and starts a new entry.
+					if (num2 == mElems.Count - 1 && string.IsNullOrEmpty(mElems[1].msPrefix)) {
+						num2 = 1;
+						cTextImportElem = mElems[num2];
+						flag = true;
+					}
+					if (vStatus == null) {
+						continue;
+					}
+					// Progress is relative to the chosen range length, which is also reported as
+					// the read size.
+					vStatus.Progress_1 = (cReadPos.mkRead + 1)/(double)num5;
+					if (vStatus.CancellationPending) {
+						break;
+					}
+				}
+				// The last entry is never followed by a new-entry mark, so it is finished here.
+				if (flag2) {
+					StartUpdateVoc(cVoc, cTextImportEntry, hItems, cTextImportFlags, vUI);
+					cVoc.Update();
+					flag2 = false;
+				}
+				cVoc = null;
+				// Imported learning results are only merged into the user's results for the fields
+				// that occurred in the template.
+				if (cTextImportFlags.AnyTransfer()) {
+					foreach (var cVoc2 in mVF.Vocs) {
+						var cTrainResult = hItems.ItemOfHash(cVoc2.ID);
+						if (cTrainResult == null) {
+							continue;
+						}
+						cTextImportFlags.TransferTrainResults(cTrainResult, vUser.mTrainResults.ItemOfHash(cVoc2.Hash, true));
+					}
+				}
+				DisposeRtf();
+				return new cTextImportResult(num5, cTextImportFlags.miReadCount, cTextImportFlags.miTwinCount, meSource,
+					msSourcePth, vUI);
+			} catch (Exception ex) {
+				gM.ErrorMsgDev(ex, "", "");
+				return null;
+			}
+		}
+
+		private void StartTreatElem(cTextImportElem vElem, cTextImportEntry vNewEntry, cVoc vVoc, string vsCurText,
+			cTextImportFlags vFlags) {
+			switch (vElem.meFieldType) {
+				case gM.nFT.VocCreated:
+					vVoc.mtCreated = gV.CultDtm(vsCurText);
+					break;
+				case gM.nFT.VocChanged:
+					vVoc.mtChanged = gV.CultDtm(vsCurText);
+					break;
+				case gM.nFT.CatName: {
+					vsCurText = vsCurText.Trim();
+					if (string.IsNullOrEmpty(vsCurText)) {
+						return;
+					}
+					var cCat = mVF.Cat(vElem.msCatTableName);
+					if (cCat == null) {
+						return;
+					}
+					var cCatItem = cCat.FindItemOfName(vsCurText) ?? cCat.Add(vsCurText, "", "");
+					vVoc.SetRef(vElem.msCatTableName, cCatItem.SuggestedRef);
+					break;
+				}
+				case gM.nFT.CatRef:
+					if (!gV.StrHasContent(vsCurText)) {
+						break;
+					}
+					vVoc.SetRef(vElem.msCatTableName, vsCurText);
+					break;
+				case gM.nFT.ResultsValue:
+					vFlags.mbTransferValue = true;
+					// Values are clamped to 0..100, so a text like "250" is stored as 100.
+					vNewEntry.mTrainResult.Value = (byte) gV.MinMaxInt(gV.CultInt(vsCurText), 0, 100);
+					break;
+				case gM.nFT.ResultsFirstLearned:
+					vFlags.mbTransferFirstLearned = true;
+					if (gV.Confirm(true)) {
+						vNewEntry.mTrainResult.FirstLearned = gV.MinMaxDtm(gV.CultDtm(vsCurText).Date, gV.DtmMinValue, vFlags.DateLearned);
+					} else {
+						vNewEntry.mTrainResult.FirstLearned = gV.MinMaxDtm(gV.CultDtm(vsCurText), gV.DtmMinValue, vFlags.DateLearned);
+					}
+					break;
+				case gM.nFT.ResultsLastLearned:
+					vFlags.mbTransferLastLearned = true;
+					if (gV.Confirm(true)) {
+						vNewEntry.mTrainResult.LastLearned = gV.MinMaxDtm(gV.CultDtm(vsCurText).Date, gV.DtmMinValue, vFlags.DateLearned);
+					} else {
+						vNewEntry.mTrainResult.LastLearned = gV.MinMaxDtm(gV.CultDtm(vsCurText), gV.DtmMinValue, vFlags.DateLearned);
+					}
+					break;
+				case gM.nFT.ResultsAge:
+					vFlags.mbTransferLastLearned = true;
+					// Age in days is clamped between 0 and the learned date as a number, then
+					// floored; e.g. "3.7" sets the last learned date 3 days before DateLearned.
+					var num = gV.MinMaxDbl(gV.CultDbl(vsCurText), 0.0, gV.DblOfDtm(vFlags.DateLearned));
+					vNewEntry.mTrainResult.LastLearned = vFlags.DateLearned.AddDays(-Math.Floor(num));
+					break;
+				case gM.nFT.ResultsUnits:
+					vFlags.mbTransferUnits = true;
+					// Unit counts are clamped to 0..short.MaxValue so the cast cannot overflow.
+					vNewEntry.mTrainResult.UnitCount = (short) gV.MinMaxInt(gV.CultInt(vsCurText), 0, short.MaxValue);
+					break;
+				case gM.nFT.UserBook:
+					vFlags.mbTransferBook = true;
+					vNewEntry.msBookmarkCaption = vsCurText;
+					break;
+				case gM.nFT.VocEntry1:
+				case gM.nFT.VocEntry2:
+					gM.UnexpectedCase("");
+					break;
+			}
+		}
+
+		private void StartUpdateVoc(cVoc vVoc, cTextImportEntry vNewEntry, cHashItems<cTrainResult> vTrainResultsTemp,
+			cTextImportFlags vFlags, cUI vUI) {
+			var array = new string[3];
+			array[1] = vNewEntry.VEntry(1, mbSepUseTrim);
+			array[2] = vNewEntry.VEntry(2, mbSepUseTrim);
+			// Twins are counted and dropped before anything is written, so a twin never changes an
+			// existing entry.
+			var cTwinCheckResult = vFlags.EntryIsTwin(mVF, array[1], array[2]);
+			if (cTwinCheckResult.mbEntryIsTwin) {
+				vFlags.miTwinCount++;
+				return;
+			}
+			var flag = false;
+			var id = vVoc.ID;
+			var cFilterSort = mAct.mFilterSorts.ItemOfVocID(id, true);
+			// Entries not yet in the file get a filter/sort record and are added; existing ones
+			// are only updated.
+			if (!mAct.mVF.VocExists(id)) {
+				cFilterSort.Filter = true;
+				cFilterSort.Sort = id;
+				flag = true;
+			}
+			vFlags.AddHash(cTwinCheckResult.mlNewHash, id);
+			for (var num = 1; num <= 2; num++) {
+				if (vNewEntry.mbUseVLang[num]) {
+					vVoc.SetVEntry(num, array[num]);
+				} else if (string.IsNullOrEmpty(vVoc.VEntry(num))) {
+					vVoc.SetVEntry(num, cVData.EmptyEntryText(mVF.DefStySC(num, gM.nDefStyContext.Wrd)));
+				}
+			}
+			if (flag) {
+				mVF.AddVoc(vVoc);
+			} else {
+				vVoc.Update();
+			}
+			vTrainResultsTemp.ItemOfHash(id, true).CopyFrom(vNewEntry.mTrainResult);
+			if (vFlags.mbTransferBook) {
+				cFilterSort.BookmarkCaption = vNewEntry.msBookmarkCaption;
+			}
+			vFlags.miReadCount++;
+		}
+
+		//Reads the text of one vocabulary entry field
+		private void StartVText(cStyString vstsCurText, cVEntry vVEntry, cTextImportElem vElem, int viILang, cUI vUI) {
+			if (vstsCurText.Length <= 0) {
+				return;
+			}
+			// Media are extracted before additions, so a media placeholder may sit inside an
+			// addition's text.
+			var vVMedsQueue = StartVTextExtractMeds(vstsCurText);
+			Queue<cVAdds> vQueue = StartVTextExtractAdds(vstsCurText, vElem.Lang, vElem.meBlock == cTextImportElem.nBlock.Phr, vUI);
+			var nStyContext = vElem.meBlock == cTextImportElem.nBlock.Wrd ? gM.nDefStyContext.Wrd : gM.nDefStyContext.Phr;
+			// For formatted text the style string carries the styles itself, so "0" stands for the
+			// default.
+			var text = meSourceFormat == nSourceFormat.PlainText ? mVF.DefStySC(vElem.Lang, nStyContext) : "0";
+			if (vElem.meBlock == cTextImportElem.nBlock.Wrd) {
+				var loopTo = vstsCurText.Length - 1;
+				int i;
+				// Trailing placeholders are skipped so the punctuation check below sees the last
+				// real character.
+				for (i = loopTo; i >= 1 && (vstsCurText.Text[i] == maMED_TEMP || vstsCurText.Text[i] == maADD_TEMP); i += -1) {
+				}
+				var flag = false;
+				if (gV.StrContainsAtB(vstsCurText.Text, i, "...")) {
+					flag = false;
+				} else if (char.IsLower(vstsCurText.Text[0])) {
+					flag = false;
+				} else {
+					flag = "!?¡¿".IndexOf(vstsCurText.Text[i]) >= 0;
+				}
+				var vsAllowedSeps = mbUseSep && !flag ? msMainTextSeps : msPAR_SEPS;
+				StartVTextSplit(vstsCurText, vVEntry, text, vVMedsQueue, vQueue, viILang, vsAllowedSeps);
+				return;
+			}
+			// A phrase stays one line, so line breaks become " - ".
+			vstsCurText.Replace("\r\n", " - ", true);
+			vstsCurText.Replace("\r", " - ", true);
+			vstsCurText.Replace("\n", " - ", true);
+			var vVSep = new cVBits(cVBit.nSpecial.Par);
+			StartVTextEnterVLin(vVSep, vstsCurText, vVEntry, true, text, vVMedsQueue, vQueue);
+		}
+
+		private Queue<cVAdds> StartVTextExtractAdds(cStyString vstsCurText, int viILang, bool vbForPhr, cUI vUI) {
+			if (!mbShowAddAdd) {
+				return null;
+			}
+			var stringContainingNegationsAndAlternativeName = vUI.Res(3473, "nicht:") + " ";
+            var queue = new Queue<cVAdds>();
+			var num = 0;
+			while (true) {
+				// Each addition found is replaced by one placeholder character and queued;
+				// StartVTextEnterVLin later dequeues them in the same order.
+				num = vstsCurText.IndexOfText(num, msAddMark1);
+				var num2 = 1;
+                if (num < 0) {
+					break;
+                }
+				var num3 = num + msAddMark1.Length;
+                var text = vstsCurText.Text;
+				var num4 = num3 - 1;
+				// Counts nested begin and end marks so an addition may itself contain brackets;
+				// num2 reaches 0 at the matching end mark.
+				do {
+                    num4++;
+                    if (num4 < text.Length) {
+						if (gV.StrContainsAtB(text, num4, msAddMark2)) {
+                            num2--;
+                        } else if (gV.StrContainsAtB(text, num4, msAddMark1)) {
+                            num2++;
+                        }
+                        if (num2 == 0) {
+							break;
+                        }
+                    }
+				} while (num4 < text.Length);
+				// An addition is only taken when it closes and stands at the end of the text or
+				// before a separator; otherwise the search stops and the rest stays plain text.
+				if (num2 != 0 || (num4 + 1 != vstsCurText.Length && !gV.StrContainsAtB(text, num4 + 1, ',') &&
+				                  !gV.StrContainsAtB(text, num4 + 1, ';') &&
+				                  string.IsNullOrEmpty(gV.StrContainsAtB(text, num4 + 1, msMainTextSeps)))) {
+                    break;
+                }
+				var num5 = num4 + msAddMark2.Length;
+                var cStyString = new cStyString(vstsCurText, num3, num4 - num3);
+                // A trailing "; " lets the loop below treat the last part like all others.
+                cStyString.AppendText(msADD_TEXT_SEPS[0], miSTY_IND_SEP);
+                var flag = true;
+                var cVAdds = new cVAdds();
+				while (true) {
+					var nextChar = gV.FirstInstr(cStyString.Text, msADD_TEXT_SEPS);
+					if (!nextChar.Found) {
+						break;
+					}
+					var cStyString2 = new cStyString(cStyString, 0, nextChar.mkStart);
+					cStyString.Remove(0, nextChar.NextChar);
+					var cVBits = new cVBits();
+					if (gV.StrBeginsWithT(cStyString2.Text, msSEP_PAR)) {
+						cVBits.AddSpecial(cVBit.nSpecial.Par, "0");
+						cStyString2.Remove(0, msSEP_PAR.Length);
+					}
+					var nType = gM.torbeBex.None;
+					// The part's prefix picks the type: "nicht:" for wrong, "= " for right, "# "
+					// for puzzle, otherwise info.
+					if (gV.StrBeginsWithT(cStyString2.Text, stringContainingNegationsAndAlternativeName)) {
+						nType = gM.torbeBex.Wro;
+						cStyString2.Remove(0, stringContainingNegationsAndAlternativeName.Length);
+					} else if (gV.StrBeginsWithT(cStyString2.Text, "= ")) {
+						nType = gM.torbeBex.Rig;
+						cStyString2.Remove(0, ("= ").Length);
+					} else if (gV.StrBeginsWithT(cStyString2.Text, "# ")) {
+						nType = gM.torbeBex.Puz;
+						cStyString2.Remove(0, "# ".Length);
+					} else {
+						nType = gM.torbeBex.Inf;
+					}
+					if (nType == gM.torbeBex.None) {
+						continue;
+					}
+					if (nType == gM.torbeBex.Inf) {
+						// Info parts after the first are joined with "; " unless a paragraph mark
+						// already separates them.
+						if (cVBits.IsEmpty && !flag) {
+							cVBits.AddOrAppendText("; ", "0");
+						}
+						var cVBits2 = new cVBits();
+						if (meSourceFormat == nSourceFormat.PlainText) {
+							cStyString2.AppendPlainTextToCont(0, cStyString2.Length, cVBits2,
+								mVF.DefStySC(viILang, gM.nDefStyContext.AddInf));
+						} else {
+							cStyString2.AppendFormattedTextToCont(0, cStyString2.Length, cVBits2, mVF.StysCommon);
+						}
+						cVAdds.Type(nType).AddElem(new cVBits(cVBits), cVBits2);
+						flag = false;
+						continue;
+					}
+					// Non-info parts are lists split at ", "; a trailing ", " ensures the last
+					// item is taken.
+					cStyString2.AppendText(", ", miSTY_IND_SEP);
+					while (true) {
+						var num6 = cStyString2.IndexOfText(", ");
+						if (num6 < 0) {
+							break;
+						}
+						var num7 = num6 + (", ").Length;
+						var cVBits3 = new cVBits();
+						if (meSourceFormat == nSourceFormat.PlainText) {
+							cStyString2.AppendPlainTextToCont(0, num6, cVBits3,
+								mVF.DefStySC(viILang, gM.nDefStyContext.Wrd));
+						} else {
+							cStyString2.AppendFormattedTextToCont(0, num6, cVBits3, mVF.StysCommon);
+						}
+						cVAdds.Type(nType).AddElem(new cVBits(cVBits), cVBits3);
+						// Only the first item keeps the leading separator; the following ones are
+						// joined by ", ".
+						if (cVBits.IsEmpty) {
+							cVBits = new cVBits(", ", "0");
+						}
+						cStyString2.Remove(0, num7);
+					}
+				}
+				queue.Enqueue(cVAdds);
+				vstsCurText.ReplaceTagAt(num, num5 - num, maADD_TEMP.ToString());
+				num += miADD_TEMP_LEN;
+			}
+			return queue;
+		}
+
+		/// <summary>
+		/// Replaces each media reference between the media marks by a placeholder and queues the
+		/// parsed files in text order. Bracketed text without a known media suffix stays untouched.
+		/// </summary>
+		private Queue<cVMeds> StartVTextExtractMeds(cStyString vstsCurText) {
+			if (string.IsNullOrEmpty(msMedMark1) || string.IsNullOrEmpty(msMedMark2)) {
+				return null;
+			}
+			var queue = new Queue<cVMeds>();
+			var num = 0;
+            while (true) {
+				num = vstsCurText.IndexOfText(num, msMedMark1);
+				if (num < 0) {
+					break;
+				}
+                var num2 = vstsCurText.IndexOfText(num + msMedMark1.Length, msMedMark2);
+                if (num2 < 0) {
+					break;
+				}
+                var num3 = num + msMedMark1.Length;
+                var num4 = num2 + msMedMark2.Length;
+                var text = vstsCurText.Text.Substring(num3, num2 - num3);
+				if (!StartVTextExtractMedsTextContainsMedRef(text)) {
+                    num = num2 + msMedMark2.Length;
+                } else {
+                    // Placeholders already inside are dropped, and "; " is turned into the
+                    // internal list separator before splitting.
+                    text = gV.SReplace(text, maMED_TEMP.ToString(), "");
+                    text = gV.SReplace(text, "; ", msMED_SEP_TEMP);
+                    queue.Enqueue(StartVTextExtractMeds2(text));
+                    // A single space before the reference is removed along with it.
+                    if (num >= 1 && gV.StrContainsAtB(vstsCurText.Text, num - 1, ' ') && miMedMarkStyle >= 0) {
+                        num--;
+                    }
+                    vstsCurText.ReplaceTagAt(num, num4 - num, maMED_TEMP.ToString());
+                    num += miMED_TEMP_LEN;
+                }
+            }
+			return queue;
+		}
+
+		private static bool StartVTextExtractMedsTextContainsMedRef(string vsMed) {
+			vsMed = vsMed.ToLower();
+            for (var num = 0; num <= 4; num++) {
+                var array = gM.mMedType[num].mSuffices;
+                foreach (var value in array) {
+					if (vsMed.Contains(value)) {
+                        return true;
+                    }
+                }
+            }
+			return false;
+		}
+
+		private static cVMeds StartVTextExtractMeds2(string vsIMed) {
+			if (string.IsNullOrEmpty(vsIMed)) {
+				return null;
+			}
+			var cVMeds = new cVMeds();
+			var num = 0;
+            while (true) {
+				var num2 = vsIMed.IndexOf(msMED_SEP_TEMP, num, StringComparison.Ordinal);
+				if (num2 < 0) {
+					num2 = vsIMed.Length;
+                }
+                var text = vsIMed.Substring(num, num2 - num).Trim();
+                num = num2 + msMED_SEP_TEMP.Length;
+                if (!string.IsNullOrEmpty(text)) {
+                    var text2 = gIO.SuffixOfFile(text);
+                    // Files whose suffix matches no media type are treated as audio.
+                    var nType = gM.nMT.Aud;
+                    for (var num3 = 0; num3 <= 4; num3++) {
+						if (gM.mMedType[num3].ContainsSuffix(text2)) {
+							nType = (gM.nMT)num3;
+							break;
+						}
+                    }
+                    cVMeds.Type(nType).AddElem(text);
+                }
+                if (num >= vsIMed.Length) {
+					break;
+                }
+			}
+			return cVMeds;
+		}
+
+		//Part of StartVText
+		//-Take an elem of the import and divide the contents into vlins and bits
+		private void StartVTextSplit(cStyString vstsCurText, cVEntry vVEntry, string vsIPreStySC,
+			Queue<cVMeds> vVMedsQueue, Queue<cVAdds> vVAddsQueue, int viLang, string[] vsAllowedSeps) {
+			// The line may start with a list number such as "1." or "a)"; it is consumed as the
+			// first separator.
+			var cSep = new cSep(0, "");
+			StartVTextSplitSepNum(vstsCurText, cSep, true);
+			var vVSep = cSep.IsEmpty ? new cVBits() : cSep.ToVBitsSep;
+			var num = cSep.IsEmpty ? 0 : cSep.mkEnd;
+			var num2 = num;
+            do {
+				var cInstrResult = gV.FirstInstr(num2, vstsCurText.Text, vsAllowedSeps);
+				cSep cSep2;
+				if (!cInstrResult.Found) {
+					cSep2 = new cSep(vstsCurText.Length, "");
+				}
+				else {
+					var mkStart = cInstrResult.mkStart;
+					num2 = mkStart + 1;
+					var msText = cInstrResult.msText;
+					// Separators like "): " only count right after an opening bracket at the line
+					// start, and split two positions later so the bracket stays with the text.
+					if (msText == "): " || msText == ":) ") {
+						if (!gV.StrContainsAtB(vstsCurText.Text, num, '(')) {
+							continue;
+						}
+						cSep2 = new cSep(mkStart + 2, " ");
+					} else if (msText == "]: " || msText == ":] ") {
+						if (!gV.StrContainsAtB(vstsCurText.Text, num, '[')) {
+							continue;
+						}
+						cSep2 = new cSep(mkStart + 2, " ");
+					} else {
+						// Separators inside round or square brackets are ignored; a null support
+						// array means every style supports that bracket.
+						if (vstsCurText.TagsEmbrace(mkStart, "(", ")", mbStySupportsRoundBrackets) ||
+						    vstsCurText.TagsEmbrace(mkStart, "[", "]", mbStySupportsSquareBrackets)) {
+							continue;
+						}
+						cSep2 = new cSep(mkStart, msText);
+					}
+				}
+				int num3 = cSep2.mkStart;
+                var num4 = num3;
+                // A run of placeholders before the separator ends the line there, so additions and
+                // media attach to the line they follow.
+                for (var i = num; i < num3; i++) {
+					var c = vstsCurText.Text[i];
+					if (c == maADD_TEMP || c == maMED_TEMP) {
+						num4 = i;
+						do {
+							num4++;
+							if (num4 >= num3) {
+								break;
+							}
+						} while (vstsCurText.Text[num4] == maADD_TEMP || vstsCurText.Text[num4] == maMED_TEMP);
+						break;
+					}
+				}
+				if (num4 < num3) {
+					num3 = num4;
+					cSep2 = new cSep(num4, "");
+				}
+				var cStyString = vstsCurText.SubString(num, num3 - num);
+				var vsPrefixesForSrt = mbSepUseSrt ? mVF.AutoTexts(viLang).AutoText(false, cAutoText.nAutoType.Rig).PrefixesForStyBoldKeywords : null;
+				StartVTextEnterVLin(vVSep, cStyString, vVEntry, false, vsIPreStySC, vVMedsQueue, vVAddsQueue,
+					vsPrefixesForSrt);
+				// Adjacent separators, e.g. ", " followed by a paragraph mark, are merged into
+				// one.
+				while (true) {
+					var text = gV.StrContainsAtB(vstsCurText.Text, cSep2.mkEnd, vsAllowedSeps);
+					if (string.IsNullOrEmpty(text)) {
+						break;
+					}
+					cSep2.Add(text);
+				}
+				cSep2.ReplaceParAndTab(msParSeps, msTabSeps);
+				StartVTextSplitSepNum(vstsCurText, cSep2, false);
+				vVSep = cSep2.ToVBitsSep;
+				num = cSep2.mkEnd;
+				num2 = num;
+            } while (num2 < vstsCurText.Length);
+        }
+
+		private void StartVTextSplitSepNum(cStyString vstsCurText, cSep vSep, bool vbIsAtBeginningOfVLin = false) {
+			var text = vstsCurText.Text;
+            while (true) {
+                if (vSep.mkEnd < text.Length && text[vSep.mkEnd] == ' ') {
+					vSep.Add(" ");
+				} else {
+					if (vSep.mkEnd >= text.Length) {
+						break;
+					}
+					var num = text.IndexOf(' ', vSep.mkEnd);
+					if (num < 0 || num == vSep.mkEnd) {
+						break;
+					}
+					var flag = false;
+					var text2 = text.Substring(vSep.mkEnd, num - vSep.mkEnd);
+                    for (var i = 0; i <= 3; i++) {
+                        for (var j = 0; j <= 2; j++) {
+							if (!mbSepNum[i, j]) {
+								continue;
+							}
+                            var nSepType = (nSepType1)i;
+							var nSepType2 = (nSepType2)j;
+							string text3;
+							switch (nSepType2) {
+								case nSepType2.Dot:
+									if (text2[text2.Length - 1] != '.') {
+                                        continue;
+                                    }
+									text3 = text2.Substring(0, text2.Length - 1);
+                                    break;
+								case nSepType2.Brack:
+									if (text2[text2.Length - 1] != ')') {
+                                        continue;
+                                    }
+									text3 = text2.Substring(0, text2.Length - 1);
+                                    break;
+								case nSepType2.Bracks:
+									if (text2[0] != '(' || text2[text2.Length - 1] != ')') {
+                                        continue;
+                                    }
+									text3 = text2.Substring(1, text2.Length - 2);
+									break;
+								default:
+									gM.UnexpectedCase("");
+									continue;
+							}
+							flag = false;
+							switch (nSepType) {
+								case nSepType1.D123:
+									flag = gV.StrConsistsOfDigits(text3);
+									break;
+								case nSepType1.Abc:
+									flag = text3.Length == 1 && char.IsLower(text3[0]);
+									break;
+								case nSepType1.RomanCap:
+									switch (text3) {
+										case "I":
+                                        case "II":
+                                        case "III":
+                                        case "IV":
+                                        case "V":
+                                        case "VI":
+                                        case "VII":
+                                        case "VIII":
+                                        case "IX":
+                                        case "X":
+                                        case "XI":
+                                        case "XII":
+                                            flag = true;
+                                            break;
+                                    }
+                                    break;
+                                case nSepType1.RomanSm:
+									switch (text3) {
+										case "i":
+                                        case "ii":
+                                        case "iii":
+                                        case "iv":
+                                        case "v":
+                                        case "vi":
+                                        case "vii":
+                                        case "viii":
+                                        case "ix":
+                                        case "x":
+                                        case "xi":
+                                        case "xii":
+                                            flag = true;
+                                            break;
+                                    }
+                                    break;
+							}
+							if (flag) {
+								// When numbers start a new paragraph, the separator before a
+								// number other than the first becomes a line break.
+								if (mbSepNumUsePar && !vbIsAtBeginningOfVLin) {
+									vSep.AddPar();
+								}
+								num++;
+								vSep.Add(text.Substring(vSep.mkEnd, num - vSep.mkEnd));
+								break;
+							}
+						}
+						if (flag) {
+							break;
+						}
+                    }
+					if (!flag) {
+						var text4 = gV.StrContainsAtB(text, vSep.mkEnd, msNumSeps);
+						if (string.IsNullOrEmpty(text4)) {
+							break;
+						}
+						if (mbSepNumUsePar && !vbIsAtBeginningOfVLin) {
+							vSep.AddPar();
+						}
+						vSep.Add(text4);
+					}
+				}
+            }
+        }
+
+		//Parse one elem of the import (front, meaning, construction)
+		private void StartVTextEnterVLin(cVBits vVSep, cStyString vstsCont, cVEntry vVEntry, bool vbIsPhr,
+			string vsDefStySC, Queue<cVMeds> vVMedsQueue, Queue<cVAdds> vVAddsQueue, string[] vsPrefixesForSrt = null) {
+			var num = 0;
+			var num2 = 0;
+            bool flag;
+            do {
+                flag = false;
+                // Trailing placeholders are counted and stripped; their queued items are attached
+                // to the line itself after parsing.
+                if (gV.StrEndsWithB(vstsCont.Text, maADD_TEMP.ToString())) {
+                    num++;
+                    vstsCont.Remove(vstsCont.Length - miADD_TEMP_LEN, miADD_TEMP_LEN);
+                    flag = true;
+                }
+                if (gV.StrEndsWithB(vstsCont.Text, maMED_TEMP.ToString())) {
+                    num2++;
+                    vstsCont.Remove(vstsCont.Length - miMED_TEMP_LEN, miMED_TEMP_LEN);
+                    flag = true;
+                }
+            } while (flag);
+            var nType = cVLin.nType.Normal;
+			if (gV.StrHasContent(msGapMark1) && gV.StrHasContent(msGapMark2)) {
+                var text = vstsCont.Text;
+                // A line wholly in gap marks, with only one end mark, is a form line and is stored
+                // without them.
+                if (gV.StrBeginsWithB(text, msGapMark1) && gV.StrEndsWithB(text, msGapMark2) &&
+                    gV.InstrCount(text, msGapMark2) == 1) {
+                    nType = cVLin.nType.Form;
+                    vstsCont = vstsCont.SubString(msGapMark1.Length,
+                        vstsCont.Length - msGapMark1.Length - msGapMark2.Length);
+                }
+            }
+			if (mbSepProtectedSpace) {
+				vstsCont.Replace(msPROTECTED_FIND, msPROTECTED_REPL, false);
+			}
+			var flag2 = false;
+			// With sort mode, a sort mark is inserted after the first matching keyword prefix,
+			// e.g. after "to " so sorting starts at the following word.
+			if (vsPrefixesForSrt != null) {
+				foreach (var text2 in vsPrefixesForSrt) {
+					string value = text2 + " ";
+					if (!gV.StrBeginsWithB(vstsCont.Text, value)) {
+						continue;
+					}
+					vstsCont.InsertTagAt(value.Length, msSORT_MARK_TEMP);
+					flag2 = true;
+					break;
+				}
+			}
+			var list = new List<string>();
+			list.Add(maADD_TEMP.ToString());
+			list.Add(maMED_TEMP.ToString());
+			if (gV.StrHasContent(msGapMark1) && gV.StrHasContent(msGapMark2)) {
+				list.Add(msGapMark1);
+				list.Add(msGapMark2);
+			}
+			if (flag2) {
+				list.Add(msSORT_MARK_TEMP);
+			}
+			var array = list.ToArray();
+			var cVBits = vbIsPhr ? vVEntry.BuildAddPhr(nType, vVSep, new cVBits()) : vVEntry.BuildAddWrd(nType, vVSep, new cVBits());
+            var cont = cVBits.mCont;
+            var flag3 = meSourceFormat == nSourceFormat.PlainText;
+            var text3 = vstsCont.Text;
+			var num3 = -1;
+			var num4 = 0;
+			var i = num4;
+            do {
+				var cInstrResult = gV.FirstInstr(i, text3, array);
+				var num5 = cInstrResult.Found ? cInstrResult.mkStart : text3.Length;
+				if (flag3) {
+					// num3 is the current gap index, or -1 outside gaps, so text goes into the
+					// open gap.
+					vstsCont.AppendPlainTextToCont(num4, num5 - num4, cont, vsDefStySC, num3);
+				} else {
+					vstsCont.AppendFormattedTextToCont(num4, num5 - num4, cont, mVF.StysCommon, num3);
+				}
+				if (!cInstrResult.Found) {
+					break;
+				}
+                num4 = cInstrResult.NextChar;
+                i = num4;
+				if (cInstrResult.msText == maADD_TEMP.ToString()) {
+					if (vVAddsQueue.Count != 0) {
+						if (num3 != -1) {
+							cVBits.mVGaps[num3].mVAdds.Add(vVAddsQueue.Dequeue());
+						} else {
+							cVBits.mVAdds.Add(vVAddsQueue.Dequeue());
+						}
+					}
+                } else if (cInstrResult.msText == maMED_TEMP.ToString()) {
+					if (vVMedsQueue.Count != 0) {
+						if (num3 != -1) {
+							cVBits.mVGaps[num3].mVMeds.Add(vVMedsQueue.Dequeue());
+						} else {
+							cVBits.mVMeds.Add(vVMedsQueue.Dequeue());
+						}
+					}
+                } else if (cInstrResult.msText == msSORT_MARK_TEMP) {
+					gM.AssertTrue(num3 == -1);
+					cont.AddSpecial(cVBit.nSpecial.Sort, "0");
+                } else if (cInstrResult.msText == msGapMark1) {
+					// An opening gap mark without a later end mark is kept as text by reading on
+					// from it.
+					if (text3.IndexOf(msGapMark2, cInstrResult.NextChar, StringComparison.Ordinal) < 0) {
+						num4 = cInstrResult.mkStart;
+					} else {
+						num3 = cVBits.AddVGap(new cVGap(cVBits, vbIsPhr));
+					}
+                } else if (cInstrResult.msText == msGapMark2) {
+					// An end mark without an open gap is also kept as text.
+					if (num3 == -1) {
+						num4 = cInstrResult.mkStart;
+					} else {
+						num3 = -1;
+					}
+                }
+			} while (num4 < text3.Length);
+
+			while (num2 > 0) {
+				if (vVMedsQueue.Count == 0) {
+					break;
+				}
+				cVBits.mVMeds.Add(vVMedsQueue.Dequeue());
+				num2--;
+			}
+			while (num > 0) {
+				if (vVAddsQueue.Count == 0) {
+					break;
+				}
+				cVBits.mVAdds.Add(vVAddsQueue.Dequeue());
+				num--;
+			}
+		}
+
+		/// <summary>
+		/// Builds one style index per character by comparing each character's font and colour with
+		/// the import styles; the first style matching all chosen properties wins, otherwise
+		/// maStyDefault. Characters with mixed or unknown formatting fall back to the default.
+		/// </summary>
+		private cStyString StartCalcStyString(string vsText, int viTextPos0) {
+			if (string.IsNullOrEmpty(vsText)) {
+				return new cStyString();
+			}
+			if (meSourceFormat == nSourceFormat.PlainText) {
+				return new cStyString(vsText, maStyDefault);
+			}
+			if (mrtfTemp == null) {
+				gM.UnexpectedCase("");
+				return new cStyString(vsText, maStyDefault);
+			}
+			var stringBuilder = new StringBuilder();
+			var loopTo = vsText.Length - 1;
+			for (var i = 0; i <= loopTo; i++) {
+				mrtfTemp.Select(viTextPos0 + i, 1);
+				Font font = null;
+				if (mbStyFontUsed) {
+					font = mrtfTemp.SelectionFont;
+					if (font == null) {
+						stringBuilder.Append(maStyDefault);
+						continue;
+					}
+				}
+				var color = new Color();
+				if (mbStyColorUsed) {
+					color = mrtfTemp.SelectionColor;
+					// An empty Color means the colour could not be read for the selection.
+					if (color == default(Color)) {
+						if (font != null) {
+							font.Dispose();
+						}
+						stringBuilder.Append(maStyDefault);
+						continue;
+					}
+				}
+				var mirStyInd = maStyDefault;
+				foreach (var mStyImport in mStyImports) {
+					var mSty = mStyImport.mSty;
+					var flag = false;
+					foreach (var num in meStyProps) {
+						switch (num) {
+							case cTextFileStyProp.nType.FontName:
+								flag = string.Compare(mSty.msFontName, font.Name, StringComparison.OrdinalIgnoreCase) == 0;
+								break;
+							case cTextFileStyProp.nType.Size:
+								flag = mStyImport.mfSize == font.Size;
+								break;
+							case cTextFileStyProp.nType.Bold:
+								flag = mSty.mbBold == font.Bold;
+								break;
+							case cTextFileStyProp.nType.Italic:
+								flag = mSty.mbItalic == font.Italic;
+								break;
+							case cTextFileStyProp.nType.Underline:
+								flag = mSty.mbUnderline == font.Underline;
+								break;
+							case cTextFileStyProp.nType.StrikeOut:
+								flag = mSty.mbStrikeOut == font.Strikeout;
+								break;
+							case cTextFileStyProp.nType.Color:
+								flag = mSty.moColor == color;
+								break;
+							default:
+								gM.UnexpectedCase("");
+								flag = false;
+								break;
+						}
+						if (!flag) {
+							break;
+						}
+					}
+					if (!flag) {
+						continue;
+					}
+					mirStyInd = mStyImport.maIndexInStys;
+					break;
+				}
+				stringBuilder.Append(mirStyInd);
+				if (font != null) {
+					font.Dispose();
+				}
+			}
+			return new cStyString(vsText, stringBuilder.ToString());
+		}
+
+		public static string SepProtectedCaption() {
+			if (msPROTECTED_FIND == null) {
+				return "";
+			}
+			var stringBuilder = new StringBuilder();
+			var array = msPROTECTED_FIND;
+			foreach (var text in array) {
+				if (stringBuilder.Length > 0) {
+					stringBuilder.Append("  ");
+				}
+				// Builds a caption such as "a,_b  a;_b" showing how each protected pattern is
+				// written between two words.
+				stringBuilder.Append("a" + text + "b");
+			}
+			return stringBuilder.ToString();
+		}
+
+		private class cSep {
+            private const string msPAR = "\r\n";
+            private const string msTAB = "\t";
+            internal int mkStart;
+            internal int mkEnd;
+            internal string msSep;
+
+			internal cSep(int vkStart, string vsSep) {
+				mkStart = vkStart;
+				msSep = vsSep;
+				mkEnd = vkStart + vsSep.Length;
+			}
+
+			internal bool IsEmpty {
+				get { return mkEnd == mkStart; }
+			}
+
+			internal void Add(string vsText) {
+				msSep += vsText;
+				mkEnd += vsText.Length;
+			}
+
+			/// <summary>
+			/// Turns the separator into a line break once, removing trailing spaces and a trailing
+			/// comma, semicolon or slash first.
+			/// </summary>
+			internal void AddPar() {
+				if (msSep.Contains("\r\n")) {
+					return;
+				}
+				msSep = msSep.TrimEnd(' ');
+				msSep = gV.NoSuffixB(msSep, ',');
+				msSep = gV.NoSuffixB(msSep, ';');
+				msSep = gV.NoSuffixB(msSep, '/');
+				msSep = msSep.TrimEnd(' ');
+				msSep += "\r\n";
+			}
+
+			internal void ReplaceParAndTab(string[] vsParSeps, string[] vsTabSeps) {
+				msSep = gV.SReplace(msSep, msSEP_PAR, "\r\n");
+				msSep = gV.SReplace(msSep, msSEP_TAB, "\t");
+				if (vsParSeps != null) {
+					var array = vsParSeps;
+					foreach (var value in array) {
+						msSep = gV.SReplace(msSep, value, "\r\n");
+					}
+				}
+				if (vsTabSeps != null) {
+					var array2 = vsTabSeps;
+					foreach (var value2 in array2) {
+						msSep = gV.SReplace(msSep, value2, "\t");
+					}
+				}
+			}
+
+			internal cVBits ToVBitsSep {
+				get { return new cVBits(msSep, "0", "\r\n", "", "\t"); }
+			}
+		}
+
+		private class cStyImport {
+			internal cSty mSty;
+			internal char maIndexInStys;
+
+			internal float mfSize;
+
+			internal cStyImport(cSty vSty, int vjIndexInStys, float vfSize) {
+				mSty = vSty;
+				// The style index is stored as a char because style strings hold one index
+				// character per text character.
+				maIndexInStys = (char)vjIndexInStys;
+				mfSize = vfSize;
+			}
+		}
+
+		internal class cReadPos {
+			internal int mkRead;
+			internal cTextImportSearch mCurSearch;
+
+			internal cReadPos(int vkReadStart) {
+				mkRead = vkReadStart;
+				mCurSearch = null;
+			}
+		}
+
+		internal class cTwinCheckResult {
+			internal bool mbEntryIsTwin;
+			internal long mlNewHash;
+
+			internal cTwinCheckResult(bool vbEntryIsTwin, long vlNewHash = 0L) {
+				mbEntryIsTwin = vbEntryIsTwin;
+				mlNewHash = vlNewHash;
+			}
+		}
+
+		//=====================================
+		#endregion
+	}
+}

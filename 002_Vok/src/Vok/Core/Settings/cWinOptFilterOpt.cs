@@ -1,0 +1,77 @@
+using gV = Vok.Core.Portable.csBaseToPort;
+using Vok.Core.PortabilityTemp;
+using Vok.Core.Stat;
+using Vok.Core.VF;
+
+namespace Vok.Core.Settings  {
+/// <summary>
+/// Table-of-contents filter display options. miLimit starts at miLIMIT_PREFS (25).
+/// </summary>
+public class cWinOptFilterOpt {
+internal const int miLIMIT_PREFS = 25 ;
+public bool mbShowBookmarksAlways;
+public bool mbStatsLeft;
+public bool mbValFromLearned ;
+public bool mbChapUnderline;
+public bool mbShowId;
+/// <summary>
+/// Holds six column types indexed by nSum. The old layout had five and no Due column.
+/// </summary>
+public cToc.nStatColType[] meStatColType = new cToc.nStatColType[6];
+public short mhColorScale;
+																								internal short hFiltColorScale { get {
+																										return mhColorScale; } }
+internal short mhPreFilter_OLD;
+public short mhTocStyleSizeAdd;
+public int miLimit;
+public int miPreFilter;
+internal void SetPrefs() {
+	mbShowBookmarksAlways = false;
+	mbStatsLeft = false;
+	mbValFromLearned = true;
+	mbChapUnderline = true;
+	mbShowId = false;
+	meStatColType[(int)cSumTime.nSum.Good] = cToc.nStatColType.Text;
+	meStatColType[(int)cSumTime.nSum.Trial] = cToc.nStatColType.Hidden;
+	meStatColType[(int)cSumTime.nSum.Taught] = cToc.nStatColType.TextAndColor;
+	meStatColType[(int)cSumTime.nSum.Due] = cToc.nStatColType.Text;
+	meStatColType[(int)cSumTime.nSum.Numb] = cToc.nStatColType.TextAndColor;
+	meStatColType[(int)cSumTime.nSum.Entry] = cToc.nStatColType.TextAndColor;
+	mhColorScale = 5;
+	mhPreFilter_OLD = 1;
+	miPreFilter = 0;
+	mhTocStyleSizeAdd = 0;
+	miLimit = miLIMIT_PREFS;
+}
+internal cToc.nStatColType[] meStatColType_OLD = new cToc.nStatColType[5];
+
+/// <summary>
+/// Spreads the five old column types over the six new slots and fills Due with Text. The old
+/// pre-filter value 2 maps to 1 and anything else maps to 0.
+/// </summary>
+internal void UpgradeTo30000() {
+	int Lj = 0;
+	for (int Li = 0 ; Li <= 6 - 1 ; Li  ++) {
+		if (Li == (int)cSumTime.nSum.Due) {
+			meStatColType[Li] = cToc.nStatColType.Text;
+		}else {
+			meStatColType[Li] = meStatColType_OLD[Lj];
+			Lj ++;
+		}
+	}
+	miPreFilter = mhPreFilter_OLD == 2 ? 1 : 0;
+}
+/// <summary>
+/// The inverse of UpgradeTo30000: it leaves out Due and packs the other five.
+/// </summary>
+internal void SaveVT2_UNUSED() {
+	int Lj = 0;
+	for (int Li = 0 ; Li <= 6 - 1 ; Li  ++) {
+		if (Li != (int)cSumTime.nSum.Due) {
+			meStatColType_OLD[Lj] = meStatColType[Li];
+			Lj ++;
+		}
+	}
+}
+}
+}

@@ -1,0 +1,39 @@
+using gV = Vok.Core.Portable.csBaseToPort;
+using gM = Vok.Core.cBase;
+using System;
+using gPortErr = Vok.Core.PortabilityTemp.cInputOutput;
+using System.Text;
+
+																								namespace Vok.Core.Settings {
+																								/// <summary>
+																								/// Holds group names as "*name*name*". A lone "*"
+																								/// means empty, and Contains needs both stars around
+																								/// the name.
+																								/// </summary>
+																								public class cWinOptImportWebGroup {
+internal const char maSEP = '*' ;
+internal string msList ;
+																								internal void Clear() {
+																								 msList = '*'.ToString(); }
+
+public void SetTo(cWinOptImportWebGroupBuilder vBuilder) {
+	msList = vBuilder.Result;
+}
+
+public bool IsEmpty { get { return string.IsNullOrEmpty(msList) || msList == "*"; }}
+public bool Contains(string vsItem) { return msList.Contains("*" + vsItem + "*"); }
+																								}
+/// <summary>
+/// Builds the text without a leading '*'. Each Add only appends the name and a trailing '*'.
+/// </summary>
+public class cWinOptImportWebGroupBuilder 
+{
+private StringBuilder msbList;
+
+public cWinOptImportWebGroupBuilder() { msbList = new StringBuilder(42); }
+
+public void Add(string vsItem) { msbList.Append(vsItem); msbList.Append("*"); }
+
+internal string Result { get { return msbList.ToString(); }}
+}
+																								}

@@ -1,0 +1,7 @@
+namespace Vok.Core.Upgrade {
+	/// <summary>
+	/// Has no members.
+	/// </summary>
+	internal class cZInputAid {
+	}
+}

@@ -1,0 +1,143 @@
+using System;
+using System.Windows.Forms;
+using static Microsoft.VisualBasic.Constants;
+using static Microsoft.VisualBasic.Conversion;
+using AdjoiningDifferentHotkeys;
+using static Vok.Core.My.MyProject;
+using Vok.Core;
+using Vok.Core.cForms;
+using Vok.Core.Enums;
+using Vok.Core.MediaPlayer;
+using Vok.Core.Text.Repo;
+using Vok.Core.Training;
+using Vok.Core.Training.Control.Exam;
+using Vok.Core.Training.Control.Input;
+using Vok.Core.Training.Control.Normal;
+using Vok.Core.Training.Control.Normal.Rate;
+using Vok.Core.Training.Control.Route;
+using Vok.Core.Training.Hapi;
+using Vok.Core.Training.Intro;
+using Vok.Core.Training.Phrase;
+using Vok.Core.Training.Segment;
+using Vok.Core.Training.Settings.Enums;
+using Vok.Core.Training.Settings.Pres;
+using Vok.Core.Training.Settings.Train;
+using Vok.Core.UI;
+using Vok.Core.Vokabular;
+using Vok.Core.Vokabular.Visits;
+using Vok.Data.Enums;
+using Vok.Data.InputEntity;
+using Vok.Data.InputEntity.FormEntity;
+using Vok.Data.ModelEntity.HelperEntity;
+using Vok.Data.ModelEntity.MainEntity.Main;
+using Vok.Data.ModelEntity.MainEntity.Misc;
+using Vok.Data.ModelEntity.MainEntity.Text;
+using Vok.Data.ModelEntity.MainEntity.Text.Repo;
+using Vok.Data.ModelEntity.ProgLangEntity.Grammar;
+using Vok.Data.ModelEntity.ProgLangEntity.Grammar.Forms;
+using Vok.Data.ModelEntity.Settings;
+using Vok.Data.ModelEntity.Settings.Train;
+using Vok.Data.ModelEntity.Vokabular;
+using Vok.Data.ModelEntity.Vokabular.ProgLang;
+using Vok.Data.ModelEntity.Vokabular.Visit;
+using Vok.Data.ModelEntity.Vokabular.Vocabul;
+using Vok.Data.ModelEntity.Vokabular.Vocabul.Audio;
+using Vok.Data.ModelEntity.Vokabular.Vocabul.Translate;
+using Vok.Data.ModelEntity.Vokabular.Vocabul.Word;
+using Vok.Data.ModelEntity.WordEntity;
+using Vok.Data.ModelEntity.WordEntity.Nominal;
+using Vok.Data.Words.GrammarCat.ProgLang.Repo;
+using Vok.GUI.Win.MediaPlayer;
+using Vok.GUI.Win.UI;
+using static Vok.Core.TraceHelp;
+using Vok.Core.cException;
+using static Vok.Core.cError;
+using static Vok.Core.vb;
+using Ext = Vok.Core.cExtensions;
+namespace Vok.GUI.Win.Training
+{
+    internal partial class wOptions : System.Windows.Forms.Form
+    {
+        /// <summary>
+        /// A const value of the nForm enum tied to this dialog. Because it is const, the value is
+        /// fixed at compile time and cannot vary per instance.
+        /// </summary>
+        private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.wOptions;
+
+        private Vok.Core.Training.uOptions mU;
+        private bool InstanceFieldsInitialized;
+        private bool mbInitializeDone;
+        private cSessionWin mSession;
+        private Vok.Core.cUI mUI;
+        private cControlsV7Win mControlsV7;
+
+        /// <summary>
+        /// Most names mirror a designer text box with an added m prefix, but mTxtGateCloseWidth
+        /// does not match: the designer box is txtGateWidth. The four Hapi wrappers also add a
+        /// _HAPI suffix that their boxes lack.
+        /// </summary>
+        private Vok.Core.UI.cTxtNum mTxtAutoSaveUnitMin;
+        private Vok.Core.UI.cTxtNum mTxtBoxAnimLen;
+        private Vok.Core.UI.cTxtNum mTxtBreakMin;
+        private Vok.Core.UI.cTxtNum mTxtBreakSec;
+        private Vok.Core.UI.cTxtNum mTxtDeskSizeXAbf;
+        private Vok.Core.UI.cTxtNum mTxtDeskSizeXCon;
+        private Vok.Core.UI.cTxtNum mTxtDeskSizeXGap;
+        private Vok.Core.UI.cTxtNum mTxtDeskSizeYAbf;
+        private Vok.Core.UI.cTxtNum mTxtDeskSizeYCon;
+        private Vok.Core.UI.cTxtNum mTxtDeskSizeYGap;
+        private Vok.Core.UI.cTxtNum mTxtExpMinAbf;
+        private Vok.Core.UI.cTxtNum mTxtExpMinCon;
+        private Vok.Core.UI.cTxtNum mTxtExpMinGap;
+        private Vok.Core.UI.cTxtNum mTxtExpMaxAbf;
+        private Vok.Core.UI.cTxtNum mTxtExpMaxCon;
+        private Vok.Core.UI.cTxtNum mTxtExpMaxGap;
+        private Vok.Core.UI.cTxtNum mTxtFrmMedShowSize;
+        private Vok.Core.UI.cTxtNum mTxtHapiGarbageAbf_HAPI;
+        private Vok.Core.UI.cTxtNum mTxtHapiGarbageConn_HAPI;
+        private Vok.Core.UI.cTxtNum mTxtHapiLimitAbf_HAPI;
+        private Vok.Core.UI.cTxtNum mTxtHapiLimitConn_HAPI;
+        private Vok.Core.UI.cTxtNum mTxtMCSizeH;
+        private Vok.Core.UI.cTxtNum mTxtSpeakHapiSize;
+        private Vok.Core.UI.cTxtNum mTxtMCSizeV;
+        private Vok.Core.UI.cTxtNum mTxtPlayAudioDelay;
+        private Vok.Core.UI.cTxtNum mTxtPlayAudioDelayClick;
+        private Vok.Core.UI.cTxtNum mTxtPlayAudioDelayBetween;
+        private Vok.Core.UI.cTxtNum mTxtNoise;
+        private Vok.Core.UI.cTxtNum mTxtGateCloseWidth;
+        private Vok.Core.UI.cTxtNum mTxtRateLimit;
+        private Vok.Core.UI.cTxtNum mTxtEnlargeButtonsX;
+        private Vok.Core.UI.cTxtNum mTxtEnlargeButtonsY;
+        private Vok.Core.UI.cTxtNum mTxtRtfInputFontSize;
+        private Vok.Core.UI.cTxtNum mTxtSlowScrollTime;
+        private Vok.Core.UI.cTxtNum mTxtSpellMisMax;
+        private Vok.Core.UI.cTxtNum mTxtSpellMisMin;
+        private Vok.Core.UI.cTxtNum mTxtSysChangeGoal;
+        private Vok.Core.UI.cTxtNum mTxtTrazKeyLock;
+        private Vok.Core.UI.cTxtNum mTxtTrazGameSleep;
+        private Vok.Core.UI.cTxtNum mTxtMusicVolumeTrain;
+        private Vok.Core.UI.cTxtNum mTxtMusicVolumeHapi;
+        private Vok.Core.UI.cTxtNum mTxtMusicVolumeBreak;
+        private Vok.Core.UI.cTxtNum mTxtMusicVolumeSession;
+
+        /// <summary>
+        /// These arrays have no initializer, so they stay null until assigned, and indexing them
+        /// before that throws. The designer fields they appear to group carry suffixes _0 to _12
+        /// for the audio play modes, _1 to _3 for the play modes and _0 to _1 for the music lists.
+        /// </summary>
+        private TextBox[] txtHapiGarbage_HAPI;
+        private TextBox[] txtHapiLimit_HAPI;
+        private ComboBox[] cboPlayMode;
+        private ComboBox[] cboAudioPlayMode;
+        private CheckedListBox[] lstMusic;
+
+        private int miChanging;
+        /// <summary>
+        /// An unassigned DateTime field holds DateTime.MinValue, so elapsed-time arithmetic against
+        /// it before the first assignment gives a span of roughly two thousand years rather than
+        /// zero.
+        /// </summary>
+        private DateTime mtHapiTestStart;
+        private DateTime mtNoiseRecorded;
+    }
+}
