@@ -1,10 +1,10 @@
-using Calrozo.Core;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.Med.Wav;
-using Calrozo.AudioVideo.Win.Med.Play;
-using Calrozo.AudioVideo.Win.Med.Wav;
+using Vok.Core;
+using Vok.Core.Med.Play;
+using Vok.Core.Med.Wav;
+using Vok.AudioVideo.Win.Med.Play;
+using Vok.AudioVideo.Win.Med.Wav;
 
-namespace Calrozo.AudioVideo.Win
+namespace Vok.AudioVideo.Win
 {
     public class cAudioVideoWin : cAudioVideo
     {

@@ -1,10 +1,10 @@
 using System;
 using Microsoft.DirectX.AudioVideoPlayback;
 using Microsoft.VisualBasic;
-using Calrozo.Core;
-using Calrozo.Core.Med.Play;
+using Vok.Core;
+using Vok.Core.Med.Play;
 
-namespace Calrozo.AudioVideo.Win.Med.Play
+namespace Vok.AudioVideo.Win.Med.Play
 {
     // The playback object must be created by the calling thread (on the same thread)
     //  Unless you use Audio.FromFile(yourfile, true), which creates the objects immediately

@@ -2,11 +2,11 @@ using System;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.Devices;
 using System.Windows.Forms;
-using Calrozo.Core;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.Med.Wav;
+using Vok.Core;
+using Vok.Core.Med.Play;
+using Vok.Core.Med.Wav;
 
-namespace Calrozo.AudioVideo.Win.Med.Play
+namespace Vok.AudioVideo.Win.Med.Play
 {
     /// <summary>
     /// Plays WAV files in the background without seeking or volume; the end of playback is

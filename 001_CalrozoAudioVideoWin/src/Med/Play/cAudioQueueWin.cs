@@ -1,8 +1,8 @@
 using System;
 using System.Windows.Forms;
-using Calrozo.Core.Med.Play;
+using Vok.Core.Med.Play;
 
-namespace Calrozo.AudioVideo.Win.Med.Play
+namespace Vok.AudioVideo.Win.Med.Play
 {
     internal class cAudioQueueWin : cAudioQueue
     {

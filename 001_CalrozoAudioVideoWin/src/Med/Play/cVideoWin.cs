@@ -1,9 +1,9 @@
 using System;
-using Calrozo.Core;
-using Calrozo.Core.Med.Play;
+using Vok.Core;
+using Vok.Core.Med.Play;
 using Microsoft.DirectX.AudioVideoPlayback;
 
-namespace Calrozo.AudioVideo.Win.Med.Play
+namespace Vok.AudioVideo.Win.Med.Play
 {
     internal class cVideoWin : cVideo
     {

@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using Microsoft.DirectX.DirectSound;
 using System.Windows.Forms;
-using Calrozo.Core;
-using Calrozo.Core.Med.Wav;
+using Vok.Core;
+using Vok.Core.Med.Wav;
 
-namespace Calrozo.AudioVideo.Win.Med.Wav
+namespace Vok.AudioVideo.Win.Med.Wav
 {
     internal class cWavRecordingWin : cWavRecording
     {// cWavRecording;

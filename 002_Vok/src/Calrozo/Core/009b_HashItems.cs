@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Calrozo.Core {
+namespace Vok.Core {
 
   /// <summary>
   /// Keeps items sorted by mlHash in a chain of levels. The top level holds most items, and each
@@ -460,4 +460,4 @@ namespace Calrozo.Core {
 
   } // cHashItem
 
-} // namespace Calrozo.Core
+} // namespace Vok.Core

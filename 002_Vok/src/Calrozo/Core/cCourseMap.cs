@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Xml;
-using Calrozo.Core;
+using Vok.Core;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
   namespace Course
   {
@@ -133,4 +133,4 @@ namespace Calrozo.Core
 
   } // namespace Course
 
-} // namespace Calrozo.Core
+} // namespace Vok.Core

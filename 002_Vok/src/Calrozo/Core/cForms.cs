@@ -1,8 +1,8 @@
 using cOS = System.Windows.Forms;
 
-using Calrozo.Core.Med.Play;
+using Vok.Core.Med.Play;
 
-namespace Calrozo.Core {
+namespace Vok.Core {
   /// <summary>
   /// Abstract base that lists every window the program can show and declares one ShowW* entry point
   /// per window. A derived class supplies the actual Windows Forms implementations, so code here

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core.UI;
+using Vok.Core.UI;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
   /// <summary>
   ///   Merge-Sort

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Calrozo.Core.UI;
+using Vok.Core.UI;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
   /// <summary>
   /// Sorted array with a chain of child buffers. New items land in the deepest level that has room

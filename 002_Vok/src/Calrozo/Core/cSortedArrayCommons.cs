@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
   /// <summary>
   /// State shared by every level of one tree: the comparers and the flags. These flags are valid

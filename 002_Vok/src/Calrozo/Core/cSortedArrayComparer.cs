@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
   /// <summary>
   /// Comparers return only -1, 0 or 1, because the bisection in cSortedArray switches on those

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
     // Sorted string list. New items are inserted into a chain of child arrays of decreasing size,
     // which are merged (flushed) into their parents when they reach their flush limit.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
     // State shared by a top cSortedStringArray and all its child arrays.
     internal class cSortedStringArrayCommons

@@ -1,6 +1,6 @@
 using System;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
 	public abstract class cStreamWriter:cDataWriter
 	{

@@ -7,7 +7,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.IO.Compression;
 
-namespace Calrozo.Core
+namespace Vok.Core
 {
 
  /// <summary>Access to files and directories.</summary>

@@ -1,4 +1,4 @@
-namespace Calrozo.Core;
+namespace Vok.Core;
 
 using System;
 using System.Globalization;
@@ -18,7 +18,7 @@ using static System.Globalization.NumberFormatInfo;
 using static System.Math;
 using static System.StringComparison;
 using static System.StringSplitOptions;
-using static Calrozo.Core.cUI;
+using static Vok.Core.cUI;
 
 public static class gV
 {

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Access {
+namespace Vok.Core.Access {
   class cLimitsOfVersion {
     #region internal
 

@@ -1,12 +1,12 @@
 using System;
 
-using Calrozo.Core.Locking;
-using Calrozo.Core.Parsing;
-using Calrozo.Core.Engine;
+using Vok.Core.Locking;
+using Vok.Core.Parsing;
+using Vok.Core.Engine;
 
-using Calrozo.Core.Access.MultiBlockDetail.Detail;
+using Vok.Core.Access.MultiBlockDetail.Detail;
 
-namespace Calrozo.Core.Access {
+namespace Vok.Core.Access {
 	internal class cVFHashTableItem : cHashItem {
 
 		internal enum nBlocks : byte {

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace Calrozo.Core.Course {
+namespace Vok.Core.Course {
   ///<summary>Image in a 4Kids card.</summary>
   class cCC4kImage {
     internal string msFile;

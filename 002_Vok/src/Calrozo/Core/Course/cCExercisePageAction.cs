@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 
-namespace Calrozo.Core.Course
+namespace Vok.Core.Course
 {
     /// <summary>
     /// One action of an exercise page, built from its XML node; fields left at -1 or null mean the

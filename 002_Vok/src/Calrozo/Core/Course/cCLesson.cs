@@ -1,7 +1,7 @@
 using System;
 using System.Xml;
 
-namespace Calrozo.Core.Course
+namespace Vok.Core.Course
 {
 	// ============================================================================
 	internal class cCLesson

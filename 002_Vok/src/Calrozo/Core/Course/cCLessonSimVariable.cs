@@ -1,6 +1,6 @@
 using System.Xml;
 
-namespace Calrozo.Core.Course
+namespace Vok.Core.Course
 {
 	// ============================================================================
 	internal class cCLessonSimVariable

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 
-namespace Calrozo.Core.Course
+namespace Vok.Core.Course
 {
   /// <summary>
   /// Copies every pixel into a flat row-major array, index x + width * y, so searches avoid the
@@ -285,4 +285,4 @@ namespace Calrozo.Core.Course
 
   } // cZTagStat
 
-} // namespace Calrozo.Core.Course
+} // namespace Vok.Core.Course

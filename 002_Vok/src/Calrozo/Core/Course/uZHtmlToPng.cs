@@ -2,9 +2,9 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Xml.Xsl;
 using System.Xml.Schema;
-using Calrozo.Core;
+using Vok.Core;
 
-namespace Calrozo.Core.Course
+namespace Vok.Core.Course
 {
   public class uZHtmlToPng
   {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Calrozo.Core.VEntry;
+using Vok.Core.VEntry;
 
-namespace Calrozo.Core.Dictionary
+namespace Vok.Core.Dictionary
 {
   /// <summary>
   /// Dictionary entry stored as two vocabulary entries, one per language; mDictVocLins holds the
@@ -16,7 +16,7 @@ namespace Calrozo.Core.Dictionary
     /// treats MedRefTemp-s in vsVEntry to be aligned with vNewEntry
     /// </summary>
     internal void EnterToVoc(cSession vSession, string[] vsVEntry, bool[] vbChoice, cDictOpt vDictOpt, cDictNewEntry vNewEntry, 
-      Calrozo.Core.VF.cAct vActDest, gM.nAuthorType veDictResultCurVocAuthorType, Calrozo.Core.Med.cMediaSources[] vDictResultCurMediaSources)
+      Vok.Core.VF.cAct vActDest, gM.nAuthorType veDictResultCurVocAuthorType, Vok.Core.Med.cMediaSources[] vDictResultCurMediaSources)
     { // imports a vocabulary entry or a phraseset found as dictionary entry in vocabulary file format (VF)
       try
       {
@@ -140,7 +140,7 @@ namespace Calrozo.Core.Dictionary
     /// considering if and how media-ref is copied
     /// </summary>
     private static string EnterToVocTreatMedElem_OLD_UNUSED(int viILang, gM.nMT veIMT, string vsMedElem, cDictNewEntry vNewEntry,
-      bool vbInGap, bool vbInAdds, bool vbInPhr, gM.nAuthorType veVocAuthorType, Calrozo.Core.Med.cMediaSources[] vMediaSources)
+      bool vbInGap, bool vbInAdds, bool vbInPhr, gM.nAuthorType veVocAuthorType, Vok.Core.Med.cMediaSources[] vMediaSources)
     {
       gM.UnexpectedCase("");
       bool vbIsPublisherMediaRef = false;
@@ -160,7 +160,7 @@ namespace Calrozo.Core.Dictionary
       return cDictNewEntry.MedRefTemp(vNewEntry.MedCount - 1);
     }
     private static string EnterToVocTreatMedElem(int viILang, gM.nMT veIMT, cVMeds vVMeds, cVMedElem vVMedElem, cDictNewEntry vNewEntry,
-      Calrozo.Core.VF.cVF vDestVF, gM.nAuthorType veVocAuthorType, Calrozo.Core.Med.cMediaSources[] vMediaSources)
+      Vok.Core.VF.cVF vDestVF, gM.nAuthorType veVocAuthorType, Vok.Core.Med.cMediaSources[] vMediaSources)
     { // the produced medis will be inserted into a vec, so viIsOneV1OnlyPhrase can stay irrelevant
 
       // A publisher reference with exactly one directory separator names a file inside the
@@ -209,7 +209,7 @@ namespace Calrozo.Core.Dictionary
     /// <summary>
     /// adds the vocabulary captions of its linear and two-entry-level content to mDictVocLins
     /// </summary>
-    internal void GetFromVEntry(string[] vsVEntry, Calrozo.Core.VEntry.Sty.cStys vStysCommon)
+    internal void GetFromVEntry(string[] vsVEntry, Vok.Core.VEntry.Sty.cStys vStysCommon)
     {
       // Arrays sized 3 so languages can be indexed 1 and 2 directly.
       cVEntry[] vVEntries = new cVEntry[3];
@@ -302,12 +302,12 @@ namespace Calrozo.Core.Dictionary
       mDictVocLins.Add(new cDictEntryVF.cDictVocEntryLin(vsSep, 0, vbIsPhr, 0));
 
     }
-    internal override Calrozo.Core.UI.cCheckedList<string> ToCheckedList(cDictOpt vDictOpt)
+    internal override Vok.Core.UI.cCheckedList<string> ToCheckedList(cDictOpt vDictOpt)
     { // a VF dict entry made from vocabulary2 entries of two vocabulary entries, one with headword
       // Null, not an empty list, when there are no lines.
       if (mDictVocLins.Count == 0) return null;
 
-      Calrozo.Core.UI.cCheckedList<string> vCheckedList = new Calrozo.Core.UI.cCheckedList<string>(this.mDictVocLins.Count);
+      Vok.Core.UI.cCheckedList<string> vCheckedList = new Vok.Core.UI.cCheckedList<string>(this.mDictVocLins.Count);
       foreach (cDictEntryVF.cDictVocEntryLin vLin in mDictVocLins)
       {
         int viIPart = vLin.mbIsPhr ? 1 : 0;

@@ -3,24 +3,24 @@ using System.Collections.Generic;
 using Color = System.Drawing.Color;
 using FontStyle = System.Drawing.FontStyle;
 using GraphicsUnit = System.Drawing.GraphicsUnit;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VEntry.Sty;
+using Vok.Core.VEntry;
+using Vok.Core.VEntry.Sty;
 
-namespace Calrozo.Core.Dictionary
+namespace Vok.Core.Dictionary
 {
   internal class cDictEntryVFRenderer : cDictEntryRenderer
   {
-    private Calrozo.Core.VF.cVF mVF;
+    private Vok.Core.VF.cVF mVF;
     private string msVText;
     private int miIPart;
     private cDictMedSymbols mDictMedSymbols;
     private float mfFontSize;
     private bool mbMedSymbol;
-    private Calrozo.Core.UI.cColors mColors;
+    private Vok.Core.UI.cColors mColors;
 
 
-    internal cDictEntryVFRenderer(Calrozo.Core.VF.cVF vVF, string vsVText, int viIPart, cDictMedSymbols vDictMedSymbols,
-      float vfFontSize, bool vbMedSymbol, Calrozo.Core.UI.cColors vColors)
+    internal cDictEntryVFRenderer(Vok.Core.VF.cVF vVF, string vsVText, int viIPart, cDictMedSymbols vDictMedSymbols,
+      float vfFontSize, bool vbMedSymbol, Vok.Core.UI.cColors vColors)
     {
       mVF = vVF;
       msVText = vsVText;

@@ -1,10 +1,10 @@
 using System.Collections.Generic;
 
-namespace Calrozo.Core.Dictionary
+namespace Vok.Core.Dictionary
 {
   internal class cDictEntryXml : cDictEntry
   {
-    internal Calrozo.Core.Lang.cLanguage[] mLangInDict = new Calrozo.Core.Lang.cLanguage[3];
+    internal Vok.Core.Lang.cLanguage[] mLangInDict = new Vok.Core.Lang.cLanguage[3];
 
     private List<cDictEntryXmlEntry> mPosNumEntries = new System.Collections.Generic.List<cDictEntryXmlEntry>(); // can be empty, if no POS-Num tags occur
     private cDictEntryXmlEntry mLemmaEntry;
@@ -119,9 +119,9 @@ namespace Calrozo.Core.Dictionary
       return (mDict != null) && (mDict.meType == veType);
     }
 
-    internal override Calrozo.Core.UI.cCheckedList<string> ToCheckedList(cDictOpt vDictOpt)
+    internal override Vok.Core.UI.cCheckedList<string> ToCheckedList(cDictOpt vDictOpt)
     { // an XML dict entry 
-      Calrozo.Core.UI.cCheckedList<string> vCheckedList = new Calrozo.Core.UI.cCheckedList<string>(-1);
+      Vok.Core.UI.cCheckedList<string> vCheckedList = new Vok.Core.UI.cCheckedList<string>(-1);
 
       this.mLemmaEntry.ToCheckedList(vCheckedList, vDictOpt);
       foreach (cDictEntryXmlEntry vAccompEntry in this.mPosNumEntries)
@@ -134,7 +134,7 @@ namespace Calrozo.Core.Dictionary
     }
 
 
-    internal void EnterToVoc(cSession vSession, bool[] vbChoice, cDictOpt vDictOpt, cDictNewEntry vNewEntry, Calrozo.Core.VF.cAct vActDest)
+    internal void EnterToVoc(cSession vSession, bool[] vbChoice, cDictOpt vDictOpt, cDictNewEntry vNewEntry, Vok.Core.VF.cAct vActDest)
     {
       cEntryBuilder vEntryBuilder = new cEntryBuilder(vNewEntry, vActDest.mVF, vActDest, vSession.mUser);
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 
 
-namespace Calrozo.Core.Dictionary
+namespace Vok.Core.Dictionary
 {
   internal class cDictEntryXmlBlock
   {
@@ -53,7 +53,7 @@ namespace Calrozo.Core.Dictionary
     }
 
 
-    internal void ToCheckedLst(Calrozo.Core.UI.cCheckedList<string> vCheckedList, cDictOpt vDictOpt, cDictEntryXmlBlock vOtherLangBlock = null)
+    internal void ToCheckedLst(Vok.Core.UI.cCheckedList<string> vCheckedList, cDictOpt vDictOpt, cDictEntryXmlBlock vOtherLangBlock = null)
     {
       int viIPart = 0;
       bool vbMeanSent = false;

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Calrozo.Core.Dictionary {
+namespace Vok.Core.Dictionary {
     /// <summary>
     /// Writes one dictionary entry into a text control, tag by tag, each text part with its own
     /// style.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core.Settings;
-using Calrozo.Core.Lang;
+using Vok.Core.Settings;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.Dictionary {
+namespace Vok.Core.Dictionary {
   ///<summary>RTF box for a dictionary entry search.</summary>
   public class cDictRtfSearch {
     private string msFolder;

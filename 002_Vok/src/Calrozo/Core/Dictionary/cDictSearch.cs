@@ -1,6 +1,6 @@
 using System;
 
-namespace Calrozo.Core.Dictionary
+namespace Vok.Core.Dictionary
 {
 	/// <summary>
 	/// Binary search over a sorted dictionary file: each round reads a chunk at the midpoint of

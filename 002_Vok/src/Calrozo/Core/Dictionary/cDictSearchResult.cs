@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Xml.Serialization;
 
-namespace Calrozo.Core.Dictionary
+namespace Vok.Core.Dictionary
 {
 	/// <summary>
 	/// One search hit; each constructor fills a different locator and sets the unused ones to -1.

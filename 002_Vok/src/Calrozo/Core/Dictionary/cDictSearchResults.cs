@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Calrozo.Core.Dictionary
+namespace Vok.Core.Dictionary
 {
 	/// <summary>
 	/// The list is created on the first Add, so Results is null until then.

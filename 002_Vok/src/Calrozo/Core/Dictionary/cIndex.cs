@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core.Lang;
-using Calrozo.Core.UI;
-using Calrozo.Core.User;
-using Calrozo.Core.VF;
+using Vok.Core.Lang;
+using Vok.Core.UI;
+using Vok.Core.User;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Dictionary {
+namespace Vok.Core.Dictionary {
     /// <summary>
     /// Holds one index file in memory: a 192-byte header, a table of dictionary entry positions,
     /// then per language a fixed-width entry table and word table, and finally each language's key
@@ -181,7 +181,7 @@ namespace Calrozo.Core.Dictionary {
                     vDictIndex.mhCS[2] = hCS[2];
                     vDictIndex.meAuthorType = vVF.meAuthorType;
                     for (int viLang = 1; viLang <= 2; viLang++) {
-                        vDictIndex.mMediaSources[viLang] = new Calrozo.Core.Med.cMediaSources();
+                        vDictIndex.mMediaSources[viLang] = new Vok.Core.Med.cMediaSources();
                         vDictIndex.mMediaSources[viLang].CopyFrom(vVF.mMediaSources[viLang], true);
                     }
                 }
@@ -341,7 +341,7 @@ namespace Calrozo.Core.Dictionary {
                     vDictIndex.mhCS[2] = hCS[2];
                     vDictIndex.meAuthorType = gM.nAuthorType.Publisher;
                     for (int viLang = 1; viLang <= 2; viLang++)
-                        vDictIndex.mMediaSources[viLang] = new Calrozo.Core.Med.cMediaSources();
+                        vDictIndex.mMediaSources[viLang] = new Vok.Core.Med.cMediaSources();
                 }
 
                 if (gIO.FileExists(indexFullFilePath)) {
@@ -502,7 +502,7 @@ namespace Calrozo.Core.Dictionary {
                     vDictIndex.mhCS[2] = hCS[2];
                     vDictIndex.meAuthorType = gM.nAuthorType.Publisher;
                     for (int viLang = 1; viLang <= 2; viLang++)
-                        vDictIndex.mMediaSources[viLang] = new Calrozo.Core.Med.cMediaSources();
+                        vDictIndex.mMediaSources[viLang] = new Vok.Core.Med.cMediaSources();
                 }
 
                 if (gIO.FileExists(indexFullFilePath)) {

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Dictionary {
+namespace Vok.Core.Dictionary {
   public class uDictOpt {
     private cSession mSession;
     private cUI mUI;

@@ -1,16 +1,16 @@
 using System;
 using System.Drawing;
-using Calrozo.Core.Med;
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.Settings;
-using Calrozo.Core.UI;
-using Calrozo.Core.VP;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VEntry.Sty;
-using Calrozo.Core.VF;
+using Vok.Core.Med;
+using Vok.Core.Med.Wav;
+using Vok.Core.Med.Play;
+using Vok.Core.Settings;
+using Vok.Core.UI;
+using Vok.Core.VP;
+using Vok.Core.VEntry;
+using Vok.Core.VEntry.Sty;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Editing {
+namespace Vok.Core.Editing {
   using static gM;
   using static gV;
   using static cOS;

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Frame {
+namespace Vok.Core.Frame {
 
 public class cFrame {
   public enum nAction { Back, Continue }

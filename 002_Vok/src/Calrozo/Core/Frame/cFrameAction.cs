@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Frame {
+namespace Vok.Core.Frame {
 
 /// <summary>
 /// This describes one pending frame action. The type selects which of the other fields are

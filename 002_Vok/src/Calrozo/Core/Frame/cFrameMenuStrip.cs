@@ -1,5 +1,5 @@
-namespace Calrozo.Core.Frame {
-using Calrozo.Core.UI;
+namespace Vok.Core.Frame {
+using Vok.Core.UI;
 
 /// <summary>
 /// This is the frame's menu strip, and the UI implements it to display the program title.

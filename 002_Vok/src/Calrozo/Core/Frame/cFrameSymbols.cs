@@ -1,7 +1,7 @@
-namespace Calrozo.Core.Frame {
+namespace Vok.Core.Frame {
 using System.Collections.Generic;
-using Calrozo.Core.UI;
-using Calrozo.Core.Access;
+using Vok.Core.UI;
+using Vok.Core.Access;
 
 /// <summary>
 /// This is the base for toolbar symbol sets. mGapAfterSymbols runs parallel to mSymbols, one entry

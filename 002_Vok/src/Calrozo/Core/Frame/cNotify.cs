@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Frame {
+namespace Vok.Core.Frame {
 
 public class cNotify {
   public bool CompileMedia_mbLoadStandard;

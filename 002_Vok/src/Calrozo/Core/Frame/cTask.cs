@@ -1,6 +1,6 @@
-namespace Calrozo.Core.Frame {
-using Calrozo.Core.Access;
-using Calrozo.Core.VF;
+namespace Vok.Core.Frame {
+using Vok.Core.Access;
+using Vok.Core.VF;
 
 /// <summary>
 /// This is the base for one entry of the task menu. miYMin and miYMax hold the painted vertical

@@ -1,7 +1,7 @@
-namespace Calrozo.Core.Frame {
+namespace Vok.Core.Frame {
 using System.Collections.Generic;
-using Calrozo.Core.Access;
-using Calrozo.Core.VF;
+using Vok.Core.Access;
+using Vok.Core.VF;
 
 /// <summary>
 /// This is a menu group, and its type is set by exactly one of three kinds: frame, output or new

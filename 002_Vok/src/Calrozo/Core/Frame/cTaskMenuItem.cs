@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Frame {
+namespace Vok.Core.Frame {
 
 /// <summary>
 /// Implemented by the user interface, this shows or hides and enables the menu entry that belongs

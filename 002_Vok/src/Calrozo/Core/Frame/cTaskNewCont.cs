@@ -1,6 +1,6 @@
-namespace Calrozo.Core.Frame {
-using Calrozo.Core.Access;
-using Calrozo.Core.VF;
+namespace Vok.Core.Frame {
+using Vok.Core.Access;
+using Vok.Core.VF;
 
 public class cTaskNewCont : cTask {
   public enum nType {None = -1, Download = 1, PremiumDownload = 2, Dict = 3, TextFile = 4, Edit = 5, NewVF = 6}

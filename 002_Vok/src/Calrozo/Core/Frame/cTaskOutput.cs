@@ -1,6 +1,6 @@
-namespace Calrozo.Core.Frame {
-using Calrozo.Core.Access;
-using Calrozo.Core.VF;
+namespace Vok.Core.Frame {
+using Vok.Core.Access;
+using Vok.Core.VF;
 
 
 public class cTaskOutput : cTask {

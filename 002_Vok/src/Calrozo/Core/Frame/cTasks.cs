@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-namespace Calrozo.Core.Frame {
+namespace Vok.Core.Frame {
     public abstract class cTasks {
         protected const int miTASK_COUNT_TO_SHOW_HEADER = 1;
         protected cTasks.nType meType;

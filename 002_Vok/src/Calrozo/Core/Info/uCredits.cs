@@ -1,9 +1,9 @@
-using Calrozo.Core.Med.Pic;
-using Calrozo.Core.UI;
+using Vok.Core.Med.Pic;
+using Vok.Core.UI;
 using System;
 using System.Drawing;
 
-namespace Calrozo.Core.Info
+namespace Vok.Core.Info
 	{
 	public class uCredits
 		{

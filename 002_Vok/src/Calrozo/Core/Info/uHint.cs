@@ -1,6 +1,6 @@
 using System;
 
-namespace Calrozo.Core.Info
+namespace Vok.Core.Info
 	{
 	public class uHint
 		{

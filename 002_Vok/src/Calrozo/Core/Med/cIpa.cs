@@ -1,7 +1,7 @@
-namespace Calrozo.Core.Med {
+namespace Vok.Core.Med {
     using System;
 
-    using Calrozo.Core.Lang;
+    using Vok.Core.Lang;
 
     public class cIpa {
 	private const string msCOMMON_CHARS_IPA_AND_LSPHON = " abcdefghijklmnoprstuvwxyz"; // " " sein

@@ -1,13 +1,13 @@
 using System;
 using System.Text;
-using Calrozo.Core.Sec;
-using Calrozo.Core.Lang;
-using Calrozo.Core.User;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VF;
-using Calrozo.Core.Vocabulary;
+using Vok.Core.Sec;
+using Vok.Core.Lang;
+using Vok.Core.User;
+using Vok.Core.VEntry;
+using Vok.Core.VF;
+using Vok.Core.Vocabulary;
 
-namespace Calrozo.Core.Med {
+namespace Vok.Core.Med {
   /// <summary>
   /// One fixed-size index record that points into the keys area for its text and to a media record
   /// by number; the record size depends on the file version.

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Sec;
-using Calrozo.Core.User;
-using Calrozo.Core.Vocabulary;
+using Vok.Core.Lang;
+using Vok.Core.Sec;
+using Vok.Core.User;
+using Vok.Core.Vocabulary;
 
-namespace Calrozo.Core.Med {
+namespace Vok.Core.Med {
   /// <summary>
   /// Lists the media collections found in one or more directories, together with the sorted list of
   /// their languages.

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Calrozo.Core.Vocabulary;
-using Calrozo.Core.Sec;
-using Calrozo.Core.User;
+using Vok.Core.Vocabulary;
+using Vok.Core.Sec;
+using Vok.Core.User;
 
-namespace Calrozo.Core.Med {
+namespace Vok.Core.Med {
   /// <summary>
   /// Keeps the opened collections, keyed by upper-case path, and caches the media files extracted
   /// from them and the decoded audio.

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 
-namespace Calrozo.Core.Med
+namespace Vok.Core.Med
 {
   public class cMediaCollMedRef
   {

@@ -1,6 +1,6 @@
-using Calrozo.Core.VEntry.Sty;
+using Vok.Core.VEntry.Sty;
 
-namespace Calrozo.Core.Med
+namespace Vok.Core.Med
 {
   public class cMediaEditItem {
     internal cMediaColl mMediaColl;

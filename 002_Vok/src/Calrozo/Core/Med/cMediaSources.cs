@@ -1,10 +1,10 @@
 using System.Collections.Generic;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Sec;
-using Calrozo.Core.VF;
-using Calrozo.Core.Vocabulary;
+using Vok.Core.Lang;
+using Vok.Core.Sec;
+using Vok.Core.VF;
+using Vok.Core.Vocabulary;
 
-namespace Calrozo.Core.Med
+namespace Vok.Core.Med
 {
   // We have 5 nMT types
 

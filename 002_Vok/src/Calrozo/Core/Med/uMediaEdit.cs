@@ -1,18 +1,18 @@
-using Calrozo.Core.Math;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.UI;
+using Vok.Core.Math;
+using Vok.Core.Med.Play;
+using Vok.Core.Med.Wav;
+using Vok.Core.UI;
 
 using System;
 using System.Collections.Generic;
 using System.Text;
 
-using cOS = Calrozo.Core.DotNet.cOS;
-using Calrozo.Core.Lang;
+using cOS = Vok.Core.DotNet.cOS;
+using Vok.Core.Lang;
 using System.Drawing;
 
 
-namespace Calrozo.Core.Med {
+namespace Vok.Core.Med {
   public class uMediaEdit {
 
     #region "Deklarationen"

@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
 
-using Calrozo.Core.Lern;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.Online.Wiki;
-using Calrozo.Core.UI;
+using Vok.Core.Lern;
+using Vok.Core.Med.Play;
+using Vok.Core.Online.Wiki;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Online {
+namespace Vok.Core.Online {
   public class uImportWeb {
     public enum nResult {
       MenuStep_1,
@@ -123,7 +123,7 @@ namespace Calrozo.Core.Online {
     
     public void DownloadWikiRefs() {
       if (mbWiki) {
-        Calrozo.Core.Online.Wiki.cWikiRefs.Download(mSession, true);
+        Vok.Core.Online.Wiki.cWikiRefs.Download(mSession, true);
       }
     } // DownloadWikiRefs
 

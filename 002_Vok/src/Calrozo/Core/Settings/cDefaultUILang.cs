@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.Lang;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.Settings
+namespace Vok.Core.Settings
 {
     /// <summary>
     /// Stores the default interface language in its own small data file.

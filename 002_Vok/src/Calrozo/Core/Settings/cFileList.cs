@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core.Export.Audio;
-using Calrozo.Core.Export.MedColl;
-using Calrozo.Core.Export.Printing;
-using Calrozo.Core.Export.Text;
-using Calrozo.Core.Export.Video;
-using Calrozo.Core.Export.Voc;
-using Calrozo.Core.Editing;
-using Calrozo.Core.VEntry.Sty;
+using Vok.Core.Export.Audio;
+using Vok.Core.Export.MedColl;
+using Vok.Core.Export.Printing;
+using Vok.Core.Export.Text;
+using Vok.Core.Export.Video;
+using Vok.Core.Export.Voc;
+using Vok.Core.Editing;
+using Vok.Core.VEntry.Sty;
 
-namespace Calrozo.Core.Settings
+namespace Vok.Core.Settings
 {
     /// <summary>
     /// Lists named settings files of one type across the personal, shared (common) and installed

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Settings
+namespace Vok.Core.Settings
 {
     /// <summary>
     /// One entry of a settings-file list; its caption is the location prefix plus the file name

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Settings
+namespace Vok.Core.Settings
 {
     /// <summary>
     /// Outcome of the save-settings dialog, holding the chosen file base and description.

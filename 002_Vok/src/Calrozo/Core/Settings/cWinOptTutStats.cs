@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Settings
+namespace Vok.Core.Settings
 {
     /// <summary>
     /// Options for the tutor statistics window.

@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.Lang;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.Settings
+namespace Vok.Core.Settings
 {
     /// <summary>
     /// The logic behind the save-settings dialog. PrepareShow must come before Cancel2 or Type,

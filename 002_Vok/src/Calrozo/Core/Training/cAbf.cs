@@ -1,9 +1,9 @@
 using System;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.VF;
+using Vok.Core.Training.Sys;
+using Vok.Core.Upgrade;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Training {
+namespace Vok.Core.Training {
     /// <summary>
     /// Abf = abfrage (question).
     /// Describes a Q-A-relation:

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     /// <summary>
     /// First goal: Obtain an sorted array (or collection, or list) of cAbfEval.

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.VF;
+using Vok.Core.Upgrade;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     /// <summary>
     /// Abfs = Abfragen (questions).

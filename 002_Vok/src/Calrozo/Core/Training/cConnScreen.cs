@@ -1,7 +1,7 @@
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.VF;
+using Vok.Core.Upgrade;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     /// <summary>
     /// This one manages up to 4 phrs of cConExam.Cons.

@@ -1,8 +1,8 @@
 using System.Drawing;
-using Calrozo.Core.IO;
-using Calrozo.Core.UI;
+using Vok.Core.IO;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
   public abstract class cExamUI
   {

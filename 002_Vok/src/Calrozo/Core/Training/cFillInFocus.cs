@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using System.Linq;
-using Vp = Calrozo.Core.VP;
-using Calrozo.Core.IO;
-using Calrozo.Core.UI;
+using Vp = Vok.Core.VP;
+using Vok.Core.IO;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
   /// <summary>
   /// Works out where to scroll so the active fill-in gap is visible, and where to place the input

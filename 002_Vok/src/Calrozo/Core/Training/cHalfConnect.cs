@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.VP;
+using Vok.Core.VP;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
   public class cHalfConnect : cHalf
   {

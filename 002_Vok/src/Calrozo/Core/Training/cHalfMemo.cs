@@ -1,7 +1,7 @@
-using Calrozo.Core.IO;
-using Calrozo.Core.VP;
+using Vok.Core.IO;
+using Vok.Core.VP;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
   internal class cHalfMemo : cHalf
   {

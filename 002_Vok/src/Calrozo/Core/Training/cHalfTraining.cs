@@ -1,6 +1,6 @@
-using Vp = Calrozo.Core.VP;
+using Vp = Vok.Core.VP;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
   internal class cHalfTraining : cHalf
   {

@@ -1,7 +1,7 @@
 using System;
-using Vp = Calrozo.Core.VP;
+using Vp = Vok.Core.VP;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
   /// <summary>
   /// One time-based fade; the factor rises 0 to 1, or falls 1 to 0 for a fade-out.

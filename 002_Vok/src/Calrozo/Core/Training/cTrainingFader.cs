@@ -1,7 +1,7 @@
 using System.Collections.Generic;
-using Calrozo.Core.IO;
+using Vok.Core.IO;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
   public abstract class cTrainingFader
   {

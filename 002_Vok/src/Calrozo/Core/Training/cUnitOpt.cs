@@ -1,8 +1,8 @@
 using System;
 
-using gIO = Calrozo.Core.cIO;
+using gIO = Vok.Core.cIO;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
 	public class cUnitContBlockElement
 	{
@@ -310,7 +310,7 @@ namespace Calrozo.Core.Training
 			}
 			else
 			{
-				mCatMatch = new Calrozo.Core.VF.cVFTableList(msX[3], viFileVersion, ";");
+				mCatMatch = new Vok.Core.VF.cVFTableList(msX[3], viFileVersion, ";");
 			}
 			msTopic = msX[4];
 		}

@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using Calrozo.Core.IO;
-using Calrozo.Core.UI;
+using Vok.Core.IO;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
   public abstract class cUnitStat
   {

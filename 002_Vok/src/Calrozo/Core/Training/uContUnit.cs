@@ -8,7 +8,7 @@ using System.Collections.Generic;
 // User control context unit
 #endregion --------------------------------------------------------------------------------
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     /// <summary>
     /// Backs the screen listing saved lessons that can be resumed. mCurFile is the selected entry

@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using System.Text;
-using Calrozo.Core.User;
-using Calrozo.Core.VF;
-using Calrozo.Core.UI;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.Tutorial;
+using Vok.Core.User;
+using Vok.Core.VF;
+using Vok.Core.UI;
+using Vok.Core.Training.Sys;
+using Vok.Core.Tutorial;
 
 /// <summary>
 ///Zusammenfassungsbeschreibung für uEvaluate
@@ -14,7 +14,7 @@ using Calrozo.Core.Tutorial;
 // User control evaluate
 #endregion --------------------------------------------------------------------------------
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     /// <summary>
     /// Evaluation screen shown after a lesson. It holds the miss and time diagrams and the

@@ -1,11 +1,11 @@
 using System;
-using Calrozo.Core.VF;
+using Vok.Core.VF;
 
 #region --------------------------------------------------------------------------------
 // User control exam result
 #endregion --------------------------------------------------------------------------------
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     public class uExamResult
     {

@@ -4,7 +4,7 @@ using System;
 // User control options
 #endregion --------------------------------------------------------------------------------
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     public class uOptions
     {
@@ -150,7 +150,7 @@ namespace Calrozo.Core.Training
 
         public float CmdRecordNoise(float vfNoiseCur, string vsMicrophone)
         {
-            return Calrozo.Core.Med.Wav.cWavRecording.RecordNoise(mSession, vfNoiseCur, vsMicrophone, false);
+            return Vok.Core.Med.Wav.cWavRecording.RecordNoise(mSession, vfNoiseCur, vsMicrophone, false);
         }
 
 

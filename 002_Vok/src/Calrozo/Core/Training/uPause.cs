@@ -2,7 +2,7 @@
 // User control pause
 #endregion --------------------------------------------------------------------------------
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     /// <summary>
     /// Pause screen; it holds only the session and needs no arguments to show.

@@ -1,11 +1,11 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using Calrozo.Core.Gra;
-using Calrozo.Core.Med;
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.Med.Play;
+using Vok.Core.Gra;
+using Vok.Core.Med;
+using Vok.Core.Med.Wav;
+using Vok.Core.Med.Play;
 
-namespace Calrozo.Core.Training {
+namespace Vok.Core.Training {
 	/// <summary>
 	/// Test helper that lists the recordings in one temporary folder, loads the picked file, and
 	/// plays, paints and smooths it.

@@ -1,18 +1,18 @@
 using System;
 using System.Diagnostics;
 
-using Calrozo.Core;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.VF;
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.UI;
-using Calrozo.Core.VP;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.Dictionary;
-using Calrozo.Core.Training.Hapi;
-using Calrozo.Core.Frame;
+using Vok.Core;
+using Vok.Core.Med.Play;
+using Vok.Core.VF;
+using Vok.Core.Med.Wav;
+using Vok.Core.UI;
+using Vok.Core.VP;
+using Vok.Core.VEntry;
+using Vok.Core.Dictionary;
+using Vok.Core.Training.Hapi;
+using Vok.Core.Frame;
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     public partial class uTraining : IuFrameChildTrainOrEdit
     {

@@ -3,28 +3,28 @@ using System.IO;
 using System.Linq;
 using  System.Data.Odbc;
 using System.Security.Cryptography;
-using Calrozo.Core.VP;
-using Calrozo.Core;
+using Vok.Core.VP;
+using Vok.Core;
 using System.Diagnostics;
-using Calrozo.Core.Training;
-using Calrozo.Core.Sys;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.Internet;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.UI;
-using Calrozo.Core.Med.Exch;
-using Calrozo.Core.Med;
-using Calrozo.Core.Frame;
-using uMedia = Calrozo.Core.Med.Play.cMedia;
-using Calrozo.Core.Rec;
-using Calrozo.Core.Training.Hapi;
-using Calrozo.Core.Med.Chart;
-using Calrozo.Core.Training.Sys;
+using Vok.Core.Training;
+using Vok.Core.Sys;
+using Vok.Core.VEntry;
+using Vok.Core.Med.Wav;
+using Vok.Core.Internet;
+using Vok.Core.Med.Play;
+using Vok.Core.UI;
+using Vok.Core.Med.Exch;
+using Vok.Core.Med;
+using Vok.Core.Frame;
+using uMedia = Vok.Core.Med.Play.cMedia;
+using Vok.Core.Rec;
+using Vok.Core.Training.Hapi;
+using Vok.Core.Med.Chart;
+using Vok.Core.Training.Sys;
 
 
 
-namespace Calrozo.Core.Training
+namespace Vok.Core.Training
 {
     partial class uTraining
     {
@@ -361,7 +361,7 @@ namespace Calrozo.Core.Training
                         if (mSpeech != null)
                         {
                             cSpeechBit vSpeechBit;
-                            Calrozo.Core.Training.Hapi.cHapiResult vHapiResult;
+                            Vok.Core.Training.Hapi.cHapiResult vHapiResult;
                             int i;
 
                             // Speech bits are numbered from 1 up to and including BitCount.
@@ -372,7 +372,7 @@ namespace Calrozo.Core.Training
 
                                 if (vHapiResult != null)
                                 {
-                                    Calrozo.Core.Training.Hapi.cHapiResult.cTimeSpan vJump;
+                                    Vok.Core.Training.Hapi.cHapiResult.cTimeSpan vJump;
                                     vJump = vHapiResult.PicMouseDown(viX, vbButtonLeft);
 
                                     // Only a click that hits a recognised time span plays audio,
@@ -435,7 +435,7 @@ namespace Calrozo.Core.Training
                     {
                         if (gV.Confirm(true))
                         {
-                            Calrozo.Core.Training.Hapi.cHapiResult.cTimeSpan vJump;
+                            Vok.Core.Training.Hapi.cHapiResult.cTimeSpan vJump;
 
                             if (mHapiResult_HAPI != null)
                             {

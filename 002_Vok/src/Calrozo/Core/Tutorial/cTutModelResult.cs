@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Tutorial
+namespace Vok.Core.Tutorial
 {
   /// <summary>
   /// Result of choosing a tutorial model. When Cancel is true, the model should not be used.

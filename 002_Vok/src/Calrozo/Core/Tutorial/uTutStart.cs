@@ -2,14 +2,14 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
-using Calrozo.Core.Frame;
-using Calrozo.Core.Info;
-using Calrozo.Core.Med.Pic;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.User;
-using Calrozo.Core.VF;
+using Vok.Core.Frame;
+using Vok.Core.Info;
+using Vok.Core.Med.Pic;
+using Vok.Core.Training.Sys;
+using Vok.Core.User;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Tutorial
+namespace Vok.Core.Tutorial
 {
 	public class uTutStart
 	{

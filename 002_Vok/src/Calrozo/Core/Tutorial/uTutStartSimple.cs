@@ -1,10 +1,10 @@
 using System;
 using System.Drawing;
-using Calrozo.Core;
-using Calrozo.Core.Info;
-using Calrozo.Core.VF;
+using Vok.Core;
+using Vok.Core.Info;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Tutorial
+namespace Vok.Core.Tutorial
 {
 
 /// <summary>

@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
-using Calrozo.Core;
-using Calrozo.Core.Frame;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.VF;
+using Vok.Core;
+using Vok.Core.Frame;
+using Vok.Core.Training.Sys;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Tutorial
+namespace Vok.Core.Tutorial
 {
 
 /// <summary>

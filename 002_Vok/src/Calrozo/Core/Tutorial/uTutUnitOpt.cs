@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Tutorial
+namespace Vok.Core.Tutorial
 {
 
 /// <summary>

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
 {
   /// <summary>
   /// Per-control store of integer and colour values keyed by enum; each key holds at most one entry

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
 {
   /// <summary>
   /// Chart over a pixel grid: each data column of the canvas holds at most one X, Y and curve

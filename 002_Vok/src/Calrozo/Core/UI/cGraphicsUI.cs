@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
 {
   /// <summary>
   /// Drawing surface abstraction; pens and brushes may be cached until DisposePensAndBrushes is

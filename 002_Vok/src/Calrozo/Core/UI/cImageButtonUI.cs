@@ -1,4 +1,4 @@
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
 {
   /// <summary>
   /// Base for image buttons; the mouse state, visibility and type are kept here, and the concrete

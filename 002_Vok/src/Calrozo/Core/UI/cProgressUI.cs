@@ -1,4 +1,4 @@
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
 {
   /// <summary>
   /// Progress display base; Value is clamped to 0..100 and the change hooks fire only on a real

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
 {
   /// <summary>
   /// Rich text box abstraction that lets core code work with the text, selection and RTF without a

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
 {
   public class cSpecialChar
   {

@@ -1,8 +1,8 @@
 using System.Drawing;
-using Calrozo.Core.VEntry.Sty;
-using Calrozo.Core.VF;
+using Vok.Core.VEntry.Sty;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.UI {
+namespace Vok.Core.UI {
 
   /// <summary>
   /// 特殊文字ボタンバー

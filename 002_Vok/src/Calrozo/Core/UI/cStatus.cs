@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Calrozo.Core.Access;
-using Calrozo.Core.Lang;
-using Calrozo.Core.VF;
+using Vok.Core.Access;
+using Vok.Core.Lang;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
   {
   /// <summary>
   /// Collects the parts of the status line and window title set by the caller, and passes the

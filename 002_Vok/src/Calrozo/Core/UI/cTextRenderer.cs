@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 
 
-namespace Calrozo.Core.UI
+namespace Vok.Core.UI
   {
   /// <summary>
   /// Measures and draws one text at a time. When either DPI factor differs from 1, the scaled font

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.UI {
+namespace Vok.Core.UI {
   /// <summary>
   /// Base for text fields that clamp their values and step them by keyboard.
   /// </summary>

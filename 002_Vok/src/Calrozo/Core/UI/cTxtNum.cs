@@ -1,6 +1,6 @@
 using System;
 
-namespace Calrozo.Core.UI {
+namespace Vok.Core.UI {
 
   public abstract class cTxtNum : cTxtBase {
 

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.UI {
+namespace Vok.Core.UI {
 
   /// <summary>
   /// Holds the session and its UI, taken from the session.

@@ -1,10 +1,10 @@
 using System.Text;
 using System;
-using Calrozo.Core;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.Settings;
+using Vok.Core;
+using Vok.Core.VEntry;
+using Vok.Core.Settings;
 
-namespace Calrozo.Core.Upgrade
+namespace Vok.Core.Upgrade
 {
 
 	/// <summary>

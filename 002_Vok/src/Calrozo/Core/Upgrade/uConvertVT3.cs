@@ -1,29 +1,29 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core.Context;
-using Calrozo.Core.Dictionary;
-using Calrozo.Core.Editing;
-using Calrozo.Core.Export.Audio;
-using Calrozo.Core.Export.MedColl;
-using Calrozo.Core.Export.Printing;
-using Calrozo.Core.Export.Text;
-using Calrozo.Core.Export.Voc;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.Settings;
-using Calrozo.Core.Tools;
-using Calrozo.Core.Tools.Diagnosis;
-using Calrozo.Core.Tutorial;
-using Calrozo.Core.Training;
-using Calrozo.Core.Training.Puzzle;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.UI;
-using Calrozo.Core.User;
-using Calrozo.Core.VEntry.Sty;
-using Calrozo.Core.VF;
-using Calrozo.Core.VP;
+using Vok.Core.Context;
+using Vok.Core.Dictionary;
+using Vok.Core.Editing;
+using Vok.Core.Export.Audio;
+using Vok.Core.Export.MedColl;
+using Vok.Core.Export.Printing;
+using Vok.Core.Export.Text;
+using Vok.Core.Export.Voc;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.Settings;
+using Vok.Core.Tools;
+using Vok.Core.Tools.Diagnosis;
+using Vok.Core.Tutorial;
+using Vok.Core.Training;
+using Vok.Core.Training.Puzzle;
+using Vok.Core.Training.Sys;
+using Vok.Core.UI;
+using Vok.Core.User;
+using Vok.Core.VEntry.Sty;
+using Vok.Core.VF;
+using Vok.Core.VP;
 
-namespace Calrozo.Core.Upgrade
+namespace Vok.Core.Upgrade
 {
 public class uConvertVT3
 {

@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 
-using Calrozo.Core.Lang;
-using Calrozo.Core.Access;
-using clFile = Calrozo.Core.cFile;
+using Vok.Core.Lang;
+using Vok.Core.Access;
+using clFile = Vok.Core.cFile;
 
 
-namespace Calrozo.Core.User
+namespace Vok.Core.User
 {
     public class uNewUser
     {

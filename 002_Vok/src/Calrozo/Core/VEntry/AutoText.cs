@@ -1,6 +1,6 @@
-namespace Calrozo.Core.VEntry {
-    using Calrozo.Core.Lang;
-    using Calrozo.Core.Upgrade;
+namespace Vok.Core.VEntry {
+    using Vok.Core.Lang;
+    using Vok.Core.Upgrade;
     using System;
     using System.Collections.Generic;
 
@@ -312,7 +312,7 @@ namespace Calrozo.Core.VEntry {
         }
     }
     internal class cAutoTexts {
-        internal Calrozo.Core.Lang.cIsoLang mIsoLang;
+        internal Vok.Core.Lang.cIsoLang mIsoLang;
         internal cAutoText mAutoWrdRig;
         internal cAutoText mAutoWrdPuz;
         internal cAutoText mAutoWrdAud;

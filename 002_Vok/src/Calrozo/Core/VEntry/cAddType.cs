@@ -1,7 +1,7 @@
-using Calrozo.Core;
-using Calrozo.Core.VP;
+using Vok.Core;
+using Vok.Core.VP;
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
     /// <summary>
     /// Pairs an addition type with its compose format element; the caption is looked up through the

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
 	/// <summary>
 	/// Per-locale autocorrect list loaded from the user's Office .acl file; instances are cached
@@ -260,4 +260,4 @@ namespace Calrozo.Core.VEntry
 
 
 	} // cAutoCorrects
-} // Calrozo.Core.VEntry
+} // Vok.Core.VEntry

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
 	/// <summary>
 	/// Platform-independent rich text control used for presentation and editing, with temporary

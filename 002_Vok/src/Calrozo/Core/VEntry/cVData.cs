@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Calrozo.Core;
-using Calrozo.Core.Med;
+using Vok.Core;
+using Vok.Core.Med;
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
   /// <summary>
   /// Static helpers for the tagged entry text: every tag is two characters, an opening brace plus

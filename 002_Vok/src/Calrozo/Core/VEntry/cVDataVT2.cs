@@ -1,8 +1,8 @@
 using System;
 using System.Text;
-using Calrozo.Core.VF;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
 	/// <summary>
 	/// Converts VT2 text, which uses angle brackets as tags and carries charsets in style names,
@@ -121,4 +121,4 @@ namespace Calrozo.Core.VEntry
 
 	} // cVDataVT2
 
-} // Calrozo.Core.VEntry
+} // Vok.Core.VEntry

@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Calrozo.Core.VF;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
 	/// <summary>
 	/// Converts VT4 square-bracket tags into VT7 brace codes; unknown bracket text is kept as
@@ -259,4 +259,4 @@ namespace Calrozo.Core.VEntry
 	} // cVDataVT4
 
 
-} // Calrozo.Core.VEntry
+} // Vok.Core.VEntry

@@ -1,14 +1,14 @@
 #region Using
 
 
-using Calrozo.Core.Data;
-using Calrozo.Core.Med;
-using Calrozo.Core.VF;
-using Calrozo.Core.VEntry_Extensions;
+using Vok.Core.Data;
+using Vok.Core.Med;
+using Vok.Core.VF;
+using Vok.Core.VEntry_Extensions;
 
 #endregion Using
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
     /// <summary>
     /// A media entry for media types (audio, picture, video, text, phonetics), linked to one lin, gap, or addelem.

@@ -2,16 +2,16 @@
 
 using System;
 using System.Collections.Generic;
-using Calrozo.Core.VF;
+using Vok.Core.VF;
 using System.Text;
 
-using Calrozo.Core.Data;
-using Calrozo.Core.Med;
-using Calrozo.Core.VEntry_Extensions;
+using Vok.Core.Data;
+using Vok.Core.Med;
+using Vok.Core.VEntry_Extensions;
 
 #endregion Using
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
     /// <summary>
     /// Model object for media type, i.e. typed collection of media of the same type

@@ -4,14 +4,14 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using Calrozo.Core.Data;
-using Calrozo.Core.Med;
-using Calrozo.Core.VF;
-using Calrozo.Core.VEntry_Extensions;
+using Vok.Core.Data;
+using Vok.Core.Med;
+using Vok.Core.VF;
+using Vok.Core.VEntry_Extensions;
 
 #endregion Using
 
-namespace Calrozo.Core.VEntry
+namespace Vok.Core.VEntry
 {
 
     /// <summary>

@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.Lang;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
 
 	public abstract class cDirItem {
 		protected string msFolder; // only folder ...
@@ -19,4 +19,4 @@ namespace Calrozo.Core.VF {
 			return string.Compare (msFolder, vsFolder, StringComparison.OrdinalIgnoreCase) == 0;
 		}
 	} // cDirItem
-} // namespace Calrozo.Core.VF
+} // namespace Vok.Core.VF

@@ -1,11 +1,11 @@
 using System;
-using Calrozo.Core.Lang;
-using Calrozo.Core.User;
-using Calrozo.Core.VP;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.UI;
+using Vok.Core.Lang;
+using Vok.Core.User;
+using Vok.Core.VP;
+using Vok.Core.VEntry;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
 public class cFileInfo {
 
   // alle cat, die in EF automatisch vorhanden sein sollten, um die der EF-Wert aktualisiert werden soll

@@ -1,11 +1,11 @@
-using Calrozo.Core.Lang;
-using Calrozo.Core.UI;
-using Calrozo.Core.User;
-using Calrozo.Core.VP;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.Training.Hapi;
+using Vok.Core.Lang;
+using Vok.Core.UI;
+using Vok.Core.User;
+using Vok.Core.VP;
+using Vok.Core.VEntry;
+using Vok.Core.Training.Hapi;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
 /// <summary>Datei mit Language1 and Language2</summary>
 public abstract class cFileInfoLangUI {
 

@@ -1,8 +1,8 @@
 using System;
-using Calrozo.Core.Lang;
-using Calrozo.Core.VEntry;
+using Vok.Core.Lang;
+using Vok.Core.VEntry;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
 
 	internal class cFileInfoStat {
 
@@ -404,4 +404,4 @@ namespace Calrozo.Core.VF {
 			if (viNum == 0) return "-"; else return gV.CultStr (viNum, true);
 		}
 	} // class cFileInfoStat
-} // namespace Calrozo.Core.VF
+} // namespace Vok.Core.VF

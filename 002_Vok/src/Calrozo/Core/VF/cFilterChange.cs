@@ -1,6 +1,6 @@
-using Calrozo.Core.Lang;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
 	internal class cFilterChange {
 		internal enum nChangeAction {
 			SetNew // doesn't care about existing value
@@ -70,4 +70,4 @@ namespace Calrozo.Core.VF {
 		}
 
 	} // cFilterChange
-} // namespace Calrozo.Core.VF
+} // namespace Vok.Core.VF

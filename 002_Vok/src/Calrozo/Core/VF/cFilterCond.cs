@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.VEntry;
+using Vok.Core.VEntry;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
 
 	// Class defines a filter condition, e.g. for a word 'x' begins with 'ab'
 	// works with strings or int
@@ -361,4 +361,4 @@ namespace Calrozo.Core.VF {
 			return meFT == vCond.meFT && msCatTableName == vCond.msCatTableName;
 		}
 	} // cFilterCond
-} // namespace Calrozo.Core.VF
+} // namespace Vok.Core.VF

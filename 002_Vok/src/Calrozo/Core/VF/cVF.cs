@@ -3,21 +3,21 @@ using System.Collections.Generic;
 using System.IO;
 using System.Text;
 
-using Calrozo.Core.Export.Voc;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.Online;
-using Calrozo.Core.Online.Wiki;
-using Calrozo.Core.Training;
-using Calrozo.Core.UI;
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.User;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VEntry.Sty;
-using Calrozo.Core.VP;
-using Calrozo.Core.Tools;
+using Vok.Core.Export.Voc;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.Online;
+using Vok.Core.Online.Wiki;
+using Vok.Core.Training;
+using Vok.Core.UI;
+using Vok.Core.Upgrade;
+using Vok.Core.User;
+using Vok.Core.VEntry;
+using Vok.Core.VEntry.Sty;
+using Vok.Core.VP;
+using Vok.Core.Tools;
 
-namespace Calrozo.Core.VF
+namespace Vok.Core.VF
 {
 	public abstract class cVF : cVFBase
     {

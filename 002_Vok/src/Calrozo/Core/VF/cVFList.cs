@@ -1,9 +1,9 @@
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
 	using System;
 	using System.Collections.Generic;
-	using Calrozo.Core.Lang;
-	using Calrozo.Core.UI;
-	using Calrozo.Core.User;
+	using Vok.Core.Lang;
+	using Vok.Core.UI;
+	using Vok.Core.User;
 	public class cVFList {
 		internal enum nCaptionStyle {
 			FolderPrefixFile,

@@ -1,6 +1,6 @@
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
 	using System;
-	using Calrozo.Core.Lang;
+	using Vok.Core.Lang;
 	public class cVFListItem : ISortedArrayItem<string> {
 		/// <summary>
 		/// Required version for this item's saved data.

@@ -5,17 +5,17 @@ using System.Linq;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using Calrozo.Core;
-using Calrozo.Core.Dictionary;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.Training;
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.User;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VEntry.Sty;
+using Vok.Core;
+using Vok.Core.Dictionary;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.Training;
+using Vok.Core.Upgrade;
+using Vok.Core.User;
+using Vok.Core.VEntry;
+using Vok.Core.VEntry.Sty;
 
-namespace Calrozo.Core.VF
+namespace Vok.Core.VF
 {
     internal static class cVFXml
     {

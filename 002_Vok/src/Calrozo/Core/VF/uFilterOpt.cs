@@ -1,7 +1,7 @@
 using System.Windows.Forms;
-using Calrozo.Core.Frame;
+using Vok.Core.Frame;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
     /// <summary>
     /// Placeholder screen controller: New2 and PrepareShow do nothing, so showing it changes no
     /// state.

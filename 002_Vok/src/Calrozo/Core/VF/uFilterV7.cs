@@ -1,11 +1,11 @@
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using Calrozo.Core.Frame;
-using Calrozo.Core.User;
-using Calrozo.Core.Online.Wiki;
+using Vok.Core.Frame;
+using Vok.Core.User;
+using Vok.Core.Online.Wiki;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
     /// <summary>
     /// Controller of the file browser screen; PrepareShow must run before the click and command
     /// handlers, since they all go through mShowArgs.muFrame.

@@ -1,6 +1,6 @@
-using Calrozo.Core.Frame;
+using Vok.Core.Frame;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
     /// <summary>
     /// Controller of the language folder screen; the folder list is rebuilt on every show.
     /// </summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
     /// <summary>
     /// Records where a copy is to be saved; the result starts as Cancel each show, so closing
     /// without OK means cancel.

@@ -1,7 +1,7 @@
-using Calrozo.Core;
-using Calrozo.Core.User;
+using Vok.Core;
+using Vok.Core.User;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
     /// <summary>
     /// Controller of the sort field choice: it starts from the current sort list and OK replaces
     /// it.

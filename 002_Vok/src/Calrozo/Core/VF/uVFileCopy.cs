@@ -1,4 +1,4 @@
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
     /// <summary>
     /// Records whether a copied file gets its own results or shares them; Cancel unless OK is
     /// called.

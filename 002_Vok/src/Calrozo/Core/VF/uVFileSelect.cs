@@ -1,6 +1,6 @@
-using Calrozo.Core.User;
+using Vok.Core.User;
 
-namespace Calrozo.Core.VF {
+namespace Vok.Core.VF {
     /// <summary>
     /// Controller of choosing a file; Result stays null unless a new or existing file is chosen.
     /// </summary>

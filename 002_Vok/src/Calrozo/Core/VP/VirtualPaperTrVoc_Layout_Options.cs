@@ -1,8 +1,8 @@
-using Calrozo.Core.Lang;
-using Calrozo.Core.Training;
-using Calrozo.Core.VF;
+using Vok.Core.Lang;
+using Vok.Core.Training;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.VP {
+namespace Vok.Core.VP {
   /// <summary>
   /// Takes a snapshot of unit and training options for composing. Missing sources leave the Clear
   /// defaults.

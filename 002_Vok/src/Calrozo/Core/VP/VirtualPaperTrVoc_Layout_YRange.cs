@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using Calrozo.Core.VEntry.Sty;
+using Vok.Core.VEntry.Sty;
 
-namespace Calrozo.Core.VP {
+namespace Vok.Core.VP {
   /// <summary>
   /// Tracks the vertical extent of one line segment: baseline metrics plus two ends, one counting
   /// pictures and one without them.

@@ -1,13 +1,13 @@
-using Calrozo.Core.UI;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VEntry.Sty;
-using Calrozo.Core.VF;
-using Calrozo.Core.Training;
+using Vok.Core.UI;
+using Vok.Core.VEntry;
+using Vok.Core.VEntry.Sty;
+using Vok.Core.VF;
+using Vok.Core.Training;
 
 
 
 
-namespace Calrozo.Core.VP {
+namespace Vok.Core.VP {
     /// <summary>
     /// Shows one vocabulary entry in two panes: slot 1 for the question and slot 2 for the answer.
     /// Index 0 of each array is never used.
@@ -242,8 +242,8 @@ namespace Calrozo.Core.VP {
         }
         internal void CalcExp(cVF vVF, cTrainOpt vTrainOpt) {
             mVPLayoutScale.CalcExpCon(vVF, vTrainOpt);
-            mVDisp[miPART1].LayoutArgs.SetAlignmentCon(vTrainOpt, vVF.Stys.GetParaFact(Calrozo.Core.VEntry.Sty.cStys.nParaFactType.MemoCross));
-            mVDisp[miPART2].LayoutArgs.SetAlignmentCon(vTrainOpt, vVF.Stys.GetParaFact(Calrozo.Core.VEntry.Sty.cStys.nParaFactType.MemoCross));
+            mVDisp[miPART1].LayoutArgs.SetAlignmentCon(vTrainOpt, vVF.Stys.GetParaFact(Vok.Core.VEntry.Sty.cStys.nParaFactType.MemoCross));
+            mVDisp[miPART2].LayoutArgs.SetAlignmentCon(vTrainOpt, vVF.Stys.GetParaFact(Vok.Core.VEntry.Sty.cStys.nParaFactType.MemoCross));
         }
 
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 
-namespace Calrozo.Core.VP {
+namespace Vok.Core.VP {
 
 
     /// <summary>

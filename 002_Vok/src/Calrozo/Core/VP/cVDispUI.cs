@@ -4,7 +4,7 @@ using System.Drawing;
 
 
 
-namespace Calrozo.Core.VP {
+namespace Vok.Core.VP {
 
 
     /// <summary>

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using Calrozo.Core.VEntry;
+using Vok.Core.VEntry;
 
-namespace Calrozo.Core.VP {
+namespace Vok.Core.VP {
   /// <summary>
   /// Shifts phrase blocks vertically so that each phrase number can take a given height. Index 0
   /// holds every line that is not a phrase.

@@ -1,10 +1,10 @@
 using System;
-using Calrozo.Core.VEntry;
+using Vok.Core.VEntry;
 using System.Collections.Generic;
 using System.Linq;
-using Calrozo.Core.Lang;
-using Calrozo.Core.VEntry.Sty;
-namespace Calrozo.Core.VP
+using Vok.Core.Lang;
+using Vok.Core.VEntry.Sty;
+namespace Vok.Core.VP
 {
 	//=========================================================================cVPComposeFillIn
 	internal class cVPComposeFillIn

@@ -1,10 +1,10 @@
-using Calrozo.Core;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VEntry.Sty;
-using Calrozo.Core.Xml;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Training;
-namespace Calrozo.Core.VP
+using Vok.Core;
+using Vok.Core.VEntry;
+using Vok.Core.VEntry.Sty;
+using Vok.Core.Xml;
+using Vok.Core.Lang;
+using Vok.Core.Training;
+namespace Vok.Core.VP
 {
 	internal class cVPComposeFormat
 	{

@@ -1,8 +1,8 @@
 using System;
 using System.Linq;
-using Calrozo.Core.VEntry.Sty;
+using Vok.Core.VEntry.Sty;
 
-namespace Calrozo.Core.VP {
+namespace Vok.Core.VP {
   /// <summary>
   /// Holds one picture loaded from a file, its pixel size and the size it is drawn at after
   /// CalcSize.

@@ -1,7 +1,7 @@
 using System.Drawing;
-using Calrozo.Core.VEntry.Sty;
-using Calrozo.Core.Training;
-namespace Calrozo.Core.VP
+using Vok.Core.VEntry.Sty;
+using Vok.Core.Training;
+namespace Vok.Core.VP
 {
 	public class cVPLayoutArgs
 	{

@@ -1,9 +1,9 @@
 using System;
 using System.Linq;
-using Calrozo.Core.VF;
-using Calrozo.Core.VEntry.Sty;
+using Vok.Core.VF;
+using Vok.Core.VEntry.Sty;
 
-namespace Calrozo.Core.VP {
+namespace Vok.Core.VP {
   /// <summary>
   /// Font scale range given as steps in the font size table, relative to the normal style size, so
   /// 0 means the normal size.
@@ -33,7 +33,7 @@ namespace Calrozo.Core.VP {
       miExpNorm = Math.Min(miExpNorm, miExpMax);
     }
 
-    internal void SetMaximum(Calrozo.Core.Training.cTrainOpt vTrainOpt) {
+    internal void SetMaximum(Vok.Core.Training.cTrainOpt vTrainOpt) {
       miExpNorm = miExpMax;
       // A setting of 2 collapses the range, so every size is drawn at the maximum.
       if (vTrainOpt.mhEqualizeScale == 2) {

@@ -1,5 +1,5 @@
 using System.Drawing;
-namespace Calrozo.Core.VP
+namespace Vok.Core.VP
 {
 	/// <summary>
 	/// Holds the width and colour used to paint a border.

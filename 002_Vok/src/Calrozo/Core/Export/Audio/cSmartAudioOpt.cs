@@ -1,8 +1,8 @@
 using System;
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.Training.Sys;
+using Vok.Core.Med.Wav;
+using Vok.Core.Training.Sys;
 
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
     
     
     
@@ -355,7 +355,7 @@ namespace Calrozo.Core.Export.Audio {
         /// switched on and its own flag is set; every other slot stays null. Slots are indexed 1
         /// and 2, index 0 is left alone.
         /// </summary>
-        internal cSmartAudio ToExec(cSession vSession, cSmartAudioSeqSystem vSeqSystem, cSmartAudioSeq vSelectedSeqWrd1, cSmartAudioSeq vSelectedSeqWrd2, cSmartAudioSeq vSelectedSeqPhr1, cSmartAudioSeq vSelectedSeqPhr2, cSystems vLearnSystems, Calrozo.Core.VF.cVF vVF, string vsFileNameResolved, int viNewFileNum) {
+        internal cSmartAudio ToExec(cSession vSession, cSmartAudioSeqSystem vSeqSystem, cSmartAudioSeq vSelectedSeqWrd1, cSmartAudioSeq vSelectedSeqWrd2, cSmartAudioSeq vSelectedSeqPhr1, cSmartAudioSeq vSelectedSeqPhr2, cSystems vLearnSystems, Vok.Core.VF.cVF vVF, string vsFileNameResolved, int viNewFileNum) {
             cSmartAudio functionReturnValue = new cSmartAudio();
             bool bWrd = this.mbWrd;
             bool bPhr = this.mbPhr;
@@ -400,20 +400,20 @@ namespace Calrozo.Core.Export.Audio {
             // whole vVF to IsoLang chain is present; every other language keeps None. miSpell 0, 1
             // and 2 pick the growing spell depths.
             for (l = 1; (l <= 2); l++) {
-                functionReturnValue.meSpellMode[l] = Calrozo.Core.Med.cGrammarInfos.nSpellMode.None;
+                functionReturnValue.meSpellMode[l] = Vok.Core.Med.cGrammarInfos.nSpellMode.None;
                 if ((((this.mbSpell && (vVF != null)) 
                             && (vVF.Lang(l) != null)) 
                             && (vVF.Lang(l).IsoLang != null))) {
                     if ((vVF.Lang(l).IsoLang.IsOldGreek || vVF.Lang(l).IsoLang.IsOldHebrew)) {
                         switch (this.miSpell) {
                             case 0:
-                                functionReturnValue.meSpellMode[l] = Calrozo.Core.Med.cGrammarInfos.nSpellMode.OnlyConfusable;
+                                functionReturnValue.meSpellMode[l] = Vok.Core.Med.cGrammarInfos.nSpellMode.OnlyConfusable;
                                 break;
                             case 1:
-                                functionReturnValue.meSpellMode[l] = Calrozo.Core.Med.cGrammarInfos.nSpellMode.AllLetters;
+                                functionReturnValue.meSpellMode[l] = Vok.Core.Med.cGrammarInfos.nSpellMode.AllLetters;
                                 break;
                             case 2:
-                                functionReturnValue.meSpellMode[l] = Calrozo.Core.Med.cGrammarInfos.nSpellMode.AllLettersAndAccents;
+                                functionReturnValue.meSpellMode[l] = Vok.Core.Med.cGrammarInfos.nSpellMode.AllLettersAndAccents;
                                 break;
                             default:
                                 gM.UnexpectedCase("");
@@ -436,11 +436,11 @@ namespace Calrozo.Core.Export.Audio {
             functionReturnValue.mbRepeatIfNew = this.mbRepeatIfNew;
             functionReturnValue.mbRepeatIfLowValue = this.mbRepeatIfLowValue;
             int iIndex;
-            iIndex = Calrozo.Core.Training.Sys.cSysList.SysOfListIndex(gM.nSysType.Learn, this.miLearnSys);
+            iIndex = Vok.Core.Training.Sys.cSysList.SysOfListIndex(gM.nSysType.Learn, this.miLearnSys);
             // Sorting replaces the chosen learn system with a fresh one set to no repetition, so
             // miLearnSys is ignored then.
             if (functionReturnValue.mbUseSort) {
-                functionReturnValue.mSys = new Calrozo.Core.Training.Sys.cSys(gM.nSysType.Learn);
+                functionReturnValue.mSys = new Vok.Core.Training.Sys.cSys(gM.nSysType.Learn);
                 functionReturnValue.mSys.SetPrefsNoRepetition();
             }
             else {
@@ -453,8 +453,8 @@ namespace Calrozo.Core.Export.Audio {
             functionReturnValue.mfFileDuration_min = this.mfFileDuration;
             functionReturnValue.meMP3EncodingType = this.MP3EncodingType();
             functionReturnValue.miMP3BitRate = this.MP3BitRate();
-            functionReturnValue.meMP3AlgorithmQuality = ((Calrozo.Core.Med.Wav.cMP3.nAlgorithmQuality)(this.miMP3AlgorithmQuality));
-            functionReturnValue.meMP3VBRQuality = ((Calrozo.Core.Med.Wav.cMP3.nVBRQuality)(this.miMP3VBRQuality));
+            functionReturnValue.meMP3AlgorithmQuality = ((Vok.Core.Med.Wav.cMP3.nAlgorithmQuality)(this.miMP3AlgorithmQuality));
+            functionReturnValue.meMP3VBRQuality = ((Vok.Core.Med.Wav.cMP3.nVBRQuality)(this.miMP3VBRQuality));
             functionReturnValue.mBackgroundSoundProvider = this.ToBackgroundSoundProvider();
             return functionReturnValue;
         }
@@ -463,16 +463,16 @@ namespace Calrozo.Core.Export.Audio {
         /// Maps the stored list position to the encoding type; unknown values fall back to variable
         /// bit rate, the preset.
         /// </summary>
-        private Calrozo.Core.Med.Wav.cMP3.nEncodingType MP3EncodingType() {
+        private Vok.Core.Med.Wav.cMP3.nEncodingType MP3EncodingType() {
             switch (this.miMP3EncodingType) {
                 case 0:
-                    return Calrozo.Core.Med.Wav.cMP3.nEncodingType.VariableBitRate;
+                    return Vok.Core.Med.Wav.cMP3.nEncodingType.VariableBitRate;
                 case 1:
-                    return Calrozo.Core.Med.Wav.cMP3.nEncodingType.AverageBitRate;
+                    return Vok.Core.Med.Wav.cMP3.nEncodingType.AverageBitRate;
                 case 2:
-                    return Calrozo.Core.Med.Wav.cMP3.nEncodingType.ConstantBitRate;
+                    return Vok.Core.Med.Wav.cMP3.nEncodingType.ConstantBitRate;
                 default:
-                    return Calrozo.Core.Med.Wav.cMP3.nEncodingType.VariableBitRate;
+                    return Vok.Core.Med.Wav.cMP3.nEncodingType.VariableBitRate;
             }
         }
         

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
     
     
     

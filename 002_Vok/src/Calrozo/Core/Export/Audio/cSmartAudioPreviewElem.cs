@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.Training;
+using Vok.Core.Training;
 
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
     
     
     

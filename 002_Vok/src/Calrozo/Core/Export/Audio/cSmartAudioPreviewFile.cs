@@ -1,6 +1,6 @@
-using Calrozo.Core.Texting;
+using Vok.Core.Texting;
 
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
     /// <summary>
     /// One output file of the preview; its duration grows by each added entry and decides where the
     /// next entry starts.

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using Calrozo.Core.Med.Wav;
+using Vok.Core.Med.Wav;
 
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
     
     
     

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
 using System;
 using System.Linq;
 
@@ -9,16 +9,16 @@ using System.Linq;
 
 using System.Drawing;
 
-using Calrozo.Core.Lang;
-using Calrozo.Core.Training;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.VF;
+using Vok.Core.Lang;
+using Vok.Core.Training;
+using Vok.Core.Training.Sys;
+using Vok.Core.VF;
 
 using Settings;
-using gIO = Calrozo.Core.WinForms.gIO;
-  using Calrozo.Core.Training.ListScoring;
+using gIO = Vok.Core.WinForms.gIO;
+  using Vok.Core.Training.ListScoring;
 
-  using cOS = Calrozo.Core.WinForms.cOS;
+  using cOS = Vok.Core.WinForms.cOS;
 
 public class uSmartAudio: Core.Export.Audio.IuExport {
 

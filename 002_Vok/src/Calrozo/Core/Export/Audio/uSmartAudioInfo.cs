@@ -1,22 +1,22 @@
 using System;
 using System.ComponentModel;
 
-using gCmp = Calrozo.Core.gCompare;
-using gM = Calrozo.Core.gMath;
-using gV = Calrozo.Core.gVb;
+using gCmp = Vok.Core.gCompare;
+using gM = Vok.Core.gMath;
+using gV = Vok.Core.gVb;
 
 using System.Drawing;
 
-using Calrozo.Core.Lang;
-using Calrozo.Core.Training;
-using Calrozo.Core.VF;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.Training.ListScoring;
+using Vok.Core.Lang;
+using Vok.Core.Training;
+using Vok.Core.VF;
+using Vok.Core.Training.Sys;
+using Vok.Core.Training.ListScoring;
 
-using cOS = Calrozo.Core.WinForms.cOS;
+using cOS = Vok.Core.WinForms.cOS;
 
 
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
 public class uSmartAudioInfo {
 
 

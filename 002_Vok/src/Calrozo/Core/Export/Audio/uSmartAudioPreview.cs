@@ -1,18 +1,18 @@
-using gCmp = Calrozo.Core.gCompare;
-using gM = Calrozo.Core.gMath;
-using gV = Calrozo.Core.gVb;
+using gCmp = Vok.Core.gCompare;
+using gM = Vok.Core.gMath;
+using gV = Vok.Core.gVb;
 
 
 using System.Drawing.Drawing2D;
 
-using Calrozo.Core.Lang;
-using Calrozo.Core.Training;
-using Calrozo.Core.VF;
+using Vok.Core.Lang;
+using Vok.Core.Training;
+using Vok.Core.VF;
 
-using gIO = Calrozo.Core.WinForms.gIO;
-using cOS = Calrozo.Core.WinForms.cOS;
+using gIO = Vok.Core.WinForms.gIO;
+using cOS = Vok.Core.WinForms.cOS;
 
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
 public class uSmartAudioPreview {
 
 

@@ -1,10 +1,10 @@
-using Calrozo.Core.Lang;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.VF;
+using Vok.Core.Lang;
+using Vok.Core.Training.Sys;
+using Vok.Core.VF;
 
-using cOS = Calrozo.Core.WinForms.cOS;
+using cOS = Vok.Core.WinForms.cOS;
 
-namespace Calrozo.Core.Export.Audio {
+namespace Vok.Core.Export.Audio {
 public class uSmartAudioSeq {
 
 

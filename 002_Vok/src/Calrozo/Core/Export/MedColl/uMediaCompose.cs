@@ -1,15 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.Tools.Audio;
-using Calrozo.Core.UI;
-using Calrozo.Core.VF;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.Med.Play;
+using Vok.Core.Tools.Audio;
+using Vok.Core.UI;
+using Vok.Core.VF;
 
 
-namespace Calrozo.Core.Export.MedColl {
+namespace Vok.Core.Export.MedColl {
 
     public class uMediaCompose {
 

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 
-using Calrozo.Core.Upgrade;
+using Vok.Core.Upgrade;
 
-namespace Calrozo.Core.Export.Printing {
+namespace Vok.Core.Export.Printing {
   /// <summary>
   /// Holds the six header/footer slots for each card side; array index i is the nPosition value, so
   /// the enum order decides which slots count as top or bottom.

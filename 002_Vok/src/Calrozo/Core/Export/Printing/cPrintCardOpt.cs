@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.UI;
-using Calrozo.Core.VP;
+using Vok.Core.Upgrade;
+using Vok.Core.UI;
+using Vok.Core.VP;
 
-namespace Calrozo.Core.Export.Printing {
+namespace Vok.Core.Export.Printing {
   /// <summary>
   /// Card print settings; the two cOutSimpleOpt entries and mHeaders are stored as child options
   /// through mOpt 1-3.

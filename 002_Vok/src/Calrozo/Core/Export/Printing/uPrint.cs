@@ -5,14 +5,14 @@ using System.Xml.Serialization;
 using System.Drawing;
 using System.Drawing.Printing;
 
-using Calrozo.Core;
-using Calrozo.Core.Settings;
-using Calrozo.Core.UI;
-using Calrozo.Core.VF;
-using Calrozo.Core.Training;
-using Calrozo.Core.Training.Puzzle;
+using Vok.Core;
+using Vok.Core.Settings;
+using Vok.Core.UI;
+using Vok.Core.VF;
+using Vok.Core.Training;
+using Vok.Core.Training.Puzzle;
 
-namespace Calrozo.Core.Export.Printing
+namespace Vok.Core.Export.Printing
 {
     #region "  class uAudioPrint  "
 
@@ -240,10 +240,10 @@ namespace Calrozo.Core.Export.Printing
         public abstract class cShowArgs
         {
 
-            protected Calrozo.Core.VF.cVF mVF;
+            protected Vok.Core.VF.cVF mVF;
 
-            protected Calrozo.Core.VF.cAct mAct { get; private set; }
-            protected Calrozo.Core.VF.cSelection mSelection { get; private set; }
+            protected Vok.Core.VF.cAct mAct { get; private set; }
+            protected Vok.Core.VF.cSelection mSelection { get; private set; }
             protected cVFUserOptPreview mOpt { get; private set; }
 
 
@@ -288,7 +288,7 @@ namespace Calrozo.Core.Export.Printing
             }
 
 
-            protected cShowArgs(Calrozo.Core.VF.cAct vAct, Calrozo.Core.VF.cSelection vSelection)
+            protected cShowArgs(Vok.Core.VF.cAct vAct, Vok.Core.VF.cSelection vSelection)
             {
 
                 this.mAct = vAct; // .. contains cVF too
@@ -326,7 +326,7 @@ namespace Calrozo.Core.Export.Printing
             private cPrintCardOpt mPrintCardOpt;
 
 
-            internal cShowArgsPrintCard(Calrozo.Core.VF.cAct vAct, Calrozo.Core.VF.cSelection vSelection, cPrintCardOpt vPrintCardOpt) : base(vAct, vSelection)
+            internal cShowArgsPrintCard(Vok.Core.VF.cAct vAct, Vok.Core.VF.cSelection vSelection, cPrintCardOpt vPrintCardOpt) : base(vAct, vSelection)
             {
 
                 mPrintCardOpt = vPrintCardOpt;
@@ -455,7 +455,7 @@ namespace Calrozo.Core.Export.Printing
             protected gM.nTT meTrainType;
 
 
-            protected cShowArgsPrintCross(Calrozo.Core.VF.cAct vAct, cPrintCrossOpt vPrintCrossOpt, cUnitCross vUnitCross) : base(vAct, null)
+            protected cShowArgsPrintCross(Vok.Core.VF.cAct vAct, cPrintCrossOpt vPrintCrossOpt, cUnitCross vUnitCross) : base(vAct, null)
             {
 
                 mPrintCrossOpt = vPrintCrossOpt;
@@ -480,7 +480,7 @@ namespace Calrozo.Core.Export.Printing
             private cPrintCrossField mPrintCrossField;
 
 
-            internal cShowArgsPrintCrossField(Calrozo.Core.VF.cAct vAct, cPrintCrossOpt vPrintCrossOpt, cUnitCross vUnitCross) : base(vAct, vPrintCrossOpt, vUnitCross)
+            internal cShowArgsPrintCrossField(Vok.Core.VF.cAct vAct, cPrintCrossOpt vPrintCrossOpt, cUnitCross vUnitCross) : base(vAct, vPrintCrossOpt, vUnitCross)
             {
 
                 mPrintCrossField = new cPrintCrossField();
@@ -559,7 +559,7 @@ namespace Calrozo.Core.Export.Printing
             private cPrintCrossQuestions mPrintCrossQuestions;
 
 
-            internal cShowArgsPrintCrossQuestions(Calrozo.Core.VF.cAct vAct, cPrintCrossOpt vPrintCrossOpt, cUnitCross vUnitCross) : base(vAct, vPrintCrossOpt, vUnitCross)
+            internal cShowArgsPrintCrossQuestions(Vok.Core.VF.cAct vAct, cPrintCrossOpt vPrintCrossOpt, cUnitCross vUnitCross) : base(vAct, vPrintCrossOpt, vUnitCross)
             {
 
                 mPrintCrossQuestions = new cPrintCrossQuestions();
@@ -641,7 +641,7 @@ namespace Calrozo.Core.Export.Printing
             private cPrintDoc mPrintDoc;
 
 
-            internal cShowArgsPrintDoc(Calrozo.Core.VF.cAct vAct, cSelection vSelection, uPrintDoc.nType veTask, cPrintDoc vPrintDoc) : base(vAct, vSelection)
+            internal cShowArgsPrintDoc(Vok.Core.VF.cAct vAct, cSelection vSelection, uPrintDoc.nType veTask, cPrintDoc vPrintDoc) : base(vAct, vSelection)
             {
 
                 meType = veTask;
@@ -733,7 +733,7 @@ namespace Calrozo.Core.Export.Printing
             private cPrintList mPrintList;
             private cPrintListOpt mPrintListOpt;
 
-            internal cShowArgsPrintList(Calrozo.Core.VF.cAct vAct, cSelection vSelection, cPrintList vPrintList, cPrintListOpt vPrintListOpt) : base(vAct, vSelection)
+            internal cShowArgsPrintList(Vok.Core.VF.cAct vAct, cSelection vSelection, cPrintList vPrintList, cPrintListOpt vPrintListOpt) : base(vAct, vSelection)
             {
 
                 mPrintList = vPrintList;
@@ -908,8 +908,8 @@ namespace Calrozo.Core.Export.Printing
         private cUI mUI; // ... set in constructor
 
         private cShowArgs mShowArgs; // ... set in PrepareShow
-        private Calrozo.Core.VF.cAct mAct; // ... set in PrepareShow
-        private Calrozo.Core.VF.cVF mVF; // ... set in PrepareShow
+        private Vok.Core.VF.cAct mAct; // ... set in PrepareShow
+        private Vok.Core.VF.cVF mVF; // ... set in PrepareShow
 
         private cPrintCardHeaders mHeaders = new cPrintCardHeaders();
 
@@ -958,7 +958,7 @@ namespace Calrozo.Core.Export.Printing
 
         public class cShowArgs : cShowArgsExport
         {
-            internal cShowArgs(Calrozo.Core.VF.cAct vAct, cFileList vFileList) : base(vAct, vFileList)
+            internal cShowArgs(Vok.Core.VF.cAct vAct, cFileList vFileList) : base(vAct, vFileList)
             {
             }
         }
@@ -970,7 +970,7 @@ namespace Calrozo.Core.Export.Printing
 
         public cPrintCardHeaders Headers { get { return mHeaders; } }
 
-        public Calrozo.Core.VF.cVF VF { get { return mVF; } }
+        public Vok.Core.VF.cVF VF { get { return mVF; } }
 
         #endregion
 
@@ -1228,10 +1228,10 @@ namespace Calrozo.Core.Export.Printing
 
         public class cShowArgs
         {
-            public Calrozo.Core.VF.cVF VF { get; private set; }
+            public Vok.Core.VF.cVF VF { get; private set; }
             public cPrintCardHeader Header { get; private set; }
 
-            internal cShowArgs(Calrozo.Core.VF.cVF vVF, cPrintCardHeader vHeader)
+            internal cShowArgs(Vok.Core.VF.cVF vVF, cPrintCardHeader vHeader)
             {
 
                 this.VF = vVF;

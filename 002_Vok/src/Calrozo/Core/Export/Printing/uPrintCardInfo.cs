@@ -1,10 +1,10 @@
 using System;
 using System.Drawing.Printing;
-using Calrozo.Core.Settings;
-using Calrozo.Core.VF;
-using Calrozo.Core.UI;
+using Vok.Core.Settings;
+using Vok.Core.VF;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Export.Printing
+namespace Vok.Core.Export.Printing
 {
 
 

@@ -1,9 +1,9 @@
 using System.Drawing;
-using Calrozo.Core.Settings;
-using Calrozo.Core.Training.Puzzle;
-using Calrozo.Core.VF;
+using Vok.Core.Settings;
+using Vok.Core.Training.Puzzle;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Export.Printing
+namespace Vok.Core.Export.Printing
 {
 
 

@@ -1,10 +1,10 @@
 using System.Drawing.Printing;
-using Calrozo.Core.Training;
-using Calrozo.Core.Training.Puzzle;
-using Calrozo.Core.UI;
-using Calrozo.Core.VF;
+using Vok.Core.Training;
+using Vok.Core.Training.Puzzle;
+using Vok.Core.UI;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Export.Printing
+namespace Vok.Core.Export.Printing
 {
 
 
@@ -84,7 +84,7 @@ public class uPrintCrossInfo
 
 	void OptionsSet ()
 	{
-		mQuestions.Initialize(mSession, mVF, new cPrintCrossQuestions.MakeHalf(Calrozo.Core.Training.Puzzle.uCrossword.MakeHalf));
+		mQuestions.Initialize(mSession, mVF, new cPrintCrossQuestions.MakeHalf(Vok.Core.Training.Puzzle.uCrossword.MakeHalf));
 
 	}
 

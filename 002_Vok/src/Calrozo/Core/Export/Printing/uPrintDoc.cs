@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using Calrozo.Core.Settings;
-using Calrozo.Core.UI;
-using Calrozo.Core.VF;
+using Vok.Core.Settings;
+using Vok.Core.UI;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Export.Printing
+namespace Vok.Core.Export.Printing
 {
 
 
@@ -168,7 +168,7 @@ public cPrintDoc CreatePrintDoc2 (cSelection vSelection, cPrintDocOpt vOpt, cPri
 		new cPrintDocCell(xRow, sPageConfHdrL_Txt, vStyles[2], 1);
 		// "[[Page]]" is left in the text to be replaced by the page number when the page is
 		// printed.
-		new cPrintDocCell(xRow, gV.Tx(mUI.Res(9219, "Seite ~1"), "[[Page]]"), vStyles[2], 1).meAlignX = Calrozo.Core.UI.cTextRendererMultiLine.nAlignX.Right;
+		new cPrintDocCell(xRow, gV.Tx(mUI.Res(9219, "Seite ~1"), "[[Page]]"), vStyles[2], 1).meAlignX = Vok.Core.UI.cTextRendererMultiLine.nAlignX.Right;
 	}
 
 	// title
@@ -197,7 +197,7 @@ public cPrintDoc CreatePrintDoc2 (cSelection vSelection, cPrintDocOpt vOpt, cPri
 		// print cols
 		if (cToc.StatColType(mSession, eCol) != cToc.nStatColType.Hidden) {
 			xC = new cPrintDocCell(xR, xToc.msColumnHeader[c], xStyle9_plain, 1);
-			xC.meAlignX = Calrozo.Core.UI.cTextRendererMultiLine.nAlignX.Centre;
+			xC.meAlignX = Vok.Core.UI.cTextRendererMultiLine.nAlignX.Centre;
 			xC.mFrame = xFrame;
 		}
 	}
@@ -275,9 +275,9 @@ public cPrintDoc CreatePrintDoc2 (cSelection vSelection, cPrintDocOpt vOpt, cPri
 						// "+", "-" and "--" are centred, everything else right aligned
 						string xynotcorrectcondition = xC2.msText;
 						if ((xynotcorrectcondition == "-") || (xynotcorrectcondition == "+") || (xynotcorrectcondition == "--")) {
-							xC2.meAlignX = Calrozo.Core.UI.cTextRendererMultiLine.nAlignX.Centre;
+							xC2.meAlignX = Vok.Core.UI.cTextRendererMultiLine.nAlignX.Centre;
 						}else{
-							xC2.meAlignX = Calrozo.Core.UI.cTextRendererMultiLine.nAlignX.Right;
+							xC2.meAlignX = Vok.Core.UI.cTextRendererMultiLine.nAlignX.Right;
 						}
 
 						xC2.mFrame = xFrame;

@@ -1,11 +1,11 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
-using Calrozo.Core.Export.Printing;
-using Calrozo.Core.Settings;
-using Calrozo.Core.UI;
+using Vok.Core.Export.Printing;
+using Vok.Core.Settings;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Export.Printing
+namespace Vok.Core.Export.Printing
 {
 
 
@@ -90,11 +90,11 @@ public class uPrinter
 				// edge of the printable area.
 				fborder = 3.0f / fDotPerPixel_X;
 				fborderY = 3.0f / fDotPerPixel_Y;
-				xBorder = new System.Drawing.Pen(Calrozo.Core.UI.cColors.PrintColorBlack(), 6.0f / fDotPerPixel_X);
+				xBorder = new System.Drawing.Pen(Vok.Core.UI.cColors.PrintColorBlack(), 6.0f / fDotPerPixel_X);
 			} else {
 				fborder = 3.0f;
 				fborderY = 3.0f;
-				xBorder = new System.Drawing.Pen(Calrozo.Core.UI.cColors.PrintColorBlack(), 6.0f);
+				xBorder = new System.Drawing.Pen(Vok.Core.UI.cColors.PrintColorBlack(), 6.0f);
 			}
 			e.Graphics.DrawRectangle(xBorder, fborder, fborderY, fW - 2 * fborder, fH - 2 * fborderY);
 			xBorder.Dispose();

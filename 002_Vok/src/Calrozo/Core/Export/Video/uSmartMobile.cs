@@ -2,14 +2,14 @@ using System.Collections.Generic;
 using System;
 using System.Drawing;
 using gTCSC;
-using Calrozo.Core.Settings;
-using Calrozo.Core.Training;
-using Calrozo.Core.Training.Phrase;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.Training.Word;
-using Calrozo.Core.VF;
+using Vok.Core.Settings;
+using Vok.Core.Training;
+using Vok.Core.Training.Phrase;
+using Vok.Core.Training.Sys;
+using Vok.Core.Training.Word;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Export.Video
+namespace Vok.Core.Export.Video
 {
     public class uSmartMobile : IuExport
     {

@@ -2,10 +2,10 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using gTCSC;
-using Calrozo.Core.Training.Sys;
-using Calrozo.Core.VF;
+using Vok.Core.Training.Sys;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Export.Video
+namespace Vok.Core.Export.Video
 {
     public class uSmartMobileInfo
     {

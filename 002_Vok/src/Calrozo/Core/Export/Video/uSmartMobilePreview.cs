@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 
-using Calrozo.Core.VF;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Export.Video
+namespace Vok.Core.Export.Video
 {
     public class uSmartMobilePreview
     {

@@ -2,23 +2,23 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using gIO = Calrozo.Core.gIO;
-using gM = Calrozo.Core.gM;
-using gV = Calrozo.Core.gV;
+using gIO = Vok.Core.gIO;
+using gM = Vok.Core.gM;
+using gV = Vok.Core.gV;
 
-using cOS = Calrozo.Core.cOS;
-using cUI = Calrozo.Core.cUI;
+using cOS = Vok.Core.cOS;
+using cUI = Vok.Core.cUI;
 
-using mVEntry = Calrozo.Core.VEntry;
-using mVF = Calrozo.Core.VF;
+using mVEntry = Vok.Core.VEntry;
+using mVF = Vok.Core.VF;
 
-using mWiki = Calrozo.Core.Online.Wiki;
+using mWiki = Vok.Core.Online.Wiki;
 
-using gL = Calrozo.Core.Lang;
+using gL = Vok.Core.Lang;
 
-using mProgressUI = Calrozo.Core.UI.cProgressUI;
+using mProgressUI = Vok.Core.UI.cProgressUI;
 
-namespace Calrozo.Core.Export.Voc
+namespace Vok.Core.Export.Voc
 {
    public class cExportVF
    {

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
-using Calrozo.Core.UI;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Med.Pic {
+namespace Vok.Core.Med.Pic {
    // formats BMP picures and also contains or manipulates BMP data
    public class cBitmap {
 

@@ -1,13 +1,13 @@
 using System;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VF;
-using Calrozo.Core.VP;
-using Calrozo.Core.Training;
-using Calrozo.Core.Training.Hapi;
-using Calrozo.Core.Lang;
-using Calrozo.Core;
+using Vok.Core.VEntry;
+using Vok.Core.VF;
+using Vok.Core.VP;
+using Vok.Core.Training;
+using Vok.Core.Training.Hapi;
+using Vok.Core.Lang;
+using Vok.Core;
 
-namespace Calrozo.Core.Med.Play {
+namespace Vok.Core.Med.Play {
 
     /// <summary>
     /// Static helper that plays or shows an entry's media through one shared audio queue. It also

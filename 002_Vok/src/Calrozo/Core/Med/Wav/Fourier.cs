@@ -1,11 +1,11 @@
 using System;
-using Calrozo.Core.Lang;
-using Calrozo.Core.UI;
-using Calrozo.Core.LineageToUser;
-using Calrozo.Core.Tools;
+using Vok.Core.Lang;
+using Vok.Core.UI;
+using Vok.Core.LineageToUser;
+using Vok.Core.Tools;
 using System.Drawing;
 
-namespace Calrozo.Core.Med.Wav
+namespace Vok.Core.Med.Wav
 {
     // ------------------------------------------------------------------------------------------------
     // ------------------------------------------------------------------------------------------------

@@ -1,9 +1,9 @@
 using System;
 
-using Calrozo.Core.UI;
-using Calrozo.Core.Tools;
+using Vok.Core.UI;
+using Vok.Core.Tools;
 
-namespace Calrozo.Core.Med.Wav
+namespace Vok.Core.Med.Wav
 {
     // ------------------------------------------------------------------------------------------------
     // ------------------------------------------------------------------------------------------------

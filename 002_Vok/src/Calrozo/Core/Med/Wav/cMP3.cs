@@ -1,13 +1,13 @@
 using System;
 
-using Calrozo.Core.User;
-using Calrozo.Core.Tools;
-using Calrozo.Core.Tools.Audio;
-using Calrozo.Core.LineageToUser;
-using Calrozo.Core.UI;
-using Calrozo.Core.Lang;
+using Vok.Core.User;
+using Vok.Core.Tools;
+using Vok.Core.Tools.Audio;
+using Vok.Core.LineageToUser;
+using Vok.Core.UI;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.Med.Wav
+namespace Vok.Core.Med.Wav
 {
     // ------------------------------------------------------------------------------------------------
     // ------------------------------------------------------------------------------------------------

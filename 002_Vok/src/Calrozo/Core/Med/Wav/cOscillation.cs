@@ -1,9 +1,9 @@
-using Calrozo.Core.UI;
+using Vok.Core.UI;
 using System.Drawing;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Tools;
+using Vok.Core.Lang;
+using Vok.Core.Tools;
 
-namespace Calrozo.Core.Med.Wav
+namespace Vok.Core.Med.Wav
 {
     // ------------------------------------------------------------------------------------------------
     // ------------------------------------------------------------------------------------------------

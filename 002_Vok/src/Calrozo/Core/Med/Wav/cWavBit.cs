@@ -1,9 +1,9 @@
-using Calrozo.Core.LineageToUser;
-using Calrozo.Core.Tools;
-using Calrozo.Core.Tools.Audio;
-using Calrozo.Core.Lang;
+using Vok.Core.LineageToUser;
+using Vok.Core.Tools;
+using Vok.Core.Tools.Audio;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.Med.Wav
+namespace Vok.Core.Med.Wav
 {
     // ------------------------------------------------------------------------------------------------
     // ------------------------------------------------------------------------------------------------

@@ -1,7 +1,7 @@
-using Calrozo.Core.UI;
-using Calrozo.Core.Lang;
+using Vok.Core.UI;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.Med.Wav
+namespace Vok.Core.Med.Wav
 {
     // ------------------------------------------------------------------------------------------------
     // ------------------------------------------------------------------------------------------------

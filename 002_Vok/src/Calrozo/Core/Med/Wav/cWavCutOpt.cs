@@ -1,7 +1,7 @@
 using System;
 using System.Media;
 
-namespace Calrozo.Core.Med.Wav {
+namespace Vok.Core.Med.Wav {
     /// <summary>
     /// Noise gate settings kept in the indexed miX and mfX arrays of the settings base. Only slots
     /// 1 to 6 of miX and 1 and 2 of mfX are used here.

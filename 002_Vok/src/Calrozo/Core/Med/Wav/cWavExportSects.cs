@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Media;
 
-namespace Calrozo.Core.Med.Wav {
+namespace Vok.Core.Med.Wav {
     internal class cWavExportSects {
         /// <summary>
         /// Stays 0 when the first constructor is used, so no blending sections are built there.

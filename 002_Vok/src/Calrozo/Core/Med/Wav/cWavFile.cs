@@ -3,14 +3,14 @@
 using System;
 using System.Drawing;
 using System.Text;
-using Calrozo.Core.UI;
-    using Calrozo;
-    using Calrozo.Core;
-using Calrozo.Core.Tools;
-using Calrozo.Core.Tools.Audio;
-using Calrozo.Core.Training;
+using Vok.Core.UI;
+    using Vok;
+    using Vok.Core;
+using Vok.Core.Tools;
+using Vok.Core.Tools.Audio;
+using Vok.Core.Training;
 
-namespace Calrozo.Core.Med.Wav
+namespace Vok.Core.Med.Wav
 {
 	public class cWavFile
 	{

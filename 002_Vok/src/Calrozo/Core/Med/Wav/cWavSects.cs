@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Med.Wav {
+namespace Vok.Core.Med.Wav {
 using System.Collections.Generic;
 using System;
 

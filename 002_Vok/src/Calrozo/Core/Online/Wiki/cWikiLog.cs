@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
 using System;
 using System.Text;

@@ -1,8 +1,8 @@
 using System;
-using Calrozo.Core;
-using Calrozo.Core.Lang;
+using Vok.Core;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
     /// <summary>
     /// Builds the wiki page names and index link lines for one file: Index, then CODE:Index, then

@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.User;
+using Vok.Core.User;
 
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
     /// <summary>
     /// A wiki destination can be an official wiki or a user-generated wik.
@@ -29,7 +29,7 @@ namespace Calrozo.Core.Online.Wiki
         /// <summary>
         /// Makes the files of different wikis distinct even when they share a file base.
         /// </summary>
-        internal string msFileSuffix; // for saving hte files in applications folder and enabling recognition. FileBase + FileSuffix - This is done as Windows does not allow files to have the same base name, Calrozo.Core.Base000.V8L_wiki_141555435 and Calrozo.Core.Base000.V8L_wiki are not  the same here
+        internal string msFileSuffix; // for saving hte files in applications folder and enabling recognition. FileBase + FileSuffix - This is done as Windows does not allow files to have the same base name, Vok.Core.Base000.V8L_wiki_141555435 and Vok.Core.Base000.V8L_wiki are not  the same here
         internal string msDescription;
 
         // reg info
@@ -82,7 +82,7 @@ namespace Calrozo.Core.Online.Wiki
             msBaseUrl = CorrectUrl(vsBaseUrl);
             msOldBaseUrl = null;
             msCaption = vsCaption;
-            msFileSuffix = gIO.FileNameOfStr(vsCaption, false, -1, true); // for saving hte files in applications folder and enabling recognition. FileBase + FileSuffix - This is done as Windows does not allow files to have the same base name, Calrozo.Core.Base000.V8L_wiki_141555435 and Calrozo.Core.Base000.V8L_wiki are not  the same here
+            msFileSuffix = gIO.FileNameOfStr(vsCaption, false, -1, true); // for saving hte files in applications folder and enabling recognition. FileBase + FileSuffix - This is done as Windows does not allow files to have the same base name, Vok.Core.Base000.V8L_wiki_141555435 and Vok.Core.Base000.V8L_wiki are not  the same here
             msDescription = vsDescription;
 
             // reg info
@@ -90,7 +90,7 @@ namespace Calrozo.Core.Online.Wiki
             msCopyrightLink = "http://de.wikipedia.org/wiki/Wikipedia:Urheberrechte_beachten";
             msLicenceText = "Mit dem Hochladen dieser Seite versichere ich, dass ich den Beitrag selbst verfasst habe bzw. dass er keine fremden Rechte verletzt, und willige ein, ihn unter der Creative Commons Attribution/Share-Alike Lizenz 3.0 <http://creativecommons.org/licenses/by-sa/3.0/deed.de> und der GNU-Lizenz für freie Dokumentation <http://www.gnu.org/copyleft/fdl.html> zu veröffentlichen. Ich stimme einer Autoren-Nennung mindestens durch URL oder Verweis auf den Artikel zu. Siehe Nutzungsbedingungen <http://wikimediafoundation.org/wiki/Terms_of_Use> für Einzelheiten.";
             msInfoText = "Wenn Sie nicht möchten, dass Ihr Beitrag weiterbearbeitet und weiterverbreitet wird, dann laden Sie ihn nicht hoch. Falls Sie den Beitrag oder Teile davon nicht selbst verfasst haben, müssen diese unter Bedingungen verfügbar sein, die den Nutzungsbedingungen entsprechen, bevor Sie den Beitrag hochladen. Sie stimmen zu, notwendigen Lizenzanforderungen zu folgen.";
-            miReqVersionDownload = 40122; // minimum version of Calrozo.Core V+ required for downloading it
+            miReqVersionDownload = 40122; // minimum version of Vok.Core V+ required for downloading it
             miReqVersionUpload = 40122;  // ... for uploading V+files
             msWTPrologueIndex1 = "";
             msWTPrologueIndex2 = "";
@@ -143,7 +143,7 @@ namespace Calrozo.Core.Online.Wiki
             msBaseUrl = vsBaseUrl; // can be corrected later
             msOldBaseUrl = null;
             msCaption = vsCaption;
-            msFileSuffix = gIO.FileNameOfStr(vsCaption, false, -1, true); // for saving hte files in applications folder and enabling recognition. FileBase + FileSuffix - This is done as Windows does not allow files to have the same base name, Calrozo.Core.Base000.V8L_wiki_141555435 and Calrozo.Core.Base000.V8L_wiki are not  the same here
+            msFileSuffix = gIO.FileNameOfStr(vsCaption, false, -1, true); // for saving hte files in applications folder and enabling recognition. FileBase + FileSuffix - This is done as Windows does not allow files to have the same base name, Vok.Core.Base000.V8L_wiki_141555435 and Vok.Core.Base000.V8L_wiki are not  the same here
             msDescription = "";
 
             // The registration settings are copied from the parent's user ref, so vParentWikiRefs
@@ -194,7 +194,7 @@ namespace Calrozo.Core.Online.Wiki
 
             // path is used/saved in InstallInfo -> UserRefs. It's also used for repository referencing
 
-            string sFileName = cFile.FileName(gM.nVersion.V6, cFile.nType.Wiki_) + FileNameBit + cFile.Suffix(gM.nVersion.V6, cFile.nType.Wiki_); // e.g. "Calrozo.Core.Base000.V8W_1204250523.V8W"
+            string sFileName = cFile.FileName(gM.nVersion.V6, cFile.nType.Wiki_) + FileNameBit + cFile.Suffix(gM.nVersion.V6, cFile.nType.Wiki_); // e.g. "Vok.Core.Base000.V8W_1204250523.V8W"
             // The file name depends on the hash of the base URL. If the URL changes, the path
             // changes as well.
             msPth = gIO.PthCombine(gM.mInstallInfo.Diry(meLocation, cFile.Folder(gM.nVersion.V6, cFile.nType.Wiki_), vUser), sFileName);

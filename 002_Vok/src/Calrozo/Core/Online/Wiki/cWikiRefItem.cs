@@ -1,6 +1,6 @@
-using Calrozo.Core;
+using Vok.Core;
 
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
     /// <summary>
     /// A list entry that keeps its display text, so ToString can return it without a cUI.

@@ -1,7 +1,7 @@
-using Calrozo.Core.Lang;
-using Calrozo.Core.VF;
+using Vok.Core.Lang;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
     /// <summary>
     /// Argument bundle for the upload worker. The first constructor uploads a whole existing wiki

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
     /// <summary>
     /// Outcome of an upload as reported to the dialog.

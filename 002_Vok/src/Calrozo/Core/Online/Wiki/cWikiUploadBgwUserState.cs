@@ -1,6 +1,6 @@
-using Calrozo.Core.VF;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
     /// <summary>
     /// Progress or final message passed from the upload worker to the UI.

@@ -1,6 +1,6 @@
-using Calrozo.Core.VF;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
     /// <summary>
     /// Objekt zum sog. "Zauberrahmen Wiki"

@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.VF;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Online.Wiki
+namespace Vok.Core.Online.Wiki
 {
     /// <summary>
     /// Dialog logic for refreshing a local list from its wiki page.

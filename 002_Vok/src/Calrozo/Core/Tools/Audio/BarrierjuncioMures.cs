@@ -2,10 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.UI;
+using Vok.Core.Med.Wav;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     /// <summary>Eine eng begrenzte Bitrange</summary>
     public class cWavBitRange

@@ -2,9 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using Calrozo.Core.Med.Wav;
+using Vok.Core.Med.Wav;
 
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     /// <summary>
     /// A detected click with scale-free measures, scored for suggested removal. The user's

@@ -1,6 +1,6 @@
 using System;
 
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     /// <summary>
     /// Counts and sizes are summed over the WAVs actually converted; reused MP3s add nothing to
@@ -47,7 +47,7 @@ namespace Calrozo.Core.Tools.Audio
             if(mdelShowStatus != null) mdelShowStatus(this);
             // Pumps the message loop even without a delegate, so the UI stays responsive and
             // cancel can be noticed.
-            Calrozo.Core.gM.OS.DoEvents(Calrozo.Core.cOS.nDoEventsReason.LongLoopGetCancel);
+            Vok.Core.gM.OS.DoEvents(Vok.Core.cOS.nDoEventsReason.LongLoopGetCancel);
         }
     }
 }

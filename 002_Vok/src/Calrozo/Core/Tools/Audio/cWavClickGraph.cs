@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.UI;
+using Vok.Core.Med.Wav;
+using Vok.Core.UI;
 
 
 
-namespace Calrozo.Core.Tools.Audio {
+namespace Vok.Core.Tools.Audio {
   internal class cWavClickGraph {
     private double mdFileTimeMin_sec;
     private double mdFileTimeMax_sec;

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     /// <summary>
     /// Holds the text fields of a RIFF LIST/INFO block that can be appended to a WAV file.

@@ -1,8 +1,8 @@
 using System;
 using System.Drawing;
-using Calrozo.Core.UI;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     /// <summary>
     /// Level histogram with one bucket per pixel row of the client area. Bucket 0 stays unused.

@@ -1,6 +1,6 @@
-using Calrozo.Core.Lang;
+using Vok.Core.Lang;
 
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     internal class cZFrameAudio
     {

@@ -1,7 +1,7 @@
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
+using Vok.Core.Lang;
+using Vok.Core.Med;
 
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     internal class cZMediaColl
     {

@@ -1,10 +1,10 @@
 using System;
-using Calrozo.Core.UI;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.Med.Wav;
+using Vok.Core.UI;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.Med.Wav;
  
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     /// <summary>
     /// Converts the WAV recordings of one language into a new MP3 collection, reusing MP3s from the
@@ -181,7 +181,7 @@ namespace Calrozo.Core.Tools.Audio
                             if (vKeyRefWAV.mlKeyChangedDate == vKeyRefMP3.mlKeyChangedDate &&
                                 vMedRefWAV.mlMedFileChangedDate == vMedRefMP3.mlMedFileChangedDate)
                             {
-                                sPthTemp = vCollMP3Old.GetMed(vMedRefMP3, mSession.mUser.Diry(Calrozo.Core.cFile.nFolder.Data_Temp)); 
+                                sPthTemp = vCollMP3Old.GetMed(vMedRefMP3, mSession.mUser.Diry(Vok.Core.cFile.nFolder.Data_Temp)); 
                                 // Overflow means the new collection is full; this break leaves
                                 // only the current source file, and the outer loop goes on with
                                 // the next one.
@@ -197,7 +197,7 @@ namespace Calrozo.Core.Tools.Audio
                     }
                    
                     // ... sonst wandle WAV und füge dieses MP3 in den Dateibrowser     
-                    string sPthTempWAV = vCollWAV.GetMed(vMedRefWAV, mSession.mUser.Diry(Calrozo.Core.cFile.nFolder.Data_Temp)); 
+                    string sPthTempWAV = vCollWAV.GetMed(vMedRefWAV, mSession.mUser.Diry(Vok.Core.cFile.nFolder.Data_Temp)); 
                     // An empty path means the user cancelled the extraction; only this entry is
                     // skipped.
                     if (string.IsNullOrEmpty(sPthTempWAV)) continue; // entspricht Abbruch   

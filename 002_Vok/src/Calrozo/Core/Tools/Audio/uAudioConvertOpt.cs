@@ -1,6 +1,6 @@
-using Calrozo.Core.Med.Wav; 
+using Vok.Core.Med.Wav; 
 
-namespace Calrozo.Core.Tools.Audio
+namespace Vok.Core.Tools.Audio
 {
     /// <summary>
     /// Holds the options object handed over by uAudioConvert.ShowSettings while the settings view

@@ -1,11 +1,11 @@
-using Calrozo.Core.Fil;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.Voc;
-using Calrozo.Kernel.OS;
-using Calrozo.Kernel.Win32;
+using Vok.Core.Fil;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.Voc;
+using Vok.Kernel.OS;
+using Vok.Kernel.Win32;
 
-namespace Calrozo.Core.Tools.Help
+namespace Vok.Core.Tools.Help
 {
     /// <summary>
     /// An empty class with only a constructor.

@@ -1,9 +1,9 @@
-using Calrozo.Core.Fil;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.Voc;
+using Vok.Core.Fil;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.Voc;
 
-namespace Calrozo.Core.Tools.Help
+namespace Vok.Core.Tools.Help
 {
     /// <summary>
     /// Marker strings placed around italic runs of text.

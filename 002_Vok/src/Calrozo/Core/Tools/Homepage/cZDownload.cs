@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Xml;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Online;
-using Calrozo.Core.Upgrade;
+using Vok.Core.Lang;
+using Vok.Core.Online;
+using Vok.Core.Upgrade;
 
-namespace Calrozo.Core.Tools.Homepage {
+namespace Vok.Core.Tools.Homepage {
 
 	/// <summary>
 	/// One line of download (including download in several volumes).
@@ -94,7 +94,7 @@ namespace Calrozo.Core.Tools.Homepage {
 	}          //class
 } //namespace
 
-namespace Calrozo.Core.Tools.Homepage {
+namespace Vok.Core.Tools.Homepage {
 
 	sealed internal class cZDownloadFileDescriptions {
 	}
@@ -223,7 +223,7 @@ namespace Calrozo.Core.Tools.Homepage {
 } //namespace
 
 
-namespace Calrozo.Core.Tools.Homepage {
+namespace Vok.Core.Tools.Homepage {
 
 	sealed internal class cZDownloadHtmlPages {
 	}
@@ -257,14 +257,14 @@ namespace Calrozo.Core.Tools.Homepage {
 	} //class
 } //namespace
 
-namespace Calrozo.Core.Tools.Homepage {
+namespace Vok.Core.Tools.Homepage {
 
 	sealed internal class cZHomepage {
 	}      //class
 }
 
 
-namespace Calrozo.Core.Tools.Import {
+namespace Vok.Core.Tools.Import {
 
 	///<summary>One group information line of xml.</summary>
 	sealed internal class cZDecaleonGroup {
@@ -445,7 +445,7 @@ namespace Calrozo.Core.Tools.Import {
 } //namespace
 
 
-namespace Calrozo.Core.Tools.Import {
+namespace Vok.Core.Tools.Import {
 
 	public class uZMilon {
 		public class cShowArgs {
@@ -481,7 +481,7 @@ namespace Calrozo.Core.Tools.Import {
 
 } //namespace
 
-namespace Calrozo.Core.Tools.Import {
+namespace Vok.Core.Tools.Import {
 
 	public class uZReadVocVT3 {
 		public class cShowArgs {

@@ -1,12 +1,12 @@
 using System.Collections.Generic;
-using Calrozo.Core.Fil;
-using Calrozo.Core.Online;
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.UserInterface;
-using Calrozo.Kernel.OS;
-using Calrozo.Kernel.Tool;
+using Vok.Core.Fil;
+using Vok.Core.Online;
+using Vok.Core.Upgrade;
+using Vok.Core.UserInterface;
+using Vok.Kernel.OS;
+using Vok.Kernel.Tool;
 
-namespace Calrozo.Core.Tools.Homepage
+namespace Vok.Core.Tools.Homepage
 {
     internal class cZDownloadColls
     {

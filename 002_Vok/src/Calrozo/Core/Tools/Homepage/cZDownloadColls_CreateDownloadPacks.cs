@@ -1,16 +1,16 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.MediaPlayer;
-using Calrozo.Core.Online;
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.Voc;
-using Calrozo.Kernel.OS;
-using Calrozo.Kernel.Tool;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.MediaPlayer;
+using Vok.Core.Online;
+using Vok.Core.Upgrade;
+using Vok.Core.Voc;
+using Vok.Kernel.OS;
+using Vok.Kernel.Tool;
 
-namespace Calrozo.Core.Tools.Homepage
+namespace Vok.Core.Tools.Homepage
 {
     /// <summary>
     /// One record of a download package's size, file count, entry count and version dates. It is

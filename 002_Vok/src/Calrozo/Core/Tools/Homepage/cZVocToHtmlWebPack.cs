@@ -1,15 +1,15 @@
 using System;
-using Calrozo.Core.Fil;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.MediaPlayer;
-using Calrozo.Core.Online;
-using Calrozo.Core.UserInterface;
-using Calrozo.Core.Voc;
-using Calrozo.Kernel.OS;
-using Calrozo.Kernel.Tool;
+using Vok.Core.Fil;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.MediaPlayer;
+using Vok.Core.Online;
+using Vok.Core.UserInterface;
+using Vok.Core.Voc;
+using Vok.Kernel.OS;
+using Vok.Kernel.Tool;
 
-namespace Calrozo.Core.Tools.Homepage
+namespace Vok.Core.Tools.Homepage
 {
     /// <summary>
     /// Counts the files and vocabulary entries of one web pack and keeps its newest file date.

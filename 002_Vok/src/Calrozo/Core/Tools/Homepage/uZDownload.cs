@@ -1,8 +1,8 @@
-using Calrozo.Core.Med;
-using Calrozo.Core.Online;
-using Calrozo.Core.UserInterface;
+using Vok.Core.Med;
+using Vok.Core.Online;
+using Vok.Core.UserInterface;
 
-namespace Calrozo.Core.Tools.Homepage
+namespace Vok.Core.Tools.Homepage
 {
     /// <summary>
     /// Holds only the session and its UI; it has no other behaviour.

@@ -1,10 +1,10 @@
 using System;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Online;
-using Calrozo.Core.UserInterface;
-using Calrozo.Kernel.OS;
+using Vok.Core.Lang;
+using Vok.Core.Online;
+using Vok.Core.UserInterface;
+using Vok.Kernel.OS;
 
-namespace Calrozo.Core.Tools.Homepage
+namespace Vok.Core.Tools.Homepage
 {
     /// <summary>
     /// Loads, edits and saves the URL configurations that are used for setup.

@@ -1,9 +1,9 @@
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.UserInterface;
-using Calrozo.Kernel.OS;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.UserInterface;
+using Vok.Kernel.OS;
 
-namespace Calrozo.Core.Tools.Homepage
+namespace Vok.Core.Tools.Homepage
 {
     public class uZVocToHtml
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Calrozo.Core.Tools.Import {
+namespace Vok.Core.Tools.Import {
 
 	public class cETextOpt_DEV {
 

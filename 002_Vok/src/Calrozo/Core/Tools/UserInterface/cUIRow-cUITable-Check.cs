@@ -1,10 +1,10 @@
 using System;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.UserInterface;
-using Calrozo.Kernel.OS;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.UserInterface;
+using Vok.Kernel.OS;
 
-namespace Calrozo.Core.Tools.UserInterface
+namespace Vok.Core.Tools.UserInterface
 {
     /// <summary>
     /// A row parsed from one tab-separated line of the interface text table; it is kept only when

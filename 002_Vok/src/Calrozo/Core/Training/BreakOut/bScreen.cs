@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Text;
 
-namespace Calrozo.Core.Training.BreakOut
+namespace Vok.Core.Training.BreakOut
 {
     class cScreenRow
     {

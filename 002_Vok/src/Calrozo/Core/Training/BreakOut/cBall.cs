@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Training.BreakOut {
+namespace Vok.Core.Training.BreakOut {
   internal class cBall : cMovingObject {
     internal const double mdRADIUS_NORMAL = 0.35;
     internal const double mdRADIUS_LARGE = 0.49;

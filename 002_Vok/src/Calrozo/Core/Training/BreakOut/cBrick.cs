@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Training.BreakOut
+namespace Vok.Core.Training.BreakOut
 {
     using System.Drawing;
 

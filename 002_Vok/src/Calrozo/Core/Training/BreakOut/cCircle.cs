@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Training.BreakOut
+namespace Vok.Core.Training.BreakOut
 {
     /// <summary>
     /// Plain circle; it keeps the centre vector passed in rather than a copy.

@@ -1,6 +1,6 @@
 using System;
 
-namespace Calrozo.Core.Training.BreakOut {
+namespace Vok.Core.Training.BreakOut {
     internal class cMovingObject {
         internal const double mdROTATING_COLLISION_GAP_S = 0.0001;
         internal const double mdSPIN = 0.5;

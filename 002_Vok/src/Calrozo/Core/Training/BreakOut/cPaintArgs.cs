@@ -1,7 +1,7 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
 
-namespace Calrozo.Core.Training.BreakOut
+namespace Vok.Core.Training.BreakOut
 {
   public partial class cPaintArgs
   {

@@ -1,9 +1,9 @@
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using Calrozo.Core.UI;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Training.BreakOut
+namespace Vok.Core.Training.BreakOut
 {
   public partial class cPaintArgs
   {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace Calrozo.Core.Training.BreakOut
+namespace Vok.Core.Training.BreakOut
 {
   /// <summary>
   /// A rectangle in game coordinates that stretches one photo from the shared mPhotos list over its
@@ -13,15 +13,15 @@ namespace Calrozo.Core.Training.BreakOut
     internal int mjBitmapIndex;
 
     #region MyRegion "Method"
-    internal static Calrozo.Core.UI.cCheckedList<string> ToCheckedList_DEV_UNUSED(string vsCheckedItemsSum)
+    internal static Vok.Core.UI.cCheckedList<string> ToCheckedList_DEV_UNUSED(string vsCheckedItemsSum)
     {
       if (gV.Confirm(true))
         return null;
       gM.UnexpectedCase("");
-      return new Calrozo.Core.UI.cCheckedList<string>(-1);
+      return new Vok.Core.UI.cCheckedList<string>(-1);
     }
 
-    internal static void LoadPhotos_UNUSED(string vsDiry, Calrozo.Core.UI.cCheckedList<string> vCheckedList = null)
+    internal static void LoadPhotos_UNUSED(string vsDiry, Vok.Core.UI.cCheckedList<string> vCheckedList = null)
     {
       {
         foreach (System.Drawing.Bitmap imgCur in mPhotos)

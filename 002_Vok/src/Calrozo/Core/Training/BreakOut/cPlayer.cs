@@ -1,8 +1,8 @@
-namespace Calrozo.Core.Training.BreakOut {
+namespace Vok.Core.Training.BreakOut {
 
     using System;
     using System.Drawing;
-    using Calrozo.Core.UI;
+    using Vok.Core.UI;
 
     /// <summary>
     /// One player's name, colours and score. Lives are kept in the parent cPlayers and shared by

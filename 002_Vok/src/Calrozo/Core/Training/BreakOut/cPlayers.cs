@@ -1,8 +1,8 @@
-namespace Calrozo.Core.Training.BreakOut {
+namespace Vok.Core.Training.BreakOut {
     using System;
     using System.Drawing;
     using System.Text;
-    using Calrozo.Core.UI;
+    using Vok.Core.UI;
 
     /// <summary>
     /// Holds the shared lives and both player slots, and paints the status bar. The derived class

@@ -3,9 +3,9 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 
-using Calrozo.Core.Platform;
+using Vok.Core.Platform;
 
-namespace Calrozo.Core.Training.BreakOut {
+namespace Vok.Core.Training.BreakOut {
     public class cScreen : object {
 
         /// <summary>

@@ -3,18 +3,18 @@ using System.Collections.Generic;
 using System.Text;
 using System.IO;
 
-using Calrozo.Core;
-using Calrozo.Core.Access;
-using Calrozo.Core.Lang;
-using Calrozo.Core.Med;
-using Calrozo.Core.Med.Play;
-using Calrozo.Core.Med.Wav;
-using Calrozo.Core.Online;
-using Calrozo.Core.User;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VF;
+using Vok.Core;
+using Vok.Core.Access;
+using Vok.Core.Lang;
+using Vok.Core.Med;
+using Vok.Core.Med.Play;
+using Vok.Core.Med.Wav;
+using Vok.Core.Online;
+using Vok.Core.User;
+using Vok.Core.VEntry;
+using Vok.Core.VF;
 
-namespace Calrozo.Core.Training.Hapi {
+namespace Vok.Core.Training.Hapi {
     public class cHapi {
         public delegate void FormRefresh();
 

@@ -1,9 +1,9 @@
-using Calrozo.Core.Med.Wav;
+using Vok.Core.Med.Wav;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 
-namespace Calrozo.Core.Training.Hapi {
+namespace Vok.Core.Training.Hapi {
   internal class cHapiResult {
     internal cWavFile mWavFile;
 
@@ -175,7 +175,7 @@ namespace Calrozo.Core.Training.Hapi {
       }
     }
 
-    internal void Paint (Graphics g, Calrozo.Core.UI.cColors vColors, cUI vUI, Size vsizClient, bool vbPaintOscillation, Calrozo.Core.Med.Wav.cWavFile.nPaintStyle veWavFilePaintStyle, cSpeechMatch_HAPI vSpeechMatch = null) {
+    internal void Paint (Graphics g, Vok.Core.UI.cColors vColors, cUI vUI, Size vsizClient, bool vbPaintOscillation, Vok.Core.Med.Wav.cWavFile.nPaintStyle veWavFilePaintStyle, cSpeechMatch_HAPI vSpeechMatch = null) {
 			// Wraps the full client size in paint args for a single call and disposes them
 			// afterwards.
 			cWavPaintArgs oArgs = new cWavPaintArgs (vsizClient, true, 0, 0, mWavFile, this, 0); 
@@ -184,9 +184,9 @@ namespace Calrozo.Core.Training.Hapi {
 		}
 
 
-		private static UI.cTextRenderer mTextRenderer = new Calrozo.Core.UI.cTextRenderer (1, 1);
+		private static UI.cTextRenderer mTextRenderer = new Vok.Core.UI.cTextRenderer (1, 1);
 
-    internal void Paint (Graphics g, Calrozo.Core.UI.cColors vColors, cUI vUI, cWavPaintArgs vArgs, cWavFile.nPaintStyle veWavFilePaintStyle, 
+    internal void Paint (Graphics g, Vok.Core.UI.cColors vColors, cUI vUI, cWavPaintArgs vArgs, cWavFile.nPaintStyle veWavFilePaintStyle, 
                                 bool vbPaintOscillation = false, bool vbAllowClear = true, bool vbPaintRandomOscillation = false, bool vbPaintResults = true, 
                                 cSpeechMatch_HAPI vSpeechMatch = null) {
       Font oFontSpatium = gV.NewSecureFont ("Arial", 8, FontStyle.Bold);
@@ -196,12 +196,12 @@ namespace Calrozo.Core.Training.Hapi {
       // two matching colours. Both 90 and 100 map to HapiRate_1, so the top band is one flat
       // colour.
       int [] mPercent = {0, 40, 60, 80, 90, 100};
-      Color [] mPercentCol = {vColors.Col (Calrozo.Core.UI.cColors.nType.HapiRate_5),
-                              vColors.Col (Calrozo.Core.UI.cColors.nType.HapiRate_4),
-                              vColors.Col (Calrozo.Core.UI.cColors.nType.HapiRate_3),
-                              vColors.Col (Calrozo.Core.UI.cColors.nType.HapiRate_2),
-                              vColors.Col (Calrozo.Core.UI.cColors.nType.HapiRate_1),
-                              vColors.Col (Calrozo.Core.UI.cColors.nType.HapiRate_1)  
+      Color [] mPercentCol = {vColors.Col (Vok.Core.UI.cColors.nType.HapiRate_5),
+                              vColors.Col (Vok.Core.UI.cColors.nType.HapiRate_4),
+                              vColors.Col (Vok.Core.UI.cColors.nType.HapiRate_3),
+                              vColors.Col (Vok.Core.UI.cColors.nType.HapiRate_2),
+                              vColors.Col (Vok.Core.UI.cColors.nType.HapiRate_1),
+                              vColors.Col (Vok.Core.UI.cColors.nType.HapiRate_1)  
                              };
 
       
@@ -227,7 +227,7 @@ namespace Calrozo.Core.Training.Hapi {
           #endregion
 
           #region Clear
-          Color oBackgroundCol = vColors.Col (Calrozo.Core.UI.cColors.nType.Hapi);
+          Color oBackgroundCol = vColors.Col (Vok.Core.UI.cColors.nType.Hapi);
 
           if (vbAllowClear) {
             g.Clear (oBackgroundCol);
@@ -246,7 +246,7 @@ namespace Calrozo.Core.Training.Hapi {
             mTextRenderer.DrawText (g, 
                                     vArgs.PaintXMin_px + gV.HalfFloor (vArgs.CanvasWidth_px - mTextRenderer.Width ()), 
                                     gV.HalfFloor (vArgs.CanvasHeight_px - mTextRenderer.Height ()),                                     
-                                    vColors.Col (Calrozo.Core.UI.cColors.nType.HapiTextErr));
+                                    vColors.Col (Vok.Core.UI.cColors.nType.HapiTextErr));
             return;
           } 
           #endregion
@@ -279,7 +279,7 @@ namespace Calrozo.Core.Training.Hapi {
               if (p >= p1 && p <= p2) {
                 // Example: p = 70 falls in band 60..80, giving a 0.5 blend of HapiRate_3 and
                 // HapiRate_2.
-                oPhonCol = Calrozo.Core.UI.cColors.ColTransition (mPercentCol [j], mPercentCol [j + 1], (double) (p - p1) / (double) (p2 - p1));
+                oPhonCol = Vok.Core.UI.cColors.ColTransition (mPercentCol [j], mPercentCol [j + 1], (double) (p - p1) / (double) (p2 - p1));
                 break;
               }
             }
@@ -299,7 +299,7 @@ namespace Calrozo.Core.Training.Hapi {
 
           double dYLast = 0;
 
-          SolidBrush oHapiBrush = new SolidBrush (vColors.Col (Calrozo.Core.UI.cColors.nType.Hapi));
+          SolidBrush oHapiBrush = new SolidBrush (vColors.Col (Vok.Core.UI.cColors.nType.Hapi));
           for (int j = 0; j < mPhons.Count; j++) {
             cHapiResultPhon oPhon = mPhons [j];            
             int iXMin = oPhon.miXMin_px;
@@ -328,10 +328,10 @@ namespace Calrozo.Core.Training.Hapi {
               double dPercent = (double) (iXMax > iXMin ? (x - iXMin) / (double) (iXMax - iXMin) : 0.5);
               Color oCol = oBackgroundCol;
               if (dPercent < 1 / 3.0) {
-                oCol = Calrozo.Core.UI.cColors.ColTransition (oPhonLeftCol, oPhonCurrCol, 0.5 + dPercent * 3 / 2);
+                oCol = Vok.Core.UI.cColors.ColTransition (oPhonLeftCol, oPhonCurrCol, 0.5 + dPercent * 3 / 2);
               }
               else if (dPercent > 2 / 3.0) {
-                oCol = Calrozo.Core.UI.cColors.ColTransition (oPhonCurrCol, oPhonRightCol, dPercent * 3 / 2 - 1);
+                oCol = Vok.Core.UI.cColors.ColTransition (oPhonCurrCol, oPhonRightCol, dPercent * 3 / 2 - 1);
               }
               else {
                 oCol = oPhonCurrCol;
@@ -345,8 +345,8 @@ namespace Calrozo.Core.Training.Hapi {
           oHapiBrush.Dispose ();
 
 
-          Pen pen = new Pen (vColors.Col (Calrozo.Core.UI.cColors.nType.HapiGraph));
-          Pen penInvert = new Pen (DarkerColor (vColors.Col (Calrozo.Core.UI.cColors.nType.HapiGraph)));
+          Pen pen = new Pen (vColors.Col (Vok.Core.UI.cColors.nType.HapiGraph));
+          Pen penInvert = new Pen (DarkerColor (vColors.Col (Vok.Core.UI.cColors.nType.HapiGraph)));
 
           #region bereits aufgezeichnete Oszilation benutzen
           if (vbPaintOscillation && mWavFile != null && mWavFile.HasSupportedFormat) {
@@ -452,7 +452,7 @@ namespace Calrozo.Core.Training.Hapi {
             mTextRenderer.DrawText (g, 
                                     gV.HalfFloor (iXMin + iXMax - mTextRenderer.Width ()), 
                                     vArgs.PaintYMin_px,                                     
-                                    vColors.Col (Calrozo.Core.UI.cColors.nType.HapiText));
+                                    vColors.Col (Vok.Core.UI.cColors.nType.HapiText));
 
 
 
@@ -486,7 +486,7 @@ namespace Calrozo.Core.Training.Hapi {
                 mTextRenderer.DrawText (g, 
                                         gV.HalfFloor (iXMin + iXMax - mTextRenderer.Width ()), 
                                         vArgs.PaintYMax_px - cOS.Pix (1) - mTextRenderer.Height (), 
-                                        vColors.Col (Calrozo.Core.UI.cColors.nType.HapiText));
+                                        vColors.Col (Vok.Core.UI.cColors.nType.HapiText));
               }
             }
             #endregion
@@ -526,7 +526,7 @@ namespace Calrozo.Core.Training.Hapi {
 
     private static Color DarkerColor (Color voCol) {
       // Blends the colour 30% toward black.
-      return Calrozo.Core.UI.cColors.ColTransition (voCol, Color.Black, 0.3f);
+      return Vok.Core.UI.cColors.ColTransition (voCol, Color.Black, 0.3f);
     }    
     #endregion
 

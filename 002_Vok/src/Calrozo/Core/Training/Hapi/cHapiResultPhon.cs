@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Calrozo.Core.Training.Hapi {
+namespace Vok.Core.Training.Hapi {
   /// <summary>
   /// One recognized phone with its time span in ms taken from the file. Colour and pixel fields are
   /// filled in only by cHapiResult.Paint and stay default until then.

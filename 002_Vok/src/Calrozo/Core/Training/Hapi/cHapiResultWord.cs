@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Training.Hapi {
+namespace Vok.Core.Training.Hapi {
   /// <summary>
   /// One recognized word. mjPhonMin..mjPhonMax are inclusive indices into the result's phone list.
   /// In the short constructor every time and index field is -1, which ImproveSpatiumResults skips

@@ -1,7 +1,7 @@
 using System;
-using Calrozo.Core.VF;
-using Calrozo.Core.VP;
-namespace Calrozo.Core.Training.Puzzle
+using Vok.Core.VF;
+using Vok.Core.VP;
+namespace Vok.Core.Training.Puzzle
 {
 	// cCrossAbf is used to store information about words for the crossword
 	public class cCrossAbf
@@ -99,7 +99,7 @@ namespace Calrozo.Core.Training.Puzzle
 			this.miPosY = 0;
 		}
 
-		internal cCrossAbf(Calrozo.Core.Upgrade.cInput vInput)
+		internal cCrossAbf(Vok.Core.Upgrade.cInput vInput)
 		{
 			this.LoadVT2(vInput);
 		}
@@ -188,7 +188,7 @@ namespace Calrozo.Core.Training.Puzzle
 		vDwr.Write(this.msTransQMx);
 	}
 
-		private void LoadVT2(Calrozo.Core.Upgrade.cInput vInput)
+		private void LoadVT2(Vok.Core.Upgrade.cInput vInput)
 		{
 		if (!gM.AssertTrue(true))
 		{

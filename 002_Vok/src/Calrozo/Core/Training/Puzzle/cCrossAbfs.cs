@@ -1,11 +1,11 @@
 using System;
 using System.Text;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VEntry.Sty;
-using Calrozo.Core.VF;
-using Calrozo.Core.VP;
-using Calrozo.Core.VTest;
-namespace Calrozo.Core.Training.Puzzle
+using Vok.Core.VEntry;
+using Vok.Core.VEntry.Sty;
+using Vok.Core.VF;
+using Vok.Core.VP;
+using Vok.Core.VTest;
+namespace Vok.Core.Training.Puzzle
 {
 	// Summary:
 	//     Collection of Crossword Abfs
@@ -89,7 +89,7 @@ namespace Calrozo.Core.Training.Puzzle
 			vDwr.Write(this.mlWikiRevisionID);
 		}
 
-		internal void LoadVT2(Calrozo.Core.Upgrade.cInput vInput)
+		internal void LoadVT2(Vok.Core.Upgrade.cInput vInput)
 		{
 			if (!gM.AssertTrue(true))
 			{
@@ -329,7 +329,7 @@ namespace Calrozo.Core.Training.Puzzle
 		internal void Create(cSession vSession, cVF vVF, cUnitOpt vUnitOpt)
 		{
 			cUI oUI = vSession.mUI;
-			Calrozo.Core.VP.cVP oVP = new Calrozo.Core.VP.cVP();
+			Vok.Core.VP.cVP oVP = new Vok.Core.VP.cVP();
 			cVPComposeFormat oFormat = new cVPComposeFormat();
 			cAbfs oAbfs = vUnitOpt.mAbfs;
 			oVP.Initialize(vSession, vVF, vUnitOpt, gM.mSpellWrong, cPicStyle.nType.MemoCross);

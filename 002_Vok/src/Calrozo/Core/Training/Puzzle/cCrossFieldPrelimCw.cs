@@ -1,9 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core;
-using Calrozo.Core.UI;
+using Vok.Core;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Training.Puzzle
+namespace Vok.Core.Training.Puzzle
 {
 	/// <summary>
 	/// Holds one preliminary cell with its three coordinates and character; the four-argument

@@ -1,12 +1,12 @@
 using System;
 using System.Text;
-using Calrozo.Core;
-using Calrozo.Core.Data;
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.User;
-using Calrozo.Core.UI;
+using Vok.Core;
+using Vok.Core.Data;
+using Vok.Core.Upgrade;
+using Vok.Core.User;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Training.Puzzle
+namespace Vok.Core.Training.Puzzle
 {
 	class cCrossFieldSys
 	{

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core;
-using Calrozo.Core.Data;
-using Calrozo.Core.User;
-using Calrozo.Core.Upgrade;
+using Vok.Core;
+using Vok.Core.Data;
+using Vok.Core.User;
+using Vok.Core.Upgrade;
 
-namespace Calrozo.Core.Training.Puzzle
+namespace Vok.Core.Training.Puzzle
 {
 	public class cCrossState
 	{

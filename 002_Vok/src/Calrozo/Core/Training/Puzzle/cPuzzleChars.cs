@@ -1,12 +1,12 @@
 using System;
 using System.Collections.Generic;
-using Calrozo.Core;
-using Calrozo.Core.Data;
-using Calrozo.Core.Path;
-using Calrozo.Core.User;
-using Calrozo.Core.UI;
+using Vok.Core;
+using Vok.Core.Data;
+using Vok.Core.Path;
+using Vok.Core.User;
+using Vok.Core.UI;
 
-namespace Calrozo.Core.Training.Puzzle
+namespace Vok.Core.Training.Puzzle
 {
 	class cPuzzleChars
 	{
@@ -65,7 +65,7 @@ namespace Calrozo.Core.Training.Puzzle
 		}
 
 		internal void Load(cUI vUI, cInstallInfo vInstallInfo,
-			bool vbSetPrefsIfNotFound, Calrozo.Core.User.cUser vUser = null)
+			bool vbSetPrefsIfNotFound, Vok.Core.User.cUser vUser = null)
 		{
 			Load(vInstallInfo.meVersion, vbSetPrefsIfNotFound,
 				vInstallInfo.File(cFile.nType.PuzzleChars, vUser), vUI);
@@ -115,7 +115,7 @@ namespace Calrozo.Core.Training.Puzzle
 			return iError;
 		}
 
-		internal bool AllowChar(Calrozo.Core.VEntry.Sty.cStys vStys, char vaChar, int viISty)
+		internal bool AllowChar(Vok.Core.VEntry.Sty.cStys vStys, char vaChar, int viISty)
 		{
 			if (mPuzzleChars.Count > 0)
 			{
@@ -153,7 +153,7 @@ namespace Calrozo.Core.Training.Puzzle
 		internal short mhCharSet;
 		internal string msAllow;
 
-		internal cPuzzleChar (Calrozo.Core.Upgrade.cInput vInput)
+		internal cPuzzleChar (Vok.Core.Upgrade.cInput vInput)
 		{
 			if (!gM.AssertTrue(true))
 			{
@@ -174,7 +174,7 @@ namespace Calrozo.Core.Training.Puzzle
 			msAllow = vsAllow;
 		}
 
-		internal void LoadVT2_UNUSED(Calrozo.Core.Upgrade.cInput vInput)
+		internal void LoadVT2_UNUSED(Vok.Core.Upgrade.cInput vInput)
 		{
 			if (!gM.AssertTrue(true))
 			{

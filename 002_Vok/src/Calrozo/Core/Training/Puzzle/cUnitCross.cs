@@ -1,10 +1,10 @@
 using System;
-using Calrozo.Core.Tutorial;
-using Calrozo.Core.Upgrade;
-using Calrozo.Core.VEntry;
-using Calrozo.Core.VEntry.Sty;
+using Vok.Core.Tutorial;
+using Vok.Core.Upgrade;
+using Vok.Core.VEntry;
+using Vok.Core.VEntry.Sty;
 
-namespace Calrozo.Core.Training.Puzzle
+namespace Vok.Core.Training.Puzzle
 {
     public class cUnitCross : cUnitOpt
     {

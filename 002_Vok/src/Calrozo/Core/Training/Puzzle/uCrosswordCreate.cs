@@ -1,5 +1,5 @@
 using System.Drawing;
-namespace Calrozo.Core.Training.Puzzle
+namespace Vok.Core.Training.Puzzle
 {
 	public class uCrosswordCreate
 	{
@@ -7,9 +7,9 @@ namespace Calrozo.Core.Training.Puzzle
 
 		private cUI mUI;
 
-		private Calrozo.Core.VF.cAct mAct;
+		private Vok.Core.VF.cAct mAct;
 
-		private Calrozo.Core.VF.cVF mVF;
+		private Vok.Core.VF.cVF mVF;
 
 		private cUnitCross mUnitOpt;
 

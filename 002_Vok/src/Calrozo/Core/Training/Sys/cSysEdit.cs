@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace Calrozo.Core.Training.Sys
+namespace Vok.Core.Training.Sys
 {
   public class cSysEdit
   {
@@ -31,7 +31,7 @@ namespace Calrozo.Core.Training.Sys
     private int miNumW_Px;
     private int miNumH_Px;
 
-    private Calrozo.Core.UI.cTextRenderer mTextRenderer = new Calrozo.Core.UI.cTextRenderer(1f, 1f);
+    private Vok.Core.UI.cTextRenderer mTextRenderer = new Vok.Core.UI.cTextRenderer(1f, 1f);
 
     private bool mbMouseDrawRight;
     private bool mbMouseDrawWrong;
@@ -41,7 +41,7 @@ namespace Calrozo.Core.Training.Sys
 
     public void Paint(cSession vSession, Graphics g, int viPicClientWidth, int viPicClientHeight, cSys vSys, int viCurBox, Font vfntDelay)
     {
-      Calrozo.Core.UI.cColors e = vSession.mColors;
+      Vok.Core.UI.cColors e = vSession.mColors;
       cUI s = vSession.mUI;
       cGraphStyle y;
 
@@ -72,7 +72,7 @@ namespace Calrozo.Core.Training.Sys
       miBoxHHalf_Px = gV.HalfRound(miBoxH_Px);
 
       // Background
-      g.Clear(e.Col(Calrozo.Core.UI.cColors.nType.SystemHighlight));
+      g.Clear(e.Col(Vok.Core.UI.cColors.nType.SystemHighlight));
 
       // The background is cleared first, so an empty scheme still paints a blank area before
       // returning.
@@ -96,13 +96,13 @@ namespace Calrozo.Core.Training.Sys
         Brush backgroundBrush = null;
         if (gM.Skin.V7)
         {
-          backgroundColor = Calrozo.Core.UI.cSkin.ProgressColor((double)jColumn / (double)(miNBox + 1));
+          backgroundColor = Vok.Core.UI.cSkin.ProgressColor((double)jColumn / (double)(miNBox + 1));
 
           // In this skin the current box is marked with a hatch that blends toward the content
           // background, while the other boxes are drawn solid.
           if (jColumn == viCurBox)
           {
-            Color backgroundColorTransitioned = Calrozo.Core.UI.cColors.ColTransition(backgroundColor, Calrozo.Core.UI.cSkin.moCONTENT_BACK, 0.6);
+            Color backgroundColorTransitioned = Vok.Core.UI.cColors.ColTransition(backgroundColor, Vok.Core.UI.cSkin.moCONTENT_BACK, 0.6);
 
             backgroundBrush = new System.Drawing.Drawing2D.HatchBrush(System.Drawing.Drawing2D.HatchStyle.LightUpwardDiagonal, backgroundColorTransitioned, backgroundColor);
           }

@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Training.Sys
+namespace Vok.Core.Training.Sys
 {
   public class cSysList
   {

@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace Calrozo.Core.Training.Sys
+namespace Vok.Core.Training.Sys
 {
   public abstract class cSystemsSelUI
   {

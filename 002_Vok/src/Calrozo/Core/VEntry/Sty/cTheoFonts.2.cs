@@ -1,8 +1,8 @@
 using System.Text;
 
-using Calrozo.Core.VCore.Sys;
+using Vok.Core.VCore.Sys;
 
-namespace Calrozo.Core.VEntry.Sty {
+namespace Vok.Core.VEntry.Sty {
 public partial class cTheoFonts {
 
    /// <summary>

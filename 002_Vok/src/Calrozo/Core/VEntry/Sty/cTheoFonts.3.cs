@@ -1,4 +1,4 @@
-namespace Calrozo.Core.VEntry.Sty {
+namespace Vok.Core.VEntry.Sty {
   public partial class cTheoFonts {
     //
     //#oooooooooooooooooooooooooooooooooooooooooooo Greek oooooooooooooooooooooooooooooooooo
@@ -513,7 +513,7 @@ namespace Calrozo.Core.VEntry.Sty {
         char cItem = vsText[i];
         bool bIsLetter = false;
         switch (veSpellMode) {
-          case Calrozo.Core.Med.cGrammarInfos.nSpellMode.OnlyConfusable:
+          case Vok.Core.Med.cGrammarInfos.nSpellMode.OnlyConfusable:
             if ((cItem == maGCL_EPSILON) || (cItem == maGCL_ETA) ||
                 (cItem == maGSL_EPSILON) || (cItem == maGSL_ETA)) { bIsLetter = true; break; }
             if ((cItem == maGCL_THETA) || (cItem == maGCL_TAU) || (cItem == maGSL_THETA) || (cItem == maGSL_TAU) ||
@@ -521,14 +521,14 @@ namespace Calrozo.Core.VEntry.Sty {
             if ((cItem == maGCL_OMICRON) || (cItem == maGCL_OMEGA) ||
                 (cItem == maGSL_OMICRON) || (cItem == maGSL_OMEGA)) { bIsLetter = true; break; }
             break;
-          case Calrozo.Core.Med.cGrammarInfos.nSpellMode.AllLetters:
+          case Vok.Core.Med.cGrammarInfos.nSpellMode.AllLetters:
             // This is a plain code-point range and also takes in the empty slot between capital
             // rho and sigma, should that code point appear.
             if ((cItem >= maGCL_ALPHA) && (cItem <= maGCL_OMEGA)) { bIsLetter = true; break; }
             if ((cItem >= maGSL_ALPHA) && (cItem <= maGSL_OMEGA)) { bIsLetter = true; break; }
             if ((cItem == maGREEK_THETA_SYMBOL)) { bIsLetter = true; break; }
             break;
-          case Calrozo.Core.Med.cGrammarInfos.nSpellMode.AllLettersAndAccents:
+          case Vok.Core.Med.cGrammarInfos.nSpellMode.AllLettersAndAccents:
             gM.UnexpectedCase("");
             break;
           default: gM.UnexpectedCase(""); break;
@@ -559,7 +559,7 @@ namespace Calrozo.Core.VEntry.Sty {
 
         switch (veSpellMode) {
 
-          case Calrozo.Core.Med.cGrammarInfos.nSpellMode.OnlyConfusable:
+          case Vok.Core.Med.cGrammarInfos.nSpellMode.OnlyConfusable:
             if ((cItem == maHL_ALEF) || (cItem == maHL_AYIN)) { bIsLetter = true; break; }
             // Only bet without dagesh counts as confusable, since it is the "v" sound that is
             // mixed up with vav.
@@ -571,11 +571,11 @@ namespace Calrozo.Core.VEntry.Sty {
             if ((cItem == maHL_QOF) || (cItem == maHL_KAF) || (cItem == maHL_FINAL_KAF)) { bIsLetter = true; break; }
 
             break;
-          case Calrozo.Core.Med.cGrammarInfos.nSpellMode.AllLetters:
+          case Vok.Core.Med.cGrammarInfos.nSpellMode.AllLetters:
             // Alef to tav is contiguous in Unicode and includes the final forms.
             if ((cItem >= maHL_ALEF) && (cItem <= maHL_TAV)) { bIsLetter = true; break; }
             break;
-          case Calrozo.Core.Med.cGrammarInfos.nSpellMode.AllLettersAndAccents:
+          case Vok.Core.Med.cGrammarInfos.nSpellMode.AllLettersAndAccents:
             gM.UnexpectedCase("");
             break;
           default: gM.UnexpectedCase(""); break;

@@ -2,7 +2,7 @@ using static ExtensionMethods;
 using System;
 using System.Text;
 
-namespace Calrozo.Core.VEntry.Sty
+namespace Vok.Core.VEntry.Sty
 {
 	public partial class cTheoFonts
     {

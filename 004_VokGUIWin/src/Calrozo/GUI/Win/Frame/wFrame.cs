@@ -3,11 +3,11 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using VB = Microsoft.VisualBasic;
-using Calrozo.Core.Drawing;
+using Vok.Core.Drawing;
 
-namespace Calrozo.GUI.Win.Frame
+namespace Vok.GUI.Win.Frame
 {
-  internal partial class wFrame : System.Windows.Forms.Form, Calrozo.Core.Frame.IwFrame
+  internal partial class wFrame : System.Windows.Forms.Form, Vok.Core.Frame.IwFrame
   {
     #region Größe einstellen (im Hinblick auf AutoScaling)
 
@@ -23,7 +23,7 @@ namespace Calrozo.GUI.Win.Frame
         // Runs before base.Size so the scale mode already fits the new size when the resize
         // happens. mbInitializeDone is passed so the helper can tell the designer setup from later
         // changes.
-        cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, Calrozo.Core.cForms.nForm.Frame, false);
+        cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, Vok.Core.cForms.nForm.Frame, false);
         base.Size = value;
       }
     }
@@ -37,7 +37,7 @@ namespace Calrozo.GUI.Win.Frame
       get => base.ClientSize;
       set
       {
-        cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, Calrozo.Core.cForms.nForm.Frame, false);
+        cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, Vok.Core.cForms.nForm.Frame, false);
         base.ClientSize = value;
       }
     }
@@ -54,7 +54,7 @@ namespace Calrozo.GUI.Win.Frame
       get
       {
         var l = ClientRectangle.Width;
-        if (Calrozo.Core.gM.Skin.V7)
+        if (Vok.Core.gM.Skin.V7)
         {
           if (pnlFrame7Left.Visible) { l -= pnlFrame7Left.Width; }
         }
@@ -65,7 +65,7 @@ namespace Calrozo.GUI.Win.Frame
         }
         // The margin comes from cOS.Pix, so it follows the display scaling and is not a fixed
         // pixel count.
-        return l - Calrozo.Core.cOS.Pix(0); //läßt einen kleinen Zwischenraum offen
+        return l - Vok.Core.cOS.Pix(0); //läßt einen kleinen Zwischenraum offen
       }
     }
 
@@ -78,7 +78,7 @@ namespace Calrozo.GUI.Win.Frame
       get
       {
         var l = ClientRectangle.Height;
-        if (Calrozo.Core.gM.Skin.V7)
+        if (Vok.Core.gM.Skin.V7)
         {
           if (pnlFrame7Top.Visible) { l -= pnlFrame7Top.Height; }
         }
@@ -87,7 +87,7 @@ namespace Calrozo.GUI.Win.Frame
           if (mnsMain.Visible) { l -= mnsMain.Height; }
           if (pnlFrameS.Visible) { l -= pnlFrameS.Height; }
         }
-        return l - Calrozo.Core.cOS.Pix(0); //läßt einen kleinen Zwischenraum offen
+        return l - Vok.Core.cOS.Pix(0); //läßt einen kleinen Zwischenraum offen
       }
     }
 
@@ -98,7 +98,7 @@ namespace Calrozo.GUI.Win.Frame
     /// call, so they pick up the new resource strings. This must run before the texts that follow
     /// are resolved.
     /// </summary>
-    public void UIChanged(Calrozo.Core.cUI.nResolveMode veMode)
+    public void UIChanged(Vok.Core.cUI.nResolveMode veMode)
     {
       // Takes the current UI object from the session first, because every Res call below reads
       // from mUI.
@@ -109,43 +109,43 @@ namespace Calrozo.GUI.Win.Frame
 
       // A new cTasksWin replaces the old one. Groups and tasks are added in display order, so
       // changing the order here changes the layout of the panel.
-      mU.mTasks = new cTasksWin(Calrozo.Core.Frame.cTasks.nType.PicTask, picTask, vscTask, pnlTrain, cTasksWin.nSide.Right, PicTaskGetToolTip, PicTaskSetToolTip);
+      mU.mTasks = new cTasksWin(Vok.Core.Frame.cTasks.nType.PicTask, picTask, vscTask, pnlTrain, cTasksWin.nSide.Right, PicTaskGetToolTip, PicTaskSetToolTip);
 
-      Calrozo.Core.Frame.cTaskGroup lGroup;
+      Vok.Core.Frame.cTaskGroup lGroup;
 
-      lGroup = mU.mTasks.NewGroup(Calrozo.Core.Frame.cTaskGroup.nTypeFrame.Time, mUI.Res(1675, "Lernen"));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainTime1, Calrozo.Core.gM.nTT.View, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.View), new cTaskMenuItemWin(mmuUnitStartView));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainTime2, Calrozo.Core.gM.nTT.Super, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Super), new cTaskMenuItemWin(mmuUnitStartSuper));
+      lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Time, mUI.Res(1675, "Lernen"));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTime1, Vok.Core.gM.nTT.View, mUI.NameOfTrainType(Vok.Core.gM.nTT.View), new cTaskMenuItemWin(mmuUnitStartView));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTime2, Vok.Core.gM.nTT.Super, mUI.NameOfTrainType(Vok.Core.gM.nTT.Super), new cTaskMenuItemWin(mmuUnitStartSuper));
 
-      lGroup = mU.mTasks.NewGroup(Calrozo.Core.Frame.cTaskGroup.nTypeFrame.Train, mUI.Res(1674, "Üben"));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainTrain1, Calrozo.Core.gM.nTT.Train, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Train), new cTaskMenuItemWin(mmuUnitStartTrain), Calrozo.Core.gM.nLearnMode.None, 0);
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainTrain2, Calrozo.Core.gM.nTT.Connect, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Connect), new cTaskMenuItemWin(mmuUnitStartConnect));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainTrain3, Calrozo.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartDictation));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainTrain4, Calrozo.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartMChoice));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainTrain5, Calrozo.Core.gM.nTT.Speak, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Speak), new cTaskMenuItemWin(mmuUnitStartSpeak));
+      lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Train, mUI.Res(1674, "Üben"));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain1, Vok.Core.gM.nTT.Train, mUI.NameOfTrainType(Vok.Core.gM.nTT.Train), new cTaskMenuItemWin(mmuUnitStartTrain), Vok.Core.gM.nLearnMode.None, 0);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain2, Vok.Core.gM.nTT.Connect, mUI.NameOfTrainType(Vok.Core.gM.nTT.Connect), new cTaskMenuItemWin(mmuUnitStartConnect));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain3, Vok.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Vok.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartDictation));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain4, Vok.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Vok.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartMChoice));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain5, Vok.Core.gM.nTT.Speak, mUI.NameOfTrainType(Vok.Core.gM.nTT.Speak), new cTaskMenuItemWin(mmuUnitStartSpeak));
 
-      lGroup = mU.mTasks.NewGroup(Calrozo.Core.Frame.cTaskGroup.nTypeFrame.Play, mUI.Res(1673, "Spielen"));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainPlay1, Calrozo.Core.gM.nTT.Match, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Match), new cTaskMenuItemWin(mmuUnitStartMemo));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainPlay2, Calrozo.Core.gM.nTT.Search, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Search), new cTaskMenuItemWin(mmuUnitStartSearch));
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainPlay3, Calrozo.Core.gM.nTT.Cross, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Cross), new cTaskMenuItemWin(mmuUnitStartCross));
+      lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Play, mUI.Res(1673, "Spielen"));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay1, Vok.Core.gM.nTT.Match, mUI.NameOfTrainType(Vok.Core.gM.nTT.Match), new cTaskMenuItemWin(mmuUnitStartMemo));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay2, Vok.Core.gM.nTT.Search, mUI.NameOfTrainType(Vok.Core.gM.nTT.Search), new cTaskMenuItemWin(mmuUnitStartSearch));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay3, Vok.Core.gM.nTT.Cross, mUI.NameOfTrainType(Vok.Core.gM.nTT.Cross), new cTaskMenuItemWin(mmuUnitStartCross));
       // The game entries pass nLearnMode.Extern and belong to the external game. TrainPlay4 is its
       // own start entry, so it has no training type and takes its label from a resource instead of
       // NameOfTrainType.
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainPlay4, Calrozo.Core.gM.nTT.None, mUI.Res(9305, "Vocatraz"), new cTaskMenuItemWin(mmuUnitStartTraz), Calrozo.Core.gM.nLearnMode.Extern);
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainPlay5, Calrozo.Core.gM.nTT.Train, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Train), new cTaskMenuItemWin(mmuUnitStartTrazTrain), Calrozo.Core.gM.nLearnMode.Extern);
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainPlay6, Calrozo.Core.gM.nTT.Connect, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Connect), new cTaskMenuItemWin(mmuUnitStartTrazConnect), Calrozo.Core.gM.nLearnMode.Extern);
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainPlay7, Calrozo.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartTrazDictation), Calrozo.Core.gM.nLearnMode.Extern);
-      lGroup.AddTaskFrameTrain(Calrozo.Core.Frame.cTaskFrame.nType.TrainPlay8, Calrozo.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Calrozo.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartTrazMChoice), Calrozo.Core.gM.nLearnMode.Extern);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay4, Vok.Core.gM.nTT.None, mUI.Res(9305, "Vocatraz"), new cTaskMenuItemWin(mmuUnitStartTraz), Vok.Core.gM.nLearnMode.Extern);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay5, Vok.Core.gM.nTT.Train, mUI.NameOfTrainType(Vok.Core.gM.nTT.Train), new cTaskMenuItemWin(mmuUnitStartTrazTrain), Vok.Core.gM.nLearnMode.Extern);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay6, Vok.Core.gM.nTT.Connect, mUI.NameOfTrainType(Vok.Core.gM.nTT.Connect), new cTaskMenuItemWin(mmuUnitStartTrazConnect), Vok.Core.gM.nLearnMode.Extern);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay7, Vok.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Vok.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartTrazDictation), Vok.Core.gM.nLearnMode.Extern);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay8, Vok.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Vok.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartTrazMChoice), Vok.Core.gM.nLearnMode.Extern);
 
-      lGroup = mU.mTasks.NewGroup(Calrozo.Core.Frame.cTaskGroup.nTypeFrame.Take, mUI.Res(1672, "Mitnehmen"));
+      lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Take, mUI.Res(1672, "Mitnehmen"));
       // The take-along tasks get no menu item (null), so they have no matching main-menu entry.
-      lGroup.AddTaskFrameOutput(Calrozo.Core.Frame.cTaskFrame.nType.OutputTake1, mUI.Res(1769, "Smart Audio"), null);
-      lGroup.AddTaskFrameOutput(Calrozo.Core.Frame.cTaskFrame.nType.OutputTake2, mUI.Res(8651, "Smart Mobile"), null);
-      lGroup.AddTaskFrameOutput(Calrozo.Core.Frame.cTaskFrame.nType.OutputTake3, mUI.Res(1676, "Kärtchen drucken"), null);
-      lGroup.AddTaskFrameOutput(Calrozo.Core.Frame.cTaskFrame.nType.OutputTake4, mUI.Res(1677, "Liste drucken"), null);
+      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake1, mUI.Res(1769, "Smart Audio"), null);
+      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake2, mUI.Res(8651, "Smart Mobile"), null);
+      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake3, mUI.Res(1676, "Kärtchen drucken"), null);
+      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake4, mUI.Res(1677, "Liste drucken"), null);
 
       // Called once all groups exist, so the panel starts with no training type selected.
-      mU.PicTrainInit(Calrozo.Core.gM.nTT.None);
+      mU.PicTrainInit(Vok.Core.gM.nTT.None);
 
       #endregion
 
@@ -153,16 +153,16 @@ namespace Calrozo.GUI.Win.Frame
 
       // The new-content panel exists only in the V4 to V6 skins. In V7, mTasksNewCont is not set
       // up by this method.
-      if (Calrozo.Core.gM.Skin.V4To6)
+      if (Vok.Core.gM.Skin.V4To6)
       {
-        mU.mTasksNewCont = new cTasksWin(Calrozo.Core.Frame.cTasks.nType.PicTaskNewCont, picTaskNewCont, null, pnlFile, cTasksWin.nSide.Left, PicTaskNewContGetToolTip, PicTaskNewContSetToolTip);
+        mU.mTasksNewCont = new cTasksWin(Vok.Core.Frame.cTasks.nType.PicTaskNewCont, picTaskNewCont, null, pnlFile, cTasksWin.nSide.Left, PicTaskNewContGetToolTip, PicTaskNewContSetToolTip);
 
-        lGroup = mU.mTasksNewCont.NewGroup(Calrozo.Core.Frame.cTaskGroup.nTypeNewCont.NewCont, mUI.Res(8127, "Lerninhalte hinzufügen"));
-        lGroup.AddTaskNewCont(Calrozo.Core.Frame.cTaskNewCont.nType.NewCont1, mUI.Res(8128, "Download"), new cTaskMenuItemWin(mmuImportWeb));
-        lGroup.AddTaskNewCont(Calrozo.Core.Frame.cTaskNewCont.nType.NewCont2, mUI.Res(9100, "Premium-Download"), null);
-        lGroup.AddTaskNewCont(Calrozo.Core.Frame.cTaskNewCont.nType.NewCont3, mUI.Res(8129, "Nachschlagen"), new cTaskMenuItemWin(mmuExtraDict));
-        lGroup.AddTaskNewCont(Calrozo.Core.Frame.cTaskNewCont.nType.NewCont4, mUI.Res(8130, "Textdatei einlesen"), new cTaskMenuItemWin(mmuImportTextFile));
-        lGroup.AddTaskNewCont(Calrozo.Core.Frame.cTaskNewCont.nType.NewCont5, mUI.Res(8131, "Eintippen"), new cTaskMenuItemWin(mmuEditVoc));
+        lGroup = mU.mTasksNewCont.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeNewCont.NewCont, mUI.Res(8127, "Lerninhalte hinzufügen"));
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont1, mUI.Res(8128, "Download"), new cTaskMenuItemWin(mmuImportWeb));
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont2, mUI.Res(9100, "Premium-Download"), null);
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont3, mUI.Res(8129, "Nachschlagen"), new cTaskMenuItemWin(mmuExtraDict));
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont4, mUI.Res(8130, "Textdatei einlesen"), new cTaskMenuItemWin(mmuImportTextFile));
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont5, mUI.Res(8131, "Eintippen"), new cTaskMenuItemWin(mmuEditVoc));
 
         // Enables every entry and clears the selection, so no task looks preselected after a
         // rebuild.
@@ -175,16 +175,16 @@ namespace Calrozo.GUI.Win.Frame
 
       #region Kontextmenu
 
-      Calrozo.GUI.Win.UI.cUIWin.Res(mSession, this, ToolTip1, Calrozo.Core.cForms.nForm.Frame, "", veMode);
-      Calrozo.GUI.Win.UI.cUIWin.Res(mSession, cmsVFile, ToolTip1, veMode);
-      Calrozo.GUI.Win.UI.cUIWin.Res(mSession, cmsVDiry, ToolTip1, veMode);
+      Vok.GUI.Win.UI.cUIWin.Res(mSession, this, ToolTip1, Vok.Core.cForms.nForm.Frame, "", veMode);
+      Vok.GUI.Win.UI.cUIWin.Res(mSession, cmsVFile, ToolTip1, veMode);
+      Vok.GUI.Win.UI.cUIWin.Res(mSession, cmsVDiry, ToolTip1, veMode);
 
       #endregion
 
       // The title depends on the access object and the UI language, so it is refreshed here too.
-      mU.ShowTitle(Calrozo.Core.gM.mInstallInfo.ProgramTitle(false, true, Calrozo.Core.gM.mAccess, mUI));
+      mU.ShowTitle(Vok.Core.gM.mInstallInfo.ProgramTitle(false, true, Vok.Core.gM.mAccess, mUI));
 
-      if (Calrozo.Core.gM.Skin.V7)
+      if (Vok.Core.gM.Skin.V7)
       {
         mmuFile.Text = mUI.Res(10143, "&Wortschatz");
       }
@@ -192,73 +192,73 @@ namespace Calrozo.GUI.Win.Frame
       {
         // Plain file access gets the generic file menu text; other access types get the
         // program-specific one.
-        if (Calrozo.Core.gM.mAccess.Type == Calrozo.Core.Access.cAccess.nType.VFile || Calrozo.Core.gM.mAccess.Type == Calrozo.Core.Access.cAccess.nType.VFileDictPool)
+        if (Vok.Core.gM.mAccess.Type == Vok.Core.Access.cAccess.nType.VFile || Vok.Core.gM.mAccess.Type == Vok.Core.Access.cAccess.nType.VFileDictPool)
         { mmuFile.Text = mUI.Res(8289, "&Datei"); }
         else
         { mmuFile.Text = mUI.Res(8290, "V+&datei"); }
       }
-      mmuSettings.Text = mUI.NameOfMenu(Calrozo.Core.cUI.nMenu.Settings);
-      mmuSettingsOptions.Text = mUI.NameOfMenu(Calrozo.Core.cUI.nMenu.Options);
+      mmuSettings.Text = mUI.NameOfMenu(Vok.Core.cUI.nMenu.Settings);
+      mmuSettingsOptions.Text = mUI.NameOfMenu(Vok.Core.cUI.nMenu.Options);
 
-      mmuImportExtract.Text = Calrozo.Core.gV.Tx(mUI.Res(9849, "Download-Pakete (~1/~2)"), Calrozo.Core.gM.msSUFFIX_LVX(Calrozo.Core.gM.nVersion.V6), Calrozo.Core.gM.msSUFFIX_VC(Calrozo.Core.gM.nVersion.V6));
+      mmuImportExtract.Text = Vok.Core.gV.Tx(mUI.Res(9849, "Download-Pakete (~1/~2)"), Vok.Core.gM.msSUFFIX_LVX(Vok.Core.gM.nVersion.V6), Vok.Core.gM.msSUFFIX_VC(Vok.Core.gM.nVersion.V6));
 
       mmuHelpContext.Text = mUI.Res(10144, "V+trainer-&Hilfe");
       mmuOnlineInternet.Text = mUI.Res(1771, "&V+trainer im Internet");
       mmuOnlineForum.Text = mUI.Res(8291, "V+trainer-&Forum");
-      mmuInfoSoftware.Text = Calrozo.Core.gM.Skin.V7 ? mUI.Res(10145, "Versionshinweise") : mUI.Res(1772, "Inf&o zum+V+trainer");
+      mmuInfoSoftware.Text = Vok.Core.gM.Skin.V7 ? mUI.Res(10145, "Versionshinweise") : mUI.Res(1772, "Inf&o zum+V+trainer");
 
       // Any publisher not listed is reported through UnexpectedCase, and the order menu texts keep
       // their earlier values.
-      switch (Calrozo.Core.gM.mAccess.Publisher)
+      switch (Vok.Core.gM.mAccess.Publisher)
       {
-        case Calrozo.Core.gM.nPublisher.Voc:
+        case Vok.Core.gM.nPublisher.Voc:
           mmuOnlineOrderFull.Text = mUI.Res(6419, "Weitere Sprachen bestellen / downloaden");
           mmuOnlineOrderDemo.Text = mUI.Res(6420, "Vollversion bestellen / downloaden");
           break;
 
-        case Calrozo.Core.gM.nPublisher.Calrozo:
-        case Calrozo.Core.gM.nPublisher.CalrozoLearndir:
+        case Vok.Core.gM.nPublisher.Calrozo:
+        case Vok.Core.gM.nPublisher.CalrozoLearndir:
           mmuOnlineOrderFull.Text = mUI.Res(6417, "Weitere Exemplare bestellen");
           mmuOnlineOrderDemo.Text = mUI.Res(6418, "Vollversion bestellen");
           break;
 
         default:
-          Calrozo.Core.gM.UnexpectedCase("");
+          Vok.Core.gM.UnexpectedCase("");
           break;
       }
 
       // The order hint is shown only for full versions or where the access flag asks for it. sText
       // stays empty for the plus and special types, so only the menu text changes and no label is
       // set.
-      if (Calrozo.Core.gM.mAccess.FullVersion || Calrozo.Core.gM.mAccess.FrameLblFullVersion)
+      if (Vok.Core.gM.mAccess.FullVersion || Vok.Core.gM.mAccess.FrameLblFullVersion)
       {
         string sText = "";
-        switch (Calrozo.Core.gM.mAccess.Type)
+        switch (Vok.Core.gM.mAccess.Type)
         {
-          case Calrozo.Core.Access.cAccess.nType.VFileUpgrade:
+          case Vok.Core.Access.cAccess.nType.VFileUpgrade:
             sText = mUI.Res(7089, "Jetzt zum Vorzugspreis bestellen!");
             break;
-          case Calrozo.Core.Access.cAccess.nType.VFilePlus:
-          case Calrozo.Core.Access.cAccess.nType.VFileSpecial:
+          case Vok.Core.Access.cAccess.nType.VFilePlus:
+          case Vok.Core.Access.cAccess.nType.VFileSpecial:
             mmuOnlineOrderTest.Text = mUI.Res(7090, "Vollversion downloaden ...");
             break;
-          case Calrozo.Core.Access.cAccess.nType.VFileNoLoginLock:
-          case Calrozo.Core.Access.cAccess.nType.VFileNoLogin:
-          case Calrozo.Core.Access.cAccess.nType.VFileReadOnly:
-          case Calrozo.Core.Access.cAccess.nType.VFileTraz:
-          case Calrozo.Core.Access.cAccess.nType.VFileGame:
+          case Vok.Core.Access.cAccess.nType.VFileNoLoginLock:
+          case Vok.Core.Access.cAccess.nType.VFileNoLogin:
+          case Vok.Core.Access.cAccess.nType.VFileReadOnly:
+          case Vok.Core.Access.cAccess.nType.VFileTraz:
+          case Vok.Core.Access.cAccess.nType.VFileGame:
             mmuOnlineOrderTest.Text = mUI.Res(7091, "Vollversion downloaden ...");
             sText = mUI.Res(7092, "Jetzt die Vollversion downloaden!");
             break;
-          case Calrozo.Core.Access.cAccess.nType.WebPremiumLocked:
-          case Calrozo.Core.Access.cAccess.nType.WebPremiumSingle:
+          case Vok.Core.Access.cAccess.nType.WebPremiumLocked:
+          case Vok.Core.Access.cAccess.nType.WebPremiumSingle:
             mmuOnlineOrderTest.Text = mUI.Res(9255, "Vollversion kaufen ...");
             sText = mUI.Res(9256, "Jetzt die Vollversion kaufen!");
             break;
         } //switch
-        if (Calrozo.Core.gV.StrHasContent(sText))
+        if (Vok.Core.gV.StrHasContent(sText))
         {
-          if (Calrozo.Core.gM.Skin.V7)
+          if (Vok.Core.gM.Skin.V7)
           {
             lblOrderFullVersion7.Text = sText;
             // Aligns the label to the right edge of the top panel. It is placed after the text is
@@ -273,15 +273,15 @@ namespace Calrozo.GUI.Win.Frame
       } //if
 
       // IndirektMenüs
-      if ((Calrozo.Core.gM.mUrlConfig != null) && Calrozo.Core.gM.mUrlConfig.mLinks.Count > 0)
+      if ((Vok.Core.gM.mUrlConfig != null) && Vok.Core.gM.mUrlConfig.mLinks.Count > 0)
       {
         // Only as many links as there are menu slots get a text. Any further links in the
         // configuration are ignored.
-        for (int iLink = 0; iLink < Calrozo.Core.gM.mUrlConfig.mLinks.Count; iLink++)
+        for (int iLink = 0; iLink < Vok.Core.gM.mUrlConfig.mLinks.Count; iLink++)
         {
           if (iLink < mmuUrlConfig.Length)
           {
-            mmuUrlConfig[iLink].Text = Calrozo.Core.gM.mUrlConfig.mLinks[iLink].Text(mUI);
+            mmuUrlConfig[iLink].Text = Vok.Core.gM.mUrlConfig.mLinks[iLink].Text(mUI);
           }
         }
       }
@@ -299,62 +299,62 @@ namespace Calrozo.GUI.Win.Frame
     /// Applies the colour scheme. The generic resolve runs first, so the explicit skin colours set
     /// below override it.
     /// </summary>
-    private void ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode veMode)
+    private void ColorsChanged(Vok.Core.UI.cColors.nResolveMode veMode)
     {
       // alle Tools-Eigenfarben einstellen !
-      mSession.W.ResolveColors(this, Calrozo.Core.cForms.nForm.Frame, veMode);
+      mSession.W.ResolveColors(this, Vok.Core.cForms.nForm.Frame, veMode);
 
       // These colours are fixed by the V7 skin and do not come from the user's colour scheme.
-      if (Calrozo.Core.gM.Skin.V7)
+      if (Vok.Core.gM.Skin.V7)
       {
         // Muss gesetzt werden, für Fenster, die nicht von WForm_V7_TB abgeleitet sind
-        BackColor = Calrozo.GUI.Win.UI.cSkinWin.moCONTENT_BACK;
-        pnlClient.BackColor = Calrozo.GUI.Win.UI.cSkinWin.moCONTENT_BACK;
-        tslTitle.ForeColor = Calrozo.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
-        tslTitle.BackColor = Calrozo.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
-        tsbLang.ForeColor = Calrozo.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
-        tsbLang.BackColor = Calrozo.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
-        tsbFile.ForeColor = Calrozo.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
-        tsbFile.BackColor = Calrozo.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
-        tsbTrainType.ForeColor = Calrozo.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
-        tsbTrainType.BackColor = Calrozo.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
-        tslTitle.ForeColor = Calrozo.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
-        tslTitle.BackColor = Calrozo.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
-        tsbUser.ForeColor = Calrozo.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
-        tsbUser.BackColor = Calrozo.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
-        tsmChangeUser.ForeColor = Calrozo.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
-        tsmSaveAndExit.ForeColor = Calrozo.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
-        pnlFrame7Left.BackColor = Calrozo.Core.UI.cSkin.moFRAME_NAV_LEFT_BACK;
-        pnlInfo.BackColor = Calrozo.Core.UI.cSkin.moFRAME_NAV_LEFT_BACK;
+        BackColor = Vok.GUI.Win.UI.cSkinWin.moCONTENT_BACK;
+        pnlClient.BackColor = Vok.GUI.Win.UI.cSkinWin.moCONTENT_BACK;
+        tslTitle.ForeColor = Vok.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
+        tslTitle.BackColor = Vok.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
+        tsbLang.ForeColor = Vok.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
+        tsbLang.BackColor = Vok.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
+        tsbFile.ForeColor = Vok.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
+        tsbFile.BackColor = Vok.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
+        tsbTrainType.ForeColor = Vok.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
+        tsbTrainType.BackColor = Vok.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
+        tslTitle.ForeColor = Vok.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
+        tslTitle.BackColor = Vok.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
+        tsbUser.ForeColor = Vok.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
+        tsbUser.BackColor = Vok.GUI.Win.UI.cSkinWin.moLIGHT_GRAY_BACKGROUND;
+        tsmChangeUser.ForeColor = Vok.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
+        tsmSaveAndExit.ForeColor = Vok.GUI.Win.UI.cSkinWin.moGRAY_TEXT;
+        pnlFrame7Left.BackColor = Vok.Core.UI.cSkin.moFRAME_NAV_LEFT_BACK;
+        pnlInfo.BackColor = Vok.Core.UI.cSkin.moFRAME_NAV_LEFT_BACK;
       }
 
       // From here on, colours come from the user's scheme and apply to every skin.
       var colors = mSession.mColors;
 
       // Unterfenster
-      mSession.mTocStyles.SetPrefs(colors, Calrozo.Core.gM.nVersion.V6); // in Frame kann die eigene Level-Vertiefung ignoriert werden
-      mU.mFileTocStyles.SetPrefs(colors, Calrozo.Core.gM.nVersion.V6);  // in Frame kann die eigene Level-Vertiefung ignoriert werden
+      mSession.mTocStyles.SetPrefs(colors, Vok.Core.gM.nVersion.V6); // in Frame kann die eigene Level-Vertiefung ignoriert werden
+      mU.mFileTocStyles.SetPrefs(colors, Vok.Core.gM.nVersion.V6);  // in Frame kann die eigene Level-Vertiefung ignoriert werden
       // Forces a repaint so the task panel is drawn in the new colours.
       picTask.Invalidate();
 
       // Infobereich
-      lblStatus.BackColor = colors.Col(Calrozo.Core.UI.cColors.nType.FrameInfoBack);
+      lblStatus.BackColor = colors.Col(Vok.Core.UI.cColors.nType.FrameInfoBack);
 
-      if (Calrozo.Core.gM.Skin.V7)
+      if (Vok.Core.gM.Skin.V7)
       {
         // In V7 the label copies the top panel's back colour, so it blends into that panel.
         lblOrderFullVersion7.BackColor = pnlFrame7Top.BackColor;
-        lblOrderFullVersion7.ForeColor = colors.Col(Calrozo.Core.UI.cColors.nType.InfoTextForeUrgentLight);
+        lblOrderFullVersion7.ForeColor = colors.Col(Vok.Core.UI.cColors.nType.InfoTextForeUrgentLight);
       }
       else
       {
-        lblOrderFullVersion.BackColor = colors.Col(Calrozo.Core.UI.cColors.nType.FrameInfoBack);
-        lblOrderFullVersion.ForeColor = colors.Col(Calrozo.Core.UI.cColors.nType.InfoTextForeUrgentLight);
+        lblOrderFullVersion.BackColor = colors.Col(Vok.Core.UI.cColors.nType.FrameInfoBack);
+        lblOrderFullVersion.ForeColor = colors.Col(Vok.Core.UI.cColors.nType.InfoTextForeUrgentLight);
       }
 
       // Hauptmenü
-      Color olBackTool = colors.Col(Calrozo.Core.UI.cColors.nType.FrameMenu);
-      Color olForeTool = colors.Col(Calrozo.Core.UI.cColors.nType.FrameMenuText);
+      Color olBackTool = colors.Col(Vok.Core.UI.cColors.nType.FrameMenu);
+      Color olForeTool = colors.Col(Vok.Core.UI.cColors.nType.FrameMenuText);
       // Every top-level item is cast to ToolStripMenuItem; any other item type in mnsMain.Items
       // would throw here.
       if (mnsMain != null)
@@ -366,7 +366,7 @@ namespace Calrozo.GUI.Win.Frame
           lToolStripMenuItem.BackColor = olBackTool;
           lToolStripMenuItem.ForeColor = olForeTool;
           lToolStripMenuItem.DisplayStyle = ToolStripItemDisplayStyle.Text; // Wichtig, sonst Farbänderung wirkungslos
-          lToolStripMenuItem.Margin = new System.Windows.Forms.Padding(Calrozo.Core.cOS.Pix(1), Calrozo.Core.cOS.Pix(0), Calrozo.Core.cOS.Pix(0), Calrozo.Core.cOS.Pix(0));
+          lToolStripMenuItem.Margin = new System.Windows.Forms.Padding(Vok.Core.cOS.Pix(1), Vok.Core.cOS.Pix(0), Vok.Core.cOS.Pix(0), Vok.Core.cOS.Pix(0));
         }
       }
     }
@@ -378,14 +378,14 @@ namespace Calrozo.GUI.Win.Frame
     /// </summary>
     public void SetUserInterfaceLang2()
     {
-      mSession.W.WHint.UIChanged(Calrozo.Core.cUI.nResolveMode.IfNecessary);
-      mSession.W.WLogin.UIChanged(Calrozo.Core.cUI.nResolveMode.IfNecessary);
-      mSession.W.WTitle.UIChanged(Calrozo.Core.cUI.nResolveMode.IfNecessary);
+      mSession.W.WHint.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
+      mSession.W.WLogin.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
+      mSession.W.WTitle.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
 
-      if (mSession.W.IsUIResolved(Calrozo.Core.cForms.nForm.Filter_Normal)) mSession.W.WFilter_Normal.UIChanged(Calrozo.Core.cUI.nResolveMode.IfNecessary);
-      if (mSession.W.IsUIResolved(Calrozo.Core.cForms.nForm.TutUnit)) mSession.W.WTutUnit.UIChanged(Calrozo.Core.cUI.nResolveMode.IfNecessary);
+      if (mSession.W.IsUIResolved(Vok.Core.cForms.nForm.Filter_Normal)) mSession.W.WFilter_Normal.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
+      if (mSession.W.IsUIResolved(Vok.Core.cForms.nForm.TutUnit)) mSession.W.WTutUnit.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
 
-      UIChanged(Calrozo.Core.cUI.nResolveMode.IfNecessary);
+      UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
     }
 
     /// <summary>
@@ -404,15 +404,15 @@ namespace Calrozo.GUI.Win.Frame
     public void RefreshColors()
     {
       CloseForms(false);
-      mSession.mTocStyles.SetPrefs(mSession.mColors, Calrozo.Core.gM.nVersion.V6);
-      mSession.W.WHint.ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode.IfNecessary);
-      mSession.W.WLogin.ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode.IfNecessary);
-      mSession.W.WTitle.ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode.IfNecessary);
-      mSession.W.WNewUser.ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode.IfNecessary);
-      if (mSession.W.IsColorsResolved(Calrozo.Core.cForms.nForm.Colors)) mSession.W.WColors.ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode.IfNecessary);
-      if (mSession.W.IsColorsResolved(Calrozo.Core.cForms.nForm.Filter_Normal)) mSession.W.WFilter_Normal.ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode.IfNecessary);
-      if (mSession.W.IsColorsResolved(Calrozo.Core.cForms.nForm.TutUnit)) mSession.W.WTutUnit.ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode.IfNecessary);
-      ColorsChanged(Calrozo.Core.UI.cColors.nResolveMode.IfNecessary);
+      mSession.mTocStyles.SetPrefs(mSession.mColors, Vok.Core.gM.nVersion.V6);
+      mSession.W.WHint.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
+      mSession.W.WLogin.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
+      mSession.W.WTitle.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
+      mSession.W.WNewUser.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
+      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.Colors)) mSession.W.WColors.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
+      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.Filter_Normal)) mSession.W.WFilter_Normal.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
+      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.TutUnit)) mSession.W.WTutUnit.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
+      ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
     }
 
     /// <summary>
@@ -421,11 +421,11 @@ namespace Calrozo.GUI.Win.Frame
     /// </summary>
     private void mnsMain_Paint(object sender, PaintEventArgs e)
     {
-      if (Calrozo.Core.gM.mbClosingApplication)
+      if (Vok.Core.gM.mbClosingApplication)
       {
         return;
       }
-      if (Calrozo.Core.gM.Skin.V4To6)
+      if (Vok.Core.gM.Skin.V4To6)
       {
         ((cFrameMenuStripWin)mU.mMenuStrip).Paint(e.Graphics, mnsMain, mSession.mColors);
       }
@@ -435,7 +435,7 @@ namespace Calrozo.GUI.Win.Frame
     /// Sets menu visibility from the session's permissions. The submenus are set first, because the
     /// parent-menu checks below depend on which of their items are visible.
     /// </summary>
-    public void LevelChanged(Calrozo.Core.Frame.uFrame.nMenuStep veMenuStep)
+    public void LevelChanged(Vok.Core.Frame.uFrame.nMenuStep veMenuStep)
     {
       var lPerm = mSession.mShow;
 
@@ -444,12 +444,12 @@ namespace Calrozo.GUI.Win.Frame
       mmuPrintList.Visible = lPerm.PrintList;
       mmuImportWeb.Visible = lPerm.ImportWebMenu;
       mmuImportPremium.Visible = lPerm.PremiumDownloadLink;
-      mmuImportExtract.Visible = (lPerm.ImportWebMenu || lPerm.PremiumDownloadLink) && Calrozo.Core.gM.mAccess.InstallPackages;
+      mmuImportExtract.Visible = (lPerm.ImportWebMenu || lPerm.PremiumDownloadLink) && Vok.Core.gM.mAccess.InstallPackages;
       // Index 0 of mmuImportVT is not used. Versions 1 to 6 map to the slots by their numeric
       // value.
       for (int iVersion = 1; iVersion <= 6; iVersion++)
       {
-        mmuImportVT[iVersion].Visible = lPerm.Convert_((Calrozo.Core.gM.nVersion)iVersion);
+        mmuImportVT[iVersion].Visible = lPerm.Convert_((Vok.Core.gM.nVersion)iVersion);
       }
       mmuAdopt.Visible = lPerm.Adopt;
       mmuImportTextFile.Visible = lPerm.ImportTextFile;
@@ -459,7 +459,7 @@ namespace Calrozo.GUI.Win.Frame
       mmuExportTextFile.Visible = lPerm.ExportTextFile;
       // The media compile entry appears only when Confirm(false) returns true, whatever the
       // permission says.
-      if (Calrozo.Core.gV.Confirm(false))
+      if (Vok.Core.gV.Confirm(false))
         mmuCompileMedia.Visible = lPerm.CompileMedia;
       else
         mmuCompileMedia.Visible = false;
@@ -490,22 +490,22 @@ namespace Calrozo.GUI.Win.Frame
       mmuSettingsColors.Visible = lPerm.Colors;
       mmuSettingsNewCont.Visible = lPerm.PicTaskNewCont;
       mmuSettingsStatus.Visible = lPerm.Status;
-      mmuSettingsUpgradeToV7.Visible = Calrozo.Core.gM.mAccess.OfferUpgradeToV7;
+      mmuSettingsUpgradeToV7.Visible = Vok.Core.gM.mAccess.OfferUpgradeToV7;
       mmuUserSettings.Visible = lPerm.UserSettings;
-      mmuUserLevel.Visible = Calrozo.Core.gM.mAccess.UserLevelSymbolAndMenu;
+      mmuUserLevel.Visible = Vok.Core.gM.mAccess.UserLevelSymbolAndMenu;
       mmuUserInfo.Visible = lPerm.InfoUser;
       mmuUserHallOfFame.Visible = lPerm.HallOfFame;
       mmuUserAccount.Visible = lPerm.Account;
       mmuUserDirys.Visible = lPerm.Folders;
-      mmuUserNetLicence.Visible = lPerm.NetLicence && Calrozo.Core.gM.mInstallInfo.AreDirysRedirected;
+      mmuUserNetLicence.Visible = lPerm.NetLicence && Vok.Core.gM.mInstallInfo.AreDirysRedirected;
       mmuUserClearResults.Visible = lPerm.ClearResult;
       mmuChangeUser.Visible = true;
-      mmuExtraDict.Visible = lPerm.Dict && Calrozo.Core.gM.mInstallInfo.mbDictInstalled;
+      mmuExtraDict.Visible = lPerm.Dict && Vok.Core.gM.mInstallInfo.mbDictInstalled;
       mmuOnlineUpdateCheck.Visible = lPerm.UpdateCheck;
       mmuOnlineUpdateHistory.Visible = lPerm.UpdateHistory;
       mmuOnlineInternet.Visible = lPerm.Internet;
       mmuOnlineForum.Visible = lPerm.HelpForum;
-      mmuOnlineOrderFull.Visible = lPerm.Order && Calrozo.Core.gM.mAccess.OrderMore && !Calrozo.Core.gM.mAccess.UserLevelsRestricted;
+      mmuOnlineOrderFull.Visible = lPerm.Order && Vok.Core.gM.mAccess.OrderMore && !Vok.Core.gM.mAccess.UserLevelsRestricted;
       mmuHelpHint.Visible = lPerm.HelpHint;
       mmuHelpContext.Visible = lPerm.HelpContext;
       mmuHelpContents.Visible = lPerm.HelpContent;
@@ -516,34 +516,34 @@ namespace Calrozo.GUI.Win.Frame
       if (!lPerm.InfoAbbrev) mmuInfoAbbrev.Visible = false;
       if (!lPerm.InfoMusic) mmuInfoMusic.Visible = false;
       mmuInfoSoftware.Visible = lPerm.InfoSoftware;
-      mmuInfoCredits.Visible = lPerm.Credits && !Calrozo.Core.gM.Skin.V7;
+      mmuInfoCredits.Visible = lPerm.Credits && !Vok.Core.gM.Skin.V7;
 
-      if (Calrozo.Core.gM.Skin.V7)
+      if (Vok.Core.gM.Skin.V7)
       {
         // Elemente, die nur einmal aufrufbar sind, ein Strich-Elemen ist zu viel
-        mmuPrint.Visible = Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuPrint);
-        mmuDownload.Visible = Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuDownload);
+        mmuPrint.Visible = Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuPrint);
+        mmuDownload.Visible = Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuDownload);
       }
-      mmuImport.Visible = Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuImport);
-      mmuExport.Visible = Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuExport);
-      if (!Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuEdit)) mmuEdit.Visible = false;
-      mmuSettings.Visible = Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuSettings);
-      if (!Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuUser)) mmuUser.Visible = false;
-      if (!Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuExtra)) mmuExtra.Visible = false;
+      mmuImport.Visible = Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuImport);
+      mmuExport.Visible = Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuExport);
+      if (!Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuEdit)) mmuEdit.Visible = false;
+      mmuSettings.Visible = Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuSettings);
+      if (!Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuUser)) mmuUser.Visible = false;
+      if (!Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuExtra)) mmuExtra.Visible = false;
       // The availability check runs only if the online menu has items. With an empty dropdown, its
       // visibility stays unchanged.
-      if (mmuOnline.DropDownItems.Count > 0) mmuOnline.Visible = Calrozo.GUI.Win.gF.AreDropDownItemsAvailable(mmuOnline);
+      if (mmuOnline.DropDownItems.Count > 0) mmuOnline.Visible = Vok.GUI.Win.gF.AreDropDownItemsAvailable(mmuOnline);
 
       // Separators are fixed up last, once all item visibilities are final.
-      Calrozo.GUI.Win.gF.ShowToolStripSeps(mnsMain.Items);
+      Vok.GUI.Win.gF.ShowToolStripSeps(mnsMain.Items);
 
-      if (Calrozo.Core.gM.Skin.V7)
+      if (Vok.Core.gM.Skin.V7)
       {
-        picLogo7.Visible = Calrozo.Core.gM.mAccess.FrameLogo;
+        picLogo7.Visible = Vok.Core.gM.mAccess.FrameLogo;
       }
       else
       {
-        picLogo.Visible = Calrozo.Core.gM.mAccess.FrameLogo;
+        picLogo.Visible = Vok.Core.gM.mAccess.FrameLogo;
       }
     }
 
@@ -559,7 +559,7 @@ namespace Calrozo.GUI.Win.Frame
 
       if (mbJustLoaded)
       {
-        if (Calrozo.Core.gM.Skin.V4To6)
+        if (Vok.Core.gM.Skin.V4To6)
         {
           pnlFile.Refresh();
           picLogo.Refresh();
@@ -576,7 +576,7 @@ namespace Calrozo.GUI.Win.Frame
       {
         if (!mbActivatedCompleted)
         {
-          if (Calrozo.Core.gM.Skin.V4To6)
+          if (Vok.Core.gM.Skin.V4To6)
           {
             if (mSession.W.WLogin.Visible)
               cMonoProblemWin.FRM_BringToFront(mSession.W.WLogin);
@@ -590,7 +590,7 @@ namespace Calrozo.GUI.Win.Frame
         {
           // Runs only after the first activation is done, so switching back to the program shows
           // the hint again.
-          cFormsWin.FormActivated(this, Calrozo.Core.cForms.nForm.Frame); // wenn die Anwendung Programm wieder gewechselt wird, die Hinweis-Anzeige wieder holen
+          cFormsWin.FormActivated(this, Vok.Core.cForms.nForm.Frame); // wenn die Anwendung Programm wieder gewechselt wird, die Hinweis-Anzeige wieder holen
         }
       }
     }
@@ -608,7 +608,7 @@ namespace Calrozo.GUI.Win.Frame
         ShowWFullVersion();
         // Exits right after the message. mU.Form_Shown below still runs after this call unless
         // ExitProgram ends execution.
-        Calrozo.Core.gM.ExitProgram();
+        Vok.Core.gM.ExitProgram();
       }
 
       // andere Funktionen, die bereits früher aufgerufen werden sollten, dort jedoch noch nicht möglich waren
@@ -616,4 +616,4 @@ namespace Calrozo.GUI.Win.Frame
     }
 
   } // wFrame
-} // Calrozo.GUI.Win.Frame
+} // Vok.GUI.Win.Frame

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace Calrozo.GUI.Win.User
+namespace Vok.GUI.Win.User
 {
     internal partial class wNewUser
     {

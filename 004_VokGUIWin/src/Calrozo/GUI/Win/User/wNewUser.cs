@@ -2,19 +2,19 @@
 
 using System;
 using System.Windows.Forms;
-using Calrozo.Core.Lang;
-using Calrozo.Core;
-using Calrozo.Core.Access;
-using static Calrozo.Core.cForms;
-using Calrozo.Core.Info;
-using Calrozo.Core.UI;
-using Calrozo.Core.User;
-using Calrozo.GUI.Win;
-using Calrozo.Data.Win;
+using Vok.Core.Lang;
+using Vok.Core;
+using Vok.Core.Access;
+using static Vok.Core.cForms;
+using Vok.Core.Info;
+using Vok.Core.UI;
+using Vok.Core.User;
+using Vok.GUI.Win;
+using Vok.Data.Win;
 
 #endregion Using
 
-namespace Calrozo.GUI.Win.User
+namespace Vok.GUI.Win.User
 {
     internal partial class wNewUser : Form
     {

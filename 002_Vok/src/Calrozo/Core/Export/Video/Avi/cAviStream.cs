@@ -1,4 +1,4 @@
-namespace Calrozo.Core.Export.Video.Avi
+namespace Vok.Core.Export.Video.Avi
 {
     internal abstract class cAviStream
     {
