@@ -11,10 +11,10 @@ namespace Vok.AudioVideo.Win
         #region Variables
 
         /// <summary>
-        /// Cached result of the DirectX probe; it stays Unknown until CanUseDirectX is first read,
-        /// so the probe runs at most once.
+        /// Cached result of the DirectX probe; it stays UseDefault (not probed yet) until
+        /// CanUseDirectX is first read, so the probe runs at most once.
         /// </summary>
-        private gV.nTriState meCanUseDirectX = gV.nTriState.Unknown;
+        private gV.nTriState meCanUseDirectX = gV.nTriState.UseDefault;
 
         #endregion Variables
 
@@ -27,7 +27,7 @@ namespace Vok.AudioVideo.Win
                 // Creating cDirectXTest needs the AudioVideoPlayback types, so any exception here
                 // is taken as DirectX being unavailable, and that answer is kept for the rest of
                 // the object's life.
-                if (meCanUseDirectX == gV.nTriState.Unknown)
+                if (meCanUseDirectX == gV.nTriState.UseDefault)
                 {
                     try
                     {

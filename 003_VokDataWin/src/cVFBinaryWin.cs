@@ -1,7 +1,6 @@
 using System.IO;
 using System.Text;
 using System.Data.Common;
-using Vok.Core.ExtensionsCount;
 using VF = Vok.Core.VF;
 
 namespace Vok.Data.Win

@@ -10,7 +10,6 @@ using System.Drawing.Printing;
 using Vok.Core;
 using Vok.Core.UI;
 using Vok.Core.VP;
-using Vok.Core.RTFCont;
 using Vok.Core.Upgrade;
 using Vok.GUI.Win.Upgrade;
 

@@ -33,7 +33,7 @@ namespace Vok.GUI.Win{
     return (Control.ModifierKeys & Keys.Control) == Keys.Control;
   }
 
-  internal static void CboFill(ComboBox cbo, string vsTextSum, int viListInd) {
+  internal static void CboFill(ComboBox cbo, string vsTextSum, int viListInd = -1) {
     string[] aItems;
     aItems = cUI.ArrayOfItemList(vsTextSum);
     cbo.Items.Clear();

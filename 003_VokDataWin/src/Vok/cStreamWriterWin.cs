@@ -1,7 +1,7 @@
 using System.IO;
 using System.Text;
 
-namespace Vok
+namespace Vok.Data.Win
 {
   // **************************************************
   // *

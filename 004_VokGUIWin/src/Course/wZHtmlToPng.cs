@@ -8,7 +8,7 @@ using Vok.Core;
 using Vok.Core.Info;
 using Vok.Core.UI;
 using Vok.Core.Course;
-using Vok.Core.cForms;
+using static Vok.Core.cForms;
 
 namespace Vok.GUI.Win.Course
 {

@@ -7,7 +7,6 @@ using System.ComponentModel;
 using Vok.Core;
 using Vok.Core.Dictionary;
 using Vok.Core.Info;
-using Vok.Core.Log;
 using Vok.Core.Settings;
 using Vok.Core.UI;
 

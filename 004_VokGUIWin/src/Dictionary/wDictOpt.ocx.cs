@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
 using Vok.Core;
 using Vok.Core.Dictionary;
-using Vok.Core.Log;
 using Vok.Core.Settings;
 
 namespace Vok.GUI.Win.Dictionary

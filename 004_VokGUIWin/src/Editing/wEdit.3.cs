@@ -7,27 +7,14 @@ using System.Drawing;
 using System.Windows.Forms;
 using Core;
 using Core.Access;
-using Core.DB;
-using Core.Win;
-using Core.Win.Ctrl;
 using Core.Info;
 using Core.Editing;
-using Core.Editing.uEdit;
+using static Core.Editing.uEdit;
 using Core.UI;
-using Core.Test;
-using Lng = Core.Lng.Config;
-using Core.Dialogs;
 using Core.Export.Text;
 using Export.Text;
 using Core.Export.Audio;
 using Core.Export.Video;
-using Core.Media;
-using Core.Media.Audio;
-using Core.Media.Video;
-using Core.Media.Audio.Sound;
-using Core.Media.Video.File;
-using Core.Misc;
-using Vok.Core.Test;
 
 internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Frame.IwFrameChildTrainOrEdit, Frame.IwFrameChild
 {

@@ -5,12 +5,9 @@ using System.Linq;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Editing;
-using Vok.Core.Entities;
 using Vok.Core.Settings;
 using Vok.Core.VF;
-using static Vok.Core.gXA;
 using Vok.GUI.Win.Frame;
-using Vok.GUI.Win.Functions;
 
 namespace Vok.GUI.Win.Editing
 {

@@ -34,6 +34,36 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
 
     private Rectangle mrecEntryControls = new Rectangle(112, 0, 880, 680);
 
+    private cSessionWin mSession;
+    private Vok.Core.cUI mUI;
+    private Vok.Core.Editing.uEdit mU;
+    private bool InstanceFieldsInitialized;
+    private bool mbInitializeDone;
+    // Nonzero while check boxes are set by code; their handlers then do nothing.
+    private int miChanging;
+    private bool mbChangingChkBlankLines, mbChangingMmuInputEmpty, mbChangingMmuInputAutoComma, mbChangingChkAutoComma;
+    private bool mbChangingChkNotes, mbChangingCboStyle, mbChangingCboCatName, mbChangingCboCatItem;
+    private bool mbChangingChkShowSep, mbChangingMmuInputShowSep, mbChangingDgvVocColumnWidth, mbChangingVscNum, mbChangingTxtLines;
+    private float mfRtfHeightFac = 1f;
+    private float mfDisplaySizeFac = 1f;
+    // The same lower bound as for the height factor.
+    private const float mfDISPLAY_SIZE_FAC_MIN = 0.5f;
+    // The labels above the ID column fill the room between the buttons left and right of them.
+    private const int miGRID_ID_COLUMN_WIDTH_PX = 47;
+    private int miRTF_GAP_px;
+    private int miMmuStyleCount;
+    // Row 0 of the category controls stands in the designer; further rows are created on demand.
+    private int miTabControlCount = 1;
+    private int miTabControlVisibleCount = 1;
+    private TextBox txtLastSearchFocus;
+    private TextBox txtLastSearchDuringFocus;
+    private DataGridView[] mdgvCats;
+    private ComboBox[] mcboDgvCatNames;
+    private cEditPanel[] mWrdPanels, mPhrPanels, mAddPanels;
+    private cEditPanelMed[] mMedPanels;
+    private cTxtNumWin mTxtWrdLines, mTxtPhrLines, mTxtAddLines, mTxtTabLines;
+    private cControlsV7Win mControlsV7;
+
     internal wEdit(cSessionWin vSession)
     {
         mSession = vSession;
@@ -81,18 +111,18 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         mmmuStyles[0] = mmuStyle_0;
         Vok.Core.VP.cVDispUI vDispUIStudio = new Vok.GUI.Win.VP.cVDispWin(mSession, picView0, vscView0);
         Vok.Core.VP.cVDispUI vDispUIView = new Vok.GUI.Win.VP.cVDispWin(mSession, picView1, vscView1);
-        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfWrd0_0, value: true);
-        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfWrd1_0, value: true);
-        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfPhr0_0, value: true);
-        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfPhr1_0, value: true);
-        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfAdd0_0, value: true);
-        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfAdd1_0, value: true);
+        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfWrd0_0, true);
+        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfWrd1_0, true);
+        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfPhr0_0, true);
+        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfPhr1_0, true);
+        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfAdd0_0, true);
+        cMonoProblemWin.RTF_EnableAutoDragDrop_set(rtfAdd1_0, true);
         // The four line-count boxes all accept values from 1 to 9; only the last argument differs
         // between them (4, 3, 4, 3).
-        mTxtWrdLines = new cTxtNumWin(txtWrdLines, vbKeyUp: true, vbTab: true, vbEnter: true, 1, 9, 1, 1, 4);
-        mTxtPhrLines = new cTxtNumWin(txtPhrLines, vbKeyUp: true, vbTab: true, vbEnter: true, 1, 9, 1, 1, 3);
-        mTxtAddLines = new cTxtNumWin(txtAddLines, vbKeyUp: true, vbTab: true, vbEnter: true, 1, 9, 1, 1, 4);
-        mTxtTabLines = new cTxtNumWin(txtCatLines, vbKeyUp: true, vbTab: true, vbEnter: true, 1, 9, 1, 1, 3);
+        mTxtWrdLines = new cTxtNumWin(txtWrdLines, true, true, true, 1, 9, 1, 1, 4);
+        mTxtPhrLines = new cTxtNumWin(txtPhrLines, true, true, true, 1, 9, 1, 1, 3);
+        mTxtAddLines = new cTxtNumWin(txtAddLines, true, true, true, 1, 9, 1, 1, 4);
+        mTxtTabLines = new cTxtNumWin(txtCatLines, true, true, true, 1, 9, 1, 1, 3);
         Vok.Core.UI.cSpecialCharBarUI mSpecialCharBar = new cSpecialCharBarWin(picSpecialChar);
         cboSpecialChar.Items.Clear();
         cboSpecialChar.Items.AddRange(Vok.Core.Editing.cSearchArgs.CboSpecialCharItems(mUI));
@@ -125,10 +155,10 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         // The vocabulary grid and the three table grids run in virtual mode, so their rows come
         // from callbacks rather than stored cells; ResetVirtualDgvs is called before dialogs that
         // change the underlying data.
-        cMonoProblemWin.DGV_VirtualMode_set(dgvVoc, value: true);
-        cMonoProblemWin.DGV_VirtualMode_set(dgvCat_0, value: true);
-        cMonoProblemWin.DGV_VirtualMode_set(dgvCat_1, value: true);
-        cMonoProblemWin.DGV_VirtualMode_set(dgvCat_2, value: true);
+        cMonoProblemWin.DGV_VirtualMode_set(dgvVoc, true);
+        cMonoProblemWin.DGV_VirtualMode_set(dgvCat_0, true);
+        cMonoProblemWin.DGV_VirtualMode_set(dgvCat_1, true);
+        cMonoProblemWin.DGV_VirtualMode_set(dgvCat_2, true);
         txtLastSearchFocus = txtSearch;
         txtLastSearchDuringFocus = null;
         // The gap between rich text lines is one pixel scaled to the current display.

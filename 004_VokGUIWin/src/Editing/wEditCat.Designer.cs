@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Vok.Core.VF;
 
 using Vok.Core;
-using Vok.Core.cForms;
+using static Vok.Core.cForms;
 using Vok.Core.Editing;
 using Vok.Core.Info;
 using Vok.Core.UI;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using Vok.Core;
-using Vok.Core.cForms;
+using static Vok.Core.cForms;
 using Vok.Core.Editing;
 using Vok.Core.Info;
 using Vok.Core.UI;

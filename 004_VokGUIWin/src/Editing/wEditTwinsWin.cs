@@ -8,7 +8,6 @@ using static Vok.Core.gM;
 using static Vok.Core.gV;
 using Vok.Core.UI;
 using Vok.Core.Editing;
-using Vok.Core.UI.Ctl;
 using Vok.Core.Info;
 using Vok.Core.VF;
 

@@ -3,19 +3,18 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.CompilerServices;
 using Vok.Core;
-using Vok.Core.Controller;
 using Vok.Core.Editing;
 using static Vok.Core.gM;
 using static Vok.Core.gV;
 using Vok.Core.Med.Play;
 using Vok.Core.Med.Wav;
-using Vok.GUI.AudioVideo.Win;
 using Vok.GUI.Win;
-using Vok.GUI.Win.Asg;
 
 
 namespace Vok.GUI.Win.Editing{internal partial class wMedia :Form
-{void StopRecordLoop()
+{// The two phonetic text boxes: txtPhos[0] holds the first transcription, txtPhos[1] the second.
+enum nIpa1Or2 {Ipa1,Ipa2}
+void StopRecordLoop()
 {mU.StopRecordLoop2();
 CmdStopRecordLoopVisible=false;
 if(mU.IsRecordingInProgress)

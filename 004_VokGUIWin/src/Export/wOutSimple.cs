@@ -7,23 +7,14 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using System.Diagnostics;
 using Vok.Core;
-using Vok.Core.cForms;
-using Vok.Core.Data;
+using static Vok.Core.cForms;
 using Vok.Core.Export;
 using Vok.Data.Win;
-using Vok.Core.tWindowsDependant;
-using Vok.Core.tVBDependant;
 using Vok.Core.UI;
 using Vok.Core.VP;
 using V = Vok.Core.gV_TempShortcuts;
 using Vok.Core.Info;
 using Vok.Core.Settings;
-using Vok.Core.Vocabulary;
-using Vok.Core.UI.Dialogs;
-using Vok.Core.UsrMgt.Modules;
-using Vok.Core.Events;
-using Vok.Core.cExceptions;
-using Vok.Core.Modules;
 
 /// <summary>
 /// Modal dialog for the simple export options. Show loads a cOutSimpleOpt into the controls and

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Frame;
 using Vok.Core.UI;
-using Vok.GUI.Win.Bitmaps;
 using Vok.GUI.Win.Properties;
 using Vok.GUI.Win.UI;
 

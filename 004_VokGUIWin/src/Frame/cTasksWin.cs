@@ -6,10 +6,7 @@ using Vok.Data;
 using Vok.Core.UI;
 using Vok.Core;
 using Vok.Core.Frame;
-using Vok.Core.Framework;
 using Vok.GUI.Win.UI;
-using Vok.GUI.Win.Data;
-using Vok.GUI.Win.Play;
 using Vok.GUI.Win.Properties;
 
 namespace Vok.GUI.Win.Frame {

@@ -5,16 +5,11 @@ using System.ComponentModel;
 using System.Drawing;
 using Vok.Core;
 using Vok.Core.Frame;
-using Vok.Core.Audio;
-using Vok.Core.Print;
 using Vok.Core.UI;
 using Vok.Core.Tools;
 using Vok.GUI.Win;
-using C = Vok.Core.cS;
 using Vok.Core.Online;
 using Vok.Core.Online.Wiki;
-using Vok.Core.Enums;
-using Vok.Core.Glos;
 
 namespace Vok.GUI.Win.Frame {
   partial class wFrame : System.Windows.Forms.Form, IwFrame {

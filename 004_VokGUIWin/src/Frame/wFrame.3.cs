@@ -5,18 +5,14 @@ using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Access;
 using Vok.Core.Frame;
-using Vok.Core.prefs.fileInfo;
 using Vok.Core.Settings;
 using Vok.Core.UI;
 using Vok.Core.Online;
 using Vok.Core.Online.Wiki;
-using Vok.Core.VEntry.text;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
 using Vok.GUI.Win;
 using Vok.Core.VEntry;
-using Vok.Core.prefs.frameUI;
-using Vok.Core.Frame.Session;
 
 
 namespace Vok.GUI.Win.Frame

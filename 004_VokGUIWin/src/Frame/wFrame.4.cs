@@ -4,20 +4,16 @@ using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Info;
 using Vok.Core.Frame;
-using Vok.Core.MP;
 using Vok.Core.Lang;
-using Vok.Core.TF;
 using Vok.Core.Training;
 using Vok.Core.User;
-using Vok.Core.Vocabulary;
 using Vok.Core.UI;
 using Vok.Core.Tutorial;
 using Vok.Core.VF;
 using Vok.GUI.Win.UI;
 using Vok.GUI.Win.Med.Pic;
 using Vok.Core.Med.Pic;
-using Vok.Core.cForms;
-using Vok.Core.Info.TF;
+using static Vok.Core.cForms;
 
 namespace Vok.GUI.Win.Frame {
   partial class wFrame : Form, IwFrame {

@@ -1,14 +1,8 @@
 using System.Diagnostics;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.Container;
 using Vok.Core.Frame;
 using Vok.Core.VF;
-using Vok.Data.Save;
-using Vok.Data.Sqls;
-using Vok.Data.Maui.Acc;
-using Vok.Data.Maui.Opr;
-using Vok.GUI.Win.Container;
 using Vok.GUI.Win.VF;
 
 namespace Vok.GUI.Win.Frame {

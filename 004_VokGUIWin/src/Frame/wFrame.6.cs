@@ -5,15 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Collections.Generic;
 using Vok.Core;
-using Vok.Core.Log;
-using Vok.Data.Core;
 using Vok.Core.Frame;
-using Vok.Core.Frame.Core;
-using Vok.Core.Controller;
-using Vok.Core.Controller.Core;
-using Vok.Core.Controller.Core.Objects;
-using Vok.Core.Frame.Core.Objects;
-using Vok.Data.Win.Var;
 using Convert=System.Convert;
 namespace Vok.GUI.Win.Frame
 {
@@ -41,7 +33,7 @@ namespace Vok.GUI.Win.Frame
 			}
 		}
 		
-		private void InitRange(ToolStripMenuItem vParentItem, int viWidth, int viHeight, ToolStripItem[] vItems)
+		private void InitRange(ToolStripMenuItem vParentItem, int viWidth, int viHeight, params ToolStripItem[] vItems)
 		{
 			vParentItem.DropDownItems.AddRange(vItems);
 			foreach(ToolStripItem item in vItems){

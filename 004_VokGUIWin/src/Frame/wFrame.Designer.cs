@@ -6,8 +6,6 @@ using SWF = System.Windows.Forms;
 using SD = System.Drawing;
 using SDI = System.Drawing.Imaging;
 using VB = Microsoft.VisualBasic;
-using VSF = Vok.Core.Scripting.Function;
-using VSP = Vok.Core.Scripting.Procedure;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Frame;

@@ -2,40 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using GR;
-using Vok.Core.Score;
-using Vok.Core.Tasks;
-using GR.Text;
-using GR.Win;
 using Vok.Core;
 using Vok.Core.UI;
 using Vok.Core.Med;
 using Vok.Core.Med.Play;
-using Vok.Core.Lib;
 using Vok.Core.Course;
 using Vok.Core.Frame;
-using Vok.Core.Symbols;
 using Vok.Core.Training;
 using Vok.Core.VF;
 using Vok.Core.Access;
-using GR.Def;
-using GR.Const;
-using GR.Data;
-using GR.IO;
-using GR.IO.File;
-using GR.IO.FileAcc;
-using GR.Localize;
-using GR.Drawing;
 using Vok.GUI.Win.UI;
 using Vok.GUI.Win.VF;
 using System.Collections.Generic;
-using GR.Image.V7;
-using GR.Net.TokenNetEx;
-using GR.Net;
-using Vok.Core.Lemma;
 using Vok.GUI.Win.Training;
-using Vok.DB.Access;
-using Vok.DB.Access.LemmaAccess;
 
 namespace Vok.GUI.Win.Frame {
     internal partial class wFrame : Form, IwFrame {
@@ -184,7 +163,7 @@ namespace Vok.GUI.Win.Frame {
                 mSymbolsLeft = new cFrameSymbolsWin(mSession, pnlBottom, cFrameSymbolsWin.nAlignment.HorLeft, cOS.Pix(8), false);
                 mSymbolsLeft.Add(cImageButtonUI.nType.Info, cmdInfo, mmuSymbolInfo, ToolTip1, cResources.nButton.V4_Frame_Button_Info, false, cImageButtonWin.nDisplayMode.Normal);
                 // Only the Vok publisher gets its own dictionary image.
-                cResources.nButton vnButton = gM.mAccess.Publisher == gM.nPublisher.Vok ? cResources.nButton.V4_Frame_Button_DictVok : cResources.nButton.V4_Frame_Button_Dict;
+                cResources.nButton vnButton = gM.mAccess.Publisher == gM.nPublisher.Vok ? cResources.nButton.V4_Frame_Button_Dictionary : cResources.nButton.V4_Frame_Button_Dictionary_LKG;
                 mSymbolsLeft.Add(cImageButtonUI.nType.Dictionary, cmdDict, mmuSymbolDict, ToolTip1, vnButton, false, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsLeft.Add(cImageButtonUI.nType.Test, cmdCorrect, mmuSymbolCorrect, ToolTip1, cResources.nButton.V4_Frame_Button_Correct, true, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsLeft.Add(cImageButtonUI.nType.Edit, cmdEdit, mmuSymbolEdit, ToolTip1, cResources.nButton.V4_Frame_Button_Edit, true, cImageButtonWin.nDisplayMode.Normal);

@@ -7,7 +7,6 @@ using VB = Microsoft.VisualBasic;
 using Vok.Core;
 using Vok.Core.UI;
 using Vok.GUI.Win;
-using Vok.GUI.Win.Ctrl;
 using Vok.Core.Info;
 using Vok.GUI.Win.Info;
 using Vok.Core.Med;

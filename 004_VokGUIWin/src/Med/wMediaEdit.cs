@@ -7,7 +7,6 @@ using Vok.Core.Med;
 using Vok.Core.Med.Play;
 using Vok.Core.Settings;
 using Vok.Core.UI;
-using Vok.GUI.Win.Lang;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +14,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Diagnostics;
 using System.ComponentModel;
+using Vok.GUI.Win.Lang;
 
 internal class wMediaEdit : Form
   {

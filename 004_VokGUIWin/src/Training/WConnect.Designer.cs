@@ -11,7 +11,6 @@ using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.Core.VP;
 using Vok.GUI.Win.Frame;
-using Vok.GUI.Win.Med.Play;
 using Vok.GUI.Win.Training.BreakOut;
 using Vok.GUI.Win.Training.Sys;
 using Vok.GUI.Win.UI;

@@ -3,7 +3,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.Win;
 using Vok.Data.Win;
 using static Vok.Data.Win.My.MyProject;
 using static Vok.GUI.Win.My.MyProject;

@@ -5,9 +5,7 @@ using System.Windows.Forms;
 using Microsoft.VisualBasic;
 
 using Vok.Core;
-using Vok.Core.E;
 using Vok.Core.Med.Play;
-using Vok.Core.Med.Rec;
 using Vok.Core.Med.Wav;
 using Vok.Core.Settings;
 using Vok.Core.Training;

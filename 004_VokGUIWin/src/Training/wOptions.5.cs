@@ -12,9 +12,6 @@ namespace Vok.GUI.Win.Training
 	using Microsoft.VisualBasic;
 	using Microsoft.VisualBasic.CompilerServices;
 
-	using Vok.Misc;
-	using Vok.Misc.WinApi;
-	using Vok.Misc.WinForms;
 	#endregion
 
 

@@ -5,7 +5,6 @@ using Vok.Core.Training;
 using Vok.Core.Training.Puzzle;
 using Vok.Core.UI;
 using Vok.Core.VEntry;
-using Vok.Core.Win;
 using nAbfCont = Vok.Core.gM.nAbfCont;
 using nContBlock = Vok.Core.gM.nContBlock;
 using nLearnMode = Vok.Core.gM.nLearnMode;

@@ -2,12 +2,8 @@ using Vok.Core;
 using Vok.Core.UI;
 using Vok.Core.Info;
 using Vok.Core.Settings;
-using Vok.Core.Windows;
-using Vok.Core.Exceptions;
 using Vok.Core.Tutorial;
 using System;
-using Vok.Win;
-using Vok.Win.GUI;
 #pragma warning disable 114
 
 namespace Vok.GUI.Win.Tutorial

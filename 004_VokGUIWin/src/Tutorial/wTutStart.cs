@@ -14,7 +14,6 @@ using Vok.Core.Training.Sys;
 using Vok.Core.Tutorial;
 using Vok.Core.UI;
 using Vok.Core.VF;
-using Vok.GUI.Win.Med.Pic;
 using Vok.GUI.Win.Training.Sys;
 using Vok.GUI.Win.UI;
 using nForm = Vok.Core.cForms.nForm;

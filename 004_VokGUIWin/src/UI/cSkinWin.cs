@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.LanguageContent;
 using Vok.Core.UI;
 using Vok.GUI.Win.Training;
 using Vok.GUI.Win.Training.Sys;

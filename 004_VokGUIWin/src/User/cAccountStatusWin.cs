@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.User;
-using Vok.Core.Data;
 
 namespace Vok.GUI.Win.User
 {

@@ -1,13 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.Structures;
 using Vok.Core.User;
-using Vok.Routines;
-using Vok.Systems;
-using Vok.Systems.Globals;
-using Vok.Systems.VocabularyTest;
-using Vok.Systems.VocabularyTest.Training;
 
 namespace Vok.GUI.Win.User {
 internal class cActivityWin : cActivityUI {

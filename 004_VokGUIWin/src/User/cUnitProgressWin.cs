@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.Threading;
 using Vok.Core.UI;
 using Vok.Core.User;
 using Vok.GUI.Win.UI;

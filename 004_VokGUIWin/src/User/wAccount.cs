@@ -3,7 +3,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.cForms;
+using static Vok.Core.cForms;
 using Vok.Core.User;
 using Vok.Core.Info;
 

@@ -5,7 +5,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.cForms;
+using static Vok.Core.cForms;
 using Vok.Core.Info;
 using Vok.Core.Med.Pic;
 using Vok.Core.Tutorial;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using Vok.Core;
 using Vok.Core.UI;
-using Vok.Core.Action;
-using Vok.Core.Vok;
 using Vok.Core.VF;
 
 namespace Vok.GUI.Win.VF {

@@ -4,10 +4,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using Vok.Core;
 using Vok.Core.UI;
-using Vok.Core.Action;
-using Vok.Core.Vok;
 using Vok.Core.VF;
-using Vok.Core.Times;
 
 namespace Vok.GUI.Win.VF {
 	/// <summary>

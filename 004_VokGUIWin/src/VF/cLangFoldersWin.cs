@@ -5,7 +5,6 @@ using Vok.Core;
 using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.Core.Settings;
-using Vok.Data.Win.DB;
 using Vok.AudioVideo.Win;
 using Vok.GUI.Win.UI;
 

@@ -7,7 +7,6 @@ using Vok.Core.Lang;
 using Vok.Core.VF;
 
 using Vok.GUI.Win;
-using Vok.GUI.Win.gDlg;
 
 namespace Vok.GUI.Win.VF
 {

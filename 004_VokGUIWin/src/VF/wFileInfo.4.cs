@@ -2,10 +2,8 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Vok.Core.Konstante;
 using Vok.Data.Win;
 using Vok.GUI.Win.VF;
-using VOKTAB = Vok.Data.Win.Vok_Tabelle_DS<Vok.Data.Win.wVok_Status>;
 
 namespace Vok.GUI.Win.VF
 {

@@ -4,9 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
-using Vok.Helfer;
-using static Vok.Helfer.Funcs;
-using Vok.GUI.Win.VF.Todo;
 namespace Vok.GUI.Win.VF
 {
 	partial class wFileInfo : System.Windows.Forms.Form

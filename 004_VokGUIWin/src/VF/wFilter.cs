@@ -14,7 +14,6 @@ using Vok.Core.VF;
 using Vok.Core.Access;
 using Vok.Core.Frame;
 using Vok.Core.Tutorial;
-using Vok.GUI.Win.XMng;
 #endregion Using Directives
 namespace Vok.GUI.Win.VF
 {

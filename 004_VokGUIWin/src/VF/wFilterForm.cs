@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.cForms;
+using static Vok.Core.cForms;
 using Vok.Core.Info;
 using Vok.Core.UI;
 using Microsoft.VisualBasic.CompilerServices;

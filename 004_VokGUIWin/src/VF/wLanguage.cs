@@ -5,9 +5,6 @@ using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.GUI.Win.Frame;
 
-using static Vok.Core.gConstants;
-using static Vok.Core.V7.StHs;
-using static Vok.Core.VF.gvFilePickerOLD2;
 
 using System.ComponentModel;
 using System.Drawing;

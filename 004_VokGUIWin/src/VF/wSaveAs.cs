@@ -5,7 +5,6 @@ using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.GUI.Win.UI;
 
-using static Vok.Core.gConstants;
 
 using System;
 using System.ComponentModel;

@@ -1,11 +1,9 @@
 using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
-using Vok.Core.Sessions;
 using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.Core.VP;
-using Vok.Core.Times;
 
 namespace Vok.GUI.Win.VP {
 	/// <summary>

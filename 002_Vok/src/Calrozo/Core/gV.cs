@@ -406,7 +406,7 @@ public static class gV
         if (string.IsNullOrEmpty(vsText)) return vfErrorVal;
         try
         {
-            return ToSingle(vsText, CurrentCulture); // ACHTUNG: hier CurrentInfo!
+            return ToSingle(vsText, CultureInfo.CurrentCulture); // ACHTUNG: hier CurrentInfo!
         }
         catch
         {
@@ -419,7 +419,7 @@ public static class gV
         if (string.IsNullOrEmpty(vsText)) return vdErrorVal;
         try
         {
-            return ToDouble(vsText, CurrentCulture); // ACHTUNG: hier CurrentInfo!
+            return ToDouble(vsText, CultureInfo.CurrentCulture); // ACHTUNG: hier CurrentInfo!
         }
         catch
         {
@@ -1202,14 +1202,14 @@ public static class gV
     /// </summary>
     internal static bool TagsEmbrace(string vsText, int vkCur, string vsSfTag, string vsSfTagE)
     {
-        var Index = vsText.LastIndexOf(vsSfTag, vkCur, Ordinal);
+        var Index = vsText.LastIndexOf(vsSfTag, vkCur, StringComparison.Ordinal);
         if (Index < 0) return false;
-        var IndexE = vsText.LastIndexOf(vsSfTagE, vkCur, Ordinal);
+        var IndexE = vsText.LastIndexOf(vsSfTagE, vkCur, StringComparison.Ordinal);
         // A closing tag after the last opening tag means the enclosing pair is already closed.
         if (IndexE >= 0 && IndexE >= Index) return false;
-        Index = vsText.IndexOf(vsSfTagE, vkCur, Ordinal);
+        Index = vsText.IndexOf(vsSfTagE, vkCur, StringComparison.Ordinal);
         if (Index < 0) return false;
-        IndexE = vsText.IndexOf(vsSfTag, vkCur, Ordinal);
+        IndexE = vsText.IndexOf(vsSfTag, vkCur, StringComparison.Ordinal);
         // An opening tag that comes before the next closing tag means vkCur is outside any pair.
         if (IndexE >= 0 && IndexE <= Index) return false;
         return true;
@@ -1427,7 +1427,7 @@ public static class gV
     /// <summary>
     /// Ersetzt alle Suchwörter als volle Wörter 
     /// </summary>
-    internal static string SReplaceWholeWord(string vsExpression, string vsFind, string vsReplacement, string vsSeparators, StringComparison veCompareMethod = Ordinal)
+    internal static string SReplaceWholeWord(string vsExpression, string vsFind, string vsReplacement, string vsSeparators, StringComparison veCompareMethod = StringComparison.Ordinal)
     {
         // A match counts only when the characters on both sides are in vsSeparators or are a
         // string boundary. "cat" in "cat,scat" with "," as separator replaces only the first.
@@ -1707,7 +1707,7 @@ public static class gV
             var i = Max(vkCountFrom, 0);
             while (true)
             {
-                i = vsText.IndexOf(vsBit, i, Ordinal);
+                i = vsText.IndexOf(vsBit, i, StringComparison.Ordinal);
                 if (i < 0) break;
                 if (!vbOnlyFullWords)
                 {
@@ -1985,7 +1985,7 @@ public static class gV
 
         internal cCompareByStrValue_UNUSED(CultureInfo vCulture, CompareOptions vOptions)
         {
-            mCulture = vCulture ?? CurrentCulture;
+            mCulture = vCulture ?? CultureInfo.CurrentCulture;
             mOptions = vOptions;
         }
 
@@ -2064,7 +2064,7 @@ public static class gV
         var sSelBit = "";
         foreach (var sBit in vsBit)
         {
-            var iPos = vsText.IndexOf(sBit, vkStart, Ordinal);
+            var iPos = vsText.IndexOf(sBit, vkStart, StringComparison.Ordinal);
             if (iPos >= 0 && iPos < nMinPos)
             {
                 nMinPos = iPos;
@@ -2086,7 +2086,7 @@ public static class gV
         var sSelBit = "";
         foreach (var sBit in vsBits)
         {
-            var iPos = vsText.LastIndexOf(sBit, vkStart, Ordinal);
+            var iPos = vsText.LastIndexOf(sBit, vkStart, StringComparison.Ordinal);
             if (iPos >= 0 && iPos > iMaxPos)
             {
                 iMaxPos = iPos;
@@ -2110,7 +2110,7 @@ public static class gV
             return vsTextWithCode;
         else
         {
-            var Pos = vsTextWithCode.LastIndexOf("§", vsTextWithCode.Length - 2, Ordinal);
+            var Pos = vsTextWithCode.LastIndexOf("§", vsTextWithCode.Length - 2, StringComparison.Ordinal);
             if (Pos < 0 || vsTextWithCode.Length - Pos - 1 < 2) // there is the short version of the text without code, containing only a single "§"
                 return vsTextWithCode;
             else
@@ -2726,7 +2726,7 @@ public static class gV
         {
             for (int i = 0, loopTo1 = vsArray.Length - 1; i <= loopTo1; i++)
             {
-                if (string.Compare(vsArray[i], vsFind, OrdinalIgnoreCase) == 0) return true;
+                if (string.Compare(vsArray[i], vsFind, StringComparison.OrdinalIgnoreCase) == 0) return true;
             }
         }
         return false;
@@ -2742,10 +2742,10 @@ public static class gV
         var kSearchStart = Max(viSearchFrom - 1, 0);
         do
         {
-            kSearchStart = vsText.IndexOf(vsTagFrom, kSearchStart, Ordinal);
+            kSearchStart = vsText.IndexOf(vsTagFrom, kSearchStart, StringComparison.Ordinal);
             if (kSearchStart < 0) break;
             kSearchStart += vsTagFrom.Length;
-            var kTagToPos = vsText.IndexOf(vsTagTo, kSearchStart, Ordinal);
+            var kTagToPos = vsText.IndexOf(vsTagTo, kSearchStart, StringComparison.Ordinal);
             if (kTagToPos < 0) break;
             if (StrHasContent(vsSeparator))
             {
@@ -2784,7 +2784,7 @@ public static class gV
         var ResultBuilder = new System.Text.StringBuilder();
         do
         {
-            var kBracket1Pos = vsText.IndexOf(vsBracket1, kIndex, Ordinal);
+            var kBracket1Pos = vsText.IndexOf(vsBracket1, kIndex, StringComparison.Ordinal);
             if (kBracket1Pos < 0)
             {
                 ResultBuilder.Append(vsText.Substring(kIndex));
@@ -2794,7 +2794,7 @@ public static class gV
             {
                 ResultBuilder.Append(vsText.Substring(kIndex, kBracket1Pos - kIndex));
             }
-            var kBracket2Pos = vsText.IndexOf(vsBracket2, kBracket1Pos + vsBracket1.Length, Ordinal);
+            var kBracket2Pos = vsText.IndexOf(vsBracket2, kBracket1Pos + vsBracket1.Length, StringComparison.Ordinal);
             if (kBracket2Pos < 0)
             {
                 ResultBuilder.Append(vsText.Substring(kBracket1Pos));
@@ -3056,7 +3056,7 @@ public static class gV
         var i = -1;
         do
         {
-            i = vsText.IndexOf(vsWord, i + 1, Ordinal);
+            i = vsText.IndexOf(vsWord, i + 1, StringComparison.Ordinal);
             if (i < 0) return false;
             if (i > 0)
             {
@@ -3183,7 +3183,7 @@ public static class gV
     /// <summary>
     /// vsText and vsFind must not be null. A start too late for vsFind to fit returns -1 at once.
     /// </summary>
-    internal static int StrIndexOfWholeWord(string vsText, string vsFind, int vkStart = 0, StringComparison vStringComparison = Ordinal)
+    internal static int StrIndexOfWholeWord(string vsText, string vsFind, int vkStart = 0, StringComparison vStringComparison = StringComparison.Ordinal)
     {
         if (vkStart > vsText.Length - vsFind.Length)
             return -1;

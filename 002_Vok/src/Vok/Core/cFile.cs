@@ -1,4 +1,3 @@
-using Vok.Core.Util;
 using Vok.Core.User;
 
 namespace Vok.Core {

@@ -6,7 +6,6 @@ using Vok.Core.VF;
 using Vok.Core.VEntry;
 using Vok.Core.Lang;
 using Vok.Core.Dictionary;
-using Vok.Core.Orth;
 using Vok.Core.Training;
 using System.Text;
 

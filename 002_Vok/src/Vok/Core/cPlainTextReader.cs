@@ -1,6 +1,5 @@
-using cOS = gOS.cBasics;
-using gIO = gOS.gIO;
-using uOut = gOS.uOut;
+using cOS = Vok.Core.cOS;
+using gIO = Vok.Core.gIO;
 
 namespace Vok.Core {
   /// <summary>

@@ -2,9 +2,8 @@ using System;
 using System.Collections.Generic;
 using Vok.Core.Settings;
 
-using cOS = gOS.cBasics;
-using gIO = gOS.gIO;
-using uOut = gOS.uOut;
+using cOS = Vok.Core.cOS;
+using gIO = Vok.Core.gIO;
 
 namespace Vok.Core {
   /// <summary>

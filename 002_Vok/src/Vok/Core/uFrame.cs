@@ -1,24 +1,13 @@
-using static Vok.Core.gMod;
 using System;
 using Vok.Core.VF;
 using Vok.Core.Med;
-using Vok.Core.Controls;
 using Vok.Core.User;
-using Vok.Core.Med.Auf;
 using Vok.Core.Med.Play;
-using Vok.Core.Med.Write;
-using UtilityLib;
 using Vok.Core.Training;
 using Vok.Core.Tutorial;
-using Vok.Core.Training.Summary;
-using Vok.Core.Plot;
 using Vok.Core.Editing;
-using static Vok.Core.Plot.uPlot;
-using static Vok.Core.Training.Summary.uSummary;
-using static Vok.Core.Plot.cTimeSeries;
 using Vok.Core.VEntry.Sty;
 using System.Windows.Forms;
-using Vok.Core.Controls.frmShow;
 
 namespace Vok.Core
 {

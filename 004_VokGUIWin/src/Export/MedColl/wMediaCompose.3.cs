@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Export.MedColl;
-using Vok.Core.Logging;
 using Vok.Core.Med;
 using Vok.Core.Tools.Audio;
 using Vok.Core.UI;

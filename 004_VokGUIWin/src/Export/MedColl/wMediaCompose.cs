@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Access;
-using Vok.Core.cForms;
+using static Vok.Core.cForms;
 using Vok.Core.Export.MedColl;
 using Vok.Core.Info;
 using Vok.Core.Lang;
@@ -13,8 +13,8 @@ using static Vok.Core.gM;
 using Vok.Core.Med;
 using Vok.Core.UI;
 using Vok.GUI.Win;
-using Vok.GUI.Win.Lang;
 using Vok.GUI.Win.Med;
+using Vok.GUI.Win.Lang;
 
 
 

@@ -5,15 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core.Export.Printing;
 using Vok.Core.UI;
-using Vok.GUI.Win.Forms;
-using Vok.GUI.Win.UI.Controls;
 using Vok.Core;
-using Vok.Core.Math;
 using Vok.Core.Info;
-using Vok.Core.UI.Controls;
 using Vok.Core.Export;
 using Vok.GUI.Win.Export.Printing;
-using Vok.Core.UI.Controls.Global;
 
 namespace Vok.GUI.Win.Export.Printing
 {

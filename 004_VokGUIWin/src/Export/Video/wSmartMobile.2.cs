@@ -8,10 +8,8 @@ using Vok.Core.Settings;
 using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.Data.Win;
-using Vok.GUI.Shared.Export.Video;
 using Vok.GUI.Win.Export.Video;
 using Vok.Core.Export;
-using Vok.GUI.Shared;
 using Vok.GUI.Win.Export;
 using static Vok.Core.gM;
 

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
-using Vokabeltrainer;
 
 using Vok.Core;
 using Vok.Core.UI;
@@ -15,7 +14,6 @@ using Vok.GUI.Win.Training.Sys;
 using Vok.Core.Export.Video;
 
 using Vok.GUI.Win.UI;
-using Vok.GUI.Win.UI.Controls;
 
 namespace Vok.GUI.Win.Export.Video
 {

@@ -6,12 +6,9 @@ using System.Windows.Forms;
 using Vok.Core.Med.Wav;
 using Vok.Core;
 using Vok.Core.UI;
-using Vok.Core2;
 using Vok.Core.Info;
-using Vok.Core.Wav;
 using Vok.Core.Med;
 using Vok.Data;
-using Vok.Core.Res;
 using Vok.Core.Tools.Audio;
 
 namespace Vok.GUI.Win.Tools.Audio

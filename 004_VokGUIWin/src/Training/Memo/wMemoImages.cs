@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using Vok.Core;
 using Vok.Core.Training.Memo;
-using Vok.GUI.Win.Med.Pic;
 using Vok.Core.Med.Pic;
 using Vok.Core.Info;
 using Vok.Core.Settings;

@@ -52,7 +52,7 @@ namespace Vok.GUI.Win.Training.Sys {
 
     internal cGraphV7Win(PictureBox vpicCanvas, ToolTip vToolTip, Color voBackColor, nContentAlignX veContentAlignX) : base(vpicCanvas, vToolTip, voBackColor){
       meContentAlignX = veContentAlignX;
-      meBoxNumVisible = cGraphUI.nVisibility.Moderated;
+      meBoxNumVisible = cGraphUI.nVisibility.OnMouseOver;
       // Per-box arrays hold 18 entries, covering the supply, active and learned boxes. The jump
       // code reads exactly 18 counts.
       miFirstCardLeft = new Int32[18];
@@ -117,7 +117,7 @@ namespace Vok.GUI.Win.Training.Sys {
 
 			// When the box number is painted on the base, the base must be tall enough for that
 			// font plus 2 px.
-			Int32 jjTmp1 = mStyle.mbPaintBoxNumOnBase && meBoxNumVisible != cGraphUI.nVisibility.Hidden ? (mStyle.mfntBoxNum.Height + 2) : 1;	
+			Int32 jjTmp1 = mStyle.mbPaintBoxNumOnBase && meBoxNumVisible != cGraphUI.nVisibility.Never ? (mStyle.mfntBoxNum.Height + 2) : 1;	
 			miBaseHeight = Math.Max(Convert.ToInt32(fjBaseWidthMax * mStyle.mfBaseThickFac), jjTmp1);	
 
       if (mbVocMarkCountVisible){
@@ -130,7 +130,7 @@ namespace Vok.GUI.Win.Training.Sys {
 
 			miPicTop = miTextVocCountTopMin + mStyle.mfntVocCount.Height;	
 			miTextDelayTop = mbShowDelay ? miClientHeight_px - 1 - mStyle.mfntDelay.Height : miClientHeight_px;
-      if (meBoxNumVisible == cGraphUI.nVisibility.Hidden){
+      if (meBoxNumVisible == cGraphUI.nVisibility.Never){
 				miPicBottom = miTextDelayTop;
       } else {
         if(mStyle.mbPaintBoxNumOnBase) {
@@ -333,7 +333,7 @@ namespace Vok.GUI.Win.Training.Sys {
         PaintBase(g, miBaseLeft[jBox], miBaseTop[jBox], jBox, bClickHighligh);														  //Stapel zeichnen
 				
 				//Box-#-Text schreiben
-				if (meBoxNumVisible == cGraphUI.nVisibility.Informative || (meBoxNumVisible == cGraphUI.nVisibility.Moderated && mbMouseOver)) {
+				if (meBoxNumVisible == cGraphUI.nVisibility.Always || (meBoxNumVisible == cGraphUI.nVisibility.OnMouseOver && mbMouseOver)) {
 				   mTextRenderer.Font = styles.mfntBoxNum;
 					 String jXte = base.BoxCaption(jBox, mUI);
 					 mTextRenderer.Text = jXte;
@@ -756,9 +756,9 @@ namespace Vok.GUI.Win.Training.Sys {
 			// The supply and learned boxes share one visibility setting. The active boxes use
 			// another.
 			cGraphUI.nVisibility vis = vjBox == 0 || vjBox > miActiveBoxCount ? meVocCountSupplyAndLearnedVisible : meVocCountActiveBoxesVisible;
-			// Moderated items show only while the mouse is over the picture. This is why
+			// OnMouseOver items show only while the mouse is over the picture. This is why
 			// MouseEnter and MouseLeave invalidate.
-			return vis == cGraphUI.nVisibility.Informative || (vis == cGraphUI.nVisibility.Moderated && mbMouseOver);
+			return vis == cGraphUI.nVisibility.Always || (vis == cGraphUI.nVisibility.OnMouseOver && mbMouseOver);
 		}			  
 		override protected String VocMarkToolTip(cUI vUI) {
       return vUI.Res(10364, "Die für die Tutoriumslektion ausgewählten V+einträge werden schraffiert dargestellt.");

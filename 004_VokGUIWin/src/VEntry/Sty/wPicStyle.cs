@@ -1,9 +1,6 @@
-using Strings = Vok.Data.cLangKey;
-using Constants = Vok.Data.cLangKey;
 using Vok.Core;
 using Vok.Core.VEntry.Sty;
 using Vok.Data;
-using cL = Vok.GUI.cL;
 using Microsoft.VisualBasic;
 using System;
 using System.Drawing;
@@ -11,8 +8,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Vok.Core.Info;
 using Vok.Core.UI;
-using Vok.Core.Session;
-using Vok.Core.Text;
 namespace Vok.GUI.Win.VEntry.Sty
 {
 	/// <summary>

@@ -1,10 +1,6 @@
 using System;
 
-using Vok.Core.Locking;
-using Vok.Core.Parsing;
-using Vok.Core.Engine;
 
-using Vok.Core.Access.MultiBlockDetail.Detail;
 
 namespace Vok.Core.Access {
 	internal class cVFHashTableItem : cHashItem {

@@ -1,11 +1,9 @@
 using System;
 using System.Text;
-using Vok.Core.Sec;
 using Vok.Core.Lang;
 using Vok.Core.User;
 using Vok.Core.VEntry;
 using Vok.Core.VF;
-using Vok.Core.Vocabulary;
 
 namespace Vok.Core.Med {
   /// <summary>

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using Vok.Core.Lang;
-using Vok.Core.Sec;
 using Vok.Core.User;
-using Vok.Core.Vocabulary;
 
 namespace Vok.Core.Med {
   /// <summary>

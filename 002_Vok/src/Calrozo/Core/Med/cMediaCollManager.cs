@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Vok.Core.Vocabulary;
-using Vok.Core.Sec;
 using Vok.Core.User;
 
 namespace Vok.Core.Med {

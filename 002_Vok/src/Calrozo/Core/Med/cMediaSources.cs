@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using Vok.Core.Lang;
-using Vok.Core.Sec;
 using Vok.Core.VF;
-using Vok.Core.Vocabulary;
 
 namespace Vok.Core.Med
 {

@@ -1,4 +1,3 @@
-using Vok.Core.Math;
 using Vok.Core.Med.Play;
 using Vok.Core.Med.Wav;
 using Vok.Core.UI;
@@ -7,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 
-using cOS = Vok.Core.DotNet.cOS;
 using Vok.Core.Lang;
 using System.Drawing;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 
-using Vok.Core.Lern;
 using Vok.Core.Med.Play;
 using Vok.Core.Online.Wiki;
 using Vok.Core.UI;
@@ -240,7 +239,7 @@ namespace Vok.Core.Online {
                         // and local file name from the index it came from before it is added to
                         // the list.
                         lIndex3Item.msFolder = lIndex3.msFolder;
-                        lIndex3Item.meAudience = cWebDir.nAudience.LKGAndTheo;
+                        lIndex3Item.meAudience = cWebDir.nAudience.WELRONORAndTheo;
                         lIndex3Item.msUrlPreview = lWikiRef.PageUrl(lIndex3Item.msUrlDownload);
                         lIndex3Item.mWikiRef = lWikiRef;
                         lIndex3Item.msNewFile = cWiki.VFFileBaseWithWikiRef(lIndex3Item.msFile, lWikiRef) + 
@@ -869,7 +868,7 @@ namespace Vok.Core.Online {
       lFile.msUrlPreview = vWikiRef.PageUrl(lsNewPageWikiInternalUrl);
       lFile.msFolder = lNames.VFFolder;
       lFile.msFile = lNames.VFFileBase;
-      lFile.meAudience = cWebDir.nAudience.LKGAndTheo;
+      lFile.meAudience = cWebDir.nAudience.WELRONORAndTheo;
       // The page is queued with no index entry, so its size is left at the default and it is shown
       // as not loaded.
       lFile.msNewFile = gM.WithSuffixVTCur(lNames.VFFileBase);  

@@ -409,16 +409,16 @@ namespace Vok.Core.Training {
         internal int LangOfAN {
             get {
                 if (meDirec == nDirec.Lang1ToLang2) {
-                    // For Expression the answer is in the question's language. Otherwise it is in
+                    // For FormOrGap the answer is in the question's language. Otherwise it is in
                     // the other language. For example, Lang1ToLang2 with Translation gives answer
                     // language 2.
-                    if (meCont == gM.nAbfCont.Expression) {
+                    if (meCont == gM.nAbfCont.FormOrGap) {
                         return 1;
                     } else {
                         return 2;
                     }
                 } else {
-                    if (meCont == gM.nAbfCont.Expression) {
+                    if (meCont == gM.nAbfCont.FormOrGap) {
                         return 2;
                     } else {
                         return 1;

@@ -1,5 +1,4 @@
 using System.Drawing;
-using Vok.Core.IO;
 using Vok.Core.UI;
 
 namespace Vok.Core.Training

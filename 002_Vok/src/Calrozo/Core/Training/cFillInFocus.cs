@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using Vp = Vok.Core.VP;
-using Vok.Core.IO;
 using Vok.Core.UI;
 
 namespace Vok.Core.Training

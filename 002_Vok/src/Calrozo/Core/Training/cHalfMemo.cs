@@ -1,4 +1,3 @@
-using Vok.Core.IO;
 using Vok.Core.VP;
 
 namespace Vok.Core.Training

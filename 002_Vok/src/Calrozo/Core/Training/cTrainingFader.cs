@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Vok.Core.IO;
 
 namespace Vok.Core.Training
 {

@@ -1,6 +1,6 @@
 using System;
 
-using gIO = Vok.Core.cIO;
+using gIO = Vok.Core.gIO;
 
 namespace Vok.Core.Training
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Collections.Generic;
-using Vok.Core.IO;
 using Vok.Core.UI;
 
 namespace Vok.Core.Training

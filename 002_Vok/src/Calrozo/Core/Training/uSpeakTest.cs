@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Drawing.Imaging;
-using Vok.Core.Gra;
 using Vok.Core.Med;
 using Vok.Core.Med.Wav;
 using Vok.Core.Med.Play;

@@ -7,19 +7,14 @@ using Vok.Core.VP;
 using Vok.Core;
 using System.Diagnostics;
 using Vok.Core.Training;
-using Vok.Core.Sys;
 using Vok.Core.VEntry;
 using Vok.Core.Med.Wav;
-using Vok.Core.Internet;
 using Vok.Core.Med.Play;
 using Vok.Core.UI;
-using Vok.Core.Med.Exch;
 using Vok.Core.Med;
 using Vok.Core.Frame;
 using uMedia = Vok.Core.Med.Play.cMedia;
-using Vok.Core.Rec;
 using Vok.Core.Training.Hapi;
-using Vok.Core.Med.Chart;
 using Vok.Core.Training.Sys;
 
 

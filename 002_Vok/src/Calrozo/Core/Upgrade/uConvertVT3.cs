@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vok.Core.Context;
 using Vok.Core.Dictionary;
 using Vok.Core.Editing;
 using Vok.Core.Export.Audio;
@@ -12,7 +11,6 @@ using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Settings;
 using Vok.Core.Tools;
-using Vok.Core.Tools.Diagnosis;
 using Vok.Core.Tutorial;
 using Vok.Core.Training;
 using Vok.Core.Training.Puzzle;
@@ -180,7 +178,7 @@ public class uConvertVT3
                            @"Spanisch\Grundwortschatz"
         };
         string[] sVTColors = {// relative to MainFolder/V3/Data/Config
-                             cFile.FileName(gM.nVersion.V3, cFile.nType.Colors_Win_LKG),
+                             cFile.FileName(gM.nVersion.V3, cFile.nType.Colors_Win_WELRONOR),
                              cFile.FileName(gM.nVersion.V3, cFile.nType.Colors_Win_Theo)
         };
         string[] sMidDemo = {// relative to MainFolder/Mid
@@ -368,7 +366,7 @@ public class uConvertVT3
                             ConvertFileSystemsLearn(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.Systems_Learn, (cUser)null, false), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.Systems_Learn, (cUser)null, false));
                             ConvertFileSystemsTut(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.Systems_Tut, (cUser)null, false), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.Systems_Tut, (cUser)null, false));
                             ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.TrainOpt_Theo, (cUser)null, false), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.TrainOpt_Theo, (cUser)null, false));
-                            ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.TrainOpt_LKG, (cUser)null, false), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.TrainOpt_LKG, (cUser)null, false));
+                            ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.TrainOpt_WELRONOR, (cUser)null, false), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.TrainOpt_WELRONOR, (cUser)null, false));
                             ConvertFileWinOpt(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.WinOpt, (cUser)null, false), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.WinOpt, (cUser)null, false));
                             // Data: Sets
                             vStatus.PicVisible = true;
@@ -505,16 +503,16 @@ public class uConvertVT3
             ConvertFileSystemsLearn(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.Systems_Learn, userSource, false), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.Systems_Learn, userDest, false));
             ConvertFileSystemsTut(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.Systems_Tut, userSource, false), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.Systems_Tut, userDest, false));
             ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_Theo, userSource, false), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_Theo, userDest, false));
-            ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_LKG, userSource, false), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_LKG, userDest, false));
+            ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_WELRONOR, userSource, false), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_WELRONOR, userDest, false));
             ConvertFileWinOpt(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.WinOpt, userSource, false), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.WinOpt, userDest, false));
             // D.Sets
             vStatus.PicVisible = true;
-            // Same range as the common Sets loop. ImportVoc is left out per account, because it
+            // Same range as the common Sets loop. Style (type 0) is left out per account, because it
             // exists only as a program setting.
             for (short si = 0; si <= 13; si++)
             {
                 cFileList.nType eTo = (cFileList.nType)si;
-                if (eTo != cFileList.nType.ImportVoc)  // ist nur Programm-Einstellung
+                if (eTo != cFileList.nType.Style)  // ist nur Programm-Einstellung
                     ConvertDataFiles(userSource.msDiryDataSet, userDest.msDiryDataSet, gM.msSUFFIX_SE(gM.nVersion.V3), gM.msSUFFIX_SE(gM.nVersion.V6), cInstallInfo.FilePrefix(eTo), cInstallInfo.FilePrefix(eTo), vStatus, gIO.nFileListMode.None, null);
             }
             ConvertDataFiles(userSource.msDiryData + cInstallInfo.FolderNamePrc_OLD(gM.nVersion.V3), userDest.msDiryDataSet, gM.msSUFFIX_SE(gM.nVersion.V3), gM.msSUFFIX_SE(gM.nVersion.V6), "", cInstallInfo.FilePrefix(cFileList.nType.PrintCard), vStatus, gIO.nFileListMode.None, null);
@@ -538,7 +536,7 @@ public class uConvertVT3
             cTrainOpt TrainOpt = new cTrainOpt();
             TrainOpt.SetPrefs();
             cFile flTrainOpt_Theo = mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_Theo, userSource, false);
-            cFile flTrainOpt_LKG = mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_LKG, userSource, false);
+            cFile flTrainOpt_LKG = mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_WELRONOR, userSource, false);
             // The training options come from the Theo file, else from the LKG file, else from
             // defaults. They decide the train variant of saved lessons in ConvertTrainingUnitOpt.
             if (flTrainOpt_Theo.Exists)
@@ -553,10 +551,10 @@ public class uConvertVT3
             // Window options are taken from the personal file, then from the common file, then
             // from defaults. A file that exists but fails to load also falls through to the next
             // source. The tutorial conversion reads its unit options from these window options.
-            if (!flWinOpt.Exists || WinOpt.Load(gM.nVersion.V3, flWinOpt, mUI) != cIOErrorList.nError.NoError)
+            if (!flWinOpt.Exists || WinOpt.Load(gM.nVersion.V3, flWinOpt, mUI) != (int)gV.nReadResult.OK)
             {
                 flWinOpt = mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.WinOpt, (cUser)null, false);
-                if (!flWinOpt.Exists || WinOpt.Load(gM.nVersion.V3, flWinOpt, mUI) != cIOErrorList.nError.NoError)
+                if (!flWinOpt.Exists || WinOpt.Load(gM.nVersion.V3, flWinOpt, mUI) != (int)gV.nReadResult.OK)
                     WinOpt.SetPrefs();
             }
 
@@ -637,7 +635,7 @@ public class uConvertVT3
                             cVF vf = gM.Data.CreateVF();
                             // A load failure skips the save without notice. The counters below
                             // only count files that were saved.
-                            if (vf.Load(gM.nVersion.V3, mInstallInfoSource.LocationOfVocDiry(sSourcePth), sSourcePth, true, false, vUser, mUI) == cIOErrorList.nError.NoError)
+                            if (vf.Load(gM.nVersion.V3, mInstallInfoSource.LocationOfVocDiry(sSourcePth), sSourcePth, true, false, vUser, mUI) == (int)gV.nReadResult.OK)
                             {
                                 // The directory must exist before Save, because Save does not
                                 // create it.
@@ -1166,7 +1164,7 @@ public class uConvertVT3
     void ConvertTrainingFileUserOpt(string vsOldPth, string vsNewPth)
     {
         cVFUserOpt userOpt = new cVFUserOpt();
-        if (userOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (userOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             userOpt.Save(vsNewPth, mUI);
     }
 
@@ -1174,7 +1172,7 @@ public class uConvertVT3
     void ConvertTrainingTutorial(string vsOldPth, string vsNewPth, cWinOpt vWinOpt)
     {
         cTutorial oTutorial = new cTutorial(null, null);
-        if (oTutorial.Load(gM.nVersion.V3, vsOldPth, vWinOpt.mTutUnitOpt, mUI) == cIOErrorList.nError.NoError)
+        if (oTutorial.Load(gM.nVersion.V3, vsOldPth, vWinOpt.mTutUnitOpt, mUI) == (int)gV.nReadResult.OK)
             oTutorial.Save(vsNewPth, mUI);
     }
 
@@ -1182,7 +1180,7 @@ public class uConvertVT3
     void ConvertTrainingResults(string vsOldPth, string vsNewPth)
     {
         cResults_OLD oResult = new cResults_OLD();
-        if (oResult.Load(gM.nVersion.V3, vsOldPth, 0, mUI) == cIOErrorList.nError.NoError)
+        if (oResult.Load(gM.nVersion.V3, vsOldPth, 0, mUI) == (int)gV.nReadResult.OK)
             oResult.Save(vsNewPth, null, mUI);
     }
 
@@ -1197,10 +1195,10 @@ public class uConvertVT3
             // Set new default values
             unitOpt.meTrainTypeVariant = gM.nTTVariant.None;
             // Only Train units get a variant. Exams, units converted without training options, and
-            // units with input on become TrainSeries, while all the rest become TrainGame. Every
+            // units with input on become Train_Written, while all the rest become Train_Oral. Every
             // other train type keeps None.
             if (unitOpt.meTrainType == gM.nTT.Train)
-                unitOpt.meTrainTypeVariant = unitOpt.IsExam || vTrainOpt == null || vTrainOpt.InputOn ? gM.nTTVariant.TrainSeries : gM.nTTVariant.TrainGame;
+                unitOpt.meTrainTypeVariant = unitOpt.IsExam || vTrainOpt == null || vTrainOpt.InputOn ? gM.nTTVariant.Train_Written : gM.nTTVariant.Train_Oral;
             // Save
             unitOpt.Save(mSession, vsNewPth, oTutorial);
             unitOpt.Dispose();
@@ -1263,7 +1261,7 @@ public class uConvertVT3
     void ConvertSetPrintCard(string vsOldPth, string vsNewPth)
     {
         cPrintCardOpt printCardOpt = new cPrintCardOpt();
-        if (printCardOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (printCardOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             printCardOpt.Save(vsNewPth, mUI);
     }
 
@@ -1271,7 +1269,7 @@ public class uConvertVT3
     void ConvertSetPrintList(string vsOldPth, string vsNewPth)
     {
         cPrintListOpt printListOpt = new cPrintListOpt();
-        if (printListOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (printListOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             printListOpt.Save(vsNewPth, mUI);
     }
 
@@ -1279,7 +1277,7 @@ public class uConvertVT3
     void ConvertSetPrintCross(string vsOldPth, string vsNewPth)
     {
         cPrintCrossOpt printCrossOpt = new cPrintCrossOpt();
-        if (printCrossOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (printCrossOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             printCrossOpt.Save(vsNewPth, mUI);
     }
 
@@ -1287,7 +1285,7 @@ public class uConvertVT3
     void ConvertStysFile(string vsOldPth, string vsNewPth)
     {
         cStys oStysOld = new cStys();
-        if (oStysOld.Load(gM.nVersion.V3, true, vsOldPth, false, mUI) == cIOErrorList.nError.NoError)
+        if (oStysOld.Load(gM.nVersion.V3, true, vsOldPth, false, mUI) == (int)gV.nReadResult.OK)
             oStysOld.Save(vsNewPth, mUI);
     }
 
@@ -1295,7 +1293,7 @@ public class uConvertVT3
     void ConvertSetImportText(string vsOldPth, string vsNewPth)
     {
         cTextImportOpt textImportOpt = new cTextImportOpt();
-        if (textImportOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (textImportOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             textImportOpt.Save(vsNewPth, mUI);
     }
 
@@ -1303,7 +1301,7 @@ public class uConvertVT3
     void ConvertSetExportAudio(string vsOldPth, string vsNewPth)
     {
         cSmartAudioOpt smartAudioOpt = new cSmartAudioOpt(null);
-        if (smartAudioOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (smartAudioOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             smartAudioOpt.Save(vsNewPth, mUI);
     }
 
@@ -1311,7 +1309,7 @@ public class uConvertVT3
     void ConvertSetExportMedia(string vsOldPth, string vsNewPth)
     {
         cCompileMediaOpt createMediaOpt = new cCompileMediaOpt();
-        if (createMediaOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (createMediaOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             createMediaOpt.Save(vsNewPth, mUI);
     }
 
@@ -1319,7 +1317,7 @@ public class uConvertVT3
     void ConvertSetExportText(string vsOldPth, string vsNewPth)
     {
         cTextExportOpt textExportOpt = new cTextExportOpt();
-        if (textExportOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (textExportOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             textExportOpt.Save(vsNewPth, mUI);
     }
 
@@ -1327,7 +1325,7 @@ public class uConvertVT3
     void ConvertSetExportVoc(string vsOldPth, string vsNewPth)
     {
         cExportVFOpt exportVFOpt = new cExportVFOpt();
-        if (exportVFOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (exportVFOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             exportVFOpt.Save(vsNewPth, mUI);
     }
 
@@ -1335,7 +1333,7 @@ public class uConvertVT3
     void ConvertSetExportSwap_UNUSED(string vsOldPth, string vsNewPth)
     {
         cExportSwapOpt exportSwapOpt = new cExportSwapOpt();
-        if (exportSwapOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (exportSwapOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             exportSwapOpt.Save(vsNewPth, mUI);
     }
 
@@ -1343,7 +1341,7 @@ public class uConvertVT3
     void ConvertSetEditTable_UNUSED(string vsOldPth, string vsNewPth)
     {
         cEditTableOpt editTableOpt = new cEditTableOpt();
-        if (editTableOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+        if (editTableOpt.Load(gM.nVersion.V3, vsOldPth, mUI) == (int)gV.nReadResult.OK)
             editTableOpt.Save(vsNewPth, mUI);
     }
 
@@ -1353,7 +1351,7 @@ public class uConvertVT3
         if (gIO.FileExists(vsOldPth))
         {
             cColors colors = new cColors();
-            if (colors.Load(gM.nVersion.V3, true, vsOldPth, mUI) == cIOErrorList.nError.NoError)
+            if (colors.Load(gM.nVersion.V3, true, vsOldPth, mUI) == (int)gV.nReadResult.OK)
                 colors.Save(vsNewPth, mUI);
         }
     }
@@ -1367,7 +1365,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cTocStyles Styles = new cTocStyles(cToc.nType.Chapters);
-            if (Styles.Load(mInstallInfoSource.meVersion, false, vFileSource, mUI, (cColors)null) == cIOErrorList.nError.NoError)
+            if (Styles.Load(mInstallInfoSource.meVersion, false, vFileSource, mUI, (cColors)null) == (int)gV.nReadResult.OK)
                 Styles.Save(vFileDest);
         }
     }
@@ -1378,7 +1376,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cLangInfos languageNames = new cLangInfos();
-            if (languageNames.Load(gM.nVersion.V3, false, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (languageNames.Load(gM.nVersion.V3, false, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 languageNames.Save(vFileDest);
         }
     }
@@ -1389,7 +1387,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cPuzzleChars puzzleChars = new cPuzzleChars();
-            if (puzzleChars.Load(gM.nVersion.V3, false, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (puzzleChars.Load(gM.nVersion.V3, false, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 puzzleChars.Save(vFileDest);
         }
     }
@@ -1400,7 +1398,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cSpellWrong spellWrong = new cSpellWrong();
-            if (spellWrong.Load(gM.nVersion.V3, false, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (spellWrong.Load(gM.nVersion.V3, false, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 spellWrong.Save(vFileDest);
         }
     }
@@ -1411,7 +1409,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cTrainDef envTrainDef = new cTrainDef();
-            if (envTrainDef.Load(gM.nVersion.V3, false, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (envTrainDef.Load(gM.nVersion.V3, false, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 envTrainDef.Save(vFileDest);
         }
     }
@@ -1422,7 +1420,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             // cTutor is used through static Load and Save here, so no instance is created.
-            if (cTutor.Load(gM.nVersion.V3, false, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (cTutor.Load(gM.nVersion.V3, false, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 cTutor.Save(vFileDest);
         }
     }
@@ -1433,7 +1431,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cPrinter envPrinter = new cPrinter();
-            if (envPrinter.Load(gM.nVersion.V3, true, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (envPrinter.Load(gM.nVersion.V3, true, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 envPrinter.Save(vFileDest.Pth);
         }
     }
@@ -1444,7 +1442,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cStys oStysOld = new cStys();
-            if (oStysOld.Load(gM.nVersion.V3, true, vFileSource.Pth, false, mUI) == cIOErrorList.nError.NoError)
+            if (oStysOld.Load(gM.nVersion.V3, true, vFileSource.Pth, false, mUI) == (int)gV.nReadResult.OK)
                 oStysOld.Save(vFileDest.Pth, mUI);
         }
     }
@@ -1455,7 +1453,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cTemplates templatesOld = new cTemplates();
-            if (templatesOld.Load(gM.nVersion.V3, true, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (templatesOld.Load(gM.nVersion.V3, true, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 templatesOld.Save(vFileDest.Pth);
         }
     }
@@ -1466,7 +1464,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cSystems systemsLearn = new cSystems(gM.nSysType.Learn);
-            if (systemsLearn.Load(gM.nVersion.V3, true, vFileSource.Pth, mUI) == cIOErrorList.nError.NoError)
+            if (systemsLearn.Load(gM.nVersion.V3, true, vFileSource.Pth, mUI) == (int)gV.nReadResult.OK)
                 systemsLearn.Save(vFileDest.Pth);
         }
     }
@@ -1477,7 +1475,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cSystems systemsTut = new cSystems(gM.nSysType.Tut);
-            if (systemsTut.Load(gM.nVersion.V3, true, vFileSource.Pth, mUI) == cIOErrorList.nError.NoError)
+            if (systemsTut.Load(gM.nVersion.V3, true, vFileSource.Pth, mUI) == (int)gV.nReadResult.OK)
                 systemsTut.Save(vFileDest.Pth);
         }
     }
@@ -1488,7 +1486,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cTrainOpt TrainOpt = new cTrainOpt();
-            if (TrainOpt.Load(gM.nVersion.V3, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (TrainOpt.Load(gM.nVersion.V3, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 TrainOpt.Save(vFileDest, mUI);
         }
     }
@@ -1499,7 +1497,7 @@ public class uConvertVT3
         if (vFileSource.Exists)
         {
             cWinOpt WinOpt = new cWinOpt();
-            if (WinOpt.Load(gM.nVersion.V3, vFileSource, mUI) == cIOErrorList.nError.NoError)
+            if (WinOpt.Load(gM.nVersion.V3, vFileSource, mUI) == (int)gV.nReadResult.OK)
                 WinOpt.Save(vFileDest.Pth, mUI);
         }
     }
@@ -1512,7 +1510,7 @@ public class uConvertVT3
             // The object is built on the current install info but loaded from the V3 path. A
             // failed load writes nothing.
             cUser userOld = new cUser(gM.mInstallInfo);
-            if (userOld.Load(gM.nVersion.V3, vFileSource.Pth, false, mUI) == cIOErrorList.nError.NoError)
+            if (userOld.Load(gM.nVersion.V3, vFileSource.Pth, false, mUI) == (int)gV.nReadResult.OK)
                 userOld.Save(vFileDest.Pth, mUI);
         }
     }
@@ -1574,7 +1572,7 @@ public class uConvertVT3
                 vf = gM.Data.CreateVF();
                 // A load failure skips the target check and the conversion. The entry is still
                 // unchecked below.
-                if (vf.Load(gM.nVersion.V3, veOldVFLocation, sOldVFPth, true, false, mSession.mUser, mUI) != cIOErrorList.nError.NoError)
+                if (vf.Load(gM.nVersion.V3, veOldVFLocation, sOldVFPth, true, false, mSession.mUser, mUI) != (int)gV.nReadResult.OK)
                 {
                     bLoadFailed = true;
                 }
@@ -1603,7 +1601,7 @@ public class uConvertVT3
                     if (!bVFLoaded)
                     {
                         vf = gM.Data.CreateVF();
-                        if (vf.Load(gM.nVersion.V3, veOldVFLocation, sOldVFPth, true, false, mSession.mUser, mUI) != cIOErrorList.nError.NoError)
+                        if (vf.Load(gM.nVersion.V3, veOldVFLocation, sOldVFPth, true, false, mSession.mUser, mUI) != (int)gV.nReadResult.OK)
                             bLoadFailed = true;
                     }
                     if (!bLoadFailed)

@@ -72,6 +72,7 @@ namespace Vok.Core.VEntry
     // IF changes: mItemsBaseIndex, InitTagList, msTAG_LIST
 
     // MEDIA
+    internal enum nMed { aud, pic, vid, txt, pho, ipa } // media tags of VT4 entries, read by cVDataVT4
     private static string[] InitTagsMed()
     {
       // The escape tag must not hold a closing brace, or reading an argument up to the closing

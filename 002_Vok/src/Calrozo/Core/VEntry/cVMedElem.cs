@@ -1,10 +1,8 @@
 #region Using
 
 
-using Vok.Core.Data;
 using Vok.Core.Med;
 using Vok.Core.VF;
-using Vok.Core.VEntry_Extensions;
 
 #endregion Using
 

@@ -5,9 +5,7 @@ using System.Collections.Generic;
 using Vok.Core.VF;
 using System.Text;
 
-using Vok.Core.Data;
 using Vok.Core.Med;
-using Vok.Core.VEntry_Extensions;
 
 #endregion Using
 

@@ -4,10 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using Vok.Core.Data;
 using Vok.Core.Med;
 using Vok.Core.VF;
-using Vok.Core.VEntry_Extensions;
 
 #endregion Using
 

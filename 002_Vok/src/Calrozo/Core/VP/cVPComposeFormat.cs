@@ -1,7 +1,6 @@
 using Vok.Core;
 using Vok.Core.VEntry;
 using Vok.Core.VEntry.Sty;
-using Vok.Core.Xml;
 using Vok.Core.Lang;
 using Vok.Core.Training;
 namespace Vok.Core.VP

@@ -1,5 +1,5 @@
 using System;
-using gM = Vok.Core.General.cMain;
+using gM = Vok.Core.gM;
 using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.Core.Online;

@@ -1,9 +1,6 @@
-using Vok.Core.Model;
 using Vok.Core.Training;
-using Vok.Core.Media;
 using Vok.Core.UI;
 using Vok.Core.VF;
-using Vok.Core.Vocables;
 using Vok.Core.User;
 
 namespace Vok.Core.Access

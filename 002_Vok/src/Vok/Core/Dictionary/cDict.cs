@@ -333,6 +333,8 @@ internal class cDicts {
 
 }
 namespace Vok.Core.Dictionary {
+ using Vok.Core.Lang;
+ using Vok.Core.Access;
 // The front-end of a dictionary
 
  internal class cDict {

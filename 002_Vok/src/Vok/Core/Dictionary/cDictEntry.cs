@@ -76,7 +76,7 @@ namespace Vok.Core.Dictionary {
             protected internal abstract void SelectTextStart();
             protected internal abstract void AppendText(string vsText, Font vfntFont);
             protected internal abstract void AppendText(string vsText, Font vfntFont, Color voColor, int viCharOffset);
-            protected internal abstract void AppendText(cRtfUI vRtf, Sty.cStys vStys, int viScaleAdd, short vhMainCS, cColors vColors);
+            protected internal abstract void AppendText(cRtfUI vRtf, VEntry.Sty.cStys vStys, int viScaleAdd, short vhMainCS, cColors vColors);
         }
         public abstract void ToControl(cDictEntryRenderer.cControl vControl);
     }

@@ -3,9 +3,6 @@
 using System;
 
 using Vok.Core.UI;
-using Vok.Core.VocLearning;
-using Vok.Core.IO;
-using Vok.Core.VKTextParser;
 using Vok.Core.VEntry;
 
 #endregion

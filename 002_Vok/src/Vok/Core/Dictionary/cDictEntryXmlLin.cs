@@ -339,7 +339,7 @@ namespace Vok.Core.Dictionary
                   {
                     // Only upright text at standard size can start the POS text. Italic or smaller
                     // text is grammar and is skipped.
-                    if (mStyle.mbItalic == false && mStyle.meSize == cDictEntryXmlStyle.nSize.standard)
+                    if (mStyle.mbItalic == false && mStyle.meSize == cDictEntryXmlStyle.nSize.Normal)
                     {
                       kPOSTextStart = Rtf.Length + kPOSTextStartMod;
                     }

@@ -255,7 +255,7 @@ namespace Vok.Core.Dictionary {
 					fSize = vfFontSize;
 					break;
 			}
-			return gV.NewSecureFont(sName, fSize, gV.FontStyleOfBln(mbBold, mbItalic, mbUnderlined));
+			return gV.NewSecureFont(sName, fSize, gV.FontStyleOfBln(mbBold, mbItalic, mbUnderlined, false));
 		}
 		internal Color ForeColor() {
 			if (mbBlue) {

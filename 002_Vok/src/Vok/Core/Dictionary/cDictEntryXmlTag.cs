@@ -1482,12 +1482,12 @@ namespace Vok.Core.Dictionary {
 
       bPhr = false;
       bool bPhraseAlreadyThere = false;
-      char cSepMatch = gM.cNUL;
+      char cSepMatch = '\0';
       for (i = 0; i < ChildTagCount; i++) {
 
         // cSepMatch is reset to NUL at every number tag, so the lookahead runs once per numbered
         // section, not once per child.
-        if (cSepMatch == gM.cNUL) {
+        if (cSepMatch == '\0') {
           cSepMatch = 'x';
           for (i2 = i; i2 < ChildTagCount; i2++) {
             s2 = ChildTagDict(i2).msName;
@@ -1589,7 +1589,7 @@ namespace Vok.Core.Dictionary {
         case msTAG_NUM_123:
         case msTAG_NUM_ABC: {
             bPhr = false;
-            cSepMatch = gM.cNUL;
+            cSepMatch = '\0';
             if (Tag2.HasPrevBrotherTag()) {
               s2 = Tag2.PrevBrotherTagDict().msName;
               switch (s2) {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vok.Core.IO;
 using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Med.Play;
@@ -197,7 +196,7 @@ namespace Vok.Core.Dictionary {
 			Int32 iVocTopID = xVocTop.ID;
 			// The new entry is made visible in the current filter and sorted by its ID.
 			if (!(vActDest.mFilterSorts == null)) {
-				cFilterSort fs = vActDest.mFilterSorts.ItemOfVocID(iVocTopID);
+				cFilterSort fs = vActDest.mFilterSorts.ItemOfVocID(iVocTopID, true);
 				fs.Sort = iVocTopID;
 				fs.Filter=true;
 			}

@@ -667,7 +667,7 @@ namespace Vok.Core.Dictionary
                 // werden müssen, erste (VF) oder letzte (Xml) solche suchen und gleich auf
                 // diese springen (Index: VF: Einträge aus allen alphabetisch aufeinanderfolgenden
                 //  Abschnitten (Nicht immer die gleichen). Xml: alphabetisch unabhängig...):
-                if (vIndex.meType == cIndex.nType.IndexOfVf)
+                if (vIndex.meType == cIndex.nType.IndexOfVF)
                 {
                     // When moving up in a VF index, this jumps to the first of several consecutive
                     // entries with the same target, so that target takes one line instead of
@@ -687,7 +687,7 @@ namespace Vok.Core.Dictionary
                 // to skip duplicates of.
                 if (vIndexReader.mMainEntry == null)
                     vIndexReader.mMainEntry = DictPos;
-            } while (vjILin >= 0 && vIndex.meType == cIndex.nType.IndexOfVf && cIndexEntry.VLinsAreEqual(vIndexReader.mLastEntry, DictPos));
+            } while (vjILin >= 0 && vIndex.meType == cIndex.nType.IndexOfVF && cIndexEntry.VLinsAreEqual(vIndexReader.mLastEntry, DictPos));
 
             if (Result && vjILin >= 0)
             {
@@ -696,7 +696,7 @@ namespace Vok.Core.Dictionary
                     case cIndex.nType.IndexOfXml:
                         mDictScrolls[vjILin].SetAllXml(vBoxedLemma.msValue, "", vIndexReader.miIIndexEntry, vIndex.DictEntry(DictPos.miVocIDOrDictEntry), DictPos.miVocIDOrDictEntry);
                         break;
-                    case cIndex.nType.IndexOfVf:
+                    case cIndex.nType.IndexOfVF:
                         mDictScrolls[vjILin].SetAllVF(vBoxedLemma.msValue, vBoxedLemma.msValue, vIndexReader.miIIndexEntry, DictPos.miVocIDOrDictEntry);
                         break;
                     default:
@@ -970,7 +970,7 @@ namespace Vok.Core.Dictionary
                 msCaption = gV.SReplace(msCaption, "·", "");
                 msCaption = gV.SReplace(msCaption, "°", "");
             }
-            msCaption = cDictSearchResult.KeyCaption(msCaption);
+            msCaption = cDictSearchResult.KeyCaption(msCaption, true);
 
             if (!string.IsNullOrEmpty(msCaption) && miShowHomNum > 0)
                 // Extra-Wert "miHom" enthalten:

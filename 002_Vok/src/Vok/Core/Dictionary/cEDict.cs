@@ -18,6 +18,7 @@ namespace Vok.Core.Dictionary
             HW_LAT_DEU,
             HW_ITA_DEU,
             HW_DEU_FRA,
+            PC_BIB,
         }
 
         const char maPREFIX_FILE_BASE = 'K';
@@ -377,6 +378,8 @@ namespace Vok.Core.Dictionary
                     return cEDict.nType.HW_ITA_DEU;
                 case "HWDF":
                     return cEDict.nType.HW_DEU_FRA;
+                case "PCBIB":
+                    return cEDict.nType.PC_BIB;
                 default:
                     return cEDict.nType.Unknown;
             }

@@ -53,7 +53,7 @@ namespace Vok.Core.Dictionary
       string[] lsRet = null;
       // This search passes 1 as its third argument, while FindEntry passes 0. FindApproximation
       // passes 1 as well.
-      if (cEDictInterface.Search(vsSearch, lBookID, 1, cEDictInterface.nCharset.ANSI_CHARSET) != cEDictInterface.nError.ERR_NOERROR)
+      if (cEDictInterface.Search(vsSearch, lBookID, 1, cEDictInterface.nCharset.ANSI_CHARSET) != cEDictInterface.nResult.Success)
         lsRet = null;
       else
         lsRet = cEDictInterface.GetSearchResultHeaders(-1, cEDictInterface.nDataTypes.ANSI_DATA).Split(gM.msCR1_ARRAY, StringSplitOptions.None);
@@ -84,20 +84,20 @@ namespace Vok.Core.Dictionary
       // Overview
       string lsTitle = cEDictInterface.GetBookTitle(lBookID);
       string lsFileBase = cEDictInterface.GetBookName(lBookID);
-      if (cEDictInterface.NavigateToFirstEntry() != cEDictInterface.nError.ERR_NOERROR) { vUI.MsgBoxWithProgramTitle(cUI.NoRes("Kein erster Eintrag!"), cOS.MessageBoxButtons.OK); }
+      if (cEDictInterface.NavigateToFirstEntry() != cEDictInterface.nResult.Success) { vUI.MsgBoxWithProgramTitle(cUI.NoRes("Kein erster Eintrag!"), cOS.MessageBoxButtons.OK); }
       int liN = 0;
       do
       { ++liN;
         string lsEntry = cEDictInterface.GetVOKEntry();
         vUI.MsgBoxWithProgramTitle(gV.Tx(cUI.NoRes("~1. Eintrag in '~2' (~3): ~4"), gV.CultStr(liN), lsTitle, lsFileBase, "\r\n\r\n" + lsEntry), cOS.MessageBoxButtons.OK);
-      } while (cEDictInterface.NavigateToNextEntry() == cEDictInterface.nError.ERR_NOERROR && liN <= 30);
+      } while (cEDictInterface.NavigateToNextEntry() == cEDictInterface.nResult.Success && liN <= 30);
       vUI.MsgBoxWithProgramTitle(gV.CultStr(liN, true), cOS.MessageBoxButtons.OK);
       // Searching
       for (; ; )
-      { string lsKey = gM.OS.InputBox(cUI.NoRes("Suchwort:"), "");
+      { string lsKey = gM.OS.InputBox(cUI.NoRes("Suchwort:"), "", "");
       // Cancel or an empty input ends the search loop.
       if (string.IsNullOrEmpty(lsKey)) { break; }
-      if (cEDictInterface.Search(lsKey, lBookID, 0, cEDictInterface.nCharset.ANSI_CHARSET) != cEDictInterface.nError.ERR_NOERROR)
+      if (cEDictInterface.Search(lsKey, lBookID, 0, cEDictInterface.nCharset.ANSI_CHARSET) != cEDictInterface.nResult.Success)
         vUI.MsgBoxWithProgramTitle(cUI.NoRes("Kein Eintrag gefunden."), cOS.MessageBoxButtons.OK);
       else
       { int liResultCount = cEDictInterface.GetSearchResultCount();

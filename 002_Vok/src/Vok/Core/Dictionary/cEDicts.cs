@@ -146,7 +146,7 @@ namespace Vok.Core.Dictionary
     /// vbOnlyPreciseMatch is false, all results are collected. If nothing is found and
     /// vbApproximationIfNoMatch is set, FindApproximation runs instead.
     /// </summary>
-    internal static cDictSearchResults FindEntry(cEDict vEDict, string vsKey, bool vbOnlyPreciseMatch, bool vbApproximationIfNoMatch, bool vbClearSearchAfterwards = true)
+    internal static cDictSearchResults FindEntry(cEDict vEDict, string vsKey, bool vbOnlyPreciseMatch, bool vbApproximationIfNoMatch = false, bool vbClearSearchAfterwards = true)
     {
     cDictSearchResults lDictSearchResults = new cDictSearchResults();
     if (gV.Confirm()) { return lDictSearchResults; }
@@ -155,7 +155,7 @@ namespace Vok.Core.Dictionary
         gM.UnexpectedCase();
       else if (mCurEDict != vEDict && !Initialize(vEDict)) // Save time.
         gM.UnexpectedCase();
-      else if (cEDictInterface.Search(gV.RemoveTagCont(vsKey, msFULL_TAG_SUP_B, msFULL_TAG_SUP_E), mCurEDict.BookID, 0, cEDictInterface.nCharset.ANSI_CHARSET) != cEDictInterface.nError.ERR_NOERROR)
+      else if (cEDictInterface.Search(gV.RemoveTagCont(vsKey, msFULL_TAG_SUP_B, msFULL_TAG_SUP_E), mCurEDict.BookID, 0, cEDictInterface.nCharset.ANSI_CHARSET) != cEDictInterface.nResult.Success)
         gM.UnexpectedCase();
       else
       { int liResultCount = cEDictInterface.GetSearchResultCount();
@@ -263,7 +263,7 @@ namespace Vok.Core.Dictionary
       }
       else
         lsKey = lsKeyClean.Substring(0, --liKeyLen);
-      if (cEDictInterface.Search(lsKey, mCurEDict.BookID, 1, cEDictInterface.nCharset.ANSI_CHARSET) != cEDictInterface.nError.ERR_NOERROR)
+      if (cEDictInterface.Search(lsKey, mCurEDict.BookID, 1, cEDictInterface.nCharset.ANSI_CHARSET) != cEDictInterface.nResult.Success)
       { gM.UnexpectedCase(); break; }
       int liResultCount = cEDictInterface.GetSearchResultCount();
       if (liResultCount != 0)
@@ -641,7 +641,7 @@ namespace Vok.Core.Dictionary
     internal static string GetNextEntry(cBoxedString vHeader)
     { if (gV.Confirm()) { vHeader.msValue = ""; return ""; }
       try
-      { if (cEDictInterface.NavigateToNextEntry() != cEDictInterface.nError.ERR_NOERROR) { vHeader.msValue = ""; return ""; }
+      { if (cEDictInterface.NavigateToNextEntry() != cEDictInterface.nResult.Success) { vHeader.msValue = ""; return ""; }
       return GetEntry(vHeader);
       }
       catch (Exception e) { gM.ErrorMsgDev(e, "", ""); vHeader.msValue = ""; return ""; }
@@ -650,7 +650,7 @@ namespace Vok.Core.Dictionary
     internal static string GetPreviousEntry(cBoxedString vHeader)
     { if (gV.Confirm()) { vHeader.msValue = ""; return ""; }
       try
-      { if (cEDictInterface.NavigateToPreviousEntry() != cEDictInterface.nError.ERR_NOERROR) { vHeader.msValue = ""; return ""; }
+      { if (cEDictInterface.NavigateToPreviousEntry() != cEDictInterface.nResult.Success) { vHeader.msValue = ""; return ""; }
       return GetEntry(vHeader);
       }
       catch (Exception e) { gM.ErrorMsgDev(e, "", ""); vHeader.msValue = ""; return ""; }

@@ -7,7 +7,6 @@ using Vok.Core.Med;
 using Vok.Core.Online;
 using Vok.Core.Online.Wiki;
 using Vok.Core.Settings;
-using Vok.Core.Train;
 using Vok.Core.UI;
 using Vok.Core.VEntry;
 using Vok.Core.VEntry.Sty;
@@ -1752,7 +1751,7 @@ namespace Vok.Core.Dictionary
 			mSession.mHelp.ShowHint(mSession, false);
 		}
 		
-		public void CreateDestVF(cVF.uFileInfo.cResult vResult)
+		public void CreateDestVF(uFileInfo.cResult vResult)
 		{
 			mActEnter = vResult.mAct;
 			// A newly created file changes the folder content, so the session is told about the
@@ -1773,7 +1772,7 @@ namespace Vok.Core.Dictionary
 			{
 				mActEnter = new cAct(mSession, mSession.mUser, vDestVFItem, true);
 				// A file that fails to open is disposed, and no destination is set.
-				if (mActEnter.meVFOpenError != cAct.nOpenError.OK)
+				if (mActEnter.meVFOpenError != gM.nVFOpenError.None)
 				{
 					mActEnter.Dispose();
 					mActEnter = null;
@@ -1786,7 +1785,7 @@ namespace Vok.Core.Dictionary
 			if (!mActEnter.mVF.HasWriteAccess)
 			{
 				var pResult = mActEnter.mVF.SetWriteAccess(mActEnter.meLocation, mActEnter.Pth, mUI, false);
-				if (pResult != cVoc.nSetWriteAccessResult.OK)
+				if (pResult != gM.nVFOpenError.None)
 				{
 					// The caller's file is never disposed here, only dropped as destination.
 					if (mActEnter != mCall_Act) { mActEnter.Dispose(); }
@@ -2045,9 +2044,9 @@ namespace Vok.Core.Dictionary
 			return new uDictOpt.cShowArgs(mbDictInstalled, vRtfSearch);
 		}
 
-		public cVF.uFileInfo.cShowArgsNewFile WFileInfoShowArgs()
+		public uFileInfo.cShowArgsNewFile WFileInfoShowArgs()
 		{
-			return new cVF.uFileInfo.cShowArgsNewFile(cFile.nLocation.Personal, mDictFolder.Caption, "", "", "");
+			return new uFileInfo.cShowArgsNewFile(cFile.nLocation.Personal, mDictFolder.Caption, "", "", "");
 		}
 	}
 }

@@ -1,6 +1,4 @@
-using Vok.Core.Vocables;
 using Vok.Core.Export;
-using Vok.Core.Media;
 using Vok.Core.VF;
 using Vok.Core.UI;
 

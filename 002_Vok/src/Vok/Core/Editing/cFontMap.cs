@@ -35,7 +35,7 @@ namespace Vok.Core.Editing
                     if (vsaFile != null && vsaFile.Length > 0)
                     {
                         string vsFile = vsaFile[0];
-                        string vsSuffix = gIO.SuffixOfFile(gIO.FileOf(vsFile));
+                        string vsSuffix = gIO.SuffixOfFile(gIO.FileOf(vsFile), false);
                         if (gM.mMedType[1].ContainsSuffix(vsSuffix))
                         { return new cDisplay(vsFile, gM.nMT.Pic, vSession.mUI.Res(4518, "Tastaturbelegung")); }
                         else if (gM.mMedType[3].ContainsSuffix(vsSuffix))

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vok.Core.FileSystem;
 using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.User;
@@ -212,7 +211,7 @@ namespace Vok.Core.Editing
 						case cMediaTypeSource.nType.Folder:
 							msOldPthReal = gIO.PthCombine(mOldSource.msSource, vsOldKey);
 							msOldPthForDisplay = msOldPthReal;
-							if (meMedType == gM.nMT.Audio && gIO.FileHasExtension(vsOldKey, ".mp3"))
+							if (meMedType == gM.nMT.Aud && gIO.FileHasExtension(vsOldKey, ".mp3"))
 							{
 								// The old MP3 is decoded to a fixed temp wav for preview; the
 								// stale temp is killed first so a failed decode cannot show an
@@ -270,7 +269,7 @@ namespace Vok.Core.Editing
 			// are grouped in a folder named by the first four characters.
 			msSuggestFile = gV.SecureLeft(vsMedNameBasis, 4) + gIO.DirSep + vsMedNameBasis + '*';
 			if (mOldSource != null && mOldSource.meSourceType == cMediaTypeSource.nType.Folder && HasOld
-				&& meMedType != gM.nMT.Audio)
+				&& meMedType != gM.nMT.Aud)
 			{
 				// Non-audio files in a folder keep the old extension; audio gets its extension
 				// later from the imported file.
@@ -586,7 +585,7 @@ namespace Vok.Core.Editing
 
 			// Only audio is decoded and normalized for display; the external path kept for import
 			// is still the original file.
-			if (meMedType == gM.nMT.Audio)
+			if (meMedType == gM.nMT.Aud)
 			{
 				// if some encoded file, use a normal wav for the display - a bit critical for files > 300 MB!
 				if (gIO.FileHasExtension(vsExternalPth, ".mp3"))

@@ -185,7 +185,7 @@ namespace Vok.Core.Editing {
         // Search execution:
 
 
-        internal Vok.Core.VP.cVPComposeFormat ComposeFormat(Vok.Core.VEntry.Sty.cStys vStys, Editing.cUI vUI) {
+        internal Vok.Core.VP.cVPComposeFormat ComposeFormat(Vok.Core.VEntry.Sty.cStys vStys, cUI vUI) {
             var vCF = new Vok.Core.VP.cVPComposeFormat();
             vCF.Clear();
 
@@ -553,7 +553,7 @@ namespace Vok.Core.Editing {
         /// The first item is the heading, and the items that follow are in the same order as the
         /// cases of CboSpecialCharValue.
         /// </summary>
-        public static string[] CboSpecialCharItems(Editing.cUI vUI) {
+        public static string[] CboSpecialCharItems(cUI vUI) {
 
             // 701=(Platzhalter und Sonstiges:#Absatzmarke / Zeilenvorschub
             const string sX = "(Platzhalter und Sonstiges:)#Absatzmarke / Zeilenvorschub#Tabstoppzeichen / Tabulator#Beliebiges Zeichen#Beliebige Ziffer#Beliebiger Buchstabe#Geschütztes Leerzeichen#Caret-Zeichen{{-}}";

@@ -925,7 +925,7 @@ namespace Vok.Core.Editing
                         else
                         {
                             cVAddType oasty = oxas.ParentAddType;
-                            if (oasty.Type == cVAddType.nType.Single)
+                            if (oasty.Type == gM.torbeBex.Giv)
                             {
                                 mUI.MsgBoxWithProgramTitle(
                                     mUI.Res(709, "Es ist nicht möglich, mehrere Texte vorzugeben!"),
@@ -2586,8 +2586,8 @@ namespace Vok.Core.Editing
             for (int ielem = 1; ielem <= 2; ielem++)
             {
                 var ecs = ielem == 1
-                    ? cMedia.nCheckFor.cEverythingButSigns
-                    : cMedia.nCheckFor.cMediaOrActiveInfoOrActivePhrase;
+                    ? cMedia.nCheckFor.Text
+                    : cMedia.nCheckFor.Symbol;
 
                 switch (cMedia.PlayMediaOrInfo(mSession, mAct, mVF,
                     mVPs[vjPart], vjPart + 1,
@@ -2632,7 +2632,7 @@ namespace Vok.Core.Editing
                 false, false,
                 false,
                 true,
-                1f, ovdq.BackColor);
+                1f, ovdq.BackColor, null, -1);
             ovdq.Paint(oargs);
         }
 

@@ -5,7 +5,6 @@ using Vok;
 using Vok.Core;
 using Vok.Core.VEntry;
 using Vok.Core.VF;
-using Vok.Core.VF.Import;
 using Vok.Core.Settings;
 using Vok.Core.UI;
 

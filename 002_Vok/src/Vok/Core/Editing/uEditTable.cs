@@ -2,14 +2,11 @@ using System;
 using Vok;
 using Vok.Core;
 using Vok.Core.VEntry;
-using Vok.Core.VEntry.Conv;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
-using Vok.Core.VF.Import;
 using Vok.Core.Settings;
 using Vok.Core.Training;
 using Vok.Core.UI;
-using Vok.Core.VD;
 using Vok.Core.VP;
 
 namespace Vok.Core.Editing

@@ -3,15 +3,11 @@ using System.IO;
 using Vok;
 using Vok.Core;
 using Vok.Core.VEntry;
-using Vok.Core.Addons;
-using Vok.Core.VD;
 using Vok.Core.VF;
-using Vok.Core.VF.Import;
 using Vok.Core.Settings;
 using Vok.Core.Frame;
 using Vok.Core.UI;
 using Vok.Core.Training;
-using Vok.Core.UIOld;
 
 namespace Vok.Core.Editing
 {

@@ -4,10 +4,8 @@ using Vok;
 using Vok.Core;
 using Vok.Core.VEntry;
 using Vok.Core.VF;
-using Vok.Core.VF.Import;
 using Vok.Core.Settings;
 using Vok.Core.UI;
-using Vok.Core.UIOld;
 
 namespace Vok.Core.Editing
 {

@@ -1,6 +1,5 @@
 using Vok.Core.UI;
 using Vok.Core.VF;
-using Vok.Core.Vocables;
 
 namespace Vok.Core.Export
 {

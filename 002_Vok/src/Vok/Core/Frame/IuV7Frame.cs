@@ -1,14 +1,10 @@
 using Vok.Core.Access;
 using Vok.Core.Export;
 using Vok.Core.Frame;
-using Vok.Core.Media;
-using Vok.Core.Model;
 using Vok.Core.Online;
 using Vok.Core.Tutorial;
 using Vok.Core.UI;
 using Vok.Core.VF;
-using Vok.Core.Vocables;
-using Vok.Core.XML;
 
 namespace Vok.Core.Frame
 {

@@ -2,12 +2,9 @@ using Vok.Core.Settings;
 using Vok.Core.Access;
 using Vok.Core.Export;
 using Vok.Core.Frame;
-using Vok.Core.Media;
-using Vok.Core.Model;
 using Vok.Core.Online;
 using Vok.Core.UI;
 using Vok.Core.VF;
-using Vok.Core.Vocables;
 
 namespace Vok.Core.Frame
 {

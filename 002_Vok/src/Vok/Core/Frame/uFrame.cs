@@ -1,8 +1,5 @@
 using System;
-using SC.Util;
-using SC.Util.Image;
 using Vok.Core.Lang;
-using Vok.Core.Med.Hardware;
 using Vok.Core.Med.Play;
 using Vok.Core.Training;
 using Vok.Core.UI;

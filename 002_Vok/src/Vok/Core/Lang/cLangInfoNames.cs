@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Vok.Core.Config;
 
 namespace Vok.Core.Lang {
   // ======================================== cLangInfoNames

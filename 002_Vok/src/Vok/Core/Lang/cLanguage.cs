@@ -1,4 +1,3 @@
-using Vok.Core.cls;
 
 
 

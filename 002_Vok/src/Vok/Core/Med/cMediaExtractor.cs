@@ -1,5 +1,4 @@
 using System.Text;
-using Vok.Core.Platf;
 
 namespace Vok.Core.Med
 {

@@ -1,9 +1,5 @@
-using cOS = Vok.Core.OS.cOS;
-using cCoreOS = Vok.Core.OS.cCoreOS;
 using Vok.Core.Lang;
-using static Vok.Core.Path.cCorePathOS;
 using pb = System.Drawing;
-using uMediaSelect =  Vok.erww.uMediaSelect;
 using System;
 using System.Collections.Generic;
 
@@ -308,7 +304,7 @@ namespace Vok.Core.Med
 			// media type, so it can offer or mark the "set as default" choice.
 			bool vbMarkDestForNew = mSources != null && mSources.SourcesOfType(veMT).DestForNewFiles != null;
 			Vok.Core.Lang.cIsoLang xCurIsoLang = mdelGetCurIsoLang.Invoke();
-			return mdelShowMediaSelect.Invoke(new Vok.erww.uMediaSelect.cShowArgs(veMT, xCurIsoLang, mbAllowInstalledMedColls, mbOnlyUserGeneratedMedColls, vbMarkDestForNew));
+			return mdelShowMediaSelect.Invoke(new uMediaSelect.cShowArgs(veMT, xCurIsoLang, mbAllowInstalledMedColls, mbOnlyUserGeneratedMedColls, vbMarkDestForNew));
 		}
 		protected void CmdAddColl_Click()
 		{

@@ -204,7 +204,7 @@ namespace Vok.Core.Online
             }
             catch (Exception ex)
             {
-                gM.ErrorMsgDev(ex, path: vsPth);
+                gM.ErrorMsgDev(ex, vsPth: vsPth);
             }
             finally
             {

@@ -59,7 +59,7 @@ namespace Vok.Core.Online
         internal void StartDataPack(cUI vUI, string vsDataPackPth, long vlDataPackSize, int viNFile)
         {
             miIDataPack += 1;
-            msCurDataPackCaption = gIO.NoExtension(gIO.FileOf(vsDataPackPth), gIO.SuffixOfFile(vsDataPackPth));
+            msCurDataPackCaption = gIO.NoExtension(gIO.FileOf(vsDataPackPth), gIO.SuffixOfFile(vsDataPackPth, true));
             mlCurDataPackSize = vlDataPackSize;
             mlCurDataPackSizeDone = 0;
 

@@ -29,7 +29,7 @@ namespace Vok.Core.Online
             // reporting.
             if (string.IsNullOrEmpty(vsFolder))
             {
-                _ = gM.UnexpectedCase("");
+                gM.UnexpectedCase("");
                 vsFolder = " ";
             }
 

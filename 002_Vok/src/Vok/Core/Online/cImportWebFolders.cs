@@ -134,7 +134,7 @@ namespace Vok.Core.Online
             {
                 // Any error while building the default is only reported; the list is then built
                 // from the selection as it was given.
-                _ = gM.ErrorMsgDev(ex, "", "");
+                gM.ErrorMsgDev(ex, "", "");
             }
 
             vckl = new(mFolders.Count);
@@ -221,7 +221,7 @@ namespace Vok.Core.Online
             }
 
             // The result is again enclosed in separators, the format ToCheckedList searches in.
-            return new(msSELECTION_SEP + lsaActive.ToText(msSELECTION_SEP) + msSELECTION_SEP, lTopItem);
+            return new(msSELECTION_SEP + lsaActive.ToText(msSELECTION_SEP, false) + msSELECTION_SEP, lTopItem);
         }
 
         internal static cSortedStringArray ActiveFolders(cCheckedList<cImportWebFolder> vCheckedList)

@@ -4,14 +4,8 @@ using System.Text;
 using Vok.Core;
 using Vok.Core.User;
 using Vok.Core.Lang;
-using Vok.Core.Constants;
 using Vok.Core.VF;
-using Vok.Core.SettingsApp.Kern.DataWin;
-using Vok.Core.SettingsApp.KernDialog;
 using Vok.Core.User;
-using Vok.Core.SettingsApp;
-using Vok.Core.Extern;
-using Vok.Core.Constants;
 
 namespace Vok.Core.Online
 {
@@ -331,7 +325,7 @@ namespace Vok.Core.Online
 				sb.Append(gV.Tx(vUI.Res(5838, "Von ~1"), msAuthor) + "\r\n");
 			}
 			// Shows mtDateChanged, not mtDateCreated, under the "created on" label.
-			sb.Append(gV.Tx(vUI.Res(5839, "Erstellt am ~1"), gV.CultStr(mtDateChanged, bShortDate: false)) + "\r\n");
+			sb.Append(gV.Tx(vUI.Res(5839, "Erstellt am ~1"), gV.CultStr(mtDateChanged, false)) + "\r\n");
 			if (gV.StrHasContent(msReferences)) {
 				if (gV.StrBeginsWithT(msReferences, "(c)") || gV.StrBeginsWithB(msReferences, "©")) {
 					sb.Append(msReferences + "\r\n");
@@ -342,7 +336,7 @@ namespace Vok.Core.Online
 			sb.Append("\r\n");
 
 			// Downloads per month are rounded to whole numbers, for example 2.6 is shown as 3.
-			if (mfDpM > 0 ) sb.Append(gV.Tx(vUI.Res(5843, "Downloads pro Monat: ~1"), gV.CultStr(mfDpM, iDecs: 0)) + "\r\n");
+			if (mfDpM > 0 ) sb.Append(gV.Tx(vUI.Res(5843, "Downloads pro Monat: ~1"), gV.CultStr(mfDpM, 0, false)) + "\r\n");
 			if (mlSizeCompr > 0 ) sb.Append(gV.Tx(vUI.Res(5844, "Dateigröße: ~1"), gV.CultFileLength(mlSizeCompr, vUI: vUI)) + "\r\n");
 			if (vbIncludeSource) {
 				if (mWikiRef!=null) {

@@ -178,7 +178,7 @@ namespace Vok.Core.Online {
         }
         bool RetVal = false;
         switch (gM.mAccess.Publisher) {
-          case gM.nPublisher.WELRONOR:
+          case gM.nPublisher.LKG:
             switch (this.meAudience) {
               case nAudience.All:
               case nAudience.WELRONOR:
@@ -191,7 +191,7 @@ namespace Vok.Core.Online {
                 break;
             }
             break;
-          case gM.nPublisher.FenraRel:
+          case gM.nPublisher.BrVR:
           case gM.nPublisher.VR:
             switch (this.meAudience) {
               case nAudience.All:

@@ -13,13 +13,11 @@ namespace Vok.Core.Online {
   using Vok.Core.Access;
   
   
-  using Vok.Core.Storage;
   
   
   using Vok.Core.UI;
   
   
-  using Vok.Logic;
   
   internal class cUpdateInfos {
     

@@ -301,8 +301,8 @@ namespace Vok.Core.Online
 			var sb = new System.Text.StringBuilder();
 			sb.AppendLine( "" );
 			sb.AppendLine( new string('-', 64) );
-			sb.AppendLine( gV.Tx( cUI.NoRes("Download-Shop '~1' vom ~2"), msInternalName, gV.CultStr( mtDateCreated ) ) );
-			sb.AppendLine( gV.Tx( cUI.NoRes( "Letzte Änderung: ~1" ), gV.CultStr(mtDateChanged) ) );
+			sb.AppendLine( gV.Tx( cUI.NoRes("Download-Shop '~1' vom ~2"), msInternalName, gV.CultStr( mtDateCreated, false ) ) );
+			sb.AppendLine( gV.Tx( cUI.NoRes( "Letzte Änderung: ~1" ), gV.CultStr(mtDateChanged, false) ) );
 			sb.AppendLine( gV.Tx( cUI.NoRes("Angezeigter Shop-Name: ~1"), msShopName ) );
 			foreach ( cUrlConfigLink aLink in mLinks )  sb.Append( aLink.DevInfo( vUI ) );
 			return sb.ToString();

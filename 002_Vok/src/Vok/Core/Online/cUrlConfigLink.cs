@@ -320,7 +320,7 @@ namespace Vok.Core.Online
 			}
 			
 			// Redirect pages are opened for all publishers; the assertion only reports others.
-			gM.AssertTrue( gM.mAccess.Publisher == gM.nPublisher.WELRONOR );
+			gM.AssertTrue( gM.mAccess.Publisher == gM.nPublisher.LKG );
 			cUrl.Show( cUrl.RedirectPage( msRedirectPageBase, gM.nVersion.V6 ) );
 		}
 

@@ -109,7 +109,7 @@ namespace Vok.Core.Online
 		{
 			var sb = new System.Text.StringBuilder();
 			sb.AppendLine( new string( '=', 64 ) );
-			sb.AppendLine( gV.Tx( cUI.NoRes("Download-Shop-Links vom ~1"), gV.CultStr(System.DateTime.Now) ).ToUpper() );
+			sb.AppendLine( gV.Tx( cUI.NoRes("Download-Shop-Links vom ~1"), gV.CultStr(System.DateTime.Now, false) ).ToUpper() );
 			sb.AppendLine( gV.Tx( cUI.NoRes("~1 Download-Shops:"), gV.CultStr(mConfigs.Count) ) );
 			foreach ( cUrlConfig aConfig in mConfigs )  sb.Append( aConfig.DevInfo( vUI ) );
 			sb.AppendLine();

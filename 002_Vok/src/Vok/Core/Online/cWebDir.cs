@@ -223,7 +223,7 @@ namespace Vok.Core.Online
 		{
 			switch ( gM.mAccess.Publisher )
 			{
-			case gM.nPublisher.WELRONOR:
+			case gM.nPublisher.LKG:
 				if ( (veAudience == nAudience.WELRONOR) || (veAudience == nAudience.WELRONORAndTheo) )  return true;
 				return false;
 

@@ -1,7 +1,5 @@
 using System;
-using Vok.Api;
 using Vok.Core;
-using Vok.Core.SettingsApp.KernDialog;
 using Vok.Core.User;
 
 namespace Vok.Core.Online

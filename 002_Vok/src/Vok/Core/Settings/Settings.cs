@@ -1,11 +1,8 @@
 using System;
 using Vok.Core;
 using Vok.Core.Access;
-using Vok.Core.Drawings;
-using Vok.Core.Drawings.Shapes;
 using Vok.Core.Med;
 using Vok.Core.Med.Wav;
-using Vok.Core.Text;
 using Vok.Core.VF;
 namespace Vok.Core.Settings
 {

@@ -1,5 +1,4 @@
-using Vok.Core.Portable;
-using gV = Vok.Core.Portable.csBaseToPort;
+using gV = Vok.Core.gV;
 
 namespace Vok.Core.Settings {
 /// <summary>

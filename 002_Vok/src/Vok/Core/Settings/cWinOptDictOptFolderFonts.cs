@@ -1,13 +1,11 @@
 #pragma warning disable 108
 
-using gV = Vok.Core.Portable.csBaseToPort;
-using gM = Vok.Core.cBase;
+using gV = Vok.Core.gV;
+using gM = Vok.Core.gM;
 using System;
-using gPortErr = Vok.Core.PortabilityTemp.cInputOutput;
 #pragma warning restore 108
 
 using Vok.Core.Info;
-using Vok.Core.PortabilityTemp;
 using Vok.Core.VF;
 
 namespace Vok.Core.Settings  {

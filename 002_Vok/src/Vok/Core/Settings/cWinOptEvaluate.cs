@@ -1,7 +1,6 @@
 using System;
 using Vok.Core.Med;
-using Vok.Core.Portable;
-using gM = Vok.Core.cBase;
+using gM = Vok.Core.gM;
 
 																								namespace Vok.Core.Settings {
 																								/// <summary>

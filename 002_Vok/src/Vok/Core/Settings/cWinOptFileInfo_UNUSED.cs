@@ -1,8 +1,5 @@
-using Vok.Core.Constants;
 using Vok.Core.Info;
 using Vok.Core.Med;
-using Vok.Core.Portable;
-using Vok.Core.Stat;
 using Vok.Core.VF;
 
 namespace Vok.Core.Settings {

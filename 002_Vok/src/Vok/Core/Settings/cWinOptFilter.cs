@@ -1,5 +1,3 @@
-using Vok.Core.Portability;
-using Vok.Core.Portable;
 using Vok.Core.VF;
 
 namespace Vok.Core.Settings {

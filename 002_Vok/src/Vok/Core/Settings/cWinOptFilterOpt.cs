@@ -1,6 +1,4 @@
-using gV = Vok.Core.Portable.csBaseToPort;
-using Vok.Core.PortabilityTemp;
-using Vok.Core.Stat;
+using gV = Vok.Core.gV;
 using Vok.Core.VF;
 
 namespace Vok.Core.Settings  {

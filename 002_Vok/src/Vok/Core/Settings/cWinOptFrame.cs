@@ -1,4 +1,4 @@
-using gM = Vok.Core.cBase;
+using gM = Vok.Core.gM;
 
 namespace Vok.Core.Settings {
 /// <summary>

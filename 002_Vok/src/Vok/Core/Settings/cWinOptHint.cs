@@ -1,6 +1,5 @@
-																								using gV = Vok.Core.Portable.csBaseToPort;
+																								using gV = Vok.Core.gV;
 using Vok.Core.Info;
-using Vok.Core.Portable;
 
 																								namespace Vok.Core.Settings  {
 

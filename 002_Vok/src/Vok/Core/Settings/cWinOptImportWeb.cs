@@ -1,7 +1,5 @@
 using System;
-using gV = Vok.Core.Portable.csBaseToPort;
-using Vok.Core.Portable;
-using Vok.Core.Submit;
+using gV = Vok.Core.gV;
 
 namespace Vok.Core.Settings {
 

@@ -1,7 +1,6 @@
-using gV = Vok.Core.Portable.csBaseToPort;
-using gM = Vok.Core.cBase;
+using gV = Vok.Core.gV;
+using gM = Vok.Core.gM;
 using System;
-using gPortErr = Vok.Core.PortabilityTemp.cInputOutput;
 using System.Text;
 
 																								namespace Vok.Core.Settings {

@@ -1,5 +1,4 @@
 using Vok.Core.Info;
-using Vok.Core.Stat;
 
 namespace Vok.Core.Settings
 {

@@ -1,6 +1,5 @@
 using System;
-using Vok.Core.Audio;
-using gM = Vok.Core.cBase;
+using gM = Vok.Core.gM;
 
 																								namespace Vok.Core.Settings  {
 

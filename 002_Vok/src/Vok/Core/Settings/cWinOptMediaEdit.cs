@@ -1,4 +1,3 @@
-using Vok.Core.Portability;
 
 																								namespace Vok.Core.Settings  {
 

@@ -1,8 +1,6 @@
 using System;
-using gV = Vok.Core.Portable.csBaseToPort;
+using gV = Vok.Core.gV;
 using Vok.Core.Med.Wav;
-using Vok.Core.PortabilityTemp;
-using Vok.Core.Portable;
 
 																								namespace Vok.Core.Settings  {
 

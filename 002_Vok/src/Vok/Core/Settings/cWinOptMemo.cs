@@ -1,6 +1,3 @@
-using Vok.Core.Constants;
-using Vok.Core.Languages;
-using Vok.Core.Portable;
 
 																								namespace Vok.Core.Settings  {
 

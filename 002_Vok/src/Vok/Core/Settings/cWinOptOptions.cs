@@ -1,6 +1,4 @@
-using gV = Vok.Core.Portable.csBaseToPort;
-using Vok.Core.PortabilityTemp;
-using Vok.Core.Portable;
+using gV = Vok.Core.gV;
 
 																								namespace Vok.Core.Settings {
 

@@ -1,4 +1,3 @@
-using Vok.Core.Portable;
 
 																								namespace Vok.Core.Settings  {
 

@@ -1,9 +1,9 @@
 using Vok.Core.Lang;
 using Vok.Core.VF;
-using gIO = Vok.Core.Tools.cIO;
-using gM = Vok.Core.Tools.cMisc;
+using gIO = Vok.Core.gIO;
+using gM = Vok.Core.gM;
 using gStream = System.IO.Stream;
-using gVersion = Vok.Core.Tools.cMisc.nVersion;
+using gVersion = Vok.Core.gM.nVersion;
 
 namespace Vok.Core.Tools
 {

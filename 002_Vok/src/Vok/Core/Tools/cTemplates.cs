@@ -1,7 +1,7 @@
 using Vok.Core.Upgrade;
-using gIO = Vok.Core.Tools.cIO;
-using gM = Vok.Core.Tools.cMisc;
-using gVersion = Vok.Core.Tools.cMisc.nVersion;
+using gIO = Vok.Core.gIO;
+using gM = Vok.Core.gM;
+using gVersion = Vok.Core.gM.nVersion;
 
 namespace Vok.Core.Tools
 {

@@ -3,11 +3,9 @@ using Vok.Core.VF;
 using Vok.Core.User;
 using Vok.Core.VEntry;
 using Vok.Core.VEntry.Sty;
-using Vok.Core.Err;
 using Vok.Core.Med;
 using Vok.Core.Export;
 using Vok.Core.Export.MedColl;
-using Vok.Core.Vocsy;
 using System.Text;
 using System.Xml.XPath;
 

@@ -1,5 +1,4 @@
 namespace Vok.Core.Tools {
-	using Vok.Core.Files;
 
 public class uZConfig {
 	cUI mUI;

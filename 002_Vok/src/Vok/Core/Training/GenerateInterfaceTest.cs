@@ -1,5 +1,4 @@
 using System;
-using Vok.Basic;
 using System.Drawing;
 using Vok.Core.Med.Play;
 namespace Vok.Core.Training

@@ -1,14 +1,11 @@
 using System.Drawing;
 using Vok.Core.Editing;
-using Vok.Core.Media;
 using Vok.Core.Access;
 using Vok.Core.Training.Hapi;
 using Vok.Core.Frame;
-using Vok.Core.Model;
 using Vok.Core.Training;
 using Vok.Core.UI;
 using Vok.Core.VF;
-using Vok.Core.Vocables;
 
 namespace Vok.Core.Training
 {

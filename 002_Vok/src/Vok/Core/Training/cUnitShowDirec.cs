@@ -26,7 +26,7 @@ namespace Vok.Core.Training
             short vhTrainCont, cUnitDirec.nType veOldType,
             string vsLang1Capt, string vsLang2Capt, cUI vUI)
         {
-            if (veCont == gM.nAbfCont.Enter)
+            if (veCont == gM.nAbfCont.Translation)
             {
                 if (viIBlock == 0)
                 { msBlockCapt = vUI.Res(3969, "V+n{{keywords}}") + ":"; }
@@ -64,7 +64,7 @@ namespace Vok.Core.Training
                         case gM.nTT.Type:
                             break;
                         default:
-                            if (veCont == gM.nAbfCont.Enter)
+                            if (veCont == gM.nAbfCont.Translation)
                             {
                                 mbDirecPoss[(int)cUnitDirec.nType.L1_And_L2] = true;
                                 break;
@@ -84,7 +84,7 @@ namespace Vok.Core.Training
 
             // Memo with Enter content never shows the direction choice, even if directions are
             // possible and the block is visible.
-            if (veTrainType == gM.nTT.Memo && veCont == gM.nAbfCont.Enter)
+            if (veTrainType == gM.nTT.Memo && veCont == gM.nAbfCont.Translation)
             {
                 mbDirecVis = false;
             }

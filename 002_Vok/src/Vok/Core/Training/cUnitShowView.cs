@@ -64,7 +64,7 @@ namespace Vok.Core.Training
             // other content names keywords and sentences.
             if (veTrainType == gM.nTT.Type)
             {
-                if (veCont == gM.nAbfCont.Enter)
+                if (veCont == gM.nAbfCont.Translation)
                 {
                     SetShowFormsText(vUI.Res(3973, "Formen mittippen"), vUI.Res(3974, "Lücken mittippen"));
                 }
@@ -73,7 +73,7 @@ namespace Vok.Core.Training
                     SetShowFormsText(vUI.Res(3975, "V+n{{keywords}} mittippen"), vUI.Res(3976, "Beispielsätze mittippen"));
                 }
             }
-            else if (veCont == gM.nAbfCont.Enter)
+            else if (veCont == gM.nAbfCont.Translation)
             {
                 SetShowFormsText(vUI.Res(3977, "Formen"), vUI.Res(3978, "Lückentexte"));
             }
@@ -82,7 +82,7 @@ namespace Vok.Core.Training
                 SetShowFormsText(vUI.Res(3979, "V+n{{keywords}}"), vUI.Res(3980, "Beispielsätze"));
             }
 
-            if (veCont == gM.nAbfCont.Enter)
+            if (veCont == gM.nAbfCont.Translation)
             {
                 mBlock[0].mbChkShowFormsVis = vDataTypes.mbHasWrdF || vDataTypes.mbHasWrdGap;
                 mBlock[1].mbChkShowFormsVis = vDataTypes.mbHasPhrF || vDataTypes.mbHasPhrGap;
@@ -153,7 +153,7 @@ namespace Vok.Core.Training
                 vUI.Res(3981, "die erste {{V+=keyword}}"),
                 vUI.Res(3982, "die ersten {{X V+n=keywords}}"),
                 vOptEach.mhLimit[0]);
-            if (veCont == gM.nAbfCont.Enter)
+            if (veCont == gM.nAbfCont.Translation)
             {
                 mBlock[1].msChkLimitFirstText = gV.SingOrPl(
                     vUI.Res(3983, "den ersten {{Satz}}"),

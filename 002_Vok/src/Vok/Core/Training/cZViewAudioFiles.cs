@@ -1,6 +1,5 @@
 using System;
 using Vok.Core;
-using Vok.Core.Abf;
 using Vok.Core.Med.Play;
 using Vok.Core.VEntry;
 using Vok.Core.VF;

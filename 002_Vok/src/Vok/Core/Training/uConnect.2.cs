@@ -1,13 +1,10 @@
 using Vok.Core.Editing;
-using Vok.Core.Media;
 using Vok.Core.Access;
 using Vok.Core.Training.Hapi;
-using Vok.Core.Vocables;
 using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.Core.Export;
 using Vok.Core.Frame;
-using Vok.Core.Model;
 using Vok.Core.Training;
 using Vok.Core.VP;
 using Vok.Core.Med.Play;

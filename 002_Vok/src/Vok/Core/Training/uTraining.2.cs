@@ -1,9 +1,8 @@
 namespace Vok.Core.Training {
     using System;
     using Vok.Core.Frame;
-    using Vok.Core.Gui;
     using Vok.Core.Med.Play;
-    using cOS = Vok.Core.Support.cOS;
+    using cOS = Vok.Core.cOS;
     public partial class uTraining : IuFrameChildTrainOrEdit, IuFrameChild {
         private void AskNextVoc2() {
             try {

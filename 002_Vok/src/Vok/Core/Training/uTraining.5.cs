@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 
 using Vok.Core.Frame;
 using Vok.Core;
-using Vok.Core.CollectionBase;
 using Vok.Core.Dictionary;
 using Vok.Core.Info;
 using Vok.Core.UI;
@@ -17,7 +16,6 @@ using Vok.Core.Med.Wav;
 using Vok.Core.Training.Sys;
 using Vok.Core.Training.BreakOut;
 using Vok.Core.Training.Hapi;
-using Vok.Core.Hapi;
 
 
 namespace Vok.Core.Training
@@ -50,12 +48,12 @@ public partial class uTraining : IuFrameChildTrainOrEdit
 	//Superlearning:
 	public void SuperEnableCmd(bool vbFromAskNextVoc)
 	{
-		mControlBlock.Button(cControlBlock.nButton.SuperRight).State = mhSuperFate == 1 ? cButton.nState.Activated : cButton.nState.Enabled;
-		mControlBlock.Button(cControlBlock.nButton.SuperWrong).State = mhSuperFate == -1 ? cButton.nState.Activated : cButton.nState.Enabled;
-		mControlBlock.Button(cControlBlock.nButton.SuperLearned).State = mhSuperFate == 2 ? cButton.nState.Activated : cButton.nState.Enabled;
+		mControlBlock.Button(cControlBlock.nButton.SuperRight).State = mhSuperFate == 1 ? cImageButtonUI.nState.Activated : cImageButtonUI.nState.Enabled;
+		mControlBlock.Button(cControlBlock.nButton.SuperWrong).State = mhSuperFate == -1 ? cImageButtonUI.nState.Activated : cImageButtonUI.nState.Enabled;
+		mControlBlock.Button(cControlBlock.nButton.SuperLearned).State = mhSuperFate == 2 ? cImageButtonUI.nState.Activated : cImageButtonUI.nState.Enabled;
 		// While Superlearning runs, and whenever a new question was just asked, the button stays a
 		// normal pause button. Only a stopped timer shows it pressed, labeled Resume.
-		mControlBlock.Button(cControlBlock.nButton.SuperPauseResume).State = mW.TmrSuperEnabled || vbFromAskNextVoc ? cButton.nState.Enabled : cButton.nState.Activated;
+		mControlBlock.Button(cControlBlock.nButton.SuperPauseResume).State = mW.TmrSuperEnabled || vbFromAskNextVoc ? cImageButtonUI.nState.Enabled : cImageButtonUI.nState.Activated;
 		mControlBlock.Button(cControlBlock.nButton.SuperPauseResume).Text = mW.TmrSuperEnabled || vbFromAskNextVoc ? mUI.Res(3549, "{{Superlearning-Ablauf}} Anhalten") : mUI.Res(3550, "{{Superlearning-Ablauf}} Fortsetzen");
 	}
 
@@ -99,7 +97,6 @@ public partial class uTraining : IuFrameChildTrainOrEdit
 	}
 
 
-	private bool mbRtfInputVisible;
 
 	#endregion member
 

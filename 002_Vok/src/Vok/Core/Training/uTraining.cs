@@ -3,7 +3,6 @@
 
 using System;
 using System.Drawing;
-using Vok.Core.Properties;
 
 using Vok.Core.Dictionary;
 using Vok.Core.Frame;
@@ -17,7 +16,6 @@ using Vok.Core.VP;
 
 using Vok.Core.Med.Wav;
 using Vok.Core.Training.BreakOut;
-using Vok.Core.Training.Unit;
 using Vok.Core.Training.Sys;
 
 

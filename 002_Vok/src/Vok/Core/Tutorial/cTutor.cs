@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Vok.Core;
-using Vok.Core.Dlg;
 using Vok.Core.Settings;
 using Vok.Core.Tools;
 using Vok.Core.Upgrade;

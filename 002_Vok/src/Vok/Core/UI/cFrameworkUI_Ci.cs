@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Vok.Core.Vocs;
 using Vok.Core;
 
 namespace Vok.Core.UI {

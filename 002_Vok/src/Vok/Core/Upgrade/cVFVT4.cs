@@ -549,19 +549,19 @@ namespace Vok.Core.Upgrade
                         vVFDest.mUseMediaColls[1, i] = new cIsoLang(GetProp("UseMediaCollsPic_" + gV.DataStr(i)));
                         vVFDest.mUseMediaColls[2, i] = new cIsoLang(GetProp("UseMediaCollsVid_" + gV.DataStr(i)));
                         vVFDest.mUseMediaColls[3, i] = new cIsoLang(GetProp("UseMediaCollsTxt_" + gV.DataStr(i)));
-                        vVFDest.mUseMediaColls[gM.nMT.Pho.Int(), i] = new cIsoLang(GetProp("UseMediaCollsPho_" + gV.DataStr(i)));
+                        vVFDest.mUseMediaColls[(int)gM.nMT.Pho, i] = new cIsoLang(GetProp("UseMediaCollsPho_" + gV.DataStr(i)));
                     }
                     else
                     {
                         if (iFileVersion < 30906)
                         {
                             vVFDest.mUseMediaColls[0, i] = cIsoLang.FromMediaCollLang_OLD((cIsoLang.nMediaCollLang_OLD)gV.DataInt(GetProp("UseInstalledAud_" + gV.DataStr(i)), 0));
-                            vVFDest.mUseMediaColls[gM.nMT.Pho.Int(), i] = cIsoLang.FromMediaCollLang_OLD((cIsoLang.nMediaCollLang_OLD)gV.DataInt(GetProp("UseInstalledPho_" + gV.DataStr(i)), 0));
+                            vVFDest.mUseMediaColls[(int)gM.nMT.Pho, i] = cIsoLang.FromMediaCollLang_OLD((cIsoLang.nMediaCollLang_OLD)gV.DataInt(GetProp("UseInstalledPho_" + gV.DataStr(i)), 0));
                         }
                         else
                         {
                             vVFDest.mUseMediaColls[0, i] = new cIsoLang(GetProp("UseInstalledAud_" + gV.DataStr(i)));
-                            vVFDest.mUseMediaColls[gM.nMT.Pho.Int(), i] = new cIsoLang(GetProp("UseInstalledPho_" + gV.DataStr(i)));
+                            vVFDest.mUseMediaColls[(int)gM.nMT.Pho, i] = new cIsoLang(GetProp("UseInstalledPho_" + gV.DataStr(i)));
                         }
                         // Media types without their own old setting take the audio value. Audio
                         // falls back to the entry language when nothing was stored. The obsolete
@@ -754,7 +754,7 @@ namespace Vok.Core.Upgrade
                         {
                             foreach (cMediaTypeSource s in cSrcs.mSources)
                             {
-                                if (s.meSourceType == cMediaTypeSource.nSourceType.Dir)
+                                if (s.meSourceType == cMediaTypeSource.nType.Folder)
                                 {
                                     if (s.mbIsDynamic == false)
                                     {

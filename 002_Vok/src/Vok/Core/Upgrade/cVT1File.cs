@@ -1,5 +1,4 @@
 using Vok.Core;
-using Vok.Core.OS;
 
 namespace Vok.Core.Upgrade {
 	/// <summary>

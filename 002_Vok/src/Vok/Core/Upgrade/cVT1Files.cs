@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Vok.Core;
-using Vok.Core.OS;
 
 namespace Vok.Core.Upgrade {
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using Vok.Core;
-using Vok.Core.OS;
 using Vok.Core.Lang;
 
 namespace Vok.Core.Upgrade {

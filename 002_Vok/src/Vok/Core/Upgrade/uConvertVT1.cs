@@ -97,7 +97,7 @@ namespace Vok.Core.Upgrade
             {
                 mSession.mUser.miSession = mSession.mUser.miSession + hT;
                 // Each converted unit is credited as 80 points, e.g. 5 units add 400.
-                mSession.mUser.AddToStat(tT, tT_Correct, tT_Fault, 80 * tT_UnitCount, tT_Sec);
+                mSession.mUser.AddToStat(tT, tT_Correct, tT_Fault, 80 * tT_UnitCount, tT_Sec, true, false, false, false, false, gM.nTT.None);
             }
 
             int eT, eT_Abf;
@@ -642,7 +642,7 @@ namespace Vok.Core.Upgrade
                 vProgress.Value = 0;
                 vProgress.PicVisible = true;
 
-                cFile.nLocation eNewLocation = vOpt.mbPrivate ? cFile.nLocation.Private : cFile.nLocation.Personal;
+                cFile.nLocation eNewLocation = vOpt.mbPrivate ? cFile.nLocation.Personal : cFile.nLocation.Common;
                 gM.nVFOpenError nErrorOfVF = ConvertVoc(msConvertDiry, sFile_Orig, eNewLocation, mSession.mUser, sFile_Orig, vOpt.mbPrivate, vOpt, vProgress);
 
                 if (vdelUncheckItem != null)

@@ -220,7 +220,7 @@ namespace Vok.Core.Upgrade
             // Training options are loaded before the lessons are converted. The TRO file is
             // preferred, then LKG, and the defaults from SetPrefs are used if neither exists.
             string sThisDefSysPthI_TRO = sDiryDefI + cFile.FileName (gM.nVersion.V2, cFile.nType.TrainOpt_Theo);
-            string sThisDefSysPthI_LKG= sDiryDefI + cFile.FileName (gM.nVersion.V2, cFile.nType.TrainOpt_LKG);;
+            string sThisDefSysPthI_LKG= sDiryDefI + cFile.FileName (gM.nVersion.V2, cFile.nType.TrainOpt_WELRONOR);;
             if (gIO.FileExists (sThisDefSysPthI_TRO)) {
               opt.LoadVT2 (sThisDefSysPthI_TRO, mUI);
               }
@@ -255,7 +255,7 @@ namespace Vok.Core.Upgrade
               ConvertDefTutSys (sDiryDefI + cFile.FileName (gM.nVersion.V2, cFile.nType.Systems_Tut), sDiryDef6 + cFile.FileName (gM.nVersion.V6, cFile.nType.Systems_Tut));
               cTrainOpt TrainOpt_New = null;
               cTrainOpt TrainOpt_LKG = null, TrainOpt_Theo = null;
-              TrainOpt_LKG = ConvertDefTrainOpt (sDiryDefI + cFile.FileName (gM.nVersion.V2, cFile.nType.TrainOpt_LKG), sDiryDef6 + cFile.FileName (gM.nVersion.V6, cFile.nType.TrainOpt_LKG));
+              TrainOpt_LKG = ConvertDefTrainOpt (sDiryDefI + cFile.FileName (gM.nVersion.V2, cFile.nType.TrainOpt_WELRONOR), sDiryDef6 + cFile.FileName (gM.nVersion.V6, cFile.nType.TrainOpt_WELRONOR));
               TrainOpt_Theo = ConvertDefTrainOpt (sDiryDefI + cFile.FileName (gM.nVersion.V2, cFile.nType.TrainOpt_Theo), sDiryDef6 + cFile.FileName (gM.nVersion.V6, cFile.nType.TrainOpt_Theo));
               // The LKG options take precedence over Theo for converting the window options. If
               // both are null, the window options are loaded without training options.
@@ -530,7 +530,7 @@ namespace Vok.Core.Upgrade
       if (ListOpt != null) {
         ListOpt.meTrainTypeVariant = gM.nTTVariant.None;
         if (ListOpt.meTrainType == gM.nTT.Train) {
-          ListOpt.meTrainTypeVariant = (ListOpt.IsExam || vTrainOpt == null || vTrainOpt.InputOn) ? gM.nTTVariant.Input : gM.nTTVariant.MakeCardmix;
+          ListOpt.meTrainTypeVariant = (ListOpt.IsExam || vTrainOpt == null || vTrainOpt.InputOn) ? gM.nTTVariant.Train_Written : gM.nTTVariant.Train_Oral;
           }
         ListOpt.Save (mSession, vsNewPth, tut);
         ListOpt.Dispose ();

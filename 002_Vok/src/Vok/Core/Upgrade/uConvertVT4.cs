@@ -7,7 +7,6 @@ using Vok.Core.Tutorial;
 using Vok.Core.VF;
 using Vok.Core.User;
 using Vok.Core.Training;
-using Vok.Core.Training.Results;
 using Vok.Core.VP;
 using Vok.Core.Lang;
 using Vok.Core.UI;
@@ -27,7 +26,6 @@ using Vok.Core.Export.MedColl;
 using Vok.Core.Export.Video;
 using Vok.Core.Online.Wiki;
 using Vok.Core.Online;
-using Vok.Core.VF.Sorting;
 
 namespace Vok.Core.Upgrade {
   public class uConvertVT4 {
@@ -155,7 +153,7 @@ namespace Vok.Core.Upgrade {
                vStatus, gIO.nFileListMode.None, null, true);
         ConvertDataFiles(mInstallInfoSource.DiryInstalled(cFile.nFolder.Media), gM.mInstallInfo.DiryCommon(cFile.nFolder.Media),
           gM.msSUFFIX_MD(meVSource), gM.msSUFFIX_MD(gM.nVersion.V6),"","",
-          vStatus, gIO.nFileListMode.None, null, vOpt.miInstalledMediaAction == (int)cWinOptConvertVTX.nInstalledMediaAction.Copy);
+          vStatus, gIO.nFileListMode.None, null, vOpt.miInstalledMediaAction == 0);
         // The media collections are reloaded so that the converted collections are known to later
         // steps.
         gM.mInstallInfo.LoadMediaColls();
@@ -201,10 +199,10 @@ namespace Vok.Core.Upgrade {
         string sDiryDestMedia = gM.mInstallInfo.DiryCommon(cFile.nFolder.Media);
         ConvertDataFiles(sDiryCommonMedia, sDiryDestMedia,
           gM.msSUFFIX_MI(meVSource), gM.msSUFFIX_MI(gM.nVersion.V6),"","",
-          vStatus, gIO.nFileListMode.None, null, vOpt.miCommonMediaAction == (int)cWinOptConvertVTX.nCommonMediaAction.Copy);
+          vStatus, gIO.nFileListMode.None, null, vOpt.miCommonMediaAction == 0);
         ConvertDataFiles(sDiryCommonMedia, sDiryDestMedia,
           gM.msSUFFIX_MD(meVSource), gM.msSUFFIX_MD(gM.nVersion.V6),"","",
-          vStatus, gIO.nFileListMode.None, null, vOpt.miCommonMediaAction == (int)cWinOptConvertVTX.nCommonMediaAction.Copy);
+          vStatus, gIO.nFileListMode.None, null, vOpt.miCommonMediaAction == 0);
         ConvertDataFiles(sDiryCommonMedia, sDiryDestMedia,
           gM.msSUFFIX_DT(meVSource), gM.msSUFFIX_DT(gM.nVersion.V6), cAudioList.msAUDIO_LIST_PREFIX, cAudioList.msAUDIO_LIST_PREFIX, // DT-Dateien sind entweder importierte Tonaufnahmen oder Audio-Wiedergabelisten
           vStatus, gIO.nFileListMode.None, null, true);
@@ -212,7 +210,7 @@ namespace Vok.Core.Upgrade {
         // plain copy that follows leaves them out, so it does not copy their old format next to
         // the converted ones.
         string[] vsFilesToExclude = new string[3] { gIO.WithExtension("*", gM.msSUFFIX_MI(meVSource)), gIO.WithExtension("*", gM.msSUFFIX_MD(meVSource)), cAudioList.msAUDIO_LIST_PREFIX + gIO.WithExtension("*", gM.msSUFFIX_DT(meVSource)) }; // Media-Dateien wurden ja schon konvertiert
-        gIO.FolderCopy(sDiryCommonMedia, sDiryDestMedia, true, vOpt.miCommonMediaAction == (int)cWinOptConvertVTX.nCommonMediaAction.Copy, gIO.nOverwriteMode.NeverOverwrite, mUI, new gM.ShowStatus(vStatus.LabelSetText), new gM.SetVisible(vStatus.LabelSetVisible), vStatus.StatusWithoutFile, false, gIO.nFileListMode.ExcludeList, vsFilesToExclude);
+        gIO.FolderCopy(sDiryCommonMedia, sDiryDestMedia, true, vOpt.miCommonMediaAction == 0, gIO.nOverwriteMode.NeverOverwrite, mUI, new gM.ShowStatus(vStatus.LabelSetText), new gM.SetVisible(vStatus.LabelSetVisible), vStatus.StatusWithoutFile, false, gIO.nFileListMode.ExcludeList, vsFilesToExclude);
       }
 
       if (mbCancelConvertData) goto Ende;
@@ -235,7 +233,7 @@ namespace Vok.Core.Upgrade {
         ConvertFileSystemsLearn(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.Systems_Learn), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.Systems_Learn));
         ConvertFileSystemsTut(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.Systems_Tut), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.Systems_Tut));
         ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.TrainOpt_Theo), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.TrainOpt_Theo));
-        ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.TrainOpt_LKG), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.TrainOpt_LKG));
+        ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.TrainOpt_WELRONOR), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.TrainOpt_WELRONOR));
         ConvertFileWinOpt(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.WinOpt), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.WinOpt));
         ConvertFileDefaultUILang(mInstallInfoSource.File(cFile.nLocation.Common, cFile.nType.DefaultUILang), gM.mInstallInfo.File(cFile.nLocation.Common, cFile.nType.DefaultUILang));
         // Wiki files exist only from source version 5 on.
@@ -323,15 +321,15 @@ namespace Vok.Core.Upgrade {
         vStatus.Task = sPraefix + mUI.Res(8620, "Media-Dateien");
         ConvertDataFiles(sDiryUserMediaVT, sDiryUserMediaV6,
           gM.msSUFFIX_MI(meVSource), gM.msSUFFIX_MI(gM.nVersion.V6), "", "",
-          vStatus, gIO.nFileListMode.None, null, vOpt.miPrivateMediaAction == (int)cWinOptConvertVTX.nPrivateMediaAction.Copy);
+          vStatus, gIO.nFileListMode.None, null, vOpt.miPrivateMediaAction == 0);
         ConvertDataFiles(sDiryUserMediaVT, sDiryUserMediaV6,
           gM.msSUFFIX_MD(meVSource), gM.msSUFFIX_MD(gM.nVersion.V6), "", "",
-          vStatus, gIO.nFileListMode.None, null, vOpt.miPrivateMediaAction == (int)cWinOptConvertVTX.nPrivateMediaAction.Copy);
+          vStatus, gIO.nFileListMode.None, null, vOpt.miPrivateMediaAction == 0);
         ConvertDataFiles(sDiryUserMediaVT, sDiryUserMediaV6, 
           gM.msSUFFIX_DT(meVSource), gM.msSUFFIX_DT(gM.nVersion.V6), cAudioList.msAUDIO_LIST_PREFIX, cAudioList.msAUDIO_LIST_PREFIX, // DT-Dateien sind entweder importierte Tonaufnahmen oder Audio-Wiedergabelisten
           vStatus, gIO.nFileListMode.None, null, true); 
         string[] vsFilesToExclude = new string[3] { gIO.WithExtension("*", gM.msSUFFIX_MI(meVSource)), gIO.WithExtension("*", gM.msSUFFIX_MD(meVSource)), cAudioList.msAUDIO_LIST_PREFIX + gIO.WithExtension("*", gM.msSUFFIX_DT(meVSource)) }; // Media-Dateien wurden ja schon konvertiert
-        gIO.FolderCopy(sDiryUserMediaVT, sDiryUserMediaV6, true, vOpt.miPrivateMediaAction == (int)cWinOptConvertVTX.nPrivateMediaAction.Copy, gIO.nOverwriteMode.NeverOverwrite, mUI, new gM.ShowStatus(vStatus.LabelSetText), new gM.SetVisible(vStatus.LabelSetVisible), vStatus.StatusWithoutFile, false, gIO.nFileListMode.ExcludeList, vsFilesToExclude);        
+        gIO.FolderCopy(sDiryUserMediaVT, sDiryUserMediaV6, true, vOpt.miPrivateMediaAction == 0, gIO.nOverwriteMode.NeverOverwrite, mUI, new gM.ShowStatus(vStatus.LabelSetText), new gM.SetVisible(vStatus.LabelSetVisible), vStatus.StatusWithoutFile, false, gIO.nFileListMode.ExcludeList, vsFilesToExclude);        
       }
       // Einstellungen      
       if (mbCancelConvertData == true) return;
@@ -353,7 +351,7 @@ namespace Vok.Core.Upgrade {
         ConvertFileSystemsLearn(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.Systems_Learn, userSource), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.Systems_Learn, userDest));
         ConvertFileSystemsTut(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.Systems_Tut, userSource), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.Systems_Tut, userDest));
         ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_Theo, userSource), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_Theo, userDest));
-        ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_LKG, userSource), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_LKG, userDest));
+        ConvertFileTrainOpt(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_WELRONOR, userSource), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_WELRONOR, userDest));
         ConvertFileWinOpt(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.WinOpt, userSource), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.WinOpt, userDest));
         if (meVSource >= gM.nVersion.V5) {
           ConvertDataFiles(userSource.Diry(cFile.Folder(meVSource, cFile.nType.Wiki_)), userDest.Diry(cFile.Folder(gM.nVersion.V6, cFile.nType.Wiki_)),
@@ -389,7 +387,7 @@ namespace Vok.Core.Upgrade {
         cTrainOpt trainOpt = new cTrainOpt();
         trainOpt.SetPrefs();
         cFile fileTrainOptSource = mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_Theo, userSource);
-        cFile fileTrainOptSource2 = mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_LKG, userSource);
+        cFile fileTrainOptSource2 = mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.TrainOpt_WELRONOR, userSource);
         // The TrainOpt settings are taken from the Theo file, or if that is missing from the LKG
         // file, or else from the defaults. They are used below to decide how converted lessons are
         // set up.
@@ -571,10 +569,10 @@ namespace Vok.Core.Upgrade {
             sFileNew = gIO.NoExtension(sOldFile, vsSuffixVSource);
             // for V4 media conversion, also the old, non-standard file names for v3 media collections are converted
             switch (sFileNew) {
-              case msAUDIO_HBO_BWHEB_V3: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldHebrew, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Full, true); break;
-              case msAUDIO_GRC_BWGRK_V3: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldGreek, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Full, true); break;
-              case msAUDIO_HBO_BWHEB_V3_DEMO: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldHebrew, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Demo, true); break;
-              case msAUDIO_GRC_BWGRK_V3_DEMO: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldGreek, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Demo, true); break;
+              case msAUDIO_HBO_BWHEB_V3: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldHebrew, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Full, true, false); break;
+              case msAUDIO_GRC_BWGRK_V3: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldGreek, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Full, true, false); break;
+              case msAUDIO_HBO_BWHEB_V3_DEMO: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldHebrew, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Demo, true, false); break;
+              case msAUDIO_GRC_BWGRK_V3_DEMO: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldGreek, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Demo, true, false); break;
               case msAUDIO_HBO_BWHEB_V3_DEMO_WS: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldHebrew, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Demo, true, true); break;
               case msAUDIO_GRC_BWGRK_V3_DEMO_WS: sFileNew = cMediaCollInfo.SuggestName(gM.nMT.Aud, cIsoLang.OldGreek, gM.nVersion.V3, cInstallInfo.nProduct.VocTh, cMediaCollInfo.nSource.Demo, true, true); break;
             } // switch
@@ -685,9 +683,9 @@ namespace Vok.Core.Upgrade {
       cUnitOpt uot = cUnitOpt.CreateFromFile(mSession, meVSource, vsOldPth, tutorial);
       if (uot != null) {
         uot.meTrainTypeVariant = gM.nTTVariant.None; // default for train
-        // A train lesson gets the Input variant when it is an exam, when no TrainOpt is given, or
+        // A train lesson gets the Train_Written variant when it is an exam, when no TrainOpt is given, or
         // when input is switched on; otherwise it gets no variant. Other lesson types keep None.
-        if (uot.meTrainType == gM.nTT.Train) uot.meTrainTypeVariant = (uot.IsExam || vTrainOpt == null || vTrainOpt.InputOn) ? gM.nTTVariant.Input : gM.nTTVariant.None;
+        if (uot.meTrainType == gM.nTT.Train) uot.meTrainTypeVariant = (uot.IsExam || vTrainOpt == null || vTrainOpt.InputOn) ? gM.nTTVariant.Train_Written : gM.nTTVariant.None;
         uot.Save(mSession, vsNewPth, tutorial);
         uot.Dispose();        
       }
@@ -853,7 +851,7 @@ namespace Vok.Core.Upgrade {
     private void ConvertFileTocStyles(cFile vFileSource, cFile vFileDest) {
       if (!vFileSource.Exists) return;
       cTocStyles tocStyles = new cTocStyles(cToc.nType.Chapters);
-      if (tocStyles.Load(mInstallInfoSource.meVersion, false, vFileSource, mUI) == (int)gV.nReadResult.OK) tocStyles.Save(vFileDest);
+      if (tocStyles.Load(mInstallInfoSource.meVersion, false, vFileSource, mUI, (cColors)null) == (int)gV.nReadResult.OK) tocStyles.Save(vFileDest);
     } // ConvertFileTocStyles
 
     private void ConvertFileLangInfos(cFile vFileSource, cFile vFileDest) {
@@ -974,10 +972,10 @@ namespace Vok.Core.Upgrade {
         // the current one.
         if (resultCur.UnitCount < resultOriginal.UnitCount)
           // more units in original -> copy all
-          resultCur.CopyFrom(resultOriginal);
+          resultCur.CopyFrom(resultOriginal, false);
         else if (resultCur.UnitCount == resultOriginal.UnitCount && resultCur.LastLearned < resultOriginal.LastLearned)
           // more recent
-          resultCur.CopyFrom(resultOriginal);
+          resultCur.CopyFrom(resultOriginal, false);
       } // for i
       // save
       resultsCur.Save(vFileDest.Pth, mUI);

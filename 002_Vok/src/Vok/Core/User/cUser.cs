@@ -117,9 +117,9 @@ namespace Vok.Core.User
         private int[] miPosit = new int[miPOSIT_COUNT];
         internal int miConvertFiles;
         internal int miConvertVocs;
-        internal DateTime[] mtFuncUseFirst = new DateTime[(int)gM.nTopic.Count_ + 1];
-        internal int[] miFuncUseCount = new int[(int)gM.nTopic.Count_ + 1];
-        internal int[] miFuncUseTime = new int[(int)gM.nTopic.Count_ + 1];
+        internal DateTime[] mtFuncUseFirst = new DateTime[Info.cHelp.miM_HELP + 1];
+        internal int[] miFuncUseCount = new int[Info.cHelp.miM_HELP + 1];
+        internal int[] miFuncUseTime = new int[Info.cHelp.miM_HELP + 1];
 
         internal string msTemplates;
         internal gM.nTT meCurTrainType;
@@ -135,7 +135,7 @@ namespace Vok.Core.User
         internal List<cUserHistory> mHistories = new List<cUserHistory>();
 
         internal cLimits mLimits = new cLimits(cLimits.nType.User);
-        internal int[] miLicLastPos = new int[(int)cLicense.nType.Count + 1];
+        internal int[] miLicLastPos = new int[cLicence.miM_LIC_LANG + 1];
 
         internal int miTempFileNum;
         private cHashItems<cTrainResult> mTrainResultsOld; // only for conversion of VT3 to VT4
@@ -253,7 +253,7 @@ namespace Vok.Core.User
                     mUnitOptEach[i, iAbfIni].IsActive = false;
                 }
             }
-            for (int i = 0; i <= (int)gM.nTopic.Count_; ++i)
+            for (int i = 0; i <= Info.cHelp.miM_HELP; ++i)
             {
                 mtFuncUseFirst[i] = gV.DtmMinValue; // e.g. for Hall of Fame
             }
@@ -352,8 +352,8 @@ namespace Vok.Core.User
                 ldwr.Write(miDictEnter);
                 ldwr.Write(miConvertFiles);
                 ldwr.Write(miConvertVocs);
-                ldwr.Write((int)gM.nTopic.Count_);
-                for (int i = 1; i <= (int)gM.nTopic.Count_; ++i)
+                ldwr.Write(Info.cHelp.miM_HELP);
+                for (int i = 1; i <= Info.cHelp.miM_HELP; ++i)
                 {
                     ldwr.Write(mtFuncUseFirst[i]);
                     ldwr.Write(miFuncUseCount[i]);
@@ -388,8 +388,8 @@ namespace Vok.Core.User
                         mUnitOptEach[i, iAbfIni].Save(ldwr);
                     }
                 }
-                ldwr.Write((int)cLicense.nType.Count);
-                for (int i = 0; i <= (int)cLicense.nType.Count; ++i)
+                ldwr.Write(cLicence.miM_LIC_LANG);
+                for (int i = 0; i <= cLicence.miM_LIC_LANG; ++i)
                 {
                     ldwr.Write(miLicLastPos[i]);
                 }
@@ -492,7 +492,7 @@ namespace Vok.Core.User
                     int liFuncUseCount = lInp.ReadInt();
                     for (int i = 1; i <= liFuncUseCount; i++)
                     {
-                        if (i <= (int)gM.nTopic.Count_)
+                        if (i <= Info.cHelp.miM_HELP)
                         {
                             int liFuncUseFirst = lInp.ReadInt();
                             if (liFuncUseFirst == 0) { mtFuncUseFirst[i] = gV.DtmMinValue; }
@@ -554,7 +554,7 @@ namespace Vok.Core.User
                         } 
                     }
                 }
-                for (int i = 0; i <= (int)cLicense.nType.Count; ++i)
+                for (int i = 0; i <= cLicence.miM_LIC_LANG; ++i)
                 {
                     miLicLastPos[i] = 0;
                 }
@@ -564,7 +564,7 @@ namespace Vok.Core.User
                     for (int i = 0; i <= liTypeCount; ++i)
                     {
                         int liPos = lInp.ReadInt();
-                        if (i <= (int)cLicense.nType.Count)
+                        if (i <= cLicence.miM_LIC_LANG)
                         {
                             miLicLastPos[i] = liPos;
                         }
@@ -655,7 +655,7 @@ namespace Vok.Core.User
                 int liFuncUseCount = ldrd.ReadInt32();
                 for (int i = 1; i <= liFuncUseCount; i++)
                 {
-                    if (i <= (int)gM.nTopic.Count_)
+                    if (i <= Info.cHelp.miM_HELP)
                     {
                         mtFuncUseFirst[i] = ldrd.ReadDtm();
                         miFuncUseCount[i] = ldrd.ReadInt32();
@@ -668,9 +668,9 @@ namespace Vok.Core.User
                         ldrd.ReadInt32();
                     }
                 }
-                if (liFuncUseCount < (int)gM.nTopic.Count_)
+                if (liFuncUseCount < Info.cHelp.miM_HELP)
                 {
-                    for (int i = liFuncUseCount + 1; i <= (int)gM.nTopic.Count_; ++i)
+                    for (int i = liFuncUseCount + 1; i <= Info.cHelp.miM_HELP; ++i)
                     {
                         mtFuncUseFirst[i] = gV.DtmMinValue;
                         miFuncUseCount[i] = 0;
@@ -747,7 +747,7 @@ namespace Vok.Core.User
                         }
                     }
                 }
-                for (int i = 0; i <= (int)cLicense.nType.Count; ++i)
+                for (int i = 0; i <= cLicence.miM_LIC_LANG; ++i)
                 {
                     miLicLastPos[i] = 0;
                 }
@@ -756,7 +756,7 @@ namespace Vok.Core.User
                     for (int i = 0; i <= liLicenseCount; ++i)
                     {
                         int liPos = ldrd.ReadInt32();
-                        if (i <= (int)cLicense.nType.Count)
+                        if (i <= cLicence.miM_LIC_LANG)
                         {
                             miLicLastPos[i] = liPos;
                         }
@@ -917,7 +917,7 @@ namespace Vok.Core.User
             if (mtFirstLogin > gV.DtmMinValue) { return; }
             DateTime ltFirstFunc = gV.DtmMinValue;
             mtFirstLogin = DateTime.MaxValue;
-            for (int i = 1; i <= (int)gM.nTopic.Count_; ++i)
+            for (int i = 1; i <= Info.cHelp.miM_HELP; ++i)
             {
                 if (mtFuncUseFirst[i] > ltFirstFunc)
                 {
@@ -1288,7 +1288,7 @@ namespace Vok.Core.User
 
         internal void FuncUseEvent(int viNewHelpTopic)
         {
-            if (miFuncUseEvent_LastHelpTopic > 0 && miFuncUseEvent_LastHelpTopic <= (int)gM.nTopic.Count_)
+            if (miFuncUseEvent_LastHelpTopic > 0 && miFuncUseEvent_LastHelpTopic <= Info.cHelp.miM_HELP)
             {
                 double ldDiff = gV.MinMaxDbl(DateTime.Now.Subtract(mtFuncUseEvent_LastEventDate).TotalSeconds, 0, 3 * 3600); // no idle times longer than 3 h
                 int liDiff = Convert.ToInt32(100 * ldDiff);

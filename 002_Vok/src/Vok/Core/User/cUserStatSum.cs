@@ -16,6 +16,7 @@ namespace Vok.Core.User {
         internal int miPoints;
 
         private const int miCENTI_SECONDS_PER_HOUR = 360000;
+        private const int miCENTI_SECONDS_PER_MINUTE = 6000;
 
         public int UnitCount { get { return miUnitCount; } }
         public int VocsLearned { get { return miVocsLearned; } }
@@ -33,7 +34,7 @@ namespace Vok.Core.User {
         /// <summary>
         /// Takes the remainder within the hour first, so the minutes stay between 0 and 59.
         /// </summary>
-        public int Minutes { get { return gV.DivFloor((miTime_cs % miCENTI_SECONDS_PER_HOUR), gV.miCENTI_SECONDS_PER_MINUTE); } }
+        public int Minutes { get { return gV.DivFloor((miTime_cs % miCENTI_SECONDS_PER_HOUR), miCENTI_SECONDS_PER_MINUTE); } }
         public int Points { get { return miPoints; } }
 
         // ---------------------------------- VC's ---------------------------- //

@@ -8,8 +8,6 @@ using Vok.Core.Frame;
 using Vok.Core.Training.Puzzle;
 using Vok.Core.Training.Memo;
 using Vok.Core.Export;
-using Vok.Core.Platform;
-using Vok.Core.Legacy;
 using Vok.Core.Training.Sys;
 
 namespace Vok.Core.User
@@ -559,7 +557,7 @@ namespace Vok.Core.User
                     {
                         mGraphStateUnit.CopyVocCount(oUnitOpt.mGraphStateLearn, oUnitOpt.mSysGroup.DisplaySys);
                         mGraphStateUnit.Visible = true;
-                        bool tmpRefresh_GraphUnit_LearnSys_BoxCount = mGraphUnit.Init(mSession, gM.nSysType.Learn, oUnitOpt.mSysGroup.BoxCount, true, false, miBOX_COUNT_FOR_FULL_WIDTH, false);
+                        mGraphUnit.Init(mSession, gM.nSysType.Learn, oUnitOpt.mSysGroup.BoxCount, true, false, miBOX_COUNT_FOR_FULL_WIDTH, false);
                         mLearnSys = oUnitOpt.mSysGroup.DisplaySys;
                         mGraphUnit.PicInvalidate();
                         return;
@@ -617,7 +615,7 @@ namespace Vok.Core.User
                         {
                             mGraphStateTutUnit.CopyVocCount(oUnitOpt.mGraphStateLearn, oUnitOpt.mSysGroup.DisplaySys);
                             mGraphStateTutUnit.Visible = true;
-                            bool tmpRefresh_GraphTutUnit_LearnSys_BoxCount = mGraphTutUnit.Init(mSession, gM.nSysType.Learn, oUnitOpt.mSysGroup.BoxCount, true, false, miBOX_COUNT_FOR_FULL_WIDTH, false);
+                            mGraphTutUnit.Init(mSession, gM.nSysType.Learn, oUnitOpt.mSysGroup.BoxCount, true, false, miBOX_COUNT_FOR_FULL_WIDTH, false);
                             mLearnSysOfTutUnit = oUnitOpt.mSysGroup.DisplaySys;
                             mGraphTutUnit.PicInvalidate();
                             return;

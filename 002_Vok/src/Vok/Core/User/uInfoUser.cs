@@ -42,7 +42,7 @@ namespace Vok.Core.User {
         private List<cInfoUserStat> mStats = new List<cInfoUserStat>();
         private cInfoUserStat mStatSum;
 
-        private cDia mDia = new cDia(Core.UI.cDia.nSkalXType.Date, chartColumnGap: 0.13, graphTop: 0.85, graphHeight: 0.83, xMarging: 0.8, maxBarWidth: 0.1);
+        private cDia mDia = new cDia(Core.UI.cDia.nSkalXType.Date, vdOriginX_1: 0.13, vdOriginY_1: 0.85, vdDataWidth_1: 0.83, vdDataHeight_1: 0.8, vdBlurFac_1: 0.1);
         private cDiaSkals mDiaSkals = new cDiaSkals(false, true);
         private bool bDiaShow;
 

@@ -114,7 +114,7 @@ namespace Vok.Core.User {
             // Update information is loaded in the background only when none was found locally and
             // access allows it; EndShowLogin cancels that load.
             if (eUDFI != cUpdateCheck.nLocalUpdateInfoState.Found) {
-                if(gM.mAccess.AllowUpdateLoad(false)) {
+                if(gM.mAccess.AllowUpdateLoad(false, mUI)) {
                     mUpdateCheck.LoadUpdateInfoAsync(mUI);
                 }
             }
@@ -228,7 +228,7 @@ namespace Vok.Core.User {
             // anonym ist immer da, auch wenn Löschen erzwungen wird
             if (vsShortcut == "anonym") {
                 // beim Login von anonym und Neuanlage den Datenbestand aus *.cfg nehmen
-                mSession.mTrainOpt.Load(mUI, gM.mInstallInfo);
+                mSession.mTrainOpt.Load(mUI, gM.mInstallInfo, null);
                 mSession.mWinOpt.Load(mUI, gM.mInstallInfo);
 
                 mUser = new cUser(gM.mInstallInfo, "anonym", "anonym", "", gM.mInstallInfo.mUIDefaultIsoLang, cShow.nLevel.L3, "");

@@ -148,7 +148,7 @@ namespace Vok.Core.User
             }
 
             // on first start: check whether update available
-            if (bFirstStart && gM.mAccess.SuggestUpdateAtFirstStart && eLocalUpdateState == cUpdateCheck.nLocalUpdateInfoState.NotFound && gM.mInstallInfo.HasWriteAccessForUpdates())
+            if (bFirstStart && gM.mAccess.SuggestUpdateAtFirstStart && eLocalUpdateState == cUpdateCheck.nLocalUpdateInfoState.Missing && gM.mInstallInfo.HasWriteAccessForUpdates())
             {
                 CurScreen = nScreen.FirstUpdateCheck; return;
             }

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vok.Core.VSystem;
 using Vok.Core.VF;
 using Vok.Core.VEntry.Sty;
 
@@ -1243,7 +1242,7 @@ namespace Vok.Core.VEntry
             }
             // The index is clamped, so -1 and positions past the end read the first and last
             // character.
-            int jSty = gV.SecureAscW(msSty[Vok.Core.VF.gV.MinMaxInt(vkChar, 0, msSty.Length - 1)]);
+            int jSty = gV.SecureAscW(msSty[gV.MinMaxInt(vkChar, 0, msSty.Length - 1)]);
             jSty = vStys.ValidStyInd(jSty);
             return (vStys.mSty[jSty].mbReverse);
         }

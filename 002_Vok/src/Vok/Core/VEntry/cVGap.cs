@@ -1,12 +1,9 @@
 using Vok.Core.VF;
-using Vok.Sync.Interface;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using Vok.Logic;
-using Vok.Logic.VExtens;
 
 namespace Vok.Core.VEntry {
 	/*

@@ -1,12 +1,10 @@
 using System;
 using Vok.Core.Lang;
 using Vok.Core.Settings;
-using Vok.Core.Settings.User;
 using Vok.Core.Tutorial;
 using Vok.Core.User;
 using Vok.Core.Upgrade;
 using Vok.Core.VEntry.Sty;
-using Vok.Core.Vocs;
 
 namespace Vok.Core.VF
     {

@@ -8,9 +8,9 @@ using System.Collections.Generic;  // Wir benutzen die Liste aus Collections.Gen
 using Vok.Core.UI;
 using Vok.Core.Settings;
 
-using gIO = Vok.Core.cIO;
-using gM = Vok.Core.cModule;
-using gV = Vok.Core.VBLike.mVBUtil0;
+using gIO = Vok.Core.gIO;
+using gM = Vok.Core.gM;
+using gV = Vok.Core.gV;
 
 // Toc
 // TocField

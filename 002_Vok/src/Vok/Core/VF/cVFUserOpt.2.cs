@@ -1,8 +1,6 @@
 using System;
 using Vok.Core;
-using Vok.Core.Help;
 using Vok.Core.Lang;
-using Vok.Core.Lesson;
 using Vok.Core.Med;
 using Vok.Core.Settings;
 using Vok.Core.User;

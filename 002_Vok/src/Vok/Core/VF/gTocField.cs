@@ -8,9 +8,9 @@ using System.Collections.Generic;
 
 using Vok.Core.UI;
 
-using gIO = Vok.Core.cIO;
-using gM = Vok.Core.cModule;
-using gV = Vok.Core.VBLike.mVBUtil0;
+using gIO = Vok.Core.gIO;
+using gM = Vok.Core.gM;
+using gV = Vok.Core.gV;
 
 // Toc
 // TocField

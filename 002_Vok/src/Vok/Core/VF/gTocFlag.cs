@@ -4,9 +4,9 @@ using System.Drawing;
 using Vok.Core.UI;
 using Vok.Core.Lang;
 
-using gIO = Vok.Core.cIO;
-using gM = Vok.Core.cModule;
-using gV = Vok.Core.VBLike.mVBUtil0;
+using gIO = Vok.Core.gIO;
+using gM = Vok.Core.gM;
+using gV = Vok.Core.gV;
 
 namespace Vok.Core.VF {
   //  nur intern verwendet nur für Install-Dialog

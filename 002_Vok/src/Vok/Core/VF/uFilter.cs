@@ -4,7 +4,6 @@ using System.Text;
 using System.Data.Common;
 using System.Runtime.InteropServices;
 using Vok.Core.Frame;
-using Vok.Core.GlobalsVok;
 using Vok.Core.Settings;
 using Vok.Core.VEntry;
 using Vok.Core.Access;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Vok.Core;
 using Vok.Core.VEntry;
 using Vok.Core.UI;
-using Vok.Core.Data;
 using Vok.Core.Training;
 using Vok.Core.VF;
 using Vok.Core.Upgrade;
@@ -159,7 +158,7 @@ internal class cFillIns {
   /// Order is counts and items for gaps, choices and rights, then the flag and two strings; Load
   /// must read in exactly this order.
   /// </summary>
-  internal void Save(Data.cDataWriter vDwr) {
+  internal void Save(cDataWriter vDwr) {
     vDwr.Write(mFillIns.Count);
 
     foreach (cFillIn oFillIn in mFillIns) {
@@ -181,7 +180,7 @@ internal class cFillIns {
     vDwr.Write(msAnTransMx);
   }
 
-  internal void Load(Data.cDataReader vDrd) {
+  internal void Load(cDataReader vDrd) {
     int jI;
 
     int viCount;

@@ -7,7 +7,6 @@ using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Training;
 using Vok.Core.Training.Memo;
-using Vok.Core.Training.Picture;
 using Vok.Core.UI;
 using Vok.Core.User;
 using Vok.Core.VEntry;

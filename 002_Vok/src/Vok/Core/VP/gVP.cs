@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Text;
 using Vok.Core.Lang;
 using Vok.Core.User;
-using Vok.Core.VDoc;
 using Vok.Core.VEntry;
 using Vok.Core.VEntry.Sty;
 

@@ -1,4 +1,3 @@
-using Vok.Core.Texting;
 
 namespace Vok.Core.Export.Audio {
     /// <summary>

@@ -2,9 +2,6 @@ namespace Vok.Core.Export.Audio {
 using System;
 using System.Linq;
 
-  using gCmp = Core.gCompare;
-  using gM = Core.gMath;
-  using gV = Core.gVb;
 
 
 using System.Drawing;
@@ -15,12 +12,9 @@ using Vok.Core.Training.Sys;
 using Vok.Core.VF;
 
 using Settings;
-using gIO = Vok.Core.WinForms.gIO;
-  using Vok.Core.Training.ListScoring;
 
-  using cOS = Vok.Core.WinForms.cOS;
 
-public class uSmartAudio: Core.Export.Audio.IuExport {
+public class uSmartAudio: Core.Export.IuExport {
 
   cSession mSession;
   cUI mUI;

@@ -1,9 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using gCmp = Vok.Core.gCompare;
-using gM = Vok.Core.gMath;
-using gV = Vok.Core.gVb;
 
 using System.Drawing;
 
@@ -11,9 +8,7 @@ using Vok.Core.Lang;
 using Vok.Core.Training;
 using Vok.Core.VF;
 using Vok.Core.Training.Sys;
-using Vok.Core.Training.ListScoring;
 
-using cOS = Vok.Core.WinForms.cOS;
 
 
 namespace Vok.Core.Export.Audio {

@@ -1,6 +1,3 @@
-using gCmp = Vok.Core.gCompare;
-using gM = Vok.Core.gMath;
-using gV = Vok.Core.gVb;
 
 
 using System.Drawing.Drawing2D;
@@ -9,8 +6,6 @@ using Vok.Core.Lang;
 using Vok.Core.Training;
 using Vok.Core.VF;
 
-using gIO = Vok.Core.WinForms.gIO;
-using cOS = Vok.Core.WinForms.cOS;
 
 namespace Vok.Core.Export.Audio {
 public class uSmartAudioPreview {

@@ -2,7 +2,6 @@ using Vok.Core.Lang;
 using Vok.Core.Training.Sys;
 using Vok.Core.VF;
 
-using cOS = Vok.Core.WinForms.cOS;
 
 namespace Vok.Core.Export.Audio {
 public class uSmartAudioSeq {

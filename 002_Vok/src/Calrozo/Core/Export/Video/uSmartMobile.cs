@@ -1,12 +1,9 @@
 using System.Collections.Generic;
 using System;
 using System.Drawing;
-using gTCSC;
 using Vok.Core.Settings;
 using Vok.Core.Training;
-using Vok.Core.Training.Phrase;
 using Vok.Core.Training.Sys;
-using Vok.Core.Training.Word;
 using Vok.Core.VF;
 
 namespace Vok.Core.Export.Video

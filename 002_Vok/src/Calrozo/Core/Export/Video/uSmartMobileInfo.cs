@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using gTCSC;
 using Vok.Core.Training.Sys;
 using Vok.Core.VF;
 

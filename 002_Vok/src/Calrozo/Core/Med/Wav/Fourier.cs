@@ -1,7 +1,6 @@
 using System;
 using Vok.Core.Lang;
 using Vok.Core.UI;
-using Vok.Core.LineageToUser;
 using Vok.Core.Tools;
 using System.Drawing;
 

@@ -3,7 +3,6 @@ using System;
 using Vok.Core.User;
 using Vok.Core.Tools;
 using Vok.Core.Tools.Audio;
-using Vok.Core.LineageToUser;
 using Vok.Core.UI;
 using Vok.Core.Lang;
 

@@ -1,4 +1,3 @@
-using Vok.Core.LineageToUser;
 using Vok.Core.Tools;
 using Vok.Core.Tools.Audio;
 using Vok.Core.Lang;

@@ -2,7 +2,6 @@ namespace Vok.Core.Online.Wiki
 {
 using System;
 using System.Text;
-using Util;
 
 /// <summary>
 /// Severity of a log line; the numeric values double as indexes into miTypeCount.

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Diagnostics;
-using Util;
 using VF;
 using Lang;
 using User;
@@ -335,11 +334,11 @@ internal void ImportInfo(cVF vVF, cUI vUI, cWikiLog vLog, cWikiOpt vOpt, cBoxedS
 
                 switch(sKey) {
                     case "Version":
-                        iVersion = gV.CultInt(sValue);
+                        iVersion = gV.CultInt(sValue, 0);
                         break;
 
                     case "RequiredVersion":
-                        gV.CultInt(sValue);
+                        gV.CultInt(sValue, 0);
                         break;
 
                     case "Signature":

@@ -118,7 +118,7 @@ namespace Vok.Core.Online.Wiki
                 if (string.IsNullOrEmpty(cUrl.NoHttp(vsBaseUrl).Trim()))  return new cOkResult(cOkResult.nAction.FocusBaseUrl, mUI.Res(8876, "Bitte geben Sie die Basis-URL des Wikis ein!"));
                 if (string.IsNullOrEmpty(vsWikiCaption)) return new cOkResult(cOkResult.nAction.FocusCaption, mUI.Res(8877, "Bitte geben Sie einen Anzeigenamen für dieses Wiki ein!"));
 
-                zWikiRef = new cWikiRef(vbPersonal ? cFile.nLocation.Personal : cFile.nLocation.UserSaved, vsBaseUrl, vsWikiCaption, vsDescription, mSession.mUser, mSession.mWikiRefs.mUserRef);
+                zWikiRef = new cWikiRef(vbPersonal ? cFile.nLocation.Personal : cFile.nLocation.Common, vsBaseUrl, vsWikiCaption, vsDescription, mSession.mUser, mSession.mWikiRefs.mUserRef);
                 // The file path derives from the URL, so an existing file means this URL is
                 // already linked.
                 if (gIO.FileExists(zWikiRef.msPth)) return new cOkResult(cOkResult.nAction.None, mUI.Res(8878, "Zu dieser URL wurde bereits ein Wiki eingerichtet!"));
@@ -130,7 +130,7 @@ namespace Vok.Core.Online.Wiki
             }
             else
             {
-                zWikiRef = new cWikiRef(vbPersonal ? cFile.nLocation.Personal : cFile.nLocation.UserSaved, vsBaseUrl, vsWikiCaption, vsDescription, mSession.mUser, mWikiRef);
+                zWikiRef = new cWikiRef(vbPersonal ? cFile.nLocation.Personal : cFile.nLocation.Common, vsBaseUrl, vsWikiCaption, vsDescription, mSession.mUser, mWikiRef);
                 // A changed URL gives a new path, case-insensitively compared. The target must not
                 // already exist, and the old file is deleted before saving so the link is not
                 // duplicated.
@@ -231,7 +231,7 @@ namespace Vok.Core.Online.Wiki
 
             cWikiApi zApi = new cWikiApi(vsBaseUrl);
             cWikiApiLogin zLogin = zApi.Login(vsUserName, vsPassword, null);
-            string s = zLogin.meResult == cWikiApiLogin.nResult.OK ? gV.Tx(mUI.Res(8887, "Anmeldung des Benutzers '~1' erfolgreich!"), new string[] { zLogin.msUserName }) : mUI.Res(8888, "Anmeldung fehlgeschlagen!");
+            string s = zLogin.meResult == cWikiApiLogin.nResult.Success ? gV.Tx(mUI.Res(8887, "Anmeldung des Benutzers '~1' erfolgreich!"), new string[] { zLogin.msUserName }) : mUI.Res(8888, "Anmeldung fehlgeschlagen!");
             // The test session is logged out after the result is read, whatever the result.
             zApi.Logout();
             return new cUserTestResult(cUserTestResult.nAction.None, s);

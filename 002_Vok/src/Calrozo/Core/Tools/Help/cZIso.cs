@@ -1,9 +1,5 @@
-using Vok.Core.Fil;
 using Vok.Core.Lang;
 using Vok.Core.Med;
-using Vok.Core.Voc;
-using Vok.Kernel.OS;
-using Vok.Kernel.Win32;
 
 namespace Vok.Core.Tools.Help
 {

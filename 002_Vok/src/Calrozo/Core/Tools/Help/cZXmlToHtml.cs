@@ -1,7 +1,5 @@
-using Vok.Core.Fil;
 using Vok.Core.Lang;
 using Vok.Core.Med;
-using Vok.Core.Voc;
 
 namespace Vok.Core.Tools.Help
 {

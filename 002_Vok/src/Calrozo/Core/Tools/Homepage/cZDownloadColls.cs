@@ -1,10 +1,6 @@
 using System.Collections.Generic;
-using Vok.Core.Fil;
 using Vok.Core.Online;
 using Vok.Core.Upgrade;
-using Vok.Core.UserInterface;
-using Vok.Kernel.OS;
-using Vok.Kernel.Tool;
 
 namespace Vok.Core.Tools.Homepage
 {

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.Text;
 using Vok.Core.Lang;
 using Vok.Core.Med;
-using Vok.Core.MediaPlayer;
 using Vok.Core.Online;
 using Vok.Core.Upgrade;
-using Vok.Core.Voc;
-using Vok.Kernel.OS;
-using Vok.Kernel.Tool;
 
 namespace Vok.Core.Tools.Homepage
 {

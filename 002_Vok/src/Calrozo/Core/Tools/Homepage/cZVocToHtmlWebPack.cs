@@ -1,13 +1,7 @@
 using System;
-using Vok.Core.Fil;
 using Vok.Core.Lang;
 using Vok.Core.Med;
-using Vok.Core.MediaPlayer;
 using Vok.Core.Online;
-using Vok.Core.UserInterface;
-using Vok.Core.Voc;
-using Vok.Kernel.OS;
-using Vok.Kernel.Tool;
 
 namespace Vok.Core.Tools.Homepage
 {

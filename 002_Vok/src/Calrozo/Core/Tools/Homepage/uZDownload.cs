@@ -1,6 +1,5 @@
 using Vok.Core.Med;
 using Vok.Core.Online;
-using Vok.Core.UserInterface;
 
 namespace Vok.Core.Tools.Homepage
 {

@@ -1,7 +1,5 @@
 using Vok.Core.Lang;
 using Vok.Core.Med;
-using Vok.Core.UserInterface;
-using Vok.Kernel.OS;
 
 namespace Vok.Core.Tools.IPA
 {

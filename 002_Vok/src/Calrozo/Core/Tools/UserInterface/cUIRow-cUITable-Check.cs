@@ -1,8 +1,6 @@
 using System;
 using Vok.Core.Lang;
 using Vok.Core.Med;
-using Vok.Core.UserInterface;
-using Vok.Kernel.OS;
 
 namespace Vok.Core.Tools.UserInterface
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Drawing;
 
-using Vok.Core.Platform;
 
 namespace Vok.Core.Training.BreakOut {
     public class cScreen : object {

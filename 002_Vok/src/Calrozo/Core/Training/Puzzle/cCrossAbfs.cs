@@ -4,7 +4,6 @@ using Vok.Core.VEntry;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
 using Vok.Core.VP;
-using Vok.Core.VTest;
 namespace Vok.Core.Training.Puzzle
 {
 	// Summary:
@@ -341,14 +340,14 @@ namespace Vok.Core.Training.Puzzle
 				cAbf oAbf = oAbfs.mAbf[iAbf];
 				int iEntry = 0;
 				// Gap and form exercises take the answer from the opposite side to normal
-				// exercises. Both are flipped by NounToVerb.
+				// exercises. Both are flipped by Lang2ToLang1.
 				if (oAbf.meCont == gM.nAbfCont.FormOrGap)
 				{
-					iEntry = ((oAbf.meDirec == gM.nAbfDirec.NounToVerb) ? 2 : 1);
+					iEntry = ((oAbf.meDirec == cAbf.nDirec.Lang2ToLang1) ? 2 : 1);
 				}
 				else
 				{
-					iEntry = ((oAbf.meDirec == gM.nAbfDirec.NounToVerb) ? 1 : 2);
+					iEntry = ((oAbf.meDirec == cAbf.nDirec.Lang2ToLang1) ? 1 : 2);
 				}
 				cVoc oVoc = vVF.VocOfID(oAbf.miVocID);
 				string sVText = (oVoc == null) ? cVEntry.NoMatchVText(oUI) : oVoc.VEntry(iEntry);
@@ -505,10 +504,10 @@ namespace Vok.Core.Training.Puzzle
 				}
 				string sQuestion = "";
 				// Clues are built only for word search, from the question side with the usual
-				// NounToVerb mapping.
+				// Lang2ToLang1 mapping.
 				if (vUnitOpt.meTrainType == gM.nTT.Search)
 				{
-					int iEntryQ = (oAbf.meDirec == gM.nAbfDirec.NounToVerb) ? 1 : 2;
+					int iEntryQ = (oAbf.meDirec == cAbf.nDirec.Lang2ToLang1) ? 1 : 2;
 					string sVTextQ = (oVoc == null) ? cVEntry.NoMatchVText(oUI) : oVoc.VEntry(iEntryQ);
 					oVP.VEntry = new cVEntry(iEntryQ, sVTextQ, false, false, false, false, null, -1, false, "");
 					oVP.VEntry.AddAutoText(vVF.AutoTexts(iEntryQ), cAutoText.nAutoType.Puz, vVF.Stys, false, null, gM.nHapiLang.None);

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using Vok.Core;
-using Vok.Core.Data;
 using Vok.Core.Upgrade;
 using Vok.Core.User;
 using Vok.Core.UI;

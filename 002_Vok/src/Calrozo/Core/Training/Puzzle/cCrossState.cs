@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Vok.Core;
-using Vok.Core.Data;
 using Vok.Core.User;
 using Vok.Core.Upgrade;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Vok.Core;
-using Vok.Core.Data;
-using Vok.Core.Path;
 using Vok.Core.User;
 using Vok.Core.UI;
 
@@ -45,7 +43,7 @@ namespace Vok.Core.Training.Puzzle
 			{
 				vFile.CreateDiry();
 				drw = gM.Data.CreateDataWriter(
-					vFile.Pth, miREQ_VERSION, Core.Data.cData.nFormat.InferFromVersion,
+					vFile.Pth, miREQ_VERSION, cData.nFormat.InferFromVersion,
 					gM.nVersion.V6);
 				// The count is written first because Load reads the count before the entries.
 				drw.Write(mPuzzleChars.Count);
@@ -86,7 +84,7 @@ namespace Vok.Core.Training.Puzzle
 			try
 			{
 				drd = gM.Data.CreateDataReader(vFile.Pth, veVersion,
-					Core.Data.cData.nFormat.InferFromVersion);
+					cData.nFormat.InferFromVersion);
 				// On a version error the list is left as it was.
 				if (drd.VersionError(true, vUI))
 				{

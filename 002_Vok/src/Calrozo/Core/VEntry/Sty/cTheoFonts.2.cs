@@ -1,6 +1,5 @@
 using System.Text;
 
-using Vok.Core.VCore.Sys;
 
 namespace Vok.Core.VEntry.Sty {
 public partial class cTheoFonts {

@@ -657,28 +657,6 @@ namespace Vok.Core.VEntry.Sty {
 
     #endregion
 
-    #region cAccent
-
-    private enum nAccent : int {
-      None = 0,
-      Grav, //vowel_sml_alpha_grave
-      Akut, //vowel_sml_alpha_akut
-      Circ, //vowel_sml_alpha_circumflex
-      Vrachy,
-      Macron
-    }
-
-    #endregion
-
-    #region cSpiritus
-    private enum nSpiritus : int {
-      None = 0,
-      Lenis,
-      Asper,
-    }
-
-    #endregion
-
     #region cAdd
     private enum nAdd : int {
       None = 0,

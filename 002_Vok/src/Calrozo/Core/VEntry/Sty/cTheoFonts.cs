@@ -1,4 +1,3 @@
-using static ExtensionMethods;
 using System;
 using System.Text;
 

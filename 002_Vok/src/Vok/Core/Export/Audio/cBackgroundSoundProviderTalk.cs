@@ -1,4 +1,3 @@
-using Vok.Core.Gui.DlgLog;
 using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Med.Wav;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vok.Core.Sys;
 namespace Vok.Core.Export.Audio;
 
 /// <summary>

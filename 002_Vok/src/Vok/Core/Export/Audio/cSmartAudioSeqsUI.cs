@@ -1,4 +1,3 @@
-using Vok.Core.Sys;
 
 namespace Vok.Core.Export.Audio;
 

@@ -1,4 +1,4 @@
-using gVb = Vok.Core.Bas.General.gV;
+using gVb = Vok.Core.gV;
 
 using System;
 using System.Drawing;

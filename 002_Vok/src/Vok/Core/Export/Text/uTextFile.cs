@@ -6,8 +6,6 @@ using Vok.Core.VF;
 using Vok.Core.Med.Play;
 using Vok.Core.Settings;
 using Vok.Core.Online.Wiki;
-using Vb2Cs;
-using cOptions = Vok.Core.Settings.cOptions;
 
 namespace Vok.Core.Export.Text
 {
@@ -319,10 +317,10 @@ namespace Vok.Core.Export.Text
 
       // Both clipboard commands write to the clipboard and all others to a file, so this overload
       // never targets preview or a return value.
-      pExportDest = (veCmd == cOutputFrame.nCmd.RichClipExport || veCmd == cOutputFrame.nCmd.ClipExport ? cTextExport.nExportDest.Clipboard : cTextExport.nExportDest.File);
+      pExportDest = (veCmd == cOutputFrame.nCmd.ExportRichClip || veCmd == cOutputFrame.nCmd.ExportClip ? cTextExport.nExportDest.Clipboard : cTextExport.nExportDest.File);
       // Plain text for the non-rich clipboard command and for text export; everything else becomes
       // RTF.
-      bPlainText = (veCmd == cOutputFrame.nCmd.ClipExport || veCmd == cOutputFrame.nCmd.TextExport);
+      bPlainText = (veCmd == cOutputFrame.nCmd.ExportClip || veCmd == cOutputFrame.nCmd.ExportText);
       TextExport(vTextExport, pExportDest, bPlainText);
 
     }
@@ -506,14 +504,14 @@ namespace Vok.Core.Export.Text
 
     public cTextImportTask TextImport(cTextImport xTextImport, cTextImport.nEncoding veEncoding, cOutputFrame.nCmd veCmd)
     {
-      // cOutputFrame.nCmd.TextImport or cOutputFrame.nCmd.RichClipImport or cOutputFrame.nCmd.ClipImport
+      // cOutputFrame.nCmd.ImportText or cOutputFrame.nCmd.ImportRichClip or cOutputFrame.nCmd.ImportClip
 
       bool bSourceClipboard;
       bool bPlainText;
 
       // Both clipboard commands read from the clipboard; all others open a file dialog.
-      bSourceClipboard = veCmd == cOutputFrame.nCmd.RichClipImport || veCmd == cOutputFrame.nCmd.ClipImport;
-      bPlainText = (veCmd == cOutputFrame.nCmd.ClipImport || veCmd == cOutputFrame.nCmd.TextImport);
+      bSourceClipboard = veCmd == cOutputFrame.nCmd.ImportRichClip || veCmd == cOutputFrame.nCmd.ImportClip;
+      bPlainText = (veCmd == cOutputFrame.nCmd.ImportClip || veCmd == cOutputFrame.nCmd.ImportText);
       
       string sPath = "";
       if (!bSourceClipboard)

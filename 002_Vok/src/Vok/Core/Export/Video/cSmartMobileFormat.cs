@@ -1,6 +1,5 @@
 #region ========== Using ========================================================
 
-using Vok.Core.C.System;
 
 #endregion
 

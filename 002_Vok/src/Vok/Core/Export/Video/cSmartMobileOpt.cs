@@ -7,7 +7,6 @@ using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
 using Vok.Core.VP;
 using Vok.Core.Export.Audio;
-using Vok.Core.C.System;
 
 #endregion
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using Vok.Core.UI;
-using Vok.Core.OS;
 
 namespace Vok.Core.Med.Wav {
   /// <summary>

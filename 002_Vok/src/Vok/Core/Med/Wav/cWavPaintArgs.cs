@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using Vok.Core.OS;
 using Vok.Core.Training;
 using Vok.Core.Training.Hapi;
 using System.Drawing;

@@ -5,8 +5,8 @@ using System.Text;
 
 using Vok.Core.Lang;
 using Vok.Core.User;
-using vg = Vok.Core.GlobalsVG.gV;
-using vm = Vok.Core.GlobalsVG.gM;
+using vg = Vok.Core.gV;
+using vm = Vok.Core.gM;
 using Vok.Core.VEntry;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;

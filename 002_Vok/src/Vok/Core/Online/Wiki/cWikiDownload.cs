@@ -89,7 +89,7 @@ namespace Vok.Core.Online.Wiki {
       // separate access flags.
       cWikiRef tWikiRef = mSession.mWikiRefs.RefOfUrl(sWikiBaseUrl, true);
 
-      if (tWikiRef.meType == cWikiRef.nWikiType.Official) {
+      if (tWikiRef.meType == cWikiRef.nType.Official) {
         if (!gM.mAccess.WikiDownload_AllowOfficial) {
           tBgwResult.meRet = nResult.NotAllowed;
           tBgwResult.msMsg = tWikiRef.MsgDownloadNotAllowed(mUI);

@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using Vok.Core;
 using Vok.Core.User;
-using Vok.Core.ChapterTest;
 
 namespace Vok.Core.Online.Wiki
 {
@@ -367,7 +366,7 @@ namespace Vok.Core.Online.Wiki
                 (cUI.NoRes("Anwender '~1' anmelden")),
                 oWikiAccount.msUserName), ""));
             if (vAPI.Login(oWikiAccount.msUserName, oWikiAccount.msPassword, oException).
-                meResult != cWikiApi.nLoginResult.Success)
+                meResult != cWikiApiLogin.nResult.Success)
             {
                 string sMsg = cUI.NoRes("Fehler beim Anmelden des Benutzers.");
                 bgw.ReportProgress(0, new cWikiUploadBgwUserState(null, sMsg, ""));

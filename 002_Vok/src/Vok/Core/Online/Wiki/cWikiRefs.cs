@@ -178,7 +178,7 @@ namespace Vok.Core.Online.Wiki
                 } // switch i
                 string[] sPth = gM.mInstallInfo.Files(cFile.nType.Wiki_, false,
                     (nFL == cFile.nLocation.Common), (nFL == cFile.nLocation.Personal),
-                    vUser, true);
+                    vUser, true, false, false, false);
                 if ((sPth != null) && (sPth.Length > 0))
                 {
                     foreach (string s in sPth)

@@ -71,7 +71,7 @@ public class cWikiUpload
         // ---------------------------------------------
 
 
-        if (lWikiRef.meType == cWikiRef.nType.official)
+        if (lWikiRef.meType == cWikiRef.nType.Official)
         {   if (!gM.mAccess.WikiUpload_AllowOfficial)
             {   lBackgroundWorker.ReportProgress(0, new cWikiUploadBgwUserState(mUI.Res(9019,"Upload nicht erlaubt."), false)); // e.g web or free-teh
                 mUI.MsgBoxWithProgramTitle(lWikiRef.MsgUploadNotAllowed(mUI)); // '... technische Gründe ...'
@@ -489,7 +489,7 @@ public class cWikiUpload
         // exported wiki text.
         lIndex3Item.mlSizeExtr = gIO.SecureFileSize(lArgs.mCall_Act.Pth);
         lIndex3Item.mlSizeCompr = lsWTPageText.Length;
-        lIndex3Item.meAudience = cWebDir.nAudience.LKGAndTheo;
+        lIndex3Item.meAudience = cWebDir.nAudience.WELRONORAndTheo;
         lStatus.msBase = gV.Tx(mUI.Res(9050,"Datei-Index '~1' aktualisieren"), lWPN.PageNameIndex3);
         lBackgroundWorker.ReportProgress(0, new cWikiUploadBgwUserState(lStatus, lStatus.msBase, ""));
         lsWTPageText = cWiki.Export(lIndex3, lWPN, lWikiRef.mbAllowExternalLink, mUI);

@@ -56,8 +56,8 @@ namespace Vok.Core.Online.Wiki
         // fill, so repeated shows in the same language keep the existing items.
         if (mLastIsoLang == null || !mLastIsoLang.IsEqual(mUI.CurIsoLang, true))
         {
-          mStandardFolderUI.Fill(gM.mLangInfos.GetIsoLangCboItemArray(cLangInfo.nDisplayLang.Current, mUI, false));
-          mTargetGroupUI.Fill(gM.mLangInfos.GetIsoLangCboItemArray(cLangInfo.nDisplayLang.Current, mUI, true, true));
+          mStandardFolderUI.Fill(gM.mLangInfos.GetIsoLangCboItemArray(cLangInfo.nDisplayLang.Current, mUI, false, false, false));
+          mTargetGroupUI.Fill(gM.mLangInfos.GetIsoLangCboItemArray(cLangInfo.nDisplayLang.Current, mUI, true, true, false));
           mLastIsoLang = mUI.CurIsoLang;
         }
         var vVF = vArgs.mAct.mVF;
@@ -150,7 +150,7 @@ namespace Vok.Core.Online.Wiki
         return new cWikiUploadBgwArgs(vWikiRef, mShowArgs.mAct.mVF, mShowArgs.mAct, mShowArgs.mAct.mVF, mShowArgs.mbKeepWriteAccess);
       }
       var vVF = gM.Data.CreateVF();
-      if (vVF.Load(mShowArgs.mAct.Pth, true, false, mSession.mUser, mUI) == cVF.nError.None)
+      if (vVF.Load(mShowArgs.mAct.Pth, true, false, mSession.mUser, mUI) == gM.nVFOpenError.None)
       {
         mWikiUpload = new cWikiUpload(mSession);
         return new cWikiUploadBgwArgs(vWikiRef, vVF, mShowArgs.mAct,
@@ -182,7 +182,7 @@ namespace Vok.Core.Online.Wiki
       string vsLangCode = null;
       cIsoLang vIsoLang = mTargetGroupUI.SelectedIsoLang;
       if (vIsoLang != null)
-        vsLangCode = vIsoLang.Code();
+        vsLangCode = vIsoLang.Code(false);
       else
       {
         var vsTargetGroup = mTargetGroupUI.Text;
@@ -191,7 +191,7 @@ namespace Vok.Core.Online.Wiki
         else
         {
           var vFoundIsoLang = gM.mLangInfos.IsoLang(vsTargetGroup.Trim(), mUI);
-          vsLangCode = vFoundIsoLang == null ? vsUNKNOWN : vFoundIsoLang.Code();
+          vsLangCode = vFoundIsoLang == null ? vsUNKNOWN : vFoundIsoLang.Code(false);
         }
       }
       var vsFolder = mStandardFolderUI.Text;

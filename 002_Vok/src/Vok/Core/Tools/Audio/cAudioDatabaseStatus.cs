@@ -1,5 +1,5 @@
 using System;
-using gM = Vok.Core.gMain;
+using gM = Vok.Core.gM;
 
 namespace Vok.Core.Tools.Audio
 {

@@ -9,10 +9,10 @@ using Vok.Core.User;
 using Vok.Core.Lang;
 using Vok.Core.UI;
 using Vok.Core.VEntry;
-using M = Vok.Core.Gen.gM;
-using O = Vok.Core.OS.cOS;
-using V = Vok.Core.Gen.gV;
-using IO = Vok.Core.Gen.gIO;
+using M = Vok.Core.gM;
+using O = Vok.Core.cOS;
+using V = Vok.Core.gV;
+using IO = Vok.Core.gIO;
 
 namespace Vok.Core.Tools.Audio {
   internal class cAudioTable {

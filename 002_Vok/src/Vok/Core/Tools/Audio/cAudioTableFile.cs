@@ -8,9 +8,9 @@ using global::System.Text;
 
 namespace Vok.Core.Tools.Audio
 {
-	using gIO = cVokGlobals.cVokIO;
-	using gV = cVokGlobals.cVokIO.cVokStr.cVStr;
-	using gM = cVokGlobals.cVokMBox;
+	using gIO = Vok.Core.gIO;
+	using gV = Vok.Core.gV;
+	using gM = Vok.Core.gM;
 
 	public class cAudioTableFile
 	{

@@ -217,7 +217,7 @@ namespace Vok.Core.Tools.Audio {
       mVFEmpty.StysUser = null;
       foreach (cVFListItem I in mAudioList.mSourceVFiles) {
         cVF VF = gM.Data.CreateVF();
-        if (!gIO.FileExists(I.msPth) || (VF.Load(I.msPth, false, false, mSession.mUser, mUI) != cVF.nLoadResult.OK)) {
+        if (!gIO.FileExists(I.msPth) || (VF.Load(I.msPth, false, false, mSession.mUser, mUI) != gM.nVFOpenError.None)) {
           { VF.Dispose(); VF = null; }
         }
         mVFs.Add(VF);

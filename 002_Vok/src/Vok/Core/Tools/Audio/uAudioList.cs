@@ -1,6 +1,6 @@
 namespace Vok.Core.Tools.Audio
 {
-    using gM = Vok.Core.gModule;
+    using gM = Vok.Core.gM;
     // *****************************
     public class uAudioList
     {
@@ -59,7 +59,7 @@ namespace Vok.Core.Tools.Audio
                 // list and nothing to the counters.
                 var thisVVAFile = vVFile[i];
                 var aVoka = gM.Data.CreateVF();
-                if (aVoka.Load(thisVVAFile.msPth, true, false, this.mSession.mUser, this.mUI) == cBaseFileLow.nLoadResult.OK)
+                if (aVoka.Load(thisVVAFile.msPth, true, false, this.mSession.mUser, this.mUI) == gM.nVFOpenError.None)
                 {
                     int iLang = thisVVAFile.LangIndex(vLanguage.IsoLang);
                     // Only the audio sources of this file's own language index are kept. The

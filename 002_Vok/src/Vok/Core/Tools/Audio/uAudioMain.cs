@@ -1,6 +1,6 @@
 namespace Vok.Core.Tools.Audio
 {
-    using gM = Vok.Core.gModule;
+    using gM = Vok.Core.gM;
 
     public class uAudioMain
     {

@@ -4,21 +4,16 @@ using System.Linq;
 using System.Text;
 using Vok.Core.Lang;
 using Vok.Core.Dictionary;
-using Vok.Core.Corpus;
-using Vok.Core.VokTools.Corpus;
 using Vok.Core.Settings;
 using Vok.Core.VF;
 using Vok.Core.UI;
 using Vok.Core.VEntry;
 using Vok.Core.Tools.Import;
-using Vok.Core.Session;
 using Vok.Core.User;
-using gM = Vok.Core.gMain;
+using gM = Vok.Core.gM;
 using gIO = Vok.Core.gIO;
-using gV = Vok.Core.gVBasic;
+using gV = Vok.Core.gV;
 using Vok.Core;
-using Vok.Core.Syn;
-using Vok.Core._Test;
 
 namespace Vok.Core.Tools.Import
 {

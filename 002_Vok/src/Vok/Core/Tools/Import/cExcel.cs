@@ -3,11 +3,9 @@ using System.Data;
 using System.Text;
 using Vok.Core;
 using Vok.Core.Lang;
-using Vok.Core.Migration;
 using Vok.Core.Training;
 using Vok.Core.VEntry;
 using Vok.Core.VF;
-using Vok.VocTrainer;
 
 namespace Vok.Core.Tools.Import
 {
@@ -166,7 +164,7 @@ namespace Vok.Core.Tools.Import
     // -------------------- cell text
 
     internal static string msSTY_TAG_0 = maSTY_BR1 + msSTY_SC_0 + maSTY_BR2;
-    internal static string msSTY_TAG_I = maSTY_BR1 + cVBits.msSTY_SC_I + maSTY_BR2;
+    internal static string msSTY_TAG_I = maSTY_BR1 + Vok.Core.VEntry.Sty.cSty.msSHORTCUT_TEXT_ITALIC + maSTY_BR2;
     internal static string msSTY_TAG_K = maSTY_BR1 + msSTY_SC_K + maSTY_BR2;
 
     internal const string msEMPTY_CELL = " ";
@@ -222,8 +220,8 @@ namespace Vok.Core.Tools.Import
       ExportAddInfoCell(sbbInfo, msINFO_KEY_TARGET_GROUP, vVF.TargetGroup.Caption);
       ExportAddInfoCell(sbbInfo, msINFO_KEY_LANG1, vVF.Lang(1).Caption);
       ExportAddInfoCell(sbbInfo, msINFO_KEY_LANG2, vVF.Lang(2).Caption);
-      ExportAddInfoCell(sbbInfo, msINFO_KEY_LANG1_ENGLISH, gM.mLangInfos.FirstName(vVF.Lang(1).IsoLang, cLangInfo.nDisplayLang.English, false));
-      ExportAddInfoCell(sbbInfo, msINFO_KEY_LANG2_ENGLISH, gM.mLangInfos.FirstName(vVF.Lang(2).IsoLang, cLangInfo.nDisplayLang.English, false));
+      ExportAddInfoCell(sbbInfo, msINFO_KEY_LANG1_ENGLISH, gM.mLangInfos.FirstName(vVF.Lang(1).IsoLang, cLangInfo.nDisplayLang.English, false, vUI));
+      ExportAddInfoCell(sbbInfo, msINFO_KEY_LANG2_ENGLISH, gM.mLangInfos.FirstName(vVF.Lang(2).IsoLang, cLangInfo.nDisplayLang.English, false, vUI));
 
       // author & co
       ExportAddInfoCell(sbbInfo, msINFO_KEY_AUTHOR, vVF.msAuthor);

@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using Vok.Core.Help;
-using Vok.Core.MedienButler;
 using Vok.Core.UI;
 
 namespace Vok.Core.Training.BreakOut

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vok.Core.MedienButler;
 using Vok.Core.UI;
 
 namespace Vok.Core.Training.BreakOut

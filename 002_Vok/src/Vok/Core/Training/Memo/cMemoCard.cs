@@ -3,7 +3,6 @@ namespace Vok.Core.Training.Memo {
 	using System.Drawing;
 	using Vok.Core.UI;
 	using Vok.Core.Upgrade;
-	using Res = Vok.Core.Vokabeln.Properties.Resources;
 
 /// <summary>
 /// One card of the game board: fixed placement data that is saved, plus on-screen state and

@@ -1,5 +1,4 @@
 namespace Vok.Core.Training.Memo {
-	using Vok.Core.Files;
 	using Vok.Core.Med.Pic;
 	using Vok.Core.Upgrade;
 

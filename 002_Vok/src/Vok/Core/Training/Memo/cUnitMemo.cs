@@ -1,6 +1,5 @@
 using System;
 using Vok.Core.Med.Pic;
-using Vok.Core.Training.Library;
 
 namespace Vok.Core.Training.Memo
 {

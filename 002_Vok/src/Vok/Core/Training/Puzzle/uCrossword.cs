@@ -1252,7 +1252,7 @@ namespace Vok.Core.Training.Puzzle
             vHalf.miAbfNum = vCAbfs.mCAbf[viAbfIndex].miIAbf;
             vHalf.meBlock = AbfPlain.meBlock;
             vHalf.meCont = AbfPlain.meCont;
-            if (AbfPlain.meDirec == gM.nAbfDirec.Forward)
+            if (AbfPlain.meDirec == cAbf.nDirec.Lang1ToLang2)
             { //Wort->Übersetzung
                 if (vHalf.meCont == gM.nAbfCont.Translation)
                 { vHalf.miLang = vbMakeAnswer ? 2 : 1; } else { vHalf.miLang = 1; }
@@ -1756,7 +1756,7 @@ namespace Vok.Core.Training.Puzzle
             int CntAll = 0;
             for (int i = 1; i <= mAbfs.Count; i++)
             {
-                if (mAbfs.mAbf[i].meDirec == gM.nAbfDirec.Forward) { CntWrd += 1; }
+                if (mAbfs.mAbf[i].meDirec == cAbf.nDirec.Lang1ToLang2) { CntWrd += 1; }
                 else { CntAll += 1; }
             }
             int iWhich = 0;

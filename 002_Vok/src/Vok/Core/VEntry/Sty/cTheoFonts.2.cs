@@ -151,6 +151,7 @@ namespace Vok.Core.VEntry.Sty
     // Form for Primary Greek Accents (1.) not part of Unicode
     public enum nVowel : byte
     {
+      None = 0,
       Alpha = 1,
       Epsilon,
       Eta,

@@ -38,7 +38,7 @@ namespace Vok.Core.VEntry.Sty
             bool vbIotaSubscriptumOrTrema = false)
         {
             maGreekVowel
-                [(int)nSize.Small, (int)nVowel.a, (int)veAccent,
+                [(int)nSize.Small, (int)nVowel.None, (int)veAccent,
                 (int)veSpiritus, (vbIotaSubscriptumOrTrema ? 1 : 0)] = (char)viCode;
         }
         /// <summary>

@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Drawing;
 using VB = Microsoft.VisualBasic;
-using Vok.Core.Drawing;
 
 namespace Vok.GUI.Win.Frame
 {
@@ -175,9 +174,9 @@ namespace Vok.GUI.Win.Frame
 
       #region Kontextmenu
 
-      Vok.GUI.Win.UI.cUIWin.Res(mSession, this, ToolTip1, Vok.Core.cForms.nForm.Frame, "", veMode);
-      Vok.GUI.Win.UI.cUIWin.Res(mSession, cmsVFile, ToolTip1, veMode);
-      Vok.GUI.Win.UI.cUIWin.Res(mSession, cmsVDiry, ToolTip1, veMode);
+      Vok.GUI.Win.cUIWin.Res(mSession, this, ToolTip1, Vok.Core.cForms.nForm.Frame, "", veMode);
+      Vok.GUI.Win.cUIWin.Res(mSession, cmsVFile, ToolTip1, veMode);
+      Vok.GUI.Win.cUIWin.Res(mSession, cmsVDiry, ToolTip1, veMode);
 
       #endregion
 
