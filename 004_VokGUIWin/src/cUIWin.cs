@@ -77,9 +77,9 @@ namespace Vok.GUI.Win
             cUI.nResolveMode veMode = cUI.nResolveMode.MarkCodesButDontTransform, cUI vUI = null)
         {
             cUI oUI = vUI ?? vSession.mUI;
-            // A UserControl has no classic Menu, so null is passed and only its form's MenuStrip
-            // is resolved.
-            Res(vSession, oUI, uct, null, uct.FormMainMenuStrip(), ttp, veForm, veMode);
+            // A UserControl has no classic Menu, so null is passed and only the MenuStrip it holds
+            // (which the frame merges into its own) is resolved.
+            Res(vSession, oUI, uct, null, System.Linq.Enumerable.FirstOrDefault(System.Linq.Enumerable.OfType<MenuStrip>(uct.Controls)), ttp, veForm, veMode);
         }
 
         internal static void Res(cSessionWin vSession, Form frm, ToolTip ttp, cForms.nForm veForm, 
@@ -551,7 +551,7 @@ namespace Vok.GUI.Win
                 int iCodeToolTip = 0;
                 // An empty tooltip is not run through GetCode, so an item without a tooltip keeps
                 // it empty and stores code 0.
-                if (vmmuItem.ToolTipText.StrIsEmpty())
+                if (string.IsNullOrEmpty(vmmuItem.ToolTipText))
                 {
                     iCodeToolTip = 0;
                 }

@@ -154,7 +154,7 @@ namespace Vok.GUI.Win.Course
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
 
-            mSession.SetHelpTopic(this, cHelp.nTopic.NotSet);
+            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
 
             for (int I = 0, loopTo = mShowArgs.FileCount - 1; I <= loopTo; I++)
             {

@@ -2,6 +2,7 @@ namespace Vok.GUI.Win.Editing
 {
     using System.Windows.Forms;
     using Vok.Core.Editing;
+    using Vok.Core;
     using Vok;
     using Vok.GUI.Win;
 

@@ -160,7 +160,7 @@ namespace Vok.GUI.Win.Editing
 			RefreshVscNumVocCount();
 
 			// die RtfBoxen dazwischen müssen ebenfalls neu dargestellt werden
-			ShowCurVoc(vbAnimate: true);
+			ShowCurVoc(true, true);
 		}
 		/// <summary>
 		/// Appends an empty entry without copying it and without carrying over category references.
@@ -173,7 +173,7 @@ namespace Vok.GUI.Win.Editing
 		private void mmuZInsertEntry_Click(System.Object sender, System.EventArgs e)
 		{
 			// Leaves at once when Confirm returns true.
-			if (Vok.Core.gV.Confirm(bUrgent: true)) { return; }
+			if (Vok.Core.gV.Confirm(true)) { return; }
 
 			RemoveFocus();
 
@@ -256,7 +256,7 @@ namespace Vok.GUI.Win.Editing
 
 				DgvVocPosition = viOldPos;
 				RefreshVscNumVocCount();
-				ShowCurVoc(false);
+				ShowCurVoc(false, true);
 
 			}
 			catch (System.Exception ex)
@@ -303,7 +303,7 @@ namespace Vok.GUI.Win.Editing
 			RemoveFocus();
 			OptionsGet();
 
-			WFilter.cArgs viArgs = mU.WFilterShowArgs(true);
+			uFilter.cShowArgs viArgs = mU.WFilterShowArgs(true);
 			cOS.DialogResult viDialogResult = mSession.W.WFilter_Modal.Show(viArgs).meDialogResult;
 
 			// OK starts the autosave timer. Any other result just reactivates the form without
@@ -333,7 +333,7 @@ namespace Vok.GUI.Win.Editing
 			RemoveFocus();
 			OptionsGet();
 
-			WFilter.cArgs viArgs = mU.WFilterShowArgs(false);
+			uFilter.cShowArgs viArgs = mU.WFilterShowArgs(false);
 			cOS.DialogResult viRes = mSession.W.WFilter_Modal.Show(viArgs).meDialogResult;
 
 			if (viRes == Vok.Core.cOS.DialogResult.OK) {
@@ -352,7 +352,7 @@ namespace Vok.GUI.Win.Editing
 		{
 			OptionsGet();
 
-			WEditOpt.cArgs viArgs = mU.WEditOptShowArgs();
+			uEditOpt.cShowArgs viArgs = mU.WEditOptShowArgs();
 			mSession.W.WEditOpt.Show(viArgs);
 
 			ActivateForm();
@@ -374,7 +374,7 @@ namespace Vok.GUI.Win.Editing
 			// With no column name, the sort dialog is shown. With a name, the grid was sorted by a
 			// header click.
 			if (string.IsNullOrEmpty(vsColumnName)) {
-				WSort.cArgs viArgs = mU.WSortShowArgs();
+				uSort.cShowArgs viArgs = mU.WSortShowArgs();
 				aResult = mSession.W.WSort.Show(viArgs);
 			} else {
 				aResult = mU.DgvVoc_ColumnHeaderMouseClick(vsColumnName);  // eindeutiger Schlüssel im Gegensatz zu HeaderText
@@ -850,7 +850,7 @@ namespace Vok.GUI.Win.Editing
 
 			// Only the entry tab moves the current position. The table tab just redraws.
 			if (TpgEntryIsSelected)  { CurVocPos = mU.ValidRowIndex(vscNum.Value); }
-			ShowCurVoc(vbRefreshDgvVoc: true);
+			ShowCurVoc(false, true);
 		}
 
 		// ==============================================================================================
@@ -906,7 +906,7 @@ namespace Vok.GUI.Win.Editing
 			// With no current row the index is -1, so the search for the next bookmark starts at
 			// row 0.
 			CurVocPos = mU.MmuBookNext(Math.Max(DgvVocCurrentRowIndex, 0));
-			ShowCurVoc(vbRefreshDgvVoc: true);
+			ShowCurVoc(false, true);
 		}
 
 		private void mmuBookPrev_Click(System.Object sender, System.EventArgs e)
@@ -921,7 +921,7 @@ namespace Vok.GUI.Win.Editing
 			// With no current row, the search for the previous bookmark starts from the last row.
 			int viRow = DgvVocHasCurrentRow ? DgvVocCurrentRowIndex : dgvVoc.RowCount - 1;
 			CurVocPos = mU.MmuBookPrev(viRow);
-			ShowCurVoc(vbRefreshDgvVoc: true);
+			ShowCurVoc(false, true);
 		}
 		private void mmuBookClear_Click(System.Object sender, System.EventArgs e)
 		{
@@ -936,7 +936,7 @@ namespace Vok.GUI.Win.Editing
 		{
 			// Outside the table tab, only the entry held in the session's BookVocID is changed.
 			if (! TpgTableIsSelected) {
-				mU.SetBookOfVocID(mSession.BookVocID, vbValue, vbLast: true);
+				mU.SetBookOfVocID(mSession.BookVocID, vbValue, vbIsCurRow: true);
 			} else {
 				DataGridViewSelectedCellCollection cells = dgvVoc.SelectedCells;
 				if (cells == null || cells.Count <= 0) return;

@@ -46,11 +46,11 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
 	#region "PRIVATE SUBS UND FUNKTIONEN" 
     void mmuTwins_Click(System.Object sender, System.EventArgs e)
         {RemoveFocus();
-            OptionsGet(bUseActVFUndSprPaare:true);
+            OptionsGet(true);
             mU.SaveVFOpt();
             
             mSession.W.WEditTwins.Show(mU.WEditTwinsShowArgs());
-            ActivateForm(bMinimizeFrmMain:false);
+            ActivateForm();
             gM.OS.CursorSetDefault();
         }
         
@@ -412,13 +412,13 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
         #region "Entry" 
         void TxtCatRef_Enter(System.Object sender, System.EventArgs e)
         {int iCat = Array.IndexOf(mtxtCatRefs, sender);
-            if (!CboCatNameIsActive(vjVisIndex:iCat)) {
+            if (!CboCatNameIsActive(iCat)) {
                 return;
             }
             
-            string sCatRef = mU.GetRefTextForDisplay(vokid:CurVocID, vsCatName:CboCatNameItem(vjVisIndex:iCat));
+            string sCatRef = mU.GetRefTextForDisplay(CurVocID, CboCatNameItem(iCat));
             if (sCatRef != null) {
-                TxtCatRefSetText(vjVisIndex:iCat, vsText:sCatRef);
+                TxtCatRefSetText(iCat, sCatRef);
             }
             
             System.Windows.Forms.TextBox this_TextBox = (System.Windows.Forms.TextBox)sender;
@@ -451,7 +451,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
         void TxtCatRef_Validating(System.Object sender, System.ComponentModel.CancelEventArgs e)
         {int iCat = Array.IndexOf(mtxtCatRefs, sender);
             
-            if (!CboCatNameIsActive(vjVisIndex:iCat)) {
+            if (!CboCatNameIsActive(iCat)) {
                 return;
             }
             
@@ -499,7 +499,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
                     }
                     ChkBlankLinesChecked = true;
                 }
-                AddEntry(vbAfterCurVoc:false, vbAutomaticCopyTexts:false);
+                AddEntry(false, false);
                 return;
             }
             ShowCurVoc(false, true, null, 0);
@@ -517,7 +517,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
             }
             
             int iCat = Array.IndexOf(mcboCatItems, sender);
-            if (!CboCatNameIsActive(vjVisIndex:iCat)) {
+            if (!CboCatNameIsActive(iCat)) {
                 return;
             }
             
@@ -549,7 +549,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
             // dort wird TxtInputKeyDown der cls_Textbox-Instanz der Textbox mit Fokus bei Shift + F1 bis Shift + F10 aufgerufen
             // das aber verhindern, wenn die Instanz gerade brandaktuell eine Sonderzeichen-Instanz ist (die Insert-Routine macht den Rest)
             
-            cSpecialChar SpecialChar = mU.SpecialCharOfIndex(cSpecialCharBarWin.CharIndexOfFuncKey(e, true, false), bShift:e.Shift);
+            cSpecialChar SpecialChar = mU.SpecialCharOfIndex(cSpecialCharBarWin.CharIndexOfFuncKey(e, true, false), e.Shift);
             if (SpecialChar != null && SpecialChar.HasChar) {
                 InsertSpecialChar(SpecialChar);
                 e.Handled = true;
@@ -560,7 +560,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
         {// dort wird TxtInputKeyUp der cls_Textbox-Instanz der Textbox mit Fokus bei Shift + F1 bis Shift + F10 aufgerufen (bzw. bei Control + F1 - Control + F10)
             // das aber verhindern, wenn die Instanz gerade brandaktuell eine Sonderzeichen-Instanz ist (die Insert-Routine macht den Rest)
             
-            cSpecialChar SpecialChar = mU.SpecialCharOfIndex(cSpecialCharBarWin.CharIndexOfFuncKey(e, false, true), bShift:e.Shift);
+            cSpecialChar SpecialChar = mU.SpecialCharOfIndex(cSpecialCharBarWin.CharIndexOfFuncKey(e, false, true), e.Shift);
             if (SpecialChar != null && SpecialChar.HasChar) {
                 InsertSpecialChar(SpecialChar);
                 e.Handled = true;
@@ -600,7 +600,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
                     break;
             }
             
-            ShowSearchControls(bVisible:true);
+            ShowSearchControls(true);
             RemoveFocus();
             cNextSearchResult SNR = mU.SearchNext(vsText, CurVocID, CurVocPos, ToSearchArgs(), ChkBlankLinesChecked, new gM.ShowStatusSimple(ShowSearchPos));
             // On a hit the result is handed to ShowCurVoc, and only then disposed. On the other
@@ -608,12 +608,12 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
             if (SNR.Type == cNextSearchResult.nType.Found) {
                 CurVocID = SNR.VocID;
                 ShowCurVoc(false, true, SNR.SearchResult, SNR.Lang);
-                ShowSearchControls(bVisible:false);
+                ShowSearchControls(false);
                 SNR.Dispose();
                 return;
             }
             
-            ShowSearchControls(bVisible:false);
+            ShowSearchControls(false);
             
             // When the filter is active, the not-found message adds a hint that only filtered
             // entries were searched.
@@ -753,7 +753,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
         {mU.MmuWikiTextToClipboard();}
         
         void mmuGapGuessing_Click(object sender, EventArgs e)
-        {if (gV.Confirm(bCancelOnDevelopeMode:true)) {
+        {if (gV.Confirm(true)) {
                 return;
             }
             
@@ -764,7 +764,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
             wTextExportFile.Show(null, new uTextFile.cShowArgs(cTextFile.nTask.TableExport, mU.Act));
             
             wTextExportFile.FromOpt(TextExportOpt, mU.VF);
-            string sGaps = wTextExportFile.SilentTextExport(mU.GetVocIdSortedSelection(), bAudioFilesAllRequestedOnce:true);
+            string sGaps = wTextExportFile.SilentTextExport(mU.GetVocIdSortedSelection(), true);
             // The export window is disposed before the gap text is used, so it never stays open.
             wTextExportFile.Dispose();
             
@@ -778,7 +778,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
         {mU.MmuTrim();}
         
         void mmuSplitVLins_Click(object sender, EventArgs e)
-        {mU.MmuSplitVLins(bApplyFilter:chkApplyFilter.Checked);}
+        {mU.MmuSplitVLins(chkApplyFilter.Checked);}
         
         void mmuMoveToNum_Click(object sender, EventArgs e)
         {if (!mbInitializeDone || mU.VirtualDgvVoc == null || mU.IsSelectionEmpty) {

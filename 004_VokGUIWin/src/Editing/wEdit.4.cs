@@ -417,7 +417,7 @@ internal partial class wEdit : UserControl, IwEdit, IwFrameChildEdit, IwFrameChi
    /*       */ mPhrPanels[vi].ControlCount, mAddPanels[vi].ControlCount, mMedPanels[vi].ControlCount);
 
         mU.ViewVisibleChanged(vbViewChecked);
-        ShowCurVoc();
+        ShowCurVoc(false, false);
         // This matches SuspendLayout at the start, so every early step must be reached without
         // leaving the method.
         tpgEntry.ResumeLayout();

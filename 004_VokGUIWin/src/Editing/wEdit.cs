@@ -403,7 +403,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         Vok.Core.Editing.uMedia.cShowArgs args = mU.MediaImport2(vjPart, CurVocPos);
         // Options are saved and the active entry id cleared before the modal media dialog opens;
         // afterwards the entry position is taken from the last id the dialog stored.
-        OptionsGet(bBeingSaved: true);
+        OptionsGet(true);
         mU.ClearActiveVocId();
         mSession.W.WMedia.Show(args);
         CurVocID = mU.ActOpt.mEdit.miLastVocId;
@@ -417,7 +417,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         // saved or shown.
         if (mU.MmuCatEdit())
         {
-            OptionsGet(bBeingSaved: true);
+            OptionsGet(true);
             mU.SaveVFOpt();
             ResetVirtualDgvs();
             mSession.W.WEditCat.Show(mU.WEditCatShowArgs());
@@ -680,7 +680,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
 
     public void OK()
     {
-        CloseForm(bOK: true, null, false);
+        CloseForm(true, null, false);
     }
 
     private void mmuSort_Click(object sender, EventArgs e)
@@ -701,7 +701,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         RemoveFocus();
         // Every dialog below follows the same order: remove focus, save options, reset the virtual
         // grids, save the file, open the dialog, then reactivate this screen.
-        OptionsGet(bBeingSaved: true);
+        OptionsGet(true);
         ResetVirtualDgvs();
         mU.SaveVF();
         mSession.W.WStyle.Show(mU.WStyleShowArgs());
@@ -711,7 +711,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
     private void mmuTables_Click(object sender, EventArgs e)
     {
         RemoveFocus();
-        OptionsGet(bBeingSaved: true);
+        OptionsGet(true);
         ResetVirtualDgvs();
         mU.SaveVF();
         mSession.W.WEditCats.Show(mU.WEditCatsShowArgs());
@@ -726,7 +726,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
     private void ChangeView()
     {
         RemoveFocus();
-        OptionsGet(bBeingSaved: true);
+        OptionsGet(true);
         mSession.W.WEditView.Show(mU.WEditViewShowArgs());
         ActivateForm();
         // The cursor is restored once the view dialog has closed.

@@ -334,7 +334,7 @@ internal partial class wEditCat
 		try
 		{
 			// Empty values and edits made while several cells are selected are not passed to mU.
-			if (string.IsNullOrEmpty(ObjStr(dgvCat.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)))
+			if (string.IsNullOrEmpty(gV.ObjStr(dgvCat.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)))
 			{
 				return;
 			}
@@ -493,7 +493,7 @@ internal partial class wEditCat
 		else
 		{
 				
-			lblClipboard.Text = Tx(mUI.Res(570, "Zwischenspeicher: ~1 Zeilen"), CultStr(iCount));
+			lblClipboard.Text = gV.Tx(mUI.Res(570, "Zwischenspeicher: ~1 Zeilen"), CultStr(iCount));
 		}
 	}
 	#endregion lblClipboard

@@ -399,7 +399,7 @@ namespace Vok.GUI.Win.Editing
       if (e.UserState == null) return;
       lBUI = (cBackgroundWorkerStatusUI)(e.UserState);
       if (lBUI == null) return;
-      lblStatus.Text = Tx("~1: ~2", lBUI.CurTask, lBUI.Progress_100Perc);
+      lblStatus.Text = gV.Tx("~1: ~2", lBUI.CurTask, lBUI.Progress_100Perc);
       } // bgwTwins_ProgressChanged
 
     

@@ -453,17 +453,17 @@ namespace Vok.GUI.Win.Editing
                 cOS.MessageBoxIcon.None,
                 cOS.MessageBoxDefaultButton.Button1))
             {
-                case cOS.DialogResult.cDialog_6_Yes:
+                case cOS.DialogResult.Yes:
                     {
                         gF.SetCbo(cboMarkFilter, 1);
                         break;
                     }
-                case cOS.DialogResult.cDialog_2_Cancel:
+                case cOS.DialogResult.Cancel:
                     {
                         result = false;
                         break;
                     }
-                case cOS.DialogResult.cDialog_7_No: { break; }
+                case cOS.DialogResult.No: { break; }
             }
             // The label colours are reset whatever the answer.
             lblMark.BackColor = mSession.mColors.Col(cColors.nType.cText);

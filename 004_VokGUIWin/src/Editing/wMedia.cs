@@ -695,7 +695,7 @@ namespace Vok.GUI.Win.Editing
             {
                 // Applied live on each key only while the value lies inside the range, so partial
                 // input like "1" on the way to "14" is skipped if below the minimum.
-                if (gV.IntervalContains(mTxtSize.SngValue, mTxtSize.MinValue, mTxtSize.MaxValue))
+                if (gV.IntervalContains(mTxtSize.SngValue, mTxtSize.MinValue, mTxtSize.MaxValue, true))
                     rtfInput.SelectionFont = gV.NewSecureFont(rtfInput.SelectionFont.Name, mTxtSize.SngValue, rtfInput.SelectionFont.Style);
             }
             catch (Exception ex)

@@ -21,7 +21,7 @@ using Vok.Core.Settings;
 /// returns mU.Result once the dialog is hidden.
 /// </summary>
 internal class wOutSimple : Form {
-    const nForm meForm = nForm.Export1;
+    const nForm meForm = nForm.OutSimple;
 
     // Handling des Forms:
     uOutSimple mU;
@@ -123,7 +123,7 @@ internal class wOutSimple : Form {
     private void Form_Shown(System.Object sender, System.EventArgs e) {
         cFormsWin.FormShown(this, meForm);
         gM.OS.CursorSetDefault();
-        mSession.SetHelpTopic(this, cHelp.nTopic.GuiOption);
+        mSession.SetHelpTopic(this, cHelp.nTopic.Export);
     }
     void ShowControls() {
         // These controls are hidden while their checkbox is off, but ToOpt still saves their

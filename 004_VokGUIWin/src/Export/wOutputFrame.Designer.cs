@@ -14,7 +14,7 @@ namespace Vok.GUI.Win.Export
 	{
 		private Vok.Core.Export.uOutputFrame mU;
 
-		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.VBExport;
+		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.OutputFrame;
 
 		private bool mbInitializeDone;
 
@@ -104,7 +104,7 @@ namespace Vok.GUI.Win.Export
 
 			mControlsV7 = new cControlsV7Win(this, null, new System.Windows.Forms.Button[0]);
 
-            cUIWin.Res(mSession, this, this.ToolTip1, Vok.Core.cForms.nForm.VBExport, mUI.Res(2708, "V+einträge drucken / exportieren"));
+            cUIWin.Res(mSession, this, this.ToolTip1, Vok.Core.cForms.nForm.OutputFrame, mUI.Res(2708, "V+einträge drucken / exportieren"));
 
 			mFileList = new Vok.GUI.Win.Settings.cFileListWin(mSession.W.ShowWSaveSettings, ToolTip1, this.lstSettings, this.cmdSettingsStandard, this.cmdLoadSettings, this.cmdSaveSettings, null, null);
 			Icon = mSession.W.WFrame.Icon;
@@ -189,14 +189,14 @@ namespace Vok.GUI.Win.Export
 			cmdLoadSettings.Visible = bVisSettings;
 			cmdSaveSettings.Visible = bVisSettings;
 
-			mSession.W.ShowModalForm(Vok.Core.cForms.nForm.VBExport, this);
+			mSession.W.ShowModalForm(Vok.Core.cForms.nForm.OutputFrame, this);
 
 			mU.EndShow();
 		}
 
 		private void ColorsChanged(Vok.Core.UI.cColors.nResolveMode veMode)
 		{
-			mSession.W.ResolveColors(this, Vok.Core.cForms.nForm.VBExport, veMode);
+			mSession.W.ResolveColors(this, Vok.Core.cForms.nForm.OutputFrame, veMode);
 
 			Vok.Core.UI.cColors objColors = mSession.mColors;
 
@@ -204,7 +204,7 @@ namespace Vok.GUI.Win.Export
 
 			if (Vok.Core.gM.Skin.V7)
             {
-				Vok.GUI.Win.UI.cSkinWin.moOUTPUT_CONTENT_BACK = objColors.Col(Vok.Core.UI.cColors.nType.Output_Context_Back);
+				Vok.GUI.Win.UI.cSkinWin.moOUTPUT_CONTENT_BACK = objColors.Col(Vok.Core.UI.cColors.nType.SystemControl);
                 this.pnlClient.BackColor = Vok.GUI.Win.UI.cSkinWin.moOUTPUT_CONTENT_BACK;
                 this.picFrameNW.BackColor = Vok.GUI.Win.UI.cSkinWin.moOUTPUT_CONTENT_BACK;
                 this.picFrameN.BackColor = Vok.GUI.Win.UI.cSkinWin.moOUTPUT_CONTENT_BACK;
@@ -218,8 +218,8 @@ namespace Vok.GUI.Win.Export
                 this.picTask.BackColor = Vok.GUI.Win.UI.cSkinWin.moOUTPUT_CONTENT_BACK;
             }
 
-			Color colBack = (Vok.Core.gM.Skin.V4To6? objColors.Col(Vok.Core.UI.cColors.nType.Buttons_Back) : Vok.GUI.Win.UI.cSkinWin.moOUTPUT_CONTENT_BACK);
-			Color colFore = (Vok.Core.gM.Skin.V4To6? objColors.Col(Vok.Core.UI.cColors.nType.Buttons_Fore) : objColors.Col(Vok.Core.UI.cColors.nType.Button_A_Fore));
+			Color colBack = (Vok.Core.gM.Skin.V4To6? objColors.Col(Vok.Core.UI.cColors.nType.SystemControlCmd) : Vok.GUI.Win.UI.cSkinWin.moOUTPUT_CONTENT_BACK);
+			Color colFore = (Vok.Core.gM.Skin.V4To6? objColors.Col(Vok.Core.UI.cColors.nType.SystemControlTextCmd) : objColors.Col(Vok.Core.UI.cColors.nType.SystemControlTextCmd));
 
 			gF.SetCtrBackAndForeColor(pnlSelection, colBack, colFore);
 			gF.SetCtrBackAndForeColor(lblSelected, colBack, colFore);
@@ -235,12 +235,12 @@ namespace Vok.GUI.Win.Export
 
 		private void Form_Activated(System.Object eventSender, System.EventArgs eventArgs)
 		{
-			cFormsWin.FormActivated(this, Vok.Core.cForms.nForm.VBExport);
+			cFormsWin.FormActivated(this, Vok.Core.cForms.nForm.OutputFrame);
 		}
 
 		private void Form_Shown(System.Object eventSender, System.EventArgs eventArgs)
 		{
-			cFormsWin.FormShown(this, Vok.Core.cForms.nForm.VBExport);
+			cFormsWin.FormShown(this, Vok.Core.cForms.nForm.OutputFrame);
 
 			if (mU.ChildForm == Vok.Core.cForms.nForm.None)
 				Refresh(); //nötig um richtige Größe zu erhalten (sogar MinimumSize wird sonst ggf. unterschritten)
@@ -517,7 +517,7 @@ namespace Vok.GUI.Win.Export
 
 		private void HideForm()
 		{
-			mSession.W.FormHide(this, Vok.Core.cForms.nForm.VBExport, false);
+			mSession.W.FormHide(this, Vok.Core.cForms.nForm.OutputFrame, false);
 		}
 
 		public bool PnlSelectionVisible
@@ -575,7 +575,7 @@ namespace Vok.GUI.Win.Export
 
 		public void RefreshTitle()
 		{
-			cFormsWin.SetFrmTitle(this, Vok.Core.cForms.nForm.VBExport, mU.Title);
+			cFormsWin.SetFrmTitle(this, Vok.Core.cForms.nForm.OutputFrame, mU.Title);
 		}
 
 		private string PicTaskGetToolTip()
@@ -599,7 +599,7 @@ namespace Vok.GUI.Win.Export
 			}
 			else if (e.KeyChar == '\r' && !vbOnlyEsc)
 			{
-				if (mU.ChildForm == Vok.Core.cForms.nForm.GroupSelection)
+				if (mU.ChildForm == Vok.Core.cForms.nForm.Preview)
 				{
 					return;
 				}
@@ -653,7 +653,7 @@ namespace Vok.GUI.Win.Export
 			RefreshButtons();
 
 			SetFullButton(objControls.DefaultButton);
-			if (veForm != Vok.Core.cForms.nForm.GroupSelection)
+			if (veForm != Vok.Core.cForms.nForm.Preview)
 				PnlSelectionVisible = objControls.SelectionVisible;
 
 			bool bVisSelection = objControls.SelectionEnabled;
@@ -734,16 +734,16 @@ namespace Vok.GUI.Win.Export
 		{
 			switch (veForm)
 			{
-                case Vok.Core.cForms.nForm.VBExportVF: 
+                case Vok.Core.cForms.nForm.ExportVF: 
 					mU.ShowButtonsExportVF(vbAllowStart);
 					break;
-                case Vok.Core.cForms.nForm.VBSmartAudio: 
+                case Vok.Core.cForms.nForm.SmartAudio: 
 					mU.ShowButtonsSmartAudio(vbAllowStart);
 					break;
-                case Vok.Core.cForms.nForm.VBSmartMobile: 
+                case Vok.Core.cForms.nForm.SmartMobile: 
 					mU.ShowButtonsSmartMobile(vbAllowStart);
 					break;
-                case Vok.Core.cForms.nForm.VBPrintList: 
+                case Vok.Core.cForms.nForm.PrintList: 
 					mU.ShowButtonsPrintList(vbAllowStart);
 					break;
 				default:

@@ -25,7 +25,7 @@ namespace Vok.GUI.Win.Frame
 		/// viWidths is read by position, so it must hold at least as many entries as vItems or
 		/// indexing throws.
 		/// </summary>
-		private void InitRange(MenuStrip vParentItem, int[] viWidths, int viHeight, ToolStripItem[] vItems)
+		private void InitRange(MenuStrip vParentItem, int[] viWidths, int viHeight, params ToolStripItem[] vItems)
 		{
 			vParentItem.Items.AddRange(vItems);
 			for(int i = 0; i < vItems.Length; i++){

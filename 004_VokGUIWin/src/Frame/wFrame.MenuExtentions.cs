@@ -491,7 +491,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuFile
             // 
-            Init(mmuFile, "mmuFile", gM.Skin.V7 ? EncodeUI("&Wortschatz§10231§") : EncodeUI("V+&datei§01687§"), customize: false);
+            Init(mmuFile, "mmuFile", gM.Skin.V7 ? EncodeUI("&Wortschatz§10231§") : EncodeUI("V+&datei§01687§"));
             // 
             // mmuFileNew
             // 
@@ -506,7 +506,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuLoad
             // 
-            Init(mmuLoad, "mmuLoad", EncodeUI("Ö&ffnen§01689§"), customize: false);
+            Init(mmuLoad, "mmuLoad", EncodeUI("Ö&ffnen§01689§"));
             // 
             // mmuClose
             // 
@@ -559,7 +559,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuImportExtract
             // 
-            Init(mmuImportExtract, "mmuImportExtract", EncodeUI("Download-Pakete (.lvx/.vc4)§09848§"), customize: false);
+            Init(mmuImportExtract, "mmuImportExtract", EncodeUI("Download-Pakete (.lvx/.vc4)§09848§"));
             // 
             // mmuSepImportWeb
             // 
@@ -579,15 +579,15 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuImportVT_4
             // 
-            Init(mmuImportVT_4, "mmuImportVT_4", EncodeUI("V+datei aus Version &4 (.vt4)§07087§"), customize: false);
+            Init(mmuImportVT_4, "mmuImportVT_4", EncodeUI("V+datei aus Version &4 (.vt4)§07087§"));
             // 
             // mmuImportVT_5
             // 
-            Init(mmuImportVT_5, "mmuImportVT_5", EncodeUI("V+datei aus Version &5 (.vt4)§09245§"), customize: false);
+            Init(mmuImportVT_5, "mmuImportVT_5", EncodeUI("V+datei aus Version &5 (.vt4)§09245§"));
             // 
             // mmuImportVT_6
             // 
-            Init(mmuImportVT_6, "mmuImportVT_6", EncodeUI("V+datei aus Version &6 (.vt4)§10026§"), customize: false);
+            Init(mmuImportVT_6, "mmuImportVT_6", EncodeUI("V+datei aus Version &6 (.vt4)§10026§"));
             // 
             // mmuAdopt
             // 
@@ -611,7 +611,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuSmartMobile
             // 
-            Init(mmuSmartMobile, "mmuSmartMobile", EncodeUI("Smart &Mobile (.jpg / .gif etc.)§08650§"), customize: false);
+            Init(mmuSmartMobile, "mmuSmartMobile", EncodeUI("Smart &Mobile (.jpg / .gif etc.)§08650§"));
             // 
             // mmuExportVF
             // 
@@ -623,11 +623,11 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuCompileMedia
             // 
-            Init(mmuCompileMedia, "mmuCompileMedia", EncodeUI("Media-Sammlung herstellen§01704§"), customize: false);
+            Init(mmuCompileMedia, "mmuCompileMedia", EncodeUI("Media-Sammlung herstellen§01704§"));
             // 
             // mmuExportSwap
             // 
-            Init(mmuExportSwap, "mmuExportSwap", EncodeUI("V&arianten durch Vertauschen herstellen§08515§"), customize: false);
+            Init(mmuExportSwap, "mmuExportSwap", EncodeUI("V&arianten durch Vertauschen herstellen§08515§"));
             // 
             // mmuSepEnd
             // 
@@ -643,11 +643,11 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuLoadLast_0
             // 
-            Init(mmuLoadLast_0, "mmuLoadLast_0", "&1", mmuLoadLast_Click, customize: false);
+            Init(mmuLoadLast_0, "mmuLoadLast_0", "&1", mmuLoadLast_Click);
             // 
             // mmuEdit
             // 
-            Init(mmuEdit, "mmuEdit", EncodeUI("&Bearbeiten§01707§"), customize: false);
+            Init(mmuEdit, "mmuEdit", EncodeUI("&Bearbeiten§01707§"));
             // 
             // mmuEditVoc
             // 
@@ -679,11 +679,11 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuEditGrammarInfo
             // 
-            Init(mmuEditGrammarInfo, "mmuEditGrammarInfo", EncodeUI("&Grammatik vorsprechen§09878§"), customize: false);
+            Init(mmuEditGrammarInfo, "mmuEditGrammarInfo", EncodeUI("&Grammatik vorsprechen§09878§"));
             // 
             // mmuUnit
             // 
-            Init(mmuUnit, "mmuUnit", EncodeUI("&Trainieren§01711§"), customize: false);
+            Init(mmuUnit, "mmuUnit", EncodeUI("&Trainieren§01711§"));
             // 
             // mmuUnitStart
             // 
@@ -790,7 +790,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuSettings
             // 
-            Init(mmuSettings, "mmuSettings", "#", customize: false);
+            Init(mmuSettings, "mmuSettings", "#");
             // 
             // mmuSettingsOptions
             // 
@@ -859,7 +859,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuUser
             // 
-            Init(mmuUser, "mmuUser", EncodeUI("&Anwender {{Singular}}§07433§"), customize: false);
+            Init(mmuUser, "mmuUser", EncodeUI("&Anwender {{Singular}}§07433§"));
             // 
             // mmuUserSettings
             // 
@@ -915,7 +915,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuUserNetLicence
             // 
-            Init(mmuUserNetLicence, "mmuUserNetLicence", EncodeUI("&Netzwerk-Lizenz§01729§"), customize: false);
+            Init(mmuUserNetLicence, "mmuUserNetLicence", EncodeUI("&Netzwerk-Lizenz§01729§"));
             // 
             // mmuSepClearResults
             // 
@@ -935,7 +935,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuExtra
             // 
-            Init(mmuExtra, "mmuExtra", gM.Skin.V7 ? EncodeUI("W&örterbuch§10238§") : EncodeUI("E&xtras§01723§"), customize: false);
+            Init(mmuExtra, "mmuExtra", gM.Skin.V7 ? EncodeUI("W&örterbuch§10238§") : EncodeUI("E&xtras§01723§"));
             // 
             // mmuExtraDict
             // 
@@ -943,7 +943,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuOnline
             // 
-            Init(mmuOnline, "mmuOnline", EncodeUI("&Online§07439§"), customize: false);
+            Init(mmuOnline, "mmuOnline", EncodeUI("&Online§07439§"));
             // 
             // mmuOnlineUpdateCheck
             // 
@@ -979,7 +979,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuOnlineOrderTest
             // 
-            Init(mmuOnlineOrderTest, "mmuOnlineOrderTest", EncodeUI("Vollversion downloaden ...§07440§"), customize: true, visible: true, locked: true);
+            Init(mmuOnlineOrderTest, "mmuOnlineOrderTest", EncodeUI("Vollversion downloaden ...§07440§"));
             // 
             // mmuOnlineOrderCoBi
             // 
@@ -999,11 +999,11 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuUrlConfig_0
             // 
-            Init(mmuUrlConfig_0, "mmuUrlConfig_0", "1", mmuUrlConfig_Click, customize: false);
+            Init(mmuUrlConfig_0, "mmuUrlConfig_0", "1", mmuUrlConfig_Click);
             // 
             // mmuSymbol
             // 
-            Init(mmuSymbol, "mmuSymbol", EncodeUI("S&ymbol§09737§"), customize: false);
+            Init(mmuSymbol, "mmuSymbol", EncodeUI("S&ymbol§09737§"));
             // 
             // mmuSymbolInfo
             // 
@@ -1137,7 +1137,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuInfo
             // 
-            Init(mmuInfo, "mmuInfo", gM.Skin.V7 ? EncodeUI("&Hilfe§10241§") : EncodeUI("&?§01732§"), customize: false);
+            Init(mmuInfo, "mmuInfo", gM.Skin.V7 ? EncodeUI("&Hilfe§10241§") : EncodeUI("&?§01732§"));
             // 
             // mmuHelpHint
             // 
@@ -1173,7 +1173,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuInfoMusic
             // 
-            Init(mmuInfoMusic, "mmuInfoMusic", EncodeUI("&Musikstück§01738§"), customize: false);
+            Init(mmuInfoMusic, "mmuInfoMusic", EncodeUI("&Musikstück§01738§"));
             // 
             // mmuSepInfoSoftware
             // 
@@ -1193,11 +1193,11 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuInfoFontMap_0
             // 
-            Init(mmuInfoFontMap_0, "mmuInfoFontMap_0", "&1", customize: false);
+            Init(mmuInfoFontMap_0, "mmuInfoFontMap_0", "&1");
             // 
             // mmuTools
             // 
-            Init(mmuTools, "mmuTools", EncodeUI("Tools§01750§"), customize: false);
+            Init(mmuTools, "mmuTools", EncodeUI("Tools§01750§"));
             // 
             // mmuToolsExportToExcel
             // 
@@ -1297,7 +1297,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuToolsHapiStat
             // 
-            Init(mmuToolsHapiStat, "mmuToolsHapiStat", cUI.NoRes("Hapi-Statistik erstellen"), customize: false);
+            Init(mmuToolsHapiStat, "mmuToolsHapiStat", cUI.NoRes("Hapi-Statistik erstellen"));
             // 
             // mmuToolsCreateVF
             // 
@@ -1345,7 +1345,7 @@ namespace Vok.GUI.Win.Frame
             // 
             // mmuToolsEText
             // 
-            Init(mmuToolsEText, "mmuToolsEText", EncodeUI("E-Text in V+datei umwandeln§07088§"), customize: false);
+            Init(mmuToolsEText, "mmuToolsEText", EncodeUI("E-Text in V+datei umwandeln§07088§"));
             // 
             // mmuToolsAML
             // 

@@ -103,7 +103,7 @@ namespace Vok.GUI.Win.Info
 		private void Form_KeyPress( System.Object sender, KeyPressEventArgs e )
 		{
 			// KeyPreview is on, so Enter and Escape reach the form even while cmdOK has focus.
-			if( e.KeyChar == cKEY.cEnter  ||  e.KeyChar == cKEY.cEsc ){
+			if( e.KeyChar == (char)Keys.Enter  ||  e.KeyChar == (char)Keys.Escape ){
 				OK();
 				e.Handled = true;
 			}

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Vok.Core;
+using Vok.Core.Lang;
 
 namespace Vok.GUI.Win.Lang {
   /// <summary>

@@ -41,7 +41,7 @@ namespace Vok.GUI.Win.Med
                 int k = -1;
                 if (gV.StrContainsAtB(red, j, " "))
                 {
-                    cMonoProblemWin.RTF_SelectionColor_set(mrtfTemp, vColors.Col(cColors.nType.cBad));
+                    cMonoProblemWin.RTF_SelectionColor_set(mrtfTemp, vColors.Col(cColors.nType.TextWrong));
                     // A chunk that starts with a space runs up to the next 'x', otherwise up to
                     // the next space; either way it ends at the string's end when the marker is
                     // missing.
@@ -49,7 +49,7 @@ namespace Vok.GUI.Win.Med
                 }
                 else
                 {
-                    cMonoProblemWin.RTF_SelectionColor_set(mrtfTemp, vColors.Col(cColors.nType.cIpaIpaCorrect));
+                    cMonoProblemWin.RTF_SelectionColor_set(mrtfTemp, vColors.Col(cColors.nType.IpaExamplesTextPhon));
                     k = red.IndexOf(' ', j);
                 }
                 if (k < 0)

@@ -20,7 +20,7 @@ namespace Vok.GUI.Win.Med
 
 	internal partial class wGrammarInfo : Form
 	{
-		const cForms.nForm meForm = cForms.nForm.frmGrammarInfo;
+		const cForms.nForm meForm = cForms.nForm.GrammarInfo;
 
 		Vok.Core.Med.uGrammarInfo mU;
 		bool mbInitializeDone = false;
@@ -135,7 +135,7 @@ namespace Vok.GUI.Win.Med
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
 
-			mSession.SetHelpTopic(this, cHelp.nTopic.frmGrammarInfo);
+			mSession.SetHelpTopic(this, cHelp.nTopic.GrammarInfo);
 		}
 
 		private void Form_KeyPress(object sender, KeyPressEventArgs e)
@@ -192,7 +192,7 @@ namespace Vok.GUI.Win.Med
 			cboSpeakLang.Items.AddRange(gM.mLangInfos.GetIsoLangCboItemArray(Vok.Core.Lang.cLangInfo.nDisplayLang.Own, mUI, true, true, true));
 
 			// Blocks until the form is hidden; EndShow runs only after OK or Cancel.
-			mSession.W.ShowModalForm(cForms.nForm.frmGrammarInfo, this);
+			mSession.W.ShowModalForm(cForms.nForm.GrammarInfo, this);
 
 			mU.EndShow();
 		}
@@ -505,7 +505,7 @@ namespace Vok.GUI.Win.Med
 
 		private void HideForm()
 		{
-			mSession.W.FormHide(this, cForms.nForm.frmGrammarInfo);
+			mSession.W.FormHide(this, cForms.nForm.GrammarInfo);
 		}
 	}
 }

@@ -12,7 +12,7 @@ namespace Vok.GUI.Win.Med
 {
 	internal class wMedNotFound : Form
 	{
-		private const cForms.nForm meForm = cForms.nForm.MedNotFoundWin;
+		private const cForms.nForm meForm = cForms.nForm.MedNotFound;
 		private uMedNotFound mU;
 
 		private bool mbInitializeDone;
@@ -66,15 +66,15 @@ namespace Vok.GUI.Win.Med
 			arMediaSources[1] = new cMediaSourcesWin(mSession, mU.CurIsoLang1, mSession.W.ShowWMediaSelect, true, false, lstMediaSource_1, cmdMediaSourceUp_1, cmdMediaSourceDown_1, cmdMediaSourceAddFolder_1, cmdMediaSourceAddColl_1, cmdMediaSourceEdit_1, cmdMediaSourceDelete_1, cmdMediaSourceDestForNew_1, ToolTip1);
 			arMediaSources[2] = new cMediaSourcesWin(mSession, mU.CurIsoLang2, mSession.W.ShowWMediaSelect, true, false, lstMediaSource_2, cmdMediaSourceUp_2, cmdMediaSourceDown_2, cmdMediaSourceAddFolder_2, cmdMediaSourceAddColl_2, cmdMediaSourceEdit_2, cmdMediaSourceDelete_2, cmdMediaSourceDestForNew_2, ToolTip1);
 			mControlsV7 = new cControlsV7Win(this);
-			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.MedNotFoundWin, mUI.Res(2156, "Media-Datei nicht gefunden"));
+			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.MedNotFound, mUI.Res(2156, "Media-Datei nicht gefunden"));
 			lblMsg.Text = mUI.Res(2157, "Die Media-Datei konnte nicht gefunden werden.") + " " + mUI.Res(2158, "Wenn es sich hierbei um einen Einzelfall handelt, klicken Sie bitte auf 'Ignorieren'; wenn auch andere Media-Dateien nicht gefunden werden, prüfen Sie bitte:");
 			lblCheckDiry.Text = "*  " + mUI.Res(2140, "Ob die Verweise auf Sammlungen und Ordner mit den Media-Dateien der V+datei richtig eingestellt sind:");
 			lblCheckCD.Text = "*  " + mUI.Res(2141, "Ob die richtige CD eingelegt ist");
 			lblCheckCD.Visible = false;
-			mSession.W.ResolveColors(this, cForms.nForm.MedNotFoundWin);
+			mSession.W.ResolveColors(this, cForms.nForm.MedNotFound);
 			// Foreground and background colors are swapped so the label shows inverted.
-			lblFound.BackColor = mSession.mColors.Col(cColors.nType.FgSystem);
-			lblFound.ForeColor = mSession.mColors.Col(cColors.nType.BgSystem);
+			lblFound.BackColor = mSession.mColors.Col(cColors.nType.SystemHighlight);
+			lblFound.ForeColor = mSession.mColors.Col(cColors.nType.SystemHighlightText);
 			mU.New2(arMediaSources[1], arMediaSources[2]);
 			// Set only after every control and both media-source lists exist; until then the Size
 			// and ClientSize setters see false, including while InitializeComponent assigns
@@ -135,7 +135,7 @@ namespace Vok.GUI.Win.Med
 		{
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.MediaNotFound);
+			mSession.SetHelpTopic(this, cHelp.nTopic.MedNotFound);
 			// Focus starts on Cancel (Ignore) rather than OK.
 			gF.SecureSetFocus(cmdCancel);
 		}

@@ -20,7 +20,7 @@ internal class wMediaEdit : Form
   {
 
 	private uMediaEdit mU;
-	private const cForms.nForm meForm = cForms.nForm.MediaEdit_68;
+	private const cForms.nForm meForm = cForms.nForm.MediaEdit;
 	private cSessionWin mSession;
 	private cUI mUI;
 	private cControlsV7Win mControlsV7;
@@ -36,7 +36,7 @@ internal class wMediaEdit : Form
   {
 	  cFormsWin.FormShown(this, meForm);
 	  gM.OS.CursorSetDefault();
-	  mSession.SetHelpTopic(this, cHelp.nTopic.PhonoTransc_142);
+	  mSession.SetHelpTopic(this, cHelp.nTopic.MediaEdit);
   }
 
 

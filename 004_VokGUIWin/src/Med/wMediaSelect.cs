@@ -8,7 +8,7 @@ using Vok.Core.Med;
 
 namespace Vok.GUI.Win.Med {
  internal class wMediaSelect : Form {
-  private const cForms.nForm meForm = cForms.nForm.wMediaSelect;
+  private const cForms.nForm meForm = cForms.nForm.MediaSelect;
   private uMediaSelect mU;
   private bool InstanceFieldsInitialized;
   private bool mbInitializeDone;
@@ -31,8 +31,8 @@ namespace Vok.GUI.Win.Med {
    mLstMedColls = new cMediaCollListListBoxWin(lstMedColls);
    gF.CboFill(cboLocation, mUI.Res(7892, "Im persönlichen Media-Ordner#Im öffentlichen Media-Ordner"), 0);
    mControlsV7 = new cControlsV7Win(this, cmdOK);
-   cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.wMediaSelect, mUI.Res(7891, "Media-Sammlung auswählen"));
-   mSession.W.ResolveColors(this, cForms.nForm.wMediaSelect);
+   cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.MediaSelect, mUI.Res(7891, "Media-Sammlung auswählen"));
+   mSession.W.ResolveColors(this, cForms.nForm.MediaSelect);
    lblStandardInfo.Text = mUI.Res(7893, "Wenn Sie diese Option aktivieren, dient die Media-Sammlung als Standard-Speicherort für neue Media-Dateien, die Sie mit der Funktion 'Bearbeiten / Media-Dateien' für die aktuelle V+datei erstellen oder auswählen.");
    mU.New2();
    // Only from here on do the CheckedChanged handlers refill the list or re-enable controls;
@@ -46,7 +46,7 @@ namespace Vok.GUI.Win.Med {
    // With no existing collection to pick, the new-collection option is forced on.
    if (lstMedColls.Items.Count == 0) { optMedCollNew.Checked = true; }
    EnableControls();
-   mSession.W.ShowModalForm(cForms.nForm.wMediaSelect, this);
+   mSession.W.ShowModalForm(cForms.nForm.MediaSelect, this);
    // Read after the modal dialog returns; set by OK2 or Cancel2.
    return mU.Result;
   }
@@ -57,26 +57,26 @@ namespace Vok.GUI.Win.Med {
   public new Size Size {
    get { return base.Size; }
    set {
-    cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.wMediaSelect);
+    cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.MediaSelect);
     base.Size = value;
    }
   }
   public new Size ClientSize {
    get { return base.ClientSize; }
    set {
-    cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.wMediaSelect);
+    cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.MediaSelect);
     base.ClientSize = value;
    }
   }
   #endregion Form/Sizing
   #region Form
   private void Form_Activated(System.Object sender, System.EventArgs e) {
-   cFormsWin.FormActivated(this, cForms.nForm.wMediaSelect);
+   cFormsWin.FormActivated(this, cForms.nForm.MediaSelect);
   }
   private void Form_Shown(System.Object sender, System.EventArgs e) {
-   cFormsWin.FormShown(this, cForms.nForm.wMediaSelect);
+   cFormsWin.FormShown(this, cForms.nForm.MediaSelect);
    gM.OS.CursorSetDefault();
-   mSession.SetHelpTopic(this, cHelp.nTopic.wMediaSelect);
+   mSession.SetHelpTopic(this, cHelp.nTopic.MediaSelect);
   }
   #endregion Form
   #region Enable
@@ -210,7 +210,7 @@ namespace Vok.GUI.Win.Med {
     }
    } }
   private void HideForm() {
-   mSession.W.FormHide(this, cForms.nForm.wMediaSelect);
+   mSession.W.FormHide(this, cForms.nForm.MediaSelect);
   }
   #region MISC-Actions
   private void chkMISC_CheckedChanged(System.Object sender, EventArgs e) {

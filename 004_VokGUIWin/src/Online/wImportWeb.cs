@@ -249,7 +249,7 @@ namespace Vok.GUI.Win.Online
 			if (!lvwWeb.Visible) lvwWeb.Visible = true;
 			pnlWebFile.Visible = true;
 			
-			mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.wImportWeb);
+			mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.Download);
 		}
 
 		private void Form_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs eventArgs)

@@ -14,7 +14,7 @@ namespace Vok.GUI.Win.Online
 {
 	internal partial class wInternet
 	{
-		private const cForms.nForm meForm = cForms.nForm.wInternet;
+		private const cForms.nForm meForm = cForms.nForm.Internet;
 
 		private uInternet mU;
 		private bool mbInitializeDone;
@@ -48,8 +48,8 @@ namespace Vok.GUI.Win.Online
 			
 			cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(2116, "V+trainer im Internet"));
 			mSession.W.ResolveColors(this, meForm);
-			lblUrlPublisher.ForeColor = mSession.mColors.Col(cColors.nType.TextLink);
-			lblUrlDeveloper.ForeColor = mSession.mColors.Col(cColors.nType.TextLink);
+			lblUrlPublisher.ForeColor = mSession.mColors.Col(cColors.nType.Url);
+			lblUrlDeveloper.ForeColor = mSession.mColors.Col(cColors.nType.Url);
 			
 			lblInfo.Text = mUI.Res(2118, "Neuigkeiten, Hilfe, Updates und Downloads zum+V+trainer finden Sie im Internet unter...");
 			
@@ -135,7 +135,7 @@ namespace Vok.GUI.Win.Online
 		{
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.InternetFv);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Internet);
 			gF.SecureSetFocus(cmdCancel);
 		}
 		
@@ -179,12 +179,12 @@ namespace Vok.GUI.Win.Online
 
 		private void lblUrlPublisher_MouseEnter(object sender, System.EventArgs e)
 		{
-			lblUrlPublisher.ForeColor = mSession.mColors.Col(cColors.nType.TextLinkSelected);
+			lblUrlPublisher.ForeColor = mSession.mColors.Col(cColors.nType.UrlMouseOver);
 		}
 
 		private void lblUrlPublisher_MouseLeave(object sender, System.EventArgs e)
 		{
-			lblUrlPublisher.ForeColor = mSession.mColors.Col(cColors.nType.TextLink);
+			lblUrlPublisher.ForeColor = mSession.mColors.Col(cColors.nType.Url);
 		}
 
 		private void lblUrlDeveloper_Click(object sender, System.EventArgs e)
@@ -194,12 +194,12 @@ namespace Vok.GUI.Win.Online
 
 		private void lblUrlDeveloper_MouseEnter(object sender, System.EventArgs e)
 		{
-			lblUrlDeveloper.ForeColor = mSession.mColors.Col(cColors.nType.TextLinkSelected);
+			lblUrlDeveloper.ForeColor = mSession.mColors.Col(cColors.nType.UrlMouseOver);
 		}
 
 		private void lblUrlDeveloper_MouseLeave(object sender, System.EventArgs e)
 		{
-			lblUrlDeveloper.ForeColor = mSession.mColors.Col(cColors.nType.TextLink);
+			lblUrlDeveloper.ForeColor = mSession.mColors.Col(cColors.nType.Url);
 		}
 
 		private void Cancel()

@@ -9,7 +9,7 @@ namespace Vok.GUI.Win.Online
 {
 	internal partial class wUpdateCheck : System.Windows.Forms.Form
 	{
-		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.frmUpdateCheck;
+		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.UpdateCheck;
 		private Vok.Core.Online.uUpdateCheck mU;
 		
 		private bool mbInitializeDone;
@@ -258,14 +258,14 @@ namespace Vok.GUI.Win.Online
 			if (this.mbBlinkInvert)
 			{
 
-				this.lblSuggestSearch.BackColor = mSession.mColors.Col(cColors.nType.CaptionBackStrong);
-				this.lblSuggestSearch.ForeColor = mSession.mColors.Col(cColors.nType.CaptionStrong);
+				this.lblSuggestSearch.BackColor = mSession.mColors.Col(cColors.nType.Warning);
+				this.lblSuggestSearch.ForeColor = mSession.mColors.Col(cColors.nType.WarningText);
 			}
 			else
 			{
 
-				this.lblSuggestSearch.BackColor = mSession.mColors.Col(cColors.nType.CaptionBack);
-				this.lblSuggestSearch.ForeColor = mSession.mColors.Col(cColors.nType.Caption);
+				this.lblSuggestSearch.BackColor = mSession.mColors.Col(cColors.nType.SystemControl);
+				this.lblSuggestSearch.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlText);
 			}
 
 

@@ -13,7 +13,7 @@ namespace Vok.GUI.Win.Online
 
 #region  "Konstante"
 
-		private const cForms.nForm meForm = cForms.nForm.fUpdateLoad;
+		private const cForms.nForm meForm = cForms.nForm.UpdateLoad;
 
 		private const int miSTART_WIDTH_px = 1024;
 		private const int miSTART_HEIGHT_px = 728;
@@ -73,7 +73,7 @@ namespace Vok.GUI.Win.Online
 			mControlsV7 = new cControlsV7Win(this);
 			cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(4035, "Neues Update verfügbar!"));
 			mSession.W.ResolveColors(this, meForm);
-			mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.eMediaInfoFG), true);
+			mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), true);
 			cFormsWin.SetFrmBounds(this, miSTART_WIDTH_px, miSTART_HEIGHT_px, new Control[] { chkShowHistory, picProgress, cmdCancelDownload });
 
 			// all done
@@ -161,7 +161,7 @@ namespace Vok.GUI.Win.Online
 			gM.OS.CursorSetDefault();
 
 			// Session
-			mSession.SetHelpTopic(this, cHelp.nTopic.eOptionUpdate);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Welcome_UpdateLoad);
 
 			// Focus setzen
 			if (cmdLoadUpdate.Visible)

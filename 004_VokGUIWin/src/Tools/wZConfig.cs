@@ -10,7 +10,7 @@ namespace Vok.GUI.Win.Tools
 {
     class wZConfig : Form
     {
-        private const cForms.nForm meForm = cForms.nForm.frmZConfig;
+        private const cForms.nForm meForm = cForms.nForm.ZConfig;
 
         Vok.Core.Tools.uZConfig mU;
         private bool InstanceFieldsInitialized = false;

@@ -20,7 +20,7 @@ namespace Vok.GUI.Win.Training {
 
     partial class wConnect : UserControl, IwConnect, IwFrameChildTrain, IwFrameChildTrainOrEdit, IwFrameChild {
         private const cForms.nForm
-            meForm = cForms.nForm.frmConnect;
+            meForm = cForms.nForm.Connect;
 
         internal uConnect mU;
         private bool mbInitializeDone;
@@ -126,7 +126,7 @@ namespace Vok.GUI.Win.Training {
 		        vUnitStat.InitAdd(new cUnitStatLineWin(lblInfo_3, lblImgInfoCapt_3, lblInfoCapt_3, lblLinInfoHor_3, lblLinInfoVert_3, ToolTip1));
 		        vUnitStat.InitAdd(new cUnitStatLineWin(lblInfo_4, lblImgInfoCapt_4, lblInfoCapt_4, lblLinInfoHor_4, lblLinInfoVert_4, ToolTip1));
 		        vUnitStat.InitAdd(new cUnitStatLineWin(lblInfo_5, lblImgInfoCapt_5, lblInfoCapt_5, lblLinInfoHor_5, lblLinInfoVert_5, ToolTip1));
-		        vUnitStat.InitLineStyle(mSession.mColors.Col(cColors.nType.TrainWin_UnitStat_Lines));
+		        vUnitStat.InitLineStyle(mSession.mColors.Col(cColors.nType.TrainStatLine));
 	        }
 
 	        mControlsV7 = new cControlsV7Win(
@@ -138,7 +138,7 @@ namespace Vok.GUI.Win.Training {
 	        );
 	        vControlBlock.InitControlsV7(mControlsV7);
 	
-	        cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.frmConnect, cUI.nResolveMode.GlobalAndLocal);
+	        cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Connect, cUI.nResolveMode.GlobalAndLocal);
 	        mmuUnit.Text = mUI.NameOfMenu(cUI.nMenu.File);
 	        mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.Cancel);
 	        mmuSettings.Text = mUI.NameOfMenu(cUI.nMenu.Environ);
@@ -153,14 +153,14 @@ namespace Vok.GUI.Win.Training {
 	        }
 
             // anschließend color-mapping
-	        mSession.W.ResolveColors(this, cForms.nForm.frmConnect, cColors.nResolveMode.GlobalAndLocal);
+	        mSession.W.ResolveColors(this, cForms.nForm.Connect, cColors.nResolveMode.GlobalAndLocal);
 
 	        picText[0].Cursor = Cursors.Default;
 
 	        cGraphWinBase vGraph = cSkinWin.CreateGraph(
                   picBox,
 		          ToolTip1,
-		          mSession.mColors.Col(cColors.nType.ControlColorBoxBack),
+		          mSession.mColors.Col(cColors.nType.SystemControl),
 		          cGraphWinBase.nContentAlignX.Center
 	        );
 
@@ -324,7 +324,7 @@ namespace Vok.GUI.Win.Training {
 		            this,
 		            value,
 		            mbInitializeDone,
-		            cForms.nForm.frmConnect
+		            cForms.nForm.Connect
 	            );
                 base.Size = value;
             }
@@ -338,7 +338,7 @@ namespace Vok.GUI.Win.Training {
 		            this,
 		            value,
 		            mbInitializeDone,
-		            cForms.nForm.frmConnect,
+		            cForms.nForm.Connect,
 		            false
 	            );
                 base.ClientSize = value;
@@ -584,7 +584,7 @@ namespace Vok.GUI.Win.Training {
             if (gM.Skin.V7) {
                 PnlInfoVisible = false;
             }
-            mSession.W.FormHide(this, cForms.nForm.frmConnect, vbClose);
+            mSession.W.FormHide(this, cForms.nForm.Connect, vbClose);
         }
         public Color PicConnectBackColor {
             get { return picConnect.BackColor; }
@@ -797,12 +797,12 @@ namespace Vok.GUI.Win.Training {
                 int iHeight = vrctResult.Height;
 
                 if (gM.Skin.V4To6) {
-                    if (mSession.mTrainOpt.StatBackColor(mSession.mColors) != mSession.mColors.Col(cColors.nType.ControlColorBoxBack)) {
+                    if (mSession.mTrainOpt.StatBackColor(mSession.mColors) != mSession.mColors.Col(cColors.nType.SystemControl)) {
                         chkShowCorrLink.BackColor = mSession.mTrainOpt.StatBackColor(mSession.mColors);
-                        chkShowCorrLink.ForeColor = mSession.mColors.Col(cColors.nType.PicKeys);
+                        chkShowCorrLink.ForeColor = mSession.mColors.Col(cColors.nType.TrainStatLine);
                     } else {
-                        chkShowCorrLink.BackColor = mSession.mColors.Col(cColors.nType.ControlColorBoxBack);
-                        chkShowCorrLink.ForeColor = mSession.mColors.Col(cColors.nType.Statistic);
+                        chkShowCorrLink.BackColor = mSession.mColors.Col(cColors.nType.SystemControl);
+                        chkShowCorrLink.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlText);
                     }
                 }
 
@@ -1005,7 +1005,7 @@ namespace Vok.GUI.Win.Training {
             }
 
             int iYFrom_px = picText[vjDotPos].Top + gV.HalfFloor(picText[vjDotPos].Height - mTextRendererError.Height());
-            mTextRendererError.DrawText(g, iXFrom_px - picConnect.Left, iYFrom_px - picConnect.Top, mSession.mColors.Col(cColors.nType.TrainDrawConnError));
+            mTextRendererError.DrawText(g, iXFrom_px - picConnect.Left, iYFrom_px - picConnect.Top, mSession.mColors.Col(cColors.nType.TextWrong));
         }
         public Point ConnectCalcDotMid(int viIDot, int vjDotPos, int viPicAnOffset) {
 	        if (vjDotPos < 0) {
@@ -1040,7 +1040,7 @@ namespace Vok.GUI.Win.Training {
         }
 
         public void ConnectDrawMouseLink(Graphics g) {
-        ConnectDrawLink(g, mSession.mColors.Col(cColors.nType.TrainDrawConnLink), 2,
+        ConnectDrawLink(g, mSession.mColors.Col(cColors.nType.ConnectLinMove), 2,
             miDotMidX_px[0],
             miMouseX_px,
             miDotMidY_px[0],

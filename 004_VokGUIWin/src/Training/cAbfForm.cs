@@ -436,11 +436,11 @@ namespace Vok.GUI.Win.Training
 			{
 			case 0:
 			case 1:
-				vpicBox.BackColor = vSession.mColors.Col(cColors.nType.Border);
+				vpicBox.BackColor = vSession.mColors.Col(cColors.nType.PicBorder);
 				break;
 			case 2:
 			case 3:
-				vpicBox.BackColor = vSession.mColors.Col(cColors.nType.Dialog);
+				vpicBox.BackColor = vSession.mColors.Col(cColors.nType.SystemControl);
 				break;
 			}
 		}

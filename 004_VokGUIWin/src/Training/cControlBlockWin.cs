@@ -99,16 +99,16 @@ namespace Vok.GUI.Win.Training
             mmuViewRight = vmmuViewRight;
 
 
-            var withBlock = new cImageButtonWin(cmdViewLeft, this.mmuViewLeft, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_ButtonQuestion : cResources.nButton.V4_Train1_ButtonLeftDown, false);
-            withBlock.AddState(gM.Skin.V7 ? cResources.nButton.V7_ButtonQuestionDown : cResources.nButton.V4_Train1_ButtonLeft, false);
+            var withBlock = new cImageButtonWin(cmdViewLeft, this.mmuViewLeft, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Left : cResources.nButton.V4_Training_View_Left, false);
+            withBlock.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_LeftSel : cResources.nButton.V4_Training_View_LeftSel, false);
             mImageButtonViewLeft = withBlock;
 
-            var withBlock1 = new cImageButtonWin(cmdViewBoth, this.mmuViewBoth, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_ButtonWhole : cResources.nButton.V4_Train1_ButtonUp, false);
-            withBlock1.AddState(gM.Skin.V7 ? cResources.nButton.V7_ButtonWholeDown : cResources.nButton.V4_Train1_ButtonBoth, false);
+            var withBlock1 = new cImageButtonWin(cmdViewBoth, this.mmuViewBoth, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Both : cResources.nButton.V4_Training_View_Both, false);
+            withBlock1.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_BothSel : cResources.nButton.V4_Training_View_BothSel, false);
             mImageButtonViewBoth = withBlock1;
 
-            var withBlock2 = new cImageButtonWin(cmdViewRight, this.mmuViewRight, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_ButtonAnswer : cResources.nButton.V4_Train1_ButtonRightDown, false);
-            withBlock2.AddState(gM.Skin.V7 ? cResources.nButton.V7_ButtonAnswerDown : cResources.nButton.V4_Train1_ButtonRight, false);
+            var withBlock2 = new cImageButtonWin(cmdViewRight, this.mmuViewRight, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Right : cResources.nButton.V4_Training_View_Right, false);
+            withBlock2.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_RightSel : cResources.nButton.V4_Training_View_RightSel, false);
             mImageButtonViewRight = withBlock2;
         }
 
@@ -245,23 +245,23 @@ namespace Vok.GUI.Win.Training
             // button was passed, and the replay button of that pair is assumed present with it.
             if (cmdRecordLarge != null)
             {
-                var withBlock = new cImageButtonWin(cmdRecordLarge, mmuRecord, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_ButtonRecord : cResources.nButton.V4_Train1_RecordLR, true);
-                withBlock.AddState(gM.Skin.V7 ? cResources.nButton.V7_ButtonRecordDown : cResources.nButton.V4_Train1_RecordNo, false);
+                var withBlock = new cImageButtonWin(cmdRecordLarge, mmuRecord, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Record : cResources.nButton.V4_Train2_Record, true);
+                withBlock.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_RecordSel : cResources.nButton.V4_Train2_RecordSel, false);
                 mImageButtonRecordLarge = withBlock;
 
-                var withBlock1 = new cImageButtonWin(cmdReplayLarge, mmuReplay, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_ButtonReplay : cResources.nButton.V4_Train1_ReplayLR, true);
-                withBlock1.AddState(gM.Skin.V7 ? cResources.nButton.V7_ButtonReplayDown : cResources.nButton.V4_Train1_ReplayNo, false);
+                var withBlock1 = new cImageButtonWin(cmdReplayLarge, mmuReplay, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Replay : cResources.nButton.V4_Train2_Replay, true);
+                withBlock1.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_ReplaySel : cResources.nButton.V4_Train2_ReplaySel, false);
                 mImageButtonReplayLarge = withBlock1;
             }
 
             if (cmdRecordSmall != null)
             {
-                var withBlock2 = new cImageButtonWin(cmdRecordSmall, mmuRecord, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_ButtonRecord : cResources.nButton.V4_Train1_Record, true);
-                withBlock2.AddState(gM.Skin.V7 ? cResources.nButton.V7_ButtonRecordDown : cResources.nButton.V4_Train1_RecordHot, false);
+                var withBlock2 = new cImageButtonWin(cmdRecordSmall, mmuRecord, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Record : cResources.nButton.V4_Train1_Record, true);
+                withBlock2.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_RecordSel : cResources.nButton.V4_Train1_RecordSel, false);
                 mImageButtonRecordSmall = withBlock2;
 
-                var withBlock3 = new cImageButtonWin(cmdReplaySmall, mmuReplay, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_ButtonReplay : cResources.nButton.V4_Train1_Replay, true);
-                withBlock3.AddState(gM.Skin.V7 ? cResources.nButton.V7_ButtonReplayDown : cResources.nButton.V4_Train1_ReplayHot, false);
+                var withBlock3 = new cImageButtonWin(cmdReplaySmall, mmuReplay, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Replay : cResources.nButton.V4_Train1_Replay, true);
+                withBlock3.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_ReplaySel : cResources.nButton.V4_Train1_ReplaySel, false);
                 mImageButtonReplaySmall = withBlock3;
             }
 
@@ -423,23 +423,23 @@ namespace Vok.GUI.Win.Training
             cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.Record, mmuRecord, vUI);
             cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.Replay, mmuReplay, vUI);
 
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddInfo1, mmuAddInfoQ1, vUI);
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddInfo2, mmuAddInfoA1, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddInfoQ1, mmuAddInfoQ1, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddInfoA1, mmuAddInfoA1, vUI);
 
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddInfo1b, mmuAddInfoQ2, vUI);
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddInfo2b, mmuAddInfoA2, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddInfoQ2, mmuAddInfoQ2, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddInfoA2, mmuAddInfoA2, vUI);
 
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddSent1, mmuAddSentQ1, vUI);
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddSent2, mmuAddSentA1, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddSentQ1, mmuAddSentQ1, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddSentA1, mmuAddSentA1, vUI);
 
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddSent1b, mmuAddSentQ2, vUI);
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddSent2b, mmuAddSentA2, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddSentQ2, mmuAddSentQ2, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AddSentA2, mmuAddSentA2, vUI);
 
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.Audio1, mmuAudioQ1, vUI);
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.Audio2, mmuAudioA1, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AudioQ1, mmuAudioQ1, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AudioA1, mmuAudioA1, vUI);
 
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.Audio1b, mmuAudioQ2, vUI);
-            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.Audio2b, mmuAudioA2, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AudioQ2, mmuAudioQ2, vUI);
+            cTrainOptWin.KeyToMenu(vTrainOpt, cTrainOpt.nKey.AudioA2, mmuAudioA2, vUI);
 
             // The Super menu items reuse the keys of Solve, Right, Wrong and Learned, as their
             // buttons lie over those ones.
@@ -961,7 +961,7 @@ namespace Vok.GUI.Win.Training
             mlblPerCentV7.ForeColor = pnlControls.ForeColor;
         }
 
-        public void ShowPerCent(string vsText, string vsToolTipAppend, cColors vColors, cColors.nType veBackColor = cColors.nType.TaskSpecial_SignColorNone, cColors.nType veForeColor = cColors.nType.TaskSpecial_SignColorNone)
+        public void ShowPerCent(string vsText, string vsToolTipAppend, cColors vColors, cColors.nType veBackColor = cColors.nType.None, cColors.nType veForeColor = cColors.nType.None)
         {
             if (mlblPerCentV7 is null)
                 return;

@@ -19,7 +19,7 @@ namespace Vok.GUI.Win.Training {
 		/// Passed to the auto-scale helpers in the Size and ClientSize setters to identify this
 		/// form.
 		/// </summary>
-		const cForms.nForm meForm = cForms.nForm.frmEvaluate;
+		const cForms.nForm meForm = cForms.nForm.Evaluate;
 		private uEvaluate mU;
 		private bool mbInitializeDone;
 		private cSessionWin mSession;
@@ -48,7 +48,7 @@ namespace Vok.GUI.Win.Training {
 			mControlsV7 = new cControlsV7Win(this, cmdOK, 
 			new Button[]{}
 		);
-			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.frmEvaluate, mUI.Res(1158, "Auswertung des V+trainings"));
+			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Evaluate, mUI.Res(1158, "Auswertung des V+trainings"));
 			ToolTip1.SetToolTip(picDiagramMis, mUI.Res(1159, "Diese Grafik fasst zusammen, wie viele Fehler Sie beim Trainieren der V+n{{vocabulary}} gemacht haben."));
 			ToolTip1.SetToolTip(picDiagramTime, mUI.Res(1160, "Diese Grafik fasst zusammen, wie lange Sie die V+n{{vocabulary}} während der Lektion bearbeitet haben."));
 			ToolTip1.SetToolTip(lblAxisMis, mUI.Res(1161, "Diese Grafik fasst zusammen, wie viele Fehler Sie beim Training gemacht haben.") + " " + mUI.Res(1162, "Ein Balken bei 20%, der \'12 V+einträge hoch\' ist, zeigt z.B. an, dass Sie 12 der trainierten V+einträge zu 20% falsch beantwortet haben."));
@@ -57,15 +57,15 @@ namespace Vok.GUI.Win.Training {
 			lblInfoSearchPuzzle.Text = mUI.Res(1165, "Jeder fehlende, überzählige oder falsche Buchstabe in den von Ihnen markierten Wörtern zählt als ein Fehler. Bei vorgesagten Wörtern ist die Fehlerzahl gleich der Buchstabenzahl."); 
 			lblInfoCrossword.Text = mUI.Res(1166, "Nur vollständig eingetragene Wörter werden gewertet. Jeder falsche oder vorgesagte Buchstabe zählt als ein Fehler.");
 			lblVocID.Text = mUI.msBaseSortCaptDot;
-		mSession.W.ResolveColors(this, cForms.nForm.frmEvaluate);
+		mSession.W.ResolveColors(this, cForms.nForm.Evaluate);
 			Icon = mSession.W.WFrame.Icon;
 			cHelpWin.SetHintImg(this, picHint);
 		
 			gF.SetTab(tabEval, 0);
-			picDiagramMis.BackColor = mSession.mColors.Col(cColors.nType.ArrayMis);
-			picDiagramMis.ForeColor = mSession.mColors.Col(cColors.nType.ArrayMisOverflown);
-			picDiagramTime.BackColor = mSession.mColors.Col(cColors.nType.ArrayMis);
-			picDiagramTime.ForeColor = mSession.mColors.Col(cColors.nType.ArrayMisOverflown);
+			picDiagramMis.BackColor = mSession.mColors.Col(cColors.nType.DiaBg);
+			picDiagramMis.ForeColor = mSession.mColors.Col(cColors.nType.DiaText);
+			picDiagramTime.BackColor = mSession.mColors.Col(cColors.nType.DiaBg);
+			picDiagramTime.ForeColor = mSession.mColors.Col(cColors.nType.DiaText);
 			cEvalTocWin mEvalToc = new cEvalTocWin(picEvalDir, vscEvalDir, ToolTip1, lblVocID, lblBook, lblLang_1, lblLang_2, lblColumn_0, lblColumn_1, lblColumn_2, lblColumn_3, lblColumn_4, lblColumn_5);
 			// The chart sizes are taken from the picture boxes as they are at construction. Show
 			// passes them again, since scaling may have changed them.
@@ -100,7 +100,7 @@ namespace Vok.GUI.Win.Training {
 		
 			// Titel darauf stellen, ob das Training abgeschlossen wurde oder nicht
 			string S = vArgs.Title(mUI);
-			cFormsWin.SetFrmTitle(this, cForms.nForm.frmEvaluate, S);
+			cFormsWin.SetFrmTitle(this, cForms.nForm.Evaluate, S);
 			lblTitle.Text = S;
 		
 			// Werte für die aktuelle Lektion aus Formvariablen holen
@@ -150,7 +150,7 @@ namespace Vok.GUI.Win.Training {
 			mU.InitEvalToc();
 		
 			// Blocks until HideForm runs. Only then are EndShow called and the arguments released.
-			mSession.W.ShowModalForm(cForms.nForm.frmEvaluate, this);
+			mSession.W.ShowModalForm(cForms.nForm.Evaluate, this);
 			mU.EndShow();
 		
 			mShowArgs = null;
@@ -179,13 +179,13 @@ namespace Vok.GUI.Win.Training {
 		}
 		private void Form_Activated(object sender, EventArgs e)
 		{
-			cFormsWin.FormActivated(this, cForms.nForm.frmEvaluate);
+			cFormsWin.FormActivated(this, cForms.nForm.Evaluate);
 		}
 		private void Form_Shown(System.Object sender, System.EventArgs e)
 		{
-			cFormsWin.FormShown(this, cForms.nForm.frmEvaluate);
+			cFormsWin.FormShown(this, cForms.nForm.Evaluate);
 			Vok.Core.gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.eTrainEval);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Evaluate);
 			gF.SecureSetFocus(cmdOK);
 		}
 		private void Form_KeyPress(object sender, KeyPressEventArgs e)
@@ -352,7 +352,7 @@ namespace Vok.GUI.Win.Training {
 		}
 		private void HideForm()
 		{
-			mSession.W.FormHide(this, cForms.nForm.frmEvaluate);
+			mSession.W.FormHide(this, cForms.nForm.Evaluate);
 		}
 	}
 }

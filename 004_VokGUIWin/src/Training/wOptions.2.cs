@@ -129,8 +129,8 @@ namespace Vok.GUI.Win.Training
 			chkMusicSession.Text = mUI.Res(8301, "Während der übrigen Arbeit mit dem+V+trainer");
 			chkBreakGong.Text = gV.Tx(mUI.Res(8302, "Signal am &Ende der Pause (~1)"), cInstallInfo.FolderNameData(nVersion.This) + gIO.DirSep + cInstallInfo.FolderNameWav(nVersion.This) + gIO.DirSep + cFile.FileName(nVersion.This, cFile.nType.ZuHoerenWav) + "*" + cFile.Suffix(nVersion.This, cFile.nType.ZuHoerenWav));
 			mControlsV7 = new cControlsV7Win(this, cmdOK);
-			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Training_Options, mUI.Res(2596, "Optionen zum V+training"), cUI.nResolveMode.IfDisplays, null);
-			mSession.W.ResolveColors(this, cForms.nForm.Training_Options, cColors.nResolveMode.IfDisplays);
+			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Options, mUI.Res(2596, "Optionen zum V+training"), cUI.nResolveMode.IfDisplays, null);
+			mSession.W.ResolveColors(this, cForms.nForm.Options, cColors.nResolveMode.IfDisplays);
 			bool eHapiHasAnyLang = false;
 			eHapiHasAnyLang = mHapi.HasAnyLang;
 			pnlHapi.Visible = eHapiHasAnyLang;
@@ -285,7 +285,7 @@ namespace Vok.GUI.Win.Training
 			// modally.
 			OptionsSet();
 			ShowHighlight();
-			mSession.W.ShowModalForm(cForms.nForm.Training_Options, this);
+			mSession.W.ShowModalForm(cForms.nForm.Options, this);
 		}
 
 		new public Size Size
@@ -299,7 +299,7 @@ namespace Vok.GUI.Win.Training
 			{
 				// Passes the initialization flag, so size changes made by InitializeComponent are
 				// handled separately from later ones.
-				cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.Training_Options, false);
+				cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.Options, false);
 				base.Size = value;
 			}
 		}
@@ -313,21 +313,21 @@ namespace Vok.GUI.Win.Training
 
 			set
 			{
-				cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.Training_Options, false);
+				cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.Options, false);
 				base.ClientSize = value;
 			}
 		}
 
 		private void Form_Activated(object sender, EventArgs e)
 		{
-			cFormsWin.FormActivated(this, cForms.nForm.Training_Options);
+			cFormsWin.FormActivated(this, cForms.nForm.Options);
 		}
 
 		private void Form_Shown(object sender, EventArgs e)
 		{
-			cFormsWin.FormShown(this, cForms.nForm.Training_Options);
+			cFormsWin.FormShown(this, cForms.nForm.Options);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.Optionen);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Options);
 		}
 
 		private void tabOpt_SelectedIndexChanged(object sender, EventArgs e)

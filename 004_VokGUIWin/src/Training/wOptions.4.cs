@@ -276,7 +276,7 @@ namespace Vok.GUI.Win.Training {
         }
 
         private void HideForm() {
-            mSession.W.FormHide(this, cForms.nForm.wOptions, false);
+            mSession.W.FormHide(this, cForms.nForm.Options, false);
         }
 
         private void LoadCboPos() {
@@ -425,15 +425,15 @@ namespace Vok.GUI.Win.Training {
         /// </summary>
         void ShowHighlight(Control vctrControl, bool vbHighlight) {
             if (vbHighlight) {
-                vctrControl.BackColor = mSession.mColors.Col(cColors.nType.ControlTitleGood);
+                vctrControl.BackColor = mSession.mColors.Col(cColors.nType.SystemHighlight);
                 if (gM.Skin.V4To6) {
-                    vctrControl.ForeColor = mSession.mColors.Col(cColors.nType.ControlTitleGoodText);
+                    vctrControl.ForeColor = mSession.mColors.Col(cColors.nType.SystemHighlightText);
                     return;
                 }
             } else {
-                vctrControl.BackColor = mSession.mColors.Col(cColors.nType.FormRow);
+                vctrControl.BackColor = mSession.mColors.Col(cColors.nType.SystemControl);
                 if (gM.Skin.V4To6) {
-                    vctrControl.ForeColor = mSession.mColors.Col(cColors.nType.FormRowText);
+                    vctrControl.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlText);
                 }
             }
         }

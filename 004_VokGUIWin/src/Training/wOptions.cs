@@ -21,7 +21,7 @@ namespace Vok.GUI.Win.Training
         /// A const value of the nForm enum tied to this dialog. Because it is const, the value is
         /// fixed at compile time and cannot vary per instance.
         /// </summary>
-        private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.wOptions;
+        private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.Options;
 
         private Vok.Core.Training.uOptions mU;
         private bool InstanceFieldsInitialized;

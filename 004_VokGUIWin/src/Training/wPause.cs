@@ -19,7 +19,7 @@ namespace Vok.GUI.Win.Training
 
 
 
-        const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.Training__Pause;
+        const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.Pause;
         Vok.Core.Training.uPause mU;
 
         bool mbInitializeDone;
@@ -101,7 +101,7 @@ namespace Vok.GUI.Win.Training
         {
             cFormsWin.FormShown(this, meForm);
             Vok.Core.gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.unused);
+            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.Break);
             gF.SecureSetFocus(cmdCancel);
         }
 

@@ -17,7 +17,7 @@ namespace Vok.GUI.Win.Training
     {
         // Form wSpeakTest
 
-        const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.Training_SpeakTest;
+        const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.SpeakTest;
         Vok.Core.Training.uSpeakTest mU;
 
         bool mbInitializeDone;
@@ -69,7 +69,7 @@ namespace Vok.GUI.Win.Training
         {
             cFormsWin.FormShown(this, meForm);
             Vok.Core.gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.unused);
+            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.Speak);
         }
 
         void lstWav_SelectedIndexChanged(object sender, System.EventArgs e)
@@ -140,7 +140,7 @@ namespace Vok.GUI.Win.Training
 
         internal void HideForm()
         {
-            mSession.W.FormHide(this, Vok.Core.cForms.nForm.Training_SpeakTest, false);
+            mSession.W.FormHide(this, Vok.Core.cForms.nForm.SpeakTest, false);
         }
 
         private void PicWav1Invalidate()

@@ -50,7 +50,7 @@ namespace Vok.GUI.Win.Training
             }
         }
 
-		private const nForm meForm = nForm.wTrainType;
+		private const nForm meForm = nForm.TrainType;
         private uTrainType mU;
 
         private bool mbInitializeDone;
@@ -150,7 +150,7 @@ namespace Vok.GUI.Win.Training
 			RefreshActiveTrainTypes();
 			RefreshButtonLayout();
 
-			mSession.W.ShowFrameChildForm(nForm.wTrainType, this, mU, this);
+			mSession.W.ShowFrameChildForm(nForm.TrainType, this, mU, this);
 		}
 
 		/// <summary>
@@ -241,7 +241,7 @@ namespace Vok.GUI.Win.Training
 		public void FormShown()
 		{
 			cFormsWin.FormShown(this, meForm);
-			mSession.SetHelpTopic(this, cHelp.nTopic.TrainingTypes);
+			mSession.SetHelpTopic(this, cHelp.nTopic.TrainType);
 			FocusButton(mU.DefaultTrainType, mU.DefaultTrainTypeVariant, mU.DefaultLearnMode);
 		}
 

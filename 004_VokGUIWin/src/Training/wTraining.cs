@@ -239,7 +239,7 @@ namespace Vok.GUI.Win.Training
 			mUnitStat.InitAdd(new cUnitStatLineWin(lblInfo_5, lblImgInfoCapt_5, lblInfoCapt_5, lblLinInfoHor_5, lblLinInfoVert_5, ToolTip1));
 		}
 		
-		Vok.GUI.Win.Training.Sys.cGraphWinBase GraphWinBase = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(Vok.Core.UI.cColors.nType.Bar), Vok.GUI.Win.Training.Sys.cGraphWinBase.nContentAlignX.Center);
+		Vok.GUI.Win.Training.Sys.cGraphWinBase GraphWinBase = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(Vok.Core.UI.cColors.nType.TrainPicSys), Vok.GUI.Win.Training.Sys.cGraphWinBase.nContentAlignX.Center);
 		
 		Vok.Core.UI.cSpecialCharBarUI SpecialCharBarUI = new cSpecialCharBarWin(picSpecialChar);
 		
@@ -266,7 +266,7 @@ namespace Vok.GUI.Win.Training
 		
 		mSession.W.ResolveColors(this, cForms.nForm.Training);
 		
-		mUnitStat.InitLineStyle(mSession.mColors.Col(Vok.Core.UI.cColors.nType.Cap));
+		mUnitStat.InitLineStyle(mSession.mColors.Col(Vok.Core.UI.cColors.nType.TrainStatLine));
 		
 		// Keeps the designer bounds of rtfInput as the default until Positions2 computes real
 		// ones. RtfInputWasMoved compares against this value.
@@ -460,7 +460,7 @@ namespace Vok.GUI.Win.Training
 			switch (veKey)
 			{
 				case cTrainOpt.nKey.Solve:
-				case cTrainOpt.nKey.SolveAlt:
+				case cTrainOpt.nKey.Solve2:
 					mU.CmdSolve();
 					return true;
 				
@@ -526,7 +526,7 @@ namespace Vok.GUI.Win.Training
 				
 				// Held keys repeat KeyDown. The flag lets only the first press start a recording;
 				// Form_KeyUp stops it and re-arms the flag.
-				case cTrainOpt.nKey.RecordReplay:
+				case cTrainOpt.nKey.Record:
 					if (! mbRecordKeyDown)
 					{
 						mbRecordKeyDown = true;
@@ -554,19 +554,19 @@ namespace Vok.GUI.Win.Training
 					mU.CmdAudio(cControlBlock.nRange.A2);
 					return true;
 				
-				case cTrainOpt.nKey.PutIntoBox1:
-				case cTrainOpt.nKey.PutIntoBox2:
-				case cTrainOpt.nKey.PutIntoBox3:
-				case cTrainOpt.nKey.PutIntoBox4:
-				case cTrainOpt.nKey.PutIntoBox5:
-				case cTrainOpt.nKey.PutIntoBox6:
-				case cTrainOpt.nKey.PutIntoBox7:
-				case cTrainOpt.nKey.PutIntoBox8:
-				case cTrainOpt.nKey.PutIntoBox9:
-				case cTrainOpt.nKey.PutIntoBox10:
-					// Zero-based box index, PutIntoBox1 → 0 and PutIntoBox10 → 9. This relies on
+				case cTrainOpt.nKey.Box0Supply:
+				case cTrainOpt.nKey.Box1:
+				case cTrainOpt.nKey.Box2:
+				case cTrainOpt.nKey.Box3:
+				case cTrainOpt.nKey.Box4:
+				case cTrainOpt.nKey.Box5:
+				case cTrainOpt.nKey.Box6:
+				case cTrainOpt.nKey.Box7:
+				case cTrainOpt.nKey.Box8:
+				case cTrainOpt.nKey.Box9:
+					// Zero-based box index, Box0Supply → 0 and Box9 → 9. This relies on
 					// the ten enum members having consecutive values.
-					int viBox = (int) veKey - (int) cTrainOpt.nKey.PutIntoBox1;
+					int viBox = (int) veKey - (int) cTrainOpt.nKey.Box0Supply;
 					if (mU.IsWrongRightOrLearnedClickable && mU.IsPutIntoBoxAllowed(viBox))
 					{
 						mU.PutIntoBox(viBox);
@@ -574,11 +574,11 @@ namespace Vok.GUI.Win.Training
 					}
 					return false;
 				
-				case cTrainOpt.nKey.PreviousFillIn:
-				case cTrainOpt.nKey.NextFillIn:
+				case cTrainOpt.nKey.TabPrev:
+				case cTrainOpt.nKey.TabNext:
 					// null means there is no further fill-in in that direction, so the key is left
 					// unhandled.
-					cFillIn FillIn = veKey == cTrainOpt.nKey.NextFillIn ? mU.NextFillIn : mU.PreviousFillIn;
+					cFillIn FillIn = veKey == cTrainOpt.nKey.TabNext ? mU.NextFillIn : mU.PreviousFillIn;
 					if (FillIn == null)
 					{
 						return false;
@@ -587,11 +587,11 @@ namespace Vok.GUI.Win.Training
 					mU.FillInFocus(FillIn);
 					return true;
 				
-				case cTrainOpt.nKey.Book:
+				case cTrainOpt.nKey.BookOn:
 					mSession.W.WFrame.mU.CmdBook(Vok.Core.Frame.uFrame.nBookAction.Pause);
 					return true;
 				
-				case cTrainOpt.nKey.BookPauseOrResume:
+				case cTrainOpt.nKey.BookOff:
 					mSession.W.WFrame.mU.CmdBook(Vok.Core.Frame.uFrame.nBookAction.Resume);
 					return false;
 			}
@@ -624,7 +624,7 @@ namespace Vok.GUI.Win.Training
 	{
 		try
 		{
-			if (veKey == cTrainOpt.nKey.RecordReplay)
+			if (veKey == cTrainOpt.nKey.Record)
 			{
 				if (mU.IsButtonClickable(cControlBlock.nButton.Record))
 				{

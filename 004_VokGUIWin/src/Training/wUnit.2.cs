@@ -414,7 +414,7 @@ namespace Vok.GUI.Win.Training
         /// </summary>
         private void HideForm() {
             lblTitle.Text = "";
-            mSession.W.FormHide(this, cForms.nForm.GuiTrainUnit, false);
+            mSession.W.FormHide(this, cForms.nForm.Unit, false);
         }
 
         /// <summary>

@@ -139,7 +139,7 @@ internal partial class wUnit : Form
                     // The learning-system box reports selection changes to
                     // CboLearnSys_SelectedIndexChanged.
                     cSystemsSelUI wSys = new cSystemsSelWin(cboLearnSys, true, this.CboLearnSys_SelectedIndexChanged);
-                    cGraphWinBase wGraph = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(cColors.nType.ButtonBackground), cGraphWinBase.nContentAlignX.Center);
+                    cGraphWinBase wGraph = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(cColors.nType.TrainPicSys), cGraphWinBase.nContentAlignX.Center);
                     mU.New2(wSys, wGraph);
                 }
                 // Handlers test mbInitializeDone, so events raised while the controls are built
@@ -245,7 +245,7 @@ internal partial class wUnit : Form
         
         gM.OS.CursorSetDefault();
 
-        mSession.SetHelpTopic(this, cHelp.nTopic.VF_Train);
+        mSession.SetHelpTopic(this, cHelp.nTopic.Unit);
         // Focus goes to the start button once the form is visible.
         gF.SecureSetFocus(cmdStartUnit);
     }
@@ -407,7 +407,7 @@ internal partial class wUnit : Form
     }
 
     //Data
-    private const cForms.nForm meForm = cForms.nForm._WUnit;
+    private const cForms.nForm meForm = cForms.nForm.Unit;
 
     private uUnit mU;
     private bool mbInitializeDone;

@@ -9,7 +9,7 @@ namespace Vok.GUI.Win.Tutorial
 {
 	internal partial class wTutEnd : System.Windows.Forms.Form
 	{
-		private const nForm meForm = nForm.Tut_End;
+		private const nForm meForm = nForm.TutEnd;
 		private uTutEnd mU;
 		
 		internal wTutEnd(cSessionWin vSession)
@@ -26,10 +26,10 @@ namespace Vok.GUI.Win.Tutorial
 			// Initialisierungen nach Aufruf InitializeComponent() hinzufügen
 			mControlsV7 = new cControlsV7Win(this, cmdOK);
 			
-			cUIWin.Res(mSession, this, ToolTip1, nForm.Tut_End, mUI.Res(3556, "Tutorium beenden"));
+			cUIWin.Res(mSession, this, ToolTip1, nForm.TutEnd, mUI.Res(3556, "Tutorium beenden"));
 			
-			mSession.W.ResolveColors(this, nForm.Tut_End);
-			mSession.W.ResolveColors(this, nForm.Tut_End);
+			mSession.W.ResolveColors(this, nForm.TutEnd);
+			mSession.W.ResolveColors(this, nForm.TutEnd);
             mU.New2();
             mbInitializeDone = true;
 		}
@@ -68,7 +68,7 @@ namespace Vok.GUI.Win.Tutorial
             {
                 // InitializeComponent sets ClientSize through this property while mbInitializeDone
                 // is still false; the flag only becomes true at the end of the constructor.
-                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.Tut_End);
+                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.TutEnd);
                 base.Size = value;
             }
         }
@@ -82,20 +82,20 @@ namespace Vok.GUI.Win.Tutorial
 
             set
             {
-                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.Tut_End);
+                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.TutEnd);
                 base.ClientSize = value;
             }
         }
 
         private void Form_Activated(System.Object sender, System.EventArgs e)
         {
-            cFormsWin.FormActivated(this, nForm.Tut_End);
+            cFormsWin.FormActivated(this, nForm.TutEnd);
         }
 
         private void Form_Shown(object sender, System.EventArgs e)
         {
-            cFormsWin.FormShown(this, nForm.Tut_End);
-            mSession.SetHelpTopic(this, cHelp.nTopic.Tutorial_Dialoge_End);
+            cFormsWin.FormShown(this, nForm.TutEnd);
+            mSession.SetHelpTopic(this, cHelp.nTopic.TutEnd);
             gF.SecureSetFocus(cmdOK);
         }
 

@@ -10,7 +10,7 @@ namespace Vok.GUI.Win.Tutorial
 {
 	internal class wTutModel : System.Windows.Forms.Form
 	{
-		const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.wTutModel;
+		const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.TutModel;
 		private Vok.Core.Tutorial.uTutModel mU;
 		private bool mbInitializeDone = false;
 		private cSessionWin mSession;
@@ -126,7 +126,7 @@ namespace Vok.GUI.Win.Tutorial
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
 
-			mSession.SetHelpTopic(this, cHelp.nTopic.TUTORIUM_MODELL_AUSWAEHLEN);
+			mSession.SetHelpTopic(this, cHelp.nTopic.TutModel);
 
 			if(optModelEndDate.Checked)
 			{

@@ -93,7 +93,7 @@ namespace Vok.GUI.Win.Tutorial
 
             mControlsV7 = new cControlsV7Win(this, cmdOK, new Button[0]);
            
-            cUIWin.Res(mSession, this, ToolTip1, nForm.Tutorial3_wTutStart, 
+            cUIWin.Res(mSession, this, ToolTip1, nForm.TutStart, 
                 mUI.Res(3691, @"Einstellungen zum Tutorium"));
 
             lblFilterCapt.Text =    
@@ -121,10 +121,10 @@ namespace Vok.GUI.Win.Tutorial
                 mUI.Res(3850, "Planmäßig vorgesehene Vokabelzahl#Zur Erfüllung des Zeitplans notwendige Vokabelzahl#Zuletzt eingestellte Vokabelzahl"), 
                 -2);
 
-            mSession.W.ResolveColors(this, nForm.Tutorial3_wTutStart);
+            mSession.W.ResolveColors(this, nForm.TutStart);
 
-            lblSelectionWarning.BackColor = mSession.mColors.Col(cColors.nType.WarnungBlock);
-            lblSelectionWarning.ForeColor = mSession.mColors.Col(cColors.nType.WarnungBlockText);
+            lblSelectionWarning.BackColor = mSession.mColors.Col(cColors.nType.Warning);
+            lblSelectionWarning.ForeColor = mSession.mColors.Col(cColors.nType.WarningText);
 
             gF.CboFill(cboVocsPerDay, cTutor.UnitSizeCaptions(mUI), cTutor.UnitSizeDefaultIndex);
             gF.CboFill(cboStrict, cTutor.StrictCaptions(mUI), cTutor.StrictDefaultIndex);
@@ -149,20 +149,20 @@ namespace Vok.GUI.Win.Tutorial
             }
             else
             {
-                dgvCalendar.DefaultCellStyle.BackColor          = mSession.mColors.Col(cColors.nType.Thermo0Selected);
-                dgvCalendar.DefaultCellStyle.ForeColor          = mSession.mColors.Col(cColors.nType.Thermo0SelectedText);
-                dgvCalendar.DefaultCellStyle.SelectionBackColor = mSession.mColors.Col(cColors.nType.Thermo1Selected);
-                dgvCalendar.DefaultCellStyle.SelectionForeColor = mSession.mColors.Col(cColors.nType.Thermo1SelectedText);
+                dgvCalendar.DefaultCellStyle.BackColor          = mSession.mColors.Col(cColors.nType.TutCalendar);
+                dgvCalendar.DefaultCellStyle.ForeColor          = mSession.mColors.Col(cColors.nType.TutCalendarText);
+                dgvCalendar.DefaultCellStyle.SelectionBackColor = mSession.mColors.Col(cColors.nType.TutCalendarSel);
+                dgvCalendar.DefaultCellStyle.SelectionForeColor = mSession.mColors.Col(cColors.nType.TutCalendarSelText);
             }
 
-            dgvCalendar.RowHeadersDefaultCellStyle.BackColor          = mSession.mColors.Col(cColors.nType.Header);
-            dgvCalendar.RowHeadersDefaultCellStyle.ForeColor          = mSession.mColors.Col(cColors.nType.HeaderText);
-            dgvCalendar.RowHeadersDefaultCellStyle.SelectionBackColor = mSession.mColors.Col(cColors.nType.SelectionRafter);
-            dgvCalendar.RowHeadersDefaultCellStyle.SelectionForeColor = mSession.mColors.Col(cColors.nType.SelectionRafterText);
-            dgvCalendar.ColumnHeadersDefaultCellStyle.BackColor          = mSession.mColors.Col(cColors.nType.Header);
-            dgvCalendar.ColumnHeadersDefaultCellStyle.ForeColor          = mSession.mColors.Col(cColors.nType.HeaderText);
-            dgvCalendar.ColumnHeadersDefaultCellStyle.SelectionBackColor = mSession.mColors.Col(cColors.nType.SelectionRafter);
-            dgvCalendar.ColumnHeadersDefaultCellStyle.SelectionForeColor = mSession.mColors.Col(cColors.nType.SelectionRafterText);
+            dgvCalendar.RowHeadersDefaultCellStyle.BackColor          = mSession.mColors.Col(cColors.nType.TutCalendarHeader);
+            dgvCalendar.RowHeadersDefaultCellStyle.ForeColor          = mSession.mColors.Col(cColors.nType.TutCalendarHeaderText);
+            dgvCalendar.RowHeadersDefaultCellStyle.SelectionBackColor = mSession.mColors.Col(cColors.nType.TutCalendarHeaderSel);
+            dgvCalendar.RowHeadersDefaultCellStyle.SelectionForeColor = mSession.mColors.Col(cColors.nType.TutCalendarHeaderSelText);
+            dgvCalendar.ColumnHeadersDefaultCellStyle.BackColor          = mSession.mColors.Col(cColors.nType.TutCalendarHeader);
+            dgvCalendar.ColumnHeadersDefaultCellStyle.ForeColor          = mSession.mColors.Col(cColors.nType.TutCalendarHeaderText);
+            dgvCalendar.ColumnHeadersDefaultCellStyle.SelectionBackColor = mSession.mColors.Col(cColors.nType.TutCalendarHeaderSel);
+            dgvCalendar.ColumnHeadersDefaultCellStyle.SelectionForeColor = mSession.mColors.Col(cColors.nType.TutCalendarHeaderSelText);
 
             string[] arrWeekDay = new[]
             {
@@ -187,7 +187,7 @@ namespace Vok.GUI.Win.Tutorial
                 dgvCalendar.Columns.Add(col);
             }
 
-            cGraphWinBase grafics = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(cColors.nType.GraphBackground), cGraphWinBase.nContentAlignX.Center);
+            cGraphWinBase grafics = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(cColors.nType.TrainPicSys), cGraphWinBase.nContentAlignX.Center);
 
             mU.New2(grafics);
 
@@ -206,7 +206,7 @@ namespace Vok.GUI.Win.Tutorial
             mShowArgs = vArgs;
             mU.PrepareShow(vArgs);
             
-            cFormsWin.SetFrmTitle(this, nForm.Tutorial3_wTutStart, vArgs.Title(mUI));
+            cFormsWin.SetFrmTitle(this, nForm.TutStart, vArgs.Title(mUI));
             bool bTutNew = vArgs.IsNewTut;
             cmdAddToSelection.Visible = !bTutNew;
             cmdNewSelection.Visible = !bTutNew;
@@ -270,7 +270,7 @@ namespace Vok.GUI.Win.Tutorial
             gF.SetTab(tabTutor, 1);
             // The call is modal and returns once the form is hidden by OK or Cancel. Those two use
             // mShowArgs, which is cleared only after the call returns.
-            mSession.W.ShowModalForm(nForm.Tutorial3_wTutStart, this);
+            mSession.W.ShowModalForm(nForm.TutStart, this);
             
             mU.EndShow();
             mShowArgs = null;
@@ -285,7 +285,7 @@ namespace Vok.GUI.Win.Tutorial
             {
                 // The designer's ClientSize assignment in InitializeComponent also passes through
                 // these overrides, while mbInitializeDone is still false.
-                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.Tutorial3_wTutStart, false);
+                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.TutStart, false);
                 base.Size = value;
             }
         }
@@ -295,7 +295,7 @@ namespace Vok.GUI.Win.Tutorial
             get { return base.ClientSize; }
             set
             {
-                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.Tutorial3_wTutStart, false);
+                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.TutStart, false);
                 base.ClientSize = value;
             }
         }
@@ -303,13 +303,13 @@ namespace Vok.GUI.Win.Tutorial
         #endregion // Public interface
         #region Events and methods connected to events
         
-        private void Form_Activated(object sender, EventArgs e) { cFormsWin.FormActivated(this, nForm.Tutorial3_wTutStart); }
+        private void Form_Activated(object sender, EventArgs e) { cFormsWin.FormActivated(this, nForm.TutStart); }
 
         private void Form_Shown(object sender, EventArgs e)
         {
-            cFormsWin.FormShown(this, nForm.Tutorial3_wTutStart);
+            cFormsWin.FormShown(this, nForm.TutStart);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Start);            
+            mSession.SetHelpTopic(this, cHelp.nTopic.TutStart);            
         }
         
         private void ShowControls()
@@ -883,7 +883,7 @@ namespace Vok.GUI.Win.Tutorial
             }
         }
 
-        private void HideForm() { mSession.W.FormHide(this, nForm.Tutorial3_wTutStart, true); }
+        private void HideForm() { mSession.W.FormHide(this, nForm.TutStart, true); }
 
         private void ShowModel(cTutorial.nModel veModel)
         {
@@ -1045,7 +1045,7 @@ namespace Vok.GUI.Win.Tutorial
             if (!mbInitializeDone || mSession == null || mTxtEndDate == null) return;
             // Dates before today are shown in red.
             txtEndDate.ForeColor = (mTxtEndDate.DateValue < DateTime.Now.Date)
-                ? Color.Red : mSession.mColors.Col(cColors.nType.BlockText);
+                ? Color.Red : mSession.mColors.Col(cColors.nType.SystemControlText);
         }
 
         private string VocCountCapt(int viVocCount)

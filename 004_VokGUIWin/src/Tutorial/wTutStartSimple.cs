@@ -16,7 +16,7 @@ namespace Vok.GUI.Win.Tutorial
 	{
 		
 		#region Standard
-			private const cForms.nForm meForm = cForms.nForm.frmTutStart;
+			private const cForms.nForm meForm = cForms.nForm.TutStartSimple;
 			private uTutStartSimple mU;
 			private bool mbInitializeDone;
 			private cSessionWin mSession;
@@ -133,7 +133,7 @@ namespace Vok.GUI.Win.Tutorial
 		{
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.StartTut);
+			mSession.SetHelpTopic(this, cHelp.nTopic.TutStartSimple);
 			if (mU.IsNewTutorial)
 			{ // neuer Lernplan
 				gF.SecureSetFocus(cmdSelAll);

@@ -223,7 +223,7 @@ namespace Vok.GUI.Win.Tutorial
 		public void FormShown()
 		{
 			cFormsWin.FormShown(this, meForm);
-			mSession.SetHelpTopic(this, cHelp.nTopic.TutStart_Modell);
+			mSession.SetHelpTopic(this, cHelp.nTopic.TutStartSimpleV7);
 		}
 
 		public void Form_KeyPress(object sender, KeyPressEventArgs e)

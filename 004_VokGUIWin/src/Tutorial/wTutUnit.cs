@@ -25,7 +25,7 @@ namespace Vok.GUI.Win.Tutorial
     internal class wTutUnit : System.Windows.Forms.UserControl, IwFrameChildChoiceTut
     {
         // ------------- common ---------------------------------------------------
-        private const cForms.nForm meForm = cForms.nForm.wTutUnit;
+        private const cForms.nForm meForm = cForms.nForm.TutUnit;
 
         private Vok.Core.Tutorial.uTutUnit mU;
 
@@ -108,7 +108,7 @@ namespace Vok.GUI.Win.Tutorial
             UIChanged(cUI.nResolveMode.FormLoad);
             ColorsChanged(cColors.nResolveMode.FormLoad);
 
-            cGraphWinBase tGraph = cSkinWin.CreateGraph(picBox, ToolTip1, this.mSession.mColors.Col(cColors.nType.TutUnitButton), cGraphWinBase.nContentAlignX.Center);
+            cGraphWinBase tGraph = cSkinWin.CreateGraph(picBox, ToolTip1, this.mSession.mColors.Col(cColors.nType.TrainPicSys), cGraphWinBase.nContentAlignX.Center);
             mU.New2(tToc, tGraph);
             mbInitializeDone = true;
         }
@@ -123,7 +123,7 @@ namespace Vok.GUI.Win.Tutorial
             mbShowTutEnd = false;
             mbCallNextUnit = vArgs.NextUnit;
             mU.PrepareShow(vArgs);
-            mSession.W.ShowFrameChildForm(cForms.nForm.wTutUnit, this, mU, this);
+            mSession.W.ShowFrameChildForm(cForms.nForm.TutUnit, this, mU, this);
             if (mbShowTutEnd)
                 TutEnd();
         }
@@ -140,14 +140,14 @@ namespace Vok.GUI.Win.Tutorial
         internal void ColorsChanged( cColors.nResolveMode veMode)
 
         {
-            this.mSession.W.ResolveColors(this, cForms.nForm.wTutUnit, veMode);
-            cmdTutor.BackColor = this.mSession.mColors.Col(cColors.nType.TutUnitButton);
-            cmdTutor.ForeColor = this.mSession.mColors.Col(cColors.nType.TutUnitButtonFore);
-            cmdToc.BackColor = this.mSession.mColors.Col(cColors.nType.LessonSelect);
-            cmdToc.ForeColor = this.mSession.mColors.Col(cColors.nType.LessonSelectFore);
-            cmdCrit.BackColor = this.mSession.mColors.Col(cColors.nType.LessonSelect);
-            cmdCrit.ForeColor = this.mSession.mColors.Col(cColors.nType.LessonSelectFore);
-            picToc.BackColor = this.mSession.mColors.Col(cColors.nType.TocPictureBox);
+            this.mSession.W.ResolveColors(this, cForms.nForm.TutUnit, veMode);
+            cmdTutor.BackColor = this.mSession.mColors.Col(cColors.nType.TrainPicSys);
+            cmdTutor.ForeColor = this.mSession.mColors.Col(cColors.nType.SystemControlTextCmd);
+            cmdToc.BackColor = this.mSession.mColors.Col(cColors.nType.SystemControlCmd);
+            cmdToc.ForeColor = this.mSession.mColors.Col(cColors.nType.SystemControlTextCmd);
+            cmdCrit.BackColor = this.mSession.mColors.Col(cColors.nType.SystemControlCmd);
+            cmdCrit.ForeColor = this.mSession.mColors.Col(cColors.nType.SystemControlTextCmd);
+            picToc.BackColor = this.mSession.mColors.Col(cColors.nType.Toc);
             // Repainting is only forced for a language change while the control is visible. Other
             // modes leave the redraw to the normal paint cycle.
             if (veMode == cColors.nResolveMode.LanguageChanged && Visible)
@@ -164,7 +164,7 @@ namespace Vok.GUI.Win.Tutorial
             {
                 // The initialization state is passed along so the frame can tell sizing done while
                 // the form is still being built from sizing done later.
-                mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.wTutUnit);
+                mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.TutUnit);
                 base.Size = value;
             }
         }
@@ -174,15 +174,15 @@ namespace Vok.GUI.Win.Tutorial
             get => base.ClientSize;
             set
             {
-                mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.wTutUnit);
+                mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.TutUnit);
                 base.ClientSize = value;
             }
         }
         
         public void FormShown()
         {
-            cFormsWin.FormShown(this, cForms.nForm.wTutUnit);
-            mSession.SetHelpTopic(this, cHelp.nTopic.TutorUnitForm);
+            cFormsWin.FormShown(this, cForms.nForm.TutUnit);
+            mSession.SetHelpTopic(this, cHelp.nTopic.TutUnit);
             mU.FormShown2();
             // The flag is one-shot: the next FormShown activates without loading a new lesson
             // unless Show sets it again.
@@ -863,7 +863,7 @@ namespace Vok.GUI.Win.Tutorial
         
         private  void HideForm()
         {
-            mSession.W.FormHide(this, cForms.nForm.wTutUnit, gVFrameForm: false);
+            mSession.W.FormHide(this, cForms.nForm.TutUnit, gVFrameForm: false);
             // The next showing starts with the default title and not the last lesson's title.
             lblNextUnit.Text = mU.NextUnitTitleDefault;
             mU.HideForm2();

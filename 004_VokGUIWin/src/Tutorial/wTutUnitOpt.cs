@@ -14,7 +14,7 @@ namespace Vok.GUI.Win.Tutorial
     internal class wTutUnitOpt : Form
     {
         // ################################################################
-        private const cForms.nForm meForm = cForms.nForm.Tutorial_UnitOpt;
+        private const cForms.nForm meForm = cForms.nForm.TutUnitOpt;
 
         // ################################################################
 
@@ -148,7 +148,7 @@ namespace Vok.GUI.Win.Tutorial
 
             gM.OS.CursorSetDefault();
 
-            mSession.SetHelpTopic(this, cHelp.nTopic.TutorialOptions);
+            mSession.SetHelpTopic(this, cHelp.nTopic.TutUnitSettings);
         }
 
         // ################################################################

@@ -53,7 +53,7 @@ namespace Vok.GUI.Win.User {
     mTextRendererEdited.Text = vsText;
     mTextRendererExpected.Text = vsExpectedText;
     bool bExpProgress = viExpectedCount > 0;
-    bool bWithExpectedText = bExpProgress && StrHasContent (vsExpectedText);
+    bool bWithExpectedText = bExpProgress && gV.StrHasContent (vsExpectedText);
     // Columns left of the text area; each column takes iDOT_PITCH pixels, hence the halving. Width
     // 300, text 60: (300 - 60 - 4) / 2 = 118 columns.
     int iLeft = (vsizClient.Width - iProgressTextWidth - iGAP * 2) / 2;

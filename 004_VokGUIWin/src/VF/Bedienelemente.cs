@@ -72,6 +72,18 @@ namespace Vok.GUI.Win.VF {
 			};
 			mctrButton.Paint += new PaintEventHandler(mctrButton_Paint);
 		}
+
+		/// <summary>
+		/// Paints the button in the colours of its mouse state: background first, then the
+		/// button text centred on it.
+		/// </summary>
+		private void mctrButton_Paint(object sender, PaintEventArgs e) {
+			bool bMouseOverOrFocus = mbMouseOver || mctrButton.Focused;
+			// Neither colour depends on vbIsFull.
+			e.Graphics.Clear(BackColor(false, bMouseOverOrFocus, mbMouseDown));
+			TextRenderer.DrawText(e.Graphics, mctrButton.Text, mctrButton.Font, mctrButton.ClientRectangle,
+				TextColor(false, mctrButton.Enabled, bMouseOverOrFocus), TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+		}
 		#endregion
 
 	}

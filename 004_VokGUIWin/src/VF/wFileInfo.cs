@@ -40,7 +40,7 @@ namespace Vok.GUI.Win.VF
 		/// Set to the default value when the form is constructed, so the field already holds a
 		/// value before the file's own data is loaded into it.
 		/// </summary>
-		private Vok.Core.VF.uFileInfo mU = GlobalVariables.vbDefaultUFileInfo();
+		private Vok.Core.VF.uFileInfo mU = default;
 
 		/// <summary>
 		/// Guards the one-time setup of instance fields so it doesn't run twice.

@@ -86,7 +86,7 @@ namespace Vok.GUI.Win.VF
 
 		cImageButtonWin CreateImageButton(System.Windows.Forms.PictureBox vpicNN, cResources.nButton veButtonType)
 		{
-			return new cImageButtonWin(vpicNN, null, ToolTip1, veButtonType, bColonized: true);
+			return new cImageButtonWin(vpicNN, null, ToolTip1, veButtonType, true);
 		}
 
 		internal void Show(uFilterV7.cShowArgs vArgs)
@@ -139,7 +139,7 @@ namespace Vok.GUI.Win.VF
 			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.StartProgNewCont_Term, mUI.Res(10224, "Neue Vokabeln"));
 			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.StartProgNewCont_Online, mUI.Res(10225, "Download"));
 			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.StartProgNewCont_PremiumDownload, mUI.Res(10226, "Premium-Download"));
-			mU.mTasksNewCont.EnableAll(bEnable: true);
+			mU.mTasksNewCont.EnableAll(true);
 			mU.mTasksNewCont.SelectTask(null);
 
 			cUIWin.Res(mSession, this, ToolTip1, meForm, veMode);

@@ -115,7 +115,7 @@ internal class wSaveAs : Form {
 
   private void Form_KeyPress(object sender, KeyPressEventArgs e) {
     // KeyPreview is true, so Escape reaches the form even while a button or option has the focus.
-    if (e.KeyChar == (char)VK_ESCAPE) { Cancel(); e.Handled = true; }
+    if (e.KeyChar == (char)Keys.Escape) { Cancel(); e.Handled = true; }
   }
   private void Form_FormClosing(object sender, FormClosingEventArgs e) {
     // Only a close started by the user is turned into Cancel; other closings go ahead.

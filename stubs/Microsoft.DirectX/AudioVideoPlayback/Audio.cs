@@ -1,8 +1,8 @@
 // STAND-IN for Managed DirectX, assembly Microsoft.DirectX.AudioVideoPlayback, class Audio: a device
 // library that no package serves and this machine can't run. It plays no sound. It holds only the
 // members that 001_CalrozoAudioVideoWin calls: the length comes from the file (read by TagLibSharp),
-// the position from the clock since Play, and Ending and Stopping arrive through a Windows Forms
-// timer on the creating thread, as DirectX sends its events through that thread's messages.
+// the position from the clock since Play. Stop raises Stopping at once; Ending arrives through a
+// Windows Forms timer on the creating thread once the clock has reached the end.
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -22,7 +22,6 @@ namespace Microsoft.DirectX.AudioVideoPlayback
         /// DateTime.MinValue while not playing.
         /// </summary>
         private DateTime mtStart = DateTime.MinValue;
-        private bool mbStopping;
         private Timer mtimEvent = new Timer();
 
         #endregion Variables
@@ -103,9 +102,8 @@ namespace Microsoft.DirectX.AudioVideoPlayback
         {
             mdPosition = CurrentPosition;
             mtStart = DateTime.MinValue;
-            mbStopping = true;
-            mtimEvent.Interval = 1;
-            mtimEvent.Enabled = true;
+            mtimEvent.Enabled = false;
+            if (Stopping != null) { Stopping(this, EventArgs.Empty); }
         }
 
         private void ArmEnding()
@@ -114,17 +112,9 @@ namespace Microsoft.DirectX.AudioVideoPlayback
             mtimEvent.Enabled = true;
         }
 
-        /// <summary>
-        /// A pending Stopping goes out first; Ending goes out once the clock has reached the end.
-        /// </summary>
         private void mtimEvent_Tick(object sender, EventArgs e)
         {
             mtimEvent.Enabled = false;
-            if (mbStopping)
-            {
-                mbStopping = false;
-                if (Stopping != null) { Stopping(this, EventArgs.Empty); }
-            }
             if (mtStart == DateTime.MinValue) { return; }
             if (CurrentPosition < mdDuration) { ArmEnding(); return; }
             mdPosition = mdDuration; mtStart = DateTime.MinValue;

@@ -468,8 +468,8 @@ public void PicCols_Paint (int vjIPic, Graphics g, int viClientWidth, int viClie
 	// evenly.
 	iYUnten = 2 * gV.HalfFloor(iYUnten - iYOben);
 
-	UI.cColors.nType eBGCol = vbIsSelected ? UI.cColors.nType.SelBGCol : UI.cColors.nType.UnselBGCol;
-	UI.cColors.nType eFGCol = vbIsSelected ? UI.cColors.nType.SelFGCol : UI.cColors.nType.UnselFGCol;
+	UI.cColors.nType eBGCol = vbIsSelected ? UI.cColors.nType.SystemHighlight : UI.cColors.nType.SystemWindow;
+	UI.cColors.nType eFGCol = vbIsSelected ? UI.cColors.nType.SystemHighlightText : UI.cColors.nType.SystemWindowText;
 	Pen uFrgrPen = null;
 
 

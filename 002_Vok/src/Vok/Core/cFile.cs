@@ -335,9 +335,9 @@ namespace Vok.Core {
 				// end in the unexpected-case return at the bottom.
 				if ((int)veVersion >= 3) {
 					switch (gM.mAccess.Publisher) {
-					case gM.nPublisher.WELRONOR:
+					case gM.nPublisher.LKG:
 						return "Colors_";
-					case gM.nPublisher.FenraRel:
+					case gM.nPublisher.BrVR:
 					case gM.nPublisher.VR:
 						return "Colors-A_";
 					default:
@@ -350,9 +350,9 @@ namespace Vok.Core {
 			case nType.Colors:
 				if ((int)veVersion >= 2) {
 					switch (gM.mAccess.Publisher) {
-					case gM.nPublisher.WELRONOR:
+					case gM.nPublisher.LKG:
 						return "Colors" + gM.msSUFFIX_DT(veVersion);
-					case gM.nPublisher.FenraRel:
+					case gM.nPublisher.BrVR:
 					case gM.nPublisher.VR:
 						return "Colors-A" + gM.msSUFFIX_DT(veVersion);
 					default:
@@ -462,9 +462,9 @@ namespace Vok.Core {
 			case nType.Logo:
 				if ((int)veVersion >= 2) {
 					switch (gM.mAccess.Publisher) {
-					case gM.nPublisher.WELRONOR:
+					case gM.nPublisher.LKG:
 						return "Logo";
-					case gM.nPublisher.FenraRel:
+					case gM.nPublisher.BrVR:
 					case gM.nPublisher.VR:
 						return "Logo-A";
 					default:
@@ -506,9 +506,9 @@ namespace Vok.Core {
 			case nType.TrainOpt:
 				if ((int)veVersion >= 2) {
 					switch (gM.mAccess.Publisher) {
-					case gM.nPublisher.WELRONOR:
+					case gM.nPublisher.LKG:
 						return "OptTrain" + gM.msSUFFIX_DT(veVersion);
-					case gM.nPublisher.FenraRel:
+					case gM.nPublisher.BrVR:
 					case gM.nPublisher.VR:
 						return "OptTrain-A" + gM.msSUFFIX_DT(veVersion);
 					default:
@@ -629,9 +629,9 @@ namespace Vok.Core {
 			case nType.Title_:
 				if ((int)veVersion >= 4) {
 					switch (gM.mAccess.Publisher) {
-					case gM.nPublisher.WELRONOR:
+					case gM.nPublisher.LKG:
 						return "Title_";
-					case gM.nPublisher.FenraRel:
+					case gM.nPublisher.BrVR:
 					case gM.nPublisher.VR:
 						return "Title-A_";
 					default:
@@ -1115,9 +1115,9 @@ namespace Vok.Core {
 		public static cLocationAndFile LocationOfPrefix(string vsPrefixFileBase) {
 			// The common prefix is tested first. The installed result is the fallback, so any
 			// caption with neither prefix maps to the installed folder.
-			if (vsPrefixFileBase.BeginsWithB(msPREFIX_COMMON)) {
+			if (vsPrefixFileBase.StrBeginsWithB(msPREFIX_COMMON)) {
 				return new cLocationAndFile(nLocation.Common, vsPrefixFileBase.Substring(msPREFIX_COMMON.Length));
-			} else if (vsPrefixFileBase.BeginsWithB(msPREFIX_PRIVATE)) {
+			} else if (vsPrefixFileBase.StrBeginsWithB(msPREFIX_PRIVATE)) {
 				return new cLocationAndFile(nLocation.Personal, vsPrefixFileBase.Substring(msPREFIX_PRIVATE.Length));
 			} else {
 				return new cLocationAndFile(nLocation.Installed, vsPrefixFileBase);
@@ -1143,7 +1143,7 @@ namespace Vok.Core {
 			s1 = FileName(veVersion, veType);
 			// Strips the type's file name prefix, for example "Colors_Blue" becomes "Blue". A name
 			// that does not start with the prefix is kept whole.
-			if (vsFileName.BeginsWithB(s1)) {
+			if (vsFileName.StrBeginsWithB(s1)) {
 				vsFileName = vsFileName.Substring(s1.Length);
 			}
 			return Prefix(veLocation) + gIO.NoExtension(vsFileName, vsSuffix);

@@ -790,7 +790,7 @@ namespace Vok.Core
                     switch (lAcc.meAccessType)
                     {
                         case Access.cAccess.nType.Full_:
-                        case Access.cAccess.nType.Full_Tchibo:
+                        case Access.cAccess.nType.Full_Sylavo:
                             lAcc.meSetupCategory = Access.cAccessConstructor.nCategory.Full;
                             break;
 
@@ -2616,9 +2616,9 @@ namespace Vok.Core
                         lsTitle = lsTitle + " " + vUI.Res(4901, "(Demoversion)");
                         break;
 
-                    case Access.cAccess.nType.Test_Softwareload_10Days:
-                    case Access.cAccess.nType.Test_Softwareload_30Days:
-                    case Access.cAccess.nType.Test_Softwareload_15Days:
+                    case Access.cAccess.nType.Test_Soldezo_10Days:
+                    case Access.cAccess.nType.Test_Soldezo_30Days:
+                    case Access.cAccess.nType.Test_Soldezo_15Days:
 
                         lsTitle = lsTitle + " " + gV.Tx(vUI.Res(4902, "(~1-Tage-Lizenz)"), gV.CultStr(vAccess.DaysValid));
                         break;
@@ -4772,7 +4772,7 @@ namespace Vok.Core
 
                                 if (vbRemoveSuffix)
                                 {
-                                    lsPath = gIO.NoExtension(lsPath, gIO.SuffixOfFile(lsPath));
+                                    lsPath = gIO.NoExtension(lsPath, gIO.SuffixOfFile(lsPath, true));
                                 }
 
                                 lFiles.Add(lsPath);

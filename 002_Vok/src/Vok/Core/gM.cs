@@ -431,6 +431,63 @@ namespace Vok.Core
 			VR = 2
 		}
 
+		public enum nAsciiCode
+		{
+			Tab = 9,
+			LF = 10,
+			CR = 13
+		}
+
+		/// <summary>
+		/// Messages of the wiki table reader. Their texts have no code in the user interface texts:
+		/// code 0 makes cUI.Res show the raw text given with each.
+		/// </summary>
+		public enum nResMsg
+		{
+			Category0ExtraCat = 0,
+			Category0ExtraInfo = 0,
+			Category0ExtraVoc = 0,
+			DTB_ColTypeCantbIdentified = 0,
+			DTB_ColumnTitle1DoubledBecauseOfThat = 0,
+			DTB_ColumnTitle1nameNot = 0,
+			DTB_FootnoteRefMisplaced = 0,
+			DTB_FootnoteRefNotFound = 0,
+			DTB_OnlySenseUnitStart = 0,
+			DTB_OnlySeparator = 0,
+			DTB_OnlyTopTableRowMayHaveHeadings = 0,
+			DTB_SenseUnitContainsNoWords = 0,
+			DTB_SeperatorAfterGapBegin = 0,
+			DTB_SeperatorBeforeGapEnd = 0,
+			DTB_TableLineIsEmpty = 0,
+			DTB_TableLineIsEmptyOrInvalid = 0,
+			DTB_TableTreatCatAttr = 0,
+			DTB_TableTreatCatNum = 0,
+			DTB_TableTreatCatNumValueIssues = 0,
+			DTB_TableTreatCatRef = 0,
+			DTB_TableTreatCatRefValueIssues = 0,
+			DTB_TableTreatCatRefValueIssues2 = 0,
+			DTB_TableTreatCatRefValueMissing = 0,
+			DTB_TableTreatCatText = 0,
+			DTB_TableTreatindex1 = 0,
+			DTB_TableTreatindex2 = 0,
+			DTB_TablemayContainOnly1Coltype = 0,
+			DTB_TabletypeCantbIdentified = 0,
+			DTB_TabletypeNeedsColtypeCol = 0,
+			DTB_TabletypeUnclear = 0,
+			DTB_TabletypeVocclustAtLeast1Contcoltype = 0,
+			DTB_TabltypeCantContainColtype = 0,
+			DTB_TagForGapEndNotFound = 0,
+			DTB_UnexpectedGapTags = 0,
+			DTB_UnexpectedGapTags2 = 0,
+			DTB_UnexpectedSeperatorPhr = 0,
+			DTB_UnknownElement = 0,
+			PositiveIntegerOrZeroExpected = 0,
+			TableTreatAbbrev = 0,
+			TableTreatcomplexdata = 0,
+			TableTreatindex3 = 0,
+			TableTypeUnknown = 0
+		}
+
 		public enum nSysType
 		{
 			Learn = 0,
@@ -1745,7 +1802,7 @@ namespace Vok.Core
 		/// <summary>
 		/// Uses the default version V6, so only the ".vt4" suffix is removed.
 		/// </summary>
-		public static string NoSuffixVTCur(string vsText)
+		public static string NoSuffixVTCur(this string vsText)
 		{
 			return gIO.NoExtension(vsText, msSUFFIX_VT());
 		}
@@ -1755,7 +1812,7 @@ namespace Vok.Core
 			return gIO.WithExtension(vsText, msSUFFIX_VT(veVersion));
 		}
 		
-		internal static string WithSuffixVTCur(string vsText)
+		internal static string WithSuffixVTCur(this string vsText)
 		{
 			return gIO.WithExtension(vsText, msSUFFIX_VT());
 		}

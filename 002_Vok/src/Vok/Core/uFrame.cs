@@ -203,7 +203,7 @@ namespace Frame
 				vf = gM.Data.CreateVF();
 				// The second load opens the file at its final path so that write access and saving
 				// refer to that location.
-				if (vf.Load(sdDestPth, true, false, mSession.mUser, mUI) != cVF.nLoadResult.OK) { throw new ApplicationException(); }
+				if (vf.Load(sdDestPth, true, false, mSession.mUser, mUI) != gM.nVFOpenError.None) { throw new ApplicationException(); }
 				vf.SetWriteAccess(eLoc, sdDestPth, mUI, true);
 				vf.Save(eLoc, sdDestPth, mSession.mUser, mUI, false, false);
 				vf.SetReadAccess();
@@ -244,7 +244,7 @@ namespace Frame
 				mW.FrmRefresh();
 			}
 			// Editing requires write access; without it nothing is started.
-			if (mSession.Act.mVF.SetWriteAccess(mSession.Act.meLocation, mSession.Act.Pth, mUI, false) != VF.cVF.nAccessResult.OK)
+			if (mSession.Act.mVF.SetWriteAccess(mSession.Act.meLocation, mSession.Act.Pth, mUI, false) != gM.nVFOpenError.None)
 			{
 				// This flag is never set to true in this method, so the reopen branch does not
 				// run.
@@ -271,7 +271,7 @@ namespace Frame
 				mUI.MsgBoxWithProgramTitle(mUI.Res(8293, "Diese Funktion kann erst ausgeführt werden, wenn die V+datei mindestens einen V+eintrag enthält!"), cOS.MessageBoxButtons.OK, cOS.MessageBoxIcon.None, cOS.MessageBoxDefaultButton.Button1);
 				return;
 			}
-			if (mSession.Act.mVF.SetWriteAccess(mSession.Act.meLocation, mSession.Act.Pth, mUI, false) != VF.cVF.nAccessResult.OK)
+			if (mSession.Act.mVF.SetWriteAccess(mSession.Act.meLocation, mSession.Act.Pth, mUI, false) != gM.nVFOpenError.None)
 			{
 				sdSel.Dispose();
 				return;
@@ -312,7 +312,7 @@ namespace Frame
 			}
 			// Write access is released after saving; if that fails the menu falls back to file
 			// selection.
-			if (mSession.Act.mVF.SetReadAccess() != VF.cVF.nAccessResult.OK)
+			if (mSession.Act.mVF.SetReadAccess() != gM.nVFOpenError.None)
 			{
 				SetMenuStep(nMenuStep.S1_SelectLang, nMenuStep.S2_SelectFile);
 				return;
@@ -566,7 +566,7 @@ namespace Frame
 				gM.AssertTrue(mSession.mShow.TutStartComplex || mSession.mShow.TutStartSimple);
 				if (mSession.mShow.TutStartComplex)
 				{
-					if (mSession.W.ShowWTutStart(new Tutorial.uTutStart.cShowArgs(mSession.Act, true, sdSel, sr.SelectedModel)) == Tutorial.uTutStart.nResult.Start)
+					if (mSession.W.ShowWTutStart(new Tutorial.uTutStart.cShowArgs(mSession.Act, true, sdSel, sr.SelectedModel)) == Tutorial.uTutStart.nResult.OK)
 					{
 						mSession.W.ShowWTutUnit(new Tutorial.uTutUnit.cShowArgs(this, true));
 					}
@@ -581,7 +581,7 @@ namespace Frame
 				}
 				else if (mSession.mShow.TutStartSimple)
 				{
-					if (mSession.W.ShowWTutStartSimple(new Tutorial.uTutStartSimple.cShowArgs(true, sdSel, cTutorial.nModel.EndDate)) == Tutorial.uTutStartSimple.nResult.Start)
+					if (mSession.W.ShowWTutStartSimple(new Tutorial.uTutStartSimple.cShowArgs(true, sdSel, cTutorial.nModel.EndDate)) == Tutorial.uTutStartSimple.nResult.OK)
 					{
 						mSession.W.ShowWTutUnit(new Tutorial.uTutUnit.cShowArgs(this, true));
 					}

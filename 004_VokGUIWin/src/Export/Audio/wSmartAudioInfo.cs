@@ -38,7 +38,7 @@ namespace Vok.GUI.Win.Export.Audio {
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 
 
-			mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.FormText), false, false);
+			mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), false, false);
 			
 			lblInfo.Text = mUI.Res(3139,
 			"Hinweis: Die Audiodateien werden vom+V+trainer jeweils zunächst im WAV-Format zusammengestellt und anschließend ins MP3-Format umgewandelt.") + " " + mUI.Res(3140,
@@ -57,7 +57,7 @@ namespace Vok.GUI.Win.Export.Audio {
 			"Smart Audio - Dateien erstellen"));
 			this.mSession.W.ResolveColors(this, cForms.nForm.SmartAudioInfo);
 
-			cGraphWinBase graph = cSkinWin.CreateGraph(picSys, ToolTip1, mSession.mColors.Col(cColors.nType.AppIdentity), cGraphWinBase.nContentAlignX.Center);
+			cGraphWinBase graph = cSkinWin.CreateGraph(picSys, ToolTip1, mSession.mColors.Col(cColors.nType.TrainPicSys), cGraphWinBase.nContentAlignX.Center);
 			mU.New2(graph);
 			
 			
@@ -131,7 +131,7 @@ namespace Vok.GUI.Win.Export.Audio {
 			cFormsWin.FormShown(this, cForms.nForm.SmartAudioInfo);
 			
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.SmartAudioCreateFerts);
+			mSession.SetHelpTopic(this, cHelp.nTopic.SmartAudioInfo);
 			// Set before the worker starts. Until then, Cancel is a no-op and the timer leaves the
 			// elapsed time alone.
 			mbStarted = true;

@@ -18,7 +18,7 @@ namespace Vok.GUI.Win.Export.Audio
 	/// </summary>
 	internal class wSmartAudioPreview : Form
 	{
-		private const nForm meForm = nForm.wSmartAudioPreview;
+		private const nForm meForm = nForm.SmartAudioPreview;
 
 		private bool mbInitializeDone;
 		private cSessionWin mSession;
@@ -43,8 +43,8 @@ namespace Vok.GUI.Win.Export.Audio
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
             mControlsV7 = new cControlsV7Win(this, cmdCancel);
 
-			cUIWin.Res (mSession, this, ToolTip1, nForm.wSmartAudioPreview, mUI.Res (3147, "Smart Audio - Vorschau"));	
-			mSession.W.ResolveColors(this, nForm.wSmartAudioPreview);
+			cUIWin.Res (mSession, this, ToolTip1, nForm.SmartAudioPreview, mUI.Res (3147, "Smart Audio - Vorschau"));	
+			mSession.W.ResolveColors(this, nForm.SmartAudioPreview);
 
             Icon = mSession.W.WFrame.Icon;
 			cHelpWin.SetHintImg (this, picHint);
@@ -72,7 +72,7 @@ namespace Vok.GUI.Win.Export.Audio
             // PrepareShow runs before the modal display and EndShow after it returns, so each Show
             // is bracketed by this pair.
             mU.PrepareShow(vArgs);
-			mSession.W.ShowModalForm(nForm.wSmartAudioPreview, this);
+			mSession.W.ShowModalForm(nForm.SmartAudioPreview, this);
             mU.EndShow();
 		}
 
@@ -88,7 +88,7 @@ namespace Vok.GUI.Win.Export.Audio
                 return base.Size;
 			}
 			set{
-                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.wSmartAudioPreview);
+                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.SmartAudioPreview);
 				base.Size = value;
 			}
 		}
@@ -98,7 +98,7 @@ namespace Vok.GUI.Win.Export.Audio
 				return base.ClientSize;
 			}
 			set{
-                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.wSmartAudioPreview);
+                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.SmartAudioPreview);
 				base.ClientSize= value;
 			}
 		}
@@ -108,12 +108,12 @@ namespace Vok.GUI.Win.Export.Audio
 		
 		private void Form_Activated (System.Object sender, EventArgs e)
 		{
-            cFormsWin.FormActivated(this, nForm.wSmartAudioPreview);
+            cFormsWin.FormActivated(this, nForm.SmartAudioPreview);
 		}
 
         private void Form_Shown(System.Object sender, EventArgs e)
         {
-            cFormsWin.FormShown(this, nForm.wSmartAudioPreview);
+            cFormsWin.FormShown(this, nForm.SmartAudioPreview);
 
             gM.OS.CursorSetDefault();
             
@@ -176,7 +176,7 @@ namespace Vok.GUI.Win.Export.Audio
 		
 		private void HideForm ()
 		{
-			mSession.W.FormHide (this, nForm.wSmartAudioPreview);
+			mSession.W.FormHide (this, nForm.SmartAudioPreview);
 		}
 
 		#endregion Normal Operation

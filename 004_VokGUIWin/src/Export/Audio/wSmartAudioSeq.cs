@@ -20,7 +20,7 @@ namespace Vok.GUI.Win.Export.Audio
 	/// </summary>
 	internal class wSmartAudioSeq : Form
 	{
-		private const nForm meForm = nForm.wSmartAudioSeq;
+		private const nForm meForm = nForm.SmartAudioSeq;
 
 		private bool mbInitializeDone;
 		private cSessionWin mSession;
@@ -47,8 +47,8 @@ namespace Vok.GUI.Win.Export.Audio
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
             mControlsV7 = new cControlsV7Win(this, cmdOK);
 
-			cUIWin.Res (mSession, this, ToolTip1, nForm.wSmartAudioSeq, mUI.Res (3156, "Sprech-Abfolge"));	
-			mSession.W.ResolveColors(this, nForm.wSmartAudioSeq);
+			cUIWin.Res (mSession, this, ToolTip1, nForm.SmartAudioSeq, mUI.Res (3156, "Sprech-Abfolge"));	
+			mSession.W.ResolveColors(this, nForm.SmartAudioSeq);
 
             mU.New2();
 			
@@ -70,7 +70,7 @@ namespace Vok.GUI.Win.Export.Audio
             // lands in lstSeq.
             vArgs.Seqs.FillLstWithSelectedSeq();
 
-			mSession.W.ShowModalForm(nForm.wSmartAudioSeq, this);
+			mSession.W.ShowModalForm(nForm.SmartAudioSeq, this);
 		}
 
         #endregion
@@ -81,7 +81,7 @@ namespace Vok.GUI.Win.Export.Audio
                 return base.Size;
 			}
 			set{
-                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.wSmartAudioSeq);
+                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.SmartAudioSeq);
 				base.Size = value;
 			}
 		}
@@ -91,7 +91,7 @@ namespace Vok.GUI.Win.Export.Audio
 				return base.ClientSize;
 			}
 			set{
-                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.wSmartAudioSeq);
+                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.SmartAudioSeq);
 				base.ClientSize= value;
 			}
 		}
@@ -101,12 +101,12 @@ namespace Vok.GUI.Win.Export.Audio
 		
 		private void Form_Activated (object sender, EventArgs e)
 		{
-            cFormsWin.FormActivated(this, nForm.wSmartAudioSeq);
+            cFormsWin.FormActivated(this, nForm.SmartAudioSeq);
 		}
 
         private void Form_Shown(object sender, EventArgs e)
         {
-            cFormsWin.FormShown(this, nForm.wSmartAudioSeq);
+            cFormsWin.FormShown(this, nForm.SmartAudioSeq);
 
             gM.OS.CursorSetDefault();
 			
@@ -152,7 +152,7 @@ namespace Vok.GUI.Win.Export.Audio
 		
 		private void HideForm ()
 		{
-			mSession.W.FormHide (this, nForm.wSmartAudioSeq);
+			mSession.W.FormHide (this, nForm.SmartAudioSeq);
 		}
 
 		#endregion Normal Operation

@@ -20,7 +20,7 @@ namespace Vok.GUI.Win.Export.MedColl
 
 		private cControlsV7Win mControlsV7;
 		private IwOutputFrame mwOutputFrame;
-		private const cForms.nForm meForm = cForms.nForm.eCompileMedia;
+		private const cForms.nForm meForm = cForms.nForm.CompileMedia;
 
 		uCompileMedia mU;
 		private bool mInstanceFieldsInitialized;
@@ -201,7 +201,7 @@ namespace Vok.GUI.Win.Export.MedColl
 		{
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.eCompileMedia);
+			mSession.SetHelpTopic(this, cHelp.nTopic.CompileMedia);
 		}
 
 		private void ShowControls(bool vbRefreshLst)

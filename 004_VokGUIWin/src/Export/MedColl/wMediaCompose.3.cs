@@ -147,7 +147,7 @@ namespace Vok.GUI.Win.Export.MedColl
             ToolTip1.SetToolTip(txtDestFileTools, vResult.DestFile);
             // An invalid target name stays visible but is shown in the warning colours, so the
             // user can still see what would be written.
-            txtDestFileTools.ForeColor = vResult.IsDestFileValid ? mSession.mColors.Col(cColors.nType.Black_On_White) : mSession.mColors.Col(cColors.nType.Yellow_On_Red);
+            txtDestFileTools.ForeColor = vResult.IsDestFileValid ? mSession.mColors.Col(cColors.nType.SystemWindowText) : mSession.mColors.Col(cColors.nType.TextWrong);
         }
 
         #endregion

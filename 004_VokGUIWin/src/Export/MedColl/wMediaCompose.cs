@@ -24,7 +24,7 @@ internal partial class wMediaCompose : Form
 {
 #region Interna
 
-private const nForm meForm = nForm.wMediaCompose;
+private const nForm meForm = nForm.MediaCompose;
 private readonly uMediaCompose mU;
 private bool mbInitializeDone;
 
@@ -316,8 +316,8 @@ internal wMediaCompose(cSessionWin vSession)
   cFormsWin.SetFrmBounds(this, miSTART_WIDTH_px, miSTART_HEIGHT_px, tabCompose, lblStatus, pnlDatabase, tabDest, pnlAudio, cboAuthorType, cmdPrefs, cmdStart, cmdCancel);
 
   mControlsV7 = new cControlsV7Win(this);
-  cUIWin.Res(mSession, this, ToolTip1, nForm.wMediaCompose, mUI.Res(7378, "Media-Sammlungen zusammenstellen"), cUI.nResolveMode.ConstructorOrConfigChange);
-  mSession.W.ResolveColors(this, nForm.wMediaCompose, cColors.nResolveMode.ConstructorOrConfigChange);
+  cUIWin.Res(mSession, this, ToolTip1, nForm.MediaCompose, mUI.Res(7378, "Media-Sammlungen zusammenstellen"), cUI.nResolveMode.ConstructorOrConfigChange);
+  mSession.W.ResolveColors(this, nForm.MediaCompose, cColors.nResolveMode.ConstructorOrConfigChange);
 
   // ************
   // FUNKTIONSBEZOGEN
@@ -355,7 +355,7 @@ internal void Show(uMediaCompose.cShowArgs vArgs)
   // *********
   // START
   // *********
-  mSession.W.ShowModalForm(nForm.wMediaCompose, this);
+  mSession.W.ShowModalForm(nForm.MediaCompose, this);
   // ShowModalForm blocks until the dialog closes, so EndShow runs only after the user has
   // finished.
   mU.EndShow();
@@ -373,7 +373,7 @@ public new Size Size
   }
   set
   {
-    cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.wMediaCompose);
+    cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.MediaCompose);
     base.Size = value;
   }
 }
@@ -386,19 +386,19 @@ public new Size ClientSize
   }
   set
   {
-    cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.wMediaCompose);
+    cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.MediaCompose);
     base.ClientSize = value;
   }
 }
 
 private void Form_Activated(System.Object sender, System.EventArgs e)
 {
-  cFormsWin.FormActivated(this, nForm.wMediaCompose);
+  cFormsWin.FormActivated(this, nForm.MediaCompose);
 }
 
 private void Form_Shown(System.Object sender, System.EventArgs e)
 {
-  cFormsWin.FormShown(this, nForm.wMediaCompose);
+  cFormsWin.FormShown(this, nForm.MediaCompose);
   Form f = this;
   // The form is repainted before the possibly slow preparation in mU.Form_Shown, so the status
   // label it updates is visible.
@@ -430,7 +430,7 @@ private void Form_Shown(System.Object sender, System.EventArgs e)
   ShowControls();
   FocusControl(cMediaComposeOpt.nFocus.MedType);
   gM.OS.CursorSetDefault();
-  mSession.SetHelpTopic(this, cHelp.nTopic.wMediaCompose);
+  mSession.SetHelpTopic(this, cHelp.nTopic.MediaCompose);
 }
 
 private void Form_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -496,7 +496,7 @@ private void cmdCancel_Click(System.Object sender, System.EventArgs e)
 
 private void HideForm()
 {
-  mSession.W.FormHide(this, nForm.wMediaCompose, false);
+  mSession.W.FormHide(this, nForm.MediaCompose, false);
 }
 
 private void ShowControls2()

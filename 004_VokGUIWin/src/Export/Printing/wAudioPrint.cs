@@ -29,7 +29,7 @@ namespace Vok.GUI.Win.Export.Printing
 
 		// Hauptobjekt
 
-		private const cForms.nForm meForm = cForms.nForm.wAudioPrint;
+		private const cForms.nForm meForm = cForms.nForm.AudioPrint;
 		private uAudioPrint mU;
 		private bool mbInitializeDone;
 
@@ -84,8 +84,8 @@ namespace Vok.GUI.Win.Export.Printing
 			mTxtFontSizeTitle = new cTxtNumWin( txtFontSizeTitle, true, true, true, 6d, 36d, 1d, 6d, 12d, true, "", "", false, -1, false );
 			mTxtFontSizeText = new cTxtNumWin( txtFontSizeText, true, true, true, 6d, 36d, 1d, 6d, 13d, true, "", "", false, -1, false );
 			mTxtParAddText = new cTxtNumWin( txtParAddText, true, true, true, 0d, 1d, 0.01, 0.1, 0.3, false, "", "", false, -1, false );
-			mProgressAll = new cProgressWin( picProgressAll, true, ToolTip1, mSession.mColors.Col( cColors.nType.StatusReady ), true, false );
-			mProgressCur = new cProgressWin( picProgressCur, true, ToolTip1, mSession.mColors.Col( cColors.nType.StatusReady ), true, false );
+			mProgressAll = new cProgressWin( picProgressAll, true, ToolTip1, mSession.mColors.Col( cColors.nType.SystemHighlight ), true, false );
+			mProgressCur = new cProgressWin( picProgressCur, true, ToolTip1, mSession.mColors.Col( cColors.nType.SystemHighlight ), true, false );
 
 			// vorhandene Steuerelemente...
 			mControlsV7 = new cControlsV7Win( this, cmdPrint, new System.Windows.Forms.Button[0] );

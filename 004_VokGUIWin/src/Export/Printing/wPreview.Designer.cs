@@ -58,7 +58,7 @@ namespace Vok.GUI.Win.Export.Printing
 			mControlsV7 = new cControlsV7Win(this, cmdCancel);
 			cUIWin.Res(mSession, this, ToolTip1, nForm.Preview, mUI.Res(2727, "Vorschau"), cUI.nResolveMode.SelfTextFormsControls);
 			mSession.W.ResolveColors(this, nForm.Preview);
-			ppvPreview.BackColor = mSession.mColors.Col(global::Vok.Core.UI.cColors.nType.PreviewBackground);
+			ppvPreview.BackColor = mSession.mColors.Col(global::Vok.Core.UI.cColors.nType.PreviewBg);
 			base.Icon = mSession.W.WFrame.Icon;
 			cHelpWin.SetHintImg(this, picHint);
 			mbChanging = true;
@@ -124,7 +124,7 @@ namespace Vok.GUI.Win.Export.Printing
 			cFormsWin.FormShown(this, nForm.Preview);
 			gM.OS.CursorSetDefault();
 			ShowPage();
-			mSession.SetHelpTopic(this, cHelp.nTopic.Preview);
+			mSession.SetHelpTopic(this, cHelp.nTopic.PrintPreview);
 			gF.SecureSetFocus(cmdCancel);
 		}
 

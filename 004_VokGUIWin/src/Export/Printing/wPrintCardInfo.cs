@@ -16,7 +16,7 @@ namespace Vok.GUI.Win.Export.Printing {
     /// this form wires the controls and the PrintDocument events to it.
     /// </summary>
     internal class wPrintCardInfo : Form {
-        private const cForms.nForm meForm = cForms.nForm.wPrintCardInfo;
+        private const cForms.nForm meForm = cForms.nForm.PrintCardInfo;
         private bool InstanceFieldsInitialized = false;
 
         private void InitializeInstanceFields() {
@@ -52,14 +52,14 @@ namespace Vok.GUI.Win.Export.Printing {
             // filling cboDuplex. The flag only turns true once the constructor finishes.
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 
-            mProgress = new cProgressWin(picStatus, true, ToolTip1, mSession.mColors.Col(cColors.nType.ProgressBarBackground)
+            mProgress = new cProgressWin(picStatus, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight)
                                         , true, false);
             mControlsV7 = new cControlsV7Win(this, null, new Button[] { });
 
             cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(2860, "V+kärtchen drucken"));
             mSession.W.ResolveColors(this, meForm);
-            lblSwallowed.BackColor = mSession.mColors.Col(cColors.nType.SevereWarningBackgroundAppliedForText);
-            lblSwallowed.ForeColor = mSession.mColors.Col(cColors.nType.SevereWarningForegroundAppliedForText);
+            lblSwallowed.BackColor = mSession.mColors.Col(cColors.nType.Warning);
+            lblSwallowed.ForeColor = mSession.mColors.Col(cColors.nType.WarningText);
 
             gF.CboFill(cboDuplex, mUI.Res(2861, "Einseitig drucken#Beidseitig, horizontaler Seitenwechsel#Beidseitig, vertikaler Seitenwechsel"));
 
@@ -147,7 +147,7 @@ namespace Vok.GUI.Win.Export.Printing {
             gM.OS.CursorSetDefault();
             if (this.Visible)
                 gF.SecureSetFocus(this.txtFromPage);
-            mSession.SetHelpTopic(this, cHelp.nTopic.PRINT_INFO_NEW);
+            mSession.SetHelpTopic(this, cHelp.nTopic.PrintCardInfo);
         }
 
         private void cboDuplex_SelectedIndexChanged(object sender, EventArgs e) {

@@ -38,8 +38,8 @@ namespace Vok.GUI.Win.Export.Printing
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 			
 			mControlsV7 = new cControlsV7Win((UserControl)this);
-			cUIWin.Res(mSession, (UserControl)this, ToolTip1, nForm.frmPRT_CROSSWORD, cUI.nResolveMode.ResColorSkinWin, null);
-			mSession.W.ResolveColors(this, nForm.frmPRT_CROSSWORD);
+			cUIWin.Res(mSession, (UserControl)this, ToolTip1, nForm.PrintCross, cUI.nResolveMode.ResColorSkinWin, null);
+			mSession.W.ResolveColors(this, nForm.PrintCross);
 			if (gM.Skin.V7)
 			{
 				BackColor = UI.cSkinWin.moOUTPUT_CONTENT_BACK;
@@ -133,7 +133,7 @@ namespace Vok.GUI.Win.Export.Printing
 			RefreshArgs();
 			SetOrientation();
 
-			mSession.W.ShowExportForm(nForm.frmPRT_CROSSWORD, this, mU, this);
+			mSession.W.ShowExportForm(nForm.PrintCross, this, mU, this);
 		}
 
 
@@ -151,7 +151,7 @@ namespace Vok.GUI.Win.Export.Printing
             {
                 // Passes mbInitializeDone so sizes set while the constructor is still running can
                 // be told apart from later ones.
-                mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.frmPRT_CROSSWORD);
+                mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.PrintCross);
                 base.Size = value;
             }
         }
@@ -164,7 +164,7 @@ namespace Vok.GUI.Win.Export.Printing
             }
             set
             {
-                mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.frmPRT_CROSSWORD);
+                mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.PrintCross);
                 base.ClientSize = value;
             }
         }
@@ -173,15 +173,15 @@ namespace Vok.GUI.Win.Export.Printing
         public void FormShown()
 		{
 
-            cFormsWin.FormShown(this, Core.cForms.nForm.frmPRT_CROSSWORD);
+            cFormsWin.FormShown(this, Core.cForms.nForm.PrintCross);
 			gM.OS.CursorSetDefault();
 			switch (mShowArgs.TrainType)
 			{
 				case gM.nTT.Cross:
-					mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.frmPRT_CROSSWORD_CROSSWORD);
+					mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.PrintCross);
 					break;
 				case gM.nTT.Search:
-					mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.frmPRT_CROSSWORD_SEARCH);
+					mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.PrintSearch);
 					break;
 				default:
 					gM.UnexpectedCase("");
@@ -209,7 +209,7 @@ namespace Vok.GUI.Win.Export.Printing
 		
 		void HideForm()
 		{
-            mSession.W.FormHide(this, nForm.frmPRT_CROSSWORD);
+            mSession.W.FormHide(this, nForm.PrintCross);
 		}
 
 

@@ -17,7 +17,7 @@ namespace Vok.GUI.Win.Export.Printing
     /// </summary>
     internal class wPrintCrossInfo : Form
     {
-        private const cForms.nForm meForm = cForms.nForm.frmPrintCrossInfo;
+        private const cForms.nForm meForm = cForms.nForm.PrintCrossInfo;
         private uPrintCrossInfo mU;
         private bool InstanceFieldsInitialized;
         private bool mbInitializeDone;
@@ -50,12 +50,12 @@ namespace Vok.GUI.Win.Export.Printing
             InitializeComponent();
             cMonoProblemWin.InitializeComponent2(this);
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
-            mProgress = new cProgressWin(picStatus, true, ToolTip1, mSession.mColors.Col(cColors.nType.ctActAbarFg), true, false);
+            mProgress = new cProgressWin(picStatus, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), true, false);
             mControlsV7 = new cControlsV7Win(this, null);
-            cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.frmPrintCrossInfo, mUI.Res(2936, "Rätsel / Fragen drucken"));
-            mSession.W.ResolveColors(this, cForms.nForm.frmPrintCrossInfo, cColors.nResolveMode.Normal);
-            lblDataTransfer.BackColor = mSession.mColors.Col(cColors.nType.ctWarning);
-            lblDataTransfer.ForeColor = mSession.mColors.Col(cColors.nType.ctWarningFg);
+            cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.PrintCrossInfo, mUI.Res(2936, "Rätsel / Fragen drucken"));
+            mSession.W.ResolveColors(this, cForms.nForm.PrintCrossInfo, cColors.nResolveMode.Normal);
+            lblDataTransfer.BackColor = mSession.mColors.Col(cColors.nType.Warning);
+            lblDataTransfer.ForeColor = mSession.mColors.Col(cColors.nType.WarningText);
             lblDataTransfer.Text = mUI.Res(2937, "Hinweis: Da zum Drucken des Rätselfeldes sehr viele Daten an den Drucker übertragen werden müssen, kann es einige Sekunden dauern, bis der Drucker anspringt.");
             // StandardPrintController replaces the default controller's status dialog, so progress
             // appears only in picStatus on this form.
@@ -76,7 +76,7 @@ namespace Vok.GUI.Win.Export.Printing
             ResetControls();
             mProgress.Value = 0d;
             lblDataTransfer.Visible = false;
-            mSession.W.ShowModalForm(cForms.nForm.frmPrintCrossInfo, this);
+            mSession.W.ShowModalForm(cForms.nForm.PrintCrossInfo, this);
             mU.EndShow();
         }
 
@@ -85,7 +85,7 @@ namespace Vok.GUI.Win.Export.Printing
             get { return base.Size; }
             set
             {
-                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.frmPrintCrossInfo, false);
+                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.PrintCrossInfo, false);
                 base.Size = value;
             }
         }
@@ -95,7 +95,7 @@ namespace Vok.GUI.Win.Export.Printing
             get { return base.ClientSize; }
             set
             {
-                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.frmPrintCrossInfo, false);
+                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.PrintCrossInfo, false);
                 base.ClientSize = value;
             }
         }
@@ -103,14 +103,14 @@ namespace Vok.GUI.Win.Export.Printing
 
         private void Form_Activated(object sender, EventArgs e)
         {
-            cFormsWin.FormActivated(this, cForms.nForm.frmPrintCrossInfo);
+            cFormsWin.FormActivated(this, cForms.nForm.PrintCrossInfo);
         }
 
         private void Form_Shown(object sender, EventArgs e)
         {
-            cFormsWin.FormShown(this, cForms.nForm.frmPrintCrossInfo);
+            cFormsWin.FormShown(this, cForms.nForm.PrintCrossInfo);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.frmPrintCrossInfo);
+            mSession.SetHelpTopic(this, cHelp.nTopic.PrintCrossInfo);
             // Focus starts on the grid print button.
             gF.SecureSetFocus(cmdPrintField);
         }
@@ -166,7 +166,7 @@ namespace Vok.GUI.Win.Export.Printing
             // Any running job is cancelled before hiding so that no print continues without the
             // dialog.
             mU.CancelPrint();
-            mSession.W.FormHide(this, cForms.nForm.frmPrintCrossInfo, false);
+            mSession.W.FormHide(this, cForms.nForm.PrintCrossInfo, false);
         }
 
         private void lblDataTransfer_Click(object sender, EventArgs e)

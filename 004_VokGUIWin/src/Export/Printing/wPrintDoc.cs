@@ -15,7 +15,7 @@ namespace Vok.GUI.Win.Export.Printing {
 
     partial class wPrintDoc : UserControl, IwExport
     {
-        const cForms.nForm meForm = cForms.nForm.mePrintDoc;
+        const cForms.nForm meForm = cForms.nForm.PrintDoc;
         // MemberSystem/DataStruct Anfang
 
         cPrintDocOpt mOpt = new cPrintDocOpt();
@@ -180,7 +180,7 @@ namespace Vok.GUI.Win.Export.Printing {
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.mePrintDoc);
+            mSession.SetHelpTopic(this, cHelp.nTopic.PrintDoc);
         }
 
         void optLANDSCAPE_OR_PORTRAIT_CheckedChanged(object sender, EventArgs e)

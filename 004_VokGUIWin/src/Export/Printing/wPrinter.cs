@@ -15,7 +15,7 @@ namespace Vok.GUI.Win.Export.Printing
     partial class wPrinter : Form
     {
 
-        private const cForms.nForm meForm = cForms.nForm.wPrinter;
+        private const cForms.nForm meForm = cForms.nForm.Printer;
 
         private uPrinter mU;
         private bool mbInitializeDone;
@@ -107,7 +107,7 @@ namespace Vok.GUI.Win.Export.Printing
             cFormsWin.FormShown(this, meForm);
 
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.wSystemvorgaben);
+            mSession.SetHelpTopic(this, cHelp.nTopic.Printer);
         }
 
 

@@ -8,7 +8,7 @@ namespace Vok.GUI.Win.Export.Text
         /// because those read mShowArgs. Both option objects live as long as the control and are
         /// re-initialised by mU.InitOptions on each Show.
         /// </summary>
-        private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.wTextFile;
+        private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.TextFile;
         private Vok.Core.Export.Text.uTextFile mU;
         private bool InstanceFieldsInitialized;
         private bool mbInitializeDone;
@@ -66,8 +66,8 @@ namespace Vok.GUI.Win.Export.Text
             mSession.W.ResolveColors(this, meForm, Vok.Core.UI.cColors.nResolveMode.Normal);
             // Set after ResolveColors, so these are the last colours the constructor applies to
             // the warning label.
-            lblWarning.BackColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.WarningBack);
-            lblWarning.ForeColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.WarningFore);
+            lblWarning.BackColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.Warning);
+            lblWarning.ForeColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.WarningText);
             if (Vok.Core.gM.Skin.V7)
             {
                 // The V7 skin uses the output content background instead of the designer's control
@@ -261,10 +261,10 @@ namespace Vok.GUI.Win.Export.Text
             // The help topic follows the task; import returns early.
             if (mU.TaskImportText)
             {
-                mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.TextFileImport);
+                mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.TextImport);
                 return;
             }
-            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.TextFileExport);
+            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.TextExport);
         }
 
         private void cboCont_SelectedIndexChanged(object sender, System.EventArgs e)

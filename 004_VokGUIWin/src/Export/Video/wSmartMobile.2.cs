@@ -112,7 +112,7 @@ namespace Vok.GUI.Win.Export.Video
 
             bool bVideoEnab = true;
             if (mwOutputFrame != null)
-                mwOutputFrame.ShowButtons(cForms.nForm.EditVideoSmartMobile, bVideoEnab);
+                mwOutputFrame.ShowButtons(cForms.nForm.SmartMobile, bVideoEnab);
 
             // etc
             RefreshFolderNameExample();

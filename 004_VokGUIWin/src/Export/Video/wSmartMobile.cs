@@ -16,7 +16,7 @@ namespace Vok.GUI.Win.Export.Video
                 /// The same form identifier is passed literally to the resource, color, show and
                 /// hide calls below. Change them together with this constant.
                 /// </summary>
-                private const Core.cForms.nForm meForm = Core.cForms.nForm.eExportSmartMobile;
+                private const Core.cForms.nForm meForm = Core.cForms.nForm.SmartMobile;
                 private Core.Export.Video.uSmartMobile mU;
 
             #endregion uIF
@@ -344,8 +344,8 @@ namespace Vok.GUI.Win.Export.Video
 
 				mControlsV7 = new cControlsV7Win(this, null);
 
-				cUIWin.Res(mSession, this, this.ToolTip1, Core.cForms.nForm.eExportSmartMobile);
-				mSession.W.ResolveColors(this, Core.cForms.nForm.eExportSmartMobile);
+				cUIWin.Res(mSession, this, this.ToolTip1, Core.cForms.nForm.SmartMobile);
+				mSession.W.ResolveColors(this, Core.cForms.nForm.SmartMobile);
 
 				// Under the V7 skin this overrides the background that ResolveColors just set, so
 				// it must stay after that call.
@@ -368,7 +368,7 @@ namespace Vok.GUI.Win.Export.Video
                 // lblExpMin.Top 40 at 100% scale, Top becomes 88, or 60 with the option off.
                 pnlLayout.Top = lblPicLayout.Top + (Core.gM.mAccess.SmartMobilePicLayout ? Core.cOS.Pix(28) : Core.cOS.Pix(0)) - lblExpMin.Top;
 
-                Training.Sys.cGraphWinBase lLearnSysGraph = Vok.GUI.Win.UI.cSkinWin.CreateGraph(picLearnSys, ToolTip1, mSession.mColors.Col(Core.UI.cColors.nType.eBack_GraphLernsystem), Training.Sys.cGraphWinBase.nContentAlignX.Center);
+                Training.Sys.cGraphWinBase lLearnSysGraph = Vok.GUI.Win.UI.cSkinWin.CreateGraph(picLearnSys, ToolTip1, mSession.mColors.Col(Core.UI.cColors.nType.TrainPicSys), Training.Sys.cGraphWinBase.nContentAlignX.Center);
 
                 // This hands the picture rows, the learning-system selector and its graph to mU.
                 // It must run after all three exist.
@@ -485,7 +485,7 @@ namespace Vok.GUI.Win.Export.Video
                     gF.SetTab(tabSmartMobile, tpgContent);
 
                 // mU.EndShow runs after this call returns.
-                mSession.W.ShowExportForm(Core.cForms.nForm.eExportSmartMobile, this, mU, this);
+                mSession.W.ShowExportForm(Core.cForms.nForm.SmartMobile, this, mU, this);
 
                 mU.EndShow();
 		
@@ -506,7 +506,7 @@ namespace Vok.GUI.Win.Export.Video
                 set
                 {
                     // Scaling is updated before the base size is applied.
-                    mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, Core.cForms.nForm.eExportSmartMobile);
+                    mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, Core.cForms.nForm.SmartMobile);
                     base.Size = value;
                 }
             }
@@ -522,16 +522,16 @@ namespace Vok.GUI.Win.Export.Video
                 }
                 set
                 {
-                    mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, Core.cForms.nForm.eExportSmartMobile, false);
+                    mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, Core.cForms.nForm.SmartMobile, false);
                     base.ClientSize = value;
                 }
             }
 
 			public void FormShown()
 			{
-				cFormsWin.FormShown(this, Core.cForms.nForm.eExportSmartMobile);
+				cFormsWin.FormShown(this, Core.cForms.nForm.SmartMobile);
 				Core.gM.OS.CursorSetDefault();
-				mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.eExportVideosmartMobile);
+				mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.SmartMobile);
 			}
 
             private void Form_KeyPress(object sender, KeyPressEventArgs e)
@@ -543,7 +543,7 @@ namespace Vok.GUI.Win.Export.Video
 
             private void HideForm()
             {
-                mSession.W.FormHide(this, Core.cForms.nForm.eExportSmartMobile, false);
+                mSession.W.FormHide(this, Core.cForms.nForm.SmartMobile, false);
             }
         #endregion Show
 

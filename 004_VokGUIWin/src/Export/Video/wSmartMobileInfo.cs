@@ -26,7 +26,7 @@ namespace Vok.GUI.Win.Export.Video
                         internal class wSmartMobileInfo : System.Windows.Forms.Form
                 {
                         private uSmartMobileInfo mU;
-                        private const cForms.nForm meForm = cForms.nForm.wSmartMobileInfo;
+                        private const cForms.nForm meForm = cForms.nForm.SmartMobileInfo;
 
                         private bool mbInitializeDone = false;
                         
@@ -87,18 +87,18 @@ namespace Vok.GUI.Win.Export.Video
                                 // the flag still holds the early value.
                                 mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 
-                                mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.Focus), false, false);
+                                mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), false, false);
                                 // On other systems the button keeps the text set in the designer.
                                 if (cMonoProblem.IsMac)  cmdOpenFolders.Text = mUI.Res(9682, "Zielordner im {{Apple-Macintosh-}}Finder öffnen");
 
                                 mControlsV7 = new cControlsV7Win(this, null);
 
-                                cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.wSmartMobileInfo, mUI.Res(8762, "Smart Mobile - Dateien erstellen"), cUI.nResolveMode.DoEvents ,null);
-                                mSession.W.ResolveColors(this, cForms.nForm.wSmartMobileInfo);
+                                cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.SmartMobileInfo, mUI.Res(8762, "Smart Mobile - Dateien erstellen"), cUI.nResolveMode.DoEvents ,null);
+                                mSession.W.ResolveColors(this, cForms.nForm.SmartMobileInfo);
 
                                 // The graph is created after ResolveColors, so it receives the
                                 // resolved colour. mU draws it in picSys_Paint.
-                                var SysGraphWin = cSkinWin.CreateGraph( this.picSys, ToolTip1, mSession.mColors.Col(cColors.nType.RandLayer1), cGraphWinBase.nContentAlignX.Center );
+                                var SysGraphWin = cSkinWin.CreateGraph( this.picSys, ToolTip1, mSession.mColors.Col(cColors.nType.TrainPicSys), cGraphWinBase.nContentAlignX.Center );
                                 mU.New2( SysGraphWin );
 
                                 // Set only after colours, resources and the graph are in place.
@@ -159,7 +159,7 @@ namespace Vok.GUI.Win.Export.Video
                                 cmdCancel.Visible = false;
                                 cmdCancel.Enabled = true;
 
-                                mSession.W.ShowModalForm( cForms.nForm.wSmartMobileInfo, this);
+                                mSession.W.ShowModalForm( cForms.nForm.SmartMobileInfo, this);
                         }
 
 
@@ -199,7 +199,7 @@ namespace Vok.GUI.Win.Export.Video
                         {
                                 cFormsWin.FormShown( this, meForm );
 
-                                mSession.SetHelpTopic( this, cHelp.nTopic.wSmartMobileInfo );
+                                mSession.SetHelpTopic( this, cHelp.nTopic.SmartMobileInfo );
 
 
                                 mbStarted = true;
@@ -417,7 +417,7 @@ namespace Vok.GUI.Win.Export.Video
 
                         private void HideForm()
                         {
-                                mSession.W.FormHide( this, cForms.nForm.wSmartMobileInfo );
+                                mSession.W.FormHide( this, cForms.nForm.SmartMobileInfo );
                         }
 
                         /// <summary>

@@ -12,7 +12,7 @@ namespace Vok.GUI.Win.Export.Video
 {
   partial class wSmartMobilePreview
   {
-    const nForm meForm = nForm.wSmartMobilePreview;
+    const nForm meForm = nForm.SmartMobilePreview;
 
     private uSmartMobilePreview mU;
     bool mbInitializeDone;
@@ -50,8 +50,8 @@ namespace Vok.GUI.Win.Export.Video
 
       mControlsV7 = new cControlsV7Win(this, cmdCancel);
 
-      cUIWin.Res(mSession, this, ToolTip1, nForm.wSmartMobilePreview, mUI.Res(8772, "Smart Mobile - Vorschau"));
-      mSession.W.ResolveColors(this, nForm.wSmartMobilePreview);
+      cUIWin.Res(mSession, this, ToolTip1, nForm.SmartMobilePreview, mUI.Res(8772, "Smart Mobile - Vorschau"));
+      mSession.W.ResolveColors(this, nForm.SmartMobilePreview);
 
       Icon = mSession.W.WFrame.Icon;
       cHelpWin.SetHintImg(this, picHint);
@@ -138,7 +138,7 @@ namespace Vok.GUI.Win.Export.Video
       ShowControls(false);
       Cursor = Cursors.Arrow;
 
-      mSession.SetHelpTopic(this, cHelp.nTopic.Wizard_SmartMobile_Preview);
+      mSession.SetHelpTopic(this, cHelp.nTopic.SmartMobilePreview);
       gF.SecureSetFocus(cmdNext);
     }
 
@@ -268,7 +268,7 @@ namespace Vok.GUI.Win.Export.Video
 
     private void HideForm()
     {
-      mSession.W.FormHide(this, nForm.wSmartMobilePreview);
+      mSession.W.FormHide(this, nForm.SmartMobilePreview);
     }
 
 

@@ -22,7 +22,7 @@ namespace Vok.GUI.Win.Export.Voc
 	{
 		#region  globale Variablen 
 
-		private const cForms.nForm meForm = cForms.nForm.frmExportSwap;
+		private const cForms.nForm meForm = cForms.nForm.ExportSwap;
 		private uExportSwap mU;
 		private bool mbInitializeDone;
 		private cSessionWin mSession;
@@ -151,7 +151,7 @@ namespace Vok.GUI.Win.Export.Voc
 			cFormsWin.FormShown(this, meForm);
 
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.then1000);
+			mSession.SetHelpTopic(this, cHelp.nTopic.ExportSwap);
 		}
 
 

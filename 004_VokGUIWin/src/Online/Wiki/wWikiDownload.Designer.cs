@@ -9,7 +9,7 @@ namespace Vok.GUI.Win.Online.Wiki
 {
 	internal class wWikiDownload : Form
 	{
-		private const nForm meForm = nForm.frmWikiDownload;
+		private const nForm meForm = nForm.WikiDownload;
 		private Vok.Core.Online.Wiki.uWikiDownload mU;
 		private bool InstanceFieldsInitialized;
 		private bool mbInitializeDone;
@@ -55,8 +55,8 @@ namespace Vok.GUI.Win.Online.Wiki
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 			Button[] vButtons = new Button[0];
 			mControlsV7 = new cControlsV7Win(this, null, vButtons);
-			cUIWin.Res(mSession, this, ToolTip1, nForm.frmWikiDownload, mUI.Res(8844, "V+datei aktualisieren"), Vok.Core.cUI.nResolveMode.Normal, null);
-			mSession.W.ResolveColors(this, nForm.frmWikiDownload, Vok.Core.UI.cColors.nResolveMode.Normal);
+			cUIWin.Res(mSession, this, ToolTip1, nForm.WikiDownload, mUI.Res(8844, "V+datei aktualisieren"), Vok.Core.cUI.nResolveMode.Normal, null);
+			mSession.W.ResolveColors(this, nForm.WikiDownload, Vok.Core.UI.cColors.nResolveMode.Normal);
 			LblWikiUrlForeColor = false;
 			mU.New2();
 			mbInitializeDone = true;
@@ -70,7 +70,7 @@ namespace Vok.GUI.Win.Online.Wiki
 				Vok.Core.Online.Wiki.cWikiDownload vAct = mU.PrepareShow(vArgs);
 				cmdOK.Enabled = false;
 				lblTime.Text = "";
-				cFormsWin.SetFrmTitle(this, nForm.frmWikiDownload, vArgs.Title(mUI));
+				cFormsWin.SetFrmTitle(this, nForm.WikiDownload, vArgs.Title(mUI));
 				lblLocalVF.Text = vArgs.LocalVFName;
 				lblWikiPage.Text = vArgs.WikiPageName;
 				lblWikiUrl.Text = vArgs.WikiPageUrl;
@@ -84,7 +84,7 @@ namespace Vok.GUI.Win.Online.Wiki
 				this.mbgwDownload.DoWork += vAct.bgwDownload_DoWork;
 				this.mbgwDownload.ProgressChanged += bgwDownload_ProgressChanged;
 				this.mbgwDownload.RunWorkerCompleted += bgwDownload_RunWorkerCompleted;
-				mSession.W.ShowModalForm(nForm.frmWikiDownload, this);
+				mSession.W.ShowModalForm(nForm.WikiDownload, this);
 				mU.EndShow();
 				Result = mU.Result;
 
@@ -106,7 +106,7 @@ namespace Vok.GUI.Win.Online.Wiki
 			}
 			set
 			{
-				cFormsWin.SetAutoScaleModeOfSize(this, value, this.mbInitializeDone, nForm.frmWikiDownload, false);
+				cFormsWin.SetAutoScaleModeOfSize(this, value, this.mbInitializeDone, nForm.WikiDownload, false);
 				base.Size = value;
 			}
 		}
@@ -120,21 +120,21 @@ namespace Vok.GUI.Win.Online.Wiki
 			}
 			set
 			{
-				cFormsWin.SetAutoScaleModeOfClientSize(this, value, this.mbInitializeDone, nForm.frmWikiDownload, false);
+				cFormsWin.SetAutoScaleModeOfClientSize(this, value, this.mbInitializeDone, nForm.WikiDownload, false);
 				base.ClientSize = value;
 			}
 		}
 		private void Form_Activated(object sender, EventArgs e)
 		{
-		    cFormsWin.FormActivated(this, nForm.frmWikiDownload);
+		    cFormsWin.FormActivated(this, nForm.WikiDownload);
 		}
 		private void Form_Shown(object sender, EventArgs e)
 		{
-			cFormsWin.FormShown(this, nForm.frmWikiDownload);
+			cFormsWin.FormShown(this, nForm.WikiDownload);
 			ShowControls(true);
 			mbgwDownload.RunWorkerAsync(mU.GetBgwArgs());
 			Vok.Core.gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.OnlineDownload);
+			mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.WikiDownload);
 		}
 		private void Form_KeyPress(object sender, KeyPressEventArgs e)
 		{
@@ -188,7 +188,7 @@ namespace Vok.GUI.Win.Online.Wiki
 		    	mbgwDownload.Dispose();
 		    }
 		    mbgwDownload = null;
-		    mSession.W.FormHide(this, nForm.frmWikiDownload, false);
+		    mSession.W.FormHide(this, nForm.WikiDownload, false);
 		}
 		private void lblWikiUrl_Click(object sender, EventArgs e)
 		{
@@ -208,11 +208,11 @@ namespace Vok.GUI.Win.Online.Wiki
 			{
 				if (value)
 				{
-					lblWikiUrl.ForeColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.WikiLinkP);
+					lblWikiUrl.ForeColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.UrlMouseOver);
 				}
 				else
 				{
-					lblWikiUrl.ForeColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.WikiLink);
+					lblWikiUrl.ForeColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.Url);
 				}
 			}
 		}

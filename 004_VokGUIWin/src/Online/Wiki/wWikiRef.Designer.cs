@@ -2,7 +2,7 @@ namespace Vok.GUI.Win.Online.Wiki
 {
     internal class wWikiRef : global::System.Windows.Forms.Form
     {
-        private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.fWikiRef;
+        private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.WikiRef;
         internal wWikiRef(cSessionWin vSession)
         {
             mSession = vSession;
@@ -83,13 +83,13 @@ namespace Vok.GUI.Win.Online.Wiki
             Vok.Core.gM.OS.CursorSetDefault();
             if (mU.IsWikiRefTypeCreateNew)
             {
-                mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.wOnline_WikiRef_New);
+                mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.WikiRef_New);
                 gF.SecureSetFocus(txtBaseUrl);
                 txtBaseUrl.SelectionStart = txtBaseUrl.Text.Length;
             }
             else
             {
-                mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.wOnline_WikiRef2_New);
+                mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.WikiRef_Settings);
                 gF.SecureSetFocus(txtUserName);
             }
         }
@@ -268,7 +268,7 @@ namespace Vok.GUI.Win.Online.Wiki
         {
             set
             {
-                Vok.Core.UI.cColors.nType nType = value ? Vok.Core.UI.cColors.nType.UrlForeOver : Vok.Core.UI.cColors.nType.UrlFore;
+                Vok.Core.UI.cColors.nType nType = value ? Vok.Core.UI.cColors.nType.UrlMouseOver : Vok.Core.UI.cColors.nType.Url;
                 lblUrlCreateAccount.ForeColor = mSession.mColors.Col(nType);
             }
         }

@@ -96,13 +96,13 @@ namespace Vok.GUI.Win.Online.Wiki
 				RefreshWikiRefs();
 			}
 			
-			lblStatus.BackColor = mSession.mColors.Col(cColors.nType.Hinweis);
-			rtfInfo.BackColor = mSession.mColors.Col(cColors.nType.Hilfe);
-			rtfInfo.ForeColor = mSession.mColors.Col(cColors.nType.HilfeSchrift);
-			lblCopyright.BackColor = mSession.mColors.Col(cColors.nType.Hilfe);
-			lblCopyright.ForeColor = mSession.mColors.Col(cColors.nType.HilfeSchrift);
-			rtfLicence.BackColor = mSession.mColors.Col(cColors.nType.Hilfe);
-			rtfLicence.ForeColor = mSession.mColors.Col(cColors.nType.HilfeSchrift);
+			lblStatus.BackColor = mSession.mColors.Col(cColors.nType.SystemControl);
+			rtfInfo.BackColor = mSession.mColors.Col(cColors.nType.SystemWindow);
+			rtfInfo.ForeColor = mSession.mColors.Col(cColors.nType.SystemWindowText);
+			lblCopyright.BackColor = mSession.mColors.Col(cColors.nType.SystemWindow);
+			lblCopyright.ForeColor = mSession.mColors.Col(cColors.nType.SystemWindowText);
+			rtfLicence.BackColor = mSession.mColors.Col(cColors.nType.SystemWindow);
+			rtfLicence.ForeColor = mSession.mColors.Col(cColors.nType.SystemWindowText);
 			
 			lblWikiPageLink.Visible = false;
 			lblUploadTime.Visible = false;
@@ -182,7 +182,7 @@ namespace Vok.GUI.Win.Online.Wiki
 			gM.OS.CursorSetDefault();
 			if (mShowArgs.VFIsWikiFile)
 			{
-				mSession.SetHelpTopic(this, cHelp.nTopic.WikiUpload_BestätigeLizenzAutomatisch);
+				mSession.SetHelpTopic(this, cHelp.nTopic.WikiUpload_Refresh);
 				gF.SecureSetFocus(chkLicenceAgree);
 				// For a wiki file the agreement can be confirmed right after showing. The box is
 				// then checked and the upload starts without a click.
@@ -194,7 +194,7 @@ namespace Vok.GUI.Win.Online.Wiki
 			}
 			else
 			{
-				mSession.SetHelpTopic(this, cHelp.nTopic.WikiUpload_Anzeige);
+				mSession.SetHelpTopic(this, cHelp.nTopic.WikiUpload_New);
 			}
 		}
 		private void Form_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -587,21 +587,21 @@ namespace Vok.GUI.Win.Online.Wiki
 			{
 				case mWikiUploadBgwUserState.nStatusColor.Standard:
 					{
-						return mSession.mColors.Col(cColors.nType.Hinweis);
+						return mSession.mColors.Col(cColors.nType.SystemControl);
 					}
 				case mWikiUploadBgwUserState.nStatusColor.Fehlschlag:
 					{
-						return mSession.mColors.Col(cColors.nType.GUISoll);
+						return mSession.mColors.Col(cColors.nType.Warning);
 					}
 				case mWikiUploadBgwUserState.nStatusColor.Beachte:
 					{
-						return mSession.mColors.Col(cColors.nType.GUIWillNicht);
+						return mSession.mColors.Col(cColors.nType.WarningText);
 					}
 				default:
 					{
 						// An unknown colour falls back to the standard hint colour.
 						gM.UnexpectedCase();
-						return mSession.mColors.Col(cColors.nType.Hinweis);
+						return mSession.mColors.Col(cColors.nType.SystemControl);
 					}
 			}
 		}
@@ -662,13 +662,13 @@ namespace Vok.GUI.Win.Online.Wiki
 		{
 			lblFileNameHint.Text = vsText;
 			
-			Color xColor = vbWarning ? mSession.mColors.Col(cColors.nType.Warnung) : mSession.mColors.Col(cColors.nType.Hinweis);
+			Color xColor = vbWarning ? mSession.mColors.Col(cColors.nType.Warning) : mSession.mColors.Col(cColors.nType.SystemControl);
 			// Colours are set only when they differ, which avoids repainting on every keystroke.
 			if (lblFileNameHint.BackColor != xColor)
 			{
 				lblFileNameHint.BackColor = xColor;
 			}
-			xColor = vbWarning ? mSession.mColors.Col(cColors.nType.WarnungSchrift) : mSession.mColors.Col(cColors.nType.HinweisSchrift);
+			xColor = vbWarning ? mSession.mColors.Col(cColors.nType.WarningText) : mSession.mColors.Col(cColors.nType.SystemControlText);
 			if (lblFileNameHint.ForeColor != xColor)
 			{
 				lblFileNameHint.ForeColor = xColor;
@@ -678,7 +678,7 @@ namespace Vok.GUI.Win.Online.Wiki
 		{
 			set
 			{
-				lblWikiPageLink.ForeColor = value ? mSession.mColors.Col(cColors.nType.Hyperlink) : mSession.mColors.Col(cColors.nType.HyperlinkVisited);
+				lblWikiPageLink.ForeColor = value ? mSession.mColors.Col(cColors.nType.Url) : mSession.mColors.Col(cColors.nType.UrlMouseOver);
 			}
 		}
 

@@ -189,7 +189,7 @@ class wAudioConvertOpt : System.Windows.Forms.Form
     // dialog.
     gM.OS.CursorSetDefault();
 
-    mSession.SetHelpTopic(this, cHelp.nTopic.Settings_Wav);
+    mSession.SetHelpTopic(this, cHelp.nTopic.AudioConvertOpt);
   }
 
 

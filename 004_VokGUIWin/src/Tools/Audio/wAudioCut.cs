@@ -18,7 +18,7 @@ namespace Vok.GUI.Win.Tools.Audio;
 
 internal class wAudioCut : Form
 {
-	private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.wAudioCut;
+	private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.AudioCut;
 
 	private uAudioCut mU;
 	private bool mbInitializeDone;

@@ -13,7 +13,7 @@ namespace Vok.GUI.Win.Tools.Audio
 {
 	internal class wAudioCutOpt : Form
 	{
-		const cForms.nForm meForm = cForms.nForm.wAudioCutOpt;
+		const cForms.nForm meForm = cForms.nForm.AudioCutOpt;
 		private Vok.Core.Tools.Audio.uAudioCutOpt mU;
 		private bool mbInitializeDone;
 		cSessionWin mSession;
@@ -177,7 +177,7 @@ namespace Vok.GUI.Win.Tools.Audio
 		}
 
 		private void HideForm()
-		{ mSession.W.FormHide(this, cForms.nForm.wAudioCutOpt); }
+		{ mSession.W.FormHide(this, cForms.nForm.AudioCutOpt); }
 		private void Cancel()
 		{ HideForm(); }
 

@@ -25,7 +25,7 @@ namespace Vok.GUI.Win.Tools.Audio
 {
     internal partial class wAudioDatabase : Form
     {
-        private const nForm meForm = nForm.Tools_AudioDatabase;
+        private const nForm meForm = nForm.AudioDatabase;
 
         #region " Construction etc. "
 
@@ -45,7 +45,7 @@ namespace Vok.GUI.Win.Tools.Audio
             // EarlyInitializeDone; it is forced to true at the end of the constructor.
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 
-            mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.Progress_Bar), true, false);
+            mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), true, false);
             mControlsV7 = new cControlsV7Win(this, cmdStart);
 
             cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(6966, "Vertonungen in Datenbank aufnehmen"), cUI.nResolveMode.Controls);
@@ -68,7 +68,7 @@ namespace Vok.GUI.Win.Tools.Audio
             set {
                 // The scaling helper sees whether initialization has finished, so designer-time
                 // size assignments and later resizes can be handled differently.
-                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.Tools_AudioDatabase, false);
+                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.AudioDatabase, false);
                 base.Size = value;
             }
         }
@@ -76,7 +76,7 @@ namespace Vok.GUI.Win.Tools.Audio
         public Size ClientSize {
             get { return base.ClientSize; }
             set {
-                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.Tools_AudioDatabase, false);
+                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.AudioDatabase, false);
                 base.ClientSize = value;
             }
         }
@@ -92,14 +92,14 @@ namespace Vok.GUI.Win.Tools.Audio
 
         private void Form_Activated(object sender, EventArgs e)
         {
-            cFormsWin.FormActivated(this, nForm.Tools_AudioDatabase);
+            cFormsWin.FormActivated(this, nForm.AudioDatabase);
         }
 
         private void Form_Shown(object sender, EventArgs e)
         {
-            cFormsWin.FormShown(this, nForm.Tools_AudioDatabase);
+            cFormsWin.FormShown(this, nForm.AudioDatabase);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.user_modify_audio_files);
+            mSession.SetHelpTopic(this, cHelp.nTopic.AudioDatabase);
             gF.SecureSetFocus(lstSourceColls);
         }
 
@@ -432,7 +432,7 @@ namespace Vok.GUI.Win.Tools.Audio
 
             FromWinOpt(mSession.mWinOpt.mAudioDatabase);
 
-            mSession.W.ShowModalForm(nForm.Tools_AudioDatabase, this);
+            mSession.W.ShowModalForm(nForm.AudioDatabase, this);
             mU.EndShow();
         }
 
@@ -467,7 +467,7 @@ namespace Vok.GUI.Win.Tools.Audio
 
         private void HideForm()
         {
-            mSession.W.FormHide(this, nForm.Tools_AudioDatabase, false);
+            mSession.W.FormHide(this, nForm.AudioDatabase, false);
         }
 
         private string[] CurSourceCollsSelected {

@@ -18,7 +18,7 @@ namespace Vok.GUI.Win.Tools.Audio
         /// This is the index of the name column. Its text is the file base of a speaker list.
         /// </summary>
         private const int miLVW_COL_OF_FILE_NAME = 0;
-        private const cForms.nForm meForm = cForms.nForm.wAudioMain;
+        private const cForms.nForm meForm = cForms.nForm.AudioMain;
 
         private cSessionWin mSession;
         private Core.cUI mUI;
@@ -141,7 +141,7 @@ namespace Vok.GUI.Win.Tools.Audio
         {
             cFormsWin.FormShown(this, meForm);
             Core.gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.audprf);
+            mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.AudioMain);
         }
 
         private void Form_KeyPress(object sender, KeyPressEventArgs e)
@@ -306,7 +306,7 @@ namespace Vok.GUI.Win.Tools.Audio
             txtDatabaseInfo.Text = info.Message;
             // The text colour shows whether the info about the chosen folder is a warning or a
             // confirmation.
-            var vType = info.IsWarning ? Core.UI.cColors.nType.edfwarn : Core.UI.cColors.nType.edfcorr;
+            var vType = info.IsWarning ? Core.UI.cColors.nType.WarningText : Core.UI.cColors.nType.SystemWindowText;
             txtDatabaseInfo.ForeColor = mSession.mColors.Col(vType);
         }
 

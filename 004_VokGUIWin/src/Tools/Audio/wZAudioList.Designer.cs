@@ -3,7 +3,7 @@ namespace Vok.GUI.Win.Tools.Audio
 {
 	internal class wZAudioList : global::System.Windows.Forms.Form
 	{
-		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.wZAudioList;
+		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.ZAudioList;
 		private global::System.ComponentModel.IContainer components;
 
 		public wZAudioList()

@@ -14,7 +14,7 @@ namespace Vok.GUI.Win.Tools.Audio
 {
 	internal class wZWavList : Form
 	{
-private const nForm meForm = nForm.frmWavList;
+private const nForm meForm = nForm.ZWavList;
 
 private uZWavList mU;
 private bool mbInitializeDone;
@@ -85,7 +85,7 @@ private void Form_Shown(object sender, EventArgs e)
 {
 cFormsWin.FormShown(this, meForm);
 gM.OS.CursorSetDefault();
-mSession.SetHelpTopic(this, nTopic.None);
+mSession.SetHelpTopic(this, nTopic.Unknown);
 }
 
 private void cmdEnd_Click(object sender, EventArgs e)

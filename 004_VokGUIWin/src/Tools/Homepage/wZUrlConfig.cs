@@ -168,7 +168,7 @@ namespace Vok.GUI.Win.Tools.Homepage
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Invalid);
+            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
         }
 
         private void Form_KeyPress(object sender, KeyPressEventArgs e)

@@ -20,7 +20,7 @@ namespace Vok.GUI.Win.Training.Memo {
 	/// painting, and passes input on to mU.
 	/// </summary>
 	internal class wMemo : UserControl, Frame.IwFrameChildTrain {
-		const cForms.nForm meForm = cForms.nForm.wMemo;
+		const cForms.nForm meForm = cForms.nForm.Memo;
 		const int miTEXT_SIZE_COUNT = 5;
 		private uMemo mU;
 		private bool mbInitializeDone = false;
@@ -243,7 +243,7 @@ namespace Vok.GUI.Win.Training.Memo {
 		public void FormShown() {
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.MemoViewDoc);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Memo);
 		}
 
 		#region       AutoScale
@@ -446,7 +446,7 @@ namespace Vok.GUI.Win.Training.Memo {
 				cMemoPlayerUI player = turnCardRes.Player;
 				// This centres the points label vertically on the player's points text.
 				gF.SetBoundsLocation(lblPointsGiven, player.LblPointsTextBounds.Left, player.LblPointsTextBounds.Top - gV.HalfFloor(lblPointsGiven.Height - player.LblPointsTextBounds.Height));
-				lblPointsGiven.BackColor = mSession.mColors.Col(cColors.nType.CardPoints);
+				lblPointsGiven.BackColor = mSession.mColors.Col(cColors.nType.MemoCardRight);
 				lblPointsGiven.Visible = true;
 				lblPointsGiven.BringToFront();
 			}
@@ -476,7 +476,7 @@ namespace Vok.GUI.Win.Training.Memo {
 		private void picCard_Paint(object sender, System.Windows.Forms.PaintEventArgs e) {
 			// The background is always cleared, even while painting is off, so stale cards do not
 			// stay visible.
-			e.Graphics.Clear(mSession.mColors.Col(cColors.nType.Cards));
+			e.Graphics.Clear(mSession.mColors.Col(cColors.nType.MemoDesk));
 			if (!mbPicCardAllowPaint) { return; }
 			mU.PreparePaint(e.Graphics, picCard.ClientSize, mmuCardsHatch.Checked, pnlPlayer.Visible);
 			foreach (cMemoCard vCard in mU.Cards.mCards) {

@@ -171,7 +171,7 @@ namespace Vok.GUI.Win.Training.Memo
 		{
 			cFormsWin.FormShown(this, cForms.nForm.MemoImages);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.MemoPersonalizeImages);
+			mSession.SetHelpTopic(this, cHelp.nTopic.MemoImages);
 		}
 
 		//** Buttons

@@ -24,7 +24,7 @@ namespace Vok.GUI.Win.Training.Puzzle
 	internal class wCrossword : UserControl, IwFrameChildTrain
 	{
 		private Vok.Core.Training.Puzzle.uCrossword mU;
-		private const cForms.nForm meForm = cForms.nForm.wCrossword;
+		private const cForms.nForm meForm = cForms.nForm.Crossword;
 		private bool mbInitializeDone = false;
 		private cSessionWin mSession;
 		private cUI mUI;

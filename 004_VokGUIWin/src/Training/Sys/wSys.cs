@@ -12,7 +12,7 @@ using Vok.GUI.Win.UI;
 namespace Vok.GUI.Win.Training.Sys {
 	class wSys : Form {
 		
-		const cForms.nForm meForm = cForms.nForm.frmSys;
+		const cForms.nForm meForm = cForms.nForm.Sys;
 		uSys mU;
 		bool mbInitializeDone;
 		cSessionWin mSession;
@@ -54,8 +54,8 @@ namespace Vok.GUI.Win.Training.Sys {
 			if (gV.Confirm()) {
 				cmdSimulation.Visible = true;
 			}
-			var vSysGraph = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(cColors.nType.Training), cGraphWinBase.nContentAlignX.Center);
-			var vBoxsGraph = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(cColors.nType.Training), cGraphWinBase.nContentAlignX.Center);
+			var vSysGraph = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(cColors.nType.TrainPicSys), cGraphWinBase.nContentAlignX.Center);
+			var vBoxsGraph = cSkinWin.CreateGraph(picBox, ToolTip1, mSession.mColors.Col(cColors.nType.TrainPicSys), cGraphWinBase.nContentAlignX.Center);
 			mU.New2(vSysGraph, vBoxsGraph);
 			// Until this point, handlers that check mbInitializeDone ignore events raised while
 			// the controls are set up.
@@ -108,9 +108,9 @@ namespace Vok.GUI.Win.Training.Sys {
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
 			if (mU.IsSysTypeLearn) {
-				mSession.SetHelpTopic(this, cHelp.nTopic.SysLearn);
+				mSession.SetHelpTopic(this, cHelp.nTopic.Systems_Training);
 			} else {
-				mSession.SetHelpTopic(this, cHelp.nTopic.SysTut);
+				mSession.SetHelpTopic(this, cHelp.nTopic.Systems_Tutorial);
 			}
 			gF.SecureSetFocus(lstSys);
 		}

@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Vok.Core;
 using Vok.Core.VEntry.Sty;
 
 namespace Vok.GUI.Win.VEntry.Sty;

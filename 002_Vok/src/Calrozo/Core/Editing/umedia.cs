@@ -479,7 +479,7 @@ namespace Vok.Core.Editing {
         cWavNoiseGate lNoiseGate = new cWavNoiseGate();
         lPrefs1.SetPrefsNoiseGate(GateHeight(vbIsExternalFile, vbRecordForPublisher), GateCloseWidth(vbIsExternalFile, vbRecordForPublisher));
         lNoiseGate.GetFromOpt(lPrefs1, lWavFile, mUI);
-        lWavFile.Trim(lNoiseGate);
+        lWavFile.Trim(lNoiseGate, false);
       }
       if (lbNormalize) {
         lPrefs2.SetPrefsNormalizer();
@@ -618,7 +618,7 @@ namespace Vok.Core.Editing {
     }
     public cIpaCaption DisplayPhoCalcIpaCaption(string vsIpa) {
       // Empty input gives an empty caption, so both Has flags are false.
-      if (!StrHasContent(vsIpa)) { return new cIpaCaption(); }
+      if (!gV.StrHasContent(vsIpa)) { return new cIpaCaption(); }
       // With only one IPA language the whole string is one caption. Otherwise "//" separates the
       // two variants, matching what PhoMerge2 writes. For example, "a//b" becomes "a" and "b".
       if (meRtfPhoIpaLang[1] == Med.cIpa.nLang.None) {
@@ -1064,10 +1064,10 @@ namespace Vok.Core.Editing {
           vdelShowSelection(mjSelItem, false);
           switch (llCount) {
             case 0: mUI.MsgBoxWithProgramTitle(mUI.Res(2296, "Zu diesen Einstellungen konnte kein Textteil gefunden werden!"), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1); break;
-            case 1: mUI.MsgBoxWithProgramTitle(gV.Tx(mUI.Res(9914, "Insgesamt entspricht 1 Textteil den Suchkriterien: ~1"), lslCount.ToText("\r\n")), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1); break;
+            case 1: mUI.MsgBoxWithProgramTitle(gV.Tx(mUI.Res(9914, "Insgesamt entspricht 1 Textteil den Suchkriterien: ~1"), lslCount.ToText("\r\n", false)), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1); break;
             default:
               int lUniqueCount = lslCount.ItemCount;
-              gM.OS.ClipboardSetText(lslCount.ToText("\r\n"));
+              gM.OS.ClipboardSetText(lslCount.ToText("\r\n", false));
               string ls = "\r\n\r\n" + mUI.Res(9915, "Die Textteile wurden in die Zwischenablage kopiert.");
               // lslCount keeps each text once, so fewer unique items than hits means repeated
               // texts.
@@ -1285,7 +1285,7 @@ namespace Vok.Core.Editing {
           }
           else {
             if (lType.IsEmpty) {
-              lType.AddElem(lsEnterToVMeds);
+              lType.AddElem(lsEnterToVMeds, false);
               lbMyChanged = true;
             }
             else if (lType.FirstElem.msText != lsEnterToVMeds) {
@@ -1529,7 +1529,7 @@ namespace Vok.Core.Editing {
       cWavNoiseGate lNoiseGate = new cWavNoiseGate();
       lPrefs.SetPrefsNoiseGate(GateHeight(isFromExternalFile, vbRecordForPublisher), GateCloseWidth(isFromExternalFile, vbRecordForPublisher));
       lNoiseGate.GetFromOpt(lPrefs, lWavFile, mUI);
-      cWavBit lBit = lWavFile.TrimInfo(lNoiseGate);
+      cWavBit lBit = lWavFile.TrimInfo(lNoiseGate, false);
 
       // The suggested cut marks the span kept by the noise gate, as fractions of the sample count.
       // For example, samples 4410..39690 of 44100 give 0.1..0.9. A file with no samples clears the

@@ -46,7 +46,7 @@ namespace Vok.Core.Info
 				{
 				switch(gM.mAccess.Publisher)
 					{
-					case gM.nPublisher.WELRONOR:
+					case gM.nPublisher.LKG:
 						return
 						"" +
 "/Anton Adler" +
@@ -79,7 +79,7 @@ namespace Vok.Core.Info
 "/Carla Ebert" +
 "/Dora Fink" +
 "/";
-					case gM.nPublisher.FenraRel:
+					case gM.nPublisher.BrVR:
 					case gM.nPublisher.VR:
 						return
 						"" +

@@ -8,7 +8,7 @@ namespace Vok.Core.Med
 
   internal class cMediaSources
   {
-    const string msSOURCES_SEP = "\x0001";
+    internal const string msSOURCES_SEP = "\x0001";
 
     /// <summary>
     /// One entry per media type, indexed by the integer value of gM.nMT; every loop assumes exactly

@@ -11,7 +11,7 @@ namespace Vok.Core.Training
     /// <summary>
     /// Maps each type to its line; null means the type is not shown.
     /// </summary>
-    private cUnitStatLineUI[] mLineOfType = new cUnitStatLineUI[(int)cUnitStatLineUI.nType.high+1];  // Reihenfolge im Fenster von unten nach oben, Ersatzreihenfolge / Order in window from bottom to top
+    private cUnitStatLineUI[] mLineOfType = new cUnitStatLineUI[(int)cUnitStatLineUI.nType.TimeCopy+1];  // Reihenfolge im Fenster von unten nach oben, Ersatzreihenfolge / Order in window from bottom to top
     private int miLinesVisibleCount=0;
 
     protected abstract void SuspendLayout();
@@ -22,7 +22,7 @@ namespace Vok.Core.Training
       mLines.Add (vLine);
     }
     internal void Reset() {
-      for (int i = 0; i <= (int)cUnitStatLineUI.nType.high; i++)  mLineOfType[i] = null;
+      for (int i = 0; i <= (int)cUnitStatLineUI.nType.TimeCopy; i++)  mLineOfType[i] = null;
       miLinesVisibleCount = 0;
     }
     internal void AddType (cUnitStatLineUI.nType veType) {  // Reihenfolge im Fenster von unten nach oben, Ersatzreihenfolge / Order in window from bottom to top

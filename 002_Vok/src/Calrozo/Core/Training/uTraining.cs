@@ -186,7 +186,7 @@ namespace Vok.Core.Training
             string playthis = mSession.mUser.RecNormPth;
             // The recognizer's own WAV file is played only when the last recording was a
             // recognition recording. In every other case the normalized user recording is played.
-            if (gV.Confirm(true) && gV.Confirm(false) && mUnitOpt.IsUsingHapi && meLastRecType == nRecType.HapiRecognize_HAPI)
+            if (gV.Confirm(true) && gV.Confirm(false) && mUnitOpt.IsUsingHapi && meLastRecType == nRecType.HapiDirect)
             {
                 playthis = gM.mHapi.WavPth();
             }
@@ -236,9 +236,9 @@ namespace Vok.Core.Training
                 oComposeFormat.SetLinMediaForTrain(mUnitOpt.mbHapiUse, lbShowIpa, mTrainOpt.mbHideIpaPhr, mTrainOpt.mbShowMedSymbolAud || lbHideText, mVF.Stys);
                 oComposeFormat.SetMedStyle(true, false, cVP.nMedStyle.SmallSymbol, cVP.nIpaStyle.Text, true, cVP.nSortStyle.Delete, "");
 
-                // The translation half, and halves with empty content outside dictation, are
+                // The translation half, and halves with translation content outside dictation, are
                 // composed without interactive gaps.
-                if (vHalf.meCT == gM.nCT.TR || (vHalf.meCont == gM.nAbfCont.Empty && !IsTrainTypeDictation))
+                if (vHalf.meCT == gM.nCT.TR || (vHalf.meCont == gM.nAbfCont.Translation && !IsTrainTypeDictation))
                 {
                     oComposeFormat.SetGapStyle(false, true, cVP.nGapCont.Empty, cVP.nGapStyle.Block, "", "");
                     vHalf.mVP.Compose(gM.nCT.Irrelevant, oComposeFormat, cVP.nGapWizard.DontUse, oEnableSentResult.miEnableSentCount, vHalf.meCont, lbHideText, mUI);

@@ -553,15 +553,15 @@ namespace Vok.Core.Training
                                 case uMedia.nResult.SymbolPhr:
                                     if (vHalf.meControls == cHalf.nControls.Left)
                                     {
-                                        CmdAddSent((vbShiftPressed ? cControlBlock.nRange.QuAll : cControlBlock.nRange.QuNor));
+                                        CmdAddSent((vbShiftPressed ? cControlBlock.nRange.Q2 : cControlBlock.nRange.Q1));
                                     }
                                     else
                                     {
-                                        CmdAddSent((vbShiftPressed ? cControlBlock.nRange.AnAll : cControlBlock.nRange.AnNor));
+                                        CmdAddSent((vbShiftPressed ? cControlBlock.nRange.A2 : cControlBlock.nRange.A1));
                                     }
                                     return;
                                 case uMedia.nResult.AudioAll:
-                                    CmdAudio((veCT == gM.nCT.QU ? cControlBlock.nRange.QuAll : cControlBlock.nRange.AnAll));
+                                    CmdAudio((veCT == gM.nCT.QU ? cControlBlock.nRange.Q2 : cControlBlock.nRange.A2));
                                     return;
                             }
 

@@ -381,7 +381,7 @@ namespace Vok.Core.Tutorial
 				string sDeflt = mSession.mWinOpt.mTutStart.msPicImportDiry;
                 if (string.IsNullOrEmpty(sDeflt) || !gIO.DiryExists(sDeflt))
                     sDeflt = null;
-				string sType = gV.Tx("~1 (~2)|~2|~3 (*.*)|*.*", mUI.Res(3747, "Bilddateien {{anzeigen}}"), gM.mMedType[(int) cMT.nType.Pic].msPattern, mUI.Res(3748, "Alle Dateien {{anzeigen}}"));
+				string sType = gV.Tx("~1 (~2)|~2|~3 (*.*)|*.*", mUI.Res(3747, "Bilddateien {{anzeigen}}"), gM.mMedType[(int) gM.nMT.Pic].msPattern, mUI.Res(3748, "Alle Dateien {{anzeigen}}"));
 
 				var nResult = gM.OS.ShowOpenFileDialog(mUI.Res(3746, "Bilddatei einbinden"), sDeflt, "", ".txt", sType, 0, true, true, false);
 				if (!nResult.OK)
@@ -1075,7 +1075,7 @@ namespace Vok.Core.Tutorial
 
 		public uFilter.cShowArgs WFilterShowArgs(bool vbAddToOldSelection)
 		{
-			cToc.nPreSelect nPreSelect = vbAddToOldSelection ? cToc.nPreSelect.EditSelection: cToc.nPreSelect.VS;
+			cToc.nPreSelect nPreSelect = vbAddToOldSelection ? cToc.nPreSelect.CurTutSelection: cToc.nPreSelect.LastOpenLastSelected;
 			return new uFilter.cShowArgs(uFilter.nClient.TutStart, false, nPreSelect, (IuFilterFrame)null);
 		}
 

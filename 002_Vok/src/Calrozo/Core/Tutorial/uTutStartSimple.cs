@@ -192,7 +192,7 @@ public class uTutStartSimple {
     const int miYTop = 0;
     const int miYBottomMax = 9999;
     // An existing tutorial is grouped by tutorial data. A new one has none, so it is not grouped.
-    cToc.nGroupByTut eGroupByTut = mShowArgs.IsNewTut ? cToc.nGroupByTut.Neither  : cToc.nGroupByTut.Dob;
+    cToc.nGroupByTut eGroupByTut = mShowArgs.IsNewTut ? cToc.nGroupByTut.None  : cToc.nGroupByTut.InOrOut;
     mToc.Init(mSession, mSession.mTocStyles, mSession.mWinOpt.mFilterOpt.mbStatsLeft, mSession.mWinOpt.mFilterOpt.mbChapUnderline, false);
     // A bottom of 9999 lets the list grow without a practical limit. The entries are preselected
     // from the current tutorial selection.

@@ -197,7 +197,7 @@ public class uTutUnit : IuFrameChildChoice
     const int miYBottomMax = 9999;
     // Grouping by box and by chapter follows the user's options. All chapters open, with nothing
     // preselected.
-    cToc.nGroupByTut eGroupByTut = mSession.mWinOpt.mTutUnitOpt.mbGroupByTutBox ? cToc.nGroupByTut.TutBox : cToc.nGroupByTut.Neither;
+    cToc.nGroupByTut eGroupByTut = mSession.mWinOpt.mTutUnitOpt.mbGroupByTutBox ? cToc.nGroupByTut.SupplyAndBox : cToc.nGroupByTut.None;
     mToc.Init(mSession, mSession.mTocStyles, mSession.mWinOpt.mFilterOpt.mbStatsLeft, false, false);
     string sStatusRight = mUI.Res(4283, "Für die Tutoriumslektion ausgewählt:");
     mToc.Create(mSession, miX0, miX1, miYTop, miYBottomMax, miYTop, 999, true, mSession.mWinOpt.mFilterOpt.mbShowId, mVF, mAct, mSession.mUser.mTrainResults, mSession.mWinOpt.mFilterOpt, eGroupByTut, mSession.mWinOpt.mTutUnitOpt.mbGroupByChapters, cToc.nPreSelect.AllOpenNoneSelected, sStatusRight, false, null);

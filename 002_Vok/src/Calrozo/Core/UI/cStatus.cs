@@ -177,7 +177,7 @@ namespace Vok.Core.UI
       string lsProgram = gM.mInstallInfo.ProgramTitle(false, true, gM.mAccess, vSession.mUI) + " " +
                           cInstallInfo.VersionString(40143, cInstallInfo.nVersionFormat.VersionSub, 1);
       // User
-      string lsUser = (vSession.mUser == null || gV.StrEmpty(vSession.mUser.Shortcut)) ? "" :
+      string lsUser = (vSession.mUser == null || !gV.StrHasContent(vSession.mUser.Shortcut)) ? "" :
                        vSession.mUser.msName;
 
       string lsFolder = Folder(vSession);

@@ -101,7 +101,7 @@ namespace Vok.Core.VEntry {
             return true;
         }
 
-        internal bool CounterIncrement(bool vbTrueIfAllIsTrue) {
+        internal bool CounterIncrement(bool vbTrueIfAllIsTrue = false) {
             //if not bits have yet been established, return True
             if (mBits.Count == 0) {
                 return true;

@@ -30,7 +30,7 @@ namespace Vok.Core.VEntry
 			string s = cVDataVT4.ConvertToVT7(ConvertBracketsToVT4(vsVTextVT2), false);
 			// The entry still holds "-nn" charset suffixes in its style tags; the loop below
 			// strips them and recodes the text.
-			cVEntry e = new cVEntry(viLang, s, vbHatPresData: false); // hat CharSet; dieser wird nach Korrektur nicht mehr gebraucht.
+			cVEntry e = new cVEntry(viLang, s); // hat CharSet; dieser wird nach Korrektur nicht mehr gebraucht.
 
 			// CharSet-Korrektur:
 			cVBitsIterator i = new cVBitsIterator(e, cVBitsIterator.nBlock.WrdAndPhr);

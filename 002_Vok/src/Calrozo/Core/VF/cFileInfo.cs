@@ -108,7 +108,7 @@ public class cFileInfo {
   /// prüft eine Sprachenkombination auf Gültigkeit, gibt im Fehlerfall den Index des ungültigen Elements aus
   ///   insgesamt -1: ok, 1: erstes Element ist falsch, 2: zweites Element ist falsch
   /// </summary>
-  internal static int CheckUnknownLang(cIsoLang vIsoLang1, string vsLang1, cIsoLang vIsoLang2, string vsLang2, cUI vUI, bool vbAddLangCaptionInfo, bool vbAddDetailedSettingsInfo) {
+  internal static int CheckUnknownLang(cIsoLang vIsoLang1, string vsLang1, cIsoLang vIsoLang2, string vsLang2, cUI vUI, bool vbAddLangCaptionInfo = false, bool vbAddDetailedSettingsInfo = false) {
     // Returns -1 at once when both languages resolved. The message is shown only in the failure
     // cases, and an empty name always blames element 1, even when only the second name is empty.
     if ( (vIsoLang1 != null) && (vIsoLang2 != null) ) return -1; // alles ok (bis jetzt...)

@@ -63,7 +63,7 @@ namespace Vok.Core.VF {
 			switch (meAction) {
 				case nChangeAction.SetNew:  return this.msValStr;
 				case nChangeAction.Add:     return vsIStr + this.msValStr;
-				case nChangeAction.Subtract:return gV.SReplace (vsIStr, this.msValStr);
+				case nChangeAction.Subtract:return gV.SReplace (vsIStr, this.msValStr, "");
 				// Multiply and Divide have no meaning for strings and return the input unchanged.
 				default:                    return vsIStr;
 			}

@@ -111,6 +111,10 @@ namespace Vok.Core.VF
             ByUserOrder = 1,
             ByPseudoRandom = 2,
         }
+        public enum nMark : int // cVFUserOptMedia.miMarkFilter, the index of the media filter list; 0 is any media
+        {
+            Pending = 0,
+        }
         internal enum nCatVis : int
         {
             Hide = 0,
@@ -1355,7 +1359,7 @@ namespace Vok.Core.VF
 
                     // For ancient languages, Super and Train without a change of content get
                     // settings from SetPrefs2 instead of being turned off.
-                    if (vbForAncientLanguage && eAbfCont == gM.nAbfCont.KeinWechsel)
+                    if (vbForAncientLanguage && eAbfCont == gM.nAbfCont.Translation)
                     {
                         if (eTT == gM.nTT.Super || eTT == gM.nTT.Train)
                         {
@@ -1670,7 +1674,7 @@ namespace Vok.Core.VF
             {
                 // The default direction comes from the first direction value of Train without a
                 // change of content.
-                return mUnitOptEach[(int)gM.nTT.Train, (int)gM.nAbfCont.KeinWechsel].mhDirec[0] == 1;
+                return mUnitOptEach[(int)gM.nTT.Train, (int)gM.nAbfCont.Translation].mhDirec[0] == 1;
             }
         }
 
@@ -2297,7 +2301,7 @@ namespace Vok.Core.VF
             mbImeSupport[viILang] = vLangInfo.mbImeSupport;
             mbAlignMirror[viILang] = vLangInfo.mbAlignMirror;
             // Ancient languages also reset the unit options to their ancient settings.
-            if ((vLangInfo.meType == cLangInfo.nLangType.Ancient))
+            if ((vLangInfo.meType == cLangInfo.nType.Ancient))
                 ResetUnitOpt(true);
             cAutoTexts oAutoTexts = AutoTexts(viILang);
             oAutoTexts.SetPrefs();

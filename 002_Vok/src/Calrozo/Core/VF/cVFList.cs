@@ -155,7 +155,7 @@ namespace Vok.Core.VF {
 				if (item.HasLang(vIsoLang)) {
 					// Files from the installation location are dropped only when vbAllowInstalled
 					// is false.
-					if (item.meLocation != cFile.nLocation.InDiry_VLocation || vbAllowInstalled) {
+					if (item.meLocation != cFile.nLocation.Installed || vbAllowInstalled) {
 						list.Add(item);
 					}
 				}
@@ -173,7 +173,7 @@ namespace Vok.Core.VF {
 			cSortedArray<string, cVFListItem> sa = new cSortedArray<string, cVFListItem>(cSortedArrayComparer.Text);
 			foreach (cVFListItem item in this.mItems) {
 				if (item.msFolder == vsFolder) {
-					if (item.meLocation != cFile.nLocation.InDiry_VLocation || vbAllowInstalled) {
+					if (item.meLocation != cFile.nLocation.Installed || vbAllowInstalled) {
 						sa.BuildAddUnsorted(item);
 					}
 				}

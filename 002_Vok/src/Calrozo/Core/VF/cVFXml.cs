@@ -813,7 +813,7 @@ namespace Vok.Core.VF
                     break;
             }
 
-            string sSep = vILin.ChildTagUnicodeText(msXML_ELEM_SEP);
+            string sSep = vILin.ChildTagUnicodeText(msXML_ELEM_SEP, vErrorLog);
             if (gV.StrHasContent(sSep))
             {
                 sSep = ReadXmlReplaceSpecialChars(sSep, vUI, vErrorLog, vVFDest.VocCount);
@@ -902,7 +902,7 @@ namespace Vok.Core.VF
 
             for (int iiMT = 0; iiMT < 5; iiMT++)
             {
-                string sText = vILin.ChildTagUnicodeText(msXML_ELEM_MT[iiMT]);
+                string sText = vILin.ChildTagUnicodeText(msXML_ELEM_MT[iiMT], vErrorLog);
                 if (gV.StrHasContent(sText))
                     oVLin.mVMeds.mType[iiMT].AddElem(sText, false);
             }

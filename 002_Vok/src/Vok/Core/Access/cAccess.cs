@@ -2155,7 +2155,7 @@ namespace Vok.Core.Access
 						this.mbAllowExportVF = false;
 						this.mbOrderFull = true;
 						this.mbAllowCopyVF = true;
-						this.mbCreateStandardUrlConfig = (mePublisher == gM.nPublisher.WELRONOR);
+						this.mbCreateStandardUrlConfig = (mePublisher == gM.nPublisher.LKG);
 					}
 					break;
 					
@@ -2257,7 +2257,7 @@ namespace Vok.Core.Access
 				break;
 				
 			case cAccess.nType.Full_:
-				this.mbCreateStandardUrlConfig = (mePublisher == gM.nPublisher.WELRONOR);
+				this.mbCreateStandardUrlConfig = (mePublisher == gM.nPublisher.LKG);
 				this.mbOrderMore = true;
 				this.mbSuggestUpdateAtFirstStart = true;
 				this.mbOfferConvertAtFirstStart = true;

@@ -1147,8 +1147,8 @@ namespace Vok.Core.Access {
 
     /// <summary>
     /// Swapping is offered only for an activity with a loaded VF whose first language is Chinese or
-    /// Japanese. It is refused when AutoTexts(1).meRigUseInf is explicitly eFalse (any other
-    /// ternary value passes), and while the edit message is visible. Only after all of these checks
+    /// Japanese. It is refused when AutoTexts(1).meRigUseInf is None (First and All
+    /// pass), and while the edit message is visible. Only after all of these checks
     /// does the level flag decide.
     /// </summary>
     public bool ExportSwap( cAct vAct ) {
@@ -1156,7 +1156,7 @@ namespace Vok.Core.Access {
       if ( vAct.mVF == null ) return false;
       if ( ! ( vAct.mVF.Lang( 1 ).IsoLang.IsChinese || vAct.mVF.Lang( 1 ).IsoLang.IsJapanese ) ) return false;
 
-      if ( vAct.mVF.AutoTexts( 1 ).meRigUseInf == eTernary.eFalse ) return false;
+      if ( vAct.mVF.AutoTexts( 1 ).meRigUseInf == Vok.Core.VEntry.cAutoTexts.nRigUseInf.None ) return false;
 
       if ( vAct.mVF.mbEditMessageVisible ) return false;
 

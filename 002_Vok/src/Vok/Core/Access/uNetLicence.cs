@@ -141,7 +141,7 @@ namespace Vok.Core.Access
 
             switch (gM.mAccess.Publisher)
             {
-                case gM.nPublisher.FenraRel:
+                case gM.nPublisher.BrVR:
                 case gM.nPublisher.VR:
                     // A customer number starting with '#' skips the online check for these
                     // publishers.
@@ -180,7 +180,7 @@ namespace Vok.Core.Access
                         }
                     }
                     break;
-                case gM.nPublisher.WELRONOR:
+                case gM.nPublisher.LKG:
                     break;
                 default:
                     gM.UnexpectedCase();
@@ -266,10 +266,10 @@ namespace Vok.Core.Access
                 int iPublisherID = 0;
                 switch (gM.mAccess.Publisher)
                 {
-                    case gM.nPublisher.WELRONOR:
+                    case gM.nPublisher.LKG:
                         iPublisherID = 1;
                         break;
-                    case gM.nPublisher.FenraRel:
+                    case gM.nPublisher.BrVR:
                     case gM.nPublisher.VR:
                         iPublisherID = 2;
                         break;

@@ -19,6 +19,7 @@ namespace Vok.Core.Dictionary
             HW_ITA_DEU,
             HW_DEU_FRA,
             PC_BIB,
+            Portugues_Deutsch,
         }
 
         const char maPREFIX_FILE_BASE = 'K';

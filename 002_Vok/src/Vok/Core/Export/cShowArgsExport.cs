@@ -19,6 +19,16 @@ namespace Vok.Core.Export
             mFileList = vFileList;
         }
 
+        public string Lang1Caption
+        {
+            get { return Act.Lang1Caption; }
+        }
+
+        public string Lang2Caption
+        {
+            get { return Act.Lang2Caption; }
+        }
+
         /// <summary>
         /// The description of the settings file that is loaded, stored with the options on saving.
         /// </summary>

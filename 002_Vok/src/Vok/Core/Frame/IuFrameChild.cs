@@ -14,6 +14,20 @@ namespace Vok.Core.Frame
         void RefreshActivities();
     }
 
+    /// <summary>
+    /// The title child: it stays beside the filter, title and login forms.
+    /// </summary>
+    public interface IuFrameChildTitle : IuFrameChild
+    {
+    }
+
+    /// <summary>
+    /// The welcome child: it always stays when another form is shown.
+    /// </summary>
+    public interface IuFrameChildWelcome : IuFrameChild
+    {
+    }
+
     interface IuFrameChildLanguage : IuFrameChild
     {
         void RefreshLangFolderList();

@@ -57,7 +57,7 @@ namespace Vok.Core.Frame
         /// Set-only; the window shows the level, the logic owns it.
         /// </summary>
         int UserLevel2 { set; }
-        void MenuEnable(Vok.Core.Frame.cForms.nForm veChildForm, uFrame.nMenuStep veMenuStep, cAct vAct);
+        void MenuEnable(Vok.Core.cForms.nForm veChildForm, uFrame.nMenuStep veMenuStep, cAct vAct);
         bool CmdBookVisible { get; }
         bool HasActiveChildControl { get; }
         void HelpOnFileRefresh2(cAct vAct, cVF vVF);

@@ -368,7 +368,7 @@ namespace Vok.Core.Frame {
 		mW.InvalidateFileTocPic();
 
 		// Add Hashtable automatically
-		if (mSession.Act.meLocation == cFile.nLocation.Install && mSession.Act.mVF.meAuthorType == gM.nAuthorType.Publisher && !Vok.Core.Access.cVFHashTable.HashTableFileExists(mSession.Act.mVF, gM.mInstallInfo, mSession.mUser)) {
+		if (mSession.Act.meLocation == cFile.nLocation.Installed && mSession.Act.mVF.meAuthorType == gM.nAuthorType.Publisher && !Vok.Core.Access.cVFHashTable.HashTableFileExists(mSession.Act.mVF, gM.mInstallInfo, mSession.mUser)) {
 			Vok.Core.Access.cVFHashTable vVFHashTable = new Vok.Core.Access.cVFHashTable(mSession.Act, mSession.Act.mVF);
 			// The shared location is preferred when it is writable. Otherwise the table goes to
 			// the user's private folder. With no user and no write access nothing is saved.
@@ -644,7 +644,7 @@ namespace Vok.Core.Frame {
 	public void ActChanged() {
 		// Correct and edit are only enabled for a loaded file outside the install location, so
 		// installed files cannot be changed from here.
-		bool vbInstallLocation = mSession.ActVF != null && mSession.Act.meLocation != cFile.nLocation.Install;
+		bool vbInstallLocation = mSession.ActVF != null && mSession.Act.meLocation != cFile.nLocation.Installed;
 		mW.Symbol(Vok.Core.UI.cImageButtonUI.nType.FrameCorrect).Enabled = vbInstallLocation;
 		mW.Symbol(Vok.Core.UI.cImageButtonUI.nType.FrameEdit).Enabled = vbInstallLocation;
 	}

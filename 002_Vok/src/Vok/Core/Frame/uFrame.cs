@@ -17,7 +17,7 @@ namespace Vok.Core.Frame
         private nBranch meBranch;
         private nMenuStep meMenuStep;
         public nMenuStep MenuStep { get { return meMenuStep; } }
-        public bool FullScreen { get; set; }
+        private bool mbFullScreen;
 
         internal cForms.nForm meChildForm;
         private IuFrameChild muChild = null;
@@ -204,7 +204,7 @@ namespace Vok.Core.Frame
             // consistent frame.
             if (veForm == cForms.nForm.Edit)
                 {
-                if (mSession.Act.mVF.SetWriteAccess (mSession.Act.meLocation, mSession.Act.Pth, mUI, false) != cVF.nReadErr.None)
+                if (mSession.Act.mVF.SetWriteAccess (mSession.Act.meLocation, mSession.Act.Pth, mUI, false) != gM.nVFOpenError.None)
                     {
                     SetMenuStep (nMenuStep.S3_SelectChapter, nMenuStep.S4_ConfigUnit);
                     return false;
@@ -294,6 +294,21 @@ namespace Vok.Core.Frame
                     break;
                 }
             return new cToolTip (vsLow, vsUp);
+            }
+        /// <summary>
+        /// The tooltips of a pair of switches: msQU for the question side, msAN for the answer
+        /// side.
+        /// </summary>
+        private class cToolTip
+            {
+            internal readonly string msQU;
+            internal readonly string msAN;
+
+            internal cToolTip (string vsQU, string vsAN)
+                {
+                msQU = vsQU;
+                msAN = vsAN;
+                }
             }
         #endregion PrepareForChildForm
 
@@ -517,7 +532,7 @@ namespace Vok.Core.Frame
             if (vbNewResults)
                 {
                 cVF vNewVF = gM.Data.CreateVF ();
-                if (vNewVF.Load (vsNewPth, true, false, mSession.mUser, mUI) == cVF.nReadErr.None)
+                if (vNewVF.Load (vsNewPth, true, false, mSession.mUser, mUI) == gM.nVFOpenError.None)
                     {
                     cLanguage vCurLanguage = new cLanguage (vsFolder, gM.mLangInfos, mUI);
                     vNewVF.msTrainFile = cVF.NewTrainFileName (vCurLanguage, gIO.FileOf (vsNewPth), System.DateTime.Now);

@@ -215,7 +215,7 @@ namespace Vok.Core.Lang
 			get{ return gV.StrHasContent(msIso639_3); }
 		}
 
-		public string Code(bool vbIncludeAddOn)
+		public string Code(bool vbIncludeAddOn = true)
 		{
 			if (vbIncludeAddOn) {
 				return msIso639_3 + msAddOn;
@@ -488,7 +488,7 @@ namespace Vok.Core.Lang
 			return iRet;
 		}
 
-		public bool IsEqual(cIsoLang vIsoLang, bool vbIncludeAddOn)
+		public bool IsEqual(cIsoLang vIsoLang, bool vbIncludeAddOn = true)
 		{
 			if (vIsoLang == null) {
 				return false;

@@ -155,7 +155,7 @@ namespace Vok.Core.Lang {
       int viCount;
 
       // Data sources older than Vok4 are not read; the entry stays unfilled.
-      if (!gM.AssertTrue(vDrd.SourceVersion >= cCfgFiles.enDataSourceVersion.Vok4)) return;
+      if (!gM.AssertTrue(vDrd.SourceVersion >= gM.nVersion.V4)) return;
       if (vDrd.FileVersion < 30904) {
         gM.UnexpectedCase("");
         return;

@@ -67,9 +67,9 @@ namespace Vok.Core.Tools
             AddProduct(new cKnownVFProduct(cInstallInfo.nProduct.ConjSp, gVersion.V4, gVersion.V4));
 
             // The Latin lists below are sold by WELRONOR; the following block by FenraRel (VocTh).
-            Add(new cKnownVF("Latein", "Grundwortschatz", cKnownVF.nType.GruWo, cIsoLang.Latin, cIsoLang.German, 1, cInstallInfo.nProduct.VocLa_WELRONOR, gVersion.V6, gVersion.V6));
-            Add(new cKnownVF("Latein", "Grund- und Aufbauwortschatz", cKnownVF.nType.GruWo2012, cIsoLang.Latin, cIsoLang.German, 1, cInstallInfo.nProduct.VocLa_WELRONOR, gVersion.V6, gVersion.V6));
-            Add(new cKnownVF("Latein", "Konjugationen", cKnownVF.nType.Verbs, cIsoLang.Latin, cIsoLang.German, 1, cInstallInfo.nProduct.VocLa_WELRONOR, gVersion.V6, gVersion.V6));
+            Add(new cKnownVF("Latein", "Grundwortschatz", cKnownVF.nType.GruWo, cIsoLang.Latin, cIsoLang.German, 1, cInstallInfo.nProduct.VocLa_LKG, gVersion.V6, gVersion.V6));
+            Add(new cKnownVF("Latein", "Grund- und Aufbauwortschatz", cKnownVF.nType.GruWo2012, cIsoLang.Latin, cIsoLang.German, 1, cInstallInfo.nProduct.VocLa_LKG, gVersion.V6, gVersion.V6));
+            Add(new cKnownVF("Latein", "Konjugationen", cKnownVF.nType.Verbs, cIsoLang.Latin, cIsoLang.German, 1, cInstallInfo.nProduct.VocLa_LKG, gVersion.V6, gVersion.V6));
             AddProduct(new cKnownVFProduct(cInstallInfo.nProduct.ConjLa, gVersion.V4, gVersion.V4));
 
             Add(new cKnownVF("Latein", "Compendium Vocabulorum", cKnownVF.nType.GruWo, cIsoLang.Latin, cIsoLang.German, 1, cInstallInfo.nProduct.VocTh, gVersion.V2, gVersion.V6));

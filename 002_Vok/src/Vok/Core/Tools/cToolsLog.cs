@@ -188,7 +188,7 @@ namespace Vok.Core.Tools
                     sType = mUI.Res(4419, "Info");
                     break;
                 default:
-                    gM.UnexpectedCase("AddLineOfLog: " + gV.CultStr(veType) + "?");
+                    gM.UnexpectedCase("AddLineOfLog: " + gV.CultStr((int)veType) + "?");
                     break;
             }
             msbLog.Append(sType.ToUpper() + ": ");

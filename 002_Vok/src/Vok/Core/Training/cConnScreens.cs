@@ -39,7 +39,7 @@ namespace Vok.Core.Training
       }
     }
 
-    internal static int miREQ_VERSION = (new int[2] { 30000, 30000 }).MaxInt();
+    internal static int miREQ_VERSION = gV.MaxInt(new int[2] { 30000, 30000 });
 
     internal void Save(cDataWriter vDwr)
     {

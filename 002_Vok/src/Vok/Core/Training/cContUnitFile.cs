@@ -94,7 +94,7 @@ namespace Vok.Core.Training {
       mtBeginDateTime = vInput.ReadDtmOfIntAndInt ();
       mtCancelDateTime = vInput.ReadDtmOfIntAndInt ();
       meTrainType = gM.ValidTrainType (vInput.ReadSho () - 1, true);
-      meTrainTypeVariant = meTrainType == gM.nTT.Train  ?  gM.nTTVariant.Basis  :  gM.nTTVariant.None; // TTVariant aus TT gewinnen
+      meTrainTypeVariant = meTrainType == gM.nTT.Train  ?  gM.nTTVariant.Train_Oral  :  gM.nTTVariant.None; // TTVariant aus TT gewinnen
       meLearnMode = gM.nLearnMode.None;
       mbIsTutUnit = vInput.ReadBlnDirectly ();
       miNAbfStart = vInput.ReadInt ();
@@ -130,7 +130,7 @@ namespace Vok.Core.Training {
       // 40113 a basis flag is stored. Newer files store the variant value itself.
       if (vDrd.FileVersion < 40110)
         // TrainTypeVariant can be determined from TT:
-        meTrainTypeVariant = meTrainType == gM.nTT.Train  ?  gM.nTTVariant.Basis  :  gM.nTTVariant.None; // TTVariant aus TT gewinnen
+        meTrainTypeVariant = meTrainType == gM.nTT.Train  ?  gM.nTTVariant.Train_Oral  :  gM.nTTVariant.None; // TTVariant aus TT gewinnen
       else if (vDrd.FileVersion < 40113) {
           bool bIsBasis = vDrd.ReadBool ();
           meTrainTypeVariant = gM.ValidTrainTypeVariant (meTrainType, bIsBasis);

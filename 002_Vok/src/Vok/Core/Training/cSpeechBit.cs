@@ -86,7 +86,7 @@ namespace Vok.Core.Training
 				else
 				{
 					mHapiNet = new cHapiNet(false, viILang);
-					mHapiNet.Add(vVMeds.TypePho.FirstElem);
+					mHapiNet.Add((cVPhon)vVMeds.TypePho.FirstElem);
 					}
 				
 				}

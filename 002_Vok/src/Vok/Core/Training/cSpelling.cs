@@ -71,11 +71,11 @@ namespace Vok.Core.Training
 		{
 			System.Text.StringBuilder zBuilder = new System.Text.StringBuilder();
 			
-			zBuilder.Append("¡¢£").Append(gV.Chr(165)).Append(Convert.ToChar(169));
+			zBuilder.Append("¡¢£").Append(Convert.ToChar(165)).Append(Convert.ToChar(169));
 			
-			zBuilder.Append(gV.Chr(170)).Append(Convert.ToChar(174)).Append(gV.Chr(178)).Append(gV.Chr(179)).Append(gV.Chr(181)).Append(gV.Chr(185)).Append(gV.Chr(186));
+			zBuilder.Append(Convert.ToChar(170)).Append(Convert.ToChar(174)).Append(Convert.ToChar(178)).Append(Convert.ToChar(179)).Append(Convert.ToChar(181)).Append(Convert.ToChar(185)).Append(Convert.ToChar(186));
 			
-			zBuilder.Append(gV.Chr(191));
+			zBuilder.Append(Convert.ToChar(191));
 			
 	/// <summary>
 	/// variants. cannot be written in one string
@@ -83,7 +83,7 @@ namespace Vok.Core.Training
 
 			for (int jj = 192; jj <= 563; jj++)
 			{
-				zBuilder.Append(gV.Chr(jj));
+				zBuilder.Append(Convert.ToChar(jj));
 			}
 			
 			return zBuilder.ToString();
@@ -399,14 +399,14 @@ namespace Vok.Core.Training
 						// Used variant texts are joined with char 0 before, between and after
 						// them.
 						System.Text.StringBuilder zTempAssignX = new System.Text.StringBuilder();
-						zTempAssignX.Append(gV.Chr(0));
+						zTempAssignX.Append(Convert.ToChar(0));
 						fill_in_count = 0;
 						foreach (cSpellCheckVariant variant_h in zSpellCheckVariants)
 						{
 							if (variant_h.meUsage == cSpellCheckVariant.nUsage.IsUsed)
 							{
 								fill_in_count++;
-								zTempAssignX.Append(variant_h.msText).Append(gV.Chr(0));
+								zTempAssignX.Append(variant_h.msText).Append(Convert.ToChar(0));
 							}
 						}
 						s_texts_used = zTempAssignX.ToString();
@@ -754,7 +754,7 @@ namespace Vok.Core.Training
 		{
 			
 			// Non-breaking space (160) becomes a plain space before comparing.
-			string functionReturnValue = gV.SReplace(vsText, gV.Chr(160), ' ');
+			string functionReturnValue = gV.SReplace(vsText, Convert.ToChar(160), ' ');
 			
 			if (!vbKeepAccents)
 			{

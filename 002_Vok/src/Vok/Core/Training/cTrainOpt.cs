@@ -51,6 +51,48 @@ namespace Vok.Core.Training
     public const short mhLARGE_DESK_SIZE_Y_DEFAULT = 1200;
 
     /// <summary>
+    /// Values of mhPosQa: question above or below the answer (0, 1), or beside it (2, 3). Short
+    /// constants, as the field is a short.
+    /// </summary>
+    public static class nPosQA
+    {
+      public const short Que_a = 0, Ana_w = 1, Que_s = 2, Ana_s = 3;
+    }
+
+    /// <summary>
+    /// Values of mhPosMc, the place of the choices: under or above the texts (0, 1), or beside
+    /// them (2, 3).
+    /// </summary>
+    public static class nPosMc
+    {
+      public const short Under = 0, Above = 1, Left = 2, Right = 3;
+    }
+
+    /// <summary>
+    /// Bits of the panel styles mhStyle...; the text panels have the border by default.
+    /// </summary>
+    public static class nStyleTS
+    {
+      public const short Border = 2;
+    }
+
+    /// <summary>
+    /// Values of mhPosRtf, the place of the input line.
+    /// </summary>
+    public static class nPosRtf
+    {
+      public const short Under = 0, Above = 1, Right = 2;
+    }
+
+    /// <summary>
+    /// Values of mhEqualizeScale; None leaves each panel at its own scale.
+    /// </summary>
+    public static class nEqualizeScale
+    {
+      public const short None = 0;
+    }
+
+    /// <summary>
     /// The numeric values are indexes into mhKey and mhKeyModifier, and through those into the
     /// saved slots. Renumbering a value moves its saved key.
     /// </summary>

@@ -171,7 +171,7 @@ namespace Vok.Core.Training {
                 mVMedsToHighlight = vo2.mVMedElem.ParentMeds;
               
                 vdelPicTextRefresh.Invoke(mjPic);
-                cVPLayoutArgs voViewDef=vo.meCT==cGlos.nCT.QU?vVPLayoutArgsQU:vVPLayoutArgsAN;
+                cVPLayoutArgs voViewDef=vo.meCT==gM.nCT.QU?vVPLayoutArgsQU:vVPLayoutArgsAN;
                 // Aim at the middle of the element, shifted by the view's inset and, vertically,
                 // by the current scroll offset, so the simulated click lands on the element as
                 // drawn.

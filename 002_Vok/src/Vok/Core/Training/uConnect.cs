@@ -2273,7 +2273,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 		cPrin lPrin = null;
 		foreach(cPrin lVPrin in vHalf.mVP.mPrins) {
 			if(lVPrin.mbVisible && lVPrin.miXPos <= viX_px && lVPrin.miXEnd >= viX_px && lVPrin.miYPos <= viY_px && lVPrin.miYEnd >= viY_px && lVPrin.IsText
-				&& lVPrin.meField == cPrin.nField.Voc) {
+				&& lVPrin.meField == cVP.nField.Main) {
 				lPrin = lVPrin;
 				break;
 			}
@@ -2294,7 +2294,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 			if(lVPrin == lPrin) {
 				break;
 			}
-			if(lVPrin.IsText && lVPrin.meField == cPrin.nField.Voc && lVPrin.mVLin == lPrin.mVLin) {
+			if(lVPrin.IsText && lVPrin.meField == cVP.nField.Main && lVPrin.mVLin == lPrin.mVLin) {
 				A += lVPrin.msText.Length;
 				// Counts one extra character per line break within the same entry line, so A
 				// matches the stored text.
@@ -4058,7 +4058,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 			case cWavRecording.nStopReason.UserCancel:
 				lbContinue = true;
 				break;
-			case cWavRecording.nStopReason.AutoStop:
+			case cWavRecording.nStopReason.EndOfSpeech:
 				lbContinue = false;
 				break;
 		}

@@ -445,8 +445,8 @@ namespace Vok.Core.Training {
             bool bShowEvaluation = false;
             if (!vbEndProgram && !bSave) {
                 // Evaluation is offered only when the unit is not saved and the program is not
-                // ending, so vbChoose is always false here.
-                bShowEvaluation = mUnitOpt.Evaluate(vbChoose: bSave);
+                // ending, so the unit-to-be-saved argument is always false here.
+                bShowEvaluation = mUnitOpt.Evaluate(bSave);
                 if (bShowEvaluation) { mSession.W.ShowWEvaluate(new uEvaluate.cShowArgs(mUnitOpt, mSysGroup)); }
             }
             try {

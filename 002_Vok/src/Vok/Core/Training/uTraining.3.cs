@@ -52,10 +52,10 @@ namespace Vok.Core.Training {
 					int liChkSty = lRtf.GetCharInfo(mRtfInput.SelectionStart).mjSty;
 					Vok.Core.VEntry.Sty.cSty lSty = mVF.Stys.ValidSty(liChkSty);
 					cVBits lBits = new cVBits(vChar.maChar.ToString(), lSty.msShortcut);
-					lRtf.FromVocFormat(lBits, mVF.DefStyInd(mActiveFillIn.miLang, DefStyContext()), false, true, false, mVF.Stys);
+					mRtf.FromVocFormat(lBits, mVF.DefStyInd(mActiveFillIn.miLang, DefStyContext()), false, true, false, mVF.Stys);
 					// The special-character mark is not shown during a running exam.
 					string lsMark = mUnitOpt.IsRunningExam ? "" : mActiveFillIn.msSpChMark;
-					lRtf.ToControl(mRtfInput, 0, mActiveFillIn.CT(gM.nCT.QU).miScaleAdd, lsMark, mVF.Stys, mVF.MainCS(mActiveFillIn.miLang), mSession.mColors, false);
+					mRtf.ToControl(mRtfInput, 0, mActiveFillIn.CT(gM.nCT.QU).miScaleAdd, lsMark, mVF.Stys, mVF.MainCS(mActiveFillIn.miLang), mSession.mColors, false);
 				}
 				mW.FocusRtfInput();
 				RtfInput_KeyUp(false, -1, false);

@@ -744,7 +744,7 @@ namespace Vok.Core.Training
         /// vhVscPosition 0 scrolls to the top and 1 to the bottom. Any other value keeps the
         /// current position when the half uses a scrollbar.
         /// </summary>
-        private void CalcVP(cHalfTraining vHalf, Boolean vbCallPrintVoc, Int16 vhVscPosition, Boolean vbDisallowFade)
+        private void CalcVP(cHalfTraining vHalf, Boolean vbCallPrintVoc, Int16 vhVscPosition = -1, Boolean vbDisallowFade = false)
         {
             // mPPP nach SkinChange neu notwendig
             try
@@ -871,7 +871,7 @@ namespace Vok.Core.Training
                     // SkinUse7Bis5 Erstmal nur für 5.
                     {
                         this.meExactTrainType = (nExactTrainType)(mTrainOpt.InputOn ? 3 : 2);
-                        mUnitOpt.meTrainTypeVariant = mTrainOpt.InputOn ? gM.nTTVariant.Train_Written : gM.nTTVariant.Train_Fill;
+                        mUnitOpt.meTrainTypeVariant = mTrainOpt.InputOn ? gM.nTTVariant.Train_Written : gM.nTTVariant.Train_Oral;
                     }
                     break;
                 case gM.nTT.Super:

@@ -344,7 +344,7 @@ public partial class uTraining : IuFrameChildTrainOrEdit
 			if (mWavFileUser != null && mWavFileUser.HasSupportedFormat)
 			{
 				cWavPaintArgs vArgs = new cWavPaintArgs(vsizClient, true, 0, 0, mWavFileUser, -1, -1);
-				mWavFileUser.Paint(g, mSession.mColors, mUI, vArgs, mSession.mTrainOpt.meWavFilePaintStyle);
+				mWavFileUser.Paint(g, mSession.mColors, mUI, vArgs, mSession.mTrainOpt.meWavFilePaintStyle, false);
 				vbNeedRec = false;
 			}
 		}
@@ -877,7 +877,7 @@ public partial class uTraining : IuFrameChildTrainOrEdit
 	{
 		// Q1 and Q2 belong to the question side and use its audio controls. A1 and A2 belong to
 		// the answer side.
-		cHalf.nControls eControls = (veRange == cControlBlock.nRange.Q1 || veRange == cControlBlock.nRange.Q2) ? cHalf.nControls.Audio : cHalf.nControls.Visual;
+		cHalf.nControls eControls = (veRange == cControlBlock.nRange.Q1 || veRange == cControlBlock.nRange.Q2) ? cHalf.nControls.Left : cHalf.nControls.Right;
 		gM.nCT eCT = (veRange == cControlBlock.nRange.Q1 || veRange == cControlBlock.nRange.Q2) ? gM.nCT.QU : gM.nCT.AN;
 		switch (veRange)
 		{
@@ -914,9 +914,9 @@ public partial class uTraining : IuFrameChildTrainOrEdit
 			{
 				return mTrainOpt.mhSpeakHapiSize / 100.0;
 			}
-			// The top-bottom and left-right positions use the horizontal size option; all others
+			// The positions beside the texts (left, right) use the horizontal size option; all others
 			// use the vertical one. Both options are in percent, so 50 gives 0.5.
-			if ((mTrainOpt.mhPosMc == cTrainOpt.nPosQA.TopBottom) | (mTrainOpt.mhPosMc == cTrainOpt.nPosQA.LeftRight))
+			if ((mTrainOpt.mhPosMc == cTrainOpt.nPosMc.Left) | (mTrainOpt.mhPosMc == cTrainOpt.nPosMc.Right))
 			{
 				return mTrainOpt.mhMcSizeH / 100.0;
 			}

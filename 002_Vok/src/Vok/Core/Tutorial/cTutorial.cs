@@ -138,15 +138,15 @@ namespace Vok.Core.Tutorial
             LastSetting
         }
 
-        internal static int miREQ_VERSION = gV.MaxInt(new int[] { gM.miVERSION_30000, gM.miVERSION_30000, gM.miVERSION_30000, gM.miVERSION_30000, gM.miVERSION_30000, gM.miVERSION_30000 });
+        internal static int miREQ_VERSION = gV.MaxInt(new int[] { 30000, 30000, 30000, 30000, 30000, 30000 });
 
 #pragma warning disable IDE0060
-        internal static int miREQ_VERSION_UNIT = gV.MaxInt(new int[] { gM.miVERSION_30000, gM.miVERSION_30000 });
+        internal static int miREQ_VERSION_UNIT = gV.MaxInt(new int[] { 30000, 30000 });
 #pragma warning restore IDE0060
 
         private class cPlanDay
         {
-            internal const int miREQ_VERSION = gM.miVERSION_30000;
+            internal const int miREQ_VERSION = 30000;
 
             internal short mhIntensity;
             internal float mfProgress_1;
@@ -194,7 +194,7 @@ namespace Vok.Core.Tutorial
         private class cStatDay
         {
 
-            internal const int miREQ_VERSION = gM.miVERSION_30000;
+            internal const int miREQ_VERSION = 30000;
 
             internal float mfProgress_1;
             internal int miAsk;
@@ -1079,7 +1079,7 @@ namespace Vok.Core.Tutorial
                 // Files older than version 30011 have no model field. The model is inferred from
                 // whether a plan was used, and the quota limits and throw-back take their
                 // defaults.
-                if (oDrd.FileVersion < gM.miVERSION_30011)
+                if (oDrd.FileVersion < 30011)
                 {
                     meModel = mbUsePlan_OLD ? nModel.EndDate : nModel.VocsPerDay;
                     miNewVocsPerDayMin = 5;
@@ -1103,7 +1103,7 @@ namespace Vok.Core.Tutorial
                     mbThrowBack = oDrd.ReadBool();
                 }
 
-                if (oDrd.FileVersion < gM.miVERSION_40127)
+                if (oDrd.FileVersion < 40127)
                 {
                     mtLastActivity = InferLastActivity();
                 }
@@ -1111,7 +1111,7 @@ namespace Vok.Core.Tutorial
                     mtLastActivity = oDrd.ReadDtm();
 
 
-                if (oDrd.FileVersion < gM.miVERSION_40130)
+                if (oDrd.FileVersion < 40130)
                 {
                     ClearDefaultTrainType();
                 }
@@ -1131,7 +1131,7 @@ namespace Vok.Core.Tutorial
 
                 // Files older than version 40131 have no unit options, so they are taken from the
                 // options window.
-                if (oDrd.FileVersion < gM.miVERSION_40131)
+                if (oDrd.FileVersion < 40131)
                 {
                     SetPrefsUnitOpt(vTutUnitOpt);
                 }

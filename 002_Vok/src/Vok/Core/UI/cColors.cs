@@ -100,10 +100,10 @@ namespace Vok.Core.UI
             bool vbForWelronor = false;
             switch (gM.mAccess.Publisher)
             {
-                case gM.nPublisher.WELRONOR:
+                case gM.nPublisher.LKG:
                     vbForWelronor = false;
                     break;
-                case gM.nPublisher.FenraRel:
+                case gM.nPublisher.BrVR:
                 case gM.nPublisher.VR:
                     vbForWelronor = true;
                     break;
@@ -1695,7 +1695,7 @@ namespace Vok.Core.UI
             {
                 // A failed write is reported but not rethrown. The finally block still closes the
                 // writer, and the file may be left incomplete.
-                gM.ErrorMsg(vErRetVal: gM.nErrorLevel.High, vEx: ex, vsErrorMsgAddition1: vsPth);
+                gM.ErrorMsg(gM.nErrorLevel.High, ex, vsPth);
             }
 
             finally
@@ -1750,7 +1750,7 @@ namespace Vok.Core.UI
             {
                 IN = gM.Data.CreateDataReader(vsPth, veVersion, meDATA_FORMAT);
 
-                if (IN.VersionError(vbDisplayError: true, vUI: vUI))
+                if (IN.VersionError(true, vUI))
                 {
                     return vjErRetTemp;
                 }
@@ -1819,7 +1819,7 @@ namespace Vok.Core.UI
             {
                 // Errors are reported, not rethrown. Colours set before the failing record stay,
                 // and all others keep the defaults set above.
-                gM.ErrorMsg(vErRetVal: gM.nErrorLevel.High, vEx: ex, vsErrorMsgAddition1: vsPth);
+                gM.ErrorMsg(gM.nErrorLevel.High, ex, vsPth);
             }
 
             finally
@@ -1912,10 +1912,10 @@ namespace Vok.Core.UI
         {
             switch (gM.mAccess.Publisher)
             {
-                case gM.nPublisher.WELRONOR:
+                case gM.nPublisher.LKG:
                     SetPrefs(vbForTheo: false, vbUseSystemColors: false, veVersion: veVersion);
                     break;
-                case gM.nPublisher.FenraRel:
+                case gM.nPublisher.BrVR:
                 case gM.nPublisher.VR:
                     SetPrefs(vbForTheo: true, vbUseSystemColors: false, veVersion: veVersion);
                     break;

@@ -249,9 +249,9 @@ namespace Vok.Core.UI {
                             iNextLineY += sizeText2.Height;
                         }
                         // Moves the offset past the source line and its separator. This relies on
-                        // gM.msCR1_ARRAY splitting at a separator as long as cUnfile.msCRLF, or
+                        // gM.msCR1_ARRAY splitting at a separator as long as gM.msCR1, or
                         // the offsets drift by one per line.
-                        kStartChar += sLine_Computed.Length + cUnfile.msCRLF.Length;
+                        kStartChar += sLine_Computed.Length + gM.msCR1.Length;
                     } // Die foreach(Line) Schleife
                     mbFontOrWidthChanged = false;
                 } // print realer Text

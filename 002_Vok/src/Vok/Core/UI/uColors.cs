@@ -693,8 +693,8 @@ namespace Vok.Core.UI
 			if (mHapiResult_HAPI == null)
 			{
 				mHapiResult_HAPI = new cHapiResult();
-				mHapiResult_HAPI.AddWord("on", 1, 1, 1, 89, 110, 380);
-				mHapiResult_HAPI.AddWord("the", 1, 2, 2, 82, 380, 510);
+				mHapiResult_HAPI.AddWord("on", 1, 1, 1, 89, 110, 380, 0, 1);
+				mHapiResult_HAPI.AddWord("the", 1, 2, 2, 82, 380, 510, 0, 1);
 				mHapiResult_HAPI.AddWord("dot", 1, 3, 1, 61, 510, 960, 0, 2);
 
 				mHapiResult_HAPI.AddPhon("oh", "ɒ", "o", 82, 110, 250, 1);
@@ -742,7 +742,7 @@ namespace Vok.Core.UI
 					string s1 = vsArrayOfMessage[i1 - 1];
 					// Each entry gets a placeholder answer of '\0' characters, as long as its
 					// word.
-					mCAbfs.mCAbf[i1] = new cCrossAbf(i1, 0, s1, new string('\0', s1.Length), "", i1);
+					mCAbfs.mCAbf[i1] = new cCrossAbf(i1, 0, s1, new string('\0', s1.Length), "", i1, "");
 				}
 				mCAbfs.miNCAbf = mAbfs.Count;
 			}
@@ -1141,7 +1141,7 @@ namespace Vok.Core.UI
 					{
 						voFillIn = mVP.FillIns.mFillIns[1];
 					}
-					cVPPaintArgs args = new cVPPaintArgs(mVP, gM.nCT.QU, false, gM.OS.WrapGraphics(g), 0, 0, mVDisp.LayoutArgs, cVPPaintArgs.nOutOfCanvasAction.PrintIfPartlyVisible, mVDisp.ClientSize.Width, mVDisp.ClientSize.Height, false, "", "", false, false, false, true, 1F, mVDisp.BackColor, voFillIn);
+					cVPPaintArgs args = new cVPPaintArgs(mVP, gM.nCT.QU, false, gM.OS.WrapGraphics(g), 0, 0, mVDisp.LayoutArgs, cVPPaintArgs.nOutOfCanvasAction.PrintIfPartlyVisible, mVDisp.ClientSize.Width, mVDisp.ClientSize.Height, false, "", "", false, false, false, true, 1F, mVDisp.BackColor, voFillIn, -1);
 					mVDisp.Paint(args);
 					break;
 				case uColors.nExample.HapiResult: 
@@ -1776,7 +1776,7 @@ namespace Vok.Core.UI
 			get
 			{
 				// Alle Schemadateien holen:
-				string[] vx = gM.mInstallInfo.Files(cFile.nType.Colors_, true, true, true, mSession.mUser);
+				string[] vx = gM.mInstallInfo.Files(cFile.nType.Colors_, true, true, true, mSession.mUser, true, true, true, false);
 
 				// Schemadateinamen bereinigen:
 				if (vx != null && vx.Length > 0)

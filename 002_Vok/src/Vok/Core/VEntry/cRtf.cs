@@ -594,7 +594,7 @@ namespace Vok.Core.VEntry
         /// ToVBits may adjust this line: it completes gap marks, and it turns reverse runs and
         /// back.
         /// </summary>
-        internal string ToVText(cStys vStys, bool vbWithGapMarksForTextMain, bool vbDeleteSpace)
+        internal string ToVText(cStys vStys, bool vbWithGapMarksForTextMain = false, bool vbDeleteSpace = false)
         {
             cVBits vBits = ToVBits(vStys, vbWithGapMarksForTextMain, vbDeleteSpace, null);
             string retS = vBits.ToStringV((List<cVGap>)null);
@@ -603,7 +603,7 @@ namespace Vok.Core.VEntry
         }
 
 
-        public cVBits ToVBits(cStys vStys, bool vbWithGapMarksForTextMain, bool vbDeleteSpace, cBoxedBoolean vModified = null)
+        public cVBits ToVBits(cStys vStys, bool vbWithGapMarksForTextMain = true, bool vbDeleteSpace = false, cBoxedBoolean vModified = null)
         {
             // Work in stored order, so reverse runs are read in logical order. The second Turn at
             // the end restores display order.
@@ -854,7 +854,7 @@ namespace Vok.Core.VEntry
         /// the first or last copied character. An invalid or empty range is reported and copies
         /// nothing.
         /// </summary>
-        internal void Append(cRtf vRtfSource, int vkBitStart, int viBitLength, bool vbAddSpaceLeft, bool vbAddSpaceRight)
+        internal void Append(cRtf vRtfSource, int vkBitStart, int viBitLength, bool vbAddSpaceLeft = false, bool vbAddSpaceRight = false)
         {
             if (vkBitStart < 0 || viBitLength < 1 || vkBitStart + viBitLength > vRtfSource.msText.Length)
             {

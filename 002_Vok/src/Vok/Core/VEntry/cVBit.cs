@@ -45,7 +45,7 @@ namespace Vok.Core.VEntry
         /// <summary>
         /// Special bits always get empty text, so text operations on them have nothing to act on.
         /// </summary>
-        internal cVBit(nSpecial veSpecial, string vsStySC, int vjGap)
+        internal cVBit(nSpecial veSpecial, string vsStySC, int vjGap = mjGAP_NONE)
         {
             msText = "";
             msStySC = vsStySC;

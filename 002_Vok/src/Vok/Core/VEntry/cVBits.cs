@@ -230,7 +230,7 @@ namespace Vok.Core.VEntry {
       return false;
     } }
 
-    internal string ToStringV(List<cVGap> vVGaps) {
+    internal string ToStringV(List<cVGap> vVGaps = null) {
       return ToStringV(vVGaps, null);
     }
 
@@ -464,8 +464,8 @@ namespace Vok.Core.VEntry {
     /// The arguments are weights. For example, with gap mark 1, "ab" in a gap followed by a Tab
     /// with par/lf/tab weight 2 gives 1+2+2+1 = 6.
     /// </summary>
-    internal int TextLength(int viCountSort, 
-      int viCountGapMark, int viCountParLfTab) {
+    internal int TextLength(int viCountSort = 0, 
+      int viCountGapMark = 0, int viCountParLfTab = 0) {
       if (IsEmpty)
         return 0;
 

@@ -49,7 +49,7 @@ namespace Vok.Core.VEntry
     private bool mbGapAdd;
 
 
-    internal cVBitsIterator( cVEntry vVEntry, nBlock veBlock, nDepth veDepth, nVBits veVBits )
+    internal cVBitsIterator( cVEntry vVEntry, nBlock veBlock, nDepth veDepth = nDepth.MainAndAdd, nVBits veVBits = nVBits.SepAndCont )
     {
       mVEntry = vVEntry;
 

@@ -4,7 +4,7 @@ namespace Vok.Core.VEntry {
   /// (Phr): normal lines (N), form lines (F), gaps, phonetic media, and the infinitive addition.
   /// cVData.CalcDataTypes only ever sets a flag, so one instance can collect over many entries.
   /// </summary>
-  public class cVDataTypes {
+  public partial class cVDataTypes {
     internal bool mbHasWrdN;
     internal bool mbHasWrdF;
     internal bool mbHasWrdGap;

@@ -14,7 +14,7 @@ using cStys = Vok.Core.VEntry.Sty.cStys;
 namespace Vok.Core.VEntry
 {
     // main component is the List(Of VLin)
-    internal class cVEntry
+    internal class cVEntry : System.IDisposable
     {
 
 
@@ -143,7 +143,7 @@ namespace Vok.Core.VEntry
             }
         }
 
-        internal void Dispose()
+        public void Dispose()
         {
             foreach (cVLin vVj in mVLins)
                 vVj.Dispose();

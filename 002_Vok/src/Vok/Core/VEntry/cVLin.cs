@@ -129,7 +129,7 @@ namespace Vok.Core.VEntry
 			set {meType = value; if (mParentEntry != null)  mParentEntry.RefreshLinNum();}
 		}
 
-		public enum nType {Normal, Comment, GeneralComment, Form}
+		public enum nType {Normal, Comment, GeneralComment, Form, SupFill}
 		internal bool IsCommentOrGeneralComment
 		{
 			get 

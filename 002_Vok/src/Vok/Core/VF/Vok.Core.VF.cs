@@ -460,7 +460,7 @@ namespace Vok.Core.VF {
 				switch (meMode) {
 					case nMode.ExistingFile: {
 							//Eigenschaften der VF ändern
-							if (mVF.SetWriteAccess(mAct.meLocation, mAct.Pth, mUI, false) != cVF.nWriteAccess.Yes) {
+							if (mVF.SetWriteAccess(mAct.meLocation, mAct.Pth, mUI, false) != gM.nVFOpenError.None) {
 								//Dateiname nicht eintragen, wenn Datei nicht geschrieben werden konnte!
 								CmdOKClickEnd();
 								return nOkResult.HideForm;
@@ -731,7 +731,7 @@ namespace Vok.Core.VF {
 				//Dateieigenschaften in Datei reinschreiben
 				mAct.SaveVFOpt(mUI, true);
 
-				if (mVF.SetWriteAccess(mAct.meLocation, mAct.Pth, mUI, false) == cVF.nWriteAccess.Yes) {
+				if (mVF.SetWriteAccess(mAct.meLocation, mAct.Pth, mUI, false) == gM.nVFOpenError.None) {
 					if (meMode == nMode.ExistingFile) {
 						if (lbSpecialCharsOK.mbValue || viMainCS_Common_Old != mVF.mhMainCS[0]) {
 							VocCaptRefresh();

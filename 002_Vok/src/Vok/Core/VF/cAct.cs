@@ -182,7 +182,7 @@ namespace Vok.Core.VF
                 // creation error code is never overwritten.
                 if( vbSetWriteAccess )
                     {
-                    if( meVFOpenError == gM.nVFOpenError.NoErr )
+                    if( meVFOpenError == gM.nVFOpenError.None )
                         {
                         meVFOpenError = mVF.SetWriteAccess( veNewLocation, vsNewPth, vUI, false );
                         }
@@ -340,7 +340,7 @@ namespace Vok.Core.VF
                 // NoWrite still counts as a successful open, and the file is simply used
                 // read-only. Every other error code ends up in the catch block, which disposes
                 // this object.
-                if( eErr != gM.nVFOpenError.NoWrite && eErr != gM.nVFOpenError.NoErr )
+                if( eErr != gM.nVFOpenError.NoWrite && eErr != gM.nVFOpenError.None )
                     {
                     msgBoxOnError = false;
                     throw new System.ApplicationException();
@@ -535,7 +535,7 @@ namespace Vok.Core.VF
                 return sel;
             foreach( cVoc voc in mVF.Vocs )
                 {
-                cTutResult tr = mTutResults.ItemOfVocID(voc.ID, bCreateIfNotFound:false);
+                cTutResult tr = mTutResults.ItemOfVocID(voc.ID, vbCreateIfNotExists:false);
                 if( tr != null && !tr.IsNewOrOut )
                     sel.Add( voc);
                 }
@@ -622,7 +622,7 @@ namespace Vok.Core.VF
         #endregion
 
         internal bool AllowsWikiUpload
-            { get { return meLocation != cFile.nLocation.App && mVF!= null && mVF.meAuthorType != gM.nAuthorType.Publisher ;} }
+            { get { return meLocation != cFile.nLocation.Installed && mVF!= null && mVF.meAuthorType != gM.nAuthorType.Publisher ;} }
 
         internal gM.nVFOpenError SetReadAccess()
             {

@@ -232,11 +232,11 @@ namespace Vok.Core.VF {
         protected int StatColCount {
             get {
                 if (meType == nType.Dir) return 0;
-                if (meType == nType.Toc) {
+                if (meType == nType.Chapters) {
                     if (meClient == nClient.Frame) return 0;
                     int iCount = 0;
                     for (int jiStatCol = 0; jiStatCol < 6; jiStatCol++) {
-                        if (StatColType(mSession, (nStatsCol)jiStatCol) != gcToc.nStatsColType.Blank) iCount++;
+                        if (StatColType(mSession, (nStatsCol)jiStatCol) != nStatColType.Hidden) iCount++;
                     }
                     return iCount;
                 }

@@ -83,7 +83,7 @@ namespace Vok.Core.VF {
                 // The active file and entries without a directory are skipped; names get their
                 // location prefix and no suffix.
                 if (lFile.Type == veFileType && (vAct == null || !vAct.IsSamePthAs(lFile.Pth)) && !string.IsNullOrEmpty(lFile.Diry)) {
-                    if (lFile.Location != cFile.nFolder.Voc || vbIncludeInstalledFiles) {
+                    if (lFile.Location != cFile.nLocation.Installed || vbIncludeInstalledFiles) {
                         lRet.Add(cFile.Prefix(lFile.Location) + lFile.FileWithoutSuffix);
                     }
                 }

@@ -227,7 +227,7 @@ namespace Vok.Core.VF
 				{
 					case cVF.nFilterSort.ByPseudoRandom:
 					{
-							mSelection.SortByRandom(vbInclude1: true);
+							mSelection.SortByRandom(vbPseudo: true);
 							break;
 						}
 					case cVF.nFilterSort.ByUserOrder:

@@ -65,7 +65,7 @@ namespace Vok.Core.VF {
       meFieldTypeOfLevel = veFieldTypeOfLevel;
       Init();
     }
-    internal cTocItem(string vsName, int vjLevel, cDirItem vFileTocItem, bool vbOpen) {
+    internal cTocItem(string vsName, int vjLevel, cDirItem vFileTocItem, bool vbOpen = false) {
       msName = vsName;
       mjLevel = vjLevel;
       mDirTocItem = vFileTocItem;

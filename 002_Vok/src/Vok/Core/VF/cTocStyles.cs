@@ -105,7 +105,7 @@ namespace Vok.Core.VF {
 		/// <summary>
 		/// Recalcs all fonts and heights that require recalcing.
 		/// </summary>
-		public void RefreshFontsAndHeights(bool vbUseSizeAdd) {
+		public void RefreshFontsAndHeights(bool vbUseSizeAdd = false) {
 			mHeader.RefreshFontAndHeight(vbUseSizeAdd);
 			mEntry.RefreshFontAndHeight(vbUseSizeAdd);
 			foreach (cTocStyle oStyle in mLevels)

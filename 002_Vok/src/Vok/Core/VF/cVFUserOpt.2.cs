@@ -577,7 +577,7 @@ namespace Vok.Core.VF
 		/// Does a binary search of mItems and then of mItemsNew. When both miss, imax is left at
 		/// the insertion point in mItemsNew, so the Insert there keeps that list sorted.
 		/// </summary>
-		public cItem ItemOfVocID(int viVocID, bool vbCreateIfNotExists)
+		public cItem ItemOfVocID(int viVocID, bool vbCreateIfNotExists = false)
 		{
 			int i = -1;
 			int imax = mItems.Count;

@@ -433,7 +433,7 @@ public class cCatRef {
 
   internal bool RemoveBrokenRefsAndSortRefsByCatIndex_DEV(cCat vCat) {
     int jCountBroken = 0;
-    List<cCatItem> xItems = vCat.GetItemsOf(this, vbRemoveDoubles: true, out jCountBroken);
+    List<cCatItem> xItems = vCat.GetItemsOf(this, vbSortResult: true, out jCountBroken);
     var zBufBit = new System.Text.StringBuilder();
     foreach (cCatItem yItem in xItems) {
       if (zBufBit.Length > 0) { zBufBit.Append(";"); }

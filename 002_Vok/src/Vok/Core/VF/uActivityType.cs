@@ -37,7 +37,7 @@ public class uActivityType : IuFrameChild {
   /// <summary>
   /// Editing is blocked only for demo files.
   /// </summary>
-  public bool CanEdit { get { return mSession.Act.meLocation != cFile.nLocation.Demo; } }
+  public bool CanEdit { get { return mSession.Act.meLocation != cFile.nLocation.Installed; } }
 
   private bool AreVocsSelected { 
     // Needs both entries in the file and at least one entry passing the current filter.

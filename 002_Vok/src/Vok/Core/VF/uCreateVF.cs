@@ -57,7 +57,7 @@ public class uCreateVF : IuFrameChild { // 2014-03-18
   private void InitCbos() {
     // The lists are refilled only on first show or after the UI language changed, since captions
     // depend on it.
-    if (mLastIsoLang == null || !mLastIsoLang.IsEqual(mUI.CurIsoLang, vbCompareMutual: true)) { // No further membership checks
+    if (mLastIsoLang == null || !mLastIsoLang.IsEqual(mUI.CurIsoLang, vbIncludeAddOn: true)) { // No further membership checks
       // re-calc only if not done before or changed in the meantime
       cLangInfo.nDisplayLang eSelLangCaptionStyle = cLangInfo.nDisplayLang.Current;
       cIsoLangCboItem[] xIsoLangCboItems = gM.mLangInfos.GetIsoLangCboItemArray(
@@ -82,7 +82,7 @@ public class uCreateVF : IuFrameChild { // 2014-03-18
     uFileInfo.cResult xResult = mSession.W.ShowWFileInfo(new uFileInfo.cShowArgsNewFile(cFile.nLocation.Personal, mSession.Dir.CurFolder, vsName,
       mLangSelUIs[1].Text,  // LanguageSelectorUI controls Text for both: displayed and actual language
       mLangSelUIs[2].Text));
-    if (xResult.meResult != uFileInfo.cResult.nResult.Cancel) { ContinueToEditType(xResult.mAct); }
+    if (xResult.meResult != uFileInfo.nResult.MenuStep_1_3) { ContinueToEditType(xResult.mAct); }
     }
 
   public uCreateVF.nOkResult OK(string vsName, string vsLangCaption1, string vsLangCaption2) {
@@ -126,13 +126,13 @@ public class uCreateVF : IuFrameChild { // 2014-03-18
     cLanguage oLanguageObj2 = new cLanguage(sLangCaption2, oIsoLang2);
     cAct yAct = new cAct(mSession.mUser, meLOCATION, sPthFileWithSuffix, oNewFolderLanguage, oTargetLanguage, 
       sFileWithSuffix, oLanguageObj1, oLanguageObj2, 
-      vbWriteAccess: false, mUI);
+      vbAllowDictation: false, mUI);
     cVF xVF = yAct.mVF;
     cStys yStys = new cStys(); // New v6
     yStys.SetPrefs();
     // Default styles load first; a language-specific style file, if found, is loaded on top of
     // them.
-    yStys.Load(mUI, gM.mInstallInfo, vbFallbackToDefault: true, mSession.mUser);
+    yStys.Load(mUI, gM.mInstallInfo, vbSetPrefsIfNotFound: true, mSession.mUser);
     string sStyFile = cFileInfo.MatchingStyFile(gM.mLangInfos.LangInfo(oIsoLang1, true), mSession.mUser, mUI);
     if (gV.StrHasContent(sStyFile)) { yStys.Load(gM.nVersion.V6, false, sStyFile, false, mUI); }
     xVF.StysCommon.CopyFrom(yStys, mUI);
@@ -144,7 +144,7 @@ public class uCreateVF : IuFrameChild { // 2014-03-18
     // previous one is restored.
     cVFTableList xVFTableListBackup = yAct.mOpt.mFieldListsSet.mToc; // restored below, if VF indicated new default file structure
     yAct.mOpt.mFieldListsSet.mToc = new cVFTableList(xVF.mFieldListsSet.mToc);
-    cFileInfo.CreateDefCat(cFileInfo.nDefCat.Chapter, yAct, mUI, vbSetUnitListToAll: true); // creates only if empty Cat doc
+    cFileInfo.CreateDefCat(cFileInfo.nDefCat.Chapter, yAct, mUI, vbVFAlsoContainsCatChapter: true); // creates only if empty Cat doc
     if (yAct.mOpt.mFieldListsSet.mToc.IsEmpty) { yAct.mOpt.mFieldListsSet.mToc = xVFTableListBackup; } // keep VF indicated new default file
     // For ancient, extinct or historical languages the training options are reset.
     if (gM.mLangInfos.IsAncientOrExtinctOrHistorical(sIsoLangWordForm1, mUI) || 
@@ -156,7 +156,7 @@ public class uCreateVF : IuFrameChild { // 2014-03-18
     for (int iIndex = 1; iIndex <= 2; iIndex++) { xVF.mMediaSources[iIndex].AddDynamicSources(xVF, iIndex, gM.mInstallInfo); }
     // The file is saved only if write access is granted here, then returned to read access; the
     // new activity still continues either way.
-    if (xVF.SetWriteAccess(yAct.meLocation, yAct.Pth, mUI) == cVF.nSetWriteAccess.OK__05_WriteAccess) { // independent of caller's SetWriteAccess!
+    if (xVF.SetWriteAccess(yAct.meLocation, yAct.Pth, mUI) == gM.nVFOpenError.None) { // independent of caller's SetWriteAccess!
       yAct.SaveVF(mUI);
       xVF.SetReadAccess();
       }

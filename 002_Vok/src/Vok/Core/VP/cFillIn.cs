@@ -68,6 +68,7 @@ namespace Vok.Core.VP {
     // History
     internal int                 miLang;
     internal int                 miFate;
+    internal enum nFate { Wrong = -1, None = 0, Right = 1, RightUnsure = 2 } // values of miFate
 
 
     internal bool mbUseMisGen;

@@ -2941,7 +2941,7 @@ namespace Vok.Core.VP
                     cPrin Prin2 = mPrins[jPerhapsLast];
                     if (Prin2.IsTextOrTextSep && jMinScaleAdd == 1000)
                     {
-                        jMinScaleAdd = gM.mFontSizes.IndexOfSize(Prin2.mPrinSty.mfSize) - gM.mFontSizes.IndexOfSize(mStys.StyToFontSize(Prin2.miISty));
+                        jMinScaleAdd = gM.mFontSizes.IndexOfSize(Prin2.mPrinSty.mfSize) - gM.mFontSizes.IndexOfSize(mStys.StyToFontSize(Prin2.miISty, 0, true));
                     }
                     jPerhapsLast += 1;
 

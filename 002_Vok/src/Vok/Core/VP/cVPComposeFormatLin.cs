@@ -328,11 +328,11 @@ namespace Vok.Core.VP
             {
                 if (sb.Length > 0)
                 {
-                    sb.Append(sb.ToString()[gV.Len(sb.ToString()) - 1], vVEntry.LinCount - gV.Len(sb.ToString()));
+                    sb.Append(sb.ToString()[sb.Length - 1], vVEntry.LinCount - sb.Length);
                 }
                 else
                 {
-                    sb.Append('0', vVEntry.LinCount - gV.Len(sb.ToString()));
+                    sb.Append('0', vVEntry.LinCount - sb.Length);
                 }
             }
             this.mTypes.Add(new cVPComposeFormatType((vbForPhr ? cVPComposeFormatType.nElem.Phr : cVPComposeFormatType.nElem.Wrd), vbEnforce, vbStyAdd, vsPrePlainText, vbPreAppendExistingSep, vsMidPlainText, vbMidAppendExistingSep, vsPostPlainText, sb.ToString()));

@@ -308,7 +308,7 @@ namespace Vok.Core.VP
             {
                 return false; // no new lins in PrinTables
             }
-            if (mCurPrePrin.meField != cVP.nCont.Step2)
+            if (mCurPrePrin.meField != cVP.nField.Main)
             {
                 return false;
             }

@@ -135,7 +135,7 @@ namespace Vok.Core.VP
         {
           // Only the ISO list is lower-cased here, so a mixed-case entry such as "engUS" can never
           // match.
-          if (lCurr.msIsoVar.ToLower().Contains("*" + vLang.IsoLang.Code(vbTwoLetter: true).Trim() + "*"))
+          if (lCurr.msIsoVar.ToLower().Contains("*" + vLang.IsoLang.Code(vbIncludeAddOn: true).Trim() + "*"))
           {
             return lCurr;
           }

@@ -204,8 +204,8 @@ namespace Vok.Core.Export.Printing {
         this.miYDiv = gV2.ValIntVT2(hFr.ReadStrAndRestore(), 2);
         // Borders were stored with a percent sign; it is stripped before parsing, and 10 is used
         // if the value cannot be read.
-        this.mfXBorder = gV2.ValSngVT2(gV.SReplace(hFr.ReadStrAndRestore(), "%"), 10);
-        this.mfYBorder = gV2.ValSngVT2(gV.SReplace(hFr.ReadStrAndRestore(), "%"), 10);
+        this.mfXBorder = gV2.ValSngVT2(gV.SReplace(hFr.ReadStrAndRestore(), "%", ""), 10);
+        this.mfYBorder = gV2.ValSngVT2(gV.SReplace(hFr.ReadStrAndRestore(), "%", ""), 10);
         this.mbOnlyPrintable = hFr.ReadBlnOfSho();
         this.mbLeaveBlank = hFr.ReadBlnOfSho();
         // Convert.ToSingle throws on a bad string, which lands in the catch and makes the whole

@@ -498,9 +498,9 @@ namespace Vok.Core.Training.BreakOut
                 cBrick lBrick = mParentScreen.mBricks[i];
                 switch (lBrick.meType)
                 {
-                    // Only ordinary and multiple bricks are cleared. Other brick types stay in the
+                    // Only soft and multiple bricks are cleared. Other brick types stay in the
                     // sweep.
-                    case cBrick.nType.Ordinary:
+                    case cBrick.nType.Soft:
                     case cBrick.nType.Multiple:
                         if (lMovingObject.Touches(lBrick))
                         {

@@ -98,7 +98,7 @@ namespace Vok.Core.Training.BreakOut {
             // uses the neutral style.
             oPen = vArgs.mpenBall [miHitByPlayer];
           }
-          g.DrawEllipse (oPen, vArgs.RectangleOfCircle (mCentre, mdRadius));        
+          g.DrawEllipse (oPen, vArgs.RectangleOfCircle (mCentre, mdRadius, false));        
         }
         else {
           System.Drawing.Brush oBrush = null;
@@ -110,7 +110,7 @@ namespace Vok.Core.Training.BreakOut {
           }
           g.FillEllipse (oBrush, vArgs.RectangleOfCircle (mCentre, mdRadius, true));      
           if (miBreakBricks > 0) {
-            g.DrawEllipse (vArgs.mpenBallBreakBrick, vArgs.RectangleOfCircle (mCentre, mdRadius));      
+            g.DrawEllipse (vArgs.mpenBallBreakBrick, vArgs.RectangleOfCircle (mCentre, mdRadius, false));      
           }          
         }
       }

@@ -177,7 +177,7 @@ namespace Vok.Core.Training.BreakOut {
             cVector BatTL = vBat.EdgeTL().Subtract(mCentre);
             cVector BatBR = vBat.EdgeBR().Subtract(mCentre);
 
-            if (vBat.meOrientation == cRectangle.nOrientation.Horizontal) {
+            if (vBat.meOrientation == cBat.nOrientation.Horizontal) {
                 double dTop = Math.Min(BatTL.mdY - mdRadius, BatBR.mdY - mdRadius);
                 double dBottom = Math.Max(BatTL.mdY + mdRadius, BatBR.mdY + mdRadius);
 

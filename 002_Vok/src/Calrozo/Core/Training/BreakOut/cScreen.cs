@@ -1313,7 +1313,7 @@ namespace Vok.Core.Training.BreakOut {
                             return;
                     }
 
-                    int viCount = cMovingObject.mlCollTotal;
+                    long viCount = cMovingObject.mlCollTotal;
 
                     // delete balls that hit a wall outside the screen
                     // and initialize all others for next round

@@ -369,7 +369,7 @@ namespace Vok.Core.Training.Puzzle
 					}
 					sbMx.Append(sMx[iMx - 1]);
 					cVLin.nType eType = oEntry.mVLins[iLin].Type;
-					if (eType == cVLin.nType.Voc || eType == cVLin.nType.Form)
+					if (eType == cVLin.nType.Normal || eType == cVLin.nType.Form)
 					{
 						iMx++;
 					}
@@ -384,7 +384,7 @@ namespace Vok.Core.Training.Puzzle
 					}
 					sbMx.Append(sMx[iMx - 1]);
 					cVLin.nType eType = oEntry.mVLins[iLin].Type;
-					if (eType == cVLin.nType.Voc || eType == cVLin.nType.Form)
+					if (eType == cVLin.nType.Normal || eType == cVLin.nType.Form)
 					{
 						iMx++;
 					}

@@ -120,7 +120,7 @@ namespace Vok.Core.Training.Puzzle
 
                 case gM.nTT.Cross:
                     // Clamped to the 0 to 100 range.
-                    mfProgress = gV.MinMaxSng(mField.Progress1() * 100F, 0F, 100F);
+                    mfProgress = gV.MinMaxSng((float)(mField.Progress1() * 100F), 0F, 100F);
 
                     break;
             }
@@ -283,7 +283,7 @@ namespace Vok.Core.Training.Puzzle
                     {
                         // With mistakes shown, stops on the first wrongly filled cell so it can be
                         // corrected.
-                        if ((string)mField.GetFieldText(mState.mCurPos) != (string)mField.GetFieldSolution(mState.mCurPos))
+                        if (mField.GetFieldText(mState.mCurPos) != mField.GetFieldSolution(mState.mCurPos))
                             break;
                     }
 

@@ -64,7 +64,7 @@ namespace Vok.Core.Export.Printing
             {
                 // Files older than miREQ_VERSION_OBJECTS kept the output options as a string in
                 // msX[2]; newer files store them as a nested object.
-                mOutSimple.FromStringV(veVersion, msX[2]);
+                mOutSimple.FromStringV(veVersion, msX[2], null);
             }
 
             if (viFileVersion < miREQ_VERSION_OBJECTS)

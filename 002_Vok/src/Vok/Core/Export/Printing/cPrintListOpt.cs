@@ -143,7 +143,7 @@ namespace Vok.Core.Export.Printing
                         gV.DataInt(sData);
                     }
 
-                    mElem[k].FromStringV(veVersion, sp.NextStr());
+                    mElem[k].FromStringV(veVersion, sp.NextStr(), null);
                 }
 
             }

@@ -1,5 +1,6 @@
 using System;
 using Vok.Core.Upgrade;
+using Vok.Core.VF;
 
 
 namespace Vok.Core.Export.Text {

@@ -102,25 +102,25 @@ namespace Vok.Core.Export.Text {
       string sbEnd = null;
       switch (viMarkPref) {
         // Erste Auswahlmöglichkeit: Runde Klammern (...)
-        case (int)cExportOpt.nMarkStyle.round:
+        case (int)cTextFileOld.nMarkStyle.round:
           sbBegin = msT0_ROUND_BR1;
           sbEnd = msT0_ROUND_BR2;
           break;
 
         // Zweite Auswahlmöglichkeit: Eckige Klammern [...]
-        case (int)cExportOpt.nMarkStyle.square:
+        case (int)cTextFileOld.nMarkStyle.square:
           sbBegin = msT1_SQUARE_BR1;
           sbEnd = msT1_SQUARE_BR2;
           break;
 
         // Dritte Auswahlmöglichkeit: Spitze Klammern <...>
-        case (int)cExportOpt.nMarkStyle.pointed:
+        case (int)cTextFileOld.nMarkStyle.pointed:
           sbBegin = msT2_POINTED_BR1;
           sbEnd = msT2_POINTED_BR2;
           break;
 
         // Vierte Auswahlmöglichkeit: Geschweifte Klammern {...}
-        case (int)cExportOpt.nMarkStyle.curly:
+        case (int)cTextFileOld.nMarkStyle.curly:
           sbBegin = msT3_CURLY_BR1;
           sbEnd = msT3_CURLY_BR2;
           break;
@@ -159,13 +159,13 @@ namespace Vok.Core.Export.Text {
 
     internal static string UpgradeMarkStyle(int viStyle_OLD, string vsPrefs) {
       switch (viStyle_OLD) {
-        case (int)cExportOpt.nMarkStyle.round:
+        case (int)cTextFileOld.nMarkStyle.round:
           return msT0_ROUND_SHORT;
-        case (int)cExportOpt.nMarkStyle.square:
+        case (int)cTextFileOld.nMarkStyle.square:
           return msT1_SQUARE_SHORT;
-        case (int)cExportOpt.nMarkStyle.pointed:
+        case (int)cTextFileOld.nMarkStyle.pointed:
           return msT2_POINTED_SHORT;
-        case (int)cExportOpt.nMarkStyle.curly:
+        case (int)cTextFileOld.nMarkStyle.curly:
           return msT3_CURLY_SHORT;
         default:
           // An unknown old style number keeps the text already saved in the preferences.

@@ -214,7 +214,7 @@ namespace Vok.Core.Export.Text {
 
 		public void InitAddStyImport(cSty vSty) {
 			var miIndex = mVF.Stys.StyIndOfSty(vSty, 0);
-			mStyImports.Add(new cStyImport(vSty, miIndex, mVF.Stys.StyToFontSize(miIndex, 0)));
+			mStyImports.Add(new cStyImport(vSty, miIndex, mVF.Stys.StyToFontSize(miIndex, 0, false)));
 		}
 
 		public void InitClearStyProps(int viExpectedItemCount) {
@@ -885,7 +885,7 @@ namespace Vok.Core.Export.Text {
 				// that occurred in the template.
 				if (cTextImportFlags.AnyTransfer()) {
 					foreach (var cVoc2 in mVF.Vocs) {
-						var cTrainResult = hItems.ItemOfHash(cVoc2.ID);
+						var cTrainResult = hItems.ItemOfHash(cVoc2.ID, false);
 						if (cTrainResult == null) {
 							continue;
 						}
@@ -1008,7 +1008,7 @@ namespace Vok.Core.Export.Text {
 			} else {
 				vVoc.Update();
 			}
-			vTrainResultsTemp.ItemOfHash(id, true).CopyFrom(vNewEntry.mTrainResult);
+			vTrainResultsTemp.ItemOfHash(id, true).CopyFrom(vNewEntry.mTrainResult, false);
 			if (vFlags.mbTransferBook) {
 				cFilterSort.BookmarkCaption = vNewEntry.msBookmarkCaption;
 			}

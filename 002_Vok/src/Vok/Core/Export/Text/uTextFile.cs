@@ -82,7 +82,7 @@ namespace Vok.Core.Export.Text
       {
         gM.nFT pFT;
         cTextFile.TFieldLangPrefix(pLan, mAct.mVF);
-        pFT = (pLan == 1 ? gM.nFT.Foreign : gM.nFT.Native);
+        pFT = (pLan == 1 ? gM.nFT.VocEntry1 : gM.nFT.VocEntry2);
         pStrings.Add(mFields.Add(new cTextFileField(pFT, cTextFileField.nBlock.Wrd, meTask, mUI, mAct.mVF)));
         pStrings.Add(mFields.Add(new cTextFileField(pFT, cTextFileField.nBlock.Phr1, meTask, mUI, mAct.mVF)));
         // Only export offers a separate field for the second and higher phrases; import offers
@@ -387,7 +387,7 @@ namespace Vok.Core.Export.Text
       // This value is overwritten on the next line.
       pDestFormat = cTextExport.nDestFormat.PlainText;
       
-      pDestFormat = (vbPlainText ? cTextExport.nDestFormat.PlainText : cTextExport.nDestFormat.RTF);
+      pDestFormat = (vbPlainText ? cTextExport.nDestFormat.PlainText : cTextExport.nDestFormat.Rtf);
       #endregion .. if
 
       // if ... Then .. else ..
@@ -572,7 +572,7 @@ namespace Vok.Core.Export.Text
       {
         #region.. set source import info...
 
-        cTextImport.nSourceFormat nFormat = (bPlainText ? cTextImport.nSourceFormat.PlainText : cTextImport.nSourceFormat.RTF);
+        cTextImport.nSourceFormat nFormat = (bPlainText ? cTextImport.nSourceFormat.PlainText : cTextImport.nSourceFormat.Rtf);
 
         // import info: only path is set, code below reads contents from path
 
@@ -586,7 +586,7 @@ namespace Vok.Core.Export.Text
         mSession.RefreshActFromWiki(false, true, false);
       // Without positive write access the import is abandoned before the background task starts,
       // so the data file stays untouched.
-      if (mAct.SetWriteAccess(mUI) != cCfg.nDialogRetVal.Positive) 
+      if (mAct.SetWriteAccess(mUI) != gM.nVFOpenError.None) 
         return new cTextImportTask(cTextImportTask.nType.RefreshStatus, null, false); // done
 
       #region.. do import ...

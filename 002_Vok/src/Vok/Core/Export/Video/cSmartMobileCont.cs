@@ -1,6 +1,5 @@
 #region ========== Using ========================================================
 
-using _GeneralVok.Ext;
 
 #endregion
 

@@ -158,8 +158,8 @@ namespace Vok.Core.Export.Video {
             } catch {
                 // On failure both values fall back to 44 kHz 16-bit PCM, as the two defaults are
                 // equal.
-                meAudioFormatAsFile = meDEFAULT_AUDIO_FORMAT_AS_STREAM;
-                meAudioFormatAsFile = meDEFAULT_AUDIO_FORMAT_AS_FILE;
+                meAudioFormatAsStream = cSmartMobileAudioFormat.meDEFAULT_AUDIO_FORMAT_AS_STREAM;
+                meAudioFormatAsFile = cSmartMobileAudioFormat.meDEFAULT_AUDIO_FORMAT_AS_FILE;
             }
             miBackgroundMusicVolume = miX[23];
 
@@ -307,8 +307,8 @@ namespace Vok.Core.Export.Video {
                 meFormatType = cSmartMobileFormat.nType.Pics;
             }
             msFormat = msRECOMMENDED_FORMAT;
-            meAudioFormatAsStream = meDEFAULT_AUDIO_FORMAT_AS_STREAM;
-            meAudioFormatAsFile = meDEFAULT_AUDIO_FORMAT_AS_FILE;
+            meAudioFormatAsStream = cSmartMobileAudioFormat.meDEFAULT_AUDIO_FORMAT_AS_STREAM;
+            meAudioFormatAsFile = cSmartMobileAudioFormat.meDEFAULT_AUDIO_FORMAT_AS_FILE;
             miPicSizeX = 320;
             miPicSizeY = 240;
             mePicLayout = cSmartMobile.nPicLayout.T2Vertical;
@@ -451,7 +451,7 @@ namespace Vok.Core.Export.Video {
                     vSmartMobile.InitAudioFormat(meAudioFormatAsFile);
                     break;
                 default:
-                    vSmartMobile.InitAudioFormat(meDEFAULT_AUDIO_FORMAT_AS_STREAM);
+                    vSmartMobile.InitAudioFormat(cSmartMobileAudioFormat.meDEFAULT_AUDIO_FORMAT_AS_STREAM);
                     break;
             }
             vSmartMobile.miTotalPicSizeX = miPicSizeX;

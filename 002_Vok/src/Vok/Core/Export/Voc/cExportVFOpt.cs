@@ -24,6 +24,20 @@ public  short          mhStyle                   ;
 public  short          mhCat                     ;
 public  string         msFileDescription         ;
 
+/// <summary> Values of mhStyle: which styles of the source file the destination takes.</summary>
+internal static class nhStyle {
+  internal const short NoStyle     = 0;
+  internal const short AdoptStyle  = 1;
+  internal const short AddStyle    = 2;
+  internal const short EntireStyle = 3;
+}
+/// <summary> Values of mhCat: no categories, all, or only the filtered rows.</summary>
+internal static class nhCat {
+  internal const short NoCat     = 0;
+  internal const short AllCat    = 1;
+  internal const short FilterCat = 2;
+}
+
 //-----------------------------------------------------------------------------------------------------------
 public cExportVFOpt():base( cOpt.nSepLevel_OLD.L2
                                  ,9, 0, 2, 0, 0, 0, 0, 0, 0               
@@ -298,7 +312,7 @@ private cDestVF ValidateDestPth(cSession vSession, cAct vAct, string vsDestFileN
   // The destination starts as a fresh load of the source file and is then written to the new path.
   vDestVF.Load(vAct.Pth, false, false, vSession.mUser, vSession.mUI);
   // The loaded file must be disposed on failure, or it stays open.
-  if(vDestVF.SetWriteAccess(vAct.meLocation, sDestPth, vUI, false) != cVF.nSetWriteAccessResult.CanWrite) {
+  if(vDestVF.SetWriteAccess(vAct.meLocation, sDestPth, vUI, false) != gM.nVFOpenError.None) {
     vDestVF.Dispose();
     return null;
     }

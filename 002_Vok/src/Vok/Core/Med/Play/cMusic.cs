@@ -593,8 +593,7 @@ namespace Vok.Core.Med.Play
 
                 sPlaybackPth = mCurFile.PlaybackPth(vSession.mUser);
 
-                cAudioQueueTask MusicTask =
-                    mAudioQueue.AddFile(sPlaybackPth, false, 0, true, vSession.mUI, "", -1, -1);
+                mAudioQueue.AddFile(sPlaybackPth, false, 0, true, vSession.mUI, "", -1, -1);
 
                 // When the title ends, the session is notified so it can decide whether to start
                 // the next one.

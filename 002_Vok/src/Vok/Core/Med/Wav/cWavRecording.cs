@@ -101,7 +101,7 @@ namespace Vok.Core.Med.Wav {
       gM.LogLine("clsWavRecording.Init 1");
 
       mUI = vCreateArgs.mUI;
-      if (gV.Confirm(false)) {
+      if (gV.Confirm()) {
         mdFFTResult_DEV = new double[miFFT_COUNT_DEV];
       }
 
@@ -489,7 +489,7 @@ namespace Vok.Core.Med.Wav {
         miRecorded_byt += yCaptureBuffer.Length;
         mdRecorded_sec += (double)yCaptureBuffer.Length / (double)mFormat.AverageBytesPerSecond;
 
-        if (gV.Confirm(false)) {
+        if (gV.Confirm()) {
           Real = new double[miFFT_COUNT_DEV];
           Imaginary = new double[miFFT_COUNT_DEV];
 
@@ -734,7 +734,7 @@ namespace Vok.Core.Med.Wav {
           g.DrawLine(Drawing.Pens.Gray, 0, yValue, iright, yValue);
         }
 
-        if (gV.Confirm(false)) {
+        if (gV.Confirm()) {
           for (int i = 0; i < gV.HalfFloor(miFFT_COUNT_DEV); ++i) {
             int x = i + 10;
             yValue = Convert.ToInt32(mdFFTResult_DEV[i] * vsizClient.Height);

@@ -36,7 +36,7 @@ namespace Vok.Core.Online.Wiki
             if (vSession.mWikiRefs == null)
             {
                 cDownload cDL = new cDownload();
-                System.IO.MemoryStream mstNN = cDL.DownloadMemoryStream(Vok.Core.cUrl.WikiRefs(gM.nVersion.V6)).mmstMemoryStream;
+                System.IO.MemoryStream mstNN = cDL.DownloadMemoryStream(Vok.Core.Online.cUrl.WikiRefs(gM.nVersion.V6)).mmstMemoryStream;
                 if (mstNN != null)
                 {
                     vSession.mWikiRefs = new cWikiRefs(gM.nVersion.V6, mstNN);

@@ -149,11 +149,11 @@ namespace Vok.Core.Tools.Audio
         {
           if (! IsForWELRONOR)
           {
-            return cZAudioSpeaker.nPublisher.GALVAZO;
+            return cZAudioSpeaker.nPublisher.JMG;
           }
           else
           {
-            return cZAudioSpeaker.nPublisher.WELRONOR;
+            return cZAudioSpeaker.nPublisher.LKG;
           }
         }
       }
@@ -602,7 +602,7 @@ namespace Vok.Core.Tools.Audio
     /// </summary>
     public void CmdConvertAll(cProgressUI vProgress, cAudioDatabaseStatus.ShowStatus vdelShowStatus)
     {
-      string vsSourceDiry = cDevDiry.AudioMainWELRONOR_V3;
+      string vsSourceDiry = cDevDiry.AudioMainLKG_V3;
       string vsDestDiry = mShowArgs.DatabaseDiry;
 
       // The number of languages per publisher must match the cases of the switches below.

@@ -329,7 +329,7 @@ namespace Vok.Core.Training.Hapi
         {
             try
             {
-                mPhonCapts = new cHapiPhonCapt[(int)gM.nHapiLang.LangCount];
+                mPhonCapts = new cHapiPhonCapt[(int)gM.nHapiLang.SP + 1];
                 mPhonCapts[(int)gM.nHapiLang.GE] = new cHapiPhonCapt(gM.nHapiLang.GE, vUI.Res(4541, "" +
                     "/a=" +
                     "/a:=" +
@@ -572,7 +572,7 @@ namespace Vok.Core.Training.Hapi
 
             try
             {
-                mPhonExs = new cHapiPhonExamples[(int)gM.nHapiLang.LangCount];
+                mPhonExs = new cHapiPhonExamples[(int)gM.nHapiLang.SP + 1];
                 // Row and column counts passed here must match the number of "/"-separated items
                 // in the text, because the constructor reads rows*cols items in column order.
                 mPhonExs[(int)gM.nHapiLang.GE] = new cHapiPhonExamples(gM.nHapiLang.GE, 15, 3, vUI.Res(4547, "" +
@@ -854,8 +854,8 @@ namespace Vok.Core.Training.Hapi
             // raw engine code.
             if (mPhonCapts == null) return vsPhon;
 
-            // veLang indexes an array sized by nHapiLang.LangCount, so it must be a real language
-            // value below LangCount.
+            // veLang indexes an array sized by the count of nHapiLang languages, so it must be a real language
+            // value below that count.
             cHapiPhonCapt xPhonCapt = mPhonCapts[(int)veLang];
             if ((xPhonCapt != null) && xPhonCapt.ContainsPhon(vsPhon))
             {

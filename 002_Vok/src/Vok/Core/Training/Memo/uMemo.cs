@@ -867,7 +867,7 @@ namespace Vok.Core.Training.Memo
         cMedia.nCheckFor eCheckFor;
 
         // 1. Versuch Symbole ≠ Audio
-        eCheckFor = (j == 1) ? cMedia.nCheckFor.AllExceptAudio : cMedia.nCheckFor.Audio;
+        eCheckFor = (j == 1) ? cMedia.nCheckFor.Symbol : cMedia.nCheckFor.Text;
         eMedRes = cMedia.PlayMediaOrInfo(mSession, mAct, mVF, gHalf.mVP, gHalf.miLang, viX_, viY_, vbIsMedShowButton, vbShiftPressed,
           eCheckFor, null, mUnitOpt, gHalf.meControls, mControlBlock.EnableAudio);
         switch (eMedRes)

@@ -162,6 +162,13 @@ namespace Vok.Core.Training.Puzzle
                 Hexagon = 2,
                 Octagon = 3
             }
+            /// <summary>
+            /// Which side of a printed puzzle is meant; 0 is the puzzle itself.
+            /// </summary>
+            public enum nFrontBack
+            {
+                Test = 0
+            }
             private int miCrossings;
             private int miNFields;
             private int[] miDirecStat = new int[4];

@@ -683,7 +683,7 @@ namespace Vok.Core.Training.Puzzle
 
         public uEvaluate.cShowArgs WEvaluateShowArgs()
         {
-            return new uEvaluate.cShowArgs(mUnitOpt);
+            return new uEvaluate.cShowArgs(mUnitOpt, null);
         }
 
         public uOptions.cShowArgs PrepareOptions()
@@ -1495,7 +1495,7 @@ namespace Vok.Core.Training.Puzzle
                         { DisplayInfo(vjHalf, true); return; }
                         else
                         { CalcVP(vjHalf, -1, false); return; }
-                    case cMedia.nResult.SymbolPhr: CmdAddSent(vjHalf, vbShiftPressed ? cControlBlock.nRange.Global : cControlBlock.nRange.Local); return;
+                    case cMedia.nResult.SymbolPhr: CmdAddSent(vjHalf, vbShiftPressed ? cControlBlock.nRange.Q2 : cControlBlock.nRange.Q1); return;
                     case cMedia.nResult.AudioAll: PlayFirstMx3(Half, gM.nCT.QU, true, false); return;
                 }
             }
@@ -1727,7 +1727,7 @@ namespace Vok.Core.Training.Puzzle
             gM.nCT eCT = Half.meCT;
             bool bIsTrans = (Half.meCont == gM.nAbfCont.Translation);
 
-            cVPPaintArgs Args = new cVPPaintArgs(Half.mVP, eCT, false, vGraphics, 0, 0, VShow.LayoutArgs, cVPPaintArgs.nOutOfCanvasAction.PrintIfPartlyVisible, VShow.ClientSize.Width, VShow.ClientSize.Height, bIsTrans, Half.msTransMx, "", false, false, true, true, 1, VShow.BackColor, null);
+            cVPPaintArgs Args = new cVPPaintArgs(Half.mVP, eCT, false, vGraphics, 0, 0, VShow.LayoutArgs, cVPPaintArgs.nOutOfCanvasAction.PrintIfPartlyVisible, VShow.ClientSize.Width, VShow.ClientSize.Height, bIsTrans, Half.msTransMx, "", false, false, true, true, 1, VShow.BackColor, null, -1);
             VShow.Paint(Args);
         }
 

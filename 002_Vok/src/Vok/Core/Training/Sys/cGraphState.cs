@@ -67,7 +67,7 @@ public class cGraphState {
 		int i;
 		int j;
 		
-		if ( ! gM.AssertTrue((short)veVersion >= (short)gM.nVersion.Vok3)) return;
+		if ( ! gM.AssertTrue((short)veVersion >= (short)gM.nVersion.V3)) return;
 		ClearVocCount();
 		i = vDrd.ReadInt32();
 		for (j = 0;j <= i;j++) {
