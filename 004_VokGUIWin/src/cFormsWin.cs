@@ -2646,7 +2646,7 @@ namespace Vok.GUI.Win
         /// Example: with Frame scaled by Dpi and a factor of 1.5, a width of 400 becomes 600. In
         /// any other mode the width is returned unchanged.
         /// </summary>
-        internal int NewWidth(int viWidth, bool vbInitializeDone)
+        internal int NewWidth(int viWidth, bool vbInitializeDone = true)
         {
             AutoScaleMode eMod = WFrame.AutoScaleMode;
 

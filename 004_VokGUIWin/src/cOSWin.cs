@@ -114,7 +114,7 @@ internal class cOSWin : cOS
     /// The enum values are cast directly, so the values of the cOS enums must match their Windows
     /// Forms counterparts.
     /// </summary>
-    public override DialogResult MsgBox(string vsPrompt, string vsTitle, MessageBoxButtons veButtons = MessageBoxButtons.Ok, MessageBoxIcon veIcon = MessageBoxIcon.None, MessageBoxDefaultButton veDefaultButton = MessageBoxDefaultButton.Button1)
+    public override DialogResult MsgBox(string vsPrompt, string vsTitle, MessageBoxButtons veButtons = MessageBoxButtons.OK, MessageBoxIcon veIcon = MessageBoxIcon.None, MessageBoxDefaultButton veDefaultButton = MessageBoxDefaultButton.Button1)
     {
         System.Windows.Forms.MessageBoxButtons eButtons = (System.Windows.Forms.MessageBoxButtons)veButtons;
         System.Windows.Forms.MessageBoxIcon ieIcon = (System.Windows.Forms.MessageBoxIcon)veIcon;

@@ -48,31 +48,31 @@ namespace Vok.GUI.Win.Access
 			
 			// UI & CC-MDL: Init Ctrls: 1/1
 			mControlsV7 = new cControlsV7Win(this, cmdOK);
-			cUIWin.Res(mSession, this, ToolTip1, nForm.FullVersion);
+			cUIWin.Res(mSession, this, ToolTip1, nForm.FullVersion, "");
 			
 			mSession.W.ResolveColors(this, nForm.FullVersion);
 			
 			mImageButtonL3 = new cImageButtonWin(cmdUserLevel_3, null, ToolTip1, 
-				cResources.nButton.V4_Frame_Button_UserLevel3);
+				cResources.nButton.V4_Frame_Button_UserLevel3, false);
 			// Any other publisher is reported and falls back to the generic image, so
 			// mImageButtonDict is always set.
 			switch ( gM.mAccess.Publisher )
 			{
 				case gM.nPublisher.CalviRia:
 					mImageButtonDict = new cImageButtonWin(cmdDict, null, ToolTip1, 
-						cResources.nButton.V4_Frame_Button_Dictionary_WELRONOR);
+						cResources.nButton.V4_Frame_Button_Dictionary_WELRONOR, false);
 					break;
 					
 				case gM.nPublisher.PelsaVio:
 				case gM.nPublisher.UserLocalized:
 					mImageButtonDict = new cImageButtonWin(cmdDict, null, ToolTip1, 
-						cResources.nButton.V4_Frame_Button_Dictionary);
+						cResources.nButton.V4_Frame_Button_Dictionary, false);
 					break;
 					
 				default:
-					gM.UnexpectedCase(msRoutineName:"");
+					gM.UnexpectedCase("");
 					mImageButtonDict = new cImageButtonWin(cmdDict, null, ToolTip1, 
-						cResources.nButton.V4_Frame_Button_Dictionary);
+						cResources.nButton.V4_Frame_Button_Dictionary, false);
 					break;
 			}
 			
@@ -174,7 +174,7 @@ namespace Vok.GUI.Win.Access
 					break;
 					
 				default:
-					gM.UnexpectedCase(msRoutineName:"");
+					gM.UnexpectedCase("");
 					break;
 			}
 			

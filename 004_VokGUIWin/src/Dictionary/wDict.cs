@@ -145,7 +145,7 @@ namespace Vok.GUI.Win.Dictionary{
 		mfntTextSource = gV.NewSecureFont("Arial", 9.75F, FontStyle.Regular, GraphicsUnit.Point);
 		mSpecialChar = new cSpecialCharBarWin(picSpecialChar);
 		mStysSearch.Clear();
-		mStysSearch.NewSty();
+		mStysSearch.NewSty(null, "", "", false);
 		Style1Set();
 		mControlsV7 = new cControlsV7Win(this, cmdSearch);
 		cUIWin.Res(mSession, this, ToolTip1, nForm.Dict, mUI.Res(952, "Wörterbuch"));

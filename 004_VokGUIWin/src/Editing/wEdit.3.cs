@@ -100,7 +100,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
                     // and the table page is selected again. Re-selecting the tab raises
                     // SelectedIndexChanged again, and the table branch below then handles it.
                     if (CurVocIsInEditMode) {
-                        gM.OS.MsgBox(mUI.Res(756, "Sie können nicht zur Eingabe wechseln, während Sie einen neuen Datensatz eingeben!"), mUI.Res(757, "V+n{{vocabulary}} eingeben"), cOS.MessageBoxIcon.Exclamation);
+                        gM.OS.MsgBox(mUI.Res(756, "Sie können nicht zur Eingabe wechseln, während Sie einen neuen Datensatz eingeben!"), mUI.Res(757, "V+n{{vocabulary}} eingeben"), cOS.MessageBoxIcon.Warning);
                         tabEdit.SelectedTab = tpgTable;
                         return;
                     }

@@ -33,7 +33,7 @@ internal partial class wEdit : UserControl, IwEdit, IwFrameChildEdit, IwFrameChi
         // correspond. The search and replace lists start with an "any style" entry.
         for (var vi = 0; vi < vVFStys.miStyAdd1; vi++)
         {
-            var vsStyleText = mUI.Translate(vVFStys.mSty[vi].msStyleName);
+            var vsStyleText = mUI.Translate(vVFStys.mSty[vi].msStyleName, cUI.nTranslationType.cSty_mstrStyleName);
 
             cboStyle.Items.Add(vsStyleText);
             cboSearchFont.Items.Add(vsStyleText);
@@ -59,7 +59,7 @@ internal partial class wEdit : UserControl, IwEdit, IwFrameChildEdit, IwFrameChi
                 mmmuStyles[vi].Click += mmuStyle_Click;
             }
 
-            var vsMenu = gV.Tx("&~1 = ~2", vVFStys.mSty[vi].msShortcut, mUI.Translate(vVFStys.mSty[vi].msStyleName));
+            var vsMenu = gV.Tx("&~1 = ~2", vVFStys.mSty[vi].msShortcut, mUI.Translate(vVFStys.mSty[vi].msStyleName, cUI.nTranslationType.cSty_mstrStyleName));
             mmmuStyles[vi].Text = vsMenu;
             mmmuStyles[vi].Visible = true;
         }

@@ -34,12 +34,12 @@ namespace Vok.GUI.Win.Info
 			} else if( Vok.Core.gV.Confirm( false ) ) {
 				// use local online help
 
-				mhlpHtml.HelpNamespace = Vok.Core.gIO.PthCombine( Vok.Core.Online.cUrl.HelpBaseForEmulateWebAccess( Vok.Core.gM.App.Version ), Site( veTopic, vSession.mUser ) );
+				mhlpHtml.HelpNamespace = Vok.Core.gIO.PthCombine( Vok.Core.Online.cUrl.HelpBaseForEmulateWebAccess( meVersion ), Site( veTopic, vSession.mUser ) );
 				mhlpHtml.SetHelpNavigator( frm, HelpNavigator.TableOfContents );
 
 			} else {
 
-				mhlpHtml.HelpNamespace = Vok.Core.Online.cUrl.HelpBase( Vok.Core.gM.App.Version ) + Site( veTopic, vSession.mUser );
+				mhlpHtml.HelpNamespace = Vok.Core.Online.cUrl.HelpBase( meVersion ) + Site( veTopic, vSession.mUser );
 				mhlpHtml.SetHelpNavigator( frm, HelpNavigator.TableOfContents );
 			}
 
@@ -113,11 +113,11 @@ namespace Vok.GUI.Win.Info
 					// Both branches open the same URL. When HelpChmProblem is set, it goes through
 					// cUrl.Show instead of Help.ShowHelp.
 					if (Core.cMonoProblem.HelpChmProblem) {
-						Vok.Core.Online.cUrl.Show (Vok.Core.Online.cUrl.HelpBase (Vok.Core.gM.App.Version) + Site( veTopic, vUser ));
+						Vok.Core.Online.cUrl.Show (Vok.Core.Online.cUrl.HelpBase (meVersion) + Site( veTopic, vUser ));
 					} else {
 
 #pragma warning disable 618
-						Help.ShowHelp( vctrParent, Vok.Core.Online.cUrl.HelpBase(Vok.Core.gM.App.Version) + Site( veTopic, vUser ) );
+						Help.ShowHelp( vctrParent, Vok.Core.Online.cUrl.HelpBase(meVersion) + Site( veTopic, vUser ) );
 #pragma warning restore 618
 					}
 				}

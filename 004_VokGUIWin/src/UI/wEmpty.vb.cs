@@ -94,7 +94,7 @@ namespace Vok.GUI.Win.UI
 		{
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.wEmpty);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
 		}
 
 		private void Form_KeyPress(object sender, KeyPressEventArgs e)

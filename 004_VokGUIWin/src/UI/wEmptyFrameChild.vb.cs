@@ -96,7 +96,7 @@ namespace Vok.GUI.Win.UI
 		{
 
 			cFormsWin.FormShown(this, meForm);
-			mSession.SetHelpTopic(this, cHelp.wEmptyFrameChild);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Frame);
 		}
 
 		public void Form_KeyPress(object sender, KeyPressEventArgs e)

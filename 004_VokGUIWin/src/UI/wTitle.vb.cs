@@ -150,7 +150,7 @@ namespace Vok.GUI.Win.UI
         {
 
             cFormsWin.FormShown(this, meForm);
-            mSession.SetHelpTopic(this, cHelp.wTitle);
+            mSession.SetHelpTopic(this, cHelp.nTopic.Title);
         }
 
         public void Form_KeyPress(object sender, KeyPressEventArgs e)

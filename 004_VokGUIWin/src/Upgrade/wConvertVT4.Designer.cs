@@ -41,7 +41,7 @@ namespace Vok.GUI.Win.Upgrade
 			mStatus = new cConvertStatusWin(lblStatus, picProgress, ToolTip1, mSession.mColors);
 			mControlsV7 = new cControlsV7Win(this, null, new Button[0]);
 			
-			cUIWin.Res(mSession, this, ToolTip1, meForm);
+			cUIWin.Res(mSession, this, ToolTip1, meForm, "");
 			gF.CboFill(cboInstalledMediaAction, mUI.Res(8603, "Kopieren#Verschieben#"));
 			gF.CboFill(cboPublicMediaAction, mUI.Res(8604, "Kopieren#Verschieben#"), 1);
 			gF.CboFill(cboPrivateMediaAction, mUI.Res(8605, "Kopieren#Verschieben#"), 1);

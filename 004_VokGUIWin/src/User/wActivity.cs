@@ -103,14 +103,14 @@ namespace Vok.GUI.Win.User
 
       // Unit size 1..1000, default 30. New and repeat counts 0..1000, default 5 and 0. A unit size
       // of zero cannot be entered.
-      mTxtSel = new cTxtNumWin(txtSel, true, false, isAutoResolveControlLocationsRows: false,
-        min: 1, max: 1000, stepSmall: 1, stepLarge: 10, valueDefault: 30);
+      mTxtSel = new cTxtNumWin(txtSel, true, false, false,
+        1, 1000, 1, 10, 30);
       mTxtNewVocs = new cTxtNumWin(txtNewVocs, true, false,
-        isAutoResolveControlLocationsRows: false,
-        min: 0, max: 1000, stepSmall: 1, stepLarge: 10, valueDefault: 5);
+        false,
+        0, 1000, 1, 10, 5);
       mTxtRepeatVocs = new cTxtNumWin(txtRepeatVocs, true, false,
-        isAutoResolveControlLocationsRows: false,
-        min: 0, max: 1000, stepSmall: 1, stepLarge: 10, valueDefault: 0);
+        false,
+        0, 1000, 1, 10, 0);
 
       // Print and edit buttons follow the session's show settings. picEditEdit stays hidden
       // regardless of mbEditVisible.
@@ -162,13 +162,13 @@ namespace Vok.GUI.Win.User
 
       // picGraphUnit is the surface for both the unit graph and the unit progress. picGraphTutUnit
       // carries the graph, exam and progress of the running tutorial unit.
-      var GraphUnit = new cGraphV7Win(picGraphUnit, ToolTip1, cSkinWin.moCUR_ACTIVITY_BACK);
-      var ExamUnit = cSkinWin.CreateExam(picExamUnit, ToolTip1, isExamShell: true);
+      var GraphUnit = new cGraphV7Win(picGraphUnit, ToolTip1, cSkinWin.moCUR_ACTIVITY_BACK, cGraphWinBase.nContentAlignX.Center);
+      var ExamUnit = cSkinWin.CreateExam(picExamUnit, ToolTip1);
       var UnitProgress = new cUnitProgressWin(picGraphUnit, ToolTip1);
 
-      var GraphTut = new cGraphV7Win(picGraphTut, ToolTip1, cSkinWin.moCUR_ACTIVITY_BACK);
-      var GraphTutUnit = new cGraphV7Win(picGraphTutUnit, ToolTip1, cSkinWin.moCUR_ACTIVITY_BACK);
-      var ExamTutUnit = cSkinWin.CreateExam(picGraphTutUnit, ToolTip1, isExamShell: true);
+      var GraphTut = new cGraphV7Win(picGraphTut, ToolTip1, cSkinWin.moCUR_ACTIVITY_BACK, cGraphWinBase.nContentAlignX.Center);
+      var GraphTutUnit = new cGraphV7Win(picGraphTutUnit, ToolTip1, cSkinWin.moCUR_ACTIVITY_BACK, cGraphWinBase.nContentAlignX.Center);
+      var ExamTutUnit = cSkinWin.CreateExam(picGraphTutUnit, ToolTip1);
       var UnitTutProgress = new cUnitProgressWin(picGraphTutUnit, ToolTip1);
 
       mU.New2(mActivitiesWin, GraphUnit, ExamUnit, UnitProgress, GraphTut, GraphTutUnit, ExamTutUnit, UnitTutProgress);
@@ -183,7 +183,7 @@ namespace Vok.GUI.Win.User
     private cImageButtonWin CreateImageButton(PictureBox vpicNN, cResources.nButton veButtonType)
     {
       // Every activity button is a multi-state image button sharing the form's tooltip.
-      return new cImageButtonWin(vpicNN, null, ToolTip1, veButtonType, isMultiStateButton: true);
+      return new cImageButtonWin(vpicNN, null, ToolTip1, veButtonType, true);
     } //CreateImageButton
 
     #endregion
@@ -891,7 +891,7 @@ namespace Vok.GUI.Win.User
       // A negative progress value leaves the bar unpainted.
       if (TutProgress_100 >= 0)
         cEditProgressWin.Paint(e.Graphics, picTutProgressTotal.ClientSize, 
-          percent1: TutProgress_100, percent2: TutProgressDueToday_100);
+          TutProgress_100, TutProgressDueToday_100);
     } //picTutProgressTotal_Paint
 
     private void pnlTutProgress2_Layout(System.Object sender, System.Windows.Forms.LayoutEventArgs e)

@@ -73,7 +73,7 @@ namespace Vok.GUI.Win.User
             mbInitializeDone = true;
         }
 
-        internal void Show(cShowArgs vArgs)
+        internal void Show(Vok.Core.User.uInfoUser.cShowArgs vArgs)
         {
             mU.PrepareShow(vArgs);
             

@@ -114,7 +114,7 @@ namespace Vok.Core {
     /// or above iUBnd have a larger one. When nothing matches, iUBnd is the insertion point. A miss
     /// falls through to the child, so a new item is always inserted at the deepest level.
     /// </summary>
-    public cItem ItemOfHash( long vlHash, bool vbCreateIfNotExists ) {
+    public cItem ItemOfHash( long vlHash, bool vbCreateIfNotExists = false ) {
       int iLBnd = -1;
       int iUBnd = miItemCount;
 

@@ -267,7 +267,7 @@ public static class gV
         }
     }
 
-    public static string ObjStr(this object vobjStr, string vsNullValue = "", string vsErrorValue = "")
+    public static string ObjStr(object vobjStr, string vsNullValue = "", string vsErrorValue = "")
     {
         try
         {
@@ -358,7 +358,7 @@ public static class gV
     /// Convert.ToByte(string) parses with the current culture but without thousands separators.
     /// "1.000" therefore returns the error value in every culture.
     /// </summary>
-    internal static byte CultByt(string vsText, byte vyErrorVal)
+    internal static byte CultByt(string vsText, byte vyErrorVal = 0)
     {
         if (string.IsNullOrEmpty(vsText)) return vyErrorVal;
         try
@@ -371,7 +371,7 @@ public static class gV
         }
     }
 
-    internal static short CultSho(string vsText, short vhErrorVal)
+    internal static short CultSho(string vsText, short vhErrorVal = 0)
     {
         if (string.IsNullOrEmpty(vsText)) return vhErrorVal;
         try
@@ -384,7 +384,7 @@ public static class gV
         }
     }
 
-    public static int CultInt(this string vsText, int viErrorVal = 0)
+    public static int CultInt(string vsText, int viErrorVal = 0)
     {
         if (string.IsNullOrEmpty(vsText)) return viErrorVal;
         try
@@ -414,7 +414,7 @@ public static class gV
         }
     }
 
-    internal static double CultDbl(this string vsText, double vdErrorVal = 0)
+    internal static double CultDbl(string vsText, double vdErrorVal = 0)
     {
         if (string.IsNullOrEmpty(vsText)) return vdErrorVal;
         try
@@ -431,7 +431,7 @@ public static class gV
     /// Parses with the current culture's date format, so the same text can give different dates on
     /// different machines. Use DataDtm for stored values.
     /// </summary>
-    public static DateTime CultDtm(this string vsText)
+    public static DateTime CultDtm(string vsText)
     {
         if (string.IsNullOrEmpty(vsText)) return mtDTM_MIN_VALUE;
         try
@@ -444,7 +444,7 @@ public static class gV
         }
     }
 
-    public static DateTime CultDtm(this string vsText, DateTime vtErrorVal)
+    public static DateTime CultDtm(string vsText, DateTime vtErrorVal)
     {
         if (string.IsNullOrEmpty(vsText)) return vtErrorVal;
         try
@@ -476,7 +476,7 @@ public static class gV
 
     public static string CultStr(short vhNum) { return Convert.ToString(vhNum); }
 
-    public static string CultStr(this int viNum) { return Convert.ToString(viNum); }
+    public static string CultStr(int viNum) { return Convert.ToString(viNum); }
 
     internal static string CultStr_UNUSED(long vlNum) { return Convert.ToString(vlNum); }
 
@@ -489,7 +489,7 @@ public static class gV
 
     public static string CultStr(short vhNum, bool vbGroupDigits) { return vhNum.ToString(StringFormat(vbGroupDigits)); }
 
-    public static string CultStr(this int viNum, bool vbGroupDigits) { return viNum.ToString(StringFormat(vbGroupDigits)); }
+    public static string CultStr(int viNum, bool vbGroupDigits) { return viNum.ToString(StringFormat(vbGroupDigits)); }
 
     public static string CultStr(long vlNum, bool vbGroupDigits) { return vlNum.ToString(StringFormat(vbGroupDigits)); }
 
@@ -540,7 +540,7 @@ public static class gV
     /// <summary>
     /// Short date and short time come from the current culture, with a single space between them.
     /// </summary>
-    public static string CultStr(this DateTime vtDate, bool vbIncludeTime = false)
+    public static string CultStr(DateTime vtDate, bool vbIncludeTime = false)
     {
         if (vbIncludeTime)
             return vtDate.ToShortDateString() + " " + vtDate.ToShortTimeString();
@@ -586,7 +586,7 @@ public static class gV
 
     public static int DataInt(char vaDataChr, int viErrorVal) { return DataInt(vaDataChr.ToString(), viErrorVal); }
 
-    public static int DataInt(this string vsDataStr, int viErrorVal = 0)
+    public static int DataInt(string vsDataStr, int viErrorVal = 0)
     {
         if (string.IsNullOrEmpty(vsDataStr)) return viErrorVal;
         try
@@ -786,7 +786,7 @@ public static class gV
 
     public static string DataStr(short vhNum) { return vhNum.ToString(InvariantInfo); }
 
-    public static string DataStr(this int viNum) { return viNum.ToString(InvariantInfo); }
+    public static string DataStr(int viNum) { return viNum.ToString(InvariantInfo); }
 
     public static string DataStr(long vlNum) { return vlNum.ToString(InvariantInfo); }
 
@@ -852,7 +852,7 @@ public static class gV
     /// Dates at or before the OLE base date map to 0, matching the value the Obj… and Cult… readers
     /// return for empty input.
     /// </summary>
-    internal static double DblOfDtm(this DateTime vtDate) { return vtDate > mtDTM_MIN_VALUE ? vtDate.ToOADate() : 0d; }
+    internal static double DblOfDtm(DateTime vtDate) { return vtDate > mtDTM_MIN_VALUE ? vtDate.ToOADate() : 0d; }
 
     internal static float SngOfDtm(DateTime vtDate) { return vtDate > mtDTM_MIN_VALUE ? (float)vtDate.ToOADate() : 0F; }
 
@@ -862,15 +862,15 @@ public static class gV
     /// The time of day is dropped first, so the OLE value is a whole day number and the conversion
     /// does not round.
     /// </summary>
-    internal static int IntOfDtm(this DateTime vtDate)
+    internal static int IntOfDtm(DateTime vtDate)
     { return vtDate > mtDTM_MIN_VALUE ? ToInt32(vtDate.Date.ToOADate()) : 0; }
 
-    public static bool StrBeginsWithB(this string vsIStr, char vaIBegin)
+    public static bool StrBeginsWithB(string vsIStr, char vaIBegin)
     {
         return !string.IsNullOrEmpty(vsIStr) && vsIStr[0] == vaIBegin;
     }
 
-    public static bool StrBeginsWithB(this string vsIStr, string vsIBegin) { return StrBeginsWith(vsIStr, vsIBegin, true); }
+    public static bool StrBeginsWithB(string vsIStr, string vsIBegin) { return StrBeginsWith(vsIStr, vsIBegin, true); }
 
     public static bool StrBeginsWithT(string vsIStr, string vsIBegin) { return StrBeginsWith(vsIStr, vsIBegin, false); }
 
@@ -1114,13 +1114,13 @@ public static class gV
         return StrEndsWith(vsbStringBuilder.ToString(vsbStringBuilder.Length - vsIEnd.Length, vsIEnd.Length), vsIEnd, vbCompareBinary);
     }
 
-    public static bool StrEndsWithB(this string vsIStr, char vaIEnd)
+    public static bool StrEndsWithB(string vsIStr, char vaIEnd)
     {
         if (string.IsNullOrEmpty(vsIStr)) return false;
         return vsIStr[vsIStr.Length - 1] == vaIEnd;
     }
 
-    public static bool StrEndsWithB(this string vsIStr, string vsIEnd) { return StrEndsWith(vsIStr, vsIEnd, true); }
+    public static bool StrEndsWithB(string vsIStr, string vsIEnd) { return StrEndsWith(vsIStr, vsIEnd, true); }
 
     internal static bool StrEndsWithT(string vsIStr, string vsIEnd) { return StrEndsWith(vsIStr, vsIEnd, false); }
 
@@ -1158,7 +1158,7 @@ public static class gV
         return false;
     }
 
-    public static bool StrHasContent(this string vsString) { return !string.IsNullOrEmpty(vsString); }
+    public static bool StrHasContent(string vsString) { return !string.IsNullOrEmpty(vsString); }
 
     public static string CultStrOfTime(double vdTime) { return FromOADate(vdTime).ToShortTimeString(); }
 
@@ -1228,7 +1228,7 @@ public static class gV
         return true;
     }
 
-    public static Drawing.FontStyle FontStyleOfBln(bool bBold, bool bItalic, bool bUnderline, bool bStrikeout)
+    public static Drawing.FontStyle FontStyleOfBln(bool bBold, bool bItalic, bool bUnderline, bool bStrikeout = false)
     {
         var Style = Drawing.FontStyle.Regular;
         if (bBold) Style |= Drawing.FontStyle.Bold;
@@ -1380,7 +1380,7 @@ public static class gV
     /// Null or empty input always gives "". Setting vbTestInstrFirst only adds a Contains check
     /// before the same Replace.
     /// </summary>
-    public static string SReplace(this string vsExpression, string vsFind, string vsReplacement, bool vbTestInstrFirst = false)
+    public static string SReplace(string vsExpression, string vsFind, string vsReplacement, bool vbTestInstrFirst = false)
     {
         if (string.IsNullOrEmpty(vsExpression)) return "";
         if (!vbTestInstrFirst)
@@ -1391,7 +1391,7 @@ public static class gV
             return vsExpression;
     }
 
-    public static string SReplace(this string vsExpression, char vaFind, char vaReplacement, bool vbTestInstrFirst = false)
+    public static string SReplace(string vsExpression, char vaFind, char vaReplacement, bool vbTestInstrFirst = false)
     {
         if (string.IsNullOrEmpty(vsExpression))
             return "";
@@ -2440,7 +2440,7 @@ public static class gV
         return true;
     }
 
-    internal static bool StrConsistsOfDigits(this string vsText)
+    internal static bool StrConsistsOfDigits(string vsText)
     {
         if (string.IsNullOrEmpty(vsText)) return false;
         foreach (var Char in vsText)
@@ -2463,7 +2463,7 @@ public static class gV
     /// <summary>
     /// "~n" is replaced by the n-th bit, counting from 1: Tx("~1 of ~2", "3", "5") gives "3 of 5".
     /// </summary>
-    public static string Tx(this string vsText, params string[] vsTextBit)
+    public static string Tx(string vsText, params string[] vsTextBit)
     {
         for (int jReplace = 0, loopTo = vsTextBit.GetUpperBound(0); jReplace <= loopTo; jReplace++)
         {
@@ -3050,7 +3050,7 @@ public static class gV
         return TryParse(vobjExpression.ToString(), out _);
     }
 
-    public static bool StrContains(this string vsText, char vaChar) { return vsText.IndexOf(vaChar) >= 0; }
+    public static bool StrContains(string vsText, char vaChar) { return vsText.IndexOf(vaChar) >= 0; }
 
     /// <summary>
     /// Makes future evaluations on non-volatile expressions pass, no matter of the MSG_UNREACHABLE_CODE_DETECTED config setting itself. Alternative: DisableMsgUnreachableOrNeverUsedCodeDetected 

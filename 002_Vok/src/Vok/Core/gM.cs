@@ -1802,7 +1802,7 @@ namespace Vok.Core
 		/// <summary>
 		/// Uses the default version V6, so only the ".vt4" suffix is removed.
 		/// </summary>
-		public static string NoSuffixVTCur(this string vsText)
+		public static string NoSuffixVTCur(string vsText)
 		{
 			return gIO.NoExtension(vsText, msSUFFIX_VT());
 		}
@@ -1812,7 +1812,7 @@ namespace Vok.Core
 			return gIO.WithExtension(vsText, msSUFFIX_VT(veVersion));
 		}
 		
-		internal static string WithSuffixVTCur(this string vsText)
+		internal static string WithSuffixVTCur(string vsText)
 		{
 			return gIO.WithExtension(vsText, msSUFFIX_VT());
 		}

@@ -2059,7 +2059,8 @@ namespace Vok.Core.Access
 			{
 				this.mbTrainType[j] = true;
 			}
-			this.mbTrainType[(int)gM.nTT.Grammar] = VersionMin(gM.nVersion.V5);
+			// Speaking is the training type that came last (its text code is far above the others').
+			this.mbTrainType[(int)gM.nTT.Speak] = VersionMin(gM.nVersion.V5);
 			this.mbUnit_Traz = VersionMin(gM.nVersion.V6);
 			this.mbFileTocToolTip = true;
 			this.mbCreateMediaColls = true;

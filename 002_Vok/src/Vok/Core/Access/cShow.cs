@@ -391,34 +391,34 @@ namespace Vok.Core.Access {
 
       // training ######
       for ( int I = 0; I < mbTrainType.Length; ++ I ) mbTrainType[ I] = true;
-      // For the verb-table and school-grammar products, most types open from L1 and Memo, Right,
-      // Search and Spinner are never offered. Other products open most types only from L2.
+      // For the verb-table and school-grammar products, most types open from L1 and Dictation,
+      // Memo, Search and Speak are never offered. Other products open most types only from L2.
       switch ( vAccess.Type ) {
         case cAccess.nType.Full_VerbTables:
         case cAccess.nType.Full_SchoolGrammars:
-          mbTrainType[(int)gM.nTT.Tafel] = bLevel1;                     // revert  // level standard or higher?
-          mbTrainType[(int)gM.nTT.Time] = bLevel1;                      // buehne  // level standard or higher?
-          mbTrainType[(int)gM.nTT.Match] = bLevel1;                     // zeitung // level standard or higher?
-          mbTrainType[(int)gM.nTT.Puzzle] = bLevel1;                    // puzzle  // level standard or higher?
-          mbTrainType[(int)gM.nTT.Memo] = false;                        // memo    // always false !!!
-          mbTrainType[(int)gM.nTT.Rhythm] = bLevel1;                    // rhythm  // level standard or higher?
-          mbTrainType[(int)gM.nTT.Right] = false;                       // cards   // always false !!!
+          mbTrainType[(int)gM.nTT.View] = bLevel1;                     // revert  // level standard or higher?
+          mbTrainType[(int)gM.nTT.Super] = bLevel1;                      // buehne  // level standard or higher?
+          mbTrainType[(int)gM.nTT.Train] = bLevel1;                     // zeitung // level standard or higher?
+          mbTrainType[(int)gM.nTT.Connect] = bLevel1;                    // puzzle  // level standard or higher?
+          mbTrainType[(int)gM.nTT.Dictation] = false;                        // memo    // always false !!!
+          mbTrainType[(int)gM.nTT.MChoice] = bLevel1;                    // rhythm  // level standard or higher?
+          mbTrainType[(int)gM.nTT.Memo] = false;                       // cards   // always false !!!
           mbTrainType[(int)gM.nTT.Search] = false;                      // search  // always false !!!
-          mbTrainType[(int)gM.nTT.Camera] = bLevel1;                    // camera  // level standard or higher?
-          mbTrainType[(int)gM.nTT.Spinner] = false;                     // spinner // always false !!!
+          mbTrainType[(int)gM.nTT.Cross] = bLevel1;                    // camera  // level standard or higher?
+          mbTrainType[(int)gM.nTT.Speak] = false;                     // spinner // always false !!!
           break;
         default:
-          mbTrainType[(int)gM.nTT.Tafel] = bLevel1;                     // revert  // level standard or higher?
-          mbTrainType[(int)gM.nTT.Time] = bLevel2;                      // buehne  // level high?
-          mbTrainType[(int)gM.nTT.Match] = bLevelX0;                    // zeitung // level untrained or higher?
-          mbTrainType[(int)gM.nTT.Puzzle] = bLevel2;                    // puzzle  // level high?
-          mbTrainType[(int)gM.nTT.Memo] = bLevel2;                      // memo    // level high?
-          mbTrainType[(int)gM.nTT.Rhythm] = bLevel2;                    // rhythm  // level high?
+          mbTrainType[(int)gM.nTT.View] = bLevel1;                     // revert  // level standard or higher?
+          mbTrainType[(int)gM.nTT.Super] = bLevel2;                      // buehne  // level high?
+          mbTrainType[(int)gM.nTT.Train] = bLevelX0;                    // zeitung // level untrained or higher?
+          mbTrainType[(int)gM.nTT.Connect] = bLevel2;                    // puzzle  // level high?
+          mbTrainType[(int)gM.nTT.Dictation] = bLevel2;                      // memo    // level high?
+          mbTrainType[(int)gM.nTT.MChoice] = bLevel2;                    // rhythm  // level high?
           // Also offered at the highest available level when that level is not L0.
-          mbTrainType[(int)gM.nTT.Right] = bLevel2 || bHighestUserLevelNot0;                      // cards   // level high?
+          mbTrainType[(int)gM.nTT.Memo] = bLevel2 || bHighestUserLevelNot0;                      // cards   // level high?
           mbTrainType[(int)gM.nTT.Search] = bLevel2;                    // search  // level high?
-          mbTrainType[(int)gM.nTT.Camera] = bLevel2;                    // camera  // level high?
-          mbTrainType[(int)gM.nTT.Spinner] = bLevel2;                   // spinner // level high?
+          mbTrainType[(int)gM.nTT.Cross] = bLevel2;                    // camera  // level high?
+          mbTrainType[(int)gM.nTT.Speak] = bLevel2;                   // spinner // level high?
           break;
       }
       // finally apply the restrictions of cAccess

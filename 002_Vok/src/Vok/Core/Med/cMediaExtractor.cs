@@ -193,7 +193,7 @@ namespace Vok.Core.Med
     {
       var vsTempFile = vMediaColl.GetMed(vMedRef, msTempDiry);
       if (string.IsNullOrEmpty(vsTempFile)) return false;
-      var vsSuffix = gIO.SuffixOfFile(vsTempFile).ToLowerInvariant();
+      var vsSuffix = gIO.SuffixOfFile(vsTempFile, true).ToLowerInvariant();
 
       var vbHasExplicitDestFileBase = gV.StrHasContent(vsExplicitDestFileBase);
       var vsRequestedBase = vbHasExplicitDestFileBase ? vsExplicitDestFileBase : vsKey;

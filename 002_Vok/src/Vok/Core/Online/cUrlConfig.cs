@@ -50,9 +50,9 @@ namespace Vok.Core.Online
 
 		internal void SetPrefs()
 		{
-			// Only expected for the customized publisher; other publishers still proceed after the
-			// report.
-			if ( gM.mAccess.Publisher != gM.nPublisher.Customized )  gM.UnexpectedCase( "" );
+			// Only expected for LKG, whose products create the standard URL config; other publishers
+			// still proceed after the report.
+			if ( gM.mAccess.Publisher != gM.nPublisher.LKG )  gM.UnexpectedCase( "" );
 			
 			msInternalName = "";
 			msShopName = "Wellerel";

@@ -126,7 +126,7 @@ namespace Vok.Core.Export.Voc
             if (mOpt.mbNewFile)
             {
                string sDiryLocation = mActSrc.msFolder;   // Quellordner tatsächlich mit dem Zielordner identisch (>cActs.cAct<)
-               cFile.nLocation eLoc = mOpt.mbPrivate ? cFile.nLocation.PrivateOrServer : cFile.nLocation.Common;
+               cFile.nLocation eLoc = mOpt.mbPrivate ? cFile.nLocation.Personal : cFile.nLocation.Common;
                string sDiry = gIO.DiryCombine(gM.mInstallInfo.Diry(eLoc, cFile.nFolder.Voc, mSession.mUser), sDiryLocation);
                sFileOnly = gM.WithSuffixVTCur(msNewFile);
                string sFile = gIO.PthCombine(sDiry, sFileOnly);
@@ -271,7 +271,7 @@ namespace Vok.Core.Export.Voc
                         cFile.nLocation eLoc = LocAndFile.meLocation;
                         // Names without a known location prefix are looked up in the common
                         // location.
-                        if (eLoc == cFile.nLocation.Unknown)
+                        if (eLoc == cFile.nLocation.NotFound)
                         {
                            eLoc = cFile.nLocation.Common;
                         }

@@ -1248,7 +1248,7 @@ namespace Vok.Core.Export.Text {
                 var text = vsIMed.Substring(num, num2 - num).Trim();
                 num = num2 + msMED_SEP_TEMP.Length;
                 if (!string.IsNullOrEmpty(text)) {
-                    var text2 = gIO.SuffixOfFile(text);
+                    var text2 = gIO.SuffixOfFile(text, true);
                     // Files whose suffix matches no media type are treated as audio.
                     var nType = gM.nMT.Aud;
                     for (var num3 = 0; num3 <= 4; num3++) {

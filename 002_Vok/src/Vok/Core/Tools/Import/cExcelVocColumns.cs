@@ -141,7 +141,7 @@ namespace Vok.Core.Tools.Import {
             // so a ')' that appears before "(REF " makes the substring length negative.
             int kPos2 = vsHeader.IndexOf(@")", StringComparison.Ordinal);
             if (kPos2 < 0) {
-                vLog.AppendLineVoc(cToolsLog.nType.Err, 0, Tx(vUI.Res(4442, @"Spaltentitel '~1': abschließendes Zeichen '~2' fehlt! Die Spalte konnte nicht eingelesen werden!"), new string[] { vsHeader, @")" }));
+                vLog.AppendLineVoc(cToolsLog.nType.Err, 0, gV.Tx(vUI.Res(4442, @"Spaltentitel '~1': abschließendes Zeichen '~2' fehlt! Die Spalte konnte nicht eingelesen werden!"), new string[] { vsHeader, @")" }));
                 return;
             }
 
@@ -150,7 +150,7 @@ namespace Vok.Core.Tools.Import {
             string sName = vsHeader.Substring(kPos1, kPos2 - kPos1);
             cVF.cCheckCatNameResult CheckNameRes = cVF.CheckCatName(sName, vUI);
             if (!CheckNameRes.mbNameAllowed) {
-                vLog.AppendLineVoc(cToolsLog.nType.Err, 0, Tx(vUI.Res(4443, @"Spaltentitel '~1': ~2 Die Spalte konnte nicht eingelesen werden!"), new string[] { vsHeader, CheckNameRes.msErrorMsg }));
+                vLog.AppendLineVoc(cToolsLog.nType.Err, 0, gV.Tx(vUI.Res(4443, @"Spaltentitel '~1': ~2 Die Spalte konnte nicht eingelesen werden!"), new string[] { vsHeader, CheckNameRes.msErrorMsg }));
                 return;
             }
 
@@ -172,7 +172,7 @@ namespace Vok.Core.Tools.Import {
                 } else if (eFT == nFT.CatName && ExcelCatCols.mdcolVocRef == null) {
                     ExcelCatCols.mdcolVocRef = vdcol;
                 } else {
-                    vLog.AppendLineVoc(cToolsLog.nType.Err, 0, Tx(vUI.Res(4444, @"Spaltentitel '~1': Diese Spalte ist doppelt!"), new string[] { vsHeader, CheckNameRes.msErrorMsg }));
+                    vLog.AppendLineVoc(cToolsLog.nType.Err, 0, gV.Tx(vUI.Res(4444, @"Spaltentitel '~1': Diese Spalte ist doppelt!"), new string[] { vsHeader, CheckNameRes.msErrorMsg }));
                 }
             } else {
                 if (eFT == nFT.CatRef) {
@@ -235,17 +235,17 @@ namespace Vok.Core.Tools.Import {
                     // Zero or negative IDs are rejected. An empty cell gets its own message,
                     // because it usually means a blank row.
                     if (id <= 0) {
-                        if (string.IsNullOrEmpty(ObjStr(Row[mdcolID], "", ""))) {
+                        if (string.IsNullOrEmpty(gV.ObjStr(Row[mdcolID], "", ""))) {
                             vLog.AppendLineVoc(cToolsLog.nType.Err, iIRow, mdcolID, vUI.Res(7242, @"Leere Zeile oder fehlende V+eintrags-Nummer! Die Zeile konnte nicht eingelesen werden. Bitte löschen Sie diese Zeile bzw. ergänzen Sie eine V+eintrags-Nummer."));
                         } else {
-                            vLog.AppendLineVoc(cToolsLog.nType.Err, iIRow, mdcolID, Tx(vUI.Res(7243, @"Ungültige V+eintrags-Nummer '~1'! Null oder negative Werte sind in dieser Spalte nicht zulässig. Diese Zeile konnte nicht eingelesen werden."), new string[] { CultStr(id) }));
+                            vLog.AppendLineVoc(cToolsLog.nType.Err, iIRow, mdcolID, gV.Tx(vUI.Res(7243, @"Ungültige V+eintrags-Nummer '~1'! Null oder negative Werte sind in dieser Spalte nicht zulässig. Diese Zeile konnte nicht eingelesen werden."), new string[] { CultStr(id) }));
                         }
                         continue;
                     } else {
                         // Only the first row with a given ID is imported. Later rows with that ID
                         // are skipped and logged.
                         if (abIDDefined[id]) {
-                            vLog.AppendLineVoc(cToolsLog.nType.Err, iIRow, mdcolID, Tx(vUI.Res(4445, @"Der Wert ~1 kommt in dieser Spalte mehrfach vor! Nur die erste Zeile mit diesem Wert konnte eingelesen werden."), new string[] { CultStr(id) }));
+                            vLog.AppendLineVoc(cToolsLog.nType.Err, iIRow, mdcolID, gV.Tx(vUI.Res(4445, @"Der Wert ~1 kommt in dieser Spalte mehrfach vor! Nur die erste Zeile mit diesem Wert konnte eingelesen werden."), new string[] { CultStr(id) }));
                             continue;
                         } else {
                             abIDDefined[id] = true;
@@ -260,12 +260,12 @@ namespace Vok.Core.Tools.Import {
                 // unset with only a warning.
                 foreach (cExcelCatColumns CatCols in mCatColumns) {
                     if (CatCols.mdcolVocRef != null) {
-                        Voc.SetRef(CatCols.mCat.msName, ObjStr(Row[CatCols.mdcolVocRef], "", "").Trim());
+                        Voc.SetRef(CatCols.mCat.msName, gV.ObjStr(Row[CatCols.mdcolVocRef], "", "").Trim());
                     } else if (CatCols.mdcolVocRefCont != null) {
-                        string sRef = ObjStr(Row[CatCols.mdcolVocRefCont], "", "").Trim();
+                        string sRef = gV.ObjStr(Row[CatCols.mdcolVocRefCont], "", "").Trim();
                         cCatItem CatItem = CatCols.mCat.FindItemOfName(sRef);
                         if (CatItem == null) {
-                            vLog.AppendLineVoc(cToolsLog.nType.Warning, iIRow, CatCols.mdcolVocRefCont, Tx(vUI.Res(4448, @"Dieser Eintrag fehlt in der Zusatztabelle '~1'! Bitte ergänzen Sie ihn im Tabellenblatt '~1' bzw. korrigieren Sie den Eintrag, wenn er falsch ist."), new string[] { CatCols.mCat.msName }));
+                            vLog.AppendLineVoc(cToolsLog.nType.Warning, iIRow, CatCols.mdcolVocRefCont, gV.Tx(vUI.Res(4448, @"Dieser Eintrag fehlt in der Zusatztabelle '~1'! Bitte ergänzen Sie ihn im Tabellenblatt '~1' bzw. korrigieren Sie den Eintrag, wenn er falsch ist."), new string[] { CatCols.mCat.msName }));
                         } else {
                             Voc.SetRef(CatCols.mCat.msName, CatItem.SuggestedRef);
                         }
@@ -282,24 +282,24 @@ namespace Vok.Core.Tools.Import {
                 for (int L = 1; L <= 2; L++) {
                     asWrd[L] = ""; asWrdAdd[L] = ""; asPhr[L] = ""; asPhrAdd[L] = ""; asTemplate[L] = "";
                     if (aL1l2Wrd[L] != null) {
-                        asWrd[L] = ObjStr(Row[aL1l2Wrd[L]], "", "").Trim();
+                        asWrd[L] = gV.ObjStr(Row[aL1l2Wrd[L]], "", "").Trim();
                         // A single leading '_' is removed from the word cell.
-                        if (StrBeginsWithB(asWrd[L], '_')) {
+                        if (gV.StrBeginsWithB(asWrd[L], '_')) {
                             // Form
                             asWrd[L] = asWrd[L].Substring(1);
                         }
                     }
                     if (aL1l2WrdAdd[L] != null) {
-                        asWrdAdd[L] = ObjStr(Row[aL1l2WrdAdd[L]], "", "").Trim();
+                        asWrdAdd[L] = gV.ObjStr(Row[aL1l2WrdAdd[L]], "", "").Trim();
                     }
                     if (aL1l2Phr[L] != null) {
-                        asPhr[L] = ObjStr(Row[aL1l2Phr[L]], "", "").Trim();
+                        asPhr[L] = gV.ObjStr(Row[aL1l2Phr[L]], "", "").Trim();
                     }
                     if (aL1l2PhrAdd[L] != null) {
-                        asPhrAdd[L] = ObjStr(Row[aL1l2PhrAdd[L]], "", "").Trim();
+                        asPhrAdd[L] = gV.ObjStr(Row[aL1l2PhrAdd[L]], "", "").Trim();
                     }
                     if (aL1l2Template[L] != null) {
-                        asTemplate[L] = ObjStr(Row[aL1l2Template[L]], "", "").Trim();
+                        asTemplate[L] = gV.ObjStr(Row[aL1l2Template[L]], "", "").Trim();
                     }
                 }
                 // The template of language 1 is resolved before the template of language 2.
@@ -316,7 +316,7 @@ namespace Vok.Core.Tools.Import {
                                 asWrd[L] = ImportContResolveTemplate(sTemplate, asWrd[L], asWrd[kOtherL], vUI, vLog, iIRow, aL1l2Wrd[L], aL1l2Wrd[kOtherL]);
                             }
                         } else {
-                            string sErrMsg = Tx(vUI.Res(6846, @"Vorlage '~1' unbekannt. Bitte tragen Sie einen gültigen Namen ein bzw. ergänzen Sie im Tabellenblatt 'Info' die Vorlage '~2'!"), new string[] { asTemplate[L], "Template " + asTemplate[L] });
+                            string sErrMsg = gV.Tx(vUI.Res(6846, @"Vorlage '~1' unbekannt. Bitte tragen Sie einen gültigen Namen ein bzw. ergänzen Sie im Tabellenblatt 'Info' die Vorlage '~2'!"), new string[] { asTemplate[L], "Template " + asTemplate[L] });
                             vLog.AppendLineVoc(cToolsLog.nType.Err, iIRow, aL1l2Template[L], sErrMsg);
                         }
                     }
@@ -327,7 +327,7 @@ namespace Vok.Core.Tools.Import {
                     ImportTreatBlock(vVF, vDestVEntry, asWrd[L], asWrdAdd[L], false, iIRow, aL1l2Wrd[L], aL1l2WrdAdd[L], vUI, vLog, vOpt);
                     ImportTreatBlock(vVF, vDestVEntry, asPhr[L], asPhrAdd[L], true, iIRow, aL1l2Phr[L], aL1l2PhrAdd[L], vUI, vLog, vOpt);
                     if (vDestVEntry.IsEmpty) {
-                        vLog.AppendLineVoc(cToolsLog.nType.Warning, iIRow, Tx(vUI.Res(4450, @"Dieser Eintrag enthält in Sprache ~1 weder Stichwörter noch Sätze!"), new string[] { CultStr(L) }));
+                        vLog.AppendLineVoc(cToolsLog.nType.Warning, iIRow, gV.Tx(vUI.Res(4450, @"Dieser Eintrag enthält in Sprache ~1 weder Stichwörter noch Sätze!"), new string[] { CultStr(L) }));
                         Voc.SetVEntry(L, cVData.EmptyEntryText(vVF.DefStySC(L, nDefStyContext.Wrd)));
                     } else {
                         Voc.SetVEntry(L, vDestVEntry.ToStringV(false));
@@ -379,7 +379,7 @@ namespace Vok.Core.Tools.Import {
             string[] asTag = TagCont(1, vsTemplate, "[", "]", false, @"/", false, false).Split(vasSep, StringSplitOptions.None);
             foreach (string sTag in asTag) {
                 if (!string.IsNullOrEmpty(sTag)) {
-                    int kInd = DataInt(sTag, 0);
+                    int kInd = gV.DataInt(sTag, 0);
                     // A tag that is not a number, or is 0, leaves the literal text in the
                     // template.
                     if (kInd != 0) {
@@ -393,10 +393,10 @@ namespace Vok.Core.Tools.Import {
                                 // keeps the comma itself in normal style.
                                 if (vsTemplate.Contains(cExcel.msSTY_TAG_I + "[" + DataStr(kInd) + "]" + cExcel.msSTY_TAG_0)) {
                                     if (sReplacement.Contains(", ")) {
-                                        sReplacement = SReplace(sReplacement, ", ", cExcel.msSTY_TAG_0 + @", " + cExcel.msSTY_TAG_I, false);
+                                        sReplacement = gV.SReplace(sReplacement, ", ", cExcel.msSTY_TAG_0 + @", " + cExcel.msSTY_TAG_I, false);
                                     }
                                 }
-                                sWrdReplaced = SReplace(sWrdReplaced, "[" + DataStr(kInd) + "]", sReplacement, false);
+                                sWrdReplaced = gV.SReplace(sWrdReplaced, "[" + DataStr(kInd) + "]", sReplacement, false);
                                 abWrd_[kInd - 1] = true;
                             }
                         } else {
@@ -411,10 +411,10 @@ namespace Vok.Core.Tools.Import {
                                 // '_', so that the word splitting in ImportTreatBlock does not cut
                                 // the inserted text. ImportTreatProtectedSep later turns them back
                                 // into normal separators.
-                                sReplacement = SReplace(sReplacement, ", ", ",_", false);
-                                sReplacement = SReplace(sReplacement, "; ", ";_", false);
-                                sReplacement = SReplace(sReplacement, " / ", "_/_", false);
-                                sWrdReplaced = SReplace(sWrdReplaced, "[" + DataStr(-kIndOtherLang) + "]", sReplacement, false);
+                                sReplacement = gV.SReplace(sReplacement, ", ", ",_", false);
+                                sReplacement = gV.SReplace(sReplacement, "; ", ";_", false);
+                                sReplacement = gV.SReplace(sReplacement, " / ", "_/_", false);
+                                sWrdReplaced = gV.SReplace(sWrdReplaced, "[" + DataStr(-kIndOtherLang) + "]", sReplacement, false);
                                 abWrdOtherLang_[kIndOtherLang - 1] = true;
                             }
                         }
@@ -422,7 +422,7 @@ namespace Vok.Core.Tools.Import {
                         // already replaced all of them. This keeps a repeated tag from counting
                         // twice.
                         for (int K2 = 0; K2 < asTag.Length; K2++) {
-                            if (DataInt(asTag[K2], 0) == kInd) {
+                            if (gV.DataInt(asTag[K2], 0) == kInd) {
                                 asTag[K2] = "";
                             }
                         }
@@ -430,17 +430,17 @@ namespace Vok.Core.Tools.Import {
                 }
             }
             if (kInsufficient > 0) {
-                vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcol, Tx(vUI.Res(6848, @"Laut Vorlage muss dieser Eintrag aus ~1 Elementen bestehen (die durch '~2' voneinander getrennt werden müssen); er enthält aber nur ~3!"), new string[] { CultStr(kInsufficient, true), @"|", CultStr(asWrd_.Length, true) }));
+                vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcol, gV.Tx(vUI.Res(6848, @"Laut Vorlage muss dieser Eintrag aus ~1 Elementen bestehen (die durch '~2' voneinander getrennt werden müssen); er enthält aber nur ~3!"), new string[] { CultStr(kInsufficient, true), @"|", CultStr(asWrd_.Length, true) }));
             }
             if (kInsufficientOtherLang > 0) {
-                vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolOtherLang, Tx(vUI.Res(7494, @"Laut Vorlage muss dieser Eintrag aus ~1 Elementen bestehen (die durch '~2' voneinander getrennt werden müssen); er enthält aber nur ~3!"), new string[] { CultStr(kInsufficientOtherLang, true), @"|", CultStr(asWrdOtherLang_.Length, true) }));
+                vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolOtherLang, gV.Tx(vUI.Res(7494, @"Laut Vorlage muss dieser Eintrag aus ~1 Elementen bestehen (die durch '~2' voneinander getrennt werden müssen); er enthält aber nur ~3!"), new string[] { CultStr(kInsufficientOtherLang, true), @"|", CultStr(asWrdOtherLang_.Length, true) }));
             }
 
             // Elements that contain text but are not used by any tag only cause a warning; their
             // text is dropped.
             for (int K = 0; K < asWrd_.Length; K++) {
-                if (!abWrd_[K] && StrHasContent(asWrd_[K])) {
-                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcol, Tx(vUI.Res(6849, @"Element Nr. ~1 wird von der Vorlage nicht genutzt."), new string[] { CultStr(K + 1, true) }));
+                if (!abWrd_[K] && gV.StrHasContent(asWrd_[K])) {
+                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcol, gV.Tx(vUI.Res(6849, @"Element Nr. ~1 wird von der Vorlage nicht genutzt."), new string[] { CultStr(K + 1, true) }));
                 }
             }
 
@@ -458,25 +458,25 @@ namespace Vok.Core.Tools.Import {
 
             // Punkte in Auslassungen sollen nicht mit dem Sonderzeichen "…", sondern mit 3 Punkten geschrieben werden, damit sie beim V+Training mit Tastatureingabe leichter einzugeben sind.
             if (vsText.Contains("…")) {
-                vsText = SReplace(vsText, "…", @"...", false);
+                vsText = gV.SReplace(vsText, "…", @"...", false);
                 if (vLog != null) {
-                    msg = Tx(vUI.Res(9393, @"Auslassungszeichen sollten nicht mit dem Sonderzeichen '~1', sondern mit drei Punkten '~2' geschrieben werden, damit sie beim V+training mit Tastatureingabe leichter einzugeben sind. Das Sonderzeichen wurde ersetzt."), new string[] { "…", "..." });
+                    msg = gV.Tx(vUI.Res(9393, @"Auslassungszeichen sollten nicht mit dem Sonderzeichen '~1', sondern mit drei Punkten '~2' geschrieben werden, damit sie beim V+training mit Tastatureingabe leichter einzugeben sind. Das Sonderzeichen wurde ersetzt."), new string[] { "…", "..." });
                     vLog.AppendLineVoc(cToolsLog.nType.Info, viIRow, vdcolText, msg);
                 }
             }
             // Dash- und Minus
-            if (StrContains(vsText, '–') || StrContains(vsText, '—')) {
-                vsText = SReplace(vsText, '–', '-', false);
-                vsText = SReplace(vsText, '—', '-', false);
+            if (gV.StrContains(vsText, '–') || gV.StrContains(vsText, '—')) {
+                vsText = gV.SReplace(vsText, '–', '-', false);
+                vsText = gV.SReplace(vsText, '—', '-', false);
                 if (vLog != null) {
-                    msg = Tx(vUI.Res(9505, @"Gedankenstriche sollten nicht mit dem Sonderzeichen '~1' (Halbgeviertstrich) oder '~2' (Geviertstrich), sondern mit einem Minuszeichen '~3' geschrieben werden, damit sie beim V+training mit Tastatureingabe leichter einzugeben sind. Das Sonderzeichen wurde ersetzt."), new string[] { '–'.ToString(), '—'.ToString(), '-'.ToString() });
+                    msg = gV.Tx(vUI.Res(9505, @"Gedankenstriche sollten nicht mit dem Sonderzeichen '~1' (Halbgeviertstrich) oder '~2' (Geviertstrich), sondern mit einem Minuszeichen '~3' geschrieben werden, damit sie beim V+training mit Tastatureingabe leichter einzugeben sind. Das Sonderzeichen wurde ersetzt."), new string[] { '–'.ToString(), '—'.ToString(), '-'.ToString() });
                     vLog.AppendLineVoc(cToolsLog.nType.Info, viIRow, vdcolText, msg);
                 }
             }
 
             // Leerzeichen
-            if (StrContains(vsText, '\u00A0')) { // no-break space
-                vsText = SReplace(vsText, '\u00A0', ' ', false);
+            if (gV.StrContains(vsText, '\u00A0')) { // no-break space
+                vsText = gV.SReplace(vsText, '\u00A0', ' ', false);
                 if (vLog != null) {
                     msg = vUI.Res(9506, @"Leerzeichen sollten nicht als geschützte Leerzeichen geschrieben werden, damit sie beim V+training mit Tastatureingabe leichter einzugeben sind. Das Sonderzeichen wurde ersetzt.");
                     vLog.AppendLineVoc(cToolsLog.nType.Info, viIRow, vdcolText, msg);
@@ -511,11 +511,11 @@ namespace Vok.Core.Tools.Import {
                 }
             }
             if (vsText.Contains(vsQUOT_MARK_LEFT)) {
-                vsText = SReplace(vsText, vsQUOT_MARK_LEFT, vsQUOT_MARK_CORRECT, false);
+                vsText = gV.SReplace(vsText, vsQUOT_MARK_LEFT, vsQUOT_MARK_CORRECT, false);
                 ImportTreatBlockReplaceQuotMarksAddWarning(vsQUOT_MARK_LEFT, viIRow, vdcolText, vUI, vLog);
             }
             if (vsText.Contains(vsQUOT_MARK_RIGHT)) {
-                vsText = SReplace(vsText, vsQUOT_MARK_RIGHT, vsQUOT_MARK_CORRECT, false);
+                vsText = gV.SReplace(vsText, vsQUOT_MARK_RIGHT, vsQUOT_MARK_CORRECT, false);
                 ImportTreatBlockReplaceQuotMarksAddWarning(vsQUOT_MARK_RIGHT, viIRow, vdcolText, vUI, vLog);
             }
 
@@ -530,12 +530,12 @@ namespace Vok.Core.Tools.Import {
                     return vsText;
                 }
             }
-            if (StrContains(vsText, vaQUOT_MARK_LEFT)) {
-                vsText = SReplace(vsText, vaQUOT_MARK_LEFT, vaQUOT_MARK_CORRECT, false);
+            if (gV.StrContains(vsText, vaQUOT_MARK_LEFT)) {
+                vsText = gV.SReplace(vsText, vaQUOT_MARK_LEFT, vaQUOT_MARK_CORRECT, false);
                 ImportTreatBlockReplaceQuotMarksAddWarning(vaQUOT_MARK_LEFT.ToString(), viIRow, vdcolText, vUI, vLog);
             }
-            if (StrContains(vsText, vaQUOT_MARK_RIGHT)) {
-                vsText = SReplace(vsText, vaQUOT_MARK_RIGHT, vaQUOT_MARK_CORRECT, false);
+            if (gV.StrContains(vsText, vaQUOT_MARK_RIGHT)) {
+                vsText = gV.SReplace(vsText, vaQUOT_MARK_RIGHT, vaQUOT_MARK_CORRECT, false);
                 ImportTreatBlockReplaceQuotMarksAddWarning(vaQUOT_MARK_RIGHT.ToString(), viIRow, vdcolText, vUI, vLog);
             }
 
@@ -545,7 +545,7 @@ namespace Vok.Core.Tools.Import {
         private static void ImportTreatBlockReplaceQuotMarksAddWarning(string vaQuotMark, int viIRow, System.Data.DataColumn vdcolText, cUI vUI, cToolsLog vLog) {
             string msg;
             if (vLog != null) {
-                msg = Tx(vUI.Res(9395, @"Anführungszeichen sollten nicht mit dem Sonderzeichen ~1 sondern als gerade Anführungszeichen geschrieben werden, damit sie beim V+training mit Tastatureingabe leichter einzugeben sind. Das Sonderzeichen wurde ersetzt."), new string[] { vaQuotMark });
+                msg = gV.Tx(vUI.Res(9395, @"Anführungszeichen sollten nicht mit dem Sonderzeichen ~1 sondern als gerade Anführungszeichen geschrieben werden, damit sie beim V+training mit Tastatureingabe leichter einzugeben sind. Das Sonderzeichen wurde ersetzt."), new string[] { vaQuotMark });
                 vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolText, msg);
             }
         }
@@ -567,7 +567,7 @@ namespace Vok.Core.Tools.Import {
 
             // A separator inside round or curly brackets gets '_' instead of its space, so it is
             // not split there. Example: "go (up, down), run" becomes "go (up,_down), run".
-            if (StrContains(vsMain, chkBracketOpeningCapt) || StrContains(vsMain, chkBracketOpeningExpl)) {
+            if (gV.StrContains(vsMain, chkBracketOpeningCapt) || gV.StrContains(vsMain, chkBracketOpeningExpl)) {
                 // Alte Trennzeichen " (...), " " (...); " bzw " (...) / " durch "_(...),_" "_(...);_" bzw "_(...)_/" ersetzen, damit diese Zeichen innerhalb von Formulierungen nicht als Trenner interpretiert werden
                 for (int I = 1; I <= 3; I++) {
                     string sOldSep;
@@ -633,7 +633,7 @@ namespace Vok.Core.Tools.Import {
                 // Line break and space tags inside the unit are moved into the leading separator
                 // text. Only the part after the last such tag stays as the unit's text, and the
                 // tags are checked in the order TAB, ENTER, LF, SPACE.
-                if (StrHasContent(sPlainBlock)) {
+                if (gV.StrHasContent(sPlainBlock)) {
                     const string sZW = "<TAB>";
                     int kP = sPlainBlock.LastIndexOf(sZW, StringComparison.Ordinal);
                     if (kP >= 0) {
@@ -642,7 +642,7 @@ namespace Vok.Core.Tools.Import {
                         sPlainBlock = sPlainBlock.Substring(kP);
                     }
                 }
-                if (StrHasContent(sPlainBlock)) {
+                if (gV.StrHasContent(sPlainBlock)) {
                     const string sZW = "<ENTER>";
                     int kP = sPlainBlock.LastIndexOf(sZW, StringComparison.Ordinal);
                     if (kP >= 0) {
@@ -651,7 +651,7 @@ namespace Vok.Core.Tools.Import {
                         sPlainBlock = sPlainBlock.Substring(kP);
                     }
                 }
-                if (StrHasContent(sPlainBlock)) {
+                if (gV.StrHasContent(sPlainBlock)) {
                     const string sZW = "<LF>";
                     int kP = sPlainBlock.LastIndexOf(sZW, StringComparison.Ordinal);
                     if (kP >= 0) {
@@ -660,7 +660,7 @@ namespace Vok.Core.Tools.Import {
                         sPlainBlock = sPlainBlock.Substring(kP);
                     }
                 }
-                if (StrHasContent(sPlainBlock)) {
+                if (gV.StrHasContent(sPlainBlock)) {
                     const string sZW = "<SPACE>";
                     int kP = sPlainBlock.LastIndexOf(sZW, StringComparison.Ordinal);
                     if (kP >= 0) {
@@ -674,7 +674,7 @@ namespace Vok.Core.Tools.Import {
                 // A separator followed by no text means an extra separator, and it is logged. An
                 // empty unit with no separator is skipped without a message.
                 if (string.IsNullOrEmpty(sPlainBlock)) {
-                    if (StrHasContent(sLeadingSepText)) {
+                    if (gV.StrHasContent(sLeadingSepText)) {
                         vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolMain, vUI.Res(4451, @"Leere Sinneinheit bzw. überzähliger Trenntext!"));
                     }
                 } else {
@@ -687,7 +687,7 @@ namespace Vok.Core.Tools.Import {
                                 sLeadingSepText = "<ENTER>";
                                 break;
                             default:
-                                vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolMain, Tx(vUI.Res(4452, @"Unerwarteter Trenntext '~1'! Bitte trennen Sie Sätze ausschließlich mit '~2'."), new string[] { sLeadingSepText, @" | " }));
+                                vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolMain, gV.Tx(vUI.Res(4452, @"Unerwarteter Trenntext '~1'! Bitte trennen Sie Sätze ausschließlich mit '~2'."), new string[] { sLeadingSepText, @" | " }));
                                 break;
                         }
                     } else if (vOpt.mbSeparateWrdByPar) {
@@ -698,28 +698,28 @@ namespace Vok.Core.Tools.Import {
 
                     // A leading '|' only marks the split point and is dropped. The separator
                     // characters that follow it are kept.
-                    if (StrBeginsWithB(sLeadingSepText, @"|")) {
+                    if (gV.StrBeginsWithB(sLeadingSepText, @"|")) {
                         sLeadingSepText = sLeadingSepText.Substring(@"|".Length);
                     }
-                    sLeadingSepText = SReplace(sLeadingSepText, "<SPACE>", " ", false);
+                    sLeadingSepText = gV.SReplace(sLeadingSepText, "<SPACE>", " ", false);
 
                     cVBits vDestVBits = new cVBits(sLeadingSepText, "0", "<ENTER>", "<LF>", "<TAB>");
 
                     Vok.Core.VEntry.cVLin.nType eType = cVLin.nType.Normal;
                     // A "<FORM>" or "<COMMENT>" prefix sets the line type. The same marker later
                     // in the unit is an error and stays in the text.
-                    if (StrBeginsWithB(sPlainBlock, "<FORM>")) {
+                    if (gV.StrBeginsWithB(sPlainBlock, "<FORM>")) {
                         eType = cVLin.nType.Form;
                         sPlainBlock = sPlainBlock.Substring("<FORM>".Length);
-                    } else if (StrBeginsWithB(sPlainBlock, "<COMMENT>")) {
+                    } else if (gV.StrBeginsWithB(sPlainBlock, "<COMMENT>")) {
                         eType = cVLin.nType.Comment;
                         sPlainBlock = sPlainBlock.Substring("<COMMENT>".Length);
                     }
                     if (sPlainBlock.Contains("<FORM>")) {
-                        vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolMain, Tx(vUI.Res(4453, @"'~1' darf nur am Anfang einer Sinneinheit stehen!"), new string[] { "<FORM>" }));
+                        vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolMain, gV.Tx(vUI.Res(4453, @"'~1' darf nur am Anfang einer Sinneinheit stehen!"), new string[] { "<FORM>" }));
                     }
                     if (sPlainBlock.Contains("<COMMENT>")) {
-                        vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolMain, Tx(vUI.Res(4454, @"'~1' darf nur am Anfang einer Sinneinheit stehen!"), new string[] { "<COMMENT>" }));
+                        vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolMain, gV.Tx(vUI.Res(4454, @"'~1' darf nur am Anfang einer Sinneinheit stehen!"), new string[] { "<COMMENT>" }));
                     }
 
                     System.Collections.Generic.List<int> ciAdds = new System.Collections.Generic.List<int>();
@@ -727,7 +727,7 @@ namespace Vok.Core.Tools.Import {
                     // Footnote references "(n)" are taken from the end of the unit backwards.
                     // Example: "run (2)(1)" gives ciAdds = [1, 2] and the text "run".
                     int kPos2 = sPlainBlock.Length;
-                    while (StrHasContent(sPlainBlock) && (kPos2 > 0)) {
+                    while (gV.StrHasContent(sPlainBlock) && (kPos2 > 0)) {
                         kPos2 = sPlainBlock.LastIndexOf("(", Math.Min(kPos2, sPlainBlock.Length) - 1, StringComparison.Ordinal);
                         if (kPos2 < 0) {
                             break;
@@ -747,7 +747,7 @@ namespace Vok.Core.Tools.Import {
                                     // A reference that is not at the end of the unit is still
                                     // recorded. It is cut out of the middle of the text, and the
                                     // position is logged as an error.
-                                    vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolMain, Tx(vUI.Res(4455, @"Der Fußnotenverweis '~1' steht nicht am Ende einer Sinneinheit! Bitte überprüfen Sie, ob hinter dem Verweis ggf. ein Trennzeichen stehen sollte."), new string[] { @"(" + sAddIndex + @")" }));
+                                    vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolMain, gV.Tx(vUI.Res(4455, @"Der Fußnotenverweis '~1' steht nicht am Ende einer Sinneinheit! Bitte überprüfen Sie, ob hinter dem Verweis ggf. ein Trennzeichen stehen sollte."), new string[] { @"(" + sAddIndex + @")" }));
                                     sPlainBlock = sPlainBlock.Substring(0, kPos2).Trim() + sPlainBlock.Substring(kPos3 + @")".Length);
                                 }
                             }
@@ -792,7 +792,7 @@ namespace Vok.Core.Tools.Import {
             } else {
                 kPos = vsAdd.IndexOf(@"; " + sAddRef, StringComparison.Ordinal);
                 if (kPos < 0) {
-                    vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolAdd, Tx(vUI.Res(4456, @"Fußnotenverweis '~1' nicht gefunden!"), new string[] { sAddRef }));
+                    vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolAdd, gV.Tx(vUI.Res(4456, @"Fußnotenverweis '~1' nicht gefunden!"), new string[] { sAddRef }));
                     return;
                 }
                 kPos = kPos + @"; ".Length + sAddRef.Length;
@@ -807,12 +807,12 @@ namespace Vok.Core.Tools.Import {
                 kPos3 = vsAdd.IndexOf(@"; (", kPos3 + 1, StringComparison.Ordinal);
                 if (kPos3 < 0) {
                     // no more lead texts
-                    if (StrEndsWithB(vsAdd, "; ")) {
+                    if (gV.StrEndsWithB(vsAdd, "; ")) {
                         kPos3 = vsAdd.Length - "; ".Length;
-                        vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, Tx(vUI.Res(9247, @"Trennzeichen '~1' am Ende der Fußnote wurde ignoriert."), new string[] { "; " }));
-                    } else if (StrEndsWithB(vsAdd, "; ".Trim())) {
+                        vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, gV.Tx(vUI.Res(9247, @"Trennzeichen '~1' am Ende der Fußnote wurde ignoriert."), new string[] { "; " }));
+                    } else if (gV.StrEndsWithB(vsAdd, "; ".Trim())) {
                         kPos3 = vsAdd.Length - "; ".Trim().Length;
-                        vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, Tx(vUI.Res(9248, @"Trennzeichen '~1' am Ende der Fußnote wurde ignoriert."), new string[] { "; ".Trim() }));
+                        vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, gV.Tx(vUI.Res(9248, @"Trennzeichen '~1' am Ende der Fußnote wurde ignoriert."), new string[] { "; ".Trim() }));
                     } else {
                         kPos3 = vsAdd.Length;
                     }
@@ -881,7 +881,7 @@ namespace Vok.Core.Tools.Import {
                 // An element without a caption is skipped up to the next caption. The loop goes
                 // on, so the rest of the footnote is still read.
                 if (!bIsAdd && !bIsMed) {
-                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, Tx(vUI.Res(4457, @"Element unbekannt! Bitte trennen Sie die einzelnen Elemente einer Fußnote mit '~1' und kennzeichnen Sie den Typ des Elements (z.B. '~2...' oder '~3...' oder '~4...')!"), new string[] { @"; ", cExcel.msCAPT_ADD[3], cExcel.msCAPT_ADD[1], cExcel.msCAPT_MED[3] }));
+                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, gV.Tx(vUI.Res(4457, @"Element unbekannt! Bitte trennen Sie die einzelnen Elemente einer Fußnote mit '~1' und kennzeichnen Sie den Typ des Elements (z.B. '~2...' oder '~3...' oder '~4...')!"), new string[] { @"; ", cExcel.msCAPT_ADD[3], cExcel.msCAPT_ADD[1], cExcel.msCAPT_MED[3] }));
                     kSubPos = kCursorNext2 + @"; ".Length;
                     continue;
                 }
@@ -907,11 +907,11 @@ namespace Vok.Core.Tools.Import {
 
                     // Sort marks are reported but kept. Gap marks are removed after the warning.
                     if (VBits.Contains(cVBit.nSpecial.Sort)) {
-                        vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, Tx(vUI.Res(4458, @"In Zusatzinformationen sind keine Sortiermarken möglich!"), new string[] { "°°" }));
+                        vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, gV.Tx(vUI.Res(4458, @"In Zusatzinformationen sind keine Sortiermarken möglich!"), new string[] { "°°" }));
                     }
 
                     if (VBits.ContainsGaps) {
-                        vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, Tx(vUI.Res(4459, @"In Zusatzinformationen sind keine Lückenmarkierungen (~1...~2) möglich!"), new string[] { @"#", @"#" }));
+                        vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolAdd, gV.Tx(vUI.Res(4459, @"In Zusatzinformationen sind keine Lückenmarkierungen (~1...~2) möglich!"), new string[] { @"#", @"#" }));
                         VBits.RemoveGaps();
                     }
 
@@ -985,27 +985,27 @@ namespace Vok.Core.Tools.Import {
                     int kPosClose = vsText.IndexOf('}', kPosLast + 1);
                     if (kPosOpen < 0 && kPosClose < 0) {
                         if (chOpen == '{') {
-                            vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, Tx(vUI.Res(4460, @"Abschließende Klammer '~1' fehlt!"), new string[] { '}'.ToString() }));
+                            vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, gV.Tx(vUI.Res(4460, @"Abschließende Klammer '~1' fehlt!"), new string[] { '}'.ToString() }));
                         }
                         break;
                     } else if (kPosOpen >= 0 && (kPosClose < 0 || kPosClose > kPosOpen)) {
                         if (chOpen == '{') {
-                            vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, Tx(vUI.Res(4461, @"Klammer '~1' ist bereits geöffnet; das Verschachteln dieser Klammern ist nicht erlaubt!"), new string[] { '{'.ToString() }));
+                            vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, gV.Tx(vUI.Res(4461, @"Klammer '~1' ist bereits geöffnet; das Verschachteln dieser Klammern ist nicht erlaubt!"), new string[] { '{'.ToString() }));
                         }
                         kPosLast = kPosOpen;
                         chOpen = '{';
                     } else if (kPosClose >= 0 && (kPosOpen < 0 || kPosClose < kPosOpen)) {
                         if (chOpen == '}') {
-                            vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, Tx(vUI.Res(4462, @"Klammer '~1' ist bereits geschlossen; das Verschachteln dieser Klammern ist nicht erlaubt!"), new string[] { '}'.ToString() }));
+                            vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, gV.Tx(vUI.Res(4462, @"Klammer '~1' ist bereits geschlossen; das Verschachteln dieser Klammern ist nicht erlaubt!"), new string[] { '}'.ToString() }));
                         } else if (chOpen == (char)0) {
-                            vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, Tx(vUI.Res(4463, @"Klammer '~1' fehlt! Die Klammer wird geschlossen, bevor sie geöffnet wurde."), new string[] { '{'.ToString() }));
+                            vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, gV.Tx(vUI.Res(4463, @"Klammer '~1' fehlt! Die Klammer wird geschlossen, bevor sie geöffnet wurde."), new string[] { '{'.ToString() }));
                         }
                         kPosLast = kPosClose;
                         chOpen = '}';
                     }
                 }
-                vsText = SReplace(vsText, '{'.ToString(), cExcel.msSTY_TAG_K, false);
-                vsText = SReplace(vsText, '}'.ToString(), cExcel.msSTY_TAG_0, false);
+                vsText = gV.SReplace(vsText, '{'.ToString(), cExcel.msSTY_TAG_K, false);
+                vsText = gV.SReplace(vsText, '}'.ToString(), cExcel.msSTY_TAG_0, false);
             }
 
             //
@@ -1026,9 +1026,9 @@ namespace Vok.Core.Tools.Import {
                     if (veLinType == cVLin.nType.Normal) {
                         bIsGapEnd = true;
                     } else if (veLinType == cVLin.nType.Form) {
-                        vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, Tx(vUI.Res(4467, @"Sinneinheiten, die mit ~1 als Formen gekennzeichnet sind, können keine Lücken (~2...~3) enthalten!"), new string[] { @"<FORM>", @"#", @"#" }));
+                        vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, gV.Tx(vUI.Res(4467, @"Sinneinheiten, die mit ~1 als Formen gekennzeichnet sind, können keine Lücken (~2...~3) enthalten!"), new string[] { @"<FORM>", @"#", @"#" }));
                     } else {
-                        vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, Tx(vUI.Res(4468, @"Sinneinheiten, die mit ~1 als Kommentare gekennzeichnet sind, können keine Lücken (~2...~3) enthalten!"), new string[] { @"<COMMENT>", @"#", @"#" }));
+                        vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, gV.Tx(vUI.Res(4468, @"Sinneinheiten, die mit ~1 als Kommentare gekennzeichnet sind, können keine Lücken (~2...~3) enthalten!"), new string[] { @"<COMMENT>", @"#", @"#" }));
                     }
                 }
             }
@@ -1048,15 +1048,15 @@ namespace Vok.Core.Tools.Import {
                 // A '#' without a closing partner stops gap parsing. The rest of the text,
                 // including that '#', is imported as ordinary text.
                 if (kEndPos < 0) {
-                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolCur, Tx(vUI.Res(4469, @"Markierung des Lückenendes '~1' fehlt!"), new string[] { @"#" }));
+                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolCur, gV.Tx(vUI.Res(4469, @"Markierung des Lückenendes '~1' fehlt!"), new string[] { @"#" }));
                     break;
                 }
 
-                if (StrContains(msDISALLOWED_SEPS_AFTER_GAP_B, vsText[kGapEnd])) {
-                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolCur, Tx(vUI.Res(4470, @"Trennzeichen nach Lückenanfang: '~1...'. Die Markierung des Lückenanfangs sollte unmittelbar vor einem Wort stehen."), new string[] { vsText.Substring(kGapStart, 2) }));
+                if (gV.StrContains(msDISALLOWED_SEPS_AFTER_GAP_B, vsText[kGapEnd])) {
+                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolCur, gV.Tx(vUI.Res(4470, @"Trennzeichen nach Lückenanfang: '~1...'. Die Markierung des Lückenanfangs sollte unmittelbar vor einem Wort stehen."), new string[] { vsText.Substring(kGapStart, 2) }));
                 }
-                if (StrContains(msDISALLOWED_SEPS_BEFORE_GAP_E, vsText[kEndPos - 1])) {
-                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolCur, Tx(vUI.Res(4471, @"Trennzeichen vor Lückenende: '...~1'. Die Markierung des Lückenendes sollte unmittelbar hinter einem Wort stehen."), new string[] { vsText.Substring(kEndPos - 1, 2) }));
+                if (gV.StrContains(msDISALLOWED_SEPS_BEFORE_GAP_E, vsText[kEndPos - 1])) {
+                    vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolCur, gV.Tx(vUI.Res(4471, @"Trennzeichen vor Lückenende: '...~1'. Die Markierung des Lückenendes sollte unmittelbar hinter einem Wort stehen."), new string[] { vsText.Substring(kEndPos - 1, 2) }));
                 }
 
                 
@@ -1133,9 +1133,9 @@ namespace Vok.Core.Tools.Import {
                 // Unknown or repeated style tags are logged and do not change the style. Their
                 // text is still removed.
                 if (string.IsNullOrEmpty(sStyleSC) || !vVF.StysCommon.HasShortcut(sStyleSC)) {
-                    vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, Tx(vUI.Res(4464, @"Unbekannter Schriftstil '~1'!"), new string[] { @"<" + sStyleSC + @">" }));
+                    vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, gV.Tx(vUI.Res(4464, @"Unbekannter Schriftstil '~1'!"), new string[] { @"<" + sStyleSC + @">" }));
                 } else if (sStyleSC == sLastStyleSC_forSort) {
-                    vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, Tx(vUI.Res(4465, @"Der Schriftstil '~1' wird zweimal hintereinander verwendet!"), new string[] { @"<" + sStyleSC + @">" }));
+                    vLog.AppendLineVoc(cToolsLog.nType.Err, viIRow, vdcolCur, gV.Tx(vUI.Res(4465, @"Der Schriftstil '~1' wird zweimal hintereinander verwendet!"), new string[] { @"<" + sStyleSC + @">" }));
                 } else {
                     sLastStyleSC_forSort = sStyleSC;
                 }
@@ -1145,8 +1145,8 @@ namespace Vok.Core.Tools.Import {
                 ImportTreatSort(vDestVBits, vsTextBit.Substring(kTextFrom), sLastStyleSC_forSort, viIGap);
             }
             // Every unit has to end in the normal style "0"; otherwise only a warning is logged.
-            if (StrHasContent(sLastStyleSC_forSort) && (sLastStyleSC_forSort != "0")) {
-                vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolCur, Tx(vUI.Res(4466, @"Jede Sinneinheit muss mit dem Schriftstil ~1 abschließen."), new string[] { cExcel.msSTY_TAG_0 }));
+            if (gV.StrHasContent(sLastStyleSC_forSort) && (sLastStyleSC_forSort != "0")) {
+                vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcolCur, gV.Tx(vUI.Res(4466, @"Jede Sinneinheit muss mit dem Schriftstil ~1 abschließen."), new string[] { cExcel.msSTY_TAG_0 }));
             }
         }
 
@@ -1182,14 +1182,14 @@ namespace Vok.Core.Tools.Import {
         /// </summary>
         private static string ImportTreatProtectedSep(string vsText, int viIRow, System.Data.DataColumn vdcol, cUI vUI, cToolsLog vLog) {
             if (vsText.Contains(",_ ") || vsText.Contains(";_ ") || vsText.Contains("_/_ ")) {
-                vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcol, Tx(vUI.Res(9396, @"Doppeltes Leerzeichen! Auf das geschützte Leerzeichen ('~1' oder '~2 oder '~3') sollte kein weiteres Leerzeichen folgen. Das überschüssige Leerzeichen wurde entfernt."), new string[] { @",_", @";_", @"_/_" }));
-                vsText = SReplace(vsText, ",_ ", ", ", false);
-                vsText = SReplace(vsText, ";_ ", "; ", false);
-                vsText = SReplace(vsText, "_/_ ", " / ", false);
+                vLog.AppendLineVoc(cToolsLog.nType.Warning, viIRow, vdcol, gV.Tx(vUI.Res(9396, @"Doppeltes Leerzeichen! Auf das geschützte Leerzeichen ('~1' oder '~2 oder '~3') sollte kein weiteres Leerzeichen folgen. Das überschüssige Leerzeichen wurde entfernt."), new string[] { @",_", @";_", @"_/_" }));
+                vsText = gV.SReplace(vsText, ",_ ", ", ", false);
+                vsText = gV.SReplace(vsText, ";_ ", "; ", false);
+                vsText = gV.SReplace(vsText, "_/_ ", " / ", false);
             }
-            vsText = SReplace(vsText, ",_", ", ", false);
-            vsText = SReplace(vsText, ";_", "; ", false);
-            vsText = SReplace(vsText, "_/_", " / ", false);
+            vsText = gV.SReplace(vsText, ",_", ", ", false);
+            vsText = gV.SReplace(vsText, ";_", "; ", false);
+            vsText = gV.SReplace(vsText, "_/_", " / ", false);
             return vsText;
         }
 
@@ -1279,11 +1279,11 @@ namespace Vok.Core.Tools.Import {
             int kIRow = 0;
             foreach (DataRow Row in mdtabInfo.Rows) {
                 kIRow++;
-                string sKey = ObjStr(Row[mdcolInfoKey], "", "");
-                string sValue = ObjStr(Row[mdcolInfoValue], "", "").Trim();
+                string sKey = gV.ObjStr(Row[mdcolInfoKey], "", "");
+                string sValue = gV.ObjStr(Row[mdcolInfoValue], "", "").Trim();
                 // " | " in any info value means a line break. Template values are changed back
                 // later, because templates split on '|'.
-                sValue = SReplace(sValue, @" | ", "\r\n", false); // bei Bedarf Zeilenumbruch statt " | " nutzen
+                sValue = gV.SReplace(sValue, @" | ", "\r\n", false); // bei Bedarf Zeilenumbruch statt " | " nutzen
                 switch (sKey) {
                     //
                     // V-Datei
@@ -1291,31 +1291,31 @@ namespace Vok.Core.Tools.Import {
                     case "File":
                         sFile = gIO.FileNameOfStr(sValue, false, -1, true);
                         if (sFile != sValue) {
-                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, Tx(vUI.Res(4472, @"Der Dateiname wurde von '~1' zu '~2' abgewandelt."), new string[] {sValue, sFile}));
+                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, gV.Tx(vUI.Res(4472, @"Der Dateiname wurde von '~1' zu '~2' abgewandelt."), new string[] {sValue, sFile}));
                         }
                         break;
                     case "Folder":
                         LngFolder = new cLanguage(gIO.FileNameOfStr(sValue, false, -1, true), vLangInfos.IsoLang(sValue, vUI));
                         if (LngFolder.Caption != sValue) {
-                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, Tx(vUI.Res(4473, @"Der Name des S+ordners wurde von '~1' zu '~2' abgewandelt."), new string[] {sValue, LngFolder.Caption }));
+                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, gV.Tx(vUI.Res(4473, @"Der Name des S+ordners wurde von '~1' zu '~2' abgewandelt."), new string[] {sValue, LngFolder.Caption }));
                         }
                         break;
                     case "TargetGroup":
                         LngGroup = new cLanguage(gIO.FileNameOfStr(sValue, false, -1, true), vLangInfos.IsoLang(sValue, vUI));
                         if (LngGroup.Caption != sValue) {
-                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, Tx(vUI.Res(7495, @"Der Name des Zielgruppen-Sprache wurde von '~1' zu '~2' abgewandelt."), new string[] { sValue, LngGroup.Caption }));
+                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, gV.Tx(vUI.Res(7495, @"Der Name des Zielgruppen-Sprache wurde von '~1' zu '~2' abgewandelt."), new string[] { sValue, LngGroup.Caption }));
                         }
                         break;
                     case "Language1":
                         sLang1 = cVF.NewDatabaseCorrectLangName(sValue, 1, vUI);
                         if (sLang1 != sValue) {
-                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, Tx(vUI.Res(4474, @"Der Name von Sprache 1 wurde von '~1' zu '~2' abgewandelt."), new string[] {sValue, sLang1}));
+                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, gV.Tx(vUI.Res(4474, @"Der Name von Sprache 1 wurde von '~1' zu '~2' abgewandelt."), new string[] {sValue, sLang1}));
                         }
                         break;
                     case "Language2":
                         sLang2 = cVF.NewDatabaseCorrectLangName(sValue, 1, vUI);
                         if (sLang2 != sValue) {
-                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, Tx(vUI.Res(4475, @"Der Name von Sprache 2 wurde von '~1' zu '~2' abgewandelt."), new string[] {sValue, sLang2}));
+                            vLog.AppendLineInfo(cToolsLog.nType.Warning, kIRow, mdcolInfoValue, gV.Tx(vUI.Res(4475, @"Der Name von Sprache 2 wurde von '~1' zu '~2' abgewandelt."), new string[] {sValue, sLang2}));
                         }
                         break;
                     case "Language1_In_English":
@@ -1369,7 +1369,7 @@ namespace Vok.Core.Tools.Import {
                     break;
                     case "SpecialSettings":
                         vOpt.meSpecialSettings = cVF.nSpecialSettings.None;
-                        if (StrHasContent(sValue)) {
+                        if (gV.StrHasContent(sValue)) {
                             string sName = sValue.ToUpper();
                             if (sName == cVF.nSpecialSettings.VerbTables.ToString().ToUpper()) {
                                 vOpt.meSpecialSettings = cVF.nSpecialSettings.VerbTables;
@@ -1390,23 +1390,23 @@ namespace Vok.Core.Tools.Import {
                     // Keys starting with "Abbrev " or "Template " carry their name after the
                     // prefix. Any other unknown key is logged and ignored.
                     default:
-                    if (StrBeginsWithB(sKey, "Abbrev ")) {
+                    if (gV.StrBeginsWithB(sKey, "Abbrev ")) {
                         sKey = sKey.Substring("Abbrev".Length + " ".Length).Trim();
                         if (string.IsNullOrEmpty(sKey)) {
-                            vLog.AppendLineInfo(cToolsLog.nType.Err, kIRow, mdcolInfoKey, Tx(vUI.Res(4476, @"Abkürzung fehlt!"), new string[] { cExcel.msINFO_KEY_SUM }));
+                            vLog.AppendLineInfo(cToolsLog.nType.Err, kIRow, mdcolInfoKey, gV.Tx(vUI.Res(4476, @"Abkürzung fehlt!"), new string[] { cExcel.msINFO_KEY_SUM }));
                         } else {
                             Abbrevs.Add(sKey, sValue);
                         }
-                    } else if (StrBeginsWithB(sKey, "Template ")) {
+                    } else if (gV.StrBeginsWithB(sKey, "Template ")) {
                         sKey = sKey.Substring("Template".Length + " ".Length).Trim();
                         if (string.IsNullOrEmpty(sKey)) {
-                            vLog.AppendLineInfo(cToolsLog.nType.Err, kIRow, mdcolInfoKey, Tx(vUI.Res(6850, @"Vorlage fehlt!"), new string[] { cExcel.msINFO_KEY_SUM }));
+                            vLog.AppendLineInfo(cToolsLog.nType.Err, kIRow, mdcolInfoKey, gV.Tx(vUI.Res(6850, @"Vorlage fehlt!"), new string[] { cExcel.msINFO_KEY_SUM }));
                         } else {
-                            sValue = SReplace(sValue, "\r\n", " | ", false);
+                            sValue = gV.SReplace(sValue, "\r\n", " | ", false);
                             vOpt.AddTemplate(sKey, sValue, vLog, kIRow, mdcolInfoKey, mdcolInfoValue, vUI);
                         }
                     } else {
-                        vLog.AppendLineInfo(cToolsLog.nType.Err, kIRow, mdcolInfoKey, Tx(vUI.Res(4477, @"Unbekannter Eintrag. In dieser Spalte können folgende Einträge stehen: ~1."), new string[] { cExcel.msINFO_KEY_SUM }));
+                        vLog.AppendLineInfo(cToolsLog.nType.Err, kIRow, mdcolInfoKey, gV.Tx(vUI.Res(4477, @"Unbekannter Eintrag. In dieser Spalte können folgende Einträge stehen: ~1."), new string[] { cExcel.msINFO_KEY_SUM }));
                     }
                     break;
                 }
@@ -1416,7 +1416,7 @@ namespace Vok.Core.Tools.Import {
             // Author, sort order and abbreviations below are still overwritten.
             if (!vbIsNewVF) {
                 // Da die V-Datei bereits geöffnet ist, sind sie ohnehin in diese Datei integriert, würden aber in dieser z.Z. aufgerufenen Funktion NewDatabase() gelöscht und durch die hier neu ermittelten Informationen ersetzt 
-                vLog.AppendLineInfo(cToolsLog.nType.Info, 0, mdcolInfoValue, Tx(vUI.Res(4478, @"Da die Importfunktion mit einer geöffneten V+datei aufgerufen wurde, wurden die in der Excel-Tabelle gespeicherten Informationen zu Dateiname, Standard-S+ordner und Sprachnamen ignoriert und die daraus folgenden Spracheinstellungen unverändert beibehalten."), new string[] { @"(KEY)", @"Language2" }));
+                vLog.AppendLineInfo(cToolsLog.nType.Info, 0, mdcolInfoValue, gV.Tx(vUI.Res(4478, @"Da die Importfunktion mit einer geöffneten V+datei aufgerufen wurde, wurden die in der Excel-Tabelle gespeicherten Informationen zu Dateiname, Standard-S+ordner und Sprachnamen ignoriert und die daraus folgenden Spracheinstellungen unverändert beibehalten."), new string[] { @"(KEY)", @"Language2" }));
             } else {
 
                 // Any missing required setting is logged, and all of them are reported before the
@@ -1424,23 +1424,23 @@ namespace Vok.Core.Tools.Import {
                 bool bCorrectReleaseNumber = true;
 
                 if (string.IsNullOrEmpty(sFile)) {
-                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, Tx(vUI.Res(4479, @"Bitte geben Sie einen Dateinamen (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"File" }));
+                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, gV.Tx(vUI.Res(4479, @"Bitte geben Sie einen Dateinamen (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"File" }));
                     bCorrectReleaseNumber = false;
                 }
                 if (LngFolder == null || string.IsNullOrEmpty(LngFolder.Caption)) {
-                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, Tx(vUI.Res(4480, @"Bitte geben Sie einen Standard-S+ordner (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"Folder" }));
+                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, gV.Tx(vUI.Res(4480, @"Bitte geben Sie einen Standard-S+ordner (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"Folder" }));
                     bCorrectReleaseNumber = false;
                 }
                 if (LngGroup == null || string.IsNullOrEmpty(LngGroup.Caption)) {
-                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, Tx(vUI.Res(7496, @"Bitte geben Sie die (Mutter-)Sprache der Zielgruppe (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"TargetGroup" }));
+                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, gV.Tx(vUI.Res(7496, @"Bitte geben Sie die (Mutter-)Sprache der Zielgruppe (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"TargetGroup" }));
                     bCorrectReleaseNumber = false;
                 }
                 if (string.IsNullOrEmpty(sLang1)) {
-                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, Tx(vUI.Res(4481, @"Bitte geben Sie den Namen von Sprache 1 (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"Language1" }));
+                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, gV.Tx(vUI.Res(4481, @"Bitte geben Sie den Namen von Sprache 1 (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"Language1" }));
                     bCorrectReleaseNumber = false;
                 }
                 if (string.IsNullOrEmpty(sLang2)) {
-                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, Tx(vUI.Res(4482, @"Bitte geben Sie den Namen von Sprache 2 (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"Language2" }));
+                    vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, gV.Tx(vUI.Res(4482, @"Bitte geben Sie den Namen von Sprache 2 (Spalte '~1' = '~2') an!"), new string[] { @"(KEY)", @"Language2" }));
                     bCorrectReleaseNumber = false;
                 }
                 if (!bCorrectReleaseNumber) {
@@ -1456,7 +1456,7 @@ namespace Vok.Core.Tools.Import {
                     // known, a generic language is used and an error is logged.
                     aLangInfo[kL] = gM.mLangInfos.LangInfo(sLangEnglish, vUI) ?? gM.mLangInfos.LangInfo(sLang, vUI);
                     if (aLangInfo[kL] == null) {
-                        vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, Tx(vUI.Res(4483, @"Sprachnamen '~1' und '~2' unbekannt! Die sprachspezifischen Voreinstellungen konnten nicht gesetzt werden. Falls die Sprachnamen richtig geschrieben sind, informieren Sie bitte den Entwickler der Software."), new string[] { @"(KEY)", @"Language2" }));
+                        vLog.AppendLineInfo(cToolsLog.nType.Err, 0, mdcolInfoValue, gV.Tx(vUI.Res(4483, @"Sprachnamen '~1' und '~2' unbekannt! Die sprachspezifischen Voreinstellungen konnten nicht gesetzt werden. Falls die Sprachnamen richtig geschrieben sind, informieren Sie bitte den Entwickler der Software."), new string[] { @"(KEY)", @"Language2" }));
                         aLanguage[kL] = new cLanguage(sLang, vLangInfos, vUI); // generische Standardsprache
                     } else {
                         aLanguage[kL] = new cLanguage(sLang, aLangInfo[kL].mIsoLang);
@@ -1469,10 +1469,10 @@ namespace Vok.Core.Tools.Import {
                 vNewFile.msValue = sFile; // by reference
 
                 // Wenn die Präfixe undefiniert bleiben, bleibt die Standard-Aufgaben-Verteilung an Zeile 1 bzw. 2 erhalten
-                if (StrHasContent(asPfx[1])) {
+                if (gV.StrHasContent(asPfx[1])) {
                     vVF.PrefixesLang1 = asPfx[1];
                 }
-                if (StrHasContent(asPfx[2])) {
+                if (gV.StrHasContent(asPfx[2])) {
                     vVF.PrefixesLang2 = asPfx[2];
                 }
             }
@@ -1548,7 +1548,7 @@ namespace Vok.Core.Tools.Import {
             } else {
                bool bIsInteger = true;
                foreach (char ch in vsText) {
-                  if (!StrContains(" 0123456789+-,.", ch)) {
+                  if (!gV.StrContains(" 0123456789+-,.", ch)) {
                      bIsInteger = false;
                      break;
                   }
@@ -1557,7 +1557,7 @@ namespace Vok.Core.Tools.Import {
                   return viErrorVal;
                }
             }
-            return CultInt(vsText, viErrorVal);
+            return gV.CultInt(vsText, viErrorVal);
         }
 
     }
