@@ -16,7 +16,7 @@ namespace Vok.GUI.Win {
     /// Recolours every control under frm; in Temp mode the previous colours are stored in each
     /// control's Tag so Clear can recompute from them later.
     /// </summary>
-    static internal void NewColors(cColors vColors, ContainerControl frm, cColors.nResolveMode veMode = cColors.nResolveMode.Original) {
+    static internal void NewColors(cColors vColors, ContainerControl frm, cColors.nResolveMode veMode = cColors.nResolveMode.FirstTime) {
       StringBuilder sbUnknownElem = new StringBuilder(); // for debugging only
       StringBuilder sbBadMatch = new StringBuilder(); // for debugging only
 
@@ -56,8 +56,8 @@ namespace Vok.GUI.Win {
       // type would make the cast throw.
       cControlTag Tag = null;
       switch(veMode) {
-        case cColors.nResolveMode.Temp:
-        case cColors.nResolveMode.Clear:
+        case cColors.nResolveMode.FirstTimeStoreColors:
+        case cColors.nResolveMode.RefreshFromTag:
           if(vctrControl.Tag == null) {
             Tag = new cControlTag();
             vctrControl.Tag = Tag;
@@ -65,7 +65,7 @@ namespace Vok.GUI.Win {
             Tag = (cControlTag)vctrControl.Tag;
           }
           break;
-        case cColors.nResolveMode.Original:
+        case cColors.nResolveMode.FirstTime:
           // Tag should not be used
           break;
         default:
@@ -120,10 +120,10 @@ namespace Vok.GUI.Win {
     static private void NewColorsBackColor(cColors vColors, Control vctrControl, bool vbForCmd, cColors.nResolveMode veMode, cControlTag vTag) {
       // Clear starts from the colour saved in Temp mode rather than the current one, so repeated
       // skin changes do not compound.
-      Color colOld = (veMode == cColors.nResolveMode.Clear && vTag != null ?
+      Color colOld = (veMode == cColors.nResolveMode.RefreshFromTag && vTag != null ?
         vTag.GetValue(cControlTag.nKeyCol.BackColor) :
         vctrControl.BackColor);
-      if(veMode == cColors.nResolveMode.Temp && vTag != null) {
+      if(veMode == cColors.nResolveMode.FirstTimeStoreColors && vTag != null) {
         vTag.SetValue(cControlTag.nKeyCol.BackColor, colOld);
       }
 
@@ -135,10 +135,10 @@ namespace Vok.GUI.Win {
     }
 
     static private void NewColorsForeColor(cColors vColors, Control vctrControl, bool vbForCmd, cColors.nResolveMode veMode, cControlTag vTag) {
-      Color colOld = (veMode == cColors.nResolveMode.Clear && vTag != null ?
+      Color colOld = (veMode == cColors.nResolveMode.RefreshFromTag && vTag != null ?
         vTag.GetValue(cControlTag.nKeyCol.ForeColor) :
         vctrControl.ForeColor);
-      if(veMode == cColors.nResolveMode.Temp && vTag != null) {
+      if(veMode == cColors.nResolveMode.FirstTimeStoreColors && vTag != null) {
         vTag.SetValue(cControlTag.nKeyCol.ForeColor, colOld);
       }
 
@@ -149,10 +149,10 @@ namespace Vok.GUI.Win {
     }
 
     static private void NewColorsBackgroundColor(cColors vColors, DataGridView vdgv, cColors.nResolveMode veMode, cControlTag vTag) {
-      Color colOld = (veMode == cColors.nResolveMode.Clear && vTag != null ?
+      Color colOld = (veMode == cColors.nResolveMode.RefreshFromTag && vTag != null ?
         vTag.GetValue(cControlTag.nKeyCol.BackgroundColor) :
         vdgv.BackgroundColor);
-      if(veMode == cColors.nResolveMode.Temp && vTag != null) {
+      if(veMode == cColors.nResolveMode.FirstTimeStoreColors && vTag != null) {
         vTag.SetValue(cControlTag.nKeyCol.BackgroundColor, colOld);
       }
 
@@ -163,10 +163,10 @@ namespace Vok.GUI.Win {
     }
 
     static private void NewColorsMouseOverBackColor(cColors vColors, Button vcmdButton, bool vbForCmd, cColors.nResolveMode veMode, cControlTag vTag) {
-      Color colOld = (veMode == cColors.nResolveMode.Clear && vTag != null ?
+      Color colOld = (veMode == cColors.nResolveMode.RefreshFromTag && vTag != null ?
         vTag.GetValue(cControlTag.nKeyCol.MouseOverBackColor) :
         vcmdButton.FlatAppearance.MouseOverBackColor);
-      if(veMode == cColors.nResolveMode.Temp && vTag != null) {
+      if(veMode == cColors.nResolveMode.FirstTimeStoreColors && vTag != null) {
         vTag.SetValue(cControlTag.nKeyCol.MouseOverBackColor, colOld);
       }
 
@@ -177,10 +177,10 @@ namespace Vok.GUI.Win {
     }
 
     static private void NewColorsMouseDownBackColor(cColors vColors, Button vcmdButton, bool vbForCmd, cColors.nResolveMode veMode, cControlTag vTag) {
-      Color colOld = (veMode == cColors.nResolveMode.Clear && vTag != null ?
+      Color colOld = (veMode == cColors.nResolveMode.RefreshFromTag && vTag != null ?
         vTag.GetValue(cControlTag.nKeyCol.MouseDownBackColor) :
         vcmdButton.FlatAppearance.MouseDownBackColor);
-      if(veMode == cColors.nResolveMode.Temp && vTag != null) {
+      if(veMode == cColors.nResolveMode.FirstTimeStoreColors && vTag != null) {
         vTag.SetValue(cControlTag.nKeyCol.MouseDownBackColor, colOld);
       }
 
@@ -191,9 +191,9 @@ namespace Vok.GUI.Win {
     }
 
     static internal void ChangeSymbolBackColors_UNUSED(cColors vColors, Button cmd) {
-      cmd.BackColor = vColors.Col(cColors.nType.CmdCommon);
-      cmd.FlatAppearance.MouseOverBackColor = vColors.Col(cColors.nType.CmdCommonFocus);
-      cmd.FlatAppearance.MouseDownBackColor = vColors.Col(cColors.nType.CmdCommonPressed);
+      cmd.BackColor = vColors.Col(cColors.nType.SystemControlCmd);
+      cmd.FlatAppearance.MouseOverBackColor = vColors.Col(cColors.nType.SystemControlCmdHighlight);
+      cmd.FlatAppearance.MouseDownBackColor = vColors.Col(cColors.nType.SystemHighlightCmd);
     }
 
     static internal void ChangeSymbolColors_UNUSED(cColors vColors, ImageList vimlGen, Image[] vimgGenCopy) {
@@ -212,12 +212,12 @@ namespace Vok.GUI.Win {
     } // ChangeSymbolColors
 
     static internal void InitDataGridViewDefaultCellStyle(DataGridView vdgv, cColors vColors) {
-      vdgv.DefaultCellStyle.BackColor = vColors.Col(cColors.nType.DataGridViewCell);
-      vdgv.DefaultCellStyle.ForeColor = vColors.Col(cColors.nType.DataGridViewCellText);
+      vdgv.DefaultCellStyle.BackColor = vColors.Col(cColors.nType.TableCell);
+      vdgv.DefaultCellStyle.ForeColor = vColors.Col(cColors.nType.SystemWindowText);
 
       // The V7 skin uses a fixed selection back colour instead of the palette's command colour.
-      vdgv.DefaultCellStyle.SelectionBackColor = (gM.Skin.V7 ? cSkin.moDATAGRIDVIEW_SELECTION_BACK : vColors.Col(cColors.nType.Cmd));
-      vdgv.DefaultCellStyle.SelectionForeColor = vColors.Col(cColors.nType.CmdText);
+      vdgv.DefaultCellStyle.SelectionBackColor = (gM.Skin.V7 ? cSkin.moDATAGRIDVIEW_SELECTION_BACK : vColors.Col(cColors.nType.SystemHighlightCmd));
+      vdgv.DefaultCellStyle.SelectionForeColor = vColors.Col(cColors.nType.SystemHighlightTextCmd);
     }
   } // cColorsWin
 

@@ -141,13 +141,13 @@ namespace Vok.GUI.Win
 
             // gM must be initialized before any form or session is created, because they read its
             // state.
-            gM.Initialize(new cOSWin(), new cDataWin(), new cAudioVideoWin(), new Vok.Core.UI.cSkin(gM.nVersion._6), Application.StartupPath, Application.CompanyName, bVFAvailable);
+            gM.Initialize(new cOSWin(), new cDataWin(), new cAudioVideoWin(), new Vok.Core.UI.cSkin(gM.nVersion.V6), Application.StartupPath, Application.CompanyName, bVFAvailable);
 
-            Info.cHelpWin HelpWin = new Info.cHelpWin(gM.nVersion._6);
+            Info.cHelpWin HelpWin = new Info.cHelpWin(gM.nVersion.V6);
 
             cFormsWin FormsWin = new cFormsWin();
 
-            cSessionWin Session = new cSessionWin(gM.nVersion._6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, FormsWin, HelpWin, args);
+            cSessionWin Session = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, FormsWin, HelpWin, args);
             // The frame window created by the session is the main form of the message loop. When
             // it closes, the application ends.
             Application.Run(Session.W.WFrame);
@@ -295,7 +295,7 @@ namespace Vok.GUI.Win
 
 
 
-                case nForm.Filter_Modeless:
+                case nForm.Filter_V7:
                     eParent = nParentForm.FilterV7;
                     eContext = nContext.Frame;
                     eType = nFormType.UserControl;
@@ -337,7 +337,7 @@ namespace Vok.GUI.Win
                 case nForm.Account:
                 case nForm.AudioCut:
                 case nForm.Colors:
-                case nForm.Dictionary:
+                case nForm.Dict:
                 case nForm.Edit:
                 case nForm.Evaluate:
                 case nForm.FileInfo:
@@ -352,7 +352,7 @@ namespace Vok.GUI.Win
                 case nForm.Options:
                 case nForm.Preview:
                 case nForm.TutStart:
-                case nForm.UpgradeSetup:
+                case nForm.UpdateLoad:
 
 
                     bFormIsUIResolved = true;
@@ -819,7 +819,7 @@ namespace Vok.GUI.Win
         {
             get
             {
-                cForm Frm = Form(nForm.Dictionary);
+                cForm Frm = Form(nForm.Dict);
 
                 if (Frm.ControlIsNull)
                     Frm.Init(new Dictionary.wDict(mSession));
@@ -936,7 +936,7 @@ namespace Vok.GUI.Win
         {
             get
             {
-                cForm Frm = Form(nForm.Edit_View);
+                cForm Frm = Form(nForm.EditView);
 
                 if (Frm.ControlIsNull)
                     Frm.Init(new Editing.wEditView(mSession));
@@ -988,7 +988,7 @@ namespace Vok.GUI.Win
         {
             get
             {
-                cForm Frm = Form(nForm.Exam);
+                cForm Frm = Form(nForm.ExamResult);
 
                 if (Frm.ControlIsNull)
                     Frm.Init(new Training.wExamResult(mSession));
@@ -1512,7 +1512,7 @@ namespace Vok.GUI.Win
         {
             get
             {
-                cForm Frm = Form(nForm.PgmInfo);
+                cForm Frm = Form(nForm.PrgInfo);
 
                 if (Frm.ControlIsNull)
                     Frm.Init(new Info.wPrgInfo(mSession));
@@ -1786,7 +1786,7 @@ namespace Vok.GUI.Win
         {
             get
             {
-                cForm Frm = Form(nForm.Splash);
+                cForm Frm = Form(nForm.SplashScreen);
 
                 if (Frm.ControlIsNull)
                     Frm.Init(new Info.wSplashScreen(mSession));
@@ -2034,7 +2034,7 @@ namespace Vok.GUI.Win
         {
             get
             {
-                cForm Frm = Form(nForm.UpdateVersion);
+                cForm Frm = Form(nForm.UpdateCheck);
 
                 if (Frm.ControlIsNull)
                     Frm.Init(new Online.wUpdateCheck(mSession));
@@ -2047,7 +2047,7 @@ namespace Vok.GUI.Win
         {
             get
             {
-                cForm Frm = Form(nForm.UpgradeSetup);
+                cForm Frm = Form(nForm.UpdateLoad);
 
                 if (Frm.ControlIsNull)
                     Frm.Init(new Online.wUpdateLoad(mSession));
@@ -2316,7 +2316,7 @@ namespace Vok.GUI.Win
         /// Applies the session colours and marks the form, so that FormsClose treats it as
         /// resolved.
         /// </summary>
-        internal void ResolveColors(ContainerControl frm, nForm veForm, cColors.nResolveMode veMode = cColors.nResolveMode.Normal)
+        internal void ResolveColors(ContainerControl frm, nForm veForm, cColors.nResolveMode veMode = cColors.nResolveMode.FirstTime)
         {
             cColorsWin.NewColors(mSession.mColors, frm, veMode);
 
@@ -2377,7 +2377,7 @@ namespace Vok.GUI.Win
 
                             // because of
                             // Close throws exception
-                            case nForm.Splash:
+                            case nForm.SplashScreen:
                                 continue;
 
 

@@ -126,24 +126,24 @@ namespace Vok.GUI.Win
 
 			switch (veMTView)
 				{
-				case gM.nMTView.MT10_Aud:
+				case gM.nMTView.Aud:
 						if (!gM.Skin.V7)
 					return Resources.V4_Training_MedTypeAud;
 				else
 					return Resources.V7_Training_MedTypeAud_N;
-				case gM.nMTView.MT6_Pic:
+				case gM.nMTView.Pic:
 				
 					if (!gM.Skin.V7)
 						return Resources.V4_Training_MedTypePic;
 					else
 						return Resources.V7_Training_MedTypePic_N;
-				case gM.nMTView.MT8_Vid:
+				case gM.nMTView.Vid:
 				
 					if (!gM.Skin.V7)
 						return Resources.V4_Training_MedTypeVid;
 					else
 						return Resources.V7_Training_MedTypeVid_N;
-				case gM.nMTView.MT9_Txt:
+				case gM.nMTView.Txt:
 					
 					if (!gM.Skin.V7)
 						return Resources.V4_Training_MedTypeTxt;
@@ -151,14 +151,14 @@ namespace Vok.GUI.Win
 						return Resources.V7_Training_MedTypeTxt_N;
 
 
-				case gM.nMTView.MTA_Pho:
+				case gM.nMTView.PhoIpa:
 					if (!gM.Skin.V7)
 						return Resources.V4_Training_MedTypePho;
 					else
 						return Resources.V7_Training_MedTypePho_N;
 				// Plain-pronunciation audio deliberately shares the phonetic icon rather than the
 				// audio one.
-				case gM.nMTView.MT10_AudP:
+				case gM.nMTView.PhoHapi:
 
 					if (!gM.Skin.V7)
 						return Resources.V4_Training_MedTypePho;

@@ -25,7 +25,7 @@ namespace Vok.GUI.Win
         #region Resolve
 
         internal static void Res(cSession vSession, ContextMenuStrip cms, ToolTip ttp,
-            cUI.nResolveMode veMode = cUI.nResolveMode.MarkCodesButDontTransform)
+            cUI.nResolveMode veMode = cUI.nResolveMode.FirstTime)
         {
             cUI       oUI = vSession.mUI;
 
@@ -74,7 +74,7 @@ namespace Vok.GUI.Win
         }
 
         internal static void Res(cSessionWin vSession, UserControl uct, ToolTip ttp, cForms.nForm veForm,
-            cUI.nResolveMode veMode = cUI.nResolveMode.MarkCodesButDontTransform, cUI vUI = null)
+            cUI.nResolveMode veMode = cUI.nResolveMode.FirstTime, cUI vUI = null)
         {
             cUI oUI = vUI ?? vSession.mUI;
             // A UserControl has no classic Menu, so null is passed and only the MenuStrip it holds
@@ -84,7 +84,7 @@ namespace Vok.GUI.Win
 
         internal static void Res(cSessionWin vSession, Form frm, ToolTip ttp, cForms.nForm veForm, 
             string vsTitle, 
-            cUI.nResolveMode veMode = cUI.nResolveMode.MarkCodesButDontTransform, cUI vUI = null)
+            cUI.nResolveMode veMode = cUI.nResolveMode.FirstTime, cUI vUI = null)
         {
             // The title is only set when given, so an empty vsTitle keeps the designer text, which
             // is then resolved with the other controls.
@@ -95,7 +95,7 @@ namespace Vok.GUI.Win
 
         private static void Res(cSessionWin vSession, cUI vUI, 
             Control frm, Menu vMenu, MenuStrip mnsMain, ToolTip ttp, 
-            cForms.nForm veForm, cUI.nResolveMode veMode = cUI.nResolveMode.MarkCodesButDontTransform)
+            cForms.nForm veForm, cUI.nResolveMode veMode = cUI.nResolveMode.FirstTime)
         {
             // The form is marked as resolved before any work, so it counts as resolved even if a
             // step below throws.
@@ -315,7 +315,7 @@ namespace Vok.GUI.Win
         {
             // Text und den Tooltip des Steuerelements übersetzen
 
-            if (veMode == cUI.nResolveMode.MarkCodesTransformSaveInTag)
+            if (veMode == cUI.nResolveMode.RefreshFromTag)
             {
                 // ?  bzw. BeforeResCodeTag
                 cTag oTag = ResolveReadTag(vctrControl.Tag);
@@ -389,7 +389,7 @@ namespace Vok.GUI.Win
 
                 // Only this mode stores codes; MarkCodesButDontTransform translates once and keeps
                 // nothing for a later pass.
-                if (veMode == cUI.nResolveMode.MarkCodesSaveInTag)
+                if (veMode == cUI.nResolveMode.FirstTimeStoreIDs)
                 {
                     // Save both to Tag for use in BeforeResCodeTag
                     SetTag(vctrControl, iCodeText, iCodeToolTip);
@@ -488,7 +488,7 @@ namespace Vok.GUI.Win
         {
             // Text und Tooltip des Menü übersetzen
 
-            if (veMode == cUI.nResolveMode.MarkCodesTransformSaveInTag)
+            if (veMode == cUI.nResolveMode.RefreshFromTag)
             {
                 // ?  bzw. BeforeResCodeTag
                 cTag otTag = ResolveReadTag(vmmuItem.Tag);
@@ -509,7 +509,7 @@ namespace Vok.GUI.Win
                 cUI.cCode oCode = cUI.GetCode(vmmuItem.Text);
                 vmmuItem.Text = vUI.Res(oCode);
 
-                if (veMode == cUI.nResolveMode.MarkCodesSaveInTag)
+                if (veMode == cUI.nResolveMode.FirstTimeStoreIDs)
                 {
                     // Save to Tag for use in BeforeResCodeTag
                     SetTag(vmmuItem, oCode.miCode, 0);
@@ -521,7 +521,7 @@ namespace Vok.GUI.Win
         {
             // Text und Tooltip des Menü übersetzen
 
-            if (veMode == cUI.nResolveMode.MarkCodesTransformSaveInTag)
+            if (veMode == cUI.nResolveMode.RefreshFromTag)
             {
                 // ?  bzw. BeforeResCodeTag
                 cTag otTag = ResolveReadTag(vmmuItem.Tag);
@@ -562,7 +562,7 @@ namespace Vok.GUI.Win
                     iCodeToolTip = oCodeToolTip.miCode;
                 }
 
-                if (veMode == cUI.nResolveMode.MarkCodesSaveInTag)
+                if (veMode == cUI.nResolveMode.FirstTimeStoreIDs)
                 {
                     // Save both to Tag for use in BeforeResCodeTag
                     SetTag(vmmuItem, iCodeText, iCodeToolTip);

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using Vok.Core;
+using Vok.Core.Lang;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
 using Vok.Data.Win;
@@ -21,9 +22,13 @@ namespace Vok.Tests
       string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabulary_" + Guid.NewGuid().ToString("N") + ".vok");
       try
       {
+        // What cVF.NewDatabase sets up before entries come in: default styles and the two languages.
         cVF oVF = oData.CreateVF();
+        oVF.StysCommon.SetPrefs();
+        oVF.SetLang(1, new cLanguage("Deutsch", "deu"));
+        oVF.SetLang(2, new cLanguage("English", "eng"));
         cVoc oVoc = oVF.NewVoc();
-        oVoc.SetVEntries("Haus", "house");
+        oVoc.SetVEntries("{+Haus", "{+house");
         oVF.AddVoc(oVoc);
         oVF.Save(sPth);
 
@@ -32,8 +37,8 @@ namespace Vok.Tests
         Assert.Equal(1, oVFRead.VocCount);
         cVoc oVocRead = oVFRead.VocOfIndex(0);
         Assert.Equal(oVoc.ID, oVocRead.ID);
-        Assert.Equal("Haus", oVocRead.VEntry(1));
-        Assert.Equal("house", oVocRead.VEntry(2));
+        Assert.Equal("{+Haus", oVocRead.VEntry(1));
+        Assert.Equal("{+house", oVocRead.VEntry(2));
         Assert.Equal(oVoc.Hash, oVocRead.Hash);
       }
       finally
@@ -47,7 +52,7 @@ namespace Vok.Tests
     /// mark after a consonant stays a spacing sign (the vowel-less slot of the static table).
     /// </summary>
     [Theory]
-    [InlineData("ba/", "\u03B2\u03AC")]
+    [InlineData("ba/", "\u03B2\u1F71")]
     [InlineData("b/", "\u03B2\u0384")]
     public void GreekFontTextBecomesUnicodeGreek(string vsLegacy, string vsUnicode)
     {

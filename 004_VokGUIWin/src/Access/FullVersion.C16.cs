@@ -253,7 +253,7 @@ namespace Vok.GUI.Win.Access
 			
 			gM.OS.CursorSetDefault();
 			
-			mSession.SetHelpTopic(this, cHelp.nTopic.Undefined);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
 			// Focus starts on the close button.
 			gF.SecureSetFocus(cmdOK);
 		}

@@ -15,7 +15,7 @@ namespace Vok.GUI.Win.Access
 
 	internal class wUserLevel : System.Windows.Forms.Form
 	{
-		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.eUserLevel;
+		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.UserLevel;
         const int mkiButtonSize_px = 38;
 
         uUserLevel mU = null;
@@ -30,7 +30,7 @@ namespace Vok.GUI.Win.Access
 		/// One image button per mode, indexed by mode number 0..eMax. The control arrays built in
 		/// the constructor must have the same length, which the asserts below check.
 		/// </summary>
-		cImageButtonWin [] mImageButton = new cImageButtonWin [(int) uUserLevel.cUserLevelInfo.eMax + 1];
+		cImageButtonWin [] mImageButton = new cImageButtonWin [(int) cShow.nLevel.L3 + 1];
 
         int miTop_px;
 		
@@ -51,11 +51,11 @@ namespace Vok.GUI.Win.Access
 			optUserLevel = new RadioButton [] {this.optUserLevel_0, this.optUserLevel_1, this.optUserLevel_2, this.optUserLevel_3};
 			cmdUserLevel = new Button [] {this.cmdUserLevel_0, this.cmdUserLevel_1, this.cmdUserLevel_2, this.cmdUserLevel_3};
 			lblUserLevel = new Label [] {this.lblUserLevel_0, this.lblUserLevel_1, this.lblUserLevel_2, this.lblUserLevel_3};	
-			gM.AssertTrue (optUserLevel.Length == ((int) uUserLevel.cUserLevelInfo.eMax) + 1);
-			gM.AssertTrue (cmdUserLevel.Length == ((int) uUserLevel.cUserLevelInfo.eMax) + 1);
-			gM.AssertTrue (lblUserLevel.Length == ((int) uUserLevel.cUserLevelInfo.eMax) + 1);
+			gM.AssertTrue (optUserLevel.Length == ((int) cShow.nLevel.L3) + 1);
+			gM.AssertTrue (cmdUserLevel.Length == ((int) cShow.nLevel.L3) + 1);
+			gM.AssertTrue (lblUserLevel.Length == ((int) cShow.nLevel.L3) + 1);
 	
-			for (int iUserLevel = 0; iUserLevel <= (int) uUserLevel.cUserLevelInfo.eMax; iUserLevel++)
+			for (int iUserLevel = 0; iUserLevel <= (int) cShow.nLevel.L3; iUserLevel++)
 			{
 				gM.AssertFalse (cmdUserLevel [iUserLevel] == null);
 				gM.AssertFalse (optUserLevel [iUserLevel] == null);
@@ -64,7 +64,7 @@ namespace Vok.GUI.Win.Access
 			// The images follow the same mode order as cmdUserLevel: index 0 gets the "A" image,
 			// and indexes 1..3 get images 1..3.
 			cResources.nButton [] view_afOptionalButton = new cResources.nButton [] {cResources.nButton.V4_Frame_Button_UserLevelA, cResources.nButton.V4_Frame_Button_UserLevel1, cResources.nButton.V4_Frame_Button_UserLevel2, cResources.nButton.V4_Frame_Button_UserLevel3};
-			for (int iUserLevel = 0; iUserLevel <= (int) uUserLevel.cUserLevelInfo.eMax; iUserLevel++)
+			for (int iUserLevel = 0; iUserLevel <= (int) cShow.nLevel.L3; iUserLevel++)
 			{
 				mImageButton [iUserLevel] = new cImageButtonWin (cmdUserLevel [iUserLevel], null, null, view_afOptionalButton [iUserLevel], false);
 			}
@@ -87,8 +87,8 @@ namespace Vok.GUI.Win.Access
 			lblUserLevel_3.Text = mUI.Res(7479, "Fortgeschrittene Funktionen zum Erstellen eigener V+dateien und sämtliche Optionen und Einstellungen, mit denen Sie den+V+trainer genau an Ihre Bedürfnisse anpassen können.");
 			mControlsV7 = new cControlsV7Win (this, null, new System.Windows.Forms.Button [0]);
 		
-	        cUIWin.Res (mSession, this, ToolTip1, meForm, mUI.Res(7483, "Anwendermodus (Funktionsumfang) einstellen"), cUI.nResolveMode.UseOptionalTranslationInParenthesis, null);
-	        mSession.W.ResolveColors (this, meForm, cColors.nResolveMode.Auto);
+	        cUIWin.Res (mSession, this, ToolTip1, meForm, mUI.Res(7483, "Anwendermodus (Funktionsumfang) einstellen"), cUI.nResolveMode.FirstTimeStoreIDs, null);
+	        mSession.W.ResolveColors (this, meForm, cColors.nResolveMode.FirstTimeStoreColors);
 	
 	
 			// New2 runs only after all controls, texts and colors are set up.
@@ -103,7 +103,7 @@ namespace Vok.GUI.Win.Access
 		{
 			mU.PrepareShow(vArgs);
 			InitLevelStart();
-			for (int jUserLevel = 0; jUserLevel <= (int) uUserLevel.cUserLevelInfo.eMax; jUserLevel++)
+			for (int jUserLevel = 0; jUserLevel <= (int) cShow.nLevel.L3; jUserLevel++)
 			{
 				InitLevelAdd(jUserLevel, mU.UserLevelEnabled(jUserLevel), mU.UserLevelVisible(jUserLevel));
 			}
@@ -268,7 +268,7 @@ namespace Vok.GUI.Win.Access
 	    		// Returns the first checked mode, or -1 when none is checked.
 	    		get 
                 {
-                    for (int iUserLevel = 0; iUserLevel <= (int)uUserLevel.cUserLevelInfo.eMax; iUserLevel++)
+                    for (int iUserLevel = 0; iUserLevel <= (int)cShow.nLevel.L3; iUserLevel++)
                     {
                         if (optUserLevel[iUserLevel].Checked)
                         {
@@ -281,12 +281,12 @@ namespace Vok.GUI.Win.Access
                 {
                     if (value == -1)
                     {
-                        for (int iUserLevel = 0; iUserLevel <= (int)uUserLevel.cUserLevelInfo.eMax; iUserLevel++)
+                        for (int iUserLevel = 0; iUserLevel <= (int)cShow.nLevel.L3; iUserLevel++)
                         {
                             optUserLevel[iUserLevel].Checked = false;
                         }
                     }
-                    else if ((value < 0) || (value > (int)uUserLevel.cUserLevelInfo.eMax))
+                    else if ((value < 0) || (value > (int)cShow.nLevel.L3))
                     {
                         gM.UnexpectedCase("");
                     }

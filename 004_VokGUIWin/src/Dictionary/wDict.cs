@@ -225,7 +225,7 @@ namespace Vok.GUI.Win.Dictionary{
 		lstScroll.Visible = false;
 		lblScroll.Visible = false;
 		ResumeLayout(false);
-		ShowControls(gV.nTriState.Unchecked, gV.nTriState.Unchecked, gV.nTriState.Unchecked);
+		ShowControls(gV.nTriState.False, gV.nTriState.False, gV.nTriState.False);
 		// Listenfelder initialisieren ...
 		cCheckedList<string> choDicts = mU.LangFolderChanged(CurFolderLang);
 		msCurAbbrevFile = "";
@@ -261,7 +261,7 @@ namespace Vok.GUI.Win.Dictionary{
 	private void Form_Shown(object sender, System.EventArgs e){
 		cFormsWin.FormShown(this, nForm.Dict);
 		gM.OS.CursorSetDefault();
-		mSession.SetHelpTopic(this, cHelp.nTopic.Dict);
+		mSession.SetHelpTopic(this, cHelp.nTopic.Dictionary);
 	}
 	// Control-Ereignisse
 	private void cboFolder_SelectedIndexChanged(object sender, System.EventArgs e){
@@ -404,7 +404,7 @@ namespace Vok.GUI.Win.Dictionary{
 			if(result == cTextSourceBrowser.nResult.Exists){
 				continue;
 			} else if(result == cTextSourceBrowser.nResult.AtEnd){
-				cMonoProblemWin.RTF_SelectionColor_set(rtfTexts[2], mSession.mColors.Col(cColors.nType.Error));
+				cMonoProblemWin.RTF_SelectionColor_set(rtfTexts[2], mSession.mColors.Col(cColors.nType.Warning));
 				gM.OS.DoEvents(cOS.nDoEventsReason.ActualizeIfFinished);
 				continue;
 			}
@@ -415,7 +415,7 @@ namespace Vok.GUI.Win.Dictionary{
 			bool vbFound = lvwResult.SelectedIndices.Count > 0;
 			bool vbAdded = false;
 			if(vbFound || vbEvenIfNotFound){
-				if(vbFound) cMonoProblemWin.RTF_SelectionColor_set(rtfTexts[2], mSession.mColors.Col(cColors.nType.Error));
+				if(vbFound) cMonoProblemWin.RTF_SelectionColor_set(rtfTexts[2], mSession.mColors.Col(cColors.nType.Warning));
 				vbAdded = EnterToVoc2();
 				// A failed save ends the whole run only when further saves are impossible;
 				// otherwise the next word is tried.
@@ -528,7 +528,7 @@ namespace Vok.GUI.Win.Dictionary{
 			if(res.DefaultSearchResult >= 0){
 				gF.SetLvw(lvwResult, res.DefaultSearchResult);
 			} else if(mShowArgs.AllowsEnterToVoc && chkShowEnterToVoc.Checked){
-				ShowControls(gV.nTriState.Unchanged, gV.nTriState.Unchanged, gV.nTriState.Checked);
+				ShowControls(gV.nTriState.UseDefault, gV.nTriState.UseDefault, gV.nTriState.True);
 				// In eine V+datei übernehmen
 				gF.SetTab(tabEnterToVoc, tpgEnterToVocInput);
 			}
@@ -714,7 +714,7 @@ namespace Vok.GUI.Win.Dictionary{
 				cboSearch.Text = sSel.Trim();
 			}
 			Search();
-			if(lvwResult.SelectedIndices.Count > 0) cMonoProblemWin.RTF_SelectionColor_set(rtfTexts[2], mSession.mColors.Col(cColors.nType.Error));
+			if(lvwResult.SelectedIndices.Count > 0) cMonoProblemWin.RTF_SelectionColor_set(rtfTexts[2], mSession.mColors.Col(cColors.nType.Warning));
 		} else if(!mbEnterToVocRunning){
 			// During the bulk run a plain click must not change the uDict selection state.
 			mU.RtfText_MouseUp(iText, rtfTexts[iText].SelectionStart, rtfTexts[iText].SelectionLength);
@@ -777,7 +777,7 @@ namespace Vok.GUI.Win.Dictionary{
 	private void cmdOptions_Click(object sender, System.EventArgs e){
 		mSession.W.WDictOpt.Show(mU.WDictOptShowArgs(mRtfSearch));
 		RtfSearchInit(cboFolder.Text, mLangInfoOfFolder, mSession.mWinOpt.mDictOpt);
-		ShowControls(gV.nTriState.Unchanged, gV.nTriState.Unchanged, gV.nTriState.Unchanged);
+		ShowControls(gV.nTriState.UseDefault, gV.nTriState.UseDefault, gV.nTriState.UseDefault);
 		mU.RefreshEntry(mRtfText0, mRtfText1);
 		ShowChoice();
 	}
@@ -787,10 +787,10 @@ namespace Vok.GUI.Win.Dictionary{
 			mUI.Res(8081, "Eintrag in eine &V+datei speichern:") : mUI.Res(8082, "Eintrag in eine &V+datei speichern ...");
 		if(chkShowEnterToVoc.Visible){
 			if(mShowArgs != null && mShowArgs.AllowsEnterToVoc && chkShowEnterToVoc.Checked){
-				ShowControls(gV.nTriState.Unchanged, gV.nTriState.Unchanged, gV.nTriState.Checked);
+				ShowControls(gV.nTriState.UseDefault, gV.nTriState.UseDefault, gV.nTriState.True);
 				ShowChoice();
 			} else{
-				ShowControls(gV.nTriState.Unchanged, gV.nTriState.Unchanged, gV.nTriState.Unchecked);
+				ShowControls(gV.nTriState.UseDefault, gV.nTriState.UseDefault, gV.nTriState.False);
 			}
 		}
 	}
@@ -802,7 +802,7 @@ namespace Vok.GUI.Win.Dictionary{
 		mU.DictScrollsCalcScrollLines(LstScrollVisibleLines);
 		// -1 never equals a real height, so the next layout of the entry tab resizes lstChoice.
 		miLstChoiceHeight_Px = -1;
-		ShowControls(gV.nTriState.Unchanged, gV.nTriState.Unchanged, gV.nTriState.Unchanged); // Formular-Inhalte aktualisieren
+		ShowControls(gV.nTriState.UseDefault, gV.nTriState.UseDefault, gV.nTriState.UseDefault); // Formular-Inhalte aktualisieren
 		CreateLstScroll(new cDictScrollsCreateArgs()); // Wörterliste aktualisieren
 	}
 	private void spcContent_SplitterMoved(object sender, System.Windows.Forms.SplitterEventArgs e){
@@ -916,7 +916,7 @@ namespace Vok.GUI.Win.Dictionary{
 	}
 	private void chkTextSource_CheckStateChanged(object sender, System.EventArgs e){
 		if(chkTextSource.Checked && mSession.mShow.Dict_TextSource) InitTextSource();
-		ShowControls(gV.nTriState.Unchanged, gV.nTriState.Unchanged, gV.nTriState.Unchanged);
+		ShowControls(gV.nTriState.UseDefault, gV.nTriState.UseDefault, gV.nTriState.UseDefault);
 	}
 	private void lstDict_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e){
 		// The space key is swallowed so it cannot toggle a dictionary.
@@ -1300,7 +1300,7 @@ namespace Vok.GUI.Win.Dictionary{
 	/// changes are saved, the options stored and the form hidden.
 	/// </summary>
 	private void OK(){
-		if(mbEnterToVocRunning){ mbEnterToVocAllCancelFlag = true; gM.OS.DoEvents(cOS.nDoEventsReason.Cancel); }
+		if(mbEnterToVocRunning){ mbEnterToVocAllCancelFlag = true; gM.OS.DoEvents(cOS.nDoEventsReason.CancelRunningProgress); }
 		SaveChangesToDestVF();
 		mU.OK2();
 		OptionsGet();
@@ -1311,7 +1311,7 @@ namespace Vok.GUI.Win.Dictionary{
 		lblEnterID.Text = "";
 		txtChoiceAdd.Text = "";
 		if(!mShowArgs.AllowsEnterToVoc){
-			ShowControls(gV.nTriState.Unchanged, gV.nTriState.Unchanged, gV.nTriState.Unchecked);
+			ShowControls(gV.nTriState.UseDefault, gV.nTriState.UseDefault, gV.nTriState.False);
 			return;
 		}
 		if(!chkShowEnterToVoc.Checked) return;
@@ -1334,7 +1334,7 @@ namespace Vok.GUI.Win.Dictionary{
 	private void ShowEntry(cDictResult vDictResult, cDictScroll vDictScroll = null){
 		uDict.cShowEntryResult res = mU.ShowEntry2(vDictResult, vDictScroll, mRtfText0, mRtfText1);
 		if(res == null) return;
-		ShowControls(gV.nTriState.Checked, gV.TriOfBln(res.IsBilingual), gV.TriOfBln(mShowArgs.AllowsEnterToVoc && chkShowEnterToVoc.Checked));
+		ShowControls(gV.nTriState.True, gV.TriOfBln(res.IsBilingual), gV.TriOfBln(mShowArgs.AllowsEnterToVoc && chkShowEnterToVoc.Checked));
 		ShowAbbrevs(res.IsFromVF, res.AbbrevsPth);
 		lblEntry.Text = res.EntryTitle;
 		lblEntry.Visible = true;

@@ -14,7 +14,7 @@ namespace Vok.GUI.Win.Dictionary
 {
     internal partial class wDictOpt : Form
     {
-        private const cForms.nForm meForm = cForms.nForm.wDictOpt;
+        private const cForms.nForm meForm = cForms.nForm.DictOpt;
 
         private bool mbInitializeDone;
         private cSessionWin mSession;
@@ -119,7 +119,7 @@ namespace Vok.GUI.Win.Dictionary
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.WB_Opt);
+            mSession.SetHelpTopic(this, cHelp.nTopic.Dictionary);
         }
 
         private void cmdOK_Click(object sender, EventArgs e)

@@ -38,7 +38,7 @@ namespace Vok.GUI.Win.Editing
             bHasIDColumn = false;
             foreach(cVirtualDgvCatColumn Column in vVirtualDgvCat.Columns)
             {
-                if (Column.Type == cVirtualDgvCatColumn.nType.LessonID)
+                if (Column.Type == cVirtualDgvCatColumn.nType.LineNum)
                 {
                     bHasIDColumn = true;
                 }
@@ -66,13 +66,13 @@ namespace Vok.GUI.Win.Editing
                 int iWidth = 0;
                 switch (Column.Type)
                 {
-                    case cVirtualDgvCatColumn.nType.LessonID:
+                    case cVirtualDgvCatColumn.nType.LineNum:
                         iWidth = iWidthIDColumn;
                         break;
-                    case cVirtualDgvCatColumn.nType.VLesson:
+                    case cVirtualDgvCatColumn.nType.Name:
                         iWidth = iWidthNameColumn;
                         break;
-                    case cVirtualDgvCatColumn.nType.HowToUse:
+                    case cVirtualDgvCatColumn.nType.Scope:
                         iWidth = iWidthDescriptionColumn;
                         break;
                     default:

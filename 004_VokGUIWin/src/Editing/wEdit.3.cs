@@ -73,13 +73,13 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
             // entry help topic.
             switch (tabEdit.SelectedIndex) {
                 case 0:
-                    mSession.SetHelpTopic(this, cHelp.nTopic.WEDIT_TAB_TABLE);
+                    mSession.SetHelpTopic(this, cHelp.nTopic.Edit_Table);
                     break;
                 case 1:
-                    mSession.SetHelpTopic(this, cHelp.nTopic.WEDIT_TAB_ENTRY);
+                    mSession.SetHelpTopic(this, cHelp.nTopic.Edit_Entry);
                     break;
                 default:
-                    mSession.SetHelpTopic(this, cHelp.nTopic.WEDIT_TAB_ENTRY);
+                    mSession.SetHelpTopic(this, cHelp.nTopic.Edit_Entry);
                     break;
             }
         }
@@ -584,15 +584,15 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
         
         private void Search(string vsText)
         {switch (mU.TrySearch(vsText)) {
-                case nTrySearchResult.Canceled:
+                case nTrySearchResult.FailFocusSearch:
                     FocusTxtSearch(false);
                     return;
-                case nTrySearchResult.TableToSearch:
+                case nTrySearchResult.FailFocusFilter:
                     gF.SecureSetFocus(cmdFilter);
                     return;
-                case nTrySearchResult.NothingToSearch:
+                case nTrySearchResult.Fail:
                     return;
-                case nTrySearchResult.CanSearch:
+                case nTrySearchResult.Success:
                     // NichtsTun
                     break;
                 default:

@@ -95,7 +95,7 @@ namespace Vok.GUI.Win.Editing
             }
             catch (Exception ex)
             {
-                gM.ErrorMsg(gM.nErrorLevel.Warning, ex, "", "");
+                gM.ErrorMsg(gM.nErrorLevel.Medium, ex, "", "");
             }
             // Both branches are chosen by gV.Confirm(false). In the first, every row is filled
             // eagerly from the virtual data. In the second, only a row count is set, one more than
@@ -382,15 +382,15 @@ namespace Vok.GUI.Win.Editing
             // This check is deliberately not part of the else-if chain. Back is none of the keys
             // tested below, so its result is kept.
             if (key == Keys.Back && e.Control)
-                keyChanged = e.Shift ? uEdit.nVokKey.BackFocus : uEdit.nVokKey.ContextMenu;
+                keyChanged = e.Shift ? uEdit.nVokKey.ShiftControlEnter : uEdit.nVokKey.ControlEnter;
             if (key == Keys.Up)
-                keyChanged = e.Control ? uEdit.nVokKey.LayoutToTop : uEdit.nVokKey.Up;
+                keyChanged = e.Control ? uEdit.nVokKey.ControlUp : uEdit.nVokKey.Up;
             else if (key == Keys.Down)
-                keyChanged = e.Control ? uEdit.nVokKey.LayoutToBottom : uEdit.nVokKey.Down;
+                keyChanged = e.Control ? uEdit.nVokKey.ControlDown : uEdit.nVokKey.Down;
             else if (key == Keys.Tab)
-                keyChanged = e.Shift ? uEdit.nVokKey.PreviousImplicitFocus : uEdit.nVokKey.NextImplicitFocus;
+                keyChanged = e.Shift ? uEdit.nVokKey.ShiftTab : uEdit.nVokKey.Tab;
             else if (key == Keys.Return)
-                keyChanged = e.Shift ? uEdit.nVokKey.ContextMenu2 : uEdit.nVokKey.ExplicitFocus0;
+                keyChanged = e.Shift ? uEdit.nVokKey.ShiftEnter : uEdit.nVokKey.Enter;
             if ((int)keyChanged == -1)
                 return;
 
@@ -411,13 +411,13 @@ namespace Vok.GUI.Win.Editing
             uEdit.nAddKey keyChanged = (uEdit.nAddKey)(-1);
 
             if (key == Keys.Return)
-                keyChanged = e.Control ? uEdit.nAddKey.ControlReturn : uEdit.nAddKey.Return;
+                keyChanged = e.Control ? uEdit.nAddKey.ControlEnter : uEdit.nAddKey.Enter;
             else if (key == Keys.Up)
-                keyChanged = e.Control ? uEdit.nAddKey.LayoutToTop : uEdit.nAddKey.Up;
+                keyChanged = e.Control ? uEdit.nAddKey.ControlUp : uEdit.nAddKey.Up;
             else if (key == Keys.Down)
-                keyChanged = e.Control ? uEdit.nAddKey.LayoutToBottom : uEdit.nAddKey.Down;
+                keyChanged = e.Control ? uEdit.nAddKey.ControlDown : uEdit.nAddKey.Down;
             else if (key == Keys.Tab)
-                keyChanged = e.Shift ? uEdit.nAddKey.PreviousImplicitFocus : uEdit.nAddKey.NextImplicitFocus;
+                keyChanged = e.Shift ? uEdit.nAddKey.ShiftTab : uEdit.nAddKey.Tab;
             if ((int)keyChanged == -1)
                 return;
 
@@ -580,7 +580,7 @@ namespace Vok.GUI.Win.Editing
                     {
                         mU.ActOpt.mbApplyFilter = false;
                         ChkApplyFilterValue = false;
-                        gM.ErrorMsg(mSession, gM.nErrorLevel.Warning, ex, "", mUI.Res(767, "Fehler{{error}} beim Filtern{{-}}"));
+                        gM.ErrorMsg(mSession, gM.nErrorLevel.Medium, ex, "", mUI.Res(767, "Fehler{{error}} beim Filtern{{-}}"));
                     }
                 }
                 // Normally (Filter = false) all vocabulary will be shown in the masks table window
@@ -611,7 +611,7 @@ namespace Vok.GUI.Win.Editing
             }
             catch (Exception ex)
             {
-                gM.ErrorMsg(mSession, gM.nErrorLevel.Warning, ex, "", "");
+                gM.ErrorMsg(mSession, gM.nErrorLevel.Medium, ex, "", "");
             }
             gM.OS.CursorSetDefault();
         }
@@ -753,14 +753,14 @@ namespace Vok.GUI.Win.Editing
         {
             switch (vCurEntry.Focus.Type)
             {
-                case cCurFocus.nType.WrdSep_0:
-                case cCurFocus.nType.WrdSep_N:
+                case cCurFocus.nType.WrdSep:
+                case cCurFocus.nType.Wrd:
                     return mWrdPanels[vCurEntry.Part];
-                case cCurFocus.nType.PhrSep_0:
-                case cCurFocus.nType.PhrSep_N:
+                case cCurFocus.nType.PhrSep:
+                case cCurFocus.nType.Phr:
                     return mPhrPanels[vCurEntry.Part];
-                case cCurFocus.nType.AddSep_0:
-                case cCurFocus.nType.AddSep_N:
+                case cCurFocus.nType.AddSep:
+                case cCurFocus.nType.Add:
                     return mAddPanels[vCurEntry.Part];
                 default:
                     return null;

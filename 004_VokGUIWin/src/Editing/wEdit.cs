@@ -164,11 +164,11 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         // The gap between rich text lines is one pixel scaled to the current display.
         miRTF_GAP_px = Vok.Core.cOS.Pix(1);
         mControlsV7 = new cControlsV7Win(this);
-        cUIWin.Res(mSession, this, ToolTip1, Vok.Core.cForms.nForm.wEdit, Vok.Core.cUI.nResolveMode.ApplyLayout);
+        cUIWin.Res(mSession, this, ToolTip1, Vok.Core.cForms.nForm.Edit, Vok.Core.cUI.nResolveMode.FirstTimeStoreIDs);
         mmuMoveToNum.Text = Vok.Core.gV.Tx(mUI.Res(10024, "&Gehe zu V+eintrag ~1 ..."), mUI.msBaseSortCaptDot);
         ToolTip1.SetToolTip(chkAutoComma, mUI.Res(703, "Verteilt Stichwörter, die Sie auf eine Zeile geschrieben haben (z.B. Wort 1 = 'setzen, stellen; legen') beim Verlassen des V+eintrags automatisch auf mehrere Eingabezeilen"));
         miMmuStyleCount = 1;
-        mSession.W.ResolveColors(this, Vok.Core.cForms.nForm.wEdit, Vok.Core.UI.cColors.nResolveMode.ApplyLayout);
+        mSession.W.ResolveColors(this, Vok.Core.cForms.nForm.Edit, Vok.Core.UI.cColors.nResolveMode.FirstTimeStoreColors);
         cColorsWin.InitDataGridViewDefaultCellStyle(dgvVoc, mSession.mColors);
         for (int i = 0; i < 3; i++)
         {
@@ -295,7 +295,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
 
     private void Show2()
     {
-        mSession.W.ShowFrameChildForm(Vok.Core.cForms.nForm.wEdit, this, mU, this);
+        mSession.W.ShowFrameChildForm(Vok.Core.cForms.nForm.Edit, this, mU, this);
     }
 
     public new Size Size
@@ -308,7 +308,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         {
             // The scaling mode has to be set from the requested size before the base control
             // resizes; it also takes into account whether construction has finished.
-            mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, Vok.Core.cForms.nForm.wEdit);
+            mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, Vok.Core.cForms.nForm.Edit);
             base.Size = value;
         }
     }
@@ -321,7 +321,7 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         }
         set
         {
-            mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, Vok.Core.cForms.nForm.wEdit, false);
+            mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, Vok.Core.cForms.nForm.Edit, false);
             base.ClientSize = value;
         }
     }

@@ -110,7 +110,7 @@ internal partial class wEditCat
 		cFormsWin.FormShown(this, meForm);
 		gM.OS.CursorSetDefault();
 			
-		mSession.SetHelpTopic(this, cHelp.nTopic.Win_dlgEditCat);
+		mSession.SetHelpTopic(this, cHelp.nTopic.EditCategory);
 			
 		gF.SecureSetFocus(dgvCat);
 	}

@@ -16,7 +16,7 @@ namespace Vok.GUI.Win.Editing
     /// </summary>
     internal class wEditOpt : Form
     {
-        private const cForms.nForm meForm = cForms.nForm.dlgEditOpt;
+        private const cForms.nForm meForm = cForms.nForm.EditOpt;
         private uEditOpt mU;
         private bool mbInitializeDone;
         private cSessionWin mSession;
@@ -122,7 +122,7 @@ namespace Vok.GUI.Win.Editing
             cFormsWin.FormShown( this, meForm );
 
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic( this, cHelp.nTopic.EditOpt );
+            mSession.SetHelpTopic( this, cHelp.nTopic.EditSettings );
         }
 
         private void cmdOK_Click( System.Object sender, System.EventArgs e )

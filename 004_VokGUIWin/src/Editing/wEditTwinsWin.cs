@@ -15,7 +15,7 @@ namespace Vok.GUI.Win.Editing
   {
   partial class wEditTwins : Form
     {
-    const nForm meForm = nForm.wEditTwins;
+    const nForm meForm = nForm.EditTwins;
     uEditTwins mU;
 
     bool mbInitializeDone;
@@ -197,7 +197,7 @@ namespace Vok.GUI.Win.Editing
       FromVFUserOpt(vArgs.EditTwinsOpt);
       ShowControls();
 
-      mSession.W.ShowModalForm(nForm.wEditTwins, this);
+      mSession.W.ShowModalForm(nForm.EditTwins, this);
       // OptionsGet checks for null, so a late completion does not write to released arguments.
       mShowArgs = null;
       } // Show
@@ -346,7 +346,7 @@ namespace Vok.GUI.Win.Editing
       {
       cFormsWin.FormShown(this, meForm);
       OS.CursorSetDefault();
-      mSession.SetHelpTopic(this, cHelp.nTopic.wEditTwins);
+      mSession.SetHelpTopic(this, cHelp.nTopic.EditTwins);
       }
 
     void Form_KeyPress(object sender, KeyPressEventArgs e)
@@ -417,7 +417,7 @@ namespace Vok.GUI.Win.Editing
 
       switch (eResult)
         {
-        case cTwins.nResult.Error:
+        case cTwins.nResult.ErrMsg:
           mUI.MsgBoxWithProgramTitle(vsMsg);
           break;
         case cTwins.nResult.Cancel:

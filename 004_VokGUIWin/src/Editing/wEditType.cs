@@ -12,7 +12,7 @@ namespace Vok.GUI.Win.Editing
     internal class wEditType: System.Windows.Forms.UserControl, Vok.GUI.Win.Frame.IwFrameChildHideable, Vok.GUI.Win.Frame.IwFrameChild
     {
 
-        private const cForms.nForm meForm = cForms.nForm.FmEditType;
+        private const cForms.nForm meForm = cForms.nForm.EditType;
         private Vok.Core.Editing.uEditType mU;
 
         private bool mbInitializeDone;
@@ -50,7 +50,7 @@ namespace Vok.GUI.Win.Editing
             InitButton(0, cmdDict, gM.nEditType.Dict);
             InitButton(0, cmdTextFile, gM.nEditType.TextFile);
 
-            InitButton(1, cmdMedia, gM.nEditType.LinkMedia);
+            InitButton(1, cmdMedia, gM.nEditType.Media);
 
 
             // The label is handed over with the button, and its own Click opens the same settings.
@@ -62,8 +62,8 @@ namespace Vok.GUI.Win.Editing
             mCmdWikiUpload = new cButtonV7Win(cmdWikiUpload, cButtonV7Win.nStyle.TrainType);
             mCmdWikiRefresh = new cButtonV7Win(cmdWikiRefresh, cButtonV7Win.nStyle.TrainType);
 
-            UIChanged(cUI.nResolveMode.InitialResolve);
-            ColorsChanged(cColors.nResolveMode.InitialResolve);
+            UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+            ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
             mU.New2();
 
@@ -132,7 +132,7 @@ namespace Vok.GUI.Win.Editing
 
 
 
-            mSession.W.ShowFrameChildForm(cForms.nForm.FmEditType, this, mU, this);
+            mSession.W.ShowFrameChildForm(cForms.nForm.EditType, this, mU, this);
 
             foreach (var currentLButton in mButtons)
             {
@@ -190,7 +190,7 @@ namespace Vok.GUI.Win.Editing
             // Reread from the session, which may hold a different UI object by now.
             mUI = mSession.mUI;
             mU.UIChanged2();
-            cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.FmEditType, veMode, null);
+            cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.EditType, veMode, null);
         }
 
 
@@ -209,7 +209,7 @@ namespace Vok.GUI.Win.Editing
             lblWikiUpload.ForeColor = cSkinWin.moGRAY_TEXT;
             lblWikiRefresh.ForeColor = cSkinWin.moGRAY_TEXT;
 
-            mSession.W.ResolveColors(this, cForms.nForm.FmEditType, veMode);
+            mSession.W.ResolveColors(this, cForms.nForm.EditType, veMode);
 
         }
 
@@ -217,7 +217,7 @@ namespace Vok.GUI.Win.Editing
 
         public void FormShown()
         {
-            cFormsWin.FormShown(this, cForms.nForm.FmEditType);
+            cFormsWin.FormShown(this, cForms.nForm.EditType);
             mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.EditType);
         }
 
@@ -256,7 +256,7 @@ namespace Vok.GUI.Win.Editing
 
         private void HideForm()
         {
-            mSession.W.FormHide(this, cForms.nForm.FmEditType, false);
+            mSession.W.FormHide(this, cForms.nForm.EditType, false);
         }
 
         public new System.Windows.Forms.MenuStrip MainMenuStrip

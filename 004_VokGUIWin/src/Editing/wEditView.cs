@@ -32,8 +32,8 @@ namespace Vok.GUI.Win.Editing
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 
 			mControlsV7 = new cControlsV7Win(this, cmdOK, new Button[0]);
-			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.wEditView_39, mUI.Res(898, "Tabellenansicht"));
-			mSession.W.ResolveColors(this, cForms.nForm.wEditView_39);
+			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.EditView, mUI.Res(898, "Tabellenansicht"));
+			mSession.W.ResolveColors(this, cForms.nForm.EditView);
 
 			mU.New2();
 			mbInitializeDone = true;
@@ -53,7 +53,7 @@ namespace Vok.GUI.Win.Editing
 			lstInvisib.Items.AddRange(mU.InitiallyInvisibleFields);
 			chkAdaptColWidth.Checked = mU.AdaptColWidth;
 
-			mSession.W.ShowModalForm(cForms.nForm.wEditView_39, this);
+			mSession.W.ShowModalForm(cForms.nForm.EditView, this);
 		}
 
 		new public Size Size
@@ -65,7 +65,7 @@ namespace Vok.GUI.Win.Editing
 
 			set
 			{
-				cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.wEditView_39, false);
+				cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.EditView, false);
 				base.Size = value;
 			}
 		}
@@ -79,7 +79,7 @@ namespace Vok.GUI.Win.Editing
 
 			set
 			{
-				cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.wEditView_39, false);
+				cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.EditView, false);
 				base.ClientSize = value;
 			}
 		}
@@ -135,15 +135,15 @@ namespace Vok.GUI.Win.Editing
 
 		private void Form_Activated(object sender, EventArgs e)
 		{
-			cFormsWin.FormActivated(this, cForms.nForm.wEditView_39);
+			cFormsWin.FormActivated(this, cForms.nForm.EditView);
 		}
 
 		private void Form_Shown(object sender, EventArgs e)
 		{
-			cFormsWin.FormShown(this, cForms.nForm.wEditView_39);
+			cFormsWin.FormShown(this, cForms.nForm.EditView);
 			// OK and Cancel set the hourglass cursor; it is reset here once the form is shown.
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.wEditView_96);
+			mSession.SetHelpTopic(this, cHelp.nTopic.EditView);
 		}
 
 		private void Form_KeyPress(object sender, KeyPressEventArgs e)
@@ -255,13 +255,13 @@ namespace Vok.GUI.Win.Editing
 
 		private void HideForm()
 		{
-			mSession.W.FormHide(this, cForms.nForm.wEditView_39, false);
+			mSession.W.FormHide(this, cForms.nForm.EditView, false);
 		}
 		// ==================================================
 		// Fields
 		// ==================================================
 
-		private const cForms.nForm meForm = cForms.nForm.wEditView_39;
+		private const cForms.nForm meForm = cForms.nForm.EditView;
 		private uEditView mU;
 		private bool mbInitializeDone = false;
 		private cSessionWin mSession;

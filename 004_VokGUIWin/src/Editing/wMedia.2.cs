@@ -219,13 +219,13 @@ namespace Vok.GUI.Win.Editing
             if (!mU.IsExternalPthAllowed(mFilMed.Pth)) { return; }
             switch (mU.CurMedType)
             {
-                case gM.nMT.cWav:
+                case gM.nMT.Aud:
                     {
                         this.ClearWavFile();
                         StopPlayback();
                         break;
                     }
-                case gM.nMT.cVid:
+                case gM.nMT.Vid:
                     {
                         StopPlayback();
                         break;
@@ -315,7 +315,7 @@ namespace Vok.GUI.Win.Editing
                     gM.nMT eMT = (gM.nMT)i;
                     cMediaRefUI mediaRef = vMedRef[(int)eMT];
 
-                    if (eMT != gM.nMT.cVidClip)
+                    if (eMT != gM.nMT.Vid)
                     {
                         // Stored values: 0 = old, 1 = new, 2 = reference; any other value, such as
                         // the -1 written by ToWinOpt when none is checked, unchecks all three.
@@ -387,7 +387,7 @@ namespace Vok.GUI.Win.Editing
                     gM.nMT type = (gM.nMT)i;
                     cMediaRefUI mediaRef = vMedRef[(int)type];
 
-                    if (i != (int)gM.nMT.cVidClip)
+                    if (i != (int)gM.nMT.Vid)
                     {
                         // -1 is written when no option is checked; FromWinOpt reads it through its
                         // default case.
@@ -431,13 +431,13 @@ namespace Vok.GUI.Win.Editing
 
         private void HideForm()
         {
-            mSession.W.FormHide(this, cForms.nForm.cfMedia, false);
+            mSession.W.FormHide(this, cForms.nForm.Media, false);
         }
         private bool ShowMsgForCboMarkFilter()
         {
             bool result = true;
-            lblMark.BackColor = mSession.mColors.Col(cColors.nType.cWarningText);
-            lblMark.ForeColor = mSession.mColors.Col(cColors.nType.cWarningTextBorder);
+            lblMark.BackColor = mSession.mColors.Col(cColors.nType.WarningText);
+            lblMark.ForeColor = mSession.mColors.Col(cColors.nType.Warning);
             // Refresh repaints the warning colours at once, since the modal message box comes next
             // and would otherwise show before the label changes.
             lblMark.Refresh();
@@ -830,17 +830,17 @@ namespace Vok.GUI.Win.Editing
             // no recording.
             switch (mU.CmdRecord_MouseDown(cboMarkFilter.SelectedIndex))
             {
-                case uMedia.nRecordClickedResult.IsRecording:
+                case uMedia.nRecordClickedResult.StopRecording:
                     {
-                        StopRecording(cWavRecording.nStopReason.cUserRequest);
+                        StopRecording(cWavRecording.nStopReason.UserCancel);
                         break;
                     }
-                case uMedia.nRecordClickedResult.IsLeftClick:
+                case uMedia.nRecordClickedResult.StartRecording:
                     {
                         StartRecording();
                         break;
                     }
-                case uMedia.nRecordClickedResult.RightClickWithFilterNotSet:
+                case uMedia.nRecordClickedResult.ShowFilterMessage:
                     {
                         if (ShowMsgForCboMarkFilter())
                         {
@@ -860,7 +860,7 @@ namespace Vok.GUI.Win.Editing
         {
             if (mU.StopRecordingOnMouseUp)
             {
-                StopRecording(cWavRecording.nStopReason.cUserRequest);
+                StopRecording(cWavRecording.nStopReason.UserCancel);
             }
         }
         private void StartRecording()
@@ -907,7 +907,7 @@ namespace Vok.GUI.Win.Editing
             {
                 case uMedia.nStopRecordingResult.NotFinishedCausedByException:
                     {
-                        DisplayMed(gM.nMT.cWav, false);
+                        DisplayMed(gM.nMT.Aud, false);
                         break;
                     }
                 case uMedia.nStopRecordingResult.NotSavedCausedByAutoRecord:
@@ -930,14 +930,14 @@ namespace Vok.GUI.Win.Editing
                     }
                 case uMedia.nStopRecordingResult.CancelledDueToInfinite:
                     {
-                        DisplayMed(gM.nMT.cWav, false);
+                        DisplayMed(gM.nMT.Aud, false);
                         break;
                     }
                 case uMedia.nStopRecordingResult.NotSavedCausedByAutoAutoRecordLoopStopCancelled:
                 case uMedia.nStopRecordingResult.NotSavedCausedByDisubledMediHideWav: { break; }
                 case uMedia.nStopRecordingResult.IsSaved:
                     {
-                        DisplayMed(gM.nMT.cWav, false);
+                        DisplayMed(gM.nMT.Aud, false);
                         // A saved recording is displayed first, then trimmed, so the cut
                         // suggestion works on the new audio.
                         CmdSuggestCut();

@@ -18,7 +18,7 @@ void StopRecordLoop()
 {mU.StopRecordLoop2();
 CmdStopRecordLoopVisible=false;
 if(mU.IsRecordingInProgress)
-{StopRecording(cWavRecording.nStopReason.StoppedByRecordLoopShutdown,true);}}
+{StopRecording(cWavRecording.nStopReason.UserCancel,true);}}
 
 
 
@@ -47,7 +47,7 @@ return vbOK;}
 nMT CurFilterMedType {get {
 switch(cboMarkFilter.SelectedIndex) {
 case 0:
-return nMT.none;
+return nMT.Unknown;
 case 1:
 case 6:
 return nMT.Aud;
@@ -65,7 +65,7 @@ case 10:
 return nMT.Pho;
 default:{
 UnexpectedCase("");
-return nMT.none;}}}}
+return nMT.Unknown;}}}}
 
 
 /// <summary>
@@ -74,22 +74,22 @@ return nMT.none;}}}}
 nTriState CurFilterMedMode {get {
 switch(cboMarkFilter.SelectedIndex) {
 case 0:
-return nTriState.Indifferent;
+return nTriState.UseDefault;
 case 1:
 case 2:
 case 3:
 case 4:
 case 5:
-return nTriState.On;
+return nTriState.True;
 case 6:
 case 7:
 case 8:
 case 9:
 case 10:
-return nTriState.Off;
+return nTriState.False;
 default:{
 UnexpectedCase("");
-return nTriState.Indifferent;}}}}
+return nTriState.UseDefault;}}}}
 
 
 

@@ -49,7 +49,7 @@ namespace Vok.GUI.Win.Editing
             private bool[] mbAlign = new bool[3];
             private int miSHOW_WAV_RECORDING_MSG_ms;
             private const int miTIM_AUTO_REC_INTERVAL_ms = 100;
-            const cForms.nForm meForm = cForms.nForm.Edit_Media;
+            const cForms.nForm meForm = cForms.nForm.Media;
 
             private System.ComponentModel.IContainer components;
             private ToolTip ToolTip1;
@@ -238,15 +238,15 @@ namespace Vok.GUI.Win.Editing
                 new Win.VP.cVDispWin(mSession, picView_2, vscView_2) };
 
             cMediaRefUI[] voMediaRefUI = {
-                new Win.Editing.cMediaRefWin(gM.nMT.Audio, optNoAud, optOldAud, optNewAud, optRefAud, txtOldKeyAud, lblOldSourceAud, txtOldSourceAud,
+                new Win.Editing.cMediaRefWin(gM.nMT.Aud, optNoAud, optOldAud, optNewAud, optRefAud, txtOldKeyAud, lblOldSourceAud, txtOldSourceAud,
                     txtNewKeyAud, lblNewSourceAud, cboNewSourceAud, txtRefKeyAud, lblRefSourceAud, txtRefSourceAud, cmdRestoreAud, cmdAddSourceAud, ToolTip1),
-                new Win.Editing.cMediaRefWin(gM.nMT.Image, optNoPic, optOldPic, optNewPic, optRefPic, txtOldKeyPic, lblOldSourcePic, txtOldSourcePic,
+                new Win.Editing.cMediaRefWin(gM.nMT.Pic, optNoPic, optOldPic, optNewPic, optRefPic, txtOldKeyPic, lblOldSourcePic, txtOldSourcePic,
                     txtNewKeyPic, lblNewSourcePic, cboNewSourcePic, txtRefKeyPic, lblRefSourcePic, txtRefSourcePic, cmdRestorePic, cmdAddSourcePic, ToolTip1),
-                new Win.Editing.cMediaRefWin(gM.nMT.Video, optNoVid, optOldVid, optNewVid, optRefVid, txtOldKeyVid, lblOldSourceVid, txtOldSourceVid,
+                new Win.Editing.cMediaRefWin(gM.nMT.Vid, optNoVid, optOldVid, optNewVid, optRefVid, txtOldKeyVid, lblOldSourceVid, txtOldSourceVid,
                     txtNewKeyVid, lblNewSourceVid, cboNewSourceVid, txtRefKeyVid, lblRefSourceVid, txtRefSourceVid, cmdRestoreVid, cmdAddSourceVid, ToolTip1),
-                new Win.Editing.cMediaRefWin(gM.nMT.HtmlText, optNoTxt, optOldTxt, optNewTxt, optRefTxt, txtOldKeyTxt, lblOldSourceTxt, txtOldSourceTxt,
+                new Win.Editing.cMediaRefWin(gM.nMT.Txt, optNoTxt, optOldTxt, optNewTxt, optRefTxt, txtOldKeyTxt, lblOldSourceTxt, txtOldSourceTxt,
                     txtNewKeyTxt, lblNewSourceTxt, cboNewSourceTxt, txtRefKeyTxt, lblRefSourceTxt, txtRefSourceTxt, cmdRestoreTxt, cmdAddSourceTxt, ToolTip1),
-                new Win.Editing.cMediaRefWin(gM.nMT.Phonetic, optNoPho, optOldPho, optNewPho, optRefPho, txtOldKeyPho, lblOldSourcePho, txtOldSourcePho,
+                new Win.Editing.cMediaRefWin(gM.nMT.Pho, optNoPho, optOldPho, optNewPho, optRefPho, txtOldKeyPho, lblOldSourcePho, txtOldSourcePho,
                     txtNewKeyPho, lblNewSourcePho, cboNewSourcePho, txtRefKeyPho, lblRefSourcePho, txtRefSourcePho, cmdRestorePho, cmdAddSourcePho, ToolTip1) };
 
             mU.New2(voVDisp[0], voVDisp[1], voMediaRefUI);
@@ -404,7 +404,7 @@ namespace Vok.GUI.Win.Editing
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.Vok);
+            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.Media);
         } // Form_Shown
 
         /// <summary>
@@ -534,11 +534,11 @@ namespace Vok.GUI.Win.Editing
                 Color vcol = default(Color);
                 if (i == viIAlign)
                 {
-                    vcol = mSession.mColors.ColCmd(Vok.Core.UI.cColors.nType.Selected);
+                    vcol = mSession.mColors.ColCmd(Vok.Core.UI.cColors.nType.SystemHighlight);
                 }
                 else
                 {
-                    vcol = mSession.mColors.ColCmd(Vok.Core.UI.cColors.nType.Cmd);
+                    vcol = mSession.mColors.ColCmd(Vok.Core.UI.cColors.nType.SystemHighlightCmd);
                 }
                 cmdAlign[i].BackColor = vcol;
             }
@@ -652,7 +652,7 @@ namespace Vok.GUI.Win.Editing
             string vsPath = mU.MedTypeChanged(eMT);
             // Only the phonetic tab has no media files, so the file list and pattern box are
             // hidden there.
-            bool vbIsText = eMT == gM.nMT.Phonetic;
+            bool vbIsText = eMT == gM.nMT.Pho;
             mFilMed.Visible = !vbIsText;
             cboPattern.Visible = !vbIsText;
             // Pattern index 2 depends on the media type, so it must be recomputed on each tab
@@ -662,7 +662,7 @@ namespace Vok.GUI.Win.Editing
             // An empty path keeps the directory that was shown before.
             if (gV.StrHasContent(vsPath))
                 mFilMed.Diry = vsPath;
-            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.Vok);
+            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.Media);
         } // tabMedia_SelectedIndexChanged
 
         private void txtSize_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)

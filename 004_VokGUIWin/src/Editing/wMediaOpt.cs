@@ -32,8 +32,8 @@ internal partial class wMediaOpt : Form
 		mTxtGateCloseWidth = new cTxtNumWin(txtGateWidth, true, true, true, 0.1, 1.0, 0.01, 0.1, 0.3, false, "", "", true, 3, false);
 		mTxtStreetNoiseFreq = new cTxtNumWin(txtStreetNoiseFreq, true, true, true, 10.0, 120.0, 1.0, 10.0, 80.0, false, "", "", false, -1, false);
 		mControlsV7 = new cControlsV7Win(this, cmdOK);
-		cUIWin.Res(mSession, this, ToolTip1, (int)nForm.wMediaOpt, mUI.Res(9642, "Einstellungen zur Audio-Aufnahme"), cUI.nResolveMode.Default, null);
-		mSession.W.ResolveColors(this, nForm.wMediaOpt);
+		cUIWin.Res(mSession, this, ToolTip1, nForm.MediaOpt, mUI.Res(9642, "Einstellungen zur Audio-Aufnahme"), cUI.nResolveMode.FirstTimeStoreIDs, null);
+		mSession.W.ResolveColors(this, nForm.MediaOpt);
 
 		gF.CboFill(cboAudioOptQuick, mUI.Res(2272, "(Bitte Kurzeinstellung wählen:)#Alles manuell (= Automatik deaktivieren)#Alles automatisch, ohne Weiterschaltung#Alles automatisch, mit Aufnahme-Serie"));
 		gF.CboFill(cboRecordEnd, mUI.Res(9643, "{{Ende der Aufnahme:}} Bei erneutem Mausklick aufs Mikrofon-Symbol#Bei Loslassen der linken Maustaste#Automatisch Sprechpause erkennen"), 2);
@@ -101,12 +101,12 @@ internal partial class wMediaOpt : Form
         lblGateWidthUnit.Visible = bNotForPublisher;
 
         ShowAudioOptControls();
-        mSession.W.ShowModalForm(nForm.wMediaOpt, this);
+        mSession.W.ShowModalForm(nForm.MediaOpt, this);
     }
 
     #region "private fields"
     // -----------------
-    private const nForm meForm = nForm.wMediaOpt;
+    private const nForm meForm = nForm.MediaOpt;
     private uMediaOpt mU;
     private bool mbInitializeDone;
 
@@ -139,7 +139,7 @@ internal partial class wMediaOpt : Form
         {
             // The auto-scale mode is adjusted before the base size changes, so the new size is
             // applied under the right scaling.
-            cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.wMediaOpt, false);
+            cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.MediaOpt, false);
             base.Size = value;
         }
     }
@@ -155,7 +155,7 @@ internal partial class wMediaOpt : Form
         set
         {
             // The same rule applies as for Size, using the client-area variant.
-            cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.wMediaOpt, false);
+            cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.MediaOpt, false);
             base.ClientSize = value;
         }
     }
@@ -167,16 +167,16 @@ internal partial class wMediaOpt : Form
     private void Form_Activated(object sender, EventArgs e)
     {
         // --
-        cFormsWin.FormActivated(this, nForm.wMediaOpt);
+        cFormsWin.FormActivated(this, nForm.MediaOpt);
     }
 
 
     private void Form_Shown(object sender, EventArgs e)
     {
         // --
-        cFormsWin.FormShown(this, nForm.wMediaOpt);
+        cFormsWin.FormShown(this, nForm.MediaOpt);
         gM.OS.CursorSetDefault();
-        mSession.SetHelpTopic(this, cHelp.nTopic.WaveAudio_Optionen);
+        mSession.SetHelpTopic(this, cHelp.nTopic.MediaOpt);
     }
 
 
@@ -245,7 +245,7 @@ internal partial class wMediaOpt : Form
     // ----------------------------------------
     private void HideForm()
     {
-        mSession.W.FormHide(this, nForm.wMediaOpt, false);
+        mSession.W.FormHide(this, nForm.MediaOpt, false);
     }
 
 

@@ -12,7 +12,6 @@ using Vok.Core.Export;
 using Vok.Data.Win;
 using Vok.Core.UI;
 using Vok.Core.VP;
-using V = Vok.Core.gV_TempShortcuts;
 using Vok.Core.Info;
 using Vok.Core.Settings;
 

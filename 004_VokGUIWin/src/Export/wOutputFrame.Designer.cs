@@ -68,34 +68,34 @@ namespace Vok.GUI.Win.Export
 
 			bool bStyTextButtons = (Vok.Core.gM.mAccess.ImportTextFileSty || Vok.Core.gM.mAccess.ExportTextFileSty);
 			Vok.GUI.Win.Frame.cFrameSymbolsWin objSymbols = new Vok.GUI.Win.Frame.cFrameSymbolsWin(mSession, this.pnlBottom, Vok.GUI.Win.Frame.cFrameSymbolsWin.nAlignment.HorCenter, 0, false);
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.Back, cmdBack, this.mmuSymbolBack, this.ToolTip1, cResources.nButton.V4_Frame_Button_Back, false, cImageButtonWin.nDisplayMode.Normal);
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.Preview, cmdPreview, this.mmuSymbolPreview, this.ToolTip1, cResources.nButton.V4_Frame_Button_Preview, false, cImageButtonWin.nDisplayMode.Normal);
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.Print, cmdPrint, this.mmuSymbolPrint, this.ToolTip1, cResources.nButton.V4_Frame_Button_Print, false, cImageButtonWin.nDisplayMode.Normal);
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.Save, cmdSave, this.mmuSymbolSave, this.ToolTip1, cResources.nButton.V4_Frame_Button_Save, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputBack, cmdBack, this.mmuSymbolBack, this.ToolTip1, cResources.nButton.V4_Frame_Button_Back, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputPreview, cmdPreview, this.mmuSymbolPreview, this.ToolTip1, cResources.nButton.V4_Frame_Button_Preview, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputPrint, cmdPrint, this.mmuSymbolPrint, this.ToolTip1, cResources.nButton.V4_Frame_Button_Print, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputSave, cmdSave, this.mmuSymbolSave, this.ToolTip1, cResources.nButton.V4_Frame_Button_Save, false, cImageButtonWin.nDisplayMode.Normal);
 
 			if (bStyTextButtons)
 				objSymbols.AddGap();
 
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.RichClipExport, cmdRichClipExport, this.mmuSymbolRichClipExport, this.ToolTip1, cResources.nButton.V4_Frame_Button_RichClipExport, false, cImageButtonWin.nDisplayMode.Normal);
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.ClipExport, cmdClipExport, this.mmuSymbolClipExport, this.ToolTip1, cResources.nButton.V4_Frame_Button_ClipExport, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputRichClipExport, cmdRichClipExport, this.mmuSymbolRichClipExport, this.ToolTip1, cResources.nButton.V4_Frame_Button_RichClipExport, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputClipExport, cmdClipExport, this.mmuSymbolClipExport, this.ToolTip1, cResources.nButton.V4_Frame_Button_ClipExport, false, cImageButtonWin.nDisplayMode.Normal);
 
 			if (bStyTextButtons)
 				objSymbols.AddGap();
 
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.RichTextExport, cmdRichTextExport, this.mmuSymbolRichTextExport, this.ToolTip1, cResources.nButton.V4_Frame_Button_RichTextExport, false, cImageButtonWin.nDisplayMode.Normal);
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.TextExport, cmdTextExport, this.mmuSymbolTextExport, this.ToolTip1, cResources.nButton.V4_Frame_Button_TextExport, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputRichTextExport, cmdRichTextExport, this.mmuSymbolRichTextExport, this.ToolTip1, cResources.nButton.V4_Frame_Button_RichTextExport, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputTextExport, cmdTextExport, this.mmuSymbolTextExport, this.ToolTip1, cResources.nButton.V4_Frame_Button_TextExport, false, cImageButtonWin.nDisplayMode.Normal);
 
 			if (bStyTextButtons)
 				objSymbols.AddGap();
 
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.RichClipImport, cmdRichClipImport, this.mmuSymbolRichClipImport, this.ToolTip1, cResources.nButton.V4_Frame_Button_RichClipImport, false, cImageButtonWin.nDisplayMode.Normal);
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.ClipImport, cmdClipImport, this.mmuSymbolClipImport, this.ToolTip1, cResources.nButton.V4_Frame_Button_ClipImport, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputRichClipImport, cmdRichClipImport, this.mmuSymbolRichClipImport, this.ToolTip1, cResources.nButton.V4_Frame_Button_RichClipImport, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputClipImport, cmdClipImport, this.mmuSymbolClipImport, this.ToolTip1, cResources.nButton.V4_Frame_Button_ClipImport, false, cImageButtonWin.nDisplayMode.Normal);
 
 			if (bStyTextButtons)
 				objSymbols.AddGap();
 
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.RichTextImport, cmdRichTextImport, this.mmuSymbolRichTextImport, this.ToolTip1, cResources.nButton.V4_Frame_Button_RichTextImport, false, cImageButtonWin.nDisplayMode.Normal);
-			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.TextImport, cmdTextImport, this.mmuSymbolTextImport, this.ToolTip1, cResources.nButton.V4_Frame_Button_TextImport, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputRichTextImport, cmdRichTextImport, this.mmuSymbolRichTextImport, this.ToolTip1, cResources.nButton.V4_Frame_Button_RichTextImport, false, cImageButtonWin.nDisplayMode.Normal);
+			objSymbols.Add(Vok.Core.UI.cImageButtonUI.nType.OutputTextImport, cmdTextImport, this.mmuSymbolTextImport, this.ToolTip1, cResources.nButton.V4_Frame_Button_TextImport, false, cImageButtonWin.nDisplayMode.Normal);
 
 			if (Vok.Core.gM.Skin.V7)
 				objSymbols.AddTextExportAndImport(chkRichExport, chkClipExport, chkRichImport, chkClipImport);
@@ -128,7 +128,7 @@ namespace Vok.GUI.Win.Export
 			}
 
 			mU.New2((Vok.Core.Frame.cTasks) objTasks, (Vok.Core.Frame.cFrameSymbols) objSymbols, (Vok.Core.Settings.cFileList) mFileList);
-			ColorsChanged(Vok.Core.UI.cColors.nResolveMode.Normal);
+			ColorsChanged(Vok.Core.UI.cColors.nResolveMode.FirstTime);
 			this.picTask.Invalidate();
 
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
@@ -621,10 +621,10 @@ namespace Vok.GUI.Win.Export
 			System.Windows.Forms.Button cmd = null;
 			switch (veType)
 			{
-				case Vok.Core.UI.cImageButtonUI.nType.Save: cmd = cmdSave; break;
-				case Vok.Core.UI.cImageButtonUI.nType.Print: cmd = cmdPrint; break;
-				case Vok.Core.UI.cImageButtonUI.nType.TextExport: cmd = cmdTextExport; break;
-				case Vok.Core.UI.cImageButtonUI.nType.TextImport: cmd = cmdTextImport; break;
+				case Vok.Core.UI.cImageButtonUI.nType.OutputSave: cmd = cmdSave; break;
+				case Vok.Core.UI.cImageButtonUI.nType.OutputPrint: cmd = cmdPrint; break;
+				case Vok.Core.UI.cImageButtonUI.nType.OutputTextExport: cmd = cmdTextExport; break;
+				case Vok.Core.UI.cImageButtonUI.nType.OutputTextImport: cmd = cmdTextImport; break;
 				default:
 					Vok.Core.gM.UnexpectedCase("");
 					break;
@@ -693,35 +693,35 @@ namespace Vok.GUI.Win.Export
 
 			switch (veType)
 			{
-				case Vok.Core.Frame.cTaskOutput.nType.Card: 
+				case Vok.Core.Frame.cTaskOutput.nType.PrintCard: 
 					mSession.W.WPrintCard.Show(this, mU.WPrintCardShowArgs());
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.List: 
+				case Vok.Core.Frame.cTaskOutput.nType.PrintList: 
 					mSession.W.WPrintList.Show(this, mU.WPrintListShowArgs());
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.CrossInput:
-				case Vok.Core.Frame.cTaskOutput.nType.CrossQuestion: 
+				case Vok.Core.Frame.cTaskOutput.nType.PrintCross:
+				case Vok.Core.Frame.cTaskOutput.nType.PrintSearch: 
 					mSession.W.WPrintCross.Show(this, mU.WPrintCrossShowArgs());
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.PrintLesson: 
+				case Vok.Core.Frame.cTaskOutput.nType.PrintDoc_Results: 
 					mSession.W.WPrintDoc.Show(this, mU.WPrintDocShowArgs(Vok.Core.Export.Printing.uPrintDoc.nType.Lesson));
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.Audio: 
+				case Vok.Core.Frame.cTaskOutput.nType.SmartAudio: 
 					mSession.W.WSmartAudio.Show(this, mU.WSmartAudioShowArgs());
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.Mobile: 
+				case Vok.Core.Frame.cTaskOutput.nType.SmartMobile: 
 					mSession.W.WSmartMobile.Show(this, mU.WSmartMobileShowArgs());
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.ShowButtonObsolete_1: 
+				case Vok.Core.Frame.cTaskOutput.nType.ExportVF: 
 					mSession.W.WExportVF.Show(this, mU.WExportVFShowArgs());
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.ImportText: 
+				case Vok.Core.Frame.cTaskOutput.nType.ImportTextFile: 
 					mSession.W.WTextFile.Show(this, mU.WTextFileShowArgs(Vok.Core.Export.Text.cTextFile.nTask.Import));
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.ExportText: 
+				case Vok.Core.Frame.cTaskOutput.nType.ExportTextFile: 
 					mSession.W.WTextFile.Show(this, mU.WTextFileShowArgs(Vok.Core.Export.Text.cTextFile.nTask.Export));
 					break;
-				case Vok.Core.Frame.cTaskOutput.nType.CompileInterpret: 
+				case Vok.Core.Frame.cTaskOutput.nType.CompileMedia: 
 					mSession.W.WCompileMedia.Show(this, mU.WCompileMediaShowArgs());
 					break;
 				case Vok.Core.Frame.cTaskOutput.nType.ExportSwap: 

@@ -297,22 +297,22 @@ namespace Vok.GUI.Win.Frame {
       mU.MmuChangeUser();
     } // mmuChangeUser_Click
     private void mmuImportVT1_Click(object sender, EventArgs e) {
-      mU.MmuImport( Vok.Core.gM.nVersion.v1 );
+      mU.MmuImport( Vok.Core.gM.nVersion.V1 );
     } // mmuImportVT1_Click
     private void mmuImportVT2_Click(object sender, EventArgs e) {
-      mU.MmuImport( Vok.Core.gM.nVersion.v2 );
+      mU.MmuImport( Vok.Core.gM.nVersion.V2 );
     } // mmuImportVT2_Click
     private void mmuImportVT3_Click(object sender, EventArgs e) {
-      mU.MmuImport( Vok.Core.gM.nVersion.v3 );
+      mU.MmuImport( Vok.Core.gM.nVersion.V3 );
     } // mmuImportVT3_Click
     private void mmuImportVT4_Click(object sender, EventArgs e) {
-      mU.MmuImport( Vok.Core.gM.nVersion.v4 );
+      mU.MmuImport( Vok.Core.gM.nVersion.V4 );
     } // mmuImportVT4_Click
     private void mmuImportVT5_Click(object sender, EventArgs e) {
-      mU.MmuImport( Vok.Core.gM.nVersion.v5 );
+      mU.MmuImport( Vok.Core.gM.nVersion.V5 );
     } // mmuImportVT5_Click
     private void mmuImportVT6_Click(object sender, EventArgs e) {
-      mU.MmuImport( Vok.Core.gM.nVersion.v6 );  
+      mU.MmuImport( Vok.Core.gM.nVersion.V6 );  
     } // mmuImportVT6_Click
     private void mmuAdopt_Click(object sender, EventArgs e) {
       mU.MmuAdopt();

@@ -520,7 +520,7 @@ namespace Vok.GUI.Win.Frame
 				mmuExtra.Enabled = true;
 				mmuOnline.Enabled = true;
 				mmuInfo.Enabled = true;
-				HideSymbol(cImageButtonUI.nType.Correct);
+				HideSymbol(cImageButtonUI.nType.FrameCorrect);
 				break;
 			case cForms.nForm.Begin:
 			case cForms.nForm.Session_Login:
@@ -533,7 +533,7 @@ namespace Vok.GUI.Win.Frame
 				mmuOnline.Enabled = false;
 				mmuInfo.Enabled = true;
 				mmuInfoSoftware.Enabled = false;
-				HideSymbol(cImageButtonUI.nType.Correct);
+				HideSymbol(cImageButtonUI.nType.FrameCorrect);
 				break;
 			default:
 				// An unexpected form is reported, then falls back to the same restricted menu set
@@ -548,7 +548,7 @@ namespace Vok.GUI.Win.Frame
 				mmuOnline.Enabled = false;
 				mmuInfo.Enabled = true;
 				mmuInfoSoftware.Enabled = false;
-				HideSymbol(cImageButtonUI.nType.Correct);
+				HideSymbol(cImageButtonUI.nType.FrameCorrect);
 				break;
 			}
 
@@ -623,7 +623,7 @@ namespace Vok.GUI.Win.Frame
 
 				mmuEditVoc.Enabled = bd_OnZerl;
 				mmuEditMedia.Enabled = bd_OnZerl;
-				mSymbolsLeft.SetVisible(cImageButtonUI.nType.Correct, bd_OnZerl);
+				mSymbolsLeft.SetVisible(cImageButtonUI.nType.FrameCorrect, bd_OnZerl);
 				mmuEditStyle.Enabled = bd_OnZerl;
 				mmuEditFileInfo.Enabled = bd_OnZerl;
 				mmuEditMediaColls.Enabled = be_Menu;
@@ -656,7 +656,7 @@ namespace Vok.GUI.Win.Frame
 				mmuUnitContinue.Enabled = 
 					mSession.mUser != null && 
 					vAct != null && 
-					gIO.FileExists(mSession.mUser.msDiryTrain, vAct.mVF.msTrainFile + "_*" + gM.msSUFFIX_TU(gM.nVersion.V06));
+					gIO.FileExists(mSession.mUser.msDiryTrain, vAct.mVF.msTrainFile + "_*" + gM.msSUFFIX_TU(gM.nVersion.V6));
 			}
 			mmuExtraDict.Enabled = be_Online;
 			mmuOnlineUpdateCheck.Enabled = be_Menu;

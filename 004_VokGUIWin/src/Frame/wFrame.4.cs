@@ -129,7 +129,7 @@ namespace Vok.GUI.Win.Frame {
 
     internal void SetPicTaskHeight() {
       int i = picTutPic.Visible ? this.miPicTaskHeightWithTutPic : this.miPicTaskHeightWithoutTutPic;
-      ((cTasksWin)(IuFrame.cTasks)mU.mTasks).SetHeight(i);
+      ((cTasksWin)mU.mTasks).SetHeight(i);
 
       }
 
@@ -464,15 +464,15 @@ namespace Vok.GUI.Win.Frame {
         }
 
       if (vbHideBookAndCorrect) {
-        HideSymbol(cImageButtonUI.nType.Book);
-        HideSymbol(cImageButtonUI.nType.Correct);
+        HideSymbol(cImageButtonUI.nType.FrameBookmark);
+        HideSymbol(cImageButtonUI.nType.FrameCorrect);
         }
 
       if (mSession.mUser != null) {
         // The program level is clamped to the Level symbol's states 0 to 3 before it is shown.
-        mSymbolsRight.Symbol(cImageButtonUI.nType.Level).State = gV.MinMaxInt((int)mSession.mUser.meProgramLevel, 0, 3);
+        mSymbolsRight.Symbol(cImageButtonUI.nType.FrameUserLevel).State = gV.MinMaxInt((int)mSession.mUser.meProgramLevel, 0, 3);
         if (gM.mAccess.UserLevelSymbolAndMenu)
-          ShowSymbol(cImageButtonUI.nType.Level);
+          ShowSymbol(cImageButtonUI.nType.FrameUserLevel);
         }
 
       // Every symbol group is laid out again with the current panel sizes. The V7 group uses the
@@ -606,8 +606,8 @@ namespace Vok.GUI.Win.Frame {
       if (gM.Skin.V7) {
         switch (veType) {
           case cImageButtonUI.nType.DirView:
-          case cImageButtonUI.nType.Book:
-          case cImageButtonUI.nType.Correct:
+          case cImageButtonUI.nType.FrameBookmark:
+          case cImageButtonUI.nType.FrameCorrect:
           case cImageButtonUI.nType.TTS:
           case cImageButtonUI.nType.Wav:
           case cImageButtonUI.nType.IpaKeyboard:
@@ -622,7 +622,7 @@ namespace Vok.GUI.Win.Frame {
       switch (veType) {
         case cImageButtonUI.nType.TaskSettingsOn:
         case cImageButtonUI.nType.DirView:
-        case cImageButtonUI.nType.Correct:
+        case cImageButtonUI.nType.FrameCorrect:
         case cImageButtonUI.nType.TaskSettingsOff:
           return this.mSymbolsLeft;
 
@@ -647,8 +647,8 @@ namespace Vok.GUI.Win.Frame {
           return this.mSymbolsGen;
 
         case cImageButtonUI.nType.CorrectType:
-        case cImageButtonUI.nType.Book:
-        case cImageButtonUI.nType.Level:
+        case cImageButtonUI.nType.FrameBookmark:
+        case cImageButtonUI.nType.FrameUserLevel:
           return this.mSymbolsRight;
 
         default:
@@ -891,17 +891,17 @@ namespace Vok.GUI.Win.Frame {
       // child, so the call is only forwarded when that child is shown.
       if (gM.Skin.V4To6)
         PicFileTocInvalidate(); // picFileDir
-      else if (gM.Skin.V7 && mU.ChildForm == nForm.nWOvwFileOld)
+      else if (gM.Skin.V7 && mU.ChildForm == nForm.FilterV7)
         ((IwFrameChildFilterV7)mwChild).InvalidateDirToc();
       }
 
     public void RefreshDirToc() {
-      if (gM.Skin.V7 && mU.ChildForm == nForm.nWOvwFileOld)
+      if (gM.Skin.V7 && mU.ChildForm == nForm.FilterV7)
         ((IwFrameChildFilterV7)mwChild).RefreshDirToc();
       }
 
     public void ShowOrRefreshFilterV7() {
-      if (mU.ChildForm == nForm.nWOvwFileOld)
+      if (mU.ChildForm == nForm.FilterV7)
         ((IwFrameChildFilterV7)mwChild).MenuStepChanged();
       else
         mSession.W.WFilterV7.Show(mU.WFilterV7ShowArgs());

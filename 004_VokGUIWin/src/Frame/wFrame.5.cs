@@ -37,7 +37,7 @@ namespace Vok.GUI.Win.Frame {
         }
 
         public void EditPrepareDict() {
-            uFrame.cForm wFormOld = mU.ChildForm;
+            cForms.nForm wFormOld = mU.ChildForm;
             if (mwChild != null) {
                 if (mwChild is IwFrameChildEdit) {
                     ((IwFrameChildEdit)mwChild).DictPre();
@@ -74,11 +74,11 @@ namespace Vok.GUI.Win.Frame {
         }
 
         private void picNavIpaQU_MouseUp(object sender, MouseEventArgs e) {
-            mU.CmdGenOrMmuGenSymbol_Click(cFrame.nGen.GenIpaQU);
+            mU.CmdGenOrMmuGenSymbol_Click(cFrame.nGen.IpaQU);
         }
 
         private void picNavIpaAN_MouseUp(object sender, MouseEventArgs e) {
-            mU.CmdGenOrMmuGenSymbol_Click(cFrame.nGen.GenIpaAN);
+            mU.CmdGenOrMmuGenSymbol_Click(cFrame.nGen.IpaAN);
         }
 
         [DebuggerNonUserCode]

@@ -18,7 +18,7 @@ namespace Vok.GUI.Win.Frame
     internal partial class wFrame : SWF.Form, IwFrame
     {
 
-        private const cForms.nForm meForm = cForms.nForm.nfFrame;
+        private const cForms.nForm meForm = cForms.nForm.Frame;
 
         internal Vok.Core.Frame.uFrame mU;
 

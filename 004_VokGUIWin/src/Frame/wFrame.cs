@@ -141,79 +141,79 @@ namespace Vok.GUI.Win.Frame {
                 mSymbolsV7 = new cFrameSymbolsWin(mSession, pnlFrame7Left, cFrameSymbolsWin.nAlignment.VertBottom, cOS.Pix(0), true);
                 if (gM.Skin.V7)
                 {
-                    mSymbolsV7.Add(cImageButtonUI.nType.Bookmark, picNavBookmark, null, ToolTip1, cResources.nButton.V7_Frame_Button_BookmarkOff, false, cImageButtonWin.nDisplayMode.Normal)
+                    mSymbolsV7.Add(cImageButtonUI.nType.FrameBookmark, picNavBookmark, null, ToolTip1, cResources.nButton.V7_Frame_Button_BookmarkOff, false, cImageButtonWin.nDisplayMode.Normal)
                         .AddState(cResources.nButton.V7_Frame_Button_BookmarkOn, false);
-                    mSymbolsV7.Add(cImageButtonUI.nType.Test, picNavCorrect, null, ToolTip1, cResources.nButton.V7_Frame_Button_Correct, true, cImageButtonWin.nDisplayMode.Normal);
-                    mSymbolsV7.Add(cImageButtonUI.nType.Pause, picNavPause, null, ToolTip1, cResources.nButton.V7_Frame_Button_Pause, false, cImageButtonWin.nDisplayMode.Normal);
-                    mSymbolsV7.Add(cImageButtonUI.nType.Dictionary, picNavDictionary, null, ToolTip1, cResources.nButton.V7_Frame_Button_Dictionary, false, cImageButtonWin.nDisplayMode.Normal);
-                    mSymbolsV7.Add(cImageButtonUI.nType.Setup, picNavSettings, null, ToolTip1, cResources.nButton.V7_Frame_Button_Settings, false, cImageButtonWin.nDisplayMode.Normal);
-                    mSymbolsV7.Add(cImageButtonUI.nType.Print, picNavPrint, null, ToolTip1, cResources.nButton.V7_Frame_Button_Print, false, cImageButtonWin.nDisplayMode.Normal);
+                    mSymbolsV7.Add(cImageButtonUI.nType.FrameCorrect, picNavCorrect, null, ToolTip1, cResources.nButton.V7_Frame_Button_Correct, true, cImageButtonWin.nDisplayMode.Normal);
+                    mSymbolsV7.Add(cImageButtonUI.nType.FramePause, picNavPause, null, ToolTip1, cResources.nButton.V7_Frame_Button_Pause, false, cImageButtonWin.nDisplayMode.Normal);
+                    mSymbolsV7.Add(cImageButtonUI.nType.FrameDict, picNavDictionary, null, ToolTip1, cResources.nButton.V7_Frame_Button_Dictionary, false, cImageButtonWin.nDisplayMode.Normal);
+                    mSymbolsV7.Add(cImageButtonUI.nType.FrameSettingsV7, picNavSettings, null, ToolTip1, cResources.nButton.V7_Frame_Button_Settings, false, cImageButtonWin.nDisplayMode.Normal);
+                    mSymbolsV7.Add(cImageButtonUI.nType.FramePrint, picNavPrint, null, ToolTip1, cResources.nButton.V7_Frame_Button_Print, false, cImageButtonWin.nDisplayMode.Normal);
                     // Text and phonetic toggles have two states, off and on. The QU variants
                     // ignore height and TextAN drops the line below, which groups the four toggles
                     // together in the bar.
-                    mSymbolsV7.Add(cImageButtonUI.nType.TextQU, picNavTextQU, mmuSymbolTextQU, ToolTip1, cResources.nButton.V7_Frame_Button_TextOff, false, cImageButtonWin.nDisplayMode.NoLineBelowIgnoreHeight)
+                    mSymbolsV7.Add(cImageButtonUI.nType.FrameTextQU, picNavTextQU, mmuSymbolTextQU, ToolTip1, cResources.nButton.V7_Frame_Button_TextOff, false, cImageButtonWin.nDisplayMode.NoLineBelowIgnoreHeight)
                         .AddState(cResources.nButton.V7_Frame_Button_TextOn, false);
-                    mSymbolsV7.Add(cImageButtonUI.nType.TextAN, picNavTextAN, mmuSymbolTextAN, ToolTip1, cResources.nButton.V7_Frame_Button_TextOff, false, cImageButtonWin.nDisplayMode.NoLineBelow)
+                    mSymbolsV7.Add(cImageButtonUI.nType.FrameTextAN, picNavTextAN, mmuSymbolTextAN, ToolTip1, cResources.nButton.V7_Frame_Button_TextOff, false, cImageButtonWin.nDisplayMode.NoLineBelow)
                         .AddState(cResources.nButton.V7_Frame_Button_TextOn, false);
-                    mSymbolsV7.Add(cImageButtonUI.nType.PhonQU, picNavIpaQU, mmuSymbolIpaQU, ToolTip1, cResources.nButton.V7_Frame_Button_PhonOff, false, cImageButtonWin.nDisplayMode.NoLineBelowIgnoreHeight)
+                    mSymbolsV7.Add(cImageButtonUI.nType.FrameIpaQU, picNavIpaQU, mmuSymbolIpaQU, ToolTip1, cResources.nButton.V7_Frame_Button_PhonOff, false, cImageButtonWin.nDisplayMode.NoLineBelowIgnoreHeight)
                         .AddState(cResources.nButton.V7_Frame_Button_PhonOn, false);
-                    mSymbolsV7.Add(cImageButtonUI.nType.PhonAN, picNavIpaAN, mmuSymbolIpaAN, ToolTip1, cResources.nButton.V7_Frame_Button_PhonOff, false, cImageButtonWin.nDisplayMode.Normal)
+                    mSymbolsV7.Add(cImageButtonUI.nType.FrameIpaAN, picNavIpaAN, mmuSymbolIpaAN, ToolTip1, cResources.nButton.V7_Frame_Button_PhonOff, false, cImageButtonWin.nDisplayMode.Normal)
                         .AddState(cResources.nButton.V7_Frame_Button_PhonOn, false);
                 }
                 mSymbolsLeft = new cFrameSymbolsWin(mSession, pnlBottom, cFrameSymbolsWin.nAlignment.HorLeft, cOS.Pix(8), false);
-                mSymbolsLeft.Add(cImageButtonUI.nType.Info, cmdInfo, mmuSymbolInfo, ToolTip1, cResources.nButton.V4_Frame_Button_Info, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsLeft.Add(cImageButtonUI.nType.FrameInfo, cmdInfo, mmuSymbolInfo, ToolTip1, cResources.nButton.V4_Frame_Button_Info, false, cImageButtonWin.nDisplayMode.Normal);
                 // Only the Vok publisher gets its own dictionary image.
                 cResources.nButton vnButton = gM.mAccess.Publisher == gM.nPublisher.Vok ? cResources.nButton.V4_Frame_Button_Dictionary : cResources.nButton.V4_Frame_Button_Dictionary_LKG;
-                mSymbolsLeft.Add(cImageButtonUI.nType.Dictionary, cmdDict, mmuSymbolDict, ToolTip1, vnButton, false, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsLeft.Add(cImageButtonUI.nType.Test, cmdCorrect, mmuSymbolCorrect, ToolTip1, cResources.nButton.V4_Frame_Button_Correct, true, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsLeft.Add(cImageButtonUI.nType.Edit, cmdEdit, mmuSymbolEdit, ToolTip1, cResources.nButton.V4_Frame_Button_Edit, true, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsLeft.Add(cImageButtonUI.nType.FrameDict, cmdDict, mmuSymbolDict, ToolTip1, vnButton, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsLeft.Add(cImageButtonUI.nType.FrameCorrect, cmdCorrect, mmuSymbolCorrect, ToolTip1, cResources.nButton.V4_Frame_Button_Correct, true, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsLeft.Add(cImageButtonUI.nType.FrameEdit, cmdEdit, mmuSymbolEdit, ToolTip1, cResources.nButton.V4_Frame_Button_Edit, true, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsGen = new cFrameSymbolsWin(mSession, pnlBottom, cFrameSymbolsWin.nAlignment.HorCenter, cOS.Pix(16), false);
-                mSymbolsGen.Add(cImageButtonUI.nType.Back, cmdGenBack, mmuSymbolBack, ToolTip1, cResources.nButton.V4_Frame_Button_Back, false, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsGen.Add(cImageButtonUI.nType.Pause, cmdGenPause, mmuSymbolPause, ToolTip1, cResources.nButton.V4_Frame_Button_Pause, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameBack, cmdGenBack, mmuSymbolBack, ToolTip1, cResources.nButton.V4_Frame_Button_Back, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FramePause, cmdGenPause, mmuSymbolPause, ToolTip1, cResources.nButton.V4_Frame_Button_Pause, false, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsGen.AddGap();
-                mSymbolsGen.Add(cImageButtonUI.nType.PhonQU, cmdGenIpaQU, mmuSymbolIpaQU, ToolTip1, cResources.nButton.V4_Frame_Button_PhonOff, false, cImageButtonWin.nDisplayMode.Normal)
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameIpaQU, cmdGenIpaQU, mmuSymbolIpaQU, ToolTip1, cResources.nButton.V4_Frame_Button_PhonOff, false, cImageButtonWin.nDisplayMode.Normal)
                     .AddState(cResources.nButton.V4_Frame_Button_PhonOn, false);
-                mSymbolsGen.Add(cImageButtonUI.nType.TextQU, cmdGenTextQU, mmuSymbolTextQU, ToolTip1, cResources.nButton.V4_Frame_Button_TextOff, false, cImageButtonWin.nDisplayMode.Normal)
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameTextQU, cmdGenTextQU, mmuSymbolTextQU, ToolTip1, cResources.nButton.V4_Frame_Button_TextOff, false, cImageButtonWin.nDisplayMode.Normal)
                     .AddState(cResources.nButton.V4_Frame_Button_TextOn, false);
-                mSymbolsGen.Add(cImageButtonUI.nType.TextAN, cmdGenTextAN, mmuSymbolTextAN, ToolTip1, cResources.nButton.V4_Frame_Button_TextOff, false, cImageButtonWin.nDisplayMode.Normal)
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameTextAN, cmdGenTextAN, mmuSymbolTextAN, ToolTip1, cResources.nButton.V4_Frame_Button_TextOff, false, cImageButtonWin.nDisplayMode.Normal)
                     .AddState(cResources.nButton.V4_Frame_Button_TextOn, false);
-                mSymbolsGen.Add(cImageButtonUI.nType.PhonAN, cmdGenIpaAN, mmuSymbolIpaAN, ToolTip1, cResources.nButton.V4_Frame_Button_PhonOff, false, cImageButtonWin.nDisplayMode.Normal)
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameIpaAN, cmdGenIpaAN, mmuSymbolIpaAN, ToolTip1, cResources.nButton.V4_Frame_Button_PhonOff, false, cImageButtonWin.nDisplayMode.Normal)
                     .AddState(cResources.nButton.V4_Frame_Button_PhonOn, false);
                 mSymbolsGen.AddGap();
-                mSymbolsGen.Add(cImageButtonUI.nType.Input, cmdGenInput, mmuSymbolInput, ToolTip1, cResources.nButton.V4_Frame_Button_Input, false, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsGen.Add(cImageButtonUI.nType.Trans, cmdGenTranslation, mmuSymbolTranslation, ToolTip1, cResources.nButton.V4_Frame_Button_Translation, false, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsGen.Add(cImageButtonUI.nType.Statistic, cmdGenStat, mmuSymbolStat, ToolTip1, cResources.nButton.V4_Frame_Button_Stats, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameInput, cmdGenInput, mmuSymbolInput, ToolTip1, cResources.nButton.V4_Frame_Button_Input, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameTranslation, cmdGenTranslation, mmuSymbolTranslation, ToolTip1, cResources.nButton.V4_Frame_Button_Translation, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameStat, cmdGenStat, mmuSymbolStat, ToolTip1, cResources.nButton.V4_Frame_Button_Stats, false, cImageButtonWin.nDisplayMode.Normal);
                 // Full-screen buttons also get a refresh delegate from uFrame so their on/off
                 // image follows the actual state.
-                cImageButtonWin vcTrazFS = mSymbolsGen.Add(cImageButtonUI.nType.GameFullScreen, cmdGenTrazFullScreen, mmuSymbolTrazFullScreen, ToolTip1, cResources.nButton.V4_Frame_Button_GameFullScreenOff, false, cImageButtonWin.nDisplayMode.Normal);
+                cImageButtonWin vcTrazFS = mSymbolsGen.Add(cImageButtonUI.nType.FrameTrazFullScreen, cmdGenTrazFullScreen, mmuSymbolTrazFullScreen, ToolTip1, cResources.nButton.V4_Frame_Button_GameFullScreenOff, false, cImageButtonWin.nDisplayMode.Normal);
                 vcTrazFS.AddState(cResources.nButton.V4_Frame_Button_GameFullScreenOn, false);
                 vcTrazFS.AddDelegate(mU.RefreshCmdGenTrazFullScreen);
-                mSymbolsGen.Add(cImageButtonUI.nType.Print, cmdGenPrint, mmuSymbolPrint, ToolTip1, cResources.nButton.V4_Frame_Button_Print, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FramePrint, cmdGenPrint, mmuSymbolPrint, ToolTip1, cResources.nButton.V4_Frame_Button_Print, false, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsGen.AddGap();
-                mSymbolsGen.Add(cImageButtonUI.nType.Solve, cmdGenSolve, mmuSymbolSolve, ToolTip1, cResources.nButton.V4_Frame_Button_Solve, false, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsGen.Add(cImageButtonUI.nType.Tipps, cmdGenTipps, mmuSymbolTipps, ToolTip1, cResources.nButton.V4_Frame_Button_Hints, false, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsGen.Add(cImageButtonUI.nType.Tipp, cmdGenTipp, mmuSymbolTipp, ToolTip1, cResources.nButton.V4_Frame_Button_Hint, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameSolve, cmdGenSolve, mmuSymbolSolve, ToolTip1, cResources.nButton.V4_Frame_Button_Solve, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameTipps, cmdGenTipps, mmuSymbolTipps, ToolTip1, cResources.nButton.V4_Frame_Button_Hints, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameTipp, cmdGenTipp, mmuSymbolTipp, ToolTip1, cResources.nButton.V4_Frame_Button_Hint, false, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsGen.AddGap();
-                mSymbolsGen.Add(cImageButtonUI.nType.OK, cmdGenOK, mmuSymbolOK, ToolTip1, cResources.nButton.V4_Frame_Button_OK, false, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsGen.Add(cImageButtonUI.nType.Cont, cmdGenCont, mmuSymbolCont, ToolTip1, cResources.nButton.V4_Frame_Button_Next, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameOK, cmdGenOK, mmuSymbolOK, ToolTip1, cResources.nButton.V4_Frame_Button_OK, false, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameCont, cmdGenCont, mmuSymbolCont, ToolTip1, cResources.nButton.V4_Frame_Button_Next, false, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsGen.AddGap();
-                mSymbolsGen.Add(cImageButtonUI.nType.Upload, cmdGenUpload, mmuSymbolUpload, ToolTip1, cResources.nButton.V4_Frame_Button_Upload, true, cImageButtonWin.nDisplayMode.Normal);
-                mSymbolsGen.Add(cImageButtonUI.nType.Refresh, cmdGenRefresh, mmuSymbolRefresh, ToolTip1, cResources.nButton.V4_Frame_Button_Refresh, true, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameUpload, cmdGenUpload, mmuSymbolUpload, ToolTip1, cResources.nButton.V4_Frame_Button_Upload, true, cImageButtonWin.nDisplayMode.Normal);
+                mSymbolsGen.Add(cImageButtonUI.nType.FrameRefresh, cmdGenRefresh, mmuSymbolRefresh, ToolTip1, cResources.nButton.V4_Frame_Button_Refresh, true, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsRight = new cFrameSymbolsWin(mSession, pnlBottom, cFrameSymbolsWin.nAlignment.HorRight, cOS.Pix(8), false);
-                mSymbolsRight.Add(cImageButtonUI.nType.Bookmark, cmdBook, mmuSymbolBook, ToolTip1, cResources.nButton.V4_Frame_Button_BookmarkOff, false, cImageButtonWin.nDisplayMode.Normal)
+                mSymbolsRight.Add(cImageButtonUI.nType.FrameBookmark, cmdBook, mmuSymbolBook, ToolTip1, cResources.nButton.V4_Frame_Button_BookmarkOff, false, cImageButtonWin.nDisplayMode.Normal)
                     .AddState(cResources.nButton.V4_Frame_Button_BookmarkOn, false);
-                cImageButtonWin vcFullScreen = mSymbolsRight.Add(cImageButtonUI.nType.FullScreen, cmdFullScreen, mmuSymbolFullScreen, ToolTip1, cResources.nButton.V4_Frame_Button_FullScreenOff, false, cImageButtonWin.nDisplayMode.Normal);
+                cImageButtonWin vcFullScreen = mSymbolsRight.Add(cImageButtonUI.nType.FrameFullScreen, cmdFullScreen, mmuSymbolFullScreen, ToolTip1, cResources.nButton.V4_Frame_Button_FullScreenOff, false, cImageButtonWin.nDisplayMode.Normal);
                 vcFullScreen.AddState(cResources.nButton.V4_Frame_Button_FullScreenOn, false);
                 vcFullScreen.AddDelegate(mU.RefreshCmdGenFullScreen);
                 // The user-level button has four states, A and levels 1 to 3. The button is still
                 // built when hidden, so later code can look it up through Symbol().
-                cImageButtonWin vULB = mSymbolsRight.Add(cImageButtonUI.nType.UserLevel, cmdUserLevel, mmuSymbolUserLevel, ToolTip1, cResources.nButton.V4_Frame_Button_UserLevelA, false, cImageButtonWin.nDisplayMode.Normal);
+                cImageButtonWin vULB = mSymbolsRight.Add(cImageButtonUI.nType.FrameUserLevel, cmdUserLevel, mmuSymbolUserLevel, ToolTip1, cResources.nButton.V4_Frame_Button_UserLevelA, false, cImageButtonWin.nDisplayMode.Normal);
                 vULB.AddState(cResources.nButton.V4_Frame_Button_UserLevel1, false);
                 vULB.AddState(cResources.nButton.V4_Frame_Button_UserLevel2, false); vULB.AddState(cResources.nButton.V4_Frame_Button_UserLevel3, false);
                 // Symbol(...).Visible relies on the UserLevel symbol added just above.
                 if (!gM.mAccess.UserLevelSymbolAndMenu)
                 {
-                    mSymbolsRight.Symbol(cImageButtonUI.nType.UserLevel).Visible = false;
+                    mSymbolsRight.Symbol(cImageButtonUI.nType.FrameUserLevel).Visible = false;
                 }
                 // cmdGen and mmuGenSymbol are parallel arrays. Index n in one must be the same
                 // function as index n in the other, so both lists have to be changed together.
@@ -399,9 +399,9 @@ namespace Vok.GUI.Win.Frame {
                 bool vbShow2 = false, vbShow3 = false, vbShow4 = false;
                 if (gM.mAccess.Tools)
                 {
-                    vbShow2 = gM.mAccess.ToolsLevel >= gM.nToolsLevel.ExportToExcel;
-                    vbShow3 = gM.mAccess.ToolsLevel >= gM.nToolsLevel.ImportFromXml;
-                    vbShow4 = gM.mAccess.ToolsLevel >= gM.nToolsLevel.LowLevel;
+                    vbShow2 = gM.mAccess.ToolsLevel >= Vok.Core.Access.cAccessConstructor.nToolsLevel.ExportToExcel;
+                    vbShow3 = gM.mAccess.ToolsLevel >= Vok.Core.Access.cAccessConstructor.nToolsLevel.ImportFromXml;
+                    vbShow4 = gM.mAccess.ToolsLevel >= Vok.Core.Access.cAccessConstructor.nToolsLevel.LowLevel;
                     if (gV.Confirm(false))
                     {
                         vbShow2 = true;
@@ -475,8 +475,8 @@ namespace Vok.GUI.Win.Frame {
                 // These refreshes come after all controls and symbol bars exist, since each of
                 // them can update them. The saved window options are applied after the default
                 // bounds and so override them.
-                UIChanged(cUI.nResolveMode.Init);
-                ColorsChanged(cColors.nResolveMode.Init);
+                UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+                ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
                 LevelChanged(uFrame.nMenuStep.Shortly);
                 LoadLogo();
                 cFormsWin.SetFrmBounds(this, miSTART_WIDTH_px, miSTART_HEIGHT_px, pnlTrain, picTutPic);
@@ -492,7 +492,7 @@ namespace Vok.GUI.Win.Frame {
                 wTitle vfTitle = new wTitle(vSession);
                 mbInitializeDone = true;
                 if (gV.Confirm(false)) { AddControlTest(this); }
-            } catch (Exception ex) { gM.ErrorMsg(mSession, gM.nErrorLevel.Error, ex); }
+            } catch (Exception ex) { gM.ErrorMsg(mSession, gM.nErrorLevel.High, ex); }
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Vok.GUI.Win.Info
       mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
       mControlsV7 = new cControlsV7Win (this, cmdOK, new Button[0]);
 
-      UIChanged (nResolveMode.HardReset);
+      UIChanged (nResolveMode.FirstTimeStoreIDs);
       if (Vok.Core.gM.Skin.V7)
       {
         this.BackColor = cSkinWin.moCONTENT_BACK;
@@ -43,7 +43,7 @@ namespace Vok.GUI.Win.Info
         txtHint.BackColor = cSkinWin.moCONTENT_BACK;
         txtHint.ForeColor = cSkinWin.moBLACK_TEXT;
       }
-      ColorsChanged (Vok.Core.UI.cColors.nResolveMode.HardReset);
+      ColorsChanged (Vok.Core.UI.cColors.nResolveMode.FirstTimeStoreColors);
 
       // hier bin ich aber sicher, dass die Dienste in bund initialisiert sind.
       mU.New2();
@@ -96,7 +96,7 @@ namespace Vok.GUI.Win.Info
       cUIWin.Res (mSession, this, ToolTip1, meForm, " " + mUI.Res (1949, "Kurzinformation"), veMode, null);
 
       // hier setzt man weitere Texte im Fenster im Code:
-      if (veMode == nResolveMode.OpeningForm)
+      if (veMode == nResolveMode.FirstTime)
       {
         TopicChanged();
       }
@@ -132,7 +132,7 @@ namespace Vok.GUI.Win.Info
       }
       catch (Exception excep)
       {
-        Core.gM.ErrorMsg (mSession, Core.gM.nErrorLevel.Information, excep, "", mUI.Res (1950, "Fehler{{error}} beim Anzeigen des Hilfetextes!"));
+        Core.gM.ErrorMsg (mSession, Core.gM.nErrorLevel.Medium, excep, "", mUI.Res (1950, "Fehler{{error}} beim Anzeigen des Hilfetextes!"));
       }
     }
 

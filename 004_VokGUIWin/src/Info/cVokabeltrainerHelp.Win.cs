@@ -20,7 +20,7 @@ namespace Vok.GUI.Win.Info
 		{
 
 			// An empty topic leaves both the provider and the base topic unchanged.
-			if( veTopic == nTopic.Empty ) return;
+			if( veTopic == nTopic.Unknown ) return;
 
 			if( Vok.Core.gM.mInstallInfo.HelpIsLocal( meVersion, vSession.mUser ) ) {
 				// use .chm
@@ -50,12 +50,12 @@ namespace Vok.GUI.Win.Info
 		{
 			// Order of fallbacks: no topic, or a topic without a site, opens Home. Any first-steps
 			// topic opens FirstSteps itself.
-			if( meCurTopic == nTopic.Empty )
-				ShowTopic( nTopic.Home, vUser, vctrParent );
+			if( meCurTopic == nTopic.Unknown )
+				ShowTopic( nTopic.Main, vUser, vctrParent );
 			else if( CurTopicIsFirstSteps() )
 				ShowTopic( nTopic.FirstSteps, vUser, vctrParent );
 			else if( string.IsNullOrEmpty( Site( meCurTopic, vUser ) ) )
-				ShowTopic( nTopic.Home, vUser, vctrParent );
+				ShowTopic( nTopic.Main, vUser, vctrParent );
 			else
 				ShowTopic( meCurTopic, vUser, vctrParent );
 		}
@@ -72,7 +72,7 @@ namespace Vok.GUI.Win.Info
 				Help.ShowHelp( vctrParent, sPth, HelpNavigator.TableOfContents );
 #pragma warning restore 618
 			} else {
-				ShowTopic( nTopic.Home, vUser, vctrParent );
+				ShowTopic( nTopic.Main, vUser, vctrParent );
 			}
 		}
 
@@ -87,13 +87,13 @@ namespace Vok.GUI.Win.Info
 				Help.ShowHelp( vctrParent, sPth, HelpNavigator.Index );
 #pragma warning restore 618
 			} else {
-				ShowTopic( nTopic.Home, vUser, vctrParent );
+				ShowTopic( nTopic.Main, vUser, vctrParent );
 			}
 		}
 
 		internal void ShowGlossary( Vok.Core.User.cUser vUser, Control vctrParent )
 		{
-			ShowTopic( nTopic.Glossar, vUser, vctrParent );
+			ShowTopic( nTopic.Glossary, vUser, vctrParent );
 		}
 
 		void ShowTopic( nTopic veTopic, Vok.Core.User.cUser vUser, Control vctrParent ) {

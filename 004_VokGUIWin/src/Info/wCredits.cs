@@ -32,7 +32,7 @@ namespace Vok.GUI.Win.Info
 
 			mControlsV7 = new cControlsV7Win( this, cmdOK );
 
-			cUIWin.Res( mSession, this, ToolTip1, cForms.nForm.Credits, mUI.Res( 405, "Danksagungen" ), /*vbInitializeControls*/cUI.nResolveMode.ResolveAll );
+			cUIWin.Res( mSession, this, ToolTip1, cForms.nForm.Credits, mUI.Res( 405, "Danksagungen" ), /*vbInitializeControls*/cUI.nResolveMode.FirstTimeStoreIDs );
 			mSession.W.ResolveColors( this, cForms.nForm.Credits );
 
 			// --------------------

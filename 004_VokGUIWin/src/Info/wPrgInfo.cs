@@ -577,7 +577,7 @@ namespace Vok.GUI.Win.Info
       ControlsBTF();
       SierpinskiTimerSet();
       gM.OS.CursorSetDefault();
-      mSession.SetHelpTopic(this, cHelp.nTopic.PrgInfo);
+      mSession.SetHelpTopic(this, cHelp.nTopic.InfoSoftware);
       gF.SecureSetFocus(cmdOK);
     }
 

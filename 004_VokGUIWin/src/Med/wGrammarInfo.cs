@@ -243,7 +243,7 @@ namespace Vok.GUI.Win.Med
 		{
 			cmdAdd.Enabled = true;
 			cmdCopy.Enabled = vCurInfo != null;
-			cmdDelete.Enabled = vCurInfo != null && vCurInfo.meLocation != cFile.nLocation.ThirdPartyApp;  // no own items means no more items because fix items go first
+			cmdDelete.Enabled = vCurInfo != null && vCurInfo.meLocation != cFile.nLocation.Installed;  // no own items means no more items because fix items go first
 
 			gF.SetCtrVisible(pnlInfo, vCurInfo != null);
 		}
@@ -396,9 +396,9 @@ namespace Vok.GUI.Win.Med
 			{
 				// Combo indices 0..2 follow the order of resource 9900; ToGrammarInfo relies on
 				// the same order.
-				case cFile.nLocation.ThirdPartyApp: gF.SetCbo(cboLocation, 0); break;   // cannot be changed currently
-				case cFile.nLocation.OpencBooks: gF.SetCbo(cboLocation, 1); break;
-				case cFile.nLocation.UserDir: gF.SetCbo(cboLocation, 2); break;
+				case cFile.nLocation.Installed: gF.SetCbo(cboLocation, 0); break;   // cannot be changed currently
+				case cFile.nLocation.Common: gF.SetCbo(cboLocation, 1); break;
+				case cFile.nLocation.Personal: gF.SetCbo(cboLocation, 2); break;
 			}
 
 			chkSpeakText.Checked = !vbDeactivate;
@@ -433,13 +433,13 @@ namespace Vok.GUI.Win.Med
 				// moved to index 0 is stored as OpencBooks, so the combo can never turn a user
 				// item into ThirdPartyApp.
 				case 0:
-					if (vOpt.meLocation != cFile.nLocation.ThirdPartyApp)
+					if (vOpt.meLocation != cFile.nLocation.Installed)
 					{
-						vOpt.meLocation = cFile.nLocation.OpencBooks;  // Normalfall
+						vOpt.meLocation = cFile.nLocation.Common;  // Normalfall
 					}
 					break;
-				case 1: vOpt.meLocation = cFile.nLocation.OpencBooks; break;
-				default: vOpt.meLocation = cFile.nLocation.UserDir; break;
+				case 1: vOpt.meLocation = cFile.nLocation.Common; break;
+				default: vOpt.meLocation = cFile.nLocation.Personal; break;
 			}
 
 			// Surrounding whitespace is not stored in the spoken text.

@@ -106,9 +106,9 @@ internal class wMediaEdit : Form
 
 	  mControlsV7 = new cControlsV7Win( this, null);
 
-	  cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(7876, "Inhalt von Media-Sammlungen überprüfen, umbenennen oder löschen"), cUI.nResolveMode.AingHintList, (cUI) null);
+	  cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(7876, "Inhalt von Media-Sammlungen überprüfen, umbenennen oder löschen"), cUI.nResolveMode.FirstTimeStoreIDs, (cUI) null);
 
-	  mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.Auto);
+	  mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.FirstTime);
 
 	  // ----- other stuff: fill listboxes
 
@@ -831,14 +831,14 @@ internal class wMediaEdit : Form
       get
       {
         if (this.cboMedType.SelectedIndex < 0)
-          return gM.nMT.invld;
+          return gM.nMT.Unknown;
         else
           return ((cMedTypeItem) (this.cboMedType.SelectedItem)).MedType;
       }
 
       set
       {
-        if (value == gM.nMT.invld)
+        if (value == gM.nMT.Unknown)
           gF.SetCbo(this.cboMedType, -1);
         else
           gF.SetCbo(this.cboMedType, (int)value);
@@ -965,20 +965,20 @@ internal class wMediaEdit : Form
 
       switch (veMT)
       {
-        case gM.nMT.aud:
+        case gM.nMT.Aud:
 
           liLvwMaxY = this.picMTPic.Bottom;
 
           break;
 
-        case gM.nMT.pic:
+        case gM.nMT.Pic:
 
           liLvwMaxY = picMTPic.Top - cOS.Pix(8);
           lbPic = true;
 
           break;
 
-        case gM.nMT.vid:
+        case gM.nMT.Vid:
 
           bool vbVidPlayer = HasVideoPlayer;
 
@@ -989,13 +989,13 @@ internal class wMediaEdit : Form
 
           break;
 
-        case gM.nMT.txt:
+        case gM.nMT.Txt:
 
           liLvwMaxY = rtfMTTxt.Top - cOS.Pix(8);
           lbTxt = true;
           break;
 
-        case gM.nMT.pho:
+        case gM.nMT.Pho:
 
           liLvwMaxY = txtMTPho.Top - cOS.Pix(8);
           lbPho = true;
@@ -1262,12 +1262,12 @@ internal class wMediaEdit : Form
 
     switch (mU.CurMedType)
     {
-      case gM.nMT.aud:
+      case gM.nMT.Aud:
 
         mU.PlayAud( lsPthOrPho);
         break;
 
-      case gM.nMT.pic:
+      case gM.nMT.Pic:
 
         // A picture that cannot be loaded shows an empty box instead of raising an exception.
         try
@@ -1281,7 +1281,7 @@ internal class wMediaEdit : Form
 
         break;
 
-      case gM.nMT.vid:
+      case gM.nMT.Vid:
 
         if (this.HasVideoPlayer)
         {
@@ -1298,7 +1298,7 @@ internal class wMediaEdit : Form
 
         break;
 
-      case gM.nMT.txt:
+      case gM.nMT.Txt:
 
         try
         {
@@ -1322,7 +1322,7 @@ internal class wMediaEdit : Form
 
           break;
 
-      case gM.nMT.pho:
+      case gM.nMT.Pho:
 
         // The LSPhonetic font is used only if it was found among the installed fonts in the
         // constructor. Otherwise the transcription is shown with CaptionOfIpa.

@@ -198,15 +198,15 @@ namespace Vok.GUI.Win.Med {
   }
   #endregion OK
   /// <summary>
-  /// Maps the combo index to a media location. Index 2 maps to the portable location; any other
+  /// Maps the combo index to a media location. Index 0 is the personal, 1 the public (common) and 2 the installed folder; any other
   /// index is reported as unexpected and falls back to the personal folder.
   /// </summary>
   private cFile.nLocation CurLocation { get {
     switch (cboLocation.SelectedIndex) {
-     case 0: { return cFile.nLocation.MediaPers; }
-     case 1: { return cFile.nLocation.MediaPublic; }
-     case 2: { return cFile.nLocation.MediaPortable; }
-     default: { gM.UnexpectedCase(); return cFile.nLocation.MediaPers; }
+     case 0: { return cFile.nLocation.Personal; }
+     case 1: { return cFile.nLocation.Common; }
+     case 2: { return cFile.nLocation.Installed; }
+     default: { gM.UnexpectedCase(); return cFile.nLocation.Personal; }
     }
    } }
   private void HideForm() {

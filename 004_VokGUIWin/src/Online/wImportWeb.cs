@@ -60,7 +60,7 @@ namespace Vok.GUI.Win.Online
 			
 			mControlsV7 = new cControlsV7Win(this, cmdDownload);
 			
-			cUIWin.Res(mSession, this, ToolTip1, Core.cForms.nForm.ImportWeb, mUI.Res(9164, "V+dateien von anderen Anwendern aus dem Internet laden"), Core.cUI.nResolveMode.FormCaption);
+			cUIWin.Res(mSession, this, ToolTip1, Core.cForms.nForm.ImportWeb, mUI.Res(9164, "V+dateien von anderen Anwendern aus dem Internet laden"), Core.cUI.nResolveMode.FirstTimeStoreIDs);
 			lblInfo.Text = mUI.Res(1988, "Die hier angebotenen V+dateien wurden von Anwendern für Anwender erstellt. Es kann daher keine Gewähr dafür übernommen werden, dass die darin enthaltenen V+n{{vocabulary}} fehlerfrei sind.");
 			ToolTip1.SetToolTip(chkSubmitAllow, mUI.Res(1989, "Aktivieren Sie diese Option, wenn Sie einverstanden sind, dass statistische Informationen zur Nutzung des+V+trainers an das Entwicklerteam übermittelt werden."));
 			ToolTip1.SetToolTip(chkNewsAuto, mUI.Res(1990, "Aktivieren Sie diese Option, um beim Starten dieser Importfunktion automatisch die letzten V+trainer-Nachrichten angezeigt zu bekommen."));
@@ -69,7 +69,7 @@ namespace Vok.GUI.Win.Online
 			ToolTip1.SetToolTip(cmdNewsNew, mUI.Res(1956, "Zeigt Nachrichten zum+V+trainer an"));
 			
 			
-			mSession.W.ResolveColors(this, Core.cForms.nForm.ImportWeb, Core.UI.cColors.nResolveMode.Default);
+			mSession.W.ResolveColors(this, Core.cForms.nForm.ImportWeb, Core.UI.cColors.nResolveMode.FirstTime);
 			
 			// mbChanging keeps cboSortWeb_SelectedIndexChanged from sorting before the list has
 			// been loaded. The defaults are primary criterion 1 and secondary criterion 2.

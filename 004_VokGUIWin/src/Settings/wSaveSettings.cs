@@ -14,7 +14,7 @@ namespace Vok.GUI.Win.Settings
 
 internal partial class wSaveSettings : Form
    {
-   const cForms.nForm meForm = cForms.nForm.wSaveSettings;
+   const cForms.nForm meForm = cForms.nForm.SaveSettings;
    
    cSessionWin mSession;
    cUI mUI;

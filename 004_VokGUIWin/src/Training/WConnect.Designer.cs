@@ -10,6 +10,7 @@ using Vok.Core.Training.Hapi;
 using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.Core.VP;
+using Vok.GUI.Win.Med.Play;
 using Vok.GUI.Win.Frame;
 using Vok.GUI.Win.Training.BreakOut;
 using Vok.GUI.Win.Training.Sys;
@@ -138,11 +139,11 @@ namespace Vok.GUI.Win.Training {
 	        );
 	        vControlBlock.InitControlsV7(mControlsV7);
 	
-	        cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Connect, cUI.nResolveMode.GlobalAndLocal);
-	        mmuUnit.Text = mUI.NameOfMenu(cUI.nMenu.File);
-	        mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.Cancel);
-	        mmuSettings.Text = mUI.NameOfMenu(cUI.nMenu.Environ);
-	        mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.Options);
+	        cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Connect, cUI.nResolveMode.FirstTimeStoreIDs);
+	        mmuUnit.Text = mUI.NameOfMenu(cUI.nMenu.Unit);
+	        mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.UnitCancel);
+	        mmuSettings.Text = mUI.NameOfMenu(cUI.nMenu.Settings);
+	        mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.SettingsOptions);
             if (gM.Skin.V7) {
                 BackColor = cSkinWin.moCONTENT_BACK;
 		        pnlControls.BackColor = cSkinWin.moCONTENT_BACK;
@@ -153,7 +154,7 @@ namespace Vok.GUI.Win.Training {
 	        }
 
             // anschließend color-mapping
-	        mSession.W.ResolveColors(this, cForms.nForm.Connect, cColors.nResolveMode.GlobalAndLocal);
+	        mSession.W.ResolveColors(this, cForms.nForm.Connect, cColors.nResolveMode.FirstTimeStoreColors);
 
 	        picText[0].Cursor = Cursors.Default;
 
@@ -282,7 +283,7 @@ namespace Vok.GUI.Win.Training {
             mmuSettings.Visible = mSession.mShow.Options;
             mmuOptions.Visible = mSession.mShow.Options;
             mmuTut.Visible = mSession.mShow.Training_TutRemove;
-            if (!(veTrainType == gM.nTT.Graph)) {
+            if (!(veTrainType == gM.nTT.Connect)) {
                 picConnect.Visible = false;
             }
 
@@ -628,9 +629,9 @@ namespace Vok.GUI.Win.Training {
             for (int i = 0; i < viNConQu; i++) {
                 bool bVisible = i < viThisConQu;
                 picText[i].Visible =
-                    veTrainType == gM.nTT.Exam ? bVisible && picText[i].Visible : bVisible;
+                    veTrainType == gM.nTT.MChoice ? bVisible && picText[i].Visible : bVisible;
                 lblKeyCode[i].Visible =
-                    veTrainType == gM.nTT.In ? false : bVisible;
+                    veTrainType == gM.nTT.View ? false : bVisible;
                 if (!bVisible) {
                     vscText[i].Visible = false;
                 }
@@ -639,7 +640,7 @@ namespace Vok.GUI.Win.Training {
             for (int i = 0; i < viNConAn; i++) {
                 int iPic = viPicAnOffset + i;
                 bool bVisible = i < viThisConAn;
-                picText[iPic].Visible = veTrainType == gM.nTT.Exam ? bVisible && picText[iPic].Visible : bVisible;
+                picText[iPic].Visible = veTrainType == gM.nTT.MChoice ? bVisible && picText[iPic].Visible : bVisible;
                 lblKeyCode[iPic].Visible = bVisible;
                 if (!bVisible) {
                     vscText[iPic].Visible = false;
@@ -707,7 +708,7 @@ namespace Vok.GUI.Win.Training {
                 int vsngExtraPix3 = cOS.Pix(4);
                 int vsngExtraPix4 = cOS.Pix(4);
 
-                if (veTrainType == gM.nTT.Exam) {
+                if (veTrainType == gM.nTT.MChoice) {
                     vsngExtraPix4 = cOS.Pix(2);
                 }
 
@@ -742,15 +743,15 @@ namespace Vok.GUI.Win.Training {
 
                 int iColGap;
                 switch (veTrainType) {
-                    case gM.nTT.Graph: {
+                    case gM.nTT.Connect: {
                         iColGap = cOS.Pix(60);
                         break;
                     }
-                    case gM.nTT.Exam: {
+                    case gM.nTT.MChoice: {
                         iColGap = cOS.Pix(8);
                         break;
                     }
-                    case gM.nTT.In: {
+                    case gM.nTT.View: {
                         iColGap = cOS.Pix(8);
                         break;
                     }
@@ -764,7 +765,7 @@ namespace Vok.GUI.Win.Training {
                 int iRowCount = mU.LayoutPicRowCount;
                 int iMinWidth = iRowCount * (2 * Math.Max(vsngExtraPix, vsngExtraPix2) + cOS.Pix(20)) + (iRowCount - 1) * iColGap;
                 int iMinHeight = iColCount * cOS.Pix(16);
-                if (veTrainType == gM.nTT.In) {
+                if (veTrainType == gM.nTT.View) {
                     iMinHeight = iMinHeight + iColCount * vsngExtraPix4;
                 } else {
                     iMinHeight = iMinHeight + (iColCount - 1) * vsngExtraPix4;
@@ -842,7 +843,7 @@ namespace Vok.GUI.Win.Training {
                 int iColDist;
 
                 switch (veTrainType) {
-                    case gM.nTT.Graph: {
+                    case gM.nTT.Connect: {
                         iColDist = Math.Max(gV.DivRound(iWidth, 8), cOS.Pix(70));
                         if ((double)(iWidth - (iRowCount - 1) * iColDist) / iRowCount < 2 * mU.LayoutArgsInsetMax + cOS.Pix(20)) {
                             if (iRowCount > 1) {
@@ -851,7 +852,7 @@ namespace Vok.GUI.Win.Training {
                         }
                         break;
                     }
-                    case gM.nTT.Exam: {
+                    case gM.nTT.MChoice: {
                         mU.ClearPicConnect();
                         mU.ClearRecResult();
                         picConnect.Visible = false;
@@ -875,7 +876,7 @@ namespace Vok.GUI.Win.Training {
                         iHeight = iHeight - (cmdViewLeft.Height + vsngSpacePix);
                         break;
                     }
-                    case gM.nTT.In: {
+                    case gM.nTT.View: {
                         mU.ClearPicConnect();
                         mU.ClearRecResult();
                         picConnect.Visible = false;
@@ -887,11 +888,11 @@ namespace Vok.GUI.Win.Training {
                         break;
                     }
                 }
-                vControlBlock.ShowView(veTrainType == gM.nTT.Exam);
+                vControlBlock.ShowView(veTrainType == gM.nTT.MChoice);
 
                 switch (veTrainType) {
-                    case gM.nTT.Exam:
-                    case gM.nTT.Graph: {
+                    case gM.nTT.MChoice:
+                    case gM.nTT.Connect: {
                         int iLeftQu = iX;
                         int iPicWidth = gV.HalfFloor(iWidth - iColDist);
                         int iLeftAn = iX + (iWidth - iPicWidth);
@@ -936,7 +937,7 @@ namespace Vok.GUI.Win.Training {
                         picConnect.Visible = true;
                         break;
                     }
-                    case gM.nTT.In: {
+                    case gM.nTT.View: {
                         int iPicWidth = gV.DivFloor(iWidth - (iColCount - 1) * iColDist, iColCount);
                         int iColStep = iPicWidth + iColDist;
                         iPicWidth = iPicWidth - (vlngKeyCodeBreite + vsngExtraPix3);

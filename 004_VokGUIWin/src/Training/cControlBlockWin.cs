@@ -315,17 +315,17 @@ namespace Vok.GUI.Win.Training
 
             mImageButtonInfoA2 = new cImageButtonWin(cmdAddInfoA2, mmuAddInfoA2, mToolTip, cResources.nButton.V4_Train1_Infos, true);
 
-            // Range mapping used by every add and audio block: Q1 is Range1, Q2 is Range2, A1 is
-            // Range3, A2 is Range4. AddInfoEnabled and AddSentEnabled rely on the same mapping.
-            cmdAddInfoQ1.Click += (sender, e) => { vdelAddInfo(nRange.Range1); };
-            cmdAddInfoQ2.Click += (sender, e) => { vdelAddInfo(nRange.Range2); };
-            cmdAddInfoA1.Click += (sender, e) => { vdelAddInfo(nRange.Range3); };
-            cmdAddInfoA2.Click += (sender, e) => { vdelAddInfo(nRange.Range4); };
+            // Range mapping used by every add and audio block: each button passes its own range
+            // (Q1, Q2, A1, A2). AddInfoEnabled and AddSentEnabled rely on the same mapping.
+            cmdAddInfoQ1.Click += (sender, e) => { vdelAddInfo(nRange.Q1); };
+            cmdAddInfoQ2.Click += (sender, e) => { vdelAddInfo(nRange.Q2); };
+            cmdAddInfoA1.Click += (sender, e) => { vdelAddInfo(nRange.A1); };
+            cmdAddInfoA2.Click += (sender, e) => { vdelAddInfo(nRange.A2); };
 
-            mmuAddInfoQ1.Click += (sender, e) => { if (gF.IsClickable(cmdAddInfoQ1)) vdelAddInfo(nRange.Range1); };
-            mmuAddInfoQ2.Click += (sender, e) => { if (gF.IsClickable(cmdAddInfoQ2)) vdelAddInfo(nRange.Range2); };
-            mmuAddInfoA1.Click += (sender, e) => { if (gF.IsClickable(cmdAddInfoA1)) vdelAddInfo(nRange.Range3); };
-            mmuAddInfoA2.Click += (sender, e) => { if (gF.IsClickable(cmdAddInfoA2)) vdelAddInfo(nRange.Range4); };
+            mmuAddInfoQ1.Click += (sender, e) => { if (gF.IsClickable(cmdAddInfoQ1)) vdelAddInfo(nRange.Q1); };
+            mmuAddInfoQ2.Click += (sender, e) => { if (gF.IsClickable(cmdAddInfoQ2)) vdelAddInfo(nRange.Q2); };
+            mmuAddInfoA1.Click += (sender, e) => { if (gF.IsClickable(cmdAddInfoA1)) vdelAddInfo(nRange.A1); };
+            mmuAddInfoA2.Click += (sender, e) => { if (gF.IsClickable(cmdAddInfoA2)) vdelAddInfo(nRange.A2); };
         }
 
         internal void InitAddSent(Button vcmdAddSentQ1, Button vcmdAddSentQ2, Button vcmdAddSentA1, Button vcmdAddSentA2, ToolStripMenuItem vmmuAddSentQ1, ToolStripMenuItem vmmuAddSentQ2, ToolStripMenuItem vmmuAddSentA1, ToolStripMenuItem vmmuAddSentA2, ClickRange vdelAddSent)
@@ -342,14 +342,14 @@ namespace Vok.GUI.Win.Training
             mImageButtonSentA1 = new cImageButtonWin(cmdAddSentA1, mmuAddSentA1, mToolTip, cResources.nButton.V4_Train1_Sent, true);
             mImageButtonSentQ2 = new cImageButtonWin(cmdAddSentQ2, mmuAddSentQ2, mToolTip, cResources.nButton.V4_Train1_Sents, true);
             mImageButtonSentA2 = new cImageButtonWin(cmdAddSentA2, mmuAddSentA2, mToolTip, cResources.nButton.V4_Train1_Sents, true);
-            cmdAddSentQ1.Click += (sender, e) => { vdelAddSent(nRange.Range1); };
-            cmdAddSentQ2.Click += (sender, e) => { vdelAddSent(nRange.Range2); };
-            cmdAddSentA1.Click += (sender, e) => { vdelAddSent(nRange.Range3); };
-            cmdAddSentA2.Click += (sender, e) => { vdelAddSent(nRange.Range4); };
-            mmuAddSentQ1.Click += (sender, e) => { if (gF.IsClickable(cmdAddSentQ1)) vdelAddSent(nRange.Range1); };
-            mmuAddSentQ2.Click += (sender, e) => { if (gF.IsClickable(cmdAddSentQ2)) vdelAddSent(nRange.Range2); };
-            mmuAddSentA1.Click += (sender, e) => { if (gF.IsClickable(cmdAddSentA1)) vdelAddSent(nRange.Range3); };
-            mmuAddSentA2.Click += (sender, e) => { if (gF.IsClickable(cmdAddSentA2)) vdelAddSent(nRange.Range4); };
+            cmdAddSentQ1.Click += (sender, e) => { vdelAddSent(nRange.Q1); };
+            cmdAddSentQ2.Click += (sender, e) => { vdelAddSent(nRange.Q2); };
+            cmdAddSentA1.Click += (sender, e) => { vdelAddSent(nRange.A1); };
+            cmdAddSentA2.Click += (sender, e) => { vdelAddSent(nRange.A2); };
+            mmuAddSentQ1.Click += (sender, e) => { if (gF.IsClickable(cmdAddSentQ1)) vdelAddSent(nRange.Q1); };
+            mmuAddSentQ2.Click += (sender, e) => { if (gF.IsClickable(cmdAddSentQ2)) vdelAddSent(nRange.Q2); };
+            mmuAddSentA1.Click += (sender, e) => { if (gF.IsClickable(cmdAddSentA1)) vdelAddSent(nRange.A1); };
+            mmuAddSentA2.Click += (sender, e) => { if (gF.IsClickable(cmdAddSentA2)) vdelAddSent(nRange.A2); };
         }
 
         internal void InitAudio(Button vcmdAudioQ1, Button vcmdAudioQ2, Button vcmdAudioA1, Button vcmdAudioA2, ToolStripMenuItem vmmuAudioQ1, ToolStripMenuItem vmmuAudioQ2, ToolStripMenuItem vmmuAudioA1, ToolStripMenuItem vmmuAudioA2, ClickRange vdelAudio)
@@ -366,14 +366,14 @@ namespace Vok.GUI.Win.Training
             mImageButtonAudioA1 = new cImageButtonWin(cmdAudioA1, mmuAudioA1, mToolTip, cResources.nButton.V4_Train1_Audio, true);
             mImageButtonAudioQ2 = new cImageButtonWin(cmdAudioQ2, mmuAudioQ2, mToolTip, cResources.nButton.V4_Train1_Audios, true);
             mImageButtonAudioA2 = new cImageButtonWin(cmdAudioA2, mmuAudioA2, mToolTip, cResources.nButton.V4_Train1_Audios, true);
-            cmdAudioQ1.Click += (sender, e) => { vdelAudio(nRange.Range1); };
-            cmdAudioQ2.Click += (sender, e) => { vdelAudio(nRange.Range2); };
-            cmdAudioA1.Click += (sender, e) => { vdelAudio(nRange.Range3); };
-            cmdAudioA2.Click += (sender, e) => { vdelAudio(nRange.Range4); };
-            mmuAudioQ1.Click += (sender, e) => { if (gF.IsClickable(cmdAudioQ1)) vdelAudio(nRange.Range1); };
-            mmuAudioQ2.Click += (sender, e) => { if (gF.IsClickable(cmdAudioQ2)) vdelAudio(nRange.Range2); };
-            mmuAudioA1.Click += (sender, e) => { if (gF.IsClickable(cmdAudioA1)) vdelAudio(nRange.Range3); };
-            mmuAudioA2.Click += (sender, e) => { if (gF.IsClickable(cmdAudioA2)) vdelAudio(nRange.Range4); };
+            cmdAudioQ1.Click += (sender, e) => { vdelAudio(nRange.Q1); };
+            cmdAudioQ2.Click += (sender, e) => { vdelAudio(nRange.Q2); };
+            cmdAudioA1.Click += (sender, e) => { vdelAudio(nRange.A1); };
+            cmdAudioA2.Click += (sender, e) => { vdelAudio(nRange.A2); };
+            mmuAudioQ1.Click += (sender, e) => { if (gF.IsClickable(cmdAudioQ1)) vdelAudio(nRange.Q1); };
+            mmuAudioQ2.Click += (sender, e) => { if (gF.IsClickable(cmdAudioQ2)) vdelAudio(nRange.Q2); };
+            mmuAudioA1.Click += (sender, e) => { if (gF.IsClickable(cmdAudioA1)) vdelAudio(nRange.A1); };
+            mmuAudioA2.Click += (sender, e) => { if (gF.IsClickable(cmdAudioA2)) vdelAudio(nRange.A2); };
         }
 
         internal void InitMisc(Label vlblPerCentV7, Button vcmdExamEvalV7, Button vcmdMixWordsV7 = null)
@@ -457,22 +457,22 @@ namespace Vok.GUI.Win.Training
         {
             switch (veRange)
             {
-                case nRange.Range1:
+                case nRange.Q1:
                     {
                         return cmdAddInfoQ1.Enabled;
                     }
 
-                case nRange.Range2:
+                case nRange.Q2:
                     {
                         return cmdAddInfoQ2.Enabled;
                     }
 
-                case nRange.Range3:
+                case nRange.A1:
                     {
                         return cmdAddInfoA1.Enabled;
                     }
 
-                case nRange.Range4:
+                case nRange.A2:
                     {
                         return cmdAddInfoA2.Enabled;
                     }
@@ -494,22 +494,22 @@ namespace Vok.GUI.Win.Training
         {
             switch (veRange)
             {
-                case nRange.Range1:
+                case nRange.Q1:
                     {
                         return cmdAddSentQ1.Enabled;
                     }
 
-                case nRange.Range2:
+                case nRange.Q2:
                     {
                         return cmdAddSentQ2.Enabled;
                     }
 
-                case nRange.Range3:
+                case nRange.A1:
                     {
                         return cmdAddSentA1.Enabled;
                     }
 
-                case nRange.Range4:
+                case nRange.A2:
                     {
                         return cmdAddSentA2.Enabled;
                     }
@@ -579,8 +579,8 @@ namespace Vok.GUI.Win.Training
                 // This is one 30 px add button plus its 1 px gap, matching the 30 and 1 used in
                 // iAdds_Width. Change them together.
                 iAddAndGapWidth = 31;
-                bSHOW_SOLVE2 = Button2Visible(vUnitOpt, vTrainOpt, nType.MainButtonSolve);
-                bUSING_RECORD = vUnitOpt.meTrainType == Vok.Core.gM.nTT.Listen || vUnitOpt.IsUsingHapi;
+                bSHOW_SOLVE2 = Button2Visible(vUnitOpt, vTrainOpt, nType.Solve);
+                bUSING_RECORD = vUnitOpt.meTrainType == Vok.Core.gM.nTT.Speak || vUnitOpt.IsUsingHapi;
                 iButtonCount = 4 + (bSHOW_SOLVE2 ? 1 : 0);
                 // Convert.ToInt32 rounds halves to even, so a factor of 1.125 gives 112.5, which
                 // becomes 112 and not 113.
@@ -912,27 +912,27 @@ namespace Vok.GUI.Win.Training
         {
             if (gM.Skin.V4To6)
             {
-                SetHighlight(nType.MainButtonSolve, false, vColors, vUI);
-                SetHighlight(nType.MainButtonCorrect, veType == nType.MainButtonCorrect, vColors, vUI);
-                SetHighlight(nType.MainButtonWrong, veType == nType.MainButtonWrong, vColors, vUI);
+                SetHighlight(nType.Solve, false, vColors, vUI);
+                SetHighlight(nType.Right, veType == nType.Right, vColors, vUI);
+                SetHighlight(nType.Wrong, veType == nType.Wrong, vColors, vUI);
             }
             else if (mControlsV7 != null)
             {
                 switch (veType)
                 {
-                    case nType.MainButtonSolve:
+                    case nType.Solve:
                         {
                             mControlsV7.SetFullButton(cmdSolve);
                             break;
                         }
 
-                    case nType.MainButtonCorrect:
+                    case nType.Right:
                         {
                             mControlsV7.SetFullButton(cmdRight);
                             break;
                         }
 
-                    case nType.MainButtonWrong:
+                    case nType.Wrong:
                         {
                             mControlsV7.SetFullButton(cmdWrong);
                             break;

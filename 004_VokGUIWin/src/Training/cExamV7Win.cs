@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Data.Win;
-using static Vok.Data.Win.My.MyProject;
-using static Vok.GUI.Win.My.MyProject;
 
 namespace Vok.GUI.Win.Training
 {

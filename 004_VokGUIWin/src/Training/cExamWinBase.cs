@@ -328,7 +328,7 @@ namespace Vok.GUI.Win.Training
             if (mbShowExamLegend)
             {
                 int legendInnerWidth = Math.Max(legendHeaderWidth, legendItemWidth);
-                if (mbExamRunning || meTrainType == gM.nTT.Undefined)
+                if (mbExamRunning || meTrainType == gM.nTT.None)
                 {
                     legendWidth = PaintLegendExamOrView(vUI, g, miDeskInsetX, miClientHeight, legendItemHeight, sLegend, sHide, legendInnerWidth);
                 }
@@ -367,9 +367,9 @@ namespace Vok.GUI.Win.Training
             var MaxLegendWidth = new cBoxedInteger(viHideButtonWidth);
 
             PaintLegendLine(g, viLeft, top, 0, viTextHeight, MaxLegendWidth, true, vUI.Res(4365, "Bearbeitet:"));
-            PaintLegendLine(g, viLeft, top, 2, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4366, "noch nicht"), nTaskColor.New, 0);
-            PaintLegendLine(g, viLeft, top, 3, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4367, "teilweise"), nTaskColor.Pending, 50);
-            PaintLegendLine(g, viLeft, top, 4, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4368, "vollständig"), nTaskColor.Done, 100);
+            PaintLegendLine(g, viLeft, top, 2, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4366, "noch nicht"), nTaskColor.TaskNew, 0);
+            PaintLegendLine(g, viLeft, top, 3, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4367, "teilweise"), nTaskColor.TaskStarted, 50);
+            PaintLegendLine(g, viLeft, top, 4, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4368, "vollständig"), nTaskColor.TaskDone, 100);
 
             PaintLegendLine(g, viLeft, top, 6, viTextHeight, MaxLegendWidth, false, vsLegend, viHighlightWidth: viHideButtonWidth);
             PaintLegendLine(g, viLeft, top, 7, viTextHeight, MaxLegendWidth, false, vsHide, viHighlightWidth: viHideButtonWidth);
@@ -389,10 +389,10 @@ namespace Vok.GUI.Win.Training
             PaintLegendLine(g, viLeft, top, 0, viTextHeight, MaxLegendWidth, true, vUI.Res(4371, "Bewertung:"));
             // The sample values 100, 85, 65 and 25 fall inside each listed band, so the colour
             // samples match the tile colours under the V7 gradient.
-            PaintLegendLine(g, viLeft, top, 2, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4372, "100% richtig"), nTaskColor.Perfect, 100);
-            PaintLegendLine(g, viLeft, top, 3, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4373, "80% bis 99%"), nTaskColor.Good, 85);
-            PaintLegendLine(g, viLeft, top, 4, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4374, "50% bis 79%"), nTaskColor.Medium, 65);
-            PaintLegendLine(g, viLeft, top, 5, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4375, "unter 50%"), nTaskColor.Bad, 25);
+            PaintLegendLine(g, viLeft, top, 2, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4372, "100% richtig"), nTaskColor.ResultPerfect, 100);
+            PaintLegendLine(g, viLeft, top, 3, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4373, "80% bis 99%"), nTaskColor.ResultGood, 85);
+            PaintLegendLine(g, viLeft, top, 4, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4374, "50% bis 79%"), nTaskColor.ResultMedium, 65);
+            PaintLegendLine(g, viLeft, top, 5, viTextHeight, MaxLegendWidth, false, " = " + vUI.Res(4375, "unter 50%"), nTaskColor.ResultBad, 25);
 
             PaintLegendLine(g, viLeft, top, 7, viTextHeight, MaxLegendWidth, false, vsLegend, viHighlightWidth: viHideButtonWidth);
             PaintLegendLine(g, viLeft, top, 8, viTextHeight, MaxLegendWidth, false, vsHide, viHighlightWidth: viHideButtonWidth);
@@ -537,23 +537,23 @@ namespace Vok.GUI.Win.Training
 			{
                 switch (veTaskColor)
 				{
-                    case nTaskColor.Cur: {
+                    case nTaskColor.TaskCur: {
                             return mbruTaskCur;
                         }
 
-                    case nTaskColor.New: {
+                    case nTaskColor.TaskNew: {
                             return mbruTaskNew;
                         }
 
-                    case nTaskColor.Done: {
+                    case nTaskColor.TaskDone: {
                             return mbruTaskDone;
                         }
 
-                    case nTaskColor.Pending:
-                    case nTaskColor.Perfect:
-                    case nTaskColor.Good:
-                    case nTaskColor.Medium:
-                    case nTaskColor.Bad: {
+                    case nTaskColor.TaskStarted:
+                    case nTaskColor.ResultPerfect:
+                    case nTaskColor.ResultGood:
+                    case nTaskColor.ResultMedium:
+                    case nTaskColor.ResultBad: {
                             rbDisposeBrush = true;
                             return new SolidBrush(cSkin.ProgressColor(viProgressOrMark_100 / (double)(100)));
                         }
@@ -563,35 +563,35 @@ namespace Vok.GUI.Win.Training
 			{
                 switch (veTaskColor)
 				{
-                    case nTaskColor.Cur: {
+                    case nTaskColor.TaskCur: {
                             return mbruTaskCur;
                         }
 
-                    case nTaskColor.New: {
+                    case nTaskColor.TaskNew: {
                             return mbruTaskNew;
                         }
 
-                    case nTaskColor.Done: {
+                    case nTaskColor.TaskDone: {
                             return mbruTaskDone;
                         }
 
-                    case nTaskColor.Pending: {
+                    case nTaskColor.TaskStarted: {
                             return mbruTaskStarted;
                         }
 
-                    case nTaskColor.Perfect: {
+                    case nTaskColor.ResultPerfect: {
                             return mbruResultPerfect;
                         }
 
-                    case nTaskColor.Good: {
+                    case nTaskColor.ResultGood: {
                             return mbruResultGood;
                         }
 
-                    case nTaskColor.Medium: {
+                    case nTaskColor.ResultMedium: {
                             return mbruResultMedium;
                         }
 
-                    case nTaskColor.Bad: {
+                    case nTaskColor.ResultBad: {
                             return mbruResultBad;
                         }
                 }

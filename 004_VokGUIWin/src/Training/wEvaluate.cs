@@ -135,10 +135,10 @@ namespace Vok.GUI.Win.Training {
 			lblTimeAvg.Left = mbShowDiagramMis_Act ? lblPoints.Left : lblMisAvg.Left;
 		
 			nTT vTrainType = vArgs.TrainType;
-			lblInfoCrossword.Visible = vTrainType == nTT.Crossword;
-			lblInfoSearchPuzzle.Visible = vTrainType == nTT.SearchPuzzle;
-			lblInfoMemo.Visible = vTrainType == nTT.MemoBlind;
-			lblInfoConnect.Visible = vTrainType == nTT.ConnectPairs;
+			lblInfoCrossword.Visible = vTrainType == nTT.Cross;
+			lblInfoSearchPuzzle.Visible = vTrainType == nTT.Search;
+			lblInfoMemo.Visible = vTrainType == nTT.Memo;
+			lblInfoConnect.Visible = vTrainType == nTT.Connect;
 		
 			chkTutSelRepeat.Visible = vArgs.IsTutUnit;
 			// Reset on every show so a previous lesson's choice is not carried over.

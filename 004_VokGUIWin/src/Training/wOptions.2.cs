@@ -129,8 +129,8 @@ namespace Vok.GUI.Win.Training
 			chkMusicSession.Text = mUI.Res(8301, "Während der übrigen Arbeit mit dem+V+trainer");
 			chkBreakGong.Text = gV.Tx(mUI.Res(8302, "Signal am &Ende der Pause (~1)"), cInstallInfo.FolderNameData(nVersion.This) + gIO.DirSep + cInstallInfo.FolderNameWav(nVersion.This) + gIO.DirSep + cFile.FileName(nVersion.This, cFile.nType.ZuHoerenWav) + "*" + cFile.Suffix(nVersion.This, cFile.nType.ZuHoerenWav));
 			mControlsV7 = new cControlsV7Win(this, cmdOK);
-			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Options, mUI.Res(2596, "Optionen zum V+training"), cUI.nResolveMode.IfDisplays, null);
-			mSession.W.ResolveColors(this, cForms.nForm.Options, cColors.nResolveMode.IfDisplays);
+			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Options, mUI.Res(2596, "Optionen zum V+training"), cUI.nResolveMode.FirstTimeStoreIDs, null);
+			mSession.W.ResolveColors(this, cForms.nForm.Options, cColors.nResolveMode.FirstTimeStoreColors);
 			bool eHapiHasAnyLang = false;
 			eHapiHasAnyLang = mHapi.HasAnyLang;
 			pnlHapi.Visible = eHapiHasAnyLang;
@@ -165,54 +165,54 @@ namespace Vok.GUI.Win.Training
 				string strMode = null;
 				switch ((nAudioPlayMode)iMode)
 				{
-					case nAudioPlayMode.ShowAbf:
+					case nAudioPlayMode.View:
 						{
 							strMode = mUI.Res(2613, "{{Trainingstyp Ansehen: Audio-Dateien abspielen:}} (Nur per Mausklick)#Beim Aufdecken, sofort#Beim Aufdecken, verzögert#Beim Fixieren, sofort#Beim Fixieren, verzögert");
 							break;
 						}
 
-					case nAudioPlayMode.ShowAbfWith:
-					case nAudioPlayMode.ShowAbfOrRtf:
-					case nAudioPlayMode.ShowAbf2Click:
-					case nAudioPlayMode.ShowAbf2Click0Fail:
-					case nAudioPlayMode.ShowAbf2Fixate:
+					case nAudioPlayMode.Super:
+					case nAudioPlayMode.Train:
+					case nAudioPlayMode.MChoiceQu:
+					case nAudioPlayMode.Memo:
+					case nAudioPlayMode.Speak:
 						{
 							strMode = mUI.Res(2614, "(Nur per Mausklick)#Sofort#Verzögert");
 							break;
 						}
 
-					case nAudioPlayMode.MatchAbfWith:
+					case nAudioPlayMode.Connect:
 						{
 							strMode = mUI.Res(2615, "{{Trainingstyp Zuordnen: Audio-Dateien abspielen:}} (Nur per Mausklick)#Beim Zuordnen{{-}}#Beim richtigen Zuordnen{{-}}");
 							break;
 						}
 
-					case nAudioPlayMode.MatchOrRtf:
-					case nAudioPlayMode.ShowOrRtf:
+					case nAudioPlayMode.SearchAn:
+					case nAudioPlayMode.CrossQu:
 						{
 							strMode = mUI.Res(2616, "(Nur per Mausklick)#Sofort");
 							break;
 						}
 
-					case nAudioPlayMode.MatchOrRtf2Level:
+					case nAudioPlayMode.MChoiceAn:
 						{
 							strMode = mUI.Res(2617, "(Nur per Mausklick)#Richtige Lösung#Nur richtige Antworten#Auch falsche Antworten");
 							break;
 						}
 
-					case nAudioPlayMode.InputOrRtf2Level:
+					case nAudioPlayMode.CrossAn:
 						{
 							strMode = mUI.Res(2618, "(Nicht abspielen)#Immer abspielen#Nur falls Eingabe richtig");
 							break;
 						}
 
-					case nAudioPlayMode.InputAccepted:
+					case nAudioPlayMode.Dictation:
 						{
 							strMode = mUI.Res(2619, "(Nicht abspielen)#Bei richtiger Eingabe");
 							break;
 						}
 
-					case nAudioPlayMode.Grid:
+					case nAudioPlayMode.SearchQu:
 						{
 							strMode = mUI.Res(2620, "{{Kreuzworträtsel-Eintrag: Audio-Dateien abspielen:}} (Nur per Mausklick)#Nach Eingabe eines Wortes#Nur falls Eingabe richtig");
 							break;
@@ -235,9 +235,9 @@ namespace Vok.GUI.Win.Training
 			{
 				switch ((nMT)by)
 				{
-					case nMT.Image:
-					case nMT.Movie:
-					case nMT.Html:
+					case nMT.Pic:
+					case nMT.Vid:
+					case nMT.Txt:
 						{
 							gF.CboFill(cboPlayMode[by], mUI.Res(2622, "{{Bild etc. anzeigen:}} Sofort; im Hauptfenster#Sofort; in eigenem Fenster#Erst auf Mausklick rechts / links"), -2);
 							break;
@@ -259,8 +259,8 @@ namespace Vok.GUI.Win.Training
 			lblSpeakHapiSize.Visible = eIsV5;
 			txtSpeakHapiSize.Visible = eIsV5;
 			lblSpeakHapiSizePerc.Visible = eIsV5;
-			lblAudioPlayMode_12.Visible = mAccess.TrainType(nTT.Die_gehoerte_Sprache_aufschreiben_Lesemodus);
-			cboAudioPlayMode_12.Visible = mAccess.TrainType(nTT.Die_gehoerte_Sprache_aufschreiben_Lesemodus);
+			lblAudioPlayMode_12.Visible = mAccess.TrainType(nTT.Speak);
+			cboAudioPlayMode_12.Visible = mAccess.TrainType(nTT.Speak);
 			chkTrazMaximize.Visible = mSession.mShow.Unit_Traz;
 			pnlTraz.Visible = mAccess.Unit_Traz;
 			// Runs after every combo is filled, while mbInitializeDone is still false, so setting

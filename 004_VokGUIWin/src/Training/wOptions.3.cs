@@ -380,15 +380,15 @@ namespace Vok.GUI.Win.Training
 			for (int i = 0; i <= 12; i++)
 				gF.SetCbo(cboAudioPlayMode[i], vOpt.mhAudioPlayMode[i]);
 
-			// Only the FwdBwd, WrdRndChk and PhrRndChk modes have a play-mode combo filled here;
+			// Only the Pic, Vid and Txt modes have a play-mode combo filled here;
 			// all other indices are skipped.
 			for (int i = 0; i <= 4; i++)
 			{
 				switch ((nMT)i)
 				{
-					case nMT.FwdBwd:
-					case nMT.WrdRndChk:
-					case nMT.PhrRndChk:
+					case nMT.Pic:
+					case nMT.Vid:
+					case nMT.Txt:
 					    break;
 					default:
 				    	continue;

@@ -13,7 +13,7 @@ using Vok.Core.UI;
 
 using gM = Vok.Core.gM;
 using gV = Vok.Core.gV;
-using gF = Vok.Data.Win.gF;
+using gF = Vok.GUI.Win.gF;
 
 namespace Vok.GUI.Win.Training {
     partial class wOptions {
@@ -176,13 +176,13 @@ namespace Vok.GUI.Win.Training {
                 vOpt.mhAudioPlayMode[ha] = (short)cboAudioPlayMode[ha].SelectedIndex;
             }
 
-            // Only Q, A and C are copied; any other value lying between Q and C in the enum is
+            // Only Pic, Vid and Txt are copied; any other value lying between Pic and Txt in the enum is
             // passed over by the switch.
-            for (gM.nMT nMT = gM.nMT.Q; nMT <= gM.nMT.C; nMT++) {
+            for (gM.nMT nMT = gM.nMT.Pic; nMT <= gM.nMT.Txt; nMT++) {
                 switch (nMT) {
-                    case gM.nMT.Q:
-                    case gM.nMT.A:
-                    case gM.nMT.C: {
+                    case gM.nMT.Pic:
+                    case gM.nMT.Vid:
+                    case gM.nMT.Txt: {
                             vOpt.mhPlayMode[(int)nMT] = (short)cboPlayMode[(int)nMT].SelectedIndex;
                             break;
                         }

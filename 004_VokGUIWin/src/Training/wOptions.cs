@@ -2,17 +2,12 @@ using System;
 using System.Windows.Forms;
 using static Microsoft.VisualBasic.Constants;
 using static Microsoft.VisualBasic.Conversion;
-using static Vok.Core.My.MyProject;
 using Vok.Core;
 using static Vok.Core.cForms;
 using Vok.Core.Training;
 using Vok.Core.Training.Hapi;
 using Vok.Core.UI;
 using Vok.GUI.Win.UI;
-using static Vok.Core.TraceHelp;
-using static Vok.Core.cError;
-using static Vok.Core.vb;
-using Ext = Vok.Core.cExtensions;
 namespace Vok.GUI.Win.Training
 {
     internal partial class wOptions : System.Windows.Forms.Form

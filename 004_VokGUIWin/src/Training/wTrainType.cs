@@ -42,7 +42,7 @@ namespace Vok.GUI.Win.Training
             /// Every field must be equal, including the learn mode. A default of Undefined matches
             /// only a button whose stored mode is Undefined.
             /// </summary>
-            internal bool Matches(nTT veTT, nTTVariant veTrainTypeVariant = nTTVariant.NotSpecified, nLearnMode veLearnMode = nLearnMode.Undefined)
+            internal bool Matches(nTT veTT, nTTVariant veTrainTypeVariant = nTTVariant.NotSpecified, nLearnMode veLearnMode = nLearnMode.None)
             {
                 bool rMatches;
                 rMatches = meTT == veTT && meTrainTypeVariant == veTrainTypeVariant && meLearnMode == veLearnMode;
@@ -79,32 +79,32 @@ namespace Vok.GUI.Win.Training
 			
 			// Group 0 has 11 buttons. At 4 per row that needs the 3 rows reserved in
 			// RefreshButtonLayout's jMaxRow.
-			InitButton(0, cmdOral, nTT.PairWise, nLearnMode.Learn, nTTVariant.Oral);
-			InitButton(0, cmdWritten, nTT.PairWise, nLearnMode.Learn, nTTVariant.Written);
+			InitButton(0, cmdOral, nTT.Train, nLearnMode.Learn, nTTVariant.Oral);
+			InitButton(0, cmdWritten, nTT.Train, nLearnMode.Learn, nTTVariant.Written);
 			InitButton(0, cmdMChoice, nTT.MChoice, nLearnMode.Learn);
 			InitButton(0, cmdConnect, nTT.Connect, nLearnMode.Learn);
-			InitButton(0, cmdDict, nTT.Dict, nLearnMode.Learn);
-			InitButton(0, cmdSpeak, nTT.Speak, nLearnMode.Undefined);
-			InitButton(0, cmdView, nTT.View, nLearnMode.Undefined);
-			InitButton(0, cmdSuper, nTT.Super, nLearnMode.Undefined);
-			InitButton(0, cmdCross, nTT.Cross, nLearnMode.Undefined);
-			InitButton(0, cmdSearch, nTT.Search, nLearnMode.Undefined);
-			InitButton(0, cmdMemo, nTT.Memo, nLearnMode.Undefined);
+			InitButton(0, cmdDict, nTT.Dictation, nLearnMode.Learn);
+			InitButton(0, cmdSpeak, nTT.Speak, nLearnMode.None);
+			InitButton(0, cmdView, nTT.View, nLearnMode.None);
+			InitButton(0, cmdSuper, nTT.Super, nLearnMode.None);
+			InitButton(0, cmdCross, nTT.Cross, nLearnMode.None);
+			InitButton(0, cmdSearch, nTT.Search, nLearnMode.None);
+			InitButton(0, cmdMemo, nTT.Memo, nLearnMode.None);
 
-			InitButton(1, cmdWrittenExam, nTT.PairWise, nLearnMode.Test, nTTVariant.Written);
-			InitButton(1, cmdMChoiceExam, nTT.MChoice, nLearnMode.Test);
-			InitButton(1, cmdConnectExam, nTT.Connect, nLearnMode.Test);
-			InitButton(1, cmdDictExam, nTT.Dict, nLearnMode.Test);
+			InitButton(1, cmdWrittenExam, nTT.Train, nLearnMode.Exam, nTTVariant.Written);
+			InitButton(1, cmdMChoiceExam, nTT.MChoice, nLearnMode.Exam);
+			InitButton(1, cmdConnectExam, nTT.Connect, nLearnMode.Exam);
+			InitButton(1, cmdDictExam, nTT.Dictation, nLearnMode.Exam);
 
-			// Captions use nLearnMode.Undefined, so a learning button and its test counterpart get
+			// Captions use nLearnMode.None, so a learning button and its test counterpart get
 			// the same caption and first letter.
 			foreach (cTrainTypeButton Button in mButtons)
-				Button.mcmd.Text = mUI.NameOfTrainType(Button.meTT, Button.meTrainTypeVariant, nLearnMode.Undefined, false);
+				Button.mcmd.Text = mUI.NameOfTrainType(Button.meTT, Button.meTrainTypeVariant, nLearnMode.None, false);
 
 			// UIChanged runs before ColorsChanged, and mU.New2 runs after both. mbInitializeDone
 			// is set last so Form_Layout ignores layouts raised during construction.
-			UIChanged(cUI.nResolveMode.CreateAll);
-			ColorsChanged(cColors.nResolveMode.CreateAll);
+			UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+			ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
 			mU.New2();
 
@@ -115,9 +115,9 @@ namespace Vok.GUI.Win.Training
 		/// The learn mode comes before the variant here, unlike the cTrainTypeButton constructor.
 		/// Undefined is replaced by the type's default mode, so buttons store the resolved mode.
 		/// </summary>
-		private void InitButton(int vjGroup, Button vcmdButton, nTT veTT, nLearnMode veLearnMode = nLearnMode.Undefined, nTTVariant veTrainTypeVariant = nTTVariant.NotSpecified)
+		private void InitButton(int vjGroup, Button vcmdButton, nTT veTT, nLearnMode veLearnMode = nLearnMode.None, nTTVariant veTrainTypeVariant = nTTVariant.NotSpecified)
 		{
-			if (veLearnMode == nLearnMode.Undefined)
+			if (veLearnMode == nLearnMode.None)
 				veLearnMode = gM.DefaultLearnModeOfTrainType(veTT);
 
             mButtons.Add(new cTrainTypeButton(vjGroup, vcmdButton, veTT, veTrainTypeVariant, veLearnMode));

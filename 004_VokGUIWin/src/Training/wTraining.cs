@@ -252,9 +252,9 @@ namespace Vok.GUI.Win.Training
 		cUIWin.Res(this.mSession, this, ToolTip1, cForms.nForm.Training);
 		
 		mmuUnit.Text = mUI.NameOfMenu(cUI.nMenu.Unit);
-		mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.Cancel);
-		mmuSettings.Text = mUI.NameOfMenu(cUI.nMenu.Options);
-		mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.OptionsTraining);
+		mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.UnitCancel);
+		mmuSettings.Text = mUI.NameOfMenu(cUI.nMenu.Settings);
+		mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.SettingsOptions);
 		
 		if (gM.Skin.V7)
 		{
@@ -460,7 +460,7 @@ namespace Vok.GUI.Win.Training
 			switch (veKey)
 			{
 				case cTrainOpt.nKey.Solve:
-				case cTrainOpt.nKey.Solve2:
+				case cTrainOpt.nKey.Enter:
 					mU.CmdSolve();
 					return true;
 				
@@ -1109,20 +1109,20 @@ namespace Vok.GUI.Win.Training
 	/// </summary>
 	private gM.nCT CTOfPic(object sender)
 	{
-		if (sender == picTextQU) return gM.nCT.Qu;
-		if (sender == picTextAN) return gM.nCT.An;
-		if (sender == picTextTR) return gM.nCT.Tr;
-		if (sender == picTextMC) return gM.nCT.Mc;
+		if (sender == picTextQU) return gM.nCT.QU;
+		if (sender == picTextAN) return gM.nCT.AN;
+		if (sender == picTextTR) return gM.nCT.TR;
+		if (sender == picTextMC) return gM.nCT.MC;
 		gM.UnexpectedCase();
 		return (gM.nCT)(-1);
 	}
 	
 	private gM.nCT CTOfVsc(VScrollBar vscSender)
 	{
-		if (vscSender == vscTextQU) return gM.nCT.Qu;
-		if (vscSender == vscTextAN) return gM.nCT.An;
-		if (vscSender == vscTextTR) return gM.nCT.Tr;
-		if (vscSender == vscTextMC) return gM.nCT.Mc;
+		if (vscSender == vscTextQU) return gM.nCT.QU;
+		if (vscSender == vscTextAN) return gM.nCT.AN;
+		if (vscSender == vscTextTR) return gM.nCT.TR;
+		if (vscSender == vscTextMC) return gM.nCT.MC;
 		gM.UnexpectedCase();
 		return (gM.nCT)(-1);
 	}
@@ -1435,7 +1435,7 @@ namespace Vok.GUI.Win.Training
 			PictureBox PicControlx = VDispx.PicControl;
 			VScrollBar VscControlx = VDispx.VscControl;
 			
-			if (CTx != gM.nCT.Mc)
+			if (CTx != gM.nCT.MC)
 			{
 				VDispx.LayoutArgs.SetInsetAccordingToPicSize(PicControlx.ClientSize);
 			}
@@ -1709,7 +1709,7 @@ namespace Vok.GUI.Win.Training
 	
 	private void cmdHintV7_Click(object sender, System.EventArgs e)
 	{
-		Vok.Core.Frame.cFrame.nGen veGen = gF.ShiftPressed() ? Vok.Core.Frame.cFrame.nGen.HintWord : Vok.Core.Frame.cFrame.nGen.HintLetter;
+		Vok.Core.Frame.cFrame.nGen veGen = gF.ShiftPressed() ? Vok.Core.Frame.cFrame.nGen.Tipps : Vok.Core.Frame.cFrame.nGen.Tipp;
 		SymbolClicked(veGen);
 	}
 	

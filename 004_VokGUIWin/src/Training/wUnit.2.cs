@@ -467,7 +467,7 @@ namespace Vok.GUI.Win.Training
             // Visible panels on the content page stack from top to bottom, each 8 scaled pixels
             // below the previous one. viTop tracks the next free position.
             int viTop = vbContVis ? pnlCont.Bottom + cOS.Pix(8) : pnlCont.Top;
-            if (veCont == nAbfCont.Voc && vet != nTT.Voc) {
+            if (veCont == nAbfCont.Voc && vet != nTT.Dictation) {
                 lblDirecTitle.Text = mUI.Res(7144, "Sprachrichtung") + ":";
             } else {
                 lblDirecTitle.Text = mUI.Res(7145, "Sprache") + ":";
@@ -602,7 +602,7 @@ namespace Vok.GUI.Win.Training
             pnlPuzzle.Visible = showSettings.mbPnlPuzzleVis;
             // The gap checkbox for "if necessary" only makes sense when gap generation is switched
             // on.
-            if (vet == nTT.Gap) {
+            if (vet == nTT.Train) {
                 chkGapMisGenIfNec.Visible = optOnce.mbGapMisGenUse;
             }
             chkAltIfNec.Visible = showSettings.mbChkAltIfNecVis;
@@ -721,8 +721,8 @@ namespace Vok.GUI.Win.Training
             chkMixAbfLearn.Checked = opt.mbMixAbfLearn;
             chkMixAbfExam.Checked = opt.mbMixAbfExam;
             switch (vet) {
-                case nTT.Hapi: break;
-                case nTT.Viewer:
+                case nTT.Speak: break;
+                case nTT.View:
                     nudViewPairs.Value = Convert.ToDecimal(opt.mhViewPairs);
                     break;
                 case nTT.Super:
@@ -731,7 +731,7 @@ namespace Vok.GUI.Win.Training
                         // The times are stored in hundredths. For example, 250 is shown as 2.5.
                         mTxtSuperTime[i].DblValue = opt.mhSuperTime[i] / 100d; }
                     break;
-                case nTT.Gap:
+                case nTT.Train:
                     for (int i = 0; i < 3; i++) {
                         gF.SetHsc(hscGapPerc[i], opt.mhGapPerc[i]);
                     }
@@ -773,8 +773,8 @@ namespace Vok.GUI.Win.Training
                         }
                     }
                     break;
-                case nTT.SentBack:
-                case nTT.Written:
+                case nTT.Search:
+                case nTT.Cross:
                     // Sentence-back and written training each have their own puzzle slot, selected
                     // by PuzzleIndex.
                     int viPI = cUnitOptOnce.PuzzleIndex(vet);

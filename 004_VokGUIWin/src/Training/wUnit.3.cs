@@ -24,7 +24,7 @@ namespace Vok.GUI.Win.Training
         /// Copies the per-session controls into vOpt for one training type and content kind. Any
         /// exception falls back to SetPrefsPublic, and vOpt is marked active either way.
         /// </summary>
-        private void ToUnitOpt2(cUnitOptOnce vOpt, gM.nTT veTrainType, gM.nAbfCont veCont, VEntry.cVDataTypes vDataTypes)
+        private void ToUnitOpt2(cUnitOptOnce vOpt, gM.nTT veTrainType, gM.nAbfCont veCont, Vok.Core.VEntry.cVDataTypes vDataTypes)
         {
             try
             {
@@ -43,12 +43,12 @@ namespace Vok.GUI.Win.Training
 
                 switch (veTrainType)
                 {
-                    case gM.nTT.Audio:
+                    case gM.nTT.View:
                         vOpt.mhViewPairs = mNudViewPairs.ShoValue;
                         if (vOpt.mhViewPairs == 0) gM.UnexpectedCase();
                         break;
 
-                    case gM.nTT.VokAbfrage:
+                    case gM.nTT.Super:
                         vOpt.mbSuperKeepQu = chkSuperKeepQu.Checked;
                         // Six entries, indices 0 to 5. Each value is stored in hundredths, so 1.25
                         // becomes 125. A value above 327.67 overflows Int16, and the catch then
@@ -57,7 +57,7 @@ namespace Vok.GUI.Win.Training
                             vOpt.mhSuperTime[vi] = Convert.ToInt16(mTxtSuperTime[vi].SngValue*100);
                         break;
 
-                    case gM.nTT.Fillin:
+                    case gM.nTT.Train:
                         //  1. cUnit: GetDataPack
                         for (var viIndex = 0; viIndex < 3; viIndex++)
                             vOpt.mhGapPerc[viIndex] = (short) hscGapPerc[viIndex].Value;
@@ -87,7 +87,7 @@ namespace Vok.GUI.Win.Training
                         vOpt.mhConWrongR[(int) veCont] = mTxtConWrongR.ShoValue;
                         break;
 
-                    case gM.nTT.AbfrageMc:
+                    case gM.nTT.MChoice:
                         vOpt.mbMcAltWrong = chkAltWrong.Checked;
                         vOpt.mbMcAltMisGen = optAltMisGen.Checked;
                         vOpt.mbMcAltOtherEntries = optAltOtherEntries.Checked;
@@ -111,23 +111,23 @@ namespace Vok.GUI.Win.Training
 
                         break;
 
-                    case gM.nTT.CrossWordVok:
-                    case gM.nTT.CrossWordText:
-                        // CrossWordText uses slot 0 and CrossWordVok uses slot 1.
-                        var viFieldTrain = veTrainType == gM.nTT.CrossWordText ? 0 : 1;
+                    case gM.nTT.Search:
+                    case gM.nTT.Cross:
+                        // Cross uses slot 0 and Search uses slot 1.
+                        var viFieldTrain = veTrainType == gM.nTT.Cross ? 0 : 1;
 
                         // The combo order must match this mapping. Any other index, such as -1,
                         // keeps the previous field form.
                         switch (cboPuzzleFieldForm.SelectedIndex)
                         {
                             case 0:
-                                vOpt.mePuzzleFieldForm[viFieldTrain] = Puzzle.cCrossField.nType.Dense;
+                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.Dense;
                                 break;
                             case 1:
-                                vOpt.mePuzzleFieldForm[viFieldTrain] = Puzzle.cCrossField.nType.DenseFull;
+                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.DenseFull;
                                 break;
                             case 2:
-                                vOpt.mePuzzleFieldForm[viFieldTrain] = Puzzle.cCrossField.nType.Loose;
+                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.Loose;
                                 break;
                             default:
                                 gM.UnexpectedCase();
@@ -143,7 +143,7 @@ namespace Vok.GUI.Win.Training
                         vOpt.mbPuzzleAllowTwins[viFieldTrain] = chkPuzzleAllowTwins.Checked;
                         vOpt.mbPuzzleCutComma[viFieldTrain] = chkPuzzleCutComma.Checked;
                         break;
-                    case gM.nTT.Quiz:
+                    case gM.nTT.Memo:
                         break;
                 }
 
@@ -214,7 +214,7 @@ namespace Vok.GUI.Win.Training
 
                 // Only Learning or Exam becomes the stored mode; any other mode leaves meLearnMode
                 // unchanged.
-                if (veLearnMode == gM.nLearnMode.Learning || veLearnMode == gM.nLearnMode.Exam)
+                if (veLearnMode == gM.nLearnMode.Learn || veLearnMode == gM.nLearnMode.Exam)
                     vOpt.meLearnMode = veLearnMode;
 
                 // A tutorial unit never stores the learning system chosen in the combo.
@@ -313,7 +313,7 @@ namespace Vok.GUI.Win.Training
         {
             switch (veLearnMode)
             {
-                case gM.nLearnMode.Learning:
+                case gM.nLearnMode.Learn:
                     return txtTimeAllLearn;
                 case gM.nLearnMode.Exam:
                     return txtTimeAllExam;
@@ -328,7 +328,7 @@ namespace Vok.GUI.Win.Training
         {
             switch (veLearnMode)
             {
-                case gM.nLearnMode.Learning:
+                case gM.nLearnMode.Learn:
                     return txtTimeVocLearn;
                 case gM.nLearnMode.Exam:
                     return txtTimeVocExam;
@@ -343,7 +343,7 @@ namespace Vok.GUI.Win.Training
         {
             switch (veLearnMode)
             {
-                case gM.nLearnMode.Learning:
+                case gM.nLearnMode.Learn:
                     return txtTimeSentLearn;
                 case gM.nLearnMode.Exam:
                     return txtTimeSentExam;
@@ -358,7 +358,7 @@ namespace Vok.GUI.Win.Training
         {
             switch (veLearnMode)
             {
-                case gM.nLearnMode.Learning:
+                case gM.nLearnMode.Learn:
                     return chkTimeUseLearn;
                 case gM.nLearnMode.Exam:
                     return chkTimeUseExam;
@@ -373,7 +373,7 @@ namespace Vok.GUI.Win.Training
         {
             switch (veLearnMode)
             {
-                case gM.nLearnMode.Learning:
+                case gM.nLearnMode.Learn:
                     return optTimeAllUseLearn;
                 case gM.nLearnMode.Exam:
                     return optTimeAllUseExam;
@@ -388,7 +388,7 @@ namespace Vok.GUI.Win.Training
         {
             switch (veLearnMode)
             {
-                case gM.nLearnMode.Learning:
+                case gM.nLearnMode.Learn:
                     return optTimePartUseLearn;
                 case gM.nLearnMode.Exam:
                     return optTimePartUseExam;
@@ -464,19 +464,19 @@ namespace Vok.GUI.Win.Training
                 switch (cboLearnMode.SelectedIndex)
                 {
                     case 0:
-                        return gM.nLearnMode.Learning;
+                        return gM.nLearnMode.Learn;
                     case 1:
                         return gM.nLearnMode.Exam;
                     default:
                         gM.UnexpectedCase();
-                        return gM.nLearnMode.Learning;
+                        return gM.nLearnMode.Learn;
                 }
             }
             set
             {
                 switch (value)
                 {
-                    case gM.nLearnMode.Learning:
+                    case gM.nLearnMode.Learn:
                         cboLearnMode.SetCbo(0);
                         break;
                     case gM.nLearnMode.Exam:

@@ -97,8 +97,8 @@ internal partial class wUnit : Form
                     mTxtTimeAll[i] = new cTxtNumWin(txtTimeAll(eLearnMode), true, false, OptionsGet, 1, 9999, 1, 10, 10);
                     // ExamTranslate gets 10 where the other modes get 20, and 22 where they get 45
                     // in the next line.
-                    mTxtTimeVoc[i] = new cTxtNumWin(txtTimeVoc(eLearnMode), true, false, OptionsGet, 1, 9999, 1, 10, eLearnMode == gM.nLearnMode.ExamTranslate ? 10 : 20);
-                    mTxtTimeSent[i] = new cTxtNumWin(txtTimeSent(eLearnMode), true, false, OptionsGet, 1, 9999, 1, 10, eLearnMode == gM.nLearnMode.ExamTranslate ? 22 : 45);
+                    mTxtTimeVoc[i] = new cTxtNumWin(txtTimeVoc(eLearnMode), true, false, OptionsGet, 1, 9999, 1, 10, eLearnMode == gM.nLearnMode.Traz ? 10 : 20);
+                    mTxtTimeSent[i] = new cTxtNumWin(txtTimeSent(eLearnMode), true, false, OptionsGet, 1, 9999, 1, 10, eLearnMode == gM.nLearnMode.Traz ? 22 : 45);
                 }
 
                 mTxtMcnAlt = new cTxtNumWin(txtMCnAlt, true, true, OptionsGet, 1, 19, 1, 10, 4);
@@ -371,7 +371,7 @@ internal partial class wUnit : Form
             // Only the newly checked button acts, so a switch of time mode runs
             // OptTimeAllUse_CheckedChanged once rather than twice.
             if (((RadioButton) sender).Checked) {
-                OptTimeAllUse_CheckedChanged(gM.nLearnMode.TrainWord);
+                OptTimeAllUse_CheckedChanged(gM.nLearnMode.Learn);
             }
         }
     }
@@ -381,7 +381,7 @@ internal partial class wUnit : Form
         if (mbInitializeDone)
         {
             if (((RadioButton) sender).Checked) {
-                OptTimeAllUse_CheckedChanged(gM.nLearnMode.ExamWord);
+                OptTimeAllUse_CheckedChanged(gM.nLearnMode.Exam);
             }
         }
     }
@@ -391,7 +391,7 @@ internal partial class wUnit : Form
         if (mbInitializeDone)
         {
             if (((RadioButton) sender).Checked) {
-                OptTimeAllUse_CheckedChanged(gM.nLearnMode.ExamTranslate);
+                OptTimeAllUse_CheckedChanged(gM.nLearnMode.Traz);
             }
         }
     }

@@ -72,7 +72,7 @@ namespace Vok.GUI.Win.Tutorial
 
 			mControlsV7 = new cControlsV7Win(this, cmdOK);
 
-			cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(3578, "Tutorium: Modell auswählen"), cUI.nResolveMode.Defaults);
+			cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(3578, "Tutorium: Modell auswählen"), cUI.nResolveMode.FirstTime);
 			mSession.W.ResolveColors(this, meForm);
 
 			lblRemark.Text = mUI.Res(3580, "Hinweis: Der+V+trainer bietet Ihnen drei verschiedene Modelle für langfristiges Lernen an.") + " " + mUI.Res(3581, "Bitte nehmen Sie sich etwas Zeit, das für Sie am besten geeignete Modell auszuwählen, damit der in Ihrer Situation optimale Lernerfolg erzielt werden kann!");
@@ -252,25 +252,25 @@ namespace Vok.GUI.Win.Tutorial
 
 		Vok.Core.Tutorial.cTutorial.nModel CurModel
 		{get
-			{if(optModelEndDate.Checked) return Vok.Core.Tutorial.cTutorial.nModel.END_DATE;
-				if(optModelVocsPerDay.Checked) return Vok.Core.Tutorial.cTutorial.nModel.VOCS_PER_DAY;
-				if(optModelLeitner.Checked) return Vok.Core.Tutorial.cTutorial.nModel.LEITNER;
+			{if(optModelEndDate.Checked) return Vok.Core.Tutorial.cTutorial.nModel.EndDate;
+				if(optModelVocsPerDay.Checked) return Vok.Core.Tutorial.cTutorial.nModel.VocsPerDay;
+				if(optModelLeitner.Checked) return Vok.Core.Tutorial.cTutorial.nModel.Leitner;
 
 				gM.UnexpectedCase();
-				return Vok.Core.Tutorial.cTutorial.nModel.END_DATE;
+				return Vok.Core.Tutorial.cTutorial.nModel.EndDate;
 			}
 			set
 			{switch(value)
 				{
-					case cTutorial.nModel.END_DATE:
+					case cTutorial.nModel.EndDate:
 						optModelEndDate.Checked = true;
 						break;
 
-					case cTutorial.nModel.VOCS_PER_DAY:
+					case cTutorial.nModel.VocsPerDay:
 						optModelVocsPerDay.Checked = true;
 						break;
 
-					case cTutorial.nModel.LEITNER:
+					case cTutorial.nModel.Leitner:
 						optModelLeitner.Checked = true;
 						break;
 
@@ -290,13 +290,13 @@ namespace Vok.GUI.Win.Tutorial
 		{
 			switch(veAgent)
 			{
-				case cTutorial.nAgent.NONE:
+				case cTutorial.nAgent.None:
 					return msAGENT_NONE;
 
-				case cTutorial.nAgent.USER:
+				case cTutorial.nAgent.User:
 					return msAGENT_USER;
 
-				case cTutorial.nAgent.AUTO:
+				case cTutorial.nAgent.Auto:
 					return msAGENT_AUTO;
 
 				default:
@@ -321,9 +321,9 @@ namespace Vok.GUI.Win.Tutorial
 
 		private void SetAgent(System.Windows.Forms.Label vlblVar, System.Windows.Forms.Label vlblAgent, System.Windows.Forms.Label vlblInfo, cTutorial.nAgent veAgent, string vsInfo)
 		{
-			vlblVar.Enabled = veAgent != cTutorial.nAgent.NONE;
+			vlblVar.Enabled = veAgent != cTutorial.nAgent.None;
 			vlblAgent.Text = AgentText(veAgent);
-			vlblInfo.Enabled = veAgent != cTutorial.nAgent.NONE;
+			vlblInfo.Enabled = veAgent != cTutorial.nAgent.None;
 			vlblInfo.Text = vsInfo;
 		}
 

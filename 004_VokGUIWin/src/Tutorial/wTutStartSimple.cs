@@ -43,13 +43,13 @@ namespace Vok.GUI.Win.Tutorial
 				
 				cTocUI vTocUI = new cTocChaptersWin(cTocUI.nClient.StartTut, true, picToc, vscToc, PicTocGetToolTip, PicTocSetToolTip, mChangingVscToc);
 				cboModel.Items.Clear();
-				cboModel.Items.Add(cTutStartSimple.ModelName(cTutorial.nModel.OnlyNew, mUI, false) + ": " + cTutStartSimple.ModelDescription(cTutorial.nModel.OnlyNew, mUI));
-				cboModel.Items.Add(cTutStartSimple.ModelName(cTutorial.nModel.OnlyDue, mUI, false) + ": " + cTutStartSimple.ModelDescription(cTutorial.nModel.OnlyDue, mUI));
-				cboModel.Items.Add(cTutStartSimple.ModelName(cTutorial.nModel.NewAndDue, mUI, false) + ": " + cTutStartSimple.ModelDescription(cTutorial.nModel.NewAndDue, mUI));
+				cboModel.Items.Add(cTutStartSimple.ModelName(cTutorial.nModel.EndDate, mUI, false) + ": " + cTutStartSimple.ModelDescription(cTutorial.nModel.EndDate, mUI));
+				cboModel.Items.Add(cTutStartSimple.ModelName(cTutorial.nModel.VocsPerDay, mUI, false) + ": " + cTutStartSimple.ModelDescription(cTutorial.nModel.VocsPerDay, mUI));
+				cboModel.Items.Add(cTutStartSimple.ModelName(cTutorial.nModel.Leitner, mUI, false) + ": " + cTutStartSimple.ModelDescription(cTutorial.nModel.Leitner, mUI));
 				
-				ToolTip1.SetToolTip(txtEndDate, cTutStartSimple.TxtToolTip(cTutorial.nModel.OnlyNew, mUI));
-				ToolTip1.SetToolTip(txtVocsPerDay, cTutStartSimple.TxtToolTip(cTutorial.nModel.OnlyDue, mUI));
-				ToolTip1.SetToolTip(txtNewVocsPerDayMin, cTutStartSimple.TxtToolTip(cTutorial.nModel.NewAndDue, mUI));
+				ToolTip1.SetToolTip(txtEndDate, cTutStartSimple.TxtToolTip(cTutorial.nModel.EndDate, mUI));
+				ToolTip1.SetToolTip(txtVocsPerDay, cTutStartSimple.TxtToolTip(cTutorial.nModel.VocsPerDay, mUI));
+				ToolTip1.SetToolTip(txtNewVocsPerDayMin, cTutStartSimple.TxtToolTip(cTutorial.nModel.Leitner, mUI));
 				
 				mControlsV7 = new cControlsV7Win(this, cmdOK);
 				cUIWin.Res(mSession, this, ToolTip1, meForm);
@@ -163,20 +163,20 @@ namespace Vok.GUI.Win.Tutorial
 		private void ShowControls()
 		{
 			cTutorial.nModel vModelAuswahl = CurModel;
-			txtEndDate.Visible = vModelAuswahl == cTutorial.nModel.OnlyNew;
-			txtVocsPerDay.Visible = vModelAuswahl == cTutorial.nModel.OnlyDue;
-			lblVocsPerDayUnit.Visible = vModelAuswahl == cTutorial.nModel.OnlyDue;
+			txtEndDate.Visible = vModelAuswahl == cTutorial.nModel.EndDate;
+			txtVocsPerDay.Visible = vModelAuswahl == cTutorial.nModel.VocsPerDay;
+			lblVocsPerDayUnit.Visible = vModelAuswahl == cTutorial.nModel.VocsPerDay;
 			pnlNewVocsPerDay.Visible = false;
 			lblNewVocsPerDayUnit.Visible = false;
 			switch (vModelAuswahl)
 			{
-				case cTutorial.nModel.OnlyNew:
+				case cTutorial.nModel.EndDate:
 					gF.SecureSetFocus(txtEndDate);
 					break;
-				case cTutorial.nModel.OnlyDue:
+				case cTutorial.nModel.VocsPerDay:
 					gF.SecureSetFocus(txtVocsPerDay);
 					break;
-				case cTutorial.nModel.NewAndDue:
+				case cTutorial.nModel.Leitner:
 					gF.SecureSetFocus(txtNewVocsPerDayMin);
 					break;
 				default:
@@ -409,26 +409,26 @@ namespace Vok.GUI.Win.Tutorial
 				switch (cboModel.SelectedIndex)
 				{
 					case 0:
-						return cTutorial.nModel.OnlyNew;
+						return cTutorial.nModel.EndDate;
 					case 1:
-						return cTutorial.nModel.OnlyDue;
+						return cTutorial.nModel.VocsPerDay;
 					case 2:
-						return cTutorial.nModel.NewAndDue;
+						return cTutorial.nModel.Leitner;
 					default:
-						return cTutorial.nModel.OnlyNew;
+						return cTutorial.nModel.EndDate;
 				}
 			}
 			set
 			{
 				switch (value)
 				{
-					case cTutorial.nModel.OnlyNew:
+					case cTutorial.nModel.EndDate:
 						gF.SetCbo(cboModel, 0);
 						break;
-					case cTutorial.nModel.OnlyDue:
+					case cTutorial.nModel.VocsPerDay:
 						gF.SetCbo(cboModel, 1);
 						break;
-					case cTutorial.nModel.NewAndDue:
+					case cTutorial.nModel.Leitner:
 						gF.SetCbo(cboModel, 2);
 						break;
 					default:

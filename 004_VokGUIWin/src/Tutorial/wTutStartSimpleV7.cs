@@ -106,8 +106,8 @@ namespace Vok.GUI.Win.Tutorial
 
 			mCmdSettings = new cButtonV7Win(cmdSettings, cButtonV7Win.nStyle.Settings, Resources.V7_Frame_Button_Settings_N, null, lblSettings);
 
-			UIChanged(cUI.nResolveMode.CalledManually);
-			ColorsChanged(cColors.nResolveMode.CalledManually);
+			UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+			ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
 
 			// mbInitializeDone stays false while New2 runs, unless the early init is already done,

@@ -105,8 +105,8 @@ namespace Vok.GUI.Win.Tutorial
             cTocUI tToc = new cTocChaptersWin(cTocUI.nClient.TutUnit, false, picToc, vscToc, PicTocGetToolTip, PicTocSetToolTip);
 
             mControlsV7 = new cControlsV7Win(this, tabs: null, notRespectFieldName: new System.Windows.Forms.Button[0]);
-            UIChanged(cUI.nResolveMode.FormLoad);
-            ColorsChanged(cColors.nResolveMode.FormLoad);
+            UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+            ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
             cGraphWinBase tGraph = cSkinWin.CreateGraph(picBox, ToolTip1, this.mSession.mColors.Col(cColors.nType.TrainPicSys), cGraphWinBase.nContentAlignX.Center);
             mU.New2(tToc, tGraph);
@@ -150,7 +150,7 @@ namespace Vok.GUI.Win.Tutorial
             picToc.BackColor = this.mSession.mColors.Col(cColors.nType.Toc);
             // Repainting is only forced for a language change while the control is visible. Other
             // modes leave the redraw to the normal paint cycle.
-            if (veMode == cColors.nResolveMode.LanguageChanged && Visible)
+            if (veMode == cColors.nResolveMode.RefreshFromTag && Visible)
             {
                 mU.ColorsChanged2();
                 Refresh();
@@ -374,7 +374,7 @@ namespace Vok.GUI.Win.Tutorial
             switch (mU.Tutorial.Model)
                 {
                 // 1. Standard Sys-Tutor
-                case cTutorial.nModel.Standard:
+                case cTutorial.nModel.EndDate:
                     pnlTarget.Visible = sShow.TutUnit_Target;
                     pnlTarget.Refresh();
                     pnlUnitSize.Visible = true;
@@ -398,7 +398,7 @@ namespace Vok.GUI.Win.Tutorial
                     break;
 
                 // 2. Unit++ Sys-Tutor
-                case cTutorial.nModel.Unit:
+                case cTutorial.nModel.VocsPerDay:
                     pnlTarget.Visible = false;
                     pnlUnitSize.Visible = true;
                     pnlLeitner.Visible = false;
@@ -830,8 +830,8 @@ namespace Vok.GUI.Win.Tutorial
                 mTxtSel.MaxValue = sNonLeitner.SelectMax;
                 mTxtSel.IntValue = sNonLeitner.SelectDefault;
             }
-            // The status strip exists only in the Standard model.
-            if (oT.Model == cTutorial.nModel.Standard)
+            // The status strip exists only in the EndDate (Standard) model.
+            if (oT.Model == cTutorial.nModel.EndDate)
                 StatusRefresh(oT.StatusReset());
             if (vbClearBox)
                 mU.ClearGraphState();

@@ -76,7 +76,7 @@ namespace Vok.GUI.Win.UI
 
 		const int miENLARGE_CMD_px = 2;
 
-		internal static void InitButtonV7(Button vcmd, gV.nTriState veFull = gV.nTriState.USE_DEFAULT)
+		internal static void InitButtonV7(Button vcmd, gV.nTriState veFull = gV.nTriState.UseDefault)
 		{
 			
 			// A flat button counts as already initialised. Returning here stops it from growing
@@ -86,7 +86,7 @@ namespace Vok.GUI.Win.UI
 			// && binds tighter than ||. So YES always gives full, NO always gives half, and the
 			// default gives full only for a bold font. This must be read before the font is forced
 			// to bold below.
-			bool bFull = vcmd.Font.Bold && veFull == gV.nTriState.USE_DEFAULT || veFull == gV.nTriState.YES;
+			bool bFull = vcmd.Font.Bold && veFull == gV.nTriState.UseDefault || veFull == gV.nTriState.True;
 			
 			vcmd.FlatStyle = FlatStyle.Flat;
 			vcmd.FlatAppearance.BorderSize = 2;
@@ -205,7 +205,9 @@ namespace Vok.GUI.Win.UI
 			}
 			else
 			{
-				return new cGraphWin(vpicCanvas, vToolTip, voBackColor);
+				// The chart of the skins before V7 (cGraphWin) is not part of the sources; the V7
+				// chart draws the same state and reads the skin's proportions from cGraphStyle.
+				return new cGraphV7Win(vpicCanvas, vToolTip, voBackColor, veContentAlignX);
 			}
 		}
 		

@@ -18,7 +18,7 @@ namespace Vok.GUI.Win.UI
 
 	partial class wColors : Form
 	{
-		private const nForm meForm = nForm.FarbenWähl;
+		private const nForm meForm = nForm.Colors;
 		
 		private uColors mU;
 		
@@ -65,11 +65,11 @@ namespace Vok.GUI.Win.UI
 			
 
 			mControlsV7 = new cControlsV7Win(this, null, new Button[0]);
-			cUIWin.Res(mSession, this, ToolTip1, nForm.FarbenWähl, mUI.Res(6340, "Farbschema auswählen und bearbeiten"));
+			cUIWin.Res(mSession, this, ToolTip1, nForm.Colors, mUI.Res(6340, "Farbschema auswählen und bearbeiten"));
 			
 			// Colors are resolved with Force before the preview objects are created, so those
 			// objects start from the current scheme.
-			ColorsChanged(cColors.nResolveMode.Force);
+			ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 			
 			cHelpWin.SetHintImg(this, picHint);
 			
@@ -156,7 +156,7 @@ namespace Vok.GUI.Win.UI
 			FileChanged();
 			RefreshColorList(null);
 			
-			mSession.W.ShowModalForm(nForm.FarbenWähl, this);
+			mSession.W.ShowModalForm(nForm.Colors, this);
 		}
 
 
@@ -199,7 +199,7 @@ namespace Vok.GUI.Win.UI
 			
 			gM.OS.CursorSetDefault();
 
-			mSession.SetHelpTopic(this, cHelp.nTopic.FarbenVerwalten);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Colors);
 		}
 		
 		private void Form_KeyPress(object sender, KeyPressEventArgs e)
@@ -535,12 +535,12 @@ namespace Vok.GUI.Win.UI
 		{
 			// Lines 1 and 2 of the frame sample switch to the answer color while the mouse is over
 			// them, to preview the hover color.
-			lblFrameTrainText[1].ForeColor = mSession.mColors.Col(cColors.nType.Frage);
+			lblFrameTrainText[1].ForeColor = mSession.mColors.Col(cColors.nType.TrainTextQU);
 		}
 
 		private void lblFrameTrain_1_MouseMove(object sender, MouseEventArgs e)
 		{
-			lblFrameTrainText[1].ForeColor = mSession.mColors.Col(cColors.nType.Antwort);
+			lblFrameTrainText[1].ForeColor = mSession.mColors.Col(cColors.nType.TrainTextAN);
 		}
 
 		private void lblFrameTrain_2_MouseLeave(object sender, EventArgs e)
@@ -550,7 +550,7 @@ namespace Vok.GUI.Win.UI
 		
 		private void lblFrameTrain_2_MouseMove(object sender, MouseEventArgs e)
 		{
-			lblFrameTrainText[2].ForeColor = mSession.mColors.Col(cColors.nType.Antwort);
+			lblFrameTrainText[2].ForeColor = mSession.mColors.Col(cColors.nType.TrainTextAN);
 		}
 		
 		
@@ -699,11 +699,11 @@ namespace Vok.GUI.Win.UI
 		{
 			mSession.W.ResolveColors(this, meForm, veMode);
 
-			lblExampleWarning.BackColor = mSession.mColors.Col(cColors.nType.ToolTip_Background);
-			lblExampleWarning.ForeColor = mSession.mColors.Col(cColors.nType.ToolTip_Foreground);
+			lblExampleWarning.BackColor = mSession.mColors.Col(cColors.nType.SystemWindow);
+			lblExampleWarning.ForeColor = mSession.mColors.Col(cColors.nType.SystemWindowText);
 
 			
-			lblFrameFile.BackColor = mSession.mColors.Col(cColors.nType.Frame_Line);
+			lblFrameFile.BackColor = mSession.mColors.Col(cColors.nType.FrameLine);
 			lblFrameTrain.BackColor = mSession.mColors.Col(cColors.nType.Frame_Table);
 			
 			// All four labels get the term color first. Lines 1 and 3 are then overridden below.
@@ -712,10 +712,10 @@ namespace Vok.GUI.Win.UI
 				lblFrameTrainText[i].ForeColor = mSession.mColors.Col(cColors.nType.Term);
 			}
 			
-			lblFrameTrainText[1].ForeColor = mSession.mColors.Col(cColors.nType.Frage);
+			lblFrameTrainText[1].ForeColor = mSession.mColors.Col(cColors.nType.TrainTextQU);
 			lblFrameTrainText[3].ForeColor = mSession.mColors.Col(cColors.nType.Korrektur);
-			lblFrameTask.BackColor = mSession.mColors.Col(cColors.nType.Task);
-			lblFrameSymbol.BackColor = mSession.mColors.Col(cColors.nType.Symbol);
+			lblFrameTask.BackColor = mSession.mColors.Col(cColors.nType.FrameTask);
+			lblFrameSymbol.BackColor = mSession.mColors.Col(cColors.nType.FrameSymbolNorm);
 		}
 		
 
@@ -767,7 +767,7 @@ namespace Vok.GUI.Win.UI
 			vscExample.Visible = false;
 
 			// Resolving the colors again makes the panel samples show the edited colors.
-			ColorsChanged(cColors.nResolveMode.CtlThemes);
+			ColorsChanged(cColors.nResolveMode.RefreshFromTag);
 			
 
 			// Beispiel1 and Beispiel2 are real control panels. Every other example is drawn into

@@ -11,7 +11,7 @@ namespace Vok.GUI.Win.UI
 {
 	internal partial class wEmpty
 	{
-		private const nForm meForm = nForm.wEmpty;
+		private const nForm meForm = nForm.Empty;
 		private uEmpty mU;
 		private bool mbInitializeDone;
 

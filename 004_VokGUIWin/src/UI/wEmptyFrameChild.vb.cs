@@ -11,7 +11,7 @@ namespace Vok.GUI.Win.UI
 {
 	internal partial class wEmptyFrameChild : IwFrameChildHideable
 	{
-		private const nForm meForm = nForm.wEmptyFrameChild;
+		private const nForm meForm = nForm.EmptyFrameChild;
 		private uEmptyFrameChild mU;
 		private bool mbInitializeDone;
 		private cSessionWin mSession;
@@ -79,7 +79,7 @@ namespace Vok.GUI.Win.UI
 				base.ClientSize = value;
 			}
 		}
-		internal void UIChanged(cUI.nResolveMode veMode = cUI.nResolveMode.NewRes)
+		internal void UIChanged(cUI.nResolveMode veMode = cUI.nResolveMode.FirstTime)
 		{
 			mUI = mSession.mUI;
 			mU.UIChanged2();
@@ -87,7 +87,7 @@ namespace Vok.GUI.Win.UI
 			cUIWin.Res(mSession, this, ToolTip1, meForm, veMode);
 		}
 
-		internal void ColorsChanged(cColors.nResolveMode veMode = cColors.nResolveMode.NewColors)
+		internal void ColorsChanged(cColors.nResolveMode veMode = cColors.nResolveMode.FirstTime)
 		{
 			mSession.W.ResolveColors(this, meForm, veMode);
 		}

@@ -13,7 +13,7 @@ namespace Vok.GUI.Win.UI
 {
     partial class wTitle : IwFrameChildHideable
     {
-        private const nForm meForm = nForm.wTitle;
+        private const nForm meForm = nForm.Title;
         private uTitle mU;
         private bool mbInitializeDone;
 
@@ -110,7 +110,7 @@ namespace Vok.GUI.Win.UI
             }
         }
 
-        internal void UIChanged(cUI.nResolveMode veMode = cUI.nResolveMode.NewRes)
+        internal void UIChanged(cUI.nResolveMode veMode = cUI.nResolveMode.FirstTime)
         {
             mUI = mSession.mUI;
             mU.UIChanged2();
@@ -125,7 +125,7 @@ namespace Vok.GUI.Win.UI
             lblUpgradeToV7Text2.Text = mUI.Res(10399, "Viel Erfolg beim Vokabellernen wünscht") + Constants.vbCrLf + mUI.Res(10400, "Ihr Wellerel-Team");
         }
 
-        internal void ColorsChanged(cColors.nResolveMode veMode = cColors.nResolveMode.NewColors)
+        internal void ColorsChanged(cColors.nResolveMode veMode = cColors.nResolveMode.FirstTime)
         {
             mSession.W.ResolveColors(this, meForm, veMode);
             // These are set after ResolveColors so that the balloon keeps its fixed colours

@@ -19,7 +19,7 @@ namespace Vok.GUI.Win.Upgrade
 /// </summary>
 internal class wAskConvert : System.Windows.Forms.Form
 {
-	const Vok.Core.cForms.nForm meForm = cForms.nForm.UpgradeAskConvert;
+	const Vok.Core.cForms.nForm meForm = cForms.nForm.AskConvert;
 	uAskConvert mU;
 	bool mbInitializeDone = false;
 	cSessionWin mSession;
@@ -38,10 +38,10 @@ internal class wAskConvert : System.Windows.Forms.Form
 
 		mControlsV7 = new cControlsV7Win(this, null, new System.Windows.Forms.Button[] {
 	});
-		cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.UpgradeAskConvert);
+		cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.AskConvert, "");
 		lblTitle.Text = mUI.Res(8563, "Daten aus alter Version übertragen");
 		lblInfo.Text = mUI.Res(8564, "Wenn Sie eine alte Version des+V+trainers auf Ihrem Computer installiert haben, sollten Sie zunächst V+dateien, Einstellungen und Lernergebnisse aus dem alten Programm ins neue übertragen.");
-		mSession.W.ResolveColors(this, cForms.nForm.UpgradeAskConvert);
+		mSession.W.ResolveColors(this, cForms.nForm.AskConvert);
 
 		mU.New2();
 
@@ -60,8 +60,8 @@ internal class wAskConvert : System.Windows.Forms.Form
 	{
 		mU.PrepareShow(vArgs);
 
-		cFormsWin.SetFrmTitle(this, cForms.nForm.UpgradeAskConvert, gM.mInstallInfo.ProgramTitle(false, true, gM.mAccess, mUI));
-		mSession.W.ShowModalForm(cForms.nForm.UpgradeAskConvert, this);
+		cFormsWin.SetFrmTitle(this, cForms.nForm.AskConvert, gM.mInstallInfo.ProgramTitle(false, true, gM.mAccess, mUI));
+		mSession.W.ShowModalForm(cForms.nForm.AskConvert, this);
 
 		return mU.Result;
 	}
@@ -99,7 +99,7 @@ internal class wAskConvert : System.Windows.Forms.Form
 	{
 		cFormsWin.FormShown(this, meForm);
 		gM.OS.CursorSetDefault();
-		mSession.SetHelpTopic(this, cHelp.nTopic.UpgradeTransferData);
+		mSession.SetHelpTopic(this, cHelp.nTopic.Convert);
 		gF.SecureSetFocus(cmdConvert);
 	}
 
@@ -131,7 +131,7 @@ internal class wAskConvert : System.Windows.Forms.Form
 
 	void HideForm()
 	{
-		mSession.W.FormHide(this, cForms.nForm.UpgradeAskConvert, true);
+		mSession.W.FormHide(this, cForms.nForm.AskConvert, true);
 	}
 
 	private void cmdNoOldVersion_Click(System.Object sender, System.EventArgs e)

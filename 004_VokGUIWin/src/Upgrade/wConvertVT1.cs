@@ -50,12 +50,12 @@ namespace Vok.GUI.Win.Upgrade
 			mProgress = new cProgressWin((PictureBox) picStatus, true, (ToolTip) ToolTip1, mSession.mColors.Col(cColors.nType.cStatus1), true);
 			mControlsV7 = new cControlsV7Win(this);
 			
-			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.fmConvertVT1, mUI.Res(294, "Datenimport aus Version 1"));
+			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.ConvertVT1, mUI.Res(294, "Datenimport aus Version 1"));
 			lblDataInfo.Text = mUI.Res(295, "Hinweis: Diese Daten werden als persönliche Einstellungen und Dateien gespeichert, die nur wirksam bzw. zugänglich werden, wenn Sie sich beim Start des Programms mit Ihrem Kürzel identifizieren.");
-			lblEnterDiry.Text = gV.Tx(mUI.Res(5981, "Bitte stellen Sie den Ordner '~1' ein, in dem sich die alte Version des+V+trainers (Version 1) befindet:"), gIO.FolderOfDiry(cInstallInfo.StandardInstallDiry(gM.nVersion.cVersion1)));
-			chkFolderConvert[0].Text = gV.Tx(mUI.Res(5982, "Media-Dateien (= Inhalt des Unterordners '~1')"), cInstallInfo.FolderNameMedia(gM.nVersion.cVersion1));
+			lblEnterDiry.Text = gV.Tx(mUI.Res(5981, "Bitte stellen Sie den Ordner '~1' ein, in dem sich die alte Version des+V+trainers (Version 1) befindet:"), gIO.FolderOfDiry(cInstallInfo.StandardInstallDiry(gM.nVersion.V1)));
+			chkFolderConvert[0].Text = gV.Tx(mUI.Res(5982, "Media-Dateien (= Inhalt des Unterordners '~1')"), cInstallInfo.FolderNameMedia(gM.nVersion.V1));
 			
-			mSession.W.ResolveColors(this, cForms.nForm.fmConvertVT1);
+			mSession.W.ResolveColors(this, cForms.nForm.ConvertVT1);
 			// mbChangingTab makes both folder TextChanged handlers return early while the tab is
 			// switched, so no folder scan runs at this point.
 			mbChangingTab = true;
@@ -1117,8 +1117,8 @@ namespace Vok.GUI.Win.Upgrade
 		/// <summary>
 		/// Passed to every cFormsWin and mSession.W call so those calls all refer to the same form.
 		/// </summary>
-		private const cForms.nForm meForm = cForms.nForm.fmConvertVT1;
-		private const gM.nVersion meVSource = gM.nVersion.cVersion1;
+		private const cForms.nForm meForm = cForms.nForm.ConvertVT1;
+		private const gM.nVersion meVSource = gM.nVersion.V1;
 
         private cSessionWin mSession;
         private cUI mUI;
@@ -1225,7 +1225,7 @@ namespace Vok.GUI.Win.Upgrade
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.thUpgradeFromVT1);
+            mSession.SetHelpTopic(this, cHelp.nTopic.ConvertVT1);
         }
 
         private void Form_KeyPress(Object eventSender, KeyPressEventArgs eventArgs)

@@ -24,7 +24,7 @@ namespace Vok.GUI.Win.Upgrade
 	/// </summary>
 	internal class wConvertVT2 : Form
 	{
-		private const cForms.nForm meForm = cForms.nForm.wConvertVT2;
+		private const cForms.nForm meForm = cForms.nForm.ConvertVT2;
 		private uConvertVT2 mU;
 		private bool InstanceFieldsInitialized;
 		private bool mbInitializeDone;

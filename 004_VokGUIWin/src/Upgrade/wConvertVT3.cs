@@ -10,7 +10,7 @@ namespace Vok.GUI.Win.Upgrade
 {
 	internal partial class wConvertVT3
 	{
-		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.wConvertVT3;
+		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.ConvertVT3;
         private uConvertVT3 mU;
         private bool mbInitializeDone;
         private cSessionWin mSession;
@@ -107,7 +107,7 @@ namespace Vok.GUI.Win.Upgrade
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.TuPageConvert);
+            mSession.SetHelpTopic(this, cHelp.nTopic.Convert);
         }
 
         private void Form_FormClosing(object sender, FormClosingEventArgs e)

@@ -69,7 +69,7 @@ namespace Vok.GUI.Win.Upgrade
 			
 			lblEnterDiry.Text = gV.Tx(mUI.Res(8601, "Bitte stellen Sie den Ordner ein, in dem sich die alte Version des+V+trainers (Version ~1) befindet:"), cInstallInfo.MainVersionString(meVSource));
 			
-			lblInfoData.Text = gV.Tx(mUI.Res(8602, "Bitte wählen Sie aus, welche Daten aus Version ~1 kopiert und ins Datenformat von Version ~2 umgewandelt werden sollen. Beim ersten Start von Version ~2 sollten Sie alle Daten übertragen. Version ~1 kann anschließend deinstalliert werden."), cInstallInfo.MainVersionString(meVSource), cInstallInfo.MainVersionString(gM.nVersion.VT6));
+			lblInfoData.Text = gV.Tx(mUI.Res(8602, "Bitte wählen Sie aus, welche Daten aus Version ~1 kopiert und ins Datenformat von Version ~2 umgewandelt werden sollen. Beim ersten Start von Version ~2 sollten Sie alle Daten übertragen. Version ~1 kann anschließend deinstalliert werden."), cInstallInfo.MainVersionString(meVSource), cInstallInfo.MainVersionString(gM.nVersion.V6));
 			
 			lblPrivate.Text = gV.Tx(mUI.Res(8606, "Persönliche Daten für ~1:"), Environment.UserName);
 			
@@ -106,13 +106,13 @@ namespace Vok.GUI.Win.Upgrade
 			cFormsWin.FormShown(this, cForms.nForm.ConvertVT4);
 			gM.OS.CursorSetDefault();
 			switch (meVSource) {
-				case gM.nVersion.VT4:
+				case gM.nVersion.V4:
 					mSession.SetHelpTopic(this, cHelp.nTopic.ConvertVT4);
 					break;
-				case gM.nVersion.VT5:
+				case gM.nVersion.V5:
 					mSession.SetHelpTopic(this, cHelp.nTopic.ConvertVT5);
 					break;
-				case gM.nVersion.VT6:
+				case gM.nVersion.V6:
 					mSession.SetHelpTopic(this, cHelp.nTopic.ConvertVT6);
 					break;
 				default:
@@ -243,7 +243,7 @@ namespace Vok.GUI.Win.Upgrade
 			
 			if (gV.StrHasContent(r.VFDiry)) mFilVoc.Diry = r.VFDiry;
 			
-			if (r.SuggestPublicDestVFs == gV.nTriState.NullLike) {
+			if (r.SuggestPublicDestVFs == gV.nTriState.True) {
 				optPublicVF.Checked = true;
 			}
 			
@@ -272,10 +272,10 @@ namespace Vok.GUI.Win.Upgrade
 			if (r == null) return;
 			
 			cCheckedListWin<string>.ToLst(r.VFileNames, lstVoc, true);
-			if (r.SuggestPublicDestVFs == gV.nTriState.NullLike) {
+			if (r.SuggestPublicDestVFs == gV.nTriState.True) {
 				optPublicVF.Checked = true;
 			}
-			else if (r.SuggestPublicDestVFs == gV.nTriState.SetLike) {
+			else if (r.SuggestPublicDestVFs == gV.nTriState.False) {
 				optPrivateVF.Checked = true;
 			}
 			
@@ -293,13 +293,13 @@ namespace Vok.GUI.Win.Upgrade
 			switch (meVSource) {
 				default:
 					return;
-				case gM.nVersion.VT4:
+				case gM.nVersion.V4:
 					FromWinOpt(mSession.mWinOpt.mConvertVT4);
 					break;
-				case gM.nVersion.VT5:
+				case gM.nVersion.V5:
 					FromWinOpt(mSession.mWinOpt.mConvertVT5);
 					break;
-				case gM.nVersion.VT6:
+				case gM.nVersion.V6:
 					FromWinOpt(mSession.mWinOpt.mConvertVT6);
 					break;
 			}
@@ -310,13 +310,13 @@ namespace Vok.GUI.Win.Upgrade
 			switch (meVSource) {
 				default:
 					return;
-				case gM.nVersion.VT4:
+				case gM.nVersion.V4:
 					ToWinOpt(mSession.mWinOpt.mConvertVT4);
 					break;
-				case gM.nVersion.VT5:
+				case gM.nVersion.V5:
 					ToWinOpt(mSession.mWinOpt.mConvertVT5);
 					break;
-				case gM.nVersion.VT6:
+				case gM.nVersion.V6:
 					ToWinOpt(mSession.mWinOpt.mConvertVT6);
 					break;
 			}
@@ -433,13 +433,13 @@ namespace Vok.GUI.Win.Upgrade
 			
 			// alle Einstellungen speichern, ohne sie zu übernehmen!
 			switch (meVSource) {
-				case gM.nVersion.VT4:
+				case gM.nVersion.V4:
 					ToWinOpt(mSession.mWinOpt.mConvertVT4);
 					break;
-				case gM.nVersion.VT5:
+				case gM.nVersion.V5:
 					ToWinOpt(mSession.mWinOpt.mConvertVT5);
 					break;
-				case gM.nVersion.VT6:
+				case gM.nVersion.V6:
 					ToWinOpt(mSession.mWinOpt.mConvertVT6);
 					break;
 				default:

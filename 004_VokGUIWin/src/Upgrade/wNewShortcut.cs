@@ -114,7 +114,7 @@ namespace Vok.GUI.Win.Upgrade
 			// wegen "verstecktem" Fokus bei Folgeaufruf (nach OK)
 			if (Visible && Enabled) gF.SecureSetFocus(txtScNew);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.PermutationReplaceKeyboardShortcut);
+			mSession.SetHelpTopic(this, cHelp.nTopic.NewShortcut);
 			gF.SecureSetFocus(txtScNew);
 		}
 		private void Form_FormClosing(Object sender, FormClosingEventArgs e)

@@ -200,12 +200,12 @@ namespace Vok.GUI.Win.User {
       int jLeft_px=0;
       if (mbUSE_MARK_COLUMN)
         jLeft_px=AddColumn(jLeft_px,nColumn.Mark        ,jCOL0_WIDTH_px                                                         ,jCOL0_GAP_px);
-      jLeft_px=    AddColumn(jLeft_px,nColumn.Language    ,jCOL1_WIDTH_px                                                         ,jCOLX_GAP_px);
-      jLeft_px=    AddColumn(jLeft_px,nColumn.Description ,jCOL2_WIDTH_px                                                         ,jCOLX_GAP_px);
-      jLeft_px=    AddColumn(jLeft_px,nColumn.Area        ,(int)(jCOL3_PLUS_COL5_WIDTH_px*dblCOL3_SHARE)                           ,jCOLX_GAP_px);
+      jLeft_px=    AddColumn(jLeft_px,nColumn.Folder    ,jCOL1_WIDTH_px                                                         ,jCOLX_GAP_px);
+      jLeft_px=    AddColumn(jLeft_px,nColumn.Date ,jCOL2_WIDTH_px                                                         ,jCOLX_GAP_px);
+      jLeft_px=    AddColumn(jLeft_px,nColumn.FileAndTopic        ,(int)(jCOL3_PLUS_COL5_WIDTH_px*dblCOL3_SHARE)                           ,jCOLX_GAP_px);
       jLeft_px=    AddColumn(jLeft_px,nColumn.Type        ,jCOL4_WIDTH_px                                                         ,jCOLX_GAP_px);
       // Item and Progress have no gap between them, unlike the other columns.
-      jLeft_px=    AddColumn(jLeft_px,nColumn.Item        ,(int)(jCOL3_PLUS_COL5_WIDTH_px*dblCOL5_SHARE)                           ,                0);
+      jLeft_px=    AddColumn(jLeft_px,nColumn.TrainType        ,(int)(jCOL3_PLUS_COL5_WIDTH_px*dblCOL5_SHARE)                           ,                0);
       jLeft_px=    AddColumn(jLeft_px,nColumn.Progress    ,jCOL6_WIDTH_px                                                         ,           0         );
     }/*CreateColumns*/
     /// <summary>
@@ -321,9 +321,9 @@ namespace Vok.GUI.Win.User {
             // selection and mouse-over highlight in their columns.
             if (nc==nColumn.Mark)
               colBACK=(a==mMouseOverActivity)?moMARK_BACK:moCANVAS_BACK;
-            else if (nc==nColumn.Progress && a.Type!=cActivity.nType.Flashcard)
+            else if (nc==nColumn.Progress && a.Type!=cActivity.nType.Edit)
               colBACK=ProgressColor(a.Progress_100/100.0);
-            else if (nc==nColumn.Description && a.Priority>cActivity.nPriority.Default)
+            else if (nc==nColumn.Date && a.Priority>cActivity.nPriority.Default)
               colBACK=(a.Priority==cActivity.nPriority.High)?moCELL_BACK_OVERDUE:moCELL_BACK_DUE;
             else if (a==mCurActivity)
               colBACK=moCELL_BACK_SELECTED;
@@ -335,7 +335,7 @@ namespace Vok.GUI.Win.User {
             gr.FillRectangle(br,c.Left,jTOP_px,c.Width,a.EntryHeight);
             br.Dispose();
             //
-            if (nc==nColumn.Language) {
+            if (nc==nColumn.Folder) {
               a.SetToolTip(nc,a.Text(nc,mUI));
               //
               cTocFlag fl=mFlags.Flag(a.FolderIso)??mFlags.Flag(Vok.Core.Lang.cIsoLang.Undetermined);
@@ -346,7 +346,7 @@ namespace Vok.GUI.Win.User {
                 // missing, the column falls through and draws its text instead.
                 continue;
               }
-            }/*if nColumn.Language*/
+            }/*if nColumn.Folder*/
             else if (nc==nColumn.Type) {
               a.SetToolTip(nc,a.Text(nc,mUI));
               //
@@ -363,7 +363,7 @@ namespace Vok.GUI.Win.User {
             if (vsTEXT==null || vsTEXT.Length==0)
               a.SetToolTip(nc,"");
             else {
-              bool bSEPARATE_LINES=(nc!=nColumn.Area);
+              bool bSEPARATE_LINES=(nc!=nColumn.FileAndTopic);
               // The Area column joins its lines into one run separated by " - ", and they are
               // drawn side by side; every other column draws one line per entry, stacked and
               // centred vertically.
@@ -380,7 +380,7 @@ namespace Vok.GUI.Win.User {
               }/*if bSEPARATE_LINES*/
               // An '@' in the first Area line starts a second part: the text from '@' on moves to
               // the start of the second line, which is created if there was only one line.
-              if (nc==nColumn.Area && vsTEXT.Length!=0) {
+              if (nc==nColumn.FileAndTopic && vsTEXT.Length!=0) {
                 // LineBreak on '@'
                 int jAT_POS=vsTEXT[0].IndexOf("@",StringComparison.Ordinal);
                 if (jAT_POS>=0) {
@@ -391,7 +391,7 @@ namespace Vok.GUI.Win.User {
                     vsTEXT[0]=vsTEXT[0].Remove(jAT_POS);
                   }/*if ...Length...*/
                 }/*if jAT_POS*/
-              }/*if nColumn.Area*/
+              }/*if nColumn.FileAndTopic*/
               // Only the first drawn line of the Area and Item columns uses the bold font; after
               // it is drawn the font drops to normal for the lines that follow.
               mTextRenderer.Font=mfntHIGHLIGHT;
@@ -425,15 +425,15 @@ namespace Vok.GUI.Win.User {
                   else
                     jLeft_px            +=mTextRenderer.Width()  ;
                   //
-                  if (nc==nColumn.Area)
+                  if (nc==nColumn.FileAndTopic)
                     mTextRenderer.Font   =mfntNORMAL   ;
-                  else if (nc==nColumn.Item)
+                  else if (nc==nColumn.TrainType)
                     mTextRenderer.Font   =mfntNORMAL;
                 }/*if sLINE_TEXT*/
               }/*for sLINE_TEXT*/
               // The Description column always gets the date information as its tooltip, whether or
               // not its text was cut.
-              if (nc==nColumn.Description)
+              if (nc==nColumn.Date)
                 sTOOLTIP=a.DateInfo(mUI);
               a.SetToolTip(nc,sTOOLTIP);
             }/*if vsTEXT ... else*/
@@ -442,7 +442,7 @@ namespace Vok.GUI.Win.User {
       }/*for a*/
     }/*mpicCanvas_Paint*/
     private HorizontalAlignment TextAlign(nColumn veColumn) {
-      if (veColumn==nColumn.Area)
+      if (veColumn==nColumn.FileAndTopic)
         return HorizontalAlignment.Left;
       else
         return HorizontalAlignment.Center;
@@ -453,7 +453,7 @@ namespace Vok.GUI.Win.User {
         return Resources.V7_Activity_TypeTutMedium;
       case cActivity.nType.Unit:
         return Resources.V7_Activity_TypeUnitMedium;
-      case cActivity.nType.Flashcard:
+      case cActivity.nType.Edit:
         return Resources.V7_Activity_TypeEditMedium;
       default:
         UnexpectedCase();
@@ -462,8 +462,8 @@ namespace Vok.GUI.Win.User {
     }/*ImageOfActivityType*/
     private void mpicHeader_MouseDown(object sender,MouseEventArgs e) {
       GetMousePos(e.X,e.Y,vbInHeader:true);
-      if (meMouseOverColumn!=nColumn.Undefined) {
-        Sort(meMouseOverColumn,gV.nTriState.Undefined);
+      if (meMouseOverColumn!=nColumn.None) {
+        Sort(meMouseOverColumn,gV.nTriState.UseDefault);
         // After sorting, if an activity was open, the first one in the new order is opened
         // instead.
         OpenActivity(mCurActivity==null?null:this[0]);
@@ -512,7 +512,7 @@ namespace Vok.GUI.Win.User {
       mbMouseOverHeader=vbInHeader;
       // In the header only the column matters; Y is ignored.
       mMouseOverActivity=vbInHeader||vjX<0?null:ActivityOfMousePos(vjX,vjY);
-      meMouseOverColumn=vjX<0?nColumn.Undefined:ColumnOfMousePos(vjX,vjY);
+      meMouseOverColumn=vjX<0?nColumn.None:ColumnOfMousePos(vjX,vjY);
       return (mbMouseOverHeader!=bMouseOverHeader
         || mMouseOverActivity!=ActOfData
         || meMouseOverColumn!=nColAct);
@@ -596,7 +596,7 @@ namespace Vok.GUI.Win.User {
         PanelOfType(nType).Top=aCUR.Top+aCUR.EntryHeight-mvscScroll.Value;
         gF.SetCtrVisible(mpnlTut  , nType==cActivity.nType.Tutorial      );
         gF.SetCtrVisible(mpnlUnit , nType==cActivity.nType.Unit          );
-        gF.SetCtrVisible(mpnlEdit , nType==cActivity.nType.Flashcard     );
+        gF.SetCtrVisible(mpnlEdit , nType==cActivity.nType.Edit     );
         mControlsV7.SetFullButton(ButtonOfType(nType));
         // Moves focus to the continue button of the visible panel, so the keyboard acts on the
         // selected activity.
@@ -609,7 +609,7 @@ namespace Vok.GUI.Win.User {
         return    mpnlTut;
       case cActivity.nType.Unit:
         return   mpnlUnit;
-      case cActivity.nType.Flashcard:
+      case cActivity.nType.Edit:
         return mpnlEdit;
       default:
         UnexpectedCase();
@@ -622,7 +622,7 @@ namespace Vok.GUI.Win.User {
         return    mcmdContinueTut;
       case cActivity.nType.Unit:
         return   mcmdContinueUnit;
-      case cActivity.nType.Flashcard:
+      case cActivity.nType.Edit:
         return mcmdContinueEdit;
       default:
         UnexpectedCase();
@@ -638,7 +638,7 @@ namespace Vok.GUI.Win.User {
         return    mpnlTut.Height;
       case cActivity.nType.Unit:
         return   mpnlUnit.Height;
-      case cActivity.nType.Flashcard:
+      case cActivity.nType.Edit:
         return mpnlEdit.Height;
       default:
         UnexpectedCase();
@@ -666,7 +666,7 @@ namespace Vok.GUI.Win.User {
         if (vjX>=c.Left && vjX<=c.Right)
           return c.Type;
       }/*for c*/
-      return nColumn.Undefined;
+      return nColumn.None;
     }/*ColumnOfMousePos*/
     private cColumn ColumnOfType(nColumn veColumn) {
       foreach (cColumn c in mColumns) {
@@ -744,7 +744,7 @@ namespace Vok.GUI.Win.User {
         MoveToActivity(nMove.First);
       } else if (e.KeyCode==Keys.Prior || (e.Control && e.KeyCode==Keys.Up)) {
         e.Handled=true;
-        MoveToActivity(nMove.Prev);
+        MoveToActivity(nMove.Previous);
       } else if (e.KeyCode==Keys.Next || (e.Control && e.KeyCode==Keys.Down)) {
         e.Handled=true;
         MoveToActivity(nMove.Next);

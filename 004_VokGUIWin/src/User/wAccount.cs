@@ -52,7 +52,7 @@ mlblFirstLogin = new Label[]{lblFirstLogin_0, lblFirstLogin_1};
 
             mControlsV7 = new cControlsV7Win(this, null);
 			cUIWin.Res(mSession, this, ToolTip1, Account, mUI.Res(59, "Benutzerkonto exportieren und importieren"));
-			mSession.W.ResolveColors(this, Account, Vok.Core.UI.cColors.nResolveMode.General);
+			mSession.W.ResolveColors(this, Account, Vok.Core.UI.cColors.nResolveMode.FirstTimeStoreColors);
 
 			mU.New2();
 			// Set only after the label arrays exist and New2 has run, because the handlers and
@@ -120,7 +120,7 @@ mlblFirstLogin = new Label[]{lblFirstLogin_0, lblFirstLogin_1};
 			// da sonst das Haupfenster nur noch eine Sanduhr anzeigt.
 
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.WAccount);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Account);
 		}
 
 		private void Form_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
@@ -159,27 +159,27 @@ mlblFirstLogin = new Label[]{lblFirstLogin_0, lblFirstLogin_1};
 			switch (veAccount) {
 				case uAccount.nAccount.Local:
 					switch (vePart) {
-						case uAccount.nPart.PriVoc:
+						case uAccount.nPart.Private_Voc:
 							return chkGroupLocal_PriVoc;
-						case uAccount.nPart.PriTrain:
+						case uAccount.nPart.Private_Train:
 							return chkGroupLocal_PriTrain;
-						case uAccount.nPart.PriCfgDefSetSty:
+						case uAccount.nPart.Private_CfgDefSetSty:
 							return chkGroupLocal_PriCfgDefSetSty;
-						case uAccount.nPart.PriMedia:
+						case uAccount.nPart.Private_Media:
 							return chkGroupLocal_PriMedia;
-						case uAccount.nPart.PriMid:
+						case uAccount.nPart.Private_Mid:
 							return chkGroupLocal_PriMid;
-						case uAccount.nPart.PriPicWav:
+						case uAccount.nPart.Private_PicWav:
 							return chkGroupLocal_PriPicWav;
-						case uAccount.nPart.ComVoc:
+						case uAccount.nPart.Common_Voc:
 							return chkGroupLocal_ComVoc;
-						case uAccount.nPart.ComCfgDefSetSty:
+						case uAccount.nPart.Common_CfgDefSetSty:
 							return chkGroupLocal_ComCfgDefSetSty;
-						case uAccount.nPart.ComMedia:
+						case uAccount.nPart.Common_Media:
 							return chkGroupLocal_ComMedia;
-						case uAccount.nPart.ComMid:
+						case uAccount.nPart.Common_Mid:
 							return chkGroupLocal_ComMid;
-						case uAccount.nPart.ComPicWav:
+						case uAccount.nPart.Common_PicWav:
 							return chkGroupLocal_ComPicWav;
 						default:
 							gM.UnexpectedCase();
@@ -187,27 +187,27 @@ mlblFirstLogin = new Label[]{lblFirstLogin_0, lblFirstLogin_1};
 					}
 				case uAccount.nAccount.Remote:
 					switch (vePart) {
-						case uAccount.nPart.PriVoc:
+						case uAccount.nPart.Private_Voc:
 							return chkGroupRemote_PriVoc;
-						case uAccount.nPart.PriTrain:
+						case uAccount.nPart.Private_Train:
 							return chkGroupRemote_PriTrain;
-						case uAccount.nPart.PriCfgDefSetSty:
+						case uAccount.nPart.Private_CfgDefSetSty:
 							return chkGroupRemote_PriCfgDefSetSty;
-						case uAccount.nPart.PriMedia:
+						case uAccount.nPart.Private_Media:
 							return chkGroupRemote_PriMedia;
-						case uAccount.nPart.PriMid:
+						case uAccount.nPart.Private_Mid:
 							return chkGroupRemote_PriMid;
-						case uAccount.nPart.PriPicWav:
+						case uAccount.nPart.Private_PicWav:
 							return chkGroupRemote_PriPicWav;
-						case uAccount.nPart.ComVoc:
+						case uAccount.nPart.Common_Voc:
 							return chkGroupRemote_ComVoc;
-						case uAccount.nPart.ComCfgDefSetSty:
+						case uAccount.nPart.Common_CfgDefSetSty:
 							return chkGroupRemote_ComCfgDefSetSty;
-						case uAccount.nPart.ComMedia:
+						case uAccount.nPart.Common_Media:
 							return chkGroupRemote_ComMedia;
-						case uAccount.nPart.ComMid:
+						case uAccount.nPart.Common_Mid:
 							return chkGroupRemote_ComMid;
-						case uAccount.nPart.ComPicWav:
+						case uAccount.nPart.Common_PicWav:
 							return chkGroupRemote_ComPicWav;
 						default:
 							gM.UnexpectedCase();

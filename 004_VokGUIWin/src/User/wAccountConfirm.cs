@@ -19,7 +19,7 @@ namespace Vok.GUI.Win.User
 	internal class wAccountConfirm : global::System.Windows.Forms.Form
 	{
 
-		private const cForms.nForm meForm = cForms.nForm.Account_Confirm;
+		private const cForms.nForm meForm = cForms.nForm.AccountConfirm;
 
 		private uAccountConfirm mU;
 		private bool InstanceFieldsInitialized;
@@ -157,7 +157,7 @@ namespace Vok.GUI.Win.User
 		{
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.AccountConfirm);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Account);
 		}
 
 		private void Form_KeyPress(object sender, KeyPressEventArgs e)
@@ -195,7 +195,7 @@ namespace Vok.GUI.Win.User
 					return lblNFile_CopyNew;
 				case cAccountDiff.nProcedure.Delete:
 					return lblNFile_Delete;
-				case cAccountDiff.nProcedure.OverwriteNew:
+				case cAccountDiff.nProcedure.OverwriteNormal:
 					return lblNFile_OWNormal;
 				case cAccountDiff.nProcedure.OverwriteCritical:
 					return lblNFile_OWCritical;
@@ -215,7 +215,7 @@ namespace Vok.GUI.Win.User
 					return lblProcedure_CopyNew;
 				case cAccountDiff.nProcedure.Delete:
 					return lblProcedure_Delete;
-				case cAccountDiff.nProcedure.OverwriteNew:
+				case cAccountDiff.nProcedure.OverwriteNormal:
 					return lblProcedure_OWNormal;
 				case cAccountDiff.nProcedure.OverwriteCritical:
 					return lblProcedure_OWCritical;
@@ -235,7 +235,7 @@ namespace Vok.GUI.Win.User
 					return lblNFileUnit_CopyNew;
 				case cAccountDiff.nProcedure.Delete:
 					return lblNFileUnit_Delete;
-				case cAccountDiff.nProcedure.OverwriteNew:
+				case cAccountDiff.nProcedure.OverwriteNormal:
 					return lblNFileUnit_OWNormal;
 				case cAccountDiff.nProcedure.OverwriteCritical:
 					return lblNFileUnit_OWCritical;
@@ -255,7 +255,7 @@ namespace Vok.GUI.Win.User
 					return cmdListFiles_CopyNew;
 				case cAccountDiff.nProcedure.Delete:
 					return cmdListFiles_Delete;
-				case cAccountDiff.nProcedure.OverwriteNew:
+				case cAccountDiff.nProcedure.OverwriteNormal:
 					return cmdListFiles_OWNormal;
 				case cAccountDiff.nProcedure.OverwriteCritical:
 					return cmdListFiles_OWCritical;
@@ -295,7 +295,7 @@ namespace Vok.GUI.Win.User
 
 		private void cmdListFiles_OWNormal_Click(object sender, EventArgs e)
 		{
-			ListFiles(cAccountDiff.nProcedure.OverwriteNew);
+			ListFiles(cAccountDiff.nProcedure.OverwriteNormal);
 		}
 
 		private void cmdListFiles_OWCritical_Click(object sender, EventArgs e)
@@ -314,7 +314,7 @@ namespace Vok.GUI.Win.User
 			string lsCaption = LblProcedure(veProcedure).Text;
 			string lsText = mShowArgs.AccountDiff.Details(veProcedure);
 			// The list window is 1024 by 600 units, converted by cOS.Pix.
-			mSession.W.WMedShow.Show(new uMedShow.cShowArgsText(lsText, lsCaption, gV.nTriState.Undefined, true, cOS.Pix(1024), cOS.Pix(600)));
+			mSession.W.WMedShow.Show(new uMedShow.cShowArgsText(lsText, lsCaption, gV.nTriState.UseDefault, true, cOS.Pix(1024), cOS.Pix(600)));
 		}
 
 
@@ -332,13 +332,13 @@ namespace Vok.GUI.Win.User
 			Label lLabel = LblProcedure(veProcedure);
 			if(vbHighlight)
 			{
-				lLabel.BackColor = mSession.mColors.Col(cColors.nType.Error);
-				lLabel.ForeColor = mSession.mColors.Col(cColors.nType.ErrorForeground);
+				lLabel.BackColor = mSession.mColors.Col(cColors.nType.Warning);
+				lLabel.ForeColor = mSession.mColors.Col(cColors.nType.WarningText);
 			}
 			else
 			{
-				lLabel.BackColor = mSession.mColors.Col(cColors.nType.BackgroundInput);
-				lLabel.ForeColor = mSession.mColors.Col(cColors.nType.ForegroundInput);
+				lLabel.BackColor = mSession.mColors.Col(cColors.nType.SystemWindow);
+				lLabel.ForeColor = mSession.mColors.Col(cColors.nType.SystemWindowText);
 			}
 		}
 

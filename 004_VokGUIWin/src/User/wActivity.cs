@@ -31,7 +31,7 @@ namespace Vok.GUI.Win.User
   /// </summary>
   internal class wActivity : System.Windows.Forms.UserControl, IwFrameChildHideable, IwFrameChild
   {
-    const nForm meForm = nForm.wActivity;
+    const nForm meForm = nForm.Activity;
     private uActivity mU;
 
     #region                                                                                                Initialize
@@ -98,8 +98,8 @@ namespace Vok.GUI.Win.User
         , new Button[] { } //pButtonArray
         );
 
-      UIChanged(cUI.nResolveMode.Init);
-      ColorsChanged(cColors.nResolveMode.Init);
+      UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+      ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
       // Unit size 1..1000, default 30. New and repeat counts 0..1000, default 5 and 0. A unit size
       // of zero cannot be entered.
@@ -195,7 +195,7 @@ namespace Vok.GUI.Win.User
       // Prepare the base logic before the frame shows this control. Then pick the list or the
       // empty text from the activity count.
       mU.PrepareShow(vArgs);
-      mSession.W.ShowFrameChildForm(nForm.wActivity, this, mU, this);
+      mSession.W.ShowFrameChildForm(nForm.Activity, this, mU, this);
       ShowActivitiesOrNoAcitivity();
     } //Show
 

@@ -9,7 +9,7 @@ namespace Vok.GUI.Win.User
 {
     internal class wInfoUser : System.Windows.Forms.Form
     {
-        private const nForm meForm = nForm.frmInfoUser;
+        private const nForm meForm = nForm.InfoUser;
         private Vok.Core.User.uInfoUser mU;
 
         private bool mbInitializeDone;
@@ -159,7 +159,7 @@ namespace Vok.GUI.Win.User
             DiaCalc();
             mU.FormShown2();
 
-            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.tpUserInfo);
+            mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.InfoUser);
             gF.SecureSetFocus(cmdOK);
         }
         #endregion
@@ -378,9 +378,9 @@ namespace Vok.GUI.Win.User
                     case 0:
                         return nChart.Daily;
                     case 1:
-                        return nChart.Linear;
+                        return nChart.Sum_YZoom;
                     case 2:
-                        return nChart.Linear_Start0;
+                        return nChart.Sum_YFrom0;
                     default:
                         gM.UnexpectedCase("");
                         return nChart.Daily;
@@ -409,15 +409,15 @@ namespace Vok.GUI.Win.User
                 if (optYAxis[0].Checked)
                     return nCategory.Points;
                 else if (optYAxis[1].Checked)
-                    return nCategory.LearningTime;
+                    return nCategory.StudyTime;
                 else if (optYAxis[2].Checked)
-                    return nCategory.LearningMaterial;
+                    return nCategory.VocsInUnit;
                 else if (optYAxis[3].Checked)
-                    return nCategory.IndividualVocsLearned;
+                    return nCategory.VocsLearned;
                 else if (optYAxis[4].Checked)
-                    return nCategory.RatingPoints;
+                    return nCategory.Value;
                 else if (optYAxis[5].Checked)
-                    return nCategory.IndividualVocsEdit;
+                    return nCategory.VocsEdited;
                 gM.UnexpectedCase("");
                 return nCategory.Points;
             }
@@ -451,7 +451,7 @@ namespace Vok.GUI.Win.User
             catch (Exception ex)
             {
                 gM.OS.CursorSetDefault();
-                gM.ErrorMsg(mSession, gM.nErrorLevel.Warning, ex, "", mUI.Res(2097, "Fehler{{error}} bei der Berechnung der Statistik"));
+                gM.ErrorMsg(mSession, gM.nErrorLevel.Medium, ex, "", mUI.Res(2097, "Fehler{{error}} bei der Berechnung der Statistik"));
             }
             finally
             {

@@ -39,8 +39,8 @@ namespace Vok.GUI.Win.User
             mU = new uLogin(mSession);
             InitializeComponent();
             cMonoProblemWin.InitializeComponent2(this);
-            UIChanged(cUI.nResolveMode.SetText);
-            ColorsChanged(cColors.nResolveMode.All);
+            UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+            ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
             mU.New2();
         }
 

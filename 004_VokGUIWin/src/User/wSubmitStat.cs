@@ -92,7 +92,7 @@ namespace Vok.GUI.Win.User
 		{
 			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic(this, cHelp.nTopic.SubmitStatInfo);
+			mSession.SetHelpTopic(this, cHelp.nTopic.SubmitStat);
 			gF.SecureSetFocus(cmdSubmitStat);
 		}
 

@@ -13,7 +13,7 @@ namespace Vok.GUI.Win.User
 {
 	internal partial class wWelcome
 	{
-		private const nForm meForm = nForm.FormWelcome;
+		private const nForm meForm = nForm.Welcome;
 
 		private const int miINSET_BOTTOM_px = 30;
 		private const int miCONTENT_MARGIN_TOP_px = 30;
@@ -54,13 +54,13 @@ namespace Vok.GUI.Win.User
 			mProgressFirstUpdate = new cProgressWin(picFirstUpdateProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.SpLineReadProgress), false, false);
 			pnlPanels = new Panel[] {pnlFirstUpdate, pnlConvert, pnlLogin, pnlNewUser};
 			mControlsV7 = new cControlsV7Win(this, null, new Button[] {cmdNewUser, cmdInstallUpdate, cmdVersionHistory});
-			UIChanged(cUI.nResolveMode.AddTexts);
+			UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
 
 			// Until this is true, Form_Layout skips FormLayout, language changes in
 			// cboNewUserUILang are ignored, and the size setters are told that initialization is
 			// still running.
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
-			ColorsChanged(cColors.nResolveMode.Changed);
+			ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 			cHelpWin.SetHintImg(this, picHint);
 			mImageButtonLogin = new cImageButtonWin(picLogin, null, ToolTip1, cResources.nButton.V7_Welcome_ArrowRight, true);
 			mImageButtonCreateNewUser = new cImageButtonWin(picCreateNewUser, null, ToolTip1, cResources.nButton.V7_Welcome_ArrowRight, true);
@@ -81,7 +81,7 @@ namespace Vok.GUI.Win.User
 		{
 			mUU.PrepareShow(vArgs);
 
-			mSession.W.ShowFrameChildForm(nForm.FormWelcome, this, mUU, this);
+			mSession.W.ShowFrameChildForm(nForm.Welcome, this, mUU, this);
 		}
 
 
@@ -94,7 +94,7 @@ namespace Vok.GUI.Win.User
 			get { return base.Size; }
 			set
 			{
-				mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.FormWelcome);
+				mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.Welcome);
 				base.Size = value;
 			}
 		}
@@ -104,14 +104,14 @@ namespace Vok.GUI.Win.User
 			get { return base.ClientSize; }
 			set
 			{
-				mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.FormWelcome, false);
+				mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.Welcome, false);
 				base.ClientSize = value;
 			}
 		}
 
 		private void UIChanged(cUI.nResolveMode veMode)
 		{
-			cUIWin.Res(mSession, this, ToolTip1, nForm.FormWelcome, veMode, mCurUI);
+			cUIWin.Res(mSession, this, ToolTip1, nForm.Welcome, veMode, mCurUI);
 			lblProgramTitle.Text = mUU.ProgramTitle;
 			RefreshPanelLayout();
 		}
@@ -122,7 +122,7 @@ namespace Vok.GUI.Win.User
 			txtNewUserName.BackColor = cSkinWin.WelcomeBack;
 			foreach (var _pnl in pnlPanels)
 				_pnl.BackColor = cSkinWin.WelcomeBack;
-			mSession.W.ResolveColors(this, nForm.FormWelcome, veMode);
+			mSession.W.ResolveColors(this, nForm.Welcome, veMode);
 
 			lblUpdateAvailable.ForeColor = cSkinWin.moBLACK_TEXT;
 			lblUpdateInstalled.ForeColor = cSkinWin.moBLACK_TEXT;
@@ -135,7 +135,7 @@ namespace Vok.GUI.Win.User
 
 		public void FormShown()
 		{
-			cFormsWin.FormShown(this, nForm.FormWelcome);
+			cFormsWin.FormShown(this, nForm.Welcome);
 		}
 
 
@@ -155,7 +155,7 @@ namespace Vok.GUI.Win.User
 						break;
 					}
 
-					case uWelcome.nScreen.FirstUpdateInfo:
+					case uWelcome.nScreen.FirstUpdateAvailable:
 					{
 						if (gF.IsClickable(cmdInstallFirstUpdate))
 						{
@@ -166,7 +166,7 @@ namespace Vok.GUI.Win.User
 						break;
 					}
 
-					case uWelcome.nScreen.ConvertInfo:
+					case uWelcome.nScreen.ConvertAvailable:
 					{
 						if (gF.IsClickable(cmdConvert))
 						{
@@ -177,8 +177,8 @@ namespace Vok.GUI.Win.User
 						break;
 					}
 
-					case uWelcome.nScreen.LoginUserName:
-					case uWelcome.nScreen.LoginPassword:
+					case uWelcome.nScreen.UserName:
+					case uWelcome.nScreen.UserPassword:
 					{
 						if (gF.IsClickable(picLogin))
 						{
@@ -189,7 +189,7 @@ namespace Vok.GUI.Win.User
 						break;
 					}
 
-					case uWelcome.nScreen.NewUserName:
+					case uWelcome.nScreen.NewUser:
 					{
 						if (gF.IsClickable(picCreateNewUser))
 						{
@@ -211,7 +211,7 @@ namespace Vok.GUI.Win.User
 				switch (mUU.CurScreen)
 				{
 					case uWelcome.nScreen.FirstUpdateCheck:
-					case uWelcome.nScreen.FirstUpdateInfo:
+					case uWelcome.nScreen.FirstUpdateAvailable:
 					{
 						if (gF.IsClickable(cmdSkipFirstUpdate))
 						{
@@ -222,7 +222,7 @@ namespace Vok.GUI.Win.User
 						break;
 					}
 
-					case uWelcome.nScreen.FirstUpdateLoad:
+					case uWelcome.nScreen.UpdateLoad:
 					{
 						if (gF.IsClickable(cmdCancelUpdateLoad))
 						{
@@ -233,7 +233,7 @@ namespace Vok.GUI.Win.User
 						break;
 					}
 
-					case uWelcome.nScreen.ConvertInfo:
+					case uWelcome.nScreen.ConvertAvailable:
 					{
 						if (gF.IsClickable(cmdSkipConvert))
 						{
@@ -244,7 +244,7 @@ namespace Vok.GUI.Win.User
 						break;
 					}
 
-					case uWelcome.nScreen.LoginPassword:
+					case uWelcome.nScreen.UserPassword:
 					{
 						if (gF.IsClickable(picLoginCancelPassword))
 						{
@@ -255,7 +255,7 @@ namespace Vok.GUI.Win.User
 						break;
 					}
 
-					case uWelcome.nScreen.NewUserName:
+					case uWelcome.nScreen.NewUser:
 					{
 						if (gF.IsClickable(picNewUserCancel))
 						{
@@ -370,7 +370,7 @@ namespace Vok.GUI.Win.User
 			tmrLoginUpdateCheck.Enabled = false;
 			tmrFirstUpdateCheck.Enabled = false;
 			tmrLicence.Enabled = false;
-			mSession.W.FormHide(this, nForm.FormWelcome, false);
+			mSession.W.FormHide(this, nForm.Welcome, false);
 			mSession.W.WFrame.mU.LoginCompleted();
 		}
 
@@ -391,27 +391,27 @@ namespace Vok.GUI.Win.User
 			switch (eScreen)
 			{
 				case uWelcome.nScreen.FirstUpdateCheck:
-				case uWelcome.nScreen.FirstUpdateInfo:
-				case uWelcome.nScreen.FirstUpdateLoad:
+				case uWelcome.nScreen.FirstUpdateAvailable:
+				case uWelcome.nScreen.UpdateLoad:
 				{
 					ShowControlsUpdate(eScreen);
 					break;
 				}
 
-				case uWelcome.nScreen.ConvertInfo:
+				case uWelcome.nScreen.ConvertAvailable:
 				{
 					ShowControlsConvert();
 					break;
 				}
 
-				case uWelcome.nScreen.LoginUserName:
-				case uWelcome.nScreen.LoginPassword:
+				case uWelcome.nScreen.UserName:
+				case uWelcome.nScreen.UserPassword:
 				{
 					ShowControlsLogin(eScreen);
 					break;
 				}
 
-				case uWelcome.nScreen.NewUserName:
+				case uWelcome.nScreen.NewUser:
 				{
 					ShowControlsNewUser();
 					break;
@@ -449,7 +449,7 @@ namespace Vok.GUI.Win.User
 					break;
 				}
 
-				case uWelcome.nScreen.FirstUpdateInfo:
+				case uWelcome.nScreen.FirstUpdateAvailable:
 				{
 					mControlsV7.SetFullButton(cmdInstallFirstUpdate);
 					sInfo = mCurUI.Res(10034, "Es sind Updates verfügbar.");
@@ -458,7 +458,7 @@ namespace Vok.GUI.Win.User
 					break;
 				}
 
-				case uWelcome.nScreen.FirstUpdateLoad:
+				case uWelcome.nScreen.UpdateLoad:
 				{
 					var sUpdVersion = mUU.UpdateCheck.UpdateVersion;
 					sInfo = string.IsNullOrEmpty(sUpdVersion) ? mCurUI.Res(10036, "Update wird geladen...") : gV.Tx(mCurUI.Res(10208, "Update ~1 wird geladen..."), sUpdVersion);
@@ -467,9 +467,9 @@ namespace Vok.GUI.Win.User
 				}
 			}
 			lblFirstUpdateInfo.Text = sInfo;
-			cmdInstallFirstUpdate.Visible = veScreen == uWelcome.nScreen.FirstUpdateInfo;
-			cmdSkipFirstUpdate.Visible = veScreen != uWelcome.nScreen.FirstUpdateLoad;
-			cmdCancelUpdateLoad.Visible = veScreen == uWelcome.nScreen.FirstUpdateLoad;
+			cmdInstallFirstUpdate.Visible = veScreen == uWelcome.nScreen.FirstUpdateAvailable;
+			cmdSkipFirstUpdate.Visible = veScreen != uWelcome.nScreen.UpdateLoad;
+			cmdCancelUpdateLoad.Visible = veScreen == uWelcome.nScreen.UpdateLoad;
 			// The bar restarts from zero on every update screen.
 			mProgressFirstUpdate.Value = 0d;
 			mProgressFirstUpdate.PicVisible = bPicProgress;
@@ -488,7 +488,7 @@ namespace Vok.GUI.Win.User
 			{
 				tmrFirstUpdateCheck.Enabled = true;
 			}
-			if (veScreen == uWelcome.nScreen.FirstUpdateLoad)
+			if (veScreen == uWelcome.nScreen.UpdateLoad)
 				Refresh();
 		}
 
@@ -526,7 +526,7 @@ namespace Vok.GUI.Win.User
 		{
 			switch (veScreen)
 			{
-				case uWelcome.nScreen.LoginUserName:
+				case uWelcome.nScreen.UserName:
 				{
 					lblLoginInfo.Text = mCurUI.Res(10038, "Bitte wählen Sie Ihren Anwendernamen");
 					// The list is rebuilt only when uWelcome asks for it, so the current selection
@@ -552,7 +552,7 @@ namespace Vok.GUI.Win.User
 					break;
 				}
 
-				case uWelcome.nScreen.LoginPassword:
+				case uWelcome.nScreen.UserPassword:
 				{
 					lblLoginInfo.Text = mCurUI.Res(10039, "Bitte geben Sie Ihr Passwort ein");
 					txtPassword.Text = "";
@@ -565,11 +565,11 @@ namespace Vok.GUI.Win.User
 					break;
 				}
 			}
-			cboUserName.Visible = veScreen == uWelcome.nScreen.LoginUserName;
-			txtPassword.Visible = veScreen == uWelcome.nScreen.LoginPassword;
-			picLoginCancelPassword.Visible = veScreen == uWelcome.nScreen.LoginPassword;
-			CmdLoginVisible = veScreen == uWelcome.nScreen.LoginUserName;
-			cmdNewUser.Visible = veScreen == uWelcome.nScreen.LoginUserName;
+			cboUserName.Visible = veScreen == uWelcome.nScreen.UserName;
+			txtPassword.Visible = veScreen == uWelcome.nScreen.UserPassword;
+			picLoginCancelPassword.Visible = veScreen == uWelcome.nScreen.UserPassword;
+			CmdLoginVisible = veScreen == uWelcome.nScreen.UserName;
+			cmdNewUser.Visible = veScreen == uWelcome.nScreen.UserName;
 			// The licence timer runs on both login screens. HideForm stops it together with the
 			// update timers.
 			tmrLicence.Enabled = true;
@@ -584,7 +584,7 @@ namespace Vok.GUI.Win.User
 					tmrLoginUpdateCheck.Enabled = true;
 				}
 			}
-			if (veScreen == uWelcome.nScreen.LoginUserName)
+			if (veScreen == uWelcome.nScreen.UserName)
 			{
 				ShowPanel(pnlLogin, cboUserName);
 			}
@@ -719,7 +719,7 @@ namespace Vok.GUI.Win.User
 			}
 			switch (mUU.CmdLogin(sUserName, txtPassword.Text))
 			{
-				case uWelcome.nLoginResult.PasswordNeeded:
+				case uWelcome.nLoginResult.PasswordRequired:
 				{
 					// The arrow stays hidden until txtPassword_TextChanged sees a non-empty
 					// password.
@@ -727,7 +727,7 @@ namespace Vok.GUI.Win.User
 					break;
 				}
 
-				case uWelcome.nLoginResult.Succesfull:
+				case uWelcome.nLoginResult.Success:
 				{
 					HideForm();
 					break;
@@ -749,8 +749,8 @@ namespace Vok.GUI.Win.User
 			eName = mUU.CheckUserName(txtNewUserName.Text);
 			// The create arrow is shown only for a name that passes the check. An existing name
 			// shows the red hint instead.
-			picCreateNewUser.Visible = eName == uWelcome.nUserName.Ok;
-			lblNameUnavailable.Visible = eName == uWelcome.nUserName.AlreadyTaken;
+			picCreateNewUser.Visible = eName == uWelcome.nUserName.Valid;
+			lblNameUnavailable.Visible = eName == uWelcome.nUserName.Exists;
 		}
 
 		private void txtNewUserName_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
@@ -800,7 +800,7 @@ namespace Vok.GUI.Win.User
 			mCurUI = _userInterface;
 			mUU.UserInterface = _userInterface;
 
-			UIChanged(cUI.nResolveMode.AllNotInitalized);
+			UIChanged(cUI.nResolveMode.RefreshFromTag);
 			gF.SecureSetFocus(txtNewUserName);
 		}
 
@@ -847,7 +847,7 @@ namespace Vok.GUI.Win.User
 
 		private void UIChangedResolveUI(cUI vUserInterface, cUI.nResolveMode veMode)
 		{
-			cUIWin.Res(mSession, this, ToolTip1, nForm.FormWelcome, veMode, vUserInterface);
+			cUIWin.Res(mSession, this, ToolTip1, nForm.Welcome, veMode, vUserInterface);
 		}
 
 		private void picLoginCancelPassword_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -857,7 +857,7 @@ namespace Vok.GUI.Win.User
 
 		private void txtPassword_TextChanged(object sender, System.EventArgs e)
 		{
-			if (mUU.CurScreen == uWelcome.nScreen.LoginPassword)
+			if (mUU.CurScreen == uWelcome.nScreen.UserPassword)
 			{
 				CmdLoginVisible = gV.StrHasContent(txtPassword.Text);
 			}
@@ -881,7 +881,7 @@ namespace Vok.GUI.Win.User
 
 		private void cboUserName_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			if (mUU.CurScreen == uWelcome.nScreen.LoginUserName)
+			if (mUU.CurScreen == uWelcome.nScreen.UserName)
 				CmdLoginVisible = true;
 		}
 

@@ -113,7 +113,7 @@ class cRtfControlWin : cRtfControl
             var voCol = mrtf.SelectionColor;
             var viSty = StyOfCol(voCol);
             int iGap = 0;
-            cRtf.nMeta eMeta = cRtf.nMeta.NONE;
+            cRtf.nMeta eMeta = cRtf.nMeta.None;
             if (!voCol.IsEmpty)
                 if ((voCol.R & 1) != 0)
                 {
@@ -121,9 +121,9 @@ class cRtfControlWin : cRtfControl
                     // hold bits 0–2, 3–5 and 6–8 of a 9-bit code. Example: R=25, G=0, B=32 gives
                     // 3+0+256=259, which is GAP_END with gap 3.
                     int col = Vok.Core.gV.DivFloor(voCol.R & 56, 8) + (voCol.G & 56) + (voCol.B & 56) * 8;
-		            if (col==miCODE_SORT) eMeta=cRtf.nMeta.CODE_SORT;
-					else if (col < miGAP_END_OFFSET) {iGap=col; eMeta=cRtf.nMeta.GAP_START;}
-					else           {iGap=col-miGAP_END_OFFSET; eMeta=cRtf.nMeta.GAP_END;}
+		            if (col==miCODE_SORT) eMeta=cRtf.nMeta.Sort;
+					else if (col < miGAP_END_OFFSET) {iGap=col; eMeta=cRtf.nMeta.GapBegin;}
+					else           {iGap=col-miGAP_END_OFFSET; eMeta=cRtf.nMeta.GapEnd;}
                 }
             return new(textChar, viSty, iGap, eMeta);
         }
@@ -167,16 +167,16 @@ class cRtfControlWin : cRtfControl
             B &= 199;
             // Without meta, R bit 0 stays clear (caption &248, style *2), so GetCharInfo reads no
             // meta code.
-            if (veMeta == cRtf.nMeta.NONE) return Color.FromArgb(R, G, B);
+            if (veMeta == cRtf.nMeta.None) return Color.FromArgb(R, G, B);
             switch (veMeta)
             {
-                case cRtf.nMeta.CODE_SORT:  
+                case cRtf.nMeta.Sort:  
                     it = miCODE_SORT; 
                     break;
-                case cRtf.nMeta.GAP_START: 
+                case cRtf.nMeta.GapBegin: 
                     it = gV.MinMaxInt(viGap, 0, miGAP_NUM_MAX); 
                     break;                      
-                case cRtf.nMeta.GAP_END:   
+                case cRtf.nMeta.GapEnd:   
                     it = miGAP_END_OFFSET + gV.MinMaxInt(viGap, 0, miGAP_NUM_MAX); 
                     break;
                 default: it = 0;
@@ -210,10 +210,10 @@ class cRtfControlWin : cRtfControl
 				{
 					mrtf.SelectionFont = vFont;
 				}
-				if (veMeta != cRtf.nMeta.NONE)
+				if (veMeta != cRtf.nMeta.None)
 					return; // Bei Metacodes keine Sonderzeichen verwenden
 
-                if (veScript == cRtfControl.nScript.NORMAL)
+                if (veScript == cRtfControl.nScript.Normal)
                 {
 					cMonoProblemWin.RTF_SelectionCharOffset_set(mrtf, 0);
                 }
@@ -221,7 +221,7 @@ class cRtfControlWin : cRtfControl
                 {
 					// Offset as a fraction of font size. For example, 12 pt gives +8 for
 					// superscript and about −3 for subscript.
-					float fSubCommentheight = veScript==cRtfControl.nScript.SUPER ? 0.6666667f : -0.26666668f;
+					float fSubCommentheight = veScript==cRtfControl.nScript.SuperScript ? 0.6666667f : -0.26666668f;
 					// SelectionFont is null when the selection mixes fonts, so the offset is then
 					// set one character at a time and the selection is restored afterwards.
 					if (mrtf.SelectionFont is not null)

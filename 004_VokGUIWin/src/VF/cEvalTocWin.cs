@@ -131,7 +131,7 @@ namespace Vok.GUI.Win.VF {
 				mbShowBusy = true;
 
 				if (IsEmpty) {
-					g.Clear(mColors.Col(cColors.nType.BackWhite));
+					g.Clear(mColors.Col(cColors.nType.SystemWindow));
 					for (int msi = 0; msi < 6; msi++)
 						mlblColumn[msi].Visible = false;
 					mbShowBusy = false;
@@ -169,7 +169,7 @@ namespace Vok.GUI.Win.VF {
 				int iVisLeft = 0;
 
 				mIcons.Clear();
-				g.Clear(mColors.Col(cColors.nType.BackWhite));
+				g.Clear(mColors.Col(cColors.nType.SystemWindow));
 				for (int is_ = jFirstVis; is_ < mItems.Count; is_++) {
 					int iu = mjSortedItemInd[is_];
 					cEvalTocItem ou = (cEvalTocItem)mItems[iu];
@@ -185,7 +185,7 @@ namespace Vok.GUI.Win.VF {
 						ou.miCurY = ou.miTop - iYFirst_px + mTocStyle.TopMarginAndPadding;
 				
 						//Cap1, Cap2
-						Color oFontColor = mColors.Col (cColors.nType.FontBlack);
+						Color oFontColor = mColors.Col (cColors.nType.SystemWindowText);
 						for (int jls = 1; jls <= 2; jls++) {
 							cEvalTocCapt oCapt = ou.mCapt [jls];
 							oCapt.CalcCutLen(mTextRenderer, mColsPos.miCaptWidth_Px, sDots);
@@ -210,7 +210,7 @@ namespace Vok.GUI.Win.VF {
 						// of its column.
 						int x2 = mColsPos.miVocIDLeft_Px + Math.Max(mColsPos.miVocIDWidth_Px - x1, 0);
 						int y = ou.miCurY;
-						mTextRenderer.DrawText(g, s, x2, y, mColors.Col(cColors.nType.FontBlack));
+						mTextRenderer.DrawText(g, s, x2, y, mColors.Col(cColors.nType.SystemWindowText));
 				
 						//Bookmark
 						if (ou.mbBookmark) {
@@ -218,7 +218,7 @@ namespace Vok.GUI.Win.VF {
 							x1 = mTextRenderer.Width(s);
 							x2 = mColsPos.miBookLeft_Px + gV.HalfFloor(mColsPos.miBookWidth_Px - x1);
 							y = ou.miCurY;
-							mTextRenderer.DrawText(g, s, x2, y, mColors.Col(cColors.nType.FontBlack));
+							mTextRenderer.DrawText(g, s, x2, y, mColors.Col(cColors.nType.SystemWindowText));
 						}
 				
 						//normale Formatierung
@@ -238,20 +238,20 @@ namespace Vok.GUI.Win.VF {
 									// column and 5 px narrower, starting 2 px above the text. It
 									// is one pixel taller unless the mode is
 									// BackgroundWithFontColor.
-									if (mFilterOpt.meStatColType[4] != cToc.nStatColType.FontColor) {
+									if (mFilterOpt.meStatColType[4] != cToc.nStatColType.Text) {
 										g.FillRectangle(new SolidBrush(oTAC.moColor), 
 										   											x3 + 2, 
 										  											ou.miCurY - 2,
 										   											mColsPos.miColWidth_Px - 5,
-										   											mTocStyle.miHeight - mTocStyle.miPaddingBottom + ((mFilterOpt.meStatColType[4] == cToc.nStatColType.BackgroundWithFontColor) ? 0 : 1));
-										oStatBackCol = mColors.Col(cColors.nType.FontBlack);
+										   											mTocStyle.miHeight - mTocStyle.miPaddingBottom + ((mFilterOpt.meStatColType[4] == cToc.nStatColType.TextAndColor) ? 0 : 1));
+										oStatBackCol = mColors.Col(cColors.nType.SystemWindowText);
 									} else {
 										oStatBackCol = oFontColor;
 									}
 									
 									// In BackgroundWithFontColor mode, a coloured cell shows no
 									// text. Only cells with the default colour get text.
-									if ((mFilterOpt.meStatColType[4] != cToc.nStatColType.BackgroundWithFontColor) || (oTAC.moColor == default(Color))) {
+									if ((mFilterOpt.meStatColType[4] != cToc.nStatColType.TextAndColor) || (oTAC.moColor == default(Color))) {
 										int x;
 										if (jq == 5)
 											x = x3 + gV.HalfFloor(mColsPos.miColWidth_Px - mTextRenderer.Width(s))  + cOS.Pix(1); //centered
@@ -298,7 +298,7 @@ namespace Vok.GUI.Win.VF {
 		private void NoLine() {
 			mToolTip1.SetToolTip(mpicToc, "");
 			if (miLastLineY_Px != 0) {
-				DrawOrInvalidateLine(mColors.Col(cColors.nType.BackWhite), miLastLineX_Px, miLastLineY_Px, mFilterOpt.mbStatsLeft);
+				DrawOrInvalidateLine(mColors.Col(cColors.nType.SystemWindow), miLastLineX_Px, miLastLineY_Px, mFilterOpt.mbStatsLeft);
 			}
 			miLastLineX_Px = 0;
 			miLastLineY_Px = 0;
@@ -422,7 +422,7 @@ namespace Vok.GUI.Win.VF {
 					// erased by drawing over it in the background colour.
 					if (y_px != miLastLineY_Px) {
 						if (miLastLineY_Px != 0)
-							DrawOrInvalidateLine(mColors.Col(cColors.nType.BackWhite), miLastLineX_Px, miLastLineY_Px, mFilterOpt.mbStatsLeft);
+							DrawOrInvalidateLine(mColors.Col(cColors.nType.SystemWindow), miLastLineX_Px, miLastLineY_Px, mFilterOpt.mbStatsLeft);
 						DrawOrInvalidateLine(mColors.Col(cColors.nType.LineColor), x_px, y_px, mFilterOpt.mbStatsLeft);
 						miLastLineX_Px = x_px;
 						miLastLineY_Px = y_px;

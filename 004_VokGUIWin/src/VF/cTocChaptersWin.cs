@@ -262,7 +262,7 @@ namespace Vok.GUI.Win.VF
 			// Überschriften
 			for (int iStatColIndex = 0; iStatColIndex <= 5; iStatColIndex++)
 			{
-				if (cToc.StatColType(mSession, (cToc.nStatsCol)iStatColIndex) != cToc.nStatColType.No)
+				if (cToc.StatColType(mSession, (cToc.nStatsCol)iStatColIndex) != cToc.nStatColType.Hidden)
 				{
 					iColumn++;
 					int Y2 = loStyle.TopMarginAndPadding;
@@ -377,7 +377,7 @@ namespace Vok.GUI.Win.VF
 			{
 				cToc.nStatsCol eCol = (cToc.nStatsCol)iColIndex;
 				cToc.nStatColType eType = cToc.StatColType(mSession, eCol);
-				if (eType != cToc.nStatColType.No)
+				if (eType != cToc.nStatColType.Hidden)
 				{
 					// Text
 					cTocItem.cTextAndColor loTextAndColor = vjEntry < 0

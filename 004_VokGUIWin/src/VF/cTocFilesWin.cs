@@ -27,7 +27,7 @@ namespace Vok.GUI.Win.VF
         internal cTocFilesWin(cTocUI.nClient veClient, PictureBox vpic, VScrollBar vsb,
                 gM.GetToolTip vdelGetToolTip, gM.SetToolTip vdelSetToolTip,
                 DrawFileTocBackgroundImage vdelDrawFileTocBackgroundImage)
-                : base (cToc.nType.Files, veClient, true, vpic, vsb,
+                : base (cToc.nType.Dir, veClient, true, vpic, vsb,
                 vdelGetToolTip, vdelSetToolTip, null) {
             mdelDrawFileTocBackgroundImage = vdelDrawFileTocBackgroundImage;
 

@@ -110,7 +110,7 @@ namespace Vok.GUI.Win.VF {
       Show2(g);
     }
     protected override void Show(Graphics g, cVF vVF, cHashItems<cTrainResult> vTrainResults, cVocIDItems<cFilterSort> vFilterSorts) {
-      gM.AssertTrue(meType == cToc.nType.Voc);
+      gM.AssertTrue(meType == cToc.nType.Chapters);
       Show2(g, vVF, vTrainResults, vFilterSorts);
     }
     private void Show2(Graphics g, cVF vVF = null, cHashItems<cTrainResult> vTrainResults = null, cVocIDItems<cFilterSort> vFilterSorts = null) {
@@ -217,7 +217,7 @@ namespace Vok.GUI.Win.VF {
       } while (jFirstVisTocItem < mItems.Count && iCurYProposed <= iMaxY);
 
       //in the client/device version: delete rest of picture:
-      if (meType == nType.Voc) {
+      if (meType == nType.Chapters) {
         // Paints the area below the last drawn row with the background colour, so rows from an
         // earlier paint do not stay visible.
         g.FillRectangle(new SolidBrush(mTocStyles.moBackground)
@@ -404,7 +404,7 @@ namespace Vok.GUI.Win.VF {
             }
 
             switch (meType) {
-              case nType.Voc:
+              case nType.Chapters:
                 // A Voc row that shows its full text gets no tooltip.
                 if (intLenNeeded[jRow] >= sText.Length) { continue; }
                 mToolTips.AddSize(sText, textX, xCurYInc, mTextRenderer.Width(), mTextRenderer.Height());

@@ -19,7 +19,7 @@ namespace Vok.GUI.Win.VF {
         for (int jCheckedItem = 0; jCheckedItem < vlstVFile.CheckedItems.Count; jCheckedItem++)
           result[jCheckedItem] = (cVFListItem)vlstVFile.CheckedItems[jCheckedItem];
         return result;
-      } catch (Exception ex) { gM.ErrorMsg(gM.nErrorLevel.SessionContinues, ex); return null; }
+      } catch (Exception ex) { gM.ErrorMsg(gM.nErrorLevel.Medium, ex); return null; }
     }
     internal static void RefreshLstVFile(CheckedListBox vlstVFile, cVFListItem[] vItems, bool vbKeepCheckedEntries = false) {
       // The checked state is saved as a string before the list is cleared, then restored onto the

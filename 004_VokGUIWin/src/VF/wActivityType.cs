@@ -89,8 +89,8 @@ namespace Vok.GUI.Win.VF {
 
       // Run once here so the buttons get their state and the info labels get text before the first
       // display.
-      UIChanged(cUI.nResolveMode.MinorChanges);
-      ColorsChanged(cColors.nResolveMode.MinorChanges);
+      UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+      ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
       mU.New2();
 

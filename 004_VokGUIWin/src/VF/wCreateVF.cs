@@ -7,7 +7,7 @@ namespace Vok.GUI.Win.VF
 	internal class wCreateVF : System.Windows.Forms.UserControl, Vok.GUI.Win.Frame.IwFrameChildHideable, Vok.GUI.Win.Frame.IwFrameChild
 	{
 
-		const Core.cForms.nForm meForm = Core.cForms.nForm.frmCreateVF;
+		const Core.cForms.nForm meForm = Core.cForms.nForm.CreateVF;
 
 		private Vok.Core.VF.uCreateVF  mU;
 
@@ -52,8 +52,8 @@ namespace Vok.GUI.Win.VF
 
 			// Resources and colours are resolved before the language lists are filled and before
 			// layout is enabled.
-			UIChanged(Core.cUI.nResolveMode.Standard);
-			ColorsChanged(Core.UI.cColors.nResolveMode.Standard);
+			UIChanged(Core.cUI.nResolveMode.FirstTimeStoreIDs);
+			ColorsChanged(Core.UI.cColors.nResolveMode.FirstTimeStoreColors);
 
 			mU.New2(mLangSelWin1, mLangSelWin2);
 
@@ -79,7 +79,7 @@ namespace Vok.GUI.Win.VF
 
 			ShowControls();
 
-			mSession.W.ShowFrameChildForm(Vok.Core.cForms.nForm.frmCreateVF, this, mU, this);
+			mSession.W.ShowFrameChildForm(Vok.Core.cForms.nForm.CreateVF, this, mU, this);
 
 			// Focus is set last, once the control is shown in the frame.
 			FocusTxtName();
@@ -230,14 +230,14 @@ namespace Vok.GUI.Win.VF
 			// leave focus where it is. Any result not listed is reported as unexpected.
 			switch (mU.OK(txtName.Text, txtLangCaption_1.Text, txtLangCaption_2.Text))
 			{
-				case Core.VF.uCreateVF.nOkResult.EmptyName:
-				case Core.VF.uCreateVF.nOkResult.VFExistsAlready:
+				case Core.VF.uCreateVF.nOkResult.NameMissing:
+				case Core.VF.uCreateVF.nOkResult.FileExists:
 					FocusTxtName();
 					break;
-				case Core.VF.uCreateVF.nOkResult.LangMissing1:
+				case Core.VF.uCreateVF.nOkResult.Lang1Unknown:
 					gF.SecureSetFocus(cboLang_1);
 					break;
-				case Core.VF.uCreateVF.nOkResult.LangMissing2:
+				case Core.VF.uCreateVF.nOkResult.Lang2Unknown:
 					gF.SecureSetFocus(cboLang_2);
 					break;
 				case Core.VF.uCreateVF.nOkResult.Error:

@@ -100,7 +100,7 @@ namespace Vok.GUI.Win.VF
 
 			mControlsV7 = new cControlsV7Win(this, null, new Button[0]);
 
-			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.fraVocFileSettings, mUI.Res(1380, "Einstellungen zur V+datei"));
+			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.FileInfo, mUI.Res(1380, "Einstellungen zur V+datei"));
 
 			lblPhrCont1.Text = gV.Tx("- ~1",
 				mUI.Res(1319, "Lücken eintragen:"));
@@ -132,7 +132,7 @@ namespace Vok.GUI.Win.VF
 			ToolTip1.SetToolTip(txtAutoAudAndPhoReplace_1, sReplaceToolTip);
 			ToolTip1.SetToolTip(txtAutoAudAndPhoReplace_2, sReplaceToolTip);
 
-			mSession.W.ResolveColors(this, cForms.nForm.fraVocFileSettings);
+			mSession.W.ResolveColors(this, cForms.nForm.FileInfo);
 			lblWarning.BackColor = mSession.mColors.Col(Core.UI.cColors.nType.UIGlobalOrangeBack);
 			lblWarning.ForeColor = mSession.mColors.Col(Core.UI.cColors.nType.UIGlobalOrangeText);
 
@@ -185,7 +185,7 @@ namespace Vok.GUI.Win.VF
 			// mbChanging stays raised while the controls are filled from the args or file, and is
 			// lowered again before the modal display.
 			mbChanging = true;
-			cFormsWin.SetFrmTitle(this, cForms.nForm.fraVocFileSettings, vArgs.Title(mUI));
+			cFormsWin.SetFrmTitle(this, cForms.nForm.FileInfo, vArgs.Title(mUI));
 
 			if (vArgs is uFileInfo.cShowArgsNewFileCopy)
 			{
@@ -198,8 +198,8 @@ namespace Vok.GUI.Win.VF
 			mU.InitCbos(mLastIsoLang);
 			mLastIsoLang = mUI.CurIsoLang;
 
-			bool bChange = vArgs.Mode == uFileInfo.nMode.eChange;
-			bool bNew = (vArgs.Mode == uFileInfo.nMode.eNew);
+			bool bChange = vArgs.Mode == uFileInfo.nMode.ExistingFile;
+			bool bNew = (vArgs.Mode == uFileInfo.nMode.NewFile);
 			// The name is editable only when creating or copying. In change mode it is styled as
 			// view-only text.
 			txtName.ReadOnly = bChange;
@@ -312,7 +312,7 @@ namespace Vok.GUI.Win.VF
 					txtFolder.ReadOnly = true;
 				}
 
-				if (vArgs.Mode == uFileInfo.nMode.eCopy)
+				if (vArgs.Mode == uFileInfo.nMode.NewFileCopy)
 				{
 					// In eCopy mode the args must be a cShowArgsNewFileCopy, or this cast throws.
 					ActivateCatTransfer(((uFileInfo.cShowArgsNewFileCopy) vArgs).VF);
@@ -447,7 +447,7 @@ namespace Vok.GUI.Win.VF
 
 				// Demo flag, author type and index status are taken from the file only in change
 				// mode. A copy keeps the defaults set earlier for non-change modes.
-				if (vArgs.Mode == uFileInfo.nMode.eChange)
+				if (vArgs.Mode == uFileInfo.nMode.ExistingFile)
 				{
 					chkForDemo.Checked = V.mbForDemo;
 					CurAuthorType = V.meAuthorType;
@@ -465,7 +465,7 @@ namespace Vok.GUI.Win.VF
 
 			// The selection handler is called explicitly because SelectedIndexChanged does not
 			// fire when the tab is already selected.
-			if (vArgs.Mode == uFileInfo.nMode.eNew)
+			if (vArgs.Mode == uFileInfo.nMode.NewFile)
 			{
 				if (tabInfo.TabPages.Contains(tpgLang))
 				{
@@ -473,7 +473,7 @@ namespace Vok.GUI.Win.VF
 					TabInfoSelectedIndexChanged();
 				}
 			}
-			else if (vArgs.Mode == uFileInfo.nMode.eCopy)
+			else if (vArgs.Mode == uFileInfo.nMode.NewFileCopy)
 			{
 				if (tabInfo.TabPages.Contains(tpgInfo))
 				{
@@ -483,7 +483,7 @@ namespace Vok.GUI.Win.VF
 			}
 
 			// Blocks until the dialog closes; the result is read from mU only afterwards.
-			mSession.W.ShowModalForm(cForms.nForm.fraVocFileSettings, this);
+			mSession.W.ShowModalForm(cForms.nForm.FileInfo, this);
 
 			return mU.Result;
 		}
@@ -545,7 +545,7 @@ namespace Vok.GUI.Win.VF
 			txtAuthor.Text = vInfo.Author;
 			// The creation time is shown only for an existing file; new files and copies show an
 			// empty label.
-			if (veMode == uFileInfo.nMode.eChange)
+			if (veMode == uFileInfo.nMode.ExistingFile)
 			{
 				lblDateTime.Text = gV.Tx(mUI.Res(1404, "{{Datei erstellt}} am ~1 Uhr"), gV.CultStr(vInfo.DateTimeCreated, true));
 			}
@@ -574,7 +574,7 @@ namespace Vok.GUI.Win.VF
 			}
 			set
 			{
-				cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.fraVocFileSettings);
+				cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, cForms.nForm.FileInfo);
 				base.Size = value;
 			}
 		}
@@ -589,14 +589,14 @@ namespace Vok.GUI.Win.VF
 			}
 			set
 			{
-				cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.fraVocFileSettings);
+				cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, cForms.nForm.FileInfo);
 				base.ClientSize = value;
 			}
 		}
 
 		private void Form_Activated(object sender, EventArgs e)
 		{
-			cFormsWin.FormActivated(this, cForms.nForm.fraVocFileSettings);
+			cFormsWin.FormActivated(this, cForms.nForm.FileInfo);
 		}
 	}
 }

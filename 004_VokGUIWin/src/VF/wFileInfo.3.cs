@@ -17,7 +17,7 @@ namespace Vok.GUI.Win.VF
 
         private void Form_Shown(object sender, EventArgs e)
         {
-            cFormsWin.FormShown(this, cForms.nForm.frmFileInfo);
+            cFormsWin.FormShown(this, cForms.nForm.FileInfo);
             gM.OS.CursorSetDefault();
 
             // Show appropriate help topic for import/export modes
@@ -25,10 +25,10 @@ namespace Vok.GUI.Win.VF
             {
                 case uFileInfo.nMode.VFImport:
                 case uFileInfo.nMode.VFExport:
-                    mSession.SetHelpTopic(this, cHelp.nTopic.Hint_frmFileInfo_MISC_2);
+                    mSession.SetHelpTopic(this, cHelp.nTopic.FileSettings);
                     break;
                 default:
-                    mSession.SetHelpTopic(this, cHelp.nTopic.Hint_frmFileInfo_New);
+                    mSession.SetHelpTopic(this, cHelp.nTopic.FileNew);
                     break;
             }
 
@@ -52,7 +52,7 @@ namespace Vok.GUI.Win.VF
                     if (tabInfo.SelectedTab == tpgInfo)
                         gF.SecureSetFocus(txtName);
                     break;
-                case uFileInfo.nMode.VFNew:
+                case uFileInfo.nMode.NewFile:
                     break;
                 default:
                     gM.UnexpectedCase();
@@ -202,7 +202,7 @@ namespace Vok.GUI.Win.VF
             if (!vbChecked) return;
 
             // Media folders are only recalculated for an existing file, not when creating one.
-            if (mU.Mode != uFileInfo.nMode.VFNew)
+            if (mU.Mode != uFileInfo.nMode.NewFile)
             {
                 CalcMedFolders();
             }
@@ -259,7 +259,7 @@ namespace Vok.GUI.Win.VF
         private void txtFolder_TextChanged(object sender, EventArgs e)
         {
             if (!mbInitializeDone) return;
-            if (mU.Mode != uFileInfo.nMode.VFNew)
+            if (mU.Mode != uFileInfo.nMode.NewFile)
             {
                 CalcMedFolders();
             }
@@ -487,32 +487,32 @@ namespace Vok.GUI.Win.VF
             // results move focus to the field that needs input.
             switch (vnOkResult)
             {
-                case uFileInfo.nOkResult.FolderMissing:
+                case uFileInfo.nOkResult.FocusStandardFolder:
                     gF.SetTab(tabInfo, tpgLang);
                     gF.SecureSetFocus(cboStandardFolder);
                     break;
-                case uFileInfo.nOkResult.FileNameMissing:
+                case uFileInfo.nOkResult.FocusName:
                     gF.SecureSetFocus(txtName);
                     break;
                 // The language tab is selected only if it is among the current tab pages.
-                case uFileInfo.nOkResult.FileExists1LangMissing:
+                case uFileInfo.nOkResult.FocusLang1:
                     if (tabInfo.TabPages.Contains(tpgLang))
                     {
                         tabInfo.SelectedTab = tpgLang;
                     }
                     gF.SecureSetFocus(cboLang_1);
                     break;
-                case uFileInfo.nOkResult.FileExists2LangMissing:
+                case uFileInfo.nOkResult.FocusLang2:
                     if (tabInfo.TabPages.Contains(tpgLang))
                     {
                         tabInfo.SelectedTab = tpgLang;
                     }
                     gF.SecureSetFocus(cboLang_2);
                     break;
-                case uFileInfo.nOkResult.CancelForm:
+                case uFileInfo.nOkResult.NewFileNotAllowed:
                     HideForm();
                     break;
-                case uFileInfo.nOkResult.Ok:
+                case uFileInfo.nOkResult.HideForm:
                     break;
                 default:
                     gM.UnexpectedCase();
@@ -692,7 +692,7 @@ namespace Vok.GUI.Win.VF
 
         private void HideForm()
         {
-            mSession.W.FormHide(this, cForms.nForm.frmFileInfo);
+            mSession.W.FormHide(this, cForms.nForm.FileInfo);
         }
 
         public void LblIndexStatusSetText(string vsText)
@@ -727,7 +727,7 @@ namespace Vok.GUI.Win.VF
             // The hint shows the placeholder "*\" together with the directory resolved with "*" in
             // its place.
             lblInfoMedDiry.Text = gV.Tx(mUI.Res(7741, "Hinweis: ~1 steht bei Ordnern für das Verzeichnis ~2."),
-               "*\\", gM.mInstallInfo.AbsoluteDiry(gM.nVersion.Ver70, "*", true, txtDiry.Text, txtFolder.Text, txtName.Text, CurLocation, mSession.mUser));
+               "*\\", gM.mInstallInfo.AbsoluteDiry(gM.nVersion.V7, "*", true, txtDiry.Text, txtFolder.Text, txtName.Text, CurLocation, mSession.mUser));
         }
 
         private RadioButton OptLocation(cFile.nLocation veLocation)

@@ -32,7 +32,7 @@ namespace Vok.GUI.Win.VF
 		/// Identifies this form to the shared form handling in cForms; it has to stay wFileInfo or
 		/// that handling will treat this dialog as a different form.
 		/// </summary>
-		private const cForms.nForm meForm = cForms.nForm.wFileInfo;
+		private const cForms.nForm meForm = cForms.nForm.FileInfo;
 		#endregion
 		#region Variables
 

@@ -197,15 +197,15 @@ namespace Vok.GUI.Win.VF
 			switch (veParent)
 			{
 				case nParent.Frame:
-					meForm = cForms.nForm.VFFilter_Frame;
+					meForm = cForms.nForm.Filter_Normal;
 					break;
 				
 				case nParent.FilterForm:
-					meForm = cForms.nForm.VFFilter_Form;
+					meForm = cForms.nForm.Filter_Modal;
 					break;
 				
 				case nParent.FilterV7:
-					meForm = cForms.nForm.VFFilter_V7;
+					meForm = cForms.nForm.Filter_V7;
 					break;
 				
 				default:
@@ -230,7 +230,7 @@ namespace Vok.GUI.Win.VF
 			bool bHasButton = false;
 			
 			
-			if (meForm == cForms.nForm.VFFilter_Form)
+			if (meForm == cForms.nForm.Filter_Modal)
 			{
 				// Only the standalone form has OK and Cancel. Its width is fixed and its height
 				// may range from 420 to 2000 scaled pixels.
@@ -274,8 +274,8 @@ namespace Vok.GUI.Win.VF
 			mTocFieldsUI = new cTocFieldsUI(oTocFieldUI);
 			mControlsV7 = new cControlsV7Win(this);
 			
-			UIChanged(cUI.nResolveMode.InitialResolve);
-			ColorsChanged(cColors.nResolveMode.InitialResolve);
+			UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+			ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 			oTocUI.Clear();
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 			
@@ -296,15 +296,15 @@ namespace Vok.GUI.Win.VF
 			RefreshDisplay();
 			switch (meForm)
 			{
-				case cForms.nForm.VFFilter_Frame:
+				case cForms.nForm.Filter_Normal:
 					mSession.W.ShowFrameChildForm(meForm, this, mU, this);
 					break;
 				
-				case cForms.nForm.VFFilter_Form:
+				case cForms.nForm.Filter_Modal:
 					mSession.W.ShowModalForm(meForm, this);
 					break;
 				
-				case cForms.nForm.VFFilter_V7:
+				case cForms.nForm.Filter_V7:
 					break;
 				
 				default:
@@ -378,13 +378,13 @@ namespace Vok.GUI.Win.VF
 			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.Last, mUI.Res(10520, @"Die letzten ...")));
 			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.Random, mUI.Res(10521, @"Per Zufall ...")));
 			cboLimitMode.Items.Add(cLimitModeItem.NewSep());
-			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.Worst, mUI.Res(10522, @"Die schlechtesten ...")));
-			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.Best, mUI.Res(10523, @"Die besten ...")));
-			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.Oldest, mUI.Res(10524, @"Die ältesten ...")));
-			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.Youngest, mUI.Res(10525, @"Die frischesten ...")));
+			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.ValueMin, mUI.Res(10522, @"Die schlechtesten ...")));
+			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.ValueMax, mUI.Res(10523, @"Die besten ...")));
+			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.LearnDateMin, mUI.Res(10524, @"Die ältesten ...")));
+			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.LearnDateMax, mUI.Res(10525, @"Die frischesten ...")));
 			cboLimitMode.Items.Add(cLimitModeItem.NewSep());
-			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.BookmarkInclusive, mUI.Res(10526, @"Alle mit Lesezeichen")));
-			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.BookmarkExclusive, mUI.Res(10527, @"Alle ohne Lesezeichen")));
+			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.BookmarkOn, mUI.Res(10526, @"Alle mit Lesezeichen")));
+			cboLimitMode.Items.Add(new cLimitModeItem(cSelection.nLimitMode.BookmarkOff, mUI.Res(10527, @"Alle ohne Lesezeichen")));
 			
 			mbChanging = false;
 		}
@@ -413,7 +413,7 @@ namespace Vok.GUI.Win.VF
 				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.TutorText);
 			}
 			
-			picToc.BackColor = mSession.mColors.Col(cColors.nType.TocBackground);
+			picToc.BackColor = mSession.mColors.Col(cColors.nType.Toc);
 		}
 		public void FormShown()
 		{
@@ -531,8 +531,8 @@ namespace Vok.GUI.Win.VF
 				mTxtLimit.IntValue = miLimitCopy;
 			}
 			
-			bool bOldIsBookmarkMode = mePreviousLimitMode == cSelection.nLimitMode.BookmarkInclusive || mePreviousLimitMode == cSelection.nLimitMode.BookmarkExclusive;
-			bool bNewIsBookmarkMode = oLimitMode == cSelection.nLimitMode.BookmarkInclusive || oLimitMode == cSelection.nLimitMode.BookmarkExclusive;
+			bool bOldIsBookmarkMode = mePreviousLimitMode == cSelection.nLimitMode.BookmarkOn || mePreviousLimitMode == cSelection.nLimitMode.BookmarkOff;
+			bool bNewIsBookmarkMode = oLimitMode == cSelection.nLimitMode.BookmarkOn || oLimitMode == cSelection.nLimitMode.BookmarkOff;
 			
 			// Bookmark modes change what the chapter tree counts. The tree is rebuilt only when
 			// switching into or out of a bookmark mode, and only when bookmarks are not shown
@@ -579,8 +579,8 @@ namespace Vok.GUI.Win.VF
 			{
 				case (cSelection.nLimitMode) (-1):
 				case cSelection.nLimitMode.All:
-				case cSelection.nLimitMode.BookmarkInclusive:
-				case cSelection.nLimitMode.BookmarkExclusive:
+				case cSelection.nLimitMode.BookmarkOn:
+				case cSelection.nLimitMode.BookmarkOff:
 					// All, no mode, bookmark modes
 					bLimitVisible = false;
 					break;
@@ -667,7 +667,7 @@ namespace Vok.GUI.Win.VF
 		private void cmdToc_Click(System.Object sender, System.EventArgs e)
 		{
 			if (mbChanging) return;
-			SetSelectionMode(uFilter.nSelectionMode.Chapters);
+			SetSelectionMode(uFilter.nSelectionMode.TocSimple);
 		}
 		private void cmdCheat_Click(System.Object sender, System.EventArgs e)
 		{
@@ -678,7 +678,7 @@ namespace Vok.GUI.Win.VF
 		private void cmdCrit_Click(System.Object sender, System.EventArgs e)
 		{
 			if (mbChanging) return;
-			SetSelectionMode(uFilter.nSelectionMode.Criteria);
+			SetSelectionMode(uFilter.nSelectionMode.Crit);
 		}
 		private void cmdRangeRefresh_Click(System.Object sender, System.EventArgs e)
 		{
@@ -728,7 +728,7 @@ namespace Vok.GUI.Win.VF
 		{
 			// Frame and V7 hosts forward keys to the frame. Standalone, Enter confirms and Escape
 			// (27) cancels.
-			if (mU.Client == uFilter.nClient.Frame || mU.Client == uFilter.nClient.V7)
+			if (mU.Client == uFilter.nClient.Frame || mU.Client == uFilter.nClient.FilterV7)
 			{
 				e.Handled = mSession.W.WFrame.mU.GenKeyPress(e.KeyChar);
 			}
@@ -973,7 +973,7 @@ namespace Vok.GUI.Win.VF
 				cmdToc.Left = cmdTutor.Right - cOS.Pix(4);
 				cmdCrit.Left = cmdToc.Right - cOS.Pix(4);
 			}
-			else if (mU.Client == uFilter.nClient.V7)
+			else if (mU.Client == uFilter.nClient.FilterV7)
 			{
 				cmdTutor.Visible = false;
 				cmdToc.Visible = false;
@@ -1515,7 +1515,7 @@ namespace Vok.GUI.Win.VF
 			HideForm();
 			
 			// For Frame and V7 hosts, cancelling also passes Key_N on to mU.Proceed.
-			if (mShowArgs.Client == uFilter.nClient.Frame || mShowArgs.Client == uFilter.nClient.V7)
+			if (mShowArgs.Client == uFilter.nClient.Frame || mShowArgs.Client == uFilter.nClient.FilterV7)
 			{
 				mU.Proceed(cFrame.nProceed.Key_N, true);
 			}
@@ -1549,7 +1549,7 @@ namespace Vok.GUI.Win.VF
 			{
 				
 				case uFilter.nClient.Frame:
-				case uFilter.nClient.V7:
+				case uFilter.nClient.FilterV7:
 					break;
 				
 				default:
@@ -1615,7 +1615,7 @@ namespace Vok.GUI.Win.VF
 			mTocFieldsUI.SetContent(mSession.Act.mOpt.mFieldListsSet.mToc, mSession.ActVF, mSession.mWinOpt.mFilterOpt, mUI);
 			
 			// The V7 host does not repaint here before the tree is built.
-			if (mShowArgs.Client != uFilter.nClient.V7)
+			if (mShowArgs.Client != uFilter.nClient.FilterV7)
 			{
 				Refresh();
 			}

@@ -26,7 +26,7 @@ namespace Vok.GUI.Win.VF
 			{
 				// Until the constructor finishes, size changes come from the designer code; the
 				// flag tells the scaling helper which case applies.
-				cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.wFilter, false);
+				cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.FilterForm, false);
 				base.Size = value;
 			}
 		}
@@ -40,7 +40,7 @@ namespace Vok.GUI.Win.VF
 			}
 			set
 			{
-				cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.wFilter, AutoScaleMode == AutoScaleMode.Dpi);
+				cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.FilterForm, AutoScaleMode == AutoScaleMode.Dpi);
 				base.ClientSize = value;
 			}
 		}
@@ -59,7 +59,7 @@ namespace Vok.GUI.Win.VF
 
 			// Fügen Sie Initialisierungen nach dem InitializeComponent()-Aufruf hinzu.
 
-			mSession.W.ResolveColors(this, nForm.wFilter);
+			mSession.W.ResolveColors(this, nForm.FilterForm);
 			Controls.Add(mSession.W.WFilter_Modal);
 			mSession.W.WFilter_Modal.Dock = DockStyle.Fill;
 
@@ -76,7 +76,7 @@ namespace Vok.GUI.Win.VF
 		private void Form_Shown(object sender, EventArgs e)
 		{
 			mSession.W.WFilter_Modal.FormShown();
-			mSession.SetHelpTopic(this, cHelp.nTopic.wFilter);
+			mSession.SetHelpTopic(this, cHelp.nTopic.Filter);
 		}
 		
 		private void Form_HelpButtonClicked(object sender, CancelEventArgs e)

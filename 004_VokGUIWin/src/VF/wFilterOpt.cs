@@ -10,7 +10,7 @@ namespace Vok.GUI.Win.VF
 	{
 		
 		
-		private const Vok.Core.cForms.nForm meForm = Core.cForms.nForm.wFilterOpt;
+		private const Vok.Core.cForms.nForm meForm = Core.cForms.nForm.FilterOpt;
 		private Vok.Core.VF.uFilterOpt mU;
 		private bool mbInitializeDone;
 		private cSessionWin mSession;
@@ -104,7 +104,7 @@ namespace Vok.GUI.Win.VF
 			
 			Core.gM.OS.CursorSetDefault();
 			
-			mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.ViewTocSettings);
+			mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.FilterSettings);
 		}
 		
 		private void picColSc_Paint(Object sender, System.Windows.Forms.PaintEventArgs e)

@@ -9,7 +9,7 @@ namespace Vok.GUI.Win.VF
 {
 	class wFilterV7 : System.Windows.Forms.UserControl, IwFrameChildFilterV7
 	{
-		const nForm meForm = nForm.wFilterV7;
+		const nForm meForm = nForm.FilterV7;
 		readonly uFilterV7 mU;
 		//Wird in manchen Funktionen aufgerufen, bevor die Initialisierung abgeschlossen ist
 		bool mbInitializeDone = false;
@@ -59,8 +59,8 @@ namespace Vok.GUI.Win.VF
 
 			mControlsV7 = new cControlsV7Win(this, cmdContinue);
 
-			UIChanged(cUI.nResolveMode.Intern);
-			ColorsChanged(Core.UI.cColors.nResolveMode.Intern);
+			UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+			ColorsChanged(Core.UI.cColors.nResolveMode.FirstTimeStoreColors);
 
 			picPrint.Visible = mSession.mShow.PrintCard || mSession.mShow.PrintList;
 			picEdit.Visible = mSession.mShow.Edit;
@@ -162,7 +162,7 @@ namespace Vok.GUI.Win.VF
 		public void FormShown()
 		{
 			cFormsWin.FormShown(this, meForm);
-			mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.V1_FilterFile);
+			mSession.SetHelpTopic(this, Core.Info.cHelp.nTopic.FilterV7);
 		}
 
 		public void Form_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)

@@ -14,7 +14,7 @@ using static Vok.Core.cForms;
 using Vok.GUI.Win.UI;
 /// <summary>wLanguage ist das Steuerelement zur Auswahl einer Sprache</summary>
 internal class wLanguage : UserControl, IwFrameChildHideable {
-  private const nForm meForm = nForm.FrChLanguage;      // dient der Sicherheit, dass keine Remanenzen der mU-Instanz auftreten
+  private const nForm meForm = nForm.Language;      // dient der Sicherheit, dass keine Remanenzen der mU-Instanz auftreten
 
   private uLanguage mU;
   private bool mbInitializeDone;
@@ -44,8 +44,8 @@ internal class wLanguage : UserControl, IwFrameChildHideable {
 
     mControlsV7 = new cControlsV7Win(this);
 
-    UIChanged(cUI.nResolveMode.InitFrameChild);
-    ColorsChanged(cColors.nResolveMode.InitFrameChild);
+    UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
+    ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
     // Created only after the UI texts and colours are resolved; mU receives it in New2, which
     // therefore has to follow.
@@ -97,7 +97,7 @@ internal class wLanguage : UserControl, IwFrameChildHideable {
 
   public void FormShown() {
     cFormsWin.FormShown(this, meForm);
-    mSession.SetHelpTopic(this, cHelp.nTopic.FvLanguage);
+    mSession.SetHelpTopic(this, cHelp.nTopic.Language);
   }
 
   private void pnlContent_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e) {

@@ -14,7 +14,7 @@ using System.Windows.Forms;      // Verweise auf System und Data sind nötig
 using static Vok.Core.cForms;
 
 internal class wSaveAs : Form {
-  private const nForm meForm = nForm.ModNewCopy;    // dient der Sicherheit, dass keine Remanenzen der mU-Instanz auftreten
+  private const nForm meForm = nForm.SaveAs;    // dient der Sicherheit, dass keine Remanenzen der mU-Instanz auftreten
 
   private uSaveAs mU;
   private bool mbInitializeDone;
@@ -42,8 +42,8 @@ internal class wSaveAs : Form {
 
     mControlsV7 = new cControlsV7Win(this);
 
-    cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(3027, "Kopie speichern"), cUI.nResolveMode.Init);
-    mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.Init);
+    cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(3027, "Kopie speichern"), cUI.nResolveMode.FirstTimeStoreIDs);
+    mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.FirstTimeStoreColors);
     mU.New2();
 
     mbInitializeDone = true;
@@ -110,7 +110,7 @@ internal class wSaveAs : Form {
     gM.OS.CursorSetDefault();
     // With the focus on OK, Enter confirms the preselected option.
     gF.SecureSetFocus(cmdOK);
-    mSession.SetHelpTopic(this, cHelp.nTopic.backupSave);
+    mSession.SetHelpTopic(this, cHelp.nTopic.SaveAs);
   }
 
   private void Form_KeyPress(object sender, KeyPressEventArgs e) {

@@ -13,7 +13,7 @@ partial class wVFileSelect
     /// Identifies this dialog to the shared form helpers for resources, colours, showing, hiding
     /// and auto-scale handling.
     /// </summary>
-    private const cForms.nForm meForm = cForms.nForm.cVFileSelectForm;
+    private const cForms.nForm meForm = cForms.nForm.VFileSelect;
 
     private uVFileSelect mU;
     /// <summary>
@@ -121,7 +121,7 @@ partial class wVFileSelect
     {
         cFormsWin.FormShown(this, meForm);
         gM.OS.CursorSetDefault();
-        mSession.SetHelpTopic(this, cHelp.nTopic.VFileSelectForm);
+        mSession.SetHelpTopic(this, cHelp.nTopic.VFileSelect);
     }
 
     private void Form_KeyPress(object sender, KeyPressEventArgs e)

@@ -56,10 +56,10 @@ namespace Vok.GUI.Win.VP {
 		protected override cVP.nCursor Cursor {
 			set {
 				switch (value) {
-					case cVP.nCursor.Neutral:
+					case cVP.nCursor.Normal:
 						mpic.Cursor = System.Windows.Forms.Cursors.Default;
 						break;
-					case cVP.nCursor.Hand:
+					case cVP.nCursor.Play:
 						mpic.Cursor = System.Windows.Forms.Cursors.Hand;
 						break;
 					default:

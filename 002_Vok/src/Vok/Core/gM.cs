@@ -226,13 +226,16 @@ namespace Vok.Core
 			Rig = 1,
 			Wro = 2,
 			Inf = 3,
-			Puz = 4
+			Puz = 4,
+
+			Last1 = 5 // one past the last add type
 		}
 		
 		public enum nAbfCont
 		{
 			Translation = 0,
-			FormOrGap = 1
+			FormOrGap = 1,
+			QUSupFill = 2
 		}
 
 		public enum nAudioPlayMode
@@ -409,7 +412,11 @@ namespace Vok.Core
 			Pic = 1,
 			Vid = 2,
 			Txt = 3,
-			Pho = 4
+			Pho = 4,
+			Lnk = 5,
+
+			Last1 = 6, // one past the last tag type
+			cnxMT = 5 // the media types with a language: Aud to Pho
 		}
 		
 		public enum nMTView
@@ -435,7 +442,8 @@ namespace Vok.Core
 		{
 			Tab = 9,
 			LF = 10,
-			CR = 13
+			CR = 13,
+			Escape = 27
 		}
 
 		/// <summary>

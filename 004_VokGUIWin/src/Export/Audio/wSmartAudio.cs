@@ -240,7 +240,7 @@ namespace Vok.GUI.Win.Export.Audio
 			mShowArgs = vArgs;
 			// The file list calls back into LoadSettings and SaveSettings to read and write named
 			// option sets.
-			vArgs.mFileList.Initialize(mSession, Vok.Core.Settings.cFileList.nType.SmartAudioFileList, LoadSettings, SaveSettings);
+			vArgs.mFileList.Initialize(mSession, Vok.Core.Settings.cFileList.nType.ExportAudio, LoadSettings, SaveSettings);
 			mU.PrepareShow(vArgs);
 			mU.InitOptions(mOpt);
 			// Both tab sets exist in the designer. Only the pages of the current mode are kept in

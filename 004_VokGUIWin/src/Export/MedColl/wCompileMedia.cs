@@ -81,7 +81,7 @@ namespace Vok.GUI.Win.Export.MedColl
 			mwOutputFrame = vwOutputFrame;
 
 			mShowArgs = vArgs;
-			vArgs.mFileList.Initialize(mSession, cFileList.nType.eLessCommand, LoadSettings, SaveSettings);
+			vArgs.mFileList.Initialize(mSession, cFileList.nType.ExportMedia, LoadSettings, SaveSettings);
 			mU.PrepareShow(vArgs);
 			gF.SetCbo(cboAuthorType, cAccess.IndexOfAuthorType(gM.mAccess.NewVFAuthorType));
 
@@ -157,17 +157,17 @@ namespace Vok.GUI.Win.Export.MedColl
 				{
 					case 0:
 						{
-							return gM.nMT.eMedAudio;
+							return gM.nMT.Aud;
 						}
 
 					case 1:
 						{
-							return gM.nMT.eMedPron;
+							return gM.nMT.Pho;
 						}
 
 					default:
 						{
-							return gM.nMT.eNone;
+							return gM.nMT.Unknown;
 						}
 				}
 			}
@@ -175,13 +175,13 @@ namespace Vok.GUI.Win.Export.MedColl
 			{
 				switch (value)
 				{
-					case gM.nMT.eMedAudio:
+					case gM.nMT.Aud:
 						{
 							cboMedType.SelectedIndex = 0;
 							break;
 						}
 
-					case gM.nMT.eMedPron:
+					case gM.nMT.Pho:
 						{
 							cboMedType.SelectedIndex = 1;
 							break;
@@ -237,8 +237,8 @@ namespace Vok.GUI.Win.Export.MedColl
 			lstSourceVF.Enabled = chkSourceVFOther.Checked;
 			cmdSourceVFAll.Enabled = chkSourceVFOther.Checked;
 			cmdSourceVFNone.Enabled = chkSourceVFOther.Checked;
-			lblLangInfo.Visible = (eMedType == gM.nMT.eMedAudio || eMedType == gM.nMT.eMedPron) && chkMedOfLang1.Checked && chkMedOfLang2.Checked;
-			pnlAudio.Visible = eMedType == gM.nMT.eMedAudio;
+			lblLangInfo.Visible = (eMedType == gM.nMT.Aud || eMedType == gM.nMT.Pho) && chkMedOfLang1.Checked && chkMedOfLang2.Checked;
+			pnlAudio.Visible = eMedType == gM.nMT.Aud;
 
 			// This must be computed before the suggestion is recomputed. The text box follows a
 			// new suggestion only while it still holds the old one unchanged, so a name the user

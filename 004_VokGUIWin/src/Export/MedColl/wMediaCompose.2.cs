@@ -707,13 +707,13 @@ internal partial class wMediaCompose : Form {
     internal cFile.nLocation CurDestFileNewLocation {
         get {
             var wIndex = cboDestFileNewLocation.SelectedIndex;
-            // Only index 1 means the folder location. Every other index, including no selection,
-            // falls back to the package folder.
+            // Only index 1 means the public (common) media folder. Every other index, including no
+            // selection, falls back to the personal media folder.
             if (wIndex == 1) {
-                return cFile.nLocation.Diry;
+                return cFile.nLocation.Common;
             }
 
-            return cFile.nLocation.PackageDiry;
+            return cFile.nLocation.Personal;
         }
     }
 

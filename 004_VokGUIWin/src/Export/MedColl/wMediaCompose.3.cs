@@ -163,18 +163,18 @@ namespace Vok.GUI.Win.Export.MedColl
                 {
                     // A cleared product selection (index -1) maps to the self-built product rather
                     // than being treated as an error.
-                    case -1 : return cInstallInfo.nProduct.Current_SelfBuilt;
-                    case 0  : return cInstallInfo.nProduct.Dia_Lang;
-                    case 1  : return cInstallInfo.nProduct.Tri_Ger;
-                    case 2  : return cInstallInfo.nProduct.Tri_Ita;
-                    case 3  : return cInstallInfo.nProduct.Tri_Eng;
-                    case 4  : return cInstallInfo.nProduct.Tri_FrS;
-                    case 5  : return cInstallInfo.nProduct.Dia_Ger;
-                    case 6  : return cInstallInfo.nProduct.Emotionen;
-                    case 7  : return cInstallInfo.nProduct.ZukunftWirdMitDeutschsprachigenCds;
+                    case -1 : return cInstallInfo.nProduct.None;
+                    case 0  : return cInstallInfo.nProduct.VocBu;
+                    case 1  : return cInstallInfo.nProduct.VocEn;
+                    case 2  : return cInstallInfo.nProduct.VocFr;
+                    case 3  : return cInstallInfo.nProduct.VocIt;
+                    case 4  : return cInstallInfo.nProduct.VocSp;
+                    case 5  : return cInstallInfo.nProduct.VocLa_LKG;
+                    case 6  : return cInstallInfo.nProduct.VocLa_VR;
+                    case 7  : return cInstallInfo.nProduct.VocMultiple;
                     // Any index beyond the listed items is reported and then falls back to the
                     // self-built product, so callers always get a value.
-                    default : gM.UnexpectedCase(""); return cInstallInfo.nProduct.Current_SelfBuilt;
+                    default : gM.UnexpectedCase(""); return cInstallInfo.nProduct.None;
                 }
             }
         }

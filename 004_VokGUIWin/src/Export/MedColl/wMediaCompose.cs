@@ -316,8 +316,8 @@ internal wMediaCompose(cSessionWin vSession)
   cFormsWin.SetFrmBounds(this, miSTART_WIDTH_px, miSTART_HEIGHT_px, tabCompose, lblStatus, pnlDatabase, tabDest, pnlAudio, cboAuthorType, cmdPrefs, cmdStart, cmdCancel);
 
   mControlsV7 = new cControlsV7Win(this);
-  cUIWin.Res(mSession, this, ToolTip1, nForm.MediaCompose, mUI.Res(7378, "Media-Sammlungen zusammenstellen"), cUI.nResolveMode.ConstructorOrConfigChange);
-  mSession.W.ResolveColors(this, nForm.MediaCompose, cColors.nResolveMode.ConstructorOrConfigChange);
+  cUIWin.Res(mSession, this, ToolTip1, nForm.MediaCompose, mUI.Res(7378, "Media-Sammlungen zusammenstellen"), cUI.nResolveMode.FirstTimeStoreIDs);
+  mSession.W.ResolveColors(this, nForm.MediaCompose, cColors.nResolveMode.FirstTimeStoreColors);
 
   // ************
   // FUNKTIONSBEZOGEN
@@ -662,7 +662,7 @@ private void ShowControls(ItemCheckEventArgs vLstSourceVFItemCheckArgs, ItemChec
       tabDest.TabPages.Add(tpgDestEntrySettings);
     }
     gF.SetCtrVisible(tabDest, true);
-    pnlAudio.Visible = eMedType == nMT.Audio && !bSourceIsDatabase;
+    pnlAudio.Visible = eMedType == nMT.Aud && !bSourceIsDatabase;
     cmdRefTableAddFilenames.Enabled = true;
     switch (eSource)
     {
@@ -674,7 +674,7 @@ private void ShowControls(ItemCheckEventArgs vLstSourceVFItemCheckArgs, ItemChec
     case cMediaComposeOpt.nSource.RefTable:
       // Adding filenames to the reference table is turned off for film media. It is re-enabled
       // above before the switch, so every other source and type starts enabled.
-      cmdRefTableAddFilenames.Enabled = eMedType != nMT.Film;
+      cmdRefTableAddFilenames.Enabled = eMedType != nMT.Vid;
       cmdStart.Enabled = mU.RefItemCount > 0;
       break;
     case cMediaComposeOpt.nSource.MedColl:

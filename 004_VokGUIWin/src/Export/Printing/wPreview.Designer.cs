@@ -56,7 +56,7 @@ namespace Vok.GUI.Win.Export.Printing
 			mCboZoom = new cTxtNumWin(cboZoom, true, true, true, 1, 1000, 10, 100, 100, false, "", "%");
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 			mControlsV7 = new cControlsV7Win(this, cmdCancel);
-			cUIWin.Res(mSession, this, ToolTip1, nForm.Preview, mUI.Res(2727, "Vorschau"), cUI.nResolveMode.SelfTextFormsControls);
+			cUIWin.Res(mSession, this, ToolTip1, nForm.Preview, mUI.Res(2727, "Vorschau"), cUI.nResolveMode.FirstTimeStoreIDs);
 			mSession.W.ResolveColors(this, nForm.Preview);
 			ppvPreview.BackColor = mSession.mColors.Col(global::Vok.Core.UI.cColors.nType.PreviewBg);
 			base.Icon = mSession.W.WFrame.Icon;

@@ -38,7 +38,7 @@ namespace Vok.GUI.Win.Export.Printing
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 			
 			mControlsV7 = new cControlsV7Win((UserControl)this);
-			cUIWin.Res(mSession, (UserControl)this, ToolTip1, nForm.PrintCross, cUI.nResolveMode.ResColorSkinWin, null);
+			cUIWin.Res(mSession, (UserControl)this, ToolTip1, nForm.PrintCross, cUI.nResolveMode.FirstTimeStoreIDs, null);
 			mSession.W.ResolveColors(this, nForm.PrintCross);
 			if (gM.Skin.V7)
 			{
@@ -100,10 +100,10 @@ namespace Vok.GUI.Win.Export.Printing
 			switch (vArgs.TrainType)
 			{
 				case gM.nTT.Cross:
-                    lType = Core.Settings.cFileList.nType.PCross;
+                    lType = Core.Settings.cFileList.nType.PrintCross;
 					break;
 				default:
-                    lType = Core.Settings.cFileList.nType.PSearch;
+                    lType = Core.Settings.cFileList.nType.PrintSearch;
 					break;
 			}
 			vArgs.mFileList.Initialize(mSession, lType, LoadSettings, SaveSettings);

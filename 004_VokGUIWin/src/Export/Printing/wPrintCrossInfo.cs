@@ -53,7 +53,7 @@ namespace Vok.GUI.Win.Export.Printing
             mProgress = new cProgressWin(picStatus, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), true, false);
             mControlsV7 = new cControlsV7Win(this, null);
             cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.PrintCrossInfo, mUI.Res(2936, "Rätsel / Fragen drucken"));
-            mSession.W.ResolveColors(this, cForms.nForm.PrintCrossInfo, cColors.nResolveMode.Normal);
+            mSession.W.ResolveColors(this, cForms.nForm.PrintCrossInfo, cColors.nResolveMode.FirstTime);
             lblDataTransfer.BackColor = mSession.mColors.Col(cColors.nType.Warning);
             lblDataTransfer.ForeColor = mSession.mColors.Col(cColors.nType.WarningText);
             lblDataTransfer.Text = mUI.Res(2937, "Hinweis: Da zum Drucken des Rätselfeldes sehr viele Daten an den Drucker übertragen werden müssen, kann es einige Sekunden dauern, bis der Drucker anspringt.");

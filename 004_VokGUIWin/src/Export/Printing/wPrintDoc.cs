@@ -92,10 +92,10 @@ namespace Vok.GUI.Win.Export.Printing {
             cboFontTable.Items.Clear();
             // The order of these items decides which font is preselected at index 0 and the order
             // in which CreatePrintDoc fills the style slots.
-            cboFontTable.Items.Add(mFont[(int)cPrintDocFont.nType.mbListItemTutOpen]);
-            cboFontTable.Items.Add(mFont[(int)cPrintDocFont.nType.mbListItemTutNotOpen]);
-            cboFontTable.Items.Add(mFont[(int)cPrintDocFont.nType.mbListItemGrouping]);
-            cboFontTable.Items.Add(mFont[(int)cPrintDocFont.nType.mbListItemText]);
+            cboFontTable.Items.Add(mFont[(int)cPrintDocFont.nType.TableLevel1]);
+            cboFontTable.Items.Add(mFont[(int)cPrintDocFont.nType.TableLevel2]);
+            cboFontTable.Items.Add(mFont[(int)cPrintDocFont.nType.TableLevel3OrHigher]);
+            cboFontTable.Items.Add(mFont[(int)cPrintDocFont.nType.TableEntry]);
 
             if (cboFontTable.Items.Count > 0)
             {
@@ -115,7 +115,7 @@ namespace Vok.GUI.Win.Export.Printing {
 
         internal void Show(IwOutputFrame vwOutputFrame, uPrintDoc.cShowArgs vArgs)
         {
-            cFileList.nType geSettingsFileDescript = cFileList.nType.mbPrintDocResults;
+            cFileList.nType geSettingsFileDescript = cFileList.nType.PrintDoc_Results;
             mwOutputFrame = vwOutputFrame;
             mShowArgs = vArgs;
             mU.PrepareShow(vArgs);
@@ -124,7 +124,7 @@ namespace Vok.GUI.Win.Export.Printing {
             {
                 case uPrintDoc.nType.mbResults:
                 {
-                    geSettingsFileDescript = cFileList.nType.mbPrintDocResults;
+                    geSettingsFileDescript = cFileList.nType.PrintDoc_Results;
                     // The tutor grouping panel is shown only when an activity exists and has its
                     // tutor option set.
                     InitResults(vArgs.Act != null && vArgs.Act.mOpt.mbTutActive);
@@ -274,8 +274,8 @@ namespace Vok.GUI.Win.Export.Printing {
             cboFontTable.Visible = cboFontTable.Items.Count > 0;
             lblFontTable.Visible = cboFontTable.SelectedIndex >= 0;
             cmdFontTable.Visible = cboFontTable.SelectedIndex >= 0;
-            lblFontTitle.Text = mFont[(int)cPrintDocFont.nType.mbTitle].Description(mUI);
-            lblFontFooter.Text = mFont[(int)cPrintDocFont.nType.mbFooter].Description(mUI);
+            lblFontTitle.Text = mFont[(int)cPrintDocFont.nType.Title].Description(mUI);
+            lblFontFooter.Text = mFont[(int)cPrintDocFont.nType.HeaderAndFooter].Description(mUI);
             if (cboFontTable.SelectedItem != null)
             {
                 lblFontTable.Text = ((cPrintDocFont)cboFontTable.SelectedItem).Description(mUI);
@@ -288,7 +288,7 @@ namespace Vok.GUI.Win.Export.Printing {
 
         void cmdFontTitle_Click(object sender, EventArgs e)
         {
-            if (mU.FontChange(mFont[(int)cPrintDocFont.nType.mbTitle]))
+            if (mU.FontChange(mFont[(int)cPrintDocFont.nType.Title]))
             {
                 ShowControlsAndFontDescriptions();
             }
@@ -296,7 +296,7 @@ namespace Vok.GUI.Win.Export.Printing {
 
         void cmdFontFooter_Click(object sender, EventArgs e)
         {
-            if (mU.FontChange(mFont[(int)cPrintDocFont.nType.mbFooter]))
+            if (mU.FontChange(mFont[(int)cPrintDocFont.nType.HeaderAndFooter]))
             {
                 ShowControlsAndFontDescriptions();
             }
@@ -452,8 +452,8 @@ namespace Vok.GUI.Win.Export.Printing {
             // Slot 0 stays unused, 1 is the title and 2 is the footer. The table fonts fill their
             // own StyleIndex slots, and any slot not covered stays null.
             cPrintDocStyle[] oCellStyle = new cPrintDocStyle[7];
-            oCellStyle[1] = PrintDocFontStyle(cPrintDocFont.nType.mbTitle);
-            oCellStyle[2] = PrintDocFontStyle(cPrintDocFont.nType.mbFooter);
+            oCellStyle[1] = PrintDocFontStyle(cPrintDocFont.nType.Title);
+            oCellStyle[2] = PrintDocFontStyle(cPrintDocFont.nType.HeaderAndFooter);
 
             for (int i = 0; i < cboFontTable.Items.Count; i++)
             {

@@ -42,7 +42,7 @@ namespace Vok.GUI.Win.Export.Text
             mTxtPreviewChar = new cTxtNumWin(txtPreviewChar, true, true, true, 100, miMAX_PREVIEW_LEN, 100, 1000, 1000, false, "", "");
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
             mControlsV7 = new cControlsV7Win(this, null, new System.Windows.Forms.Button[0]);
-            cUIWin.Res(mSession, this, ToolTip1, meForm, Vok.Core.cUI.nResolveMode.Normal, null);
+            cUIWin.Res(mSession, this, ToolTip1, meForm, Vok.Core.cUI.nResolveMode.FirstTime, null);
             lblWarning.Text = mUI.Res(3385, "WARNUNG: Die Einstellung 'In bestehende V+einträge hineinschreiben' überschreibt bestehende V+einträge. Sie sollten diese Option nur wählen, wenn Sie ihre Funktionsweise genau kennen!");
             lblStyleImportInfo.Text = mUI.Res(9822, "Bitte bestimmen Sie, welche Schriftstile für den importierten Text verwendet werden sollen und welche Stilmerkmale übereinstimmen müssen, damit ein Schriftstil zugeordnet werden kann:");
             lblStyleExportInfo.Text = mUI.Res(9823, "Bitte bestimmen Sie, welche Stilmerkmale der Schriftstile in den exportierten Text übertragen werden sollen:");
@@ -63,7 +63,7 @@ namespace Vok.GUI.Win.Export.Text
             }
             lblLoadHead.Text = loadHead;
             lblSaveHead.Text = saveHead;
-            mSession.W.ResolveColors(this, meForm, Vok.Core.UI.cColors.nResolveMode.Normal);
+            mSession.W.ResolveColors(this, meForm, Vok.Core.UI.cColors.nResolveMode.FirstTime);
             // Set after ResolveColors, so these are the last colours the constructor applies to
             // the warning label.
             lblWarning.BackColor = mSession.mColors.Col(Vok.Core.UI.cColors.nType.Warning);
@@ -184,7 +184,7 @@ namespace Vok.GUI.Win.Export.Text
             }
             if (vArgs.mFileList != null)
             {
-                Vok.Core.Settings.cFileList.nType listType = vArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.Import ? Vok.Core.Settings.cFileList.nType.TextImport : Vok.Core.Settings.cFileList.nType.TextExport;
+                Vok.Core.Settings.cFileList.nType listType = vArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.Import ? Vok.Core.Settings.cFileList.nType.ImportText : Vok.Core.Settings.cFileList.nType.ExportText;
                 // Hooks preset loading and saving to this control; the list type follows the task.
                 vArgs.mFileList.Initialize(mSession, listType, new Vok.Core.Settings.cFileList.LoadSettings(LoadSettings), new Vok.Core.Settings.cFileList.SaveSettings(SaveSettings));
             }

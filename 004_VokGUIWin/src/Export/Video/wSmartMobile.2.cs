@@ -283,10 +283,10 @@ namespace Vok.GUI.Win.Export.Video
                 txtDiryVID.Text = vOpt.msDiryVID;
 
             mTxtDurationPause.SngValue = vOpt.mfDurationPause;
-            mTxtAddDurationPerChar[(int)cSmartMobileOpt.nAudioField.Course].SngValue = vOpt.mfAddDurationPerChar[(int)cSmartMobileOpt.nAudioField.Course];
-            mTxtAddDurationPerChar[(int)cSmartMobileOpt.nAudioField.Custom].SngValue = vOpt.mfAddDurationPerChar[(int)cSmartMobileOpt.nAudioField.Custom];
+            mTxtAddDurationPerChar[1].SngValue = vOpt.mfAddDurationPerChar[1];
+            mTxtAddDurationPerChar[2].SngValue = vOpt.mfAddDurationPerChar[2];
             mTxtVideoFrameRate.SngValue = vOpt.mfVideoFrameRate;
-            for (i = (int)cSmartMobileOpt.nAudioField.Course; i <= (int)cSmartMobileOpt.nAudioField.Custom; i++)
+            for (i = 1; i <= 2; i++)
             {
                 chkAudioWrd[i].Checked = vOpt.mbAudioWrd[i];
                 chkAudioPhr[i].Checked = vOpt.mbAudioPhr[i];
@@ -383,10 +383,10 @@ namespace Vok.GUI.Win.Export.Video
             vOpt.msDiryVID = txtDiryVID.Text;
 
             vOpt.mfDurationPause = mTxtDurationPause.SngValue;
-            vOpt.mfAddDurationPerChar[(int)cSmartMobileOpt.nAudioField.Course] = mTxtAddDurationPerChar[(int)cSmartMobileOpt.nAudioField.Course].SngValue;
-            vOpt.mfAddDurationPerChar[(int)cSmartMobileOpt.nAudioField.Custom] = mTxtAddDurationPerChar[(int)cSmartMobileOpt.nAudioField.Custom].SngValue;
+            vOpt.mfAddDurationPerChar[1] = mTxtAddDurationPerChar[1].SngValue;
+            vOpt.mfAddDurationPerChar[2] = mTxtAddDurationPerChar[2].SngValue;
             vOpt.mfVideoFrameRate = mTxtVideoFrameRate.SngValue;
-            for (i = (int)cSmartMobileOpt.nAudioField.Course; i <= (int)cSmartMobileOpt.nAudioField.Custom; i++)
+            for (i = 1; i <= 2; i++)
             {
                 vOpt.mbAudioWrd[i] = chkAudioWrd[i].Checked;
                 vOpt.mbAudioPhr[i] = chkAudioPhr[i].Checked;
@@ -494,11 +494,11 @@ namespace Vok.GUI.Win.Export.Video
         {
             get
             {
-                // Simple mode always reports NotApplicable, whatever the box shows.
+                // Simple mode always reports the default stream format, whatever the box shows.
                 if (mSession.mShow.SmartMobileComplex && cboAudioFormatAsStream.SelectedItem != null)
                     return ((cSmartMobileAudioFormat)cboAudioFormatAsStream.SelectedItem).meType;
                 else
-                    return cSmartMobileAudioFormat.nType.NotApplicable;
+                    return cSmartMobileAudioFormat.meDEFAULT_AUDIO_FORMAT_AS_STREAM;
             }
             set
             {
@@ -512,7 +512,7 @@ namespace Vok.GUI.Win.Export.Video
                 if (mSession.mShow.SmartMobileComplex && cboAudioFormatAsFile.SelectedItem != null)
                     return ((cSmartMobileAudioFormat)cboAudioFormatAsFile.SelectedItem).meType;
                 else
-                    return cSmartMobileAudioFormat.nType.NotApplicable;
+                    return cSmartMobileAudioFormat.meDEFAULT_AUDIO_FORMAT_AS_FILE;
             }
             set
             {

@@ -397,15 +397,15 @@ namespace Vok.GUI.Win.Export.Video
                 {
                     cboAudioFormatAsStream.Items.Clear();
                     cboAudioFormatAsStream.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.MP3, mUI));
-                    cboAudioFormatAsStream.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.OGG, mUI));
-                    cboAudioFormatAsStream.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.WAV, mUI));
-                    cboAudioFormatAsStream.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.WEBM, mUI));
+                    cboAudioFormatAsStream.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.PCM_44100_16, mUI));
+                    cboAudioFormatAsStream.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.PCM_22050_16, mUI));
+                    cboAudioFormatAsStream.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.PCM_11025_16, mUI));
                     cboAudioFormatAsFile.Items.Clear();
-                    cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.ORGFILE, mUI));
+                    cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.PCM_11025_8, mUI));
                     cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.MP3, mUI));
-                    cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.OGG, mUI));
-                    cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.WAV, mUI));
-                    cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.WEBM, mUI));
+                    cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.PCM_44100_16, mUI));
+                    cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.PCM_22050_16, mUI));
+                    cboAudioFormatAsFile.Items.Add(new Core.Export.Video.cSmartMobileAudioFormat(Core.Export.Video.cSmartMobileAudioFormat.nType.PCM_11025_16, mUI));
                 }
 
                 /// <summary>
@@ -452,7 +452,7 @@ namespace Vok.GUI.Win.Export.Video
 
                 // The file list is set up first so its load and save callbacks are ready before
                 // any options are read.
-                vArgs.mFileList.Initialize(mSession, Core.Settings.cFileList.nType.eSMFileList, LoadSettings, SaveSettings);
+                vArgs.mFileList.Initialize(mSession, Core.Settings.cFileList.nType.ExportPic, LoadSettings, SaveSettings);
 
                 // Lists, captions and tabs are prepared before FromOpt and FromWinOpt, so stored
                 // values can be applied to combos that already hold their items.

@@ -93,7 +93,7 @@ namespace Vok.GUI.Win.Export.Video
 
                                 mControlsV7 = new cControlsV7Win(this, null);
 
-                                cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.SmartMobileInfo, mUI.Res(8762, "Smart Mobile - Dateien erstellen"), cUI.nResolveMode.DoEvents ,null);
+                                cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.SmartMobileInfo, mUI.Res(8762, "Smart Mobile - Dateien erstellen"), cUI.nResolveMode.FirstTimeStoreIDs ,null);
                                 mSession.W.ResolveColors(this, cForms.nForm.SmartMobileInfo);
 
                                 // The graph is created after ResolveColors, so it receives the

@@ -134,7 +134,7 @@ namespace Vok.GUI.Win.Export.Video
       if (!Visible)
         return;
 
-      MoveTo(nMove.FirstItem);
+      MoveTo(nMove.First);
       ShowControls(false);
       Cursor = Cursors.Arrow;
 
@@ -199,9 +199,9 @@ namespace Vok.GUI.Win.Export.Video
     {
       // Left click moves forward, and any other button moves back.
       if ((e.Button & MouseButtons.Left) == MouseButtons.Left)
-        MoveTo(nMove.NextItem);
+        MoveTo(nMove.Next_);
       else
-        MoveTo(nMove.PreviousItem);
+        MoveTo(nMove.Previous);
     }
 
     private void Form_KeyDown(object sender, KeyEventArgs e)
@@ -213,22 +213,22 @@ namespace Vok.GUI.Win.Export.Video
       {
         // Next is Page Down and Prior is Page Up.
         case Keys.Next:
-          MoveTo(nMove.NextItem);
+          MoveTo(nMove.Next_);
           e.Handled = true;
           break;
 
         case Keys.Prior:
-          MoveTo(nMove.PreviousItem);
+          MoveTo(nMove.Previous);
           e.Handled = true;
           break;
 
         case Keys.Home:
-          MoveTo(nMove.FirstItem);
+          MoveTo(nMove.First);
           e.Handled = true;
           break;
 
         case Keys.End:
-          MoveTo(nMove.LastItem);
+          MoveTo(nMove.Last);
           e.Handled = true;
           break;
       }
@@ -237,24 +237,24 @@ namespace Vok.GUI.Win.Export.Video
     private void cmdFirst_Click(object sender, EventArgs e)
     {
       if (mbInitializeDone)
-        MoveTo(nMove.FirstItem);
+        MoveTo(nMove.First);
     }
     private void cmdPrevious_Click(object sender, EventArgs e)
     {
       if (mbInitializeDone)
-        MoveTo(nMove.PreviousItem);
+        MoveTo(nMove.Previous);
     }
 
     private void cmdNext_Click(object sender, EventArgs e)
     {
       if (mbInitializeDone)
-        MoveTo(nMove.NextItem);
+        MoveTo(nMove.Next_);
     }
 
     private void cmdLast_Click(object sender, EventArgs e)
     {
       if (mbInitializeDone) 
-        MoveTo(nMove.LastItem);
+        MoveTo(nMove.Last);
     }
 
     private void picCanvas_Paint(object sender, PaintEventArgs e)

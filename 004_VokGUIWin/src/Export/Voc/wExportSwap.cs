@@ -124,7 +124,7 @@ namespace Vok.GUI.Win.Export.Voc
 			// Language captions must be set before the options are applied, because InitLang
 			// refills cboF2Lang2Dest and would drop any selection made earlier.
 			InitLang(vArgs.Lang1Caption, vArgs.Lang2Caption);
-			vArgs.mFileList.Initialize(mSession, cFileList.nType.Export_Vok_Swap, this.FileListLoad, this.FileListSave);
+			vArgs.mFileList.Initialize(mSession, cFileList.nType.ExportSwap, this.FileListLoad, this.FileListSave);
 
             mU.PrepareShow(vArgs);
 

@@ -55,8 +55,8 @@ namespace Vok.GUI.Win.Online.Wiki
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 			Button[] vButtons = new Button[0];
 			mControlsV7 = new cControlsV7Win(this, null, vButtons);
-			cUIWin.Res(mSession, this, ToolTip1, nForm.WikiDownload, mUI.Res(8844, "V+datei aktualisieren"), Vok.Core.cUI.nResolveMode.Normal, null);
-			mSession.W.ResolveColors(this, nForm.WikiDownload, Vok.Core.UI.cColors.nResolveMode.Normal);
+			cUIWin.Res(mSession, this, ToolTip1, nForm.WikiDownload, mUI.Res(8844, "V+datei aktualisieren"), Vok.Core.cUI.nResolveMode.FirstTime, null);
+			mSession.W.ResolveColors(this, nForm.WikiDownload, Vok.Core.UI.cColors.nResolveMode.FirstTime);
 			LblWikiUrlForeColor = false;
 			mU.New2();
 			mbInitializeDone = true;

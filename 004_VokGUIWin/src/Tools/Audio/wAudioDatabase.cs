@@ -48,9 +48,9 @@ namespace Vok.GUI.Win.Tools.Audio
             mProgress = new cProgressWin(picProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), true, false);
             mControlsV7 = new cControlsV7Win(this, cmdStart);
 
-            cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(6966, "Vertonungen in Datenbank aufnehmen"), cUI.nResolveMode.Controls);
+            cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(6966, "Vertonungen in Datenbank aufnehmen"), cUI.nResolveMode.FirstTimeStoreIDs);
 
-            mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.Init);
+            mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.FirstTime);
             cboLang.Items.Clear();
             cboLang.Items.AddRange(gM.mLangInfos.GetIsoLangCboItemArray(cLangInfo.nDisplayLang.AudioMng, mUI, false, false, false));
             // -1 leaves no language selected, so CurIsoLang returns null until Show or the user

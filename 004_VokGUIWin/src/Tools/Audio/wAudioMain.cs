@@ -401,9 +401,9 @@ namespace Vok.GUI.Win.Tools.Audio
             {
                 if (optPublic.Checked)
                 {
-                    return cFile.nLocation.mbPublic;
+                    return cFile.nLocation.Common;
                 }
-                return cFile.nLocation.mbPrivate;
+                return cFile.nLocation.Personal;
             }
         }
 

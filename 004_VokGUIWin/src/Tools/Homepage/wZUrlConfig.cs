@@ -120,7 +120,7 @@ namespace Vok.GUI.Win.Tools.Homepage
             mUrlConfigList = new cUrlConfigList(lstLinks!);
             mControlsV7 = new cControlsV7Win(this, null, new Button[0]);
             cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(9135, "URL-Konfigurationen für Setup-Pakete erstellen"));
-            mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.Normal);
+            mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.FirstTime);
             // The combo index is cast straight to cUrlConfigLink.nTextType, so the items must stay
             // in the order TypesToStringArray returns them.
             cboLinkType!.Items.Clear();

@@ -181,7 +181,7 @@ namespace Vok.GUI.Win.Training.Memo {
 			// -------------------------------------------------------------------------
 
 			cUIWin.Res(mSession, this, ToolTip1, meForm);
-			mmuUnit.Text = mUI.NameOfMenu(cUI.nMenu.GameGen);
+			mmuUnit.Text = mUI.NameOfMenu(cUI.nMenu.Unit);
 			mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.Cancel);
 			mmuSettings.Text = mUI.NameOfMenu(cUI.nMenu.Settings);
 			mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.Options);
@@ -566,7 +566,7 @@ namespace Vok.GUI.Win.Training.Memo {
 		}
 
 		private void cmdTippV7_Click(object sender, EventArgs e) {
-			SymbolClicked(cFrame.nGen.VT_Vorsagen);
+			SymbolClicked(cFrame.nGen.Tipp);
 		}
 
 		#endregion
@@ -659,24 +659,24 @@ namespace Vok.GUI.Win.Training.Memo {
 
 		public bool SymbolClicked(cFrame.nGen veGen) {
 			switch (veGen) {
-				case cFrame.nGen.VT_Abbruch:
+				case cFrame.nGen.Back:
 					Cancel2();
 					break;
 				case cFrame.nGen.Pause:
 					mU.Pause();
 					break;
-				case cFrame.nGen.VT_Vorsagen:
+				case cFrame.nGen.Tipp:
 					mU.CmdCheat();
 					break;
-				case cFrame.nGen.VT_IconOptions:
-				case cFrame.nGen.VT_IconFull:
-				case cFrame.nGen.VT_IconSmall:
-				case cFrame.nGen.VT_IconMedium:
+				case cFrame.nGen.TextQU:
+				case cFrame.nGen.TextAN:
+				case cFrame.nGen.IpaQU:
+				case cFrame.nGen.IpaAN:
 					// CONTROL V7 ------------------------------------------------
 					FormLayout();
 					// -----------------------------------------------------------
 					break;
-				case cFrame.nGen.VT_Weiter:
+				case cFrame.nGen.Cont:
 					break;
 				// Returning false leaves unknown symbols to the caller.
 				default:

@@ -573,8 +573,9 @@ namespace Vok.GUI.Win.Training.Puzzle
 		}
 
 		/// <summary>
-		/// Arrow keys map to direction actions 0 to 3 in the order Left, Up, Right, Down; F2 to F5
-		/// map to the solve actions; all other keys map to None.
+		/// Arrow keys move the cursor Left, Up, Right, Down; Back, Home and End move within the word;
+		/// F2 to F5 show the next word horizontally, vertically, diagonally down and up; all other
+		/// keys map to None.
 		/// </summary>
 		private uCrossword.nCrossKeys CrossKey(KeyEventArgs e)
 		{
@@ -582,47 +583,47 @@ namespace Vok.GUI.Win.Training.Puzzle
 			{
 					case Keys.Left:
 					{
-						return uCrossword.nCrossKeys.cmdDirec_Click_0;
+						return uCrossword.nCrossKeys.MoveLeft;
 					}
 					case Keys.Up:
 					{
-						return uCrossword.nCrossKeys.cmdDirec_Click_1;
+						return uCrossword.nCrossKeys.MoveUp;
 					}
 					case Keys.Right:
 					{
-						return uCrossword.nCrossKeys.cmdDirec_Click_2;
+						return uCrossword.nCrossKeys.MoveRight;
 					}
 					case Keys.Down:
 					{
-						return uCrossword.nCrossKeys.cmdDirec_Click_3;
+						return uCrossword.nCrossKeys.MoveDown;
 					}
 					case Keys.Back:
 					{
-						return uCrossword.nCrossKeys.mmuDeleteEntry_Click;
+						return uCrossword.nCrossKeys.MoveBack;
 					}
 					case Keys.Home:
 					{
-						return uCrossword.nCrossKeys.mmuJumpHome_Click;
+						return uCrossword.nCrossKeys.MoveHome;
 					}
 					case Keys.End:
 					{
-						return uCrossword.nCrossKeys.mmuJumpEnd_Click;
+						return uCrossword.nCrossKeys.MoveEnd;
 					}
 					case Keys.F2:
 					{
-						return uCrossword.nCrossKeys.mmuSolveChar_Click;
+						return uCrossword.nCrossKeys.NextWordHorizontal;
 					}
 					case Keys.F3:
 					{
-						return uCrossword.nCrossKeys.mmuSolveWord_Click;
+						return uCrossword.nCrossKeys.NextWordVertical;
 					}
 					case Keys.F4:
 					{
-						return uCrossword.nCrossKeys.mmuSolveAhead_Click;
+						return uCrossword.nCrossKeys.NextWordDiagonalDown;
 					}
 					case Keys.F5:
 					{
-						return uCrossword.nCrossKeys.mmuSolveAll_Click;
+						return uCrossword.nCrossKeys.NextWordDiagonalUp;
 					}
 					default:
 					{
@@ -636,21 +637,20 @@ namespace Vok.GUI.Win.Training.Puzzle
 			{
 					case Keys.Left:
 					{
-						// Shift selects the Add variant of each arrow action, no Shift the Sub
-						// variant.
-						return e.Shift ? uCrossword.nSearchKeys.AddInDirec : uCrossword.nSearchKeys.SubInDirec;
+						// Shift moves the selection, no Shift moves the cursor.
+						return e.Shift ? uCrossword.nSearchKeys.SelectLeft : uCrossword.nSearchKeys.MoveLeft;
 					}
 					case Keys.Up:
 					{
-						return e.Shift ? uCrossword.nSearchKeys.AddUp : uCrossword.nSearchKeys.SubUp;
+						return e.Shift ? uCrossword.nSearchKeys.SelectUp : uCrossword.nSearchKeys.MoveUp;
 					}
 					case Keys.Right:
 					{
-						return e.Shift ? uCrossword.nSearchKeys.AddRight : uCrossword.nSearchKeys.SubRight;
+						return e.Shift ? uCrossword.nSearchKeys.SelectRight : uCrossword.nSearchKeys.MoveRight;
 					}
 					case Keys.Down:
 					{
-						return e.Shift ? uCrossword.nSearchKeys.AddDown : uCrossword.nSearchKeys.SubDown;
+						return e.Shift ? uCrossword.nSearchKeys.SelectDown : uCrossword.nSearchKeys.MoveDown;
 					}
 					default:
 					{
@@ -1720,19 +1720,19 @@ namespace Vok.GUI.Win.Training.Puzzle
 		}
 		private void cmdHint_Click(System.Object sender, EventArgs e)
 		{
-			SymbolClicked(cFrame.nGen.Hint);
+			SymbolClicked(cFrame.nGen.Tipp);
 		}
 		private void cmdHint2_Click(System.Object sender, EventArgs e)
 		{
-			SymbolClicked(cFrame.nGen.Hint2);
+			SymbolClicked(cFrame.nGen.Tipps);
 		}
 		private void cmdSolveCrossV7_Click(System.Object sender, EventArgs e)
 		{
-			SymbolClicked(cFrame.nGen.SolveAll);
+			SymbolClicked(cFrame.nGen.Solve);
 		}
 		private void cmdSolveSearchV7_Click(System.Object sender, EventArgs e)
 		{
-			SymbolClicked(cFrame.nGen.SolveAll);
+			SymbolClicked(cFrame.nGen.Solve);
 		}
         public void Cancel(bool vbEndProgram = false)
 		{
@@ -1746,13 +1746,13 @@ namespace Vok.GUI.Win.Training.Puzzle
         {
             switch (veGen)
             {
-                case cFrame.nGen.Cancel:
+                case cFrame.nGen.Back:
                     {
                         Cancel2();
                         break;
                     }
 
-                case cFrame.nGen.Hint:
+                case cFrame.nGen.Tipp:
                     {
                         if (CrossTippVisible && !mbCalculating)
                         {
@@ -1764,7 +1764,7 @@ namespace Vok.GUI.Win.Training.Puzzle
                         break;
                     }
 
-                case cFrame.nGen.Hint2:
+                case cFrame.nGen.Tipps:
                     {
                         if (CrossTippVisible)
                         {
@@ -1786,7 +1786,7 @@ namespace Vok.GUI.Win.Training.Puzzle
                         break;
                     }
 
-                case cFrame.nGen.Hint3:
+                case cFrame.nGen.Stat:
                     {
                         break;
                     }
@@ -1797,7 +1797,7 @@ namespace Vok.GUI.Win.Training.Puzzle
                         break;
                     }
 
-                case cFrame.nGen.SolveAll:
+                case cFrame.nGen.Solve:
                     {
                         SolveAll();
                         break;
@@ -1805,10 +1805,10 @@ namespace Vok.GUI.Win.Training.Puzzle
 
                 // The direction filter commands clear the clue texts and redraw both the position
                 // display and the grid.
-                case cFrame.nGen.SenkrechtLinks:
-                case cFrame.nGen.SenkrechtRechts:
-                case cFrame.nGen.Waagerecht:
-                case cFrame.nGen.Alle:
+                case cFrame.nGen.TextAN:
+                case cFrame.nGen.IpaQU:
+                case cFrame.nGen.TextQU:
+                case cFrame.nGen.IpaAN:
                     {
                         mU.ClearDispTexts();
                         ShowPosition(true);
@@ -1971,7 +1971,7 @@ namespace Vok.GUI.Win.Training.Puzzle
 			{
 				bool bCurrent = mbCalculating;
 				mbCalculating = false;
-				mU.PlayFirstMx3(r.PlayHalf, gM.nCT.Bad, false, false);
+				mU.PlayFirstMx3(r.PlayHalf, gM.nCT.QU, false, false);
 				mbCalculating = bCurrent;
 			}
 			mbShowPositionBusy = false;

@@ -16,7 +16,7 @@ namespace Vok.GUI.Win.VEntry.Sty
 	/// </summary>
 	internal class wPicStyle : Form
 	{
-		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm._83_wPicStyle;
+		private const Vok.Core.cForms.nForm meForm = Vok.Core.cForms.nForm.PicStyle;
 
 		#region Construction
 
@@ -122,7 +122,7 @@ namespace Vok.GUI.Win.VEntry.Sty
 		{
 			cFormsWin.FormShown(this, (Vok.Core.cForms.nForm)meForm);
 			gM.OS.CursorSetDefault();
-			mSession.SetHelpTopic (this, cHelp.nTopic._108_Sty_wPicStyle);
+			mSession.SetHelpTopic (this, cHelp.nTopic.Styles_Pic);
 		}
 
 		private void Form_KeyPress (object sender, KeyPressEventArgs e)

@@ -226,7 +226,7 @@ namespace Vok.GUI.Win.VEntry.Sty
 
         private void HideForm()
         {
-            mSession.W.FormHide(this, cForms.nForm.wStyle, false);
+            mSession.W.FormHide(this, cForms.nForm.Style, false);
         }
 
         
@@ -266,9 +266,9 @@ namespace Vok.GUI.Win.VEntry.Sty
             }
 
             // For a style that is not StyAdd, font, size and colour controls are always enabled.
-            bool bFixEdi = vbIsStyAdd ? vCurSty.GetFixStyle(cSty.nFixStyleType.Edi) : true;
-            bool bFixSiz = vbIsStyAdd ? vCurSty.GetFixStyle(cSty.nFixStyleType.Siz) : true;
-            bool bFixCol = vbIsStyAdd ? vCurSty.GetFixStyle(cSty.nFixStyleType.Col) : true;
+            bool bFixEdi = vbIsStyAdd ? vCurSty.GetFixStyle(cSty.nFixStyleType.Name) : true;
+            bool bFixSiz = vbIsStyAdd ? vCurSty.GetFixStyle(cSty.nFixStyleType.Size) : true;
+            bool bFixCol = vbIsStyAdd ? vCurSty.GetFixStyle(cSty.nFixStyleType.Color) : true;
             lstFonts.Enabled = bFixEdi;
             txtName.Enabled = bFixEdi;
             lstSize.Enabled = bFixSiz;
@@ -279,7 +279,7 @@ namespace Vok.GUI.Win.VEntry.Sty
             cmdColor.Enabled = bFixCol;
             // When the colour is not fixed, the sample shows the ControlButton colour instead of
             // the style colour.
-            lblColorSample.BackColor = bFixCol ? vCurSty.TextColor(mSession.mColors) : mSession.mColors.Col(cColors.nType.ControlButton);
+            lblColorSample.BackColor = bFixCol ? vCurSty.TextColor(mSession.mColors) : mSession.mColors.Col(cColors.nType.SystemControlCmd);
         }
 
         private void ShowControls()
@@ -396,15 +396,15 @@ namespace Vok.GUI.Win.VEntry.Sty
 
             cStys Styles = mU.CurStys;
 
-            mTxtParaFactEdit.SngValue = Styles.GetParaFact(cStys.nParaFactType.Edi);
-            mTxtParaFactAbf.SngValue = Styles.GetParaFact(cStys.nParaFactType.Abf);
-            mTxtParaFactConn.SngValue = Styles.GetParaFact(cStys.nParaFactType.Con);
-            mTxtParaFactMemo.SngValue = Styles.GetParaFact(cStys.nParaFactType.Mem);
-            mTxtParaFactPCard.SngValue = Styles.GetParaFact(cStys.nParaFactType.KKa);
-            mTxtParaFactPList.SngValue = Styles.GetParaFact(cStys.nParaFactType.KLi);
-            mTxtParaFactPCross.SngValue = Styles.GetParaFact(cStys.nParaFactType.PCr);
+            mTxtParaFactEdit.SngValue = Styles.GetParaFact(cStys.nParaFactType.Edit);
+            mTxtParaFactAbf.SngValue = Styles.GetParaFact(cStys.nParaFactType.Training);
+            mTxtParaFactConn.SngValue = Styles.GetParaFact(cStys.nParaFactType.Connect);
+            mTxtParaFactMemo.SngValue = Styles.GetParaFact(cStys.nParaFactType.MemoCross);
+            mTxtParaFactPCard.SngValue = Styles.GetParaFact(cStys.nParaFactType.PrintCard);
+            mTxtParaFactPList.SngValue = Styles.GetParaFact(cStys.nParaFactType.PrintList);
+            mTxtParaFactPCross.SngValue = Styles.GetParaFact(cStys.nParaFactType.PrintCross);
             mTxtParaFactSmartMobile.SngValue = Styles.GetParaFact(cStys.nParaFactType.SmartMobile);
-            lblColorSample.BackColor = mSession.mColors.Col(cColors.nType.ControlButton);
+            lblColorSample.BackColor = mSession.mColors.Col(cColors.nType.SystemControlCmd);
 
             // Bilderstil
             for (int sStyle = 0; sStyle <= 7; sStyle++)

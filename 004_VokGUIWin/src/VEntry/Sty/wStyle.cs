@@ -18,7 +18,7 @@ namespace Vok.GUI.Win.VEntry.Sty
 {
 internal partial class wStyle : Form
 {
-	private const nForm meForm = nForm.wStyle;
+	private const nForm meForm = nForm.Style;
 	
 #region Field variables
 	private uStyle mU;
@@ -234,7 +234,7 @@ internal partial class wStyle : Form
 		mFileList = new cFileListWin( mSession.W.ShowWSaveSettings, this.ToolTip1, this.lstSettings, this.cmdSettingsStandard, this.cmdLoadSettings, this.cmdSaveSettings, this.txtSettingsFile, this.txtSettingsDescription );
         mControlsV7 = new cControlsV7Win( this, null, new Button[ 0 ] );
 		
-		cUIWin.Res( mSession, this, this.ToolTip1, nForm.wStyle, mUI.Res( 3229, "Schriftstile bearbeiten" ) );
+		cUIWin.Res( mSession, this, this.ToolTip1, nForm.Style, mUI.Res( 3229, "Schriftstile bearbeiten" ) );
 		ToolTip1.SetToolTip( this.txtShortcut, mUI.Res( 3231, "Geben Sie hier ein Zeichen (a-z, A-Z, 1-9) ein, mit dem Sie diesen Schriftstil bei der V+eingabe aus dem Menü 'Schriftstil' auswählen können." ) );
 		this.lblParInfo.Text = mUI.Res( 3232, "Bitte geben Sie hier ein, wie groß Absätze innerhalb eines V+eintrags (z.B. zwischen Wort und Beispielsatz) dargestellt werden sollen." );
 		gF.CboFill( this.cboComposeFormatWrd, mUI.Res( 8311, "In Klammern#In Klammern, nächste Zeile#Ohne Klammern#Ohne Klammern, nächste Zeile" ), -1 );
@@ -243,7 +243,7 @@ internal partial class wStyle : Form
 		this.cboColorType.Items.Clear();
 		this.cboColorType.Items.AddRange( cSty.GetColorTypeStringArray( mUI ) );
 		
-		mSession.W.ResolveColors( this, nForm.wStyle );
+		mSession.W.ResolveColors( this, nForm.Style );
 		
 		// The flag stops the tab-change handling from reacting while the form is still being
 		// built.
@@ -299,11 +299,11 @@ internal partial class wStyle : Form
 		
 		// show form
 		
-		cFormsWin.SetFrmTitle( this, nForm.wStyle, vArgs.Title( this.mUI ) );
+		cFormsWin.SetFrmTitle( this, nForm.Style, vArgs.Title( this.mUI ) );
 		this.picPreview.BackColor = this.mSession.mColors.Col( cColors.nType.SkinBackEdit );
 		this.picPreview.ForeColor = this.mSession.mColors.Col( cColors.nType.SkinForeEdit );
 		RefreshLstFonts();
-		this.mSession.W.ShowModalForm( nForm.wStyle, this );
+		this.mSession.W.ShowModalForm( nForm.Style, this );
 		
 		// deinitialize
 		
@@ -324,7 +324,7 @@ internal partial class wStyle : Form
 		}
 		set
 		{
-			cFormsWin.SetAutoScaleModeOfSize( this, value, this.mbInitializeDone, nForm.wStyle );
+			cFormsWin.SetAutoScaleModeOfSize( this, value, this.mbInitializeDone, nForm.Style );
 			base.Size = value;
 		}
 	}
@@ -337,7 +337,7 @@ internal partial class wStyle : Form
 		}
 		set
 		{
-			cFormsWin.SetAutoScaleModeOfClientSize( this, value, this.mbInitializeDone, nForm.wStyle );
+			cFormsWin.SetAutoScaleModeOfClientSize( this, value, this.mbInitializeDone, nForm.Style );
 			base.ClientSize = value;
 		}
 	}
@@ -346,15 +346,15 @@ internal partial class wStyle : Form
 	
 	private void Form_Activated( Object sender, EventArgs e )
 	{
-		cFormsWin.FormActivated( this, nForm.wStyle );
+		cFormsWin.FormActivated( this, nForm.Style );
 	}
 	
 	private void Form_Shown( Object sender, EventArgs e )
 	{
-		cFormsWin.FormShown( this, nForm.wStyle );
+		cFormsWin.FormShown( this, nForm.Style );
 		
 		gM.OS.CursorSetDefault();
-		this.mSession.SetHelpTopic( this, cHelp.nTopic.Gui_35 );
+		this.mSession.SetHelpTopic( this, cHelp.nTopic.Styles );
 		
 		gF.SecureSetFocus( this.lstStyle );
 	}
@@ -482,7 +482,7 @@ internal partial class wStyle : Form
 			// The combo is set with its handler suppressed, so picking a colour doesn't count as a
 			// separate change of the colour type.
 			mbChangingCboColorType = true;
-			gF.SetCbo( this.cboColorType, ( Int32 ) cSty.nColorType.EditMode_Auto );
+			gF.SetCbo( this.cboColorType, ( Int32 ) cSty.nColorType.Absolute );
 			mbChangingCboColorType = false;
 			mU.CmdColor( oR.Color );
 			PicPreviewInvalidate();
@@ -746,7 +746,7 @@ internal partial class wStyle : Form
 	private void txtParaFactEdit_Validating( Object sender, CancelEventArgs e )
 	{
 		this.mTxtParaFactEdit.Validating();
-		mU.TxtParaFact_Validating( cStys.nParaFactType.EditMode, mTxtParaFactEdit.SngValue );
+		mU.TxtParaFact_Validating( cStys.nParaFactType.Edit, mTxtParaFactEdit.SngValue );
 	}
 	
 	private void txtParaFactAbf_Validating( Object sender, CancelEventArgs e )

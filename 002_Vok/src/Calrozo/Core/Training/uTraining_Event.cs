@@ -1157,8 +1157,8 @@ namespace Vok.Core.Training
                             if (!mUnitOpt.IsExam)
                             {
                                 vePercBackUsed = (cColors.nType)(vbPercLessLimit ?
-                                    Convert.ToInt32(cColors.nType.QuiverLower) :
-                                    Convert.ToInt32(cColors.nType.QuiverHigher));
+                                    Convert.ToInt32(cColors.nType.ResultBad) :
+                                    Convert.ToInt32(cColors.nType.ResultGood));
                             }
                             break;
                         case 1: // Icons
@@ -1186,8 +1186,8 @@ namespace Vok.Core.Training
                             if (!mUnitOpt.IsExam)
                             {
                                 vePercBackUsed = (cColors.nType)(vbPercLessLimit ?
-                                    Convert.ToInt32(cColors.nType.QuiverLower) :
-                                    Convert.ToInt32(cColors.nType.QuiverHigher));
+                                    Convert.ToInt32(cColors.nType.ResultBad) :
+                                    Convert.ToInt32(cColors.nType.ResultGood));
                             }
                             if (viPerc >= miRESULT_PERFECT_MIN)
                             {

@@ -87,6 +87,14 @@ namespace Vok.Core.UI
     {
       set;
     }
+    /// <summary>
+    /// The states of a two-state button: its first image is the normal one, the second the pressed one.
+    /// </summary>
+    public static class nState
+    {
+      public const int Enabled = 0;
+      public const int Activated = 1;
+    }
     protected internal abstract string Text
     {
       get;

@@ -140,8 +140,9 @@ namespace Vok.Core.Frame {
 			// the file came from.
 			mSession.Dir.CurFolder = (gM.mAccess.RestrictToDemoFolder ? mUI.msDemoFolder : vResult.mAct.msFolder);
 		}
-		// A cancel returns before the activity list below is refreshed.
-		if (vResult.meResult == uFileInfo.nResult.Cancelled) {
+		// A dialog that ends without a loaded file (steps 1-2) returns before the activity list
+		// below is refreshed.
+		if (vResult.meResult == uFileInfo.nResult.MenuStep_1_2) {
 			SetMenuStep(nMenuStep.S1_SelectLang, nMenuStep.S2_SelectFile);
 			return;
 		} else if (gM.Skin.V7 && this.meChildForm == cForms.nForm.EditType) {
@@ -448,7 +449,7 @@ namespace Vok.Core.Frame {
 
 	#region ----> Menu / Symbols
 
-	public bool GenKeyPress(char vaKeyChar, bool vbOnlyEsc) {
+	public bool GenKeyPress(char vaKeyChar, bool vbOnlyEsc = false) {
 		// Enter prefers Continue, then OK, then Print, and clicks only the first one that is
 		// clickable. With vbOnlyEsc set, Enter is not consumed.
 		if (vaKeyChar == '\r') {	// value is constant regardless of keyboard
@@ -456,7 +457,7 @@ namespace Vok.Core.Frame {
 			} else if (mW.CmdGenIsClickable(cFrame.nGen.Cont))	{CmdGenOrMmuGenSymbol_Click(cFrame.nGen.Cont);	return true;
 			} else if (mW.CmdGenIsClickable(cFrame.nGen.OK))	{CmdGenOrMmuGenSymbol_Click(cFrame.nGen.OK);	return true;
 			} else if (mW.CmdGenIsClickable(cFrame.nGen.Print))	{CmdGenOrMmuGenSymbol_Click(cFrame.nGen.Print);	return true; }
-		} else if (vaKeyChar == cWin.miVK_ESCAPE) { // value is constant regardless of keyboard, but other keys may provide same char
+		} else if (vaKeyChar == (char)gM.nAsciiCode.Escape) { // value is constant regardless of keyboard, but other keys may provide same char
 			if (gM.Skin.V7) {
 				// V7 uses the toolbar Back action. Older skins use the Back command button.
 				if (mW.TsbBackIsClickable)	{ActionButton(cFrame.nAction.Back); return true;

@@ -696,5 +696,148 @@ namespace Vok.Core.Frame
             else
                 SetMenuStep (nMenuStep.S3_SelectChapter, nMenuStep.S3_SelectChapter);
             }
+
+        #region window wiring
+        // The file list, the task lists and their styles are made by the window and handed in
+        // here.
+        public cTocUI mFileToc;
+        public cTocStyles mFileTocStyles;
+        public cTasks mTasks;
+        public cTasks mTasksNewCont;
+        /// <summary>
+        /// The folder whose files mFileToc lists now.
+        /// </summary>
+        private string msFileTocFolder = "";
+        private string msLastAdoptDiry = "";
+        private bool mbVFileLoad2Busy;
+        /// <summary>
+        /// Counts 0 to 7; its three bits give the on/off phases of the blinking tutorial hotspots.
+        /// </summary>
+        private int miIBlinkState;
+
+        public bool IsShowingFontMap { get; set; }
+
+        private bool ChildFormIsTrainForm
+            {
+            get
+                {
+                switch (meChildForm)
+                    {
+                    case cForms.nForm.Connect:
+                    case cForms.nForm.Crossword:
+                    case cForms.nForm.Memo:
+                    case cForms.nForm.Training:
+                        return true;
+                    default:
+                        return false;
+                    }
+                }
+            }
+
+        private bool ChildFormIsTrainFormOrEdit
+            {
+            get { return ChildFormIsTrainForm || meChildForm == cForms.nForm.Edit; }
+            }
+
+        private void EnableMenus (cForms.nForm veForm)
+            {
+            mW.MenuEnable (veForm, meMenuStep, mSession.Act);
+            }
+
+        /// <summary>
+        /// Hides the general command symbols, one per cFrame.nGen (FrameCont, FrameOK, ...).
+        /// </summary>
+        private void HideAllSymbolsGen ()
+            {
+            foreach (cFrame.nGen eGen in Enum.GetValues (typeof (cFrame.nGen)))
+                {
+                mW.HideSymbol ((cImageButtonUI.nType)Enum.Parse (typeof (cImageButtonUI.nType), "Frame" + eGen.ToString ()), false);
+                }
+            }
+
+        /// <summary>
+        /// Hides the symbols at the right of the general ones: dictionary, bookmark, correct and edit.
+        /// </summary>
+        private void HideAllSymbolsRight ()
+            {
+            mW.HideSymbol (cImageButtonUI.nType.FrameDict, false);
+            mW.HideSymbol (cImageButtonUI.nType.FrameBookmark, false);
+            mW.HideSymbol (cImageButtonUI.nType.FrameCorrect, false);
+            mW.HideSymbol (cImageButtonUI.nType.FrameEdit, false);
+            }
+
+        public void PauseTrainTimers ()
+            {
+            mW.PauseTimers ();
+            }
+
+        private void ShowOutputFrame (cTaskOutput.nType veTask)
+            {
+            mW.ShowOutputFrame2 (veTask);
+            }
+
+        public void RefreshTitle ()
+            {
+            mW.RefreshWTitle ();
+            }
+
+        public void ShowTitle (string vsText)
+            {
+            mW.FrmText = vsText;
+            }
+
+        /// <summary>
+        /// Shows a progress text in the window title (a gM.ShowStatusSimple).
+        /// </summary>
+        private void FrmSetText (string vsText)
+            {
+            mW.FrmText = vsText;
+            }
+
+        private void SaveUser ()
+            {
+            mSession.SaveUser ();
+            }
+
+        public void InvalidateFileTocPic ()
+            {
+            mW.InvalidateFileTocPic ();
+            }
+
+        public void InvalidateFileTocContent ()
+            {
+            mW.PicFileTocInvalidate ();
+            }
+
+        public bool ContainsFocus
+            {
+            get { return mW.FrmContainsFocus; }
+            }
+
+        public void ShowTutPic (Vok.Core.Tutorial.cTutorial vTutorial)
+            {
+            mW.ShowTutPic (vTutorial);
+            }
+
+        public bool CmdBookVisible
+            {
+            get { return mW.CmdBookVisible; }
+            }
+
+        public void MaximizeForm ()
+            {
+            mW.FrmMaximize ();
+            }
+
+        public void RefreshForm ()
+            {
+            mW.FrmRefresh ();
+            }
+
+        public void OpenVFContextMenu (cDirFile vFile, int vjScreenX, int vjScreenY, cUI vUI)
+            {
+            mW.CmuVFileEnableAndShow (vFile, vjScreenX, vjScreenY, vUI);
+            }
+        #endregion window wiring
         }
     }

@@ -29,12 +29,12 @@ internal void SetPrefs() {
 	mbValFromLearned = true;
 	mbChapUnderline = true;
 	mbShowId = false;
-	meStatColType[(int)cSumTime.nSum.Good] = cToc.nStatColType.Text;
-	meStatColType[(int)cSumTime.nSum.Trial] = cToc.nStatColType.Hidden;
-	meStatColType[(int)cSumTime.nSum.Taught] = cToc.nStatColType.TextAndColor;
-	meStatColType[(int)cSumTime.nSum.Due] = cToc.nStatColType.Text;
-	meStatColType[(int)cSumTime.nSum.Numb] = cToc.nStatColType.TextAndColor;
-	meStatColType[(int)cSumTime.nSum.Entry] = cToc.nStatColType.TextAndColor;
+	meStatColType[(int)cToc.nStatsCol.LearnedCount] = cToc.nStatColType.Text;
+	meStatColType[(int)cToc.nStatsCol.UnitCount] = cToc.nStatColType.Hidden;
+	meStatColType[(int)cToc.nStatsCol.LearnedPerc] = cToc.nStatColType.TextAndColor;
+	meStatColType[(int)cToc.nStatsCol.Age] = cToc.nStatColType.Text;
+	meStatColType[(int)cToc.nStatsCol.Value] = cToc.nStatColType.TextAndColor;
+	meStatColType[(int)cToc.nStatsCol.VocCount] = cToc.nStatColType.TextAndColor;
 	mhColorScale = 5;
 	mhPreFilter_OLD = 1;
 	miPreFilter = 0;
@@ -50,7 +50,7 @@ internal cToc.nStatColType[] meStatColType_OLD = new cToc.nStatColType[5];
 internal void UpgradeTo30000() {
 	int Lj = 0;
 	for (int Li = 0 ; Li <= 6 - 1 ; Li  ++) {
-		if (Li == (int)cSumTime.nSum.Due) {
+		if (Li == (int)cToc.nStatsCol.Age) {
 			meStatColType[Li] = cToc.nStatColType.Text;
 		}else {
 			meStatColType[Li] = meStatColType_OLD[Lj];
@@ -65,7 +65,7 @@ internal void UpgradeTo30000() {
 internal void SaveVT2_UNUSED() {
 	int Lj = 0;
 	for (int Li = 0 ; Li <= 6 - 1 ; Li  ++) {
-		if (Li != (int)cSumTime.nSum.Due) {
+		if (Li != (int)cToc.nStatsCol.Age) {
 			meStatColType_OLD[Lj] = meStatColType[Li];
 			Lj ++;
 		}

@@ -4743,9 +4743,9 @@ public class uConnect : IuFrameChildTrainOrEdit {
 	}
 
 	internal void ConnectDrawDot(Graphics g, cLink vLink) {
-		cColors.nType lColType = vLink.IsPicATemporary ? cColors.nType.RememberTemp : cColors.nType.RememberLearned2;
+		cColors.nType lColType = vLink.IsPicATemporary ? cColors.nType.ConnectDotMove : cColors.nType.ConnectDotDown;
 		mW.ConnectDrawDot2(g, mSession.mColors.Col(lColType), mW.ConnectCalcDotMid(0, vLink.mjPicA, miPicAnOffset));
-		lColType = vLink.IsPicBTemporary ? cColors.nType.RememberTemp : cColors.nType.RememberLearned2;
+		lColType = vLink.IsPicBTemporary ? cColors.nType.ConnectDotMove : cColors.nType.ConnectDotDown;
 		mW.ConnectDrawDot2(g, mSession.mColors.Col(lColType), mW.ConnectCalcDotMid(1, vLink.mjPicB, miPicAnOffset));
 	}
 

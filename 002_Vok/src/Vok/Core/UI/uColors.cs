@@ -694,7 +694,7 @@ namespace Vok.Core.UI
 			{
 				mHapiResult_HAPI = new cHapiResult();
 				mHapiResult_HAPI.AddWord("on", 1, 1, 1, 89, 110, 380, 0, 1);
-				mHapiResult_HAPI.AddWord("the", 1, 2, 2, 82, 380, 510, 0, 1);
+				mHapiResult_HAPI.AddWord("the", 1, 2, 2, 82, 380, 510, 2, 3);
 				mHapiResult_HAPI.AddWord("dot", 1, 3, 1, 61, 510, 960, 0, 2);
 
 				mHapiResult_HAPI.AddPhon("oh", "ɒ", "o", 82, 110, 250, 1);

@@ -1262,7 +1262,8 @@ namespace Vok.Core.VF
 			LearnedPerc = 2,
 			UnitCount = 3,
 			Value = 4,
-			Age = 5
+			Age = 5,
+			Mode = 6 // only in the licence's column switches (cAccess, cShow: 7 slots); the table of contents shows columns 0 to 5
 		} // enum Wortzahl, Gelernte, Prozentuale, Abfragen, Qualität, Alter
 
 		internal int MaxLevel

@@ -3,6 +3,7 @@ using Vok.Core;
 using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Settings;
+using Vok.Core.Training.Puzzle;
 using Vok.Core.User;
 
 namespace Vok.Core.VF

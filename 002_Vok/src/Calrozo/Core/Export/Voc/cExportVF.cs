@@ -140,7 +140,7 @@ namespace Vok.Core.Export.Voc
                   mdelShowStatus("'" + gM.NoSuffixVTCur(sFileOnly) + "': " + this.mUI.Res(4486, "1. V+datei erstellen"), true);
 
                   mVF.cAct ActDest = new mVF.cAct(mSession.mUser, eLoc, sFile, new gL.cLanguage(sDiryLocation, gM.mLangInfos, mUI), mVFSrc.TargetGroup, sFileOnly, mSrcVocLang[1], mSrcVocLang[2], mVFSrc.AllowsDictation, mUI, "", true);
-                  if (ActDest.meVFOpenError != gM.nVFOpenError.NoError)
+                  if (ActDest.meVFOpenError != gM.nVFOpenError.None)
                   {
                      this.mbCancel = true;
                      // Sets mbCancel, so Finish reports the export as aborted.
@@ -284,7 +284,7 @@ namespace Vok.Core.Export.Voc
                         mVF.cAct ActDest = new mVF.cAct(mSession, mSession.mUser, eLoc, sDiryLocation, gIO.FolderOfDiry(sDiryLocation), sFileOnly, true);
                         switch (ActDest.meVFOpenError)
                         {
-                           case gM.nVFOpenError.NoError:
+                           case gM.nVFOpenError.None:
                               break;
                            case gM.nVFOpenError.NoEngine:
                               ActDest.Dispose();
@@ -567,7 +567,7 @@ namespace Vok.Core.Export.Voc
 
          // The source file is loaded again before transfer, and a failed load cancels the whole
          // export rather than writing a partial file.
-         if ((int)this.mVFSrc.Load(this.mActSrc.Pth, false, false, this.mSession.mUser, this.mUI) != (int)gM.nVFOpenError.NoError)
+         if ((int)this.mVFSrc.Load(this.mActSrc.Pth, false, false, this.mSession.mUser, this.mUI) != (int)gM.nVFOpenError.None)
          {
             this.mbCancel = true;
             return;

@@ -190,7 +190,7 @@ namespace Vok.Core.Med.Play {
         internal static bool PlayFirstMx3(cSession vSession, cAct vAct, cVF vVF, cVP vVP, int viILang, gM.nCT veCT, 
                                           string vsWrdMx, string vsPhrMx, bool vbClickedByUser, bool vbMedSymbolClicked, 
                                           bool vbMaySuppressAudio, gM.nAbfCont veCont, bool vbStopAudioAndVideoFirst, 
-                                          cUnitOpt vUnitOpt, cMediaForm vMediaForm,
+                                          cUnitOpt vUnitOpt, cMediaForm vMediaForm = null,
                                           cHalf.nControls veReplayStack = cHalf.nControls.None, 
                                           EnableAudio vdelEnableAudio = null, gV.nTriState vtriOverridePlayMx2 = gV.nTriState.UseDefault, 
                                           bool vbTestAudOnly = false, cSpeech vSpeech = null) {
@@ -224,12 +224,12 @@ namespace Vok.Core.Med.Play {
             // In normal content, word and phrase audio marked '3' plays, and '2' plays too if the
             // option is set. Otherwise word content plays only '2' words and phrases are skipped,
             // and the remaining content plays '3' words and phrases.
-            if (veCont == gM.nAbfCont.Norm) {
+            if (veCont == gM.nAbfCont.Translation) {
                 bHasMx2Matrix = vSession.mTrainOpt.mbPlayMx2Too;
                 bHasMx3Matrix = true;
                 bPlayPhr      = true;
             }
-            else if (veCT == gM.nCT.WrdCt) {
+            else if (veCT == gM.nCT.AN) {
                 bHasMx2Matrix = true;
             }
             else {
@@ -427,7 +427,7 @@ namespace Vok.Core.Med.Play {
             
         internal static bool PlayMxPos(cSession vSession, cAct vAct, cVF vVF, cVP vVP, int viILang, gM.nCT veCT, bool vbPlayWrd, bool vbPlayPhr, int vkMxMin, int vkMxMax,
                                        bool vbClickedByUser, bool vbMedSymbolClicked, bool vbMaySuppressAudio, bool vbStopAudioAndVideoFirst, 
-                                       cUnitOpt vUnitOpt, cMediaForm vMediaForm, cHalf.nControls veReplayStack = cHalf.nControls.None, 
+                                       cUnitOpt vUnitOpt, cMediaForm vMediaForm = null, cHalf.nControls veReplayStack = cHalf.nControls.None, 
                                        EnableAudio vdelEnableAudio = null, bool vbTestAudOnly = false, cSpeech vSpeech = null) {
 
             if (vbStopAudioAndVideoFirst && !vbTestAudOnly) {
@@ -527,17 +527,17 @@ namespace Vok.Core.Med.Play {
                     eAudioPlayMode = gM.nAudioPlayMode.Dictation;
                     break;
                 case gM.nTT.MChoice:
-                    eAudioPlayMode = veCT == gM.nCT.WrdCt ? gM.nAudioPlayMode.MChoiceAn : gM.nAudioPlayMode.MChoiceQu;
+                    eAudioPlayMode = veCT == gM.nCT.AN ? gM.nAudioPlayMode.MChoiceAn : gM.nAudioPlayMode.MChoiceQu;
                     break;
 
                 case gM.nTT.Memo:
                     eAudioPlayMode = gM.nAudioPlayMode.Memo;
                     break;
                 case gM.nTT.Search:
-                    eAudioPlayMode = veCT == gM.nCT.WrdCt ? gM.nAudioPlayMode.SearchAn : gM.nAudioPlayMode.SearchQu;
+                    eAudioPlayMode = veCT == gM.nCT.AN ? gM.nAudioPlayMode.SearchAn : gM.nAudioPlayMode.SearchQu;
                     break;
                 case gM.nTT.Cross:
-                    eAudioPlayMode = veCT == gM.nCT.WrdCt ? gM.nAudioPlayMode.CrossAn : gM.nAudioPlayMode.CrossQu;
+                    eAudioPlayMode = veCT == gM.nCT.AN ? gM.nAudioPlayMode.CrossAn : gM.nAudioPlayMode.CrossQu;
                     break;
                 case gM.nTT.Speak:
                     eAudioPlayMode = gM.nAudioPlayMode.Speak;
@@ -976,7 +976,7 @@ namespace Vok.Core.Med.Play {
         /// Unlike the other entry points, this one assumes creation succeeded and does not check
         /// the queue for null.
         /// </summary>
-        internal static void AddPauseAndNotification(float vfDuration_sec, cAudioQueueTask.DelegateNotify vdelNotify, bool vbContinueAfterNotify) {
+        internal static void AddPauseAndNotification(float vfDuration_sec, cAudioQueueTask.DelegateNotify vdelNotify, bool vbContinueAfterNotify = false) {
             InitAudioQueue();
             mAudioQueue.AddPause(vfDuration_sec);
             mAudioQueue.AddNotification(vdelNotify, vbContinueAfterNotify);

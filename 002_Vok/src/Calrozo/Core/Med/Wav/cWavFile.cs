@@ -195,9 +195,13 @@ namespace Vok.Core.Med.Wav
 			}
 		}
 		
-		public void Dispose(bool vbDisposePitch = true)
+		public void Dispose(bool vbDisposePitch = true, bool vbDeleteFile = false)
 		{
 			this.Close();
+			if (vbDeleteFile && gV.StrHasContent(this.msPth))
+			{
+				gIO.SecureKill(this.msPth);
+			}
 			this.mBrd = null;
 			this.mBwr = null;
 			if (this.mTextRendererML != null)

@@ -2546,7 +2546,7 @@ namespace Vok.Core.Training.Hapi {
             cWavFile cWF = new cWavFile(vsSourcePth, false, vUI, true);
             if (cWF.HasSupportedFormat && cWF.miNSample > 0)
             {
-                cWF.ConvertFormat(miRECFILE_SAMPLES_PER_SEC, mhRECFILE_BITS_PER_SAMPLE);
+                cWF.ConvertFormat(miRECFILE_SAMPLES_PER_SEC, mhRECFILE_BITS_PER_SAMPLE, mbRECFILE_STEREO);
                 cWF.Save(vsDestPth);
             }
             cWF.Dispose(true);
@@ -2562,7 +2562,7 @@ namespace Vok.Core.Training.Hapi {
             int iResample = cWF.miNSample;
             if (iResample > 0)
             {
-                cWF.ConvertFormat(miRECFILE_SAMPLES_PER_SEC, mhRECFILE_BITS_PER_SAMPLE);
+                cWF.ConvertFormat(miRECFILE_SAMPLES_PER_SEC, mhRECFILE_BITS_PER_SAMPLE, mbRECFILE_STEREO);
                 if (gV.Confirm(false) && vfAddNoise > 0)
                 {
                     cWF.AddNoise(vfAddNoise);

@@ -555,15 +555,15 @@ namespace Vok.Core.Export.Audio
 							// Excellent/Good, 1 for Sufficient, 2 for Bad/Terrible.
 							switch( vTocStyles.CategoryOfVal(effectiveTrainResult, vOpt.mhColorScale) )
 							{
-								case cToc.nCategory.Excellent:
-                                case cToc.nCategory.Good:
+								case 1:
+                                case 2:
 									// no repetition
 									break;
-								case cToc.nCategory.Sufficient:
+								case 3:
 									CurrAbf.miExtraRepetition = 1;	
 									break;
-								case cToc.nCategory.Bad:
-								case cToc.nCategory.Terrible:
+								case 4:
+								case 5:
 									CurrAbf.miExtraRepetition = 2;
 									break;
 								default:

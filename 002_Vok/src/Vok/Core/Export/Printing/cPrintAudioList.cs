@@ -76,7 +76,7 @@ namespace Vok.Core.Export.Printing
 				// A missing file shows a message and cancels the whole job, not just this list.
 				if (!gIO.FileExists(msIAudioListPth))
 				{
-					vUI.MsgBoxWithProgramTitle(gV.Tx(vUI.Res((int) VokResources.auto6887, "Fehler{{error}}: Datei ~1 nicht gefunden!"), msIAudioListPth), cOS.MessageBoxButtons.OK, cOS.MessageBoxIcon.None, cOS.MessageBoxDefaultButton.Button1);
+					vUI.MsgBoxWithProgramTitle(gV.Tx(vUI.Res(6887, "Fehler{{error}}: Datei ~1 nicht gefunden!"), msIAudioListPth), cOS.MessageBoxButtons.OK, cOS.MessageBoxIcon.None, cOS.MessageBoxDefaultButton.Button1);
 					e.Cancel = true;
 					return;
 				}
@@ -126,7 +126,7 @@ namespace Vok.Core.Export.Printing
 			int iColSepX = System.Convert.ToInt32(cOS.CinOfCm(0.8F) * uDPIX);
 			// Width left after the separators is split evenly across the columns. For example, 3
 			// columns take 2 separators.
-			int iColWdt = gV.DivRound(dividend: iPgMaxX - iPgOriginX - (vOpt.miNColumns - 1) * iColSepX, divisor: vOpt.miNColumns);
+			int iColWdt = gV.DivRound(iPgMaxX - iPgOriginX - (vOpt.miNColumns - 1) * iColSepX, vOpt.miNColumns);
 			int mulDotX = System.Convert.ToInt32(cOS.CinOfCm(0.35F) * uDPIX);
 			int mulLineY = System.Convert.ToInt32(cOS.CinOfCm(0.2F) * uDPIY);
 
@@ -153,7 +153,7 @@ namespace Vok.Core.Export.Printing
 
 				int iCursorX = iPgOriginX;
 				int iCursorY = iPgOriginY;
-				string mysST = gV.Tx(vUI.Res((int) VokResources.auto6888, "Seite: ~1"), gV.CultStr(miPageOfDoc, true));
+				string mysST = gV.Tx(vUI.Res(6888, "Seite: ~1"), gV.CultStr(miPageOfDoc, true));
 				mTextRendererML.WidthMax = fPgWdt_px;
 				mTextRendererML.FirstLineOffset = 0;
 				mTextRendererML.Font = printFontTitBld;
@@ -164,7 +164,7 @@ namespace Vok.Core.Export.Printing
 				mTextRendererML.DrawText(e.Graphics, iCursorX, iCursorY, cColors.PrintColorBlack(), cTextRendererMultiLine.nAlignX.Left, false);
 				iCursorX += mTextRendererML.RealXNextText();
 				mTextRendererML.Font = printFontTxtReg;
-				mTextRendererML.Text = gV.Tx(vUI.Res((int) VokResources.auto6889, "(Teil ~1)"), gV.CultStr(miPageOfFile, true));
+				mTextRendererML.Text = gV.Tx(vUI.Res(6889, "(Teil ~1)"), gV.CultStr(miPageOfFile, true));
 				mTextRendererML.DrawText(e.Graphics, iCursorX, iCursorY, cColors.PrintColorBlack(), cTextRendererMultiLine.nAlignX.Left, false);
 				iCursorX = iPgOriginX;
 				iCursorY += mTextRendererML.RealYMaxExtent();
@@ -270,7 +270,7 @@ namespace Vok.Core.Export.Printing
 					mTextRendererML.FirstLineOffset = 0;
 					mTextRendererML.WidthMax = iPgMaxX - iLinX1;
 					mTextRendererML.Font = printFontFtr;
-					mTextRendererML.Text = gV.Tx(vUI.Res((int) VokResources.auto6890, "Aufnahme bitte unter '~1' speichern."), gIO.WithExtension(msIAudioListName, ".wav"));
+					mTextRendererML.Text = gV.Tx(vUI.Res(6890, "Aufnahme bitte unter '~1' speichern."), gIO.WithExtension(msIAudioListName, ".wav"));
 					mTextRendererML.DrawText(e.Graphics, iLinX1, iLinY1 + mulLineY, cColors.PrintColorBlack(), cTextRendererMultiLine.nAlignX.Left, false);
 				}
 

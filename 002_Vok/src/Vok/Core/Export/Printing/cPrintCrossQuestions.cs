@@ -602,7 +602,7 @@ namespace Vok.Core.Export.Printing {
                 // Suchrätsel
                 System.Int32 iAbf = mSearches[vjISearch].miIAbf;
                 // A question in direction Question shows language 1, otherwise language 2.
-                System.Int32 iLang = (vAbfs.mAbf[iAbf].meDirec == gM.nQandA.Question) ? 1 : 2;
+                System.Int32 iLang = (vAbfs.mAbf[iAbf].meDirec == cAbf.nDirec.Lang1ToLang2) ? 1 : 2;
                 cVoc vb = vVF.VocOfID(vAbfs.mAbf[iAbf].miVocID);
                 if (vb != null) {
                     TransIfSearchingVoc = vb.VEntry(iLang);

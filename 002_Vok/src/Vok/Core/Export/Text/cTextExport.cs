@@ -376,7 +376,7 @@ namespace Vok.Core.Export.Text
                 // StartWrite truncated.
                 if (meDest == nExportDest.Preview && mlResultLength >= miMaxTextLen)
                 {
-                    stsText = new cStyString("...");
+                    stsText = new cStyString("...", 0);
                     StartWrite(stsText, stsbTextCache, swrTS, rtfTemp, rtfResult);
                 }
                 else
@@ -438,7 +438,7 @@ namespace Vok.Core.Export.Text
             // {NUM} in the first or last text is replaced by the current running number. The first
             // text uses the start value, and the last text uses the value after all exported
             // entries.
-            return new cStyString(gV.SReplace(vsText, "{NUM}", gV.CultStr(viINum)));
+            return new cStyString(gV.SReplace(vsText, "{NUM}", gV.CultStr(viINum)), 0);
         }
 
         class cStartVEntryResult
@@ -550,7 +550,7 @@ namespace Vok.Core.Export.Text
                 // its positions have to match the style string one-to-one. A "\r\n" pair would
                 // count twice here but could collapse to one character in the box and shift every
                 // later run.
-                vstsText.Replace("\r\n", "\n");
+                vstsText.Replace("\r\n", "\n", true);
                 vrtfTemp.Clear();
                 vrtfTemp.Text = vstsText.Text;
 

@@ -1257,7 +1257,7 @@ namespace Vok.Core.Export.Text {
 							break;
 						}
                     }
-                    cVMeds.Type(nType).AddElem(text);
+                    cVMeds.Type(nType).AddElem(text, false);
                 }
                 if (num >= vsIMed.Length) {
 					break;
@@ -1579,7 +1579,7 @@ namespace Vok.Core.Export.Text {
 					if (text3.IndexOf(msGapMark2, cInstrResult.NextChar, StringComparison.Ordinal) < 0) {
 						num4 = cInstrResult.mkStart;
 					} else {
-						num3 = cVBits.AddVGap(new cVGap(cVBits, vbIsPhr));
+						num3 = cVBits.AddVGap(new cVGap(cVBits, vbIsPhr, false));
 					}
                 } else if (cInstrResult.msText == msGapMark2) {
 					// An end mark without an open gap is also kept as text.

@@ -136,7 +136,7 @@ namespace Vok.GUI.Win.Frame
       lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay7, Vok.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Vok.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartTrazDictation), Vok.Core.gM.nLearnMode.Extern);
       lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay8, Vok.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Vok.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartTrazMChoice), Vok.Core.gM.nLearnMode.Extern);
 
-      lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Take, mUI.Res(1672, "Mitnehmen"));
+      lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.TakeAway, mUI.Res(1672, "Mitnehmen"));
       // The take-along tasks get no menu item (null), so they have no matching main-menu entry.
       lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake1, mUI.Res(1769, "Smart Audio"), null);
       lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake2, mUI.Res(8651, "Smart Mobile"), null);
@@ -377,14 +377,14 @@ namespace Vok.GUI.Win.Frame
     /// </summary>
     public void SetUserInterfaceLang2()
     {
-      mSession.W.WHint.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
-      mSession.W.WLogin.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
-      mSession.W.WTitle.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
+      mSession.W.WHint.UIChanged(Vok.Core.cUI.nResolveMode.RefreshFromTag);
+      mSession.W.WLogin.UIChanged(Vok.Core.cUI.nResolveMode.RefreshFromTag);
+      mSession.W.WTitle.UIChanged(Vok.Core.cUI.nResolveMode.RefreshFromTag);
 
-      if (mSession.W.IsUIResolved(Vok.Core.cForms.nForm.Filter_Normal)) mSession.W.WFilter_Normal.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
-      if (mSession.W.IsUIResolved(Vok.Core.cForms.nForm.TutUnit)) mSession.W.WTutUnit.UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
+      if (mSession.W.IsUIResolved(Vok.Core.cForms.nForm.Filter_Normal)) mSession.W.WFilter_Normal.UIChanged(Vok.Core.cUI.nResolveMode.RefreshFromTag);
+      if (mSession.W.IsUIResolved(Vok.Core.cForms.nForm.TutUnit)) mSession.W.WTutUnit.UIChanged(Vok.Core.cUI.nResolveMode.RefreshFromTag);
 
-      UIChanged(Vok.Core.cUI.nResolveMode.IfNecessary);
+      UIChanged(Vok.Core.cUI.nResolveMode.RefreshFromTag);
     }
 
     /// <summary>
@@ -404,14 +404,14 @@ namespace Vok.GUI.Win.Frame
     {
       CloseForms(false);
       mSession.mTocStyles.SetPrefs(mSession.mColors, Vok.Core.gM.nVersion.V6);
-      mSession.W.WHint.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
-      mSession.W.WLogin.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
-      mSession.W.WTitle.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
-      mSession.W.WNewUser.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
-      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.Colors)) mSession.W.WColors.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
-      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.Filter_Normal)) mSession.W.WFilter_Normal.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
-      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.TutUnit)) mSession.W.WTutUnit.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
-      ColorsChanged(Vok.Core.UI.cColors.nResolveMode.IfNecessary);
+      mSession.W.WHint.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.RefreshFromTag);
+      mSession.W.WLogin.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.RefreshFromTag);
+      mSession.W.WTitle.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.RefreshFromTag);
+      mSession.W.WNewUser.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.RefreshFromTag);
+      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.Colors)) mSession.W.WColors.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.RefreshFromTag);
+      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.Filter_Normal)) mSession.W.WFilter_Normal.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.RefreshFromTag);
+      if (mSession.W.IsColorsResolved(Vok.Core.cForms.nForm.TutUnit)) mSession.W.WTutUnit.ColorsChanged(Vok.Core.UI.cColors.nResolveMode.RefreshFromTag);
+      ColorsChanged(Vok.Core.UI.cColors.nResolveMode.RefreshFromTag);
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace Vok.GUI.Win.User
     internal partial class wNewUser : Form
     {
 
-        internal const nForm meForm = nForm.fmNewUser;
+        internal const nForm meForm = nForm.NewUser;
 
         private uNewUser mU;
         private bool InstanceFieldsInitialized;
@@ -52,12 +52,12 @@ namespace Vok.GUI.Win.User
             mControlsV7 = new cControlsV7Win(this);
 
             // UI und Colors setzen
-            UIChanged(cUI.nResolveMode.SetText);
+            UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
             // This is set between the two resolves so that the colour pass can tell whether early
             // initialisation has finished. Until the flag is true, TextChanged does not touch
             // cmdOK, which stays disabled as the designer set it.
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
-            ColorsChanged(cColors.nResolveMode.All);
+            ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
             // Anwendereigenschaften festlegen
             mU.New2();
@@ -73,7 +73,7 @@ namespace Vok.GUI.Win.User
             mU.PrepareShow(vArgs);
 
             // frm
-            UIChanged(cUI.nResolveMode.Reset);
+            UIChanged(cUI.nResolveMode.RefreshFromTag);
 
             // The guard stops Clear and AddRange from reporting a colour change to mU and
             // re-resolving colours.
@@ -99,7 +99,7 @@ namespace Vok.GUI.Win.User
             lblColors.Visible = bVisible;
 
             // Diese Form modal anzeigen
-            mSession.W.ShowModalForm(nForm.fmNewUser, this);
+            mSession.W.ShowModalForm(nForm.NewUser, this);
 
             // ShowModalForm returns once the form is hidden. By then mU.OK or Cancel2 has set the
             // result.
@@ -122,7 +122,7 @@ namespace Vok.GUI.Win.User
             {
                 // The flag lets the helper tell sizing done during construction apart from later
                 // resizing.
-                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.fmNewUser);
+                cFormsWin.SetAutoScaleModeOfSize(this, value, mbInitializeDone, nForm.NewUser);
                 base.Size = value;
             }
         }
@@ -136,19 +136,19 @@ namespace Vok.GUI.Win.User
 
             set
             {
-                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.fmNewUser);
+                cFormsWin.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, nForm.NewUser);
                 base.ClientSize = value;
             }
         }
 
         private void Form_Activated(object sender, System.EventArgs e)
         {
-            cFormsWin.FormActivated(this, nForm.fmNewUser);
+            cFormsWin.FormActivated(this, nForm.NewUser);
         }
 
         private void Form_Shown(object sender, EventArgs e)
         {
-            cFormsWin.FormShown(this, nForm.fmNewUser);
+            cFormsWin.FormShown(this, nForm.NewUser);
 
             // Expliziter Aufruf wichtig wenn Dialog von modalem Dialog aufgerufen wird
             gM.OS.CursorSetDefault();
@@ -303,12 +303,12 @@ namespace Vok.GUI.Win.User
 
             switch (mU.OK((txtShortcut.Text), (txtName.Text), (txtPassword.Text), (txtPassword2.Text), cboKeyboardLang.Text, sColorFile, CurUserInterfaceLang, CurProgramLevel))
             {
-                case uNewUser.nOkResult.InvalidEntry:
+                case uNewUser.nOkResult.PasswordWrong:
                     // Both fields are cleared so the password has to be typed twice again.
                     TxtsPasswordText = "";
                     break;
 
-                case uNewUser.nOkResult.ResultSet:
+                case uNewUser.nOkResult.Success:
                     gM.OS.CursorSetDefault();
                     HideForm();
                     break;
@@ -347,7 +347,7 @@ namespace Vok.GUI.Win.User
                 mU.CboUserInterfaceLang_SelectedIndexChanged(CurUserInterfaceLang);
 
                 // The dialog texts are rebuilt in the newly chosen menu language.
-                UIChanged(cUI.nResolveMode.Reset);
+                UIChanged(cUI.nResolveMode.RefreshFromTag);
             }
         }
 
@@ -358,7 +358,7 @@ namespace Vok.GUI.Win.User
                 mU.CboColors_SelectedIndexChanged(cboColors.SelectedIndex, cboColors.Text);
 
                 // frm
-                ColorsChanged(cColors.nResolveMode.SetColors);
+                ColorsChanged(cColors.nResolveMode.RefreshFromTag);
             }
         }
 
@@ -376,7 +376,7 @@ namespace Vok.GUI.Win.User
             // blank.
             ClearControls();
 
-            mSession.W.FormHide(this, nForm.fmNewUser, true);
+            mSession.W.FormHide(this, nForm.NewUser, true);
         }
 
         private string CboColorsSelectedItem
@@ -498,21 +498,21 @@ namespace Vok.GUI.Win.User
 
         public void ColorsChanged(cColors.nResolveMode veMode)
         {
-            mSession.W.ResolveColors(this, nForm.fmNewUser, veMode);
+            mSession.W.ResolveColors(this, nForm.NewUser, veMode);
         }
 
         public void UIChanged(cUI.nResolveMode veMode)
         {
             cUI UI = mU.CurUI;
 
-            cUIWin.Res(mSession, this, ToolTip1, nForm.fmNewUser, "", veMode, UI);
+            cUIWin.Res(mSession, this, ToolTip1, nForm.NewUser, "", veMode, UI);
 
             // mShowArgs is still null while the constructor runs, so the settings-mode texts are
             // used until Show.
             bool bFirstOrNewUser = mShowArgs != null && mShowArgs.IsFirstOrNewUser;
             // Titelzeile und Info
             string sT = bFirstOrNewUser ? UI.Res(2420, "Neuer Anwender") : UI.Res(6008, "Anwendereinstellungen");
-            cFormsWin.SetFrmTitle(this, nForm.fmNewUser, sT);
+            cFormsWin.SetFrmTitle(this, nForm.NewUser, sT);
             lblNewUserWelcome.Text = bFirstOrNewUser ? UI.Res(6007, "Herzlich willkommen zum+V+trainer!") : UI.Res(6009, "Anwendereinstellungen");
 
             var sbX = new System.Text.StringBuilder();
@@ -536,7 +536,7 @@ namespace Vok.GUI.Win.User
             cmdCancel.Text = bFirstUser ? UI.Res(7463, "B&eenden") : UI.Res(7464, "&Abbrechen");
 
             // cboUserInterfaceLang
-            cIsoLang SelectedIsoLang = veMode == cUI.nResolveMode.Reset ? CurUserInterfaceLang : mSession.mUI.CurIsoLang;
+            cIsoLang SelectedIsoLang = veMode == cUI.nResolveMode.RefreshFromTag ? CurUserInterfaceLang : mSession.mUI.CurIsoLang;
             mbChangingCboUI = true;
             // Late binding, weil Liste erst in PrepareShow in mSession.mLang gesetzt wird
             cIsoLangCboItem[] aItems = mU.UserInterfaces();
