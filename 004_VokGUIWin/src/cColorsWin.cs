@@ -150,10 +150,10 @@ namespace Vok.GUI.Win {
 
     static private void NewColorsBackgroundColor(cColors vColors, DataGridView vdgv, cColors.nResolveMode veMode, cControlTag vTag) {
       Color colOld = (veMode == cColors.nResolveMode.RefreshFromTag && vTag != null ?
-        vTag.GetValue(cControlTag.nKeyCol.BackgroundColor) :
+        vTag.GetValue(cControlTag.nKeyCol.DgvBackgroundColor) :
         vdgv.BackgroundColor);
       if(veMode == cColors.nResolveMode.FirstTimeStoreColors && vTag != null) {
-        vTag.SetValue(cControlTag.nKeyCol.BackgroundColor, colOld);
+        vTag.SetValue(cControlTag.nKeyCol.DgvBackgroundColor, colOld);
       }
 
       Color colNew = vColors.NewColor(colOld, false);
@@ -164,10 +164,10 @@ namespace Vok.GUI.Win {
 
     static private void NewColorsMouseOverBackColor(cColors vColors, Button vcmdButton, bool vbForCmd, cColors.nResolveMode veMode, cControlTag vTag) {
       Color colOld = (veMode == cColors.nResolveMode.RefreshFromTag && vTag != null ?
-        vTag.GetValue(cControlTag.nKeyCol.MouseOverBackColor) :
+        vTag.GetValue(cControlTag.nKeyCol.CmdMouseOverBackColor) :
         vcmdButton.FlatAppearance.MouseOverBackColor);
       if(veMode == cColors.nResolveMode.FirstTimeStoreColors && vTag != null) {
-        vTag.SetValue(cControlTag.nKeyCol.MouseOverBackColor, colOld);
+        vTag.SetValue(cControlTag.nKeyCol.CmdMouseOverBackColor, colOld);
       }
 
       Color colNew = vColors.NewColor(colOld, vbForCmd);
@@ -178,10 +178,10 @@ namespace Vok.GUI.Win {
 
     static private void NewColorsMouseDownBackColor(cColors vColors, Button vcmdButton, bool vbForCmd, cColors.nResolveMode veMode, cControlTag vTag) {
       Color colOld = (veMode == cColors.nResolveMode.RefreshFromTag && vTag != null ?
-        vTag.GetValue(cControlTag.nKeyCol.MouseDownBackColor) :
+        vTag.GetValue(cControlTag.nKeyCol.CmdMouseDownBackColor) :
         vcmdButton.FlatAppearance.MouseDownBackColor);
       if(veMode == cColors.nResolveMode.FirstTimeStoreColors && vTag != null) {
-        vTag.SetValue(cControlTag.nKeyCol.MouseDownBackColor, colOld);
+        vTag.SetValue(cControlTag.nKeyCol.CmdMouseDownBackColor, colOld);
       }
 
       Color colNew = vColors.NewColor(colOld, vbForCmd);

@@ -45,7 +45,7 @@ namespace Vok.GUI.Win
     }
 
     internal cImageButtonWin(Control vctrControl, ToolStripMenuItem vmmuMenuItem, ToolTip vToolTip, cResources.nButton veButtonType, bool vbHasInactiveState)
-      : base(nType.Button)
+      : base(nType.None)
     {
       Initialize(vctrControl, vmmuMenuItem, vToolTip);
       AddState(veButtonType, vbHasInactiveState);
@@ -129,7 +129,7 @@ namespace Vok.GUI.Win
 
     void Control_MouseEnter(object sender, System.EventArgs e)
     {
-      meMouse = nMouse.In;
+      meMouse = nMouse.Hover;
       mctrControl.Invalidate();
     }
 
@@ -143,7 +143,7 @@ namespace Vok.GUI.Win
     {
       // Release counts as still hovering only if the press began on this control; otherwise it
       // goes back to the normal image.
-      meMouse = meMouse == nMouse.Down ? nMouse.In : nMouse.Out;
+      meMouse = meMouse == nMouse.Down ? nMouse.Hover : nMouse.Out;
       mctrControl.Invalidate();
     }
 
@@ -172,7 +172,7 @@ namespace Vok.GUI.Win
         {
           case nMouse.Out:
             return oState.mimgNormal;
-          case nMouse.In:
+          case nMouse.Hover:
             return oState.mimgHover;
           case nMouse.Down:
             return oState.mimgDown;
@@ -231,7 +231,7 @@ namespace Vok.GUI.Win
 
         // Only plain buttons show or hide their control; other types just keep the flag and the
         // menu item.
-        if (meType == nType.Button && mctrControl != null)
+        if (meType == nType.None && mctrControl != null)
         {
           mctrControl.Visible = value;
         }
@@ -337,7 +337,7 @@ namespace Vok.GUI.Win
       // State 0 is the normal look and state 1 the highlighted one, so highlighting needs at least
       // two added states.
       int iHighlight = vbHighlight ? 1 : 0;
-      Color oBack = vbHighlight ? vColors.Col(cColors.nType.ColActiveRow) : vColors.Col(cColors.nType.ColVoc);
+      Color oBack = vbHighlight ? vColors.Col(cColors.nType.FrameSymbolSel) : vColors.Col(cColors.nType.FrameSymbolNorm);
       // The colour is set only when it changes, so no extra repaint is triggered.
       if (!oBack.Equals(mctrControl.BackColor))
       {

@@ -31,25 +31,25 @@ internal class cOSWin : cOS
     private static PrintDialog mdlgPrint = new();
     
     /// <summary>
-    /// Only the listed reasons pump the message queue. Download deliberately does nothing, and any
+    /// Only the listed reasons pump the message queue. A background task deliberately does nothing, and any
     /// other reason is reported as unexpected.
     /// </summary>
     public override void DoEvents(cOS.nDoEventsReason veReason)
     {
         switch (veReason)
         {
-            case cOS.nDoEventsReason.Tool
-            or cOS.nDoEventsReason.Upgrade
-            or cOS.nDoEventsReason.MoveFile
-            or cOS.nDoEventsReason.SaveImage
-            or cOS.nDoEventsReason.SaveTextFile
-            or cOS.nDoEventsReason.ProcessBasExeFile
-            or cOS.nDoEventsReason.CreateSitFile:
+            case cOS.nDoEventsReason.RefreshScreen
+            or cOS.nDoEventsReason.FormHide
+            or cOS.nDoEventsReason.LongLoopGetCancel
+            or cOS.nDoEventsReason.LongLoopInCDev
+            or cOS.nDoEventsReason.CancelRunningProgress
+            or cOS.nDoEventsReason.SetFocus
+            or cOS.nDoEventsReason.SendKeys:
                 // Muss man von Zeit zu Zeit aufrufen, da sonst Anzeigeprobleme und sonstige seltsame
                 // Effekte auftreten.
                 Application.DoEvents();
                 break;
-            case cOS.nDoEventsReason.Download:
+            case cOS.nDoEventsReason.BackgroundTask:
                 break;
             default:
                 gM.UnexpectedCase("");

@@ -23,10 +23,10 @@ namespace Vok.GUI.Win
 
 			switch (gM.mAccess.Publisher)
 				{
-				case gM.nPublisher.Brarania:
+				case gM.nPublisher.LKG:
 					return Resources.V4_Frame_Logo;
-				case gM.nPublisher.LogischDe:
-				case gM.nPublisher.Capito:
+				case gM.nPublisher.BrVR:
+				case gM.nPublisher.VR:
 					return Resources.V4_Frame_Logo_A;
 				// Any publisher outside the listed ones is reported and yields null, so callers
 				// must handle a missing image.
@@ -46,10 +46,10 @@ namespace Vok.GUI.Win
 			{
 			switch (gM.mAccess.Publisher)
 				{
-				case gM.nPublisher.Brarania:
+				case gM.nPublisher.LKG:
 					return Resources.Logo;
-				case gM.nPublisher.LogischDe:
-				case gM.nPublisher.Capito:
+				case gM.nPublisher.BrVR:
+				case gM.nPublisher.VR:
 					return Resources.Logo_A;
 				default:
 					{
@@ -69,10 +69,10 @@ namespace Vok.GUI.Win
 				{
 				switch (gM.mAccess.Publisher)
 					{
-					case gM.nPublisher.Brarania:
+					case gM.nPublisher.LKG:
 						return Resources.V7_Welcome_Title;
-					case gM.nPublisher.LogischDe:
-					case gM.nPublisher.Capito:
+					case gM.nPublisher.BrVR:
+					case gM.nPublisher.VR:
 						return Resources.V7_Welcome_Title_A;
 					default:
 						{
@@ -189,7 +189,7 @@ namespace Vok.GUI.Win
 			{
 			switch (veAddInfSymbol)
 				{
-				case cVP.nAddInfSymbol.None:
+				case cVP.nAddInfSymbol.Normal:
 				
 					if (!gM.Skin.V7)
 						return Resources.V4_Training_MedTypeInf;
@@ -200,7 +200,7 @@ namespace Vok.GUI.Win
 				
 					return Resources.V4_Training_MedTypeInf_Kanji;
 
-				case cVP.nAddInfSymbol.Explanation:
+				case cVP.nAddInfSymbol.Chinese:
 			
 					if (!gM.Skin.V7)
 						return Resources.V4_Training_MedTypeInf;

@@ -103,7 +103,7 @@ namespace Vok.GUI.Win
 		public static nKey GetKey(KeyEventArgs e)
 			{
 			// Shift or Alt combinations are never treated as stepping keys.
-			if (e.Shift || e.Alt) return nKey.none;
+			if (e.Shift || e.Alt) return nKey.None;
 
 			// With Ctrl only End and Home count, as jumps to the end or start of the range; other
 			// Ctrl keys fall through to none.
@@ -112,8 +112,8 @@ namespace Vok.GUI.Win
 				switch (e.KeyCode)
 					{
 
-					case WkForm.End: return nKey.CtrEnd;
-					case WkForm.Home: return nKey.CtrHome;
+					case WkForm.End: return nKey.MaxValue;
+					case WkForm.Home: return nKey.MinValue;
 					default:
 						{
 						}
@@ -125,14 +125,14 @@ namespace Vok.GUI.Win
 				switch (e.KeyCode)
 					{
 
-					case WkForm.PageUp: return nKey.PageUp;
-					case WkForm.PageDown: return nKey.PageDown;
+					case WkForm.PageUp: return nKey.AddLargeStep;
+					case WkForm.PageDown: return nKey.SubLargeStep;
 
-					case WkForm.Up: return nKey.Up;
-					case WkForm.Down: return nKey.Down;
+					case WkForm.Up: return nKey.AddSmallStep;
+					case WkForm.Down: return nKey.SubSmallStep;
 					}
 				}
-			return nKey.none;
+			return nKey.None;
 			}
 
 		protected override bool SupportsDecimalValue { get { return mbSupportsDecimalValue; } }

@@ -419,12 +419,12 @@ namespace Vok.GUI.Win
             // set by an earlier pass.
             if (viCodeText > 0)
             {
-                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.CodeText, viCodeText);
+                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.Text, viCodeText);
             }
 
             if (viCodeToolTip > 0)
             {
-                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.CodeToolTip, viCodeToolTip);
+                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.ToolTipText, viCodeToolTip);
             }
         }
 
@@ -447,12 +447,12 @@ namespace Vok.GUI.Win
 
             if (viCodeText > 0)
             {
-                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.CodeText, viCodeText);
+                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.Text, viCodeText);
             }
 
             if (viCodeToolTip > 0)
             {
-                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.CodeToolTip, viCodeToolTip);
+                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.ToolTipText, viCodeToolTip);
             }
         }
 
@@ -475,12 +475,12 @@ namespace Vok.GUI.Win
 
             if (viCodeText > 0)
             {
-                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.CodeText, viCodeText);
+                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.Text, viCodeText);
             }
 
             if (viCodeToolTip > 0)
             {
-                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.CodeToolTip, viCodeToolTip);
+                oTag.SetValue(Vok.Core.UI.cControlTag.nKeyInt.ToolTipText, viCodeToolTip);
             }
         }
 
@@ -583,7 +583,7 @@ namespace Vok.GUI.Win
             else
             {
                 var oTag = (Vok.Core.UI.cControlTag)vobjTag;
-                return new cTag(oTag.GetValue(Vok.Core.UI.cControlTag.nKeyInt.CodeText), oTag.GetValue(Vok.Core.UI.cControlTag.nKeyInt.CodeToolTip));
+                return new cTag(oTag.GetValue(Vok.Core.UI.cControlTag.nKeyInt.Text), oTag.GetValue(Vok.Core.UI.cControlTag.nKeyInt.ToolTipText));
             }
         }
 

@@ -58,13 +58,13 @@ namespace Vok.GUI.Win.Access
 			// mImageButtonDict is always set.
 			switch ( gM.mAccess.Publisher )
 			{
-				case gM.nPublisher.CalviRia:
+				case gM.nPublisher.LKG:
 					mImageButtonDict = new cImageButtonWin(cmdDict, null, ToolTip1, 
-						cResources.nButton.V4_Frame_Button_Dictionary_WELRONOR, false);
+						cResources.nButton.V4_Frame_Button_Dictionary_LKG, false);
 					break;
 					
-				case gM.nPublisher.PelsaVio:
-				case gM.nPublisher.UserLocalized:
+				case gM.nPublisher.BrVR:
+				case gM.nPublisher.VR:
 					mImageButtonDict = new cImageButtonWin(cmdDict, null, ToolTip1, 
 						cResources.nButton.V4_Frame_Button_Dictionary, false);
 					break;
@@ -185,10 +185,10 @@ namespace Vok.GUI.Win.Access
 				true, gM.mAccess, mUI));
 			
 			// Colors
-			this.lblFullVersion.ForeColor = this.mSession.mColors.Col(cColors.nType.LinkForeground);
-			this.lblWellerel.ForeColor = this.mSession.mColors.Col(cColors.nType.LinkForeground);
-			this.lblContactEmail.ForeColor = this.mSession.mColors.Col(cColors.nType.LinkForeground);
-			this.lblContactUrl.ForeColor = this.mSession.mColors.Col(cColors.nType.LinkForeground);
+			this.lblFullVersion.ForeColor = this.mSession.mColors.Col(cColors.nType.Url);
+			this.lblWellerel.ForeColor = this.mSession.mColors.Col(cColors.nType.Url);
+			this.lblContactEmail.ForeColor = this.mSession.mColors.Col(cColors.nType.Url);
+			this.lblContactUrl.ForeColor = this.mSession.mColors.Col(cColors.nType.Url);
 			
 			// The UserLevel case makes these buttons visible and moves both link labels; this
 			// restores hidden buttons and the 48-pixel left so any other type starts from that
@@ -322,12 +322,12 @@ namespace Vok.GUI.Win.Access
 		/// </summary>
 		private void lblMISC_MouseEnter(Object sender, System.EventArgs e)
 		{
-			((Label)sender).ForeColor = this.mSession.mColors.Col(cColors.nType.LinkForeground_Hover);
+			((Label)sender).ForeColor = this.mSession.mColors.Col(cColors.nType.UrlMouseOver);
 		}
 		
 		private void lblMISC_MouseLeave(Object sender, System.EventArgs e)
 		{
-			((Label)sender).ForeColor = this.mSession.mColors.Col(cColors.nType.LinkForeground);
+			((Label)sender).ForeColor = this.mSession.mColors.Col(cColors.nType.Url);
 		}
 		
 		public void HideForm()

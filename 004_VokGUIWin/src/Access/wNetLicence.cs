@@ -102,7 +102,7 @@ namespace Vok.GUI.Win.Access
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
+            mSession.SetHelpTopic(this, cHelp.nTopic.NetLicence);
             gF.SecureSetFocus(txtCustomerID);
         }
 

@@ -90,7 +90,7 @@ namespace Vok.GUI.Win.Course
 
             mControlsV7 = new cControlsV7Win(this);
 
-            cUIWin.Res(mSession, this, ToolTip1, meForm);
+            cUIWin.Res(mSession, this, ToolTip1, meForm, "");
             mSession.W.ResolveColors(this, meForm);
 
             mU.New2();

@@ -153,7 +153,7 @@ namespace Vok.GUI.Win.Dictionary{
 		mSession.W.ResolveColors(this, nForm.Dict);
 		Icon = mSession.W.WFrame.Icon;
 		cHelpWin.SetHintImg(this, picHint);
-		lblUrlDownloadDict.ForeColor = mSession.mColors.Col(cColors.nType.Hyperlink);
+		lblUrlDownloadDict.ForeColor = mSession.mColors.Col(cColors.nType.Url);
 		gF.SetTab(tabDict, 0);
 		lvwResult.Columns.Clear();
 		// Headword and dictionary columns share the width 40 : 60.
@@ -394,18 +394,18 @@ namespace Vok.GUI.Win.Dictionary{
 		rtfTexts[2].Select(0, 0);
 		do{
 			cTextSourceBrowser.nResult result = browser.MoveToNextWord();
-			if(result == cTextSourceBrowser.nResult.Ending){
+			if(result == cTextSourceBrowser.nResult.Finished){
 				rtfTexts[2].Select(rtfTexts[2].Text.Length, 0);
 				break;
 			}
 			rtfTexts[2].Select(browser.CurWordStart, browser.CurWordLength);
-			// Exists words are skipped without a lookup; AtEnd words are only coloured and
-			// skipped.
-			if(result == cTextSourceBrowser.nResult.Exists){
+			// Words already found are skipped without a lookup; words not found before are
+			// only coloured and skipped.
+			if(result == cTextSourceBrowser.nResult.KnownWord){
 				continue;
-			} else if(result == cTextSourceBrowser.nResult.AtEnd){
+			} else if(result == cTextSourceBrowser.nResult.UnknownWord){
 				cMonoProblemWin.RTF_SelectionColor_set(rtfTexts[2], mSession.mColors.Col(cColors.nType.Warning));
-				gM.OS.DoEvents(cOS.nDoEventsReason.ActualizeIfFinished);
+				gM.OS.DoEvents(cOS.nDoEventsReason.RefreshScreen);
 				continue;
 			}
 			// rtfText_MouseUp only searches when this flag is set, and it clears the flag again
@@ -423,7 +423,7 @@ namespace Vok.GUI.Win.Dictionary{
 			}
 			// The browser keeps the found and added counts that Result reports at the end.
 			browser.AddWord(vbFound, vbAdded);
-			gM.OS.DoEvents(cOS.nDoEventsReason.ActualizeIfFinished);
+			gM.OS.DoEvents(cOS.nDoEventsReason.RefreshScreen);
 		} while(!mbEnterToVocAllCancelFlag && Visible);
 		mbEnterToVocRunning = false;
 		mbEnterToVocAllCancelFlag = false;
@@ -511,9 +511,9 @@ namespace Vok.GUI.Win.Dictionary{
 		// Passes whether the RTF field holds something other than the combo text.
 		bool vbRtf = mRtfSearch.IsRtfRequired && (rtfSearch.Text != cboSearch.Text);
 		uDict.cSearchResult res = mU.CmdSearch(cboFolder.Text, sSearch, gF.LstCheckedArray(lstDict), mbLastEntryWasRtf, vbRtf);
-		if(res.Type == uDict.cSearchResult.nType.Empty){
+		if(res.Type == uDict.cSearchResult.nType.NoDictSelected){
 			FocusSearch();
-		} else if(res.Type == uDict.cSearchResult.nType.NoneFound){
+		} else if(res.Type == uDict.cSearchResult.nType.Error){
 			lvwResult.Items.Clear();
 		} else{
 			// Dictionaries that could not be opened are unchecked so the next search skips them.
@@ -930,10 +930,10 @@ namespace Vok.GUI.Win.Dictionary{
 		}
 	}
 	private void lblUrlPublisher_MouseEnter(object sender, EventArgs e){
-		lblUrlDownloadDict.ForeColor = mSession.mColors.Col(cColors.nType.Hyperlink2);
+		lblUrlDownloadDict.ForeColor = mSession.mColors.Col(cColors.nType.UrlMouseOver);
 	}
 	private void lblUrlDownloadDict_MouseLeave(object sender, EventArgs e){
-		lblUrlDownloadDict.ForeColor = mSession.mColors.Col(cColors.nType.Hyperlink);
+		lblUrlDownloadDict.ForeColor = mSession.mColors.Col(cColors.nType.Url);
 	}
 	private void lblUrlDownloadDict_Click(object sender, EventArgs e){
 		mU.LblUrlDownloadDict_Click();
@@ -1136,7 +1136,7 @@ namespace Vok.GUI.Win.Dictionary{
 			// the field.
 			mbNoGotFocus = true;
 			gF.SecureSetFocus(rtfSearch);
-			gM.OS.DoEvents(cOS.nDoEventsReason.ActualizeIfNotFinished);
+			gM.OS.DoEvents(cOS.nDoEventsReason.RefreshScreen);
 			mbNoGotFocus = false;
 		} else if(cboSearch.Visible && cboSearch.Enabled){
 			// Uses the caret saved by CboSearchGetPos, because clicking the bar can move focus
@@ -1146,7 +1146,7 @@ namespace Vok.GUI.Win.Dictionary{
 			cboSearch.Text = gV.SecureLeft(cboSearch.Text, miCboSearchSelStart)+vChar.maChar.ToString()+cboSearch.Text.Substring(miCboSearchSelStart+miCboSearchSelLen);
 			mbNoGotFocus = true;
 			gF.SecureSetFocus(cboSearch);
-			gM.OS.DoEvents(cOS.nDoEventsReason.ActualizeIfNotFinished);
+			gM.OS.DoEvents(cOS.nDoEventsReason.RefreshScreen);
 			mbNoGotFocus = false;
 			cboSearch.SelectionStart = Math.Max(lngSelStartNew,0);
 			cboSearch.SelectionLength = 0;
@@ -1373,7 +1373,7 @@ namespace Vok.GUI.Win.Dictionary{
 			lblEnterID.Text = "";
 			return;
 		}
-		lblEnterID.ForeColor = mSession.mColors.Col(vbJustEntered ? cColors.nType.MeaningOfLastEnteredToVoc : cColors.nType.MeaningOfEnteredIdenticalToVoc);
+		lblEnterID.ForeColor = mSession.mColors.Col(vbJustEntered ? cColors.nType.DictEntryFound : cColors.nType.SystemControlText);
 		lblEnterID.Text = "-> " + gV.Tx(vbJustEntered ? mUI.Res(9982, "Eintrag ~1 ~2 hinzugefügt") : mUI.Res(9983, "in Eintrag ~1 ~2 bereits vorhanden"), mUI.msBaseSortCaptDot, gV.CultStr(viBaseSort1));
 	}
 	// Speichert evtl. noch nicht gespeicherte Änderungen in die Ziel-V+datei

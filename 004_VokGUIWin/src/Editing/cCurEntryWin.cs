@@ -268,7 +268,7 @@ namespace Vok.GUI.Win.Editing
                 vPanel.ClearLine(vjControl);
                 return null;
             }
-            gM.nDefStyContext nDefStyContext = vVLin.IsPhr ? gM.nDefStyContext.Phrase : gM.nDefStyContext.Word;
+            gM.nDefStyContext nDefStyContext = vVLin.IsPhr ? gM.nDefStyContext.Phr : gM.nDefStyContext.Wrd;
 
             string sDescription = vVLin.Description(mUI, "");
             if (lbl.Text != sDescription)

@@ -510,7 +510,7 @@ namespace Vok.GUI.Win.Editing {
         {
             SetColor(mpnlNN, voBack, voFore);
             SetColor(mlblTitle, voBack, voTitleFore);
-            SetColor(mlblWarning, voBack, mSession.mColors.Col(cColors.nType.LIGHT_RED));
+            SetColor(mlblWarning, voBack, mSession.mColors.Col(cColors.nType.TextWrong));
             SetColor(mlblCapts[0], voBack, voFore);
             if (mlblNum is object) {
                 SetColor(mlblNum, voBack, voFore);
@@ -546,8 +546,8 @@ namespace Vok.GUI.Win.Editing {
         }
 
         /// <summary>
-        /// Clicking a word or phrase caption steps the line's type through a cycle: Crng to Prng,
-        /// Prng to Srng, Srng to Crng. TopicRng also goes to Crng. Any other type is left
+        /// Clicking a word or phrase caption steps the line's type through a cycle: Normal to
+        /// Comment, Comment to Form, Form to Normal. GeneralComment also goes to Normal. Any other type is left
         /// unchanged, but the entry is still saved.
         /// </summary>
         internal void LblCapt_Click(object sender, EventArgs e)
@@ -588,19 +588,19 @@ namespace Vok.GUI.Win.Editing {
             mwEdit.RemoveFocus();
 
             switch (headLine.Type) {
-                case cVLin.nType.Crng: {
-                        headLine.Type = cVLin.nType.Prng;
+                case cVLin.nType.Normal: {
+                        headLine.Type = cVLin.nType.Comment;
                         break;
                     }
 
-                case cVLin.nType.Prng: {
-                        headLine.Type = cVLin.nType.Srng;
+                case cVLin.nType.Comment: {
+                        headLine.Type = cVLin.nType.Form;
                         break;
                     }
 
-                case cVLin.nType.Srng:
-                case cVLin.nType.TopicRng: {
-                        headLine.Type = cVLin.nType.Crng;
+                case cVLin.nType.Form:
+                case cVLin.nType.GeneralComment: {
+                        headLine.Type = cVLin.nType.Normal;
                         break;
                     }
             }

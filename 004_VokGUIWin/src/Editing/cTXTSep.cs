@@ -32,7 +32,7 @@ namespace Vok.GUI.Win.Editing
 
         internal cTXTSep(cVBits vVBits)
         {
-            msText = vVBits.TextSum(cVBits.nControlStyle.TextBox);
+            msText = vVBits.TextSum(cVBits.nControlStyle.DispReplacements);
             // Only spaces are made visible here; paragraph, line-feed and tab marks come from
             // TextSum.
             msText = gv.SReplace(

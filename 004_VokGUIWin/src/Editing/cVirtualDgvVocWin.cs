@@ -45,10 +45,10 @@ namespace Vok.GUI.Win.Editing{
         // Abhängige Spalten aktualisieren, wenn es aktualisierte Spalte ist
         if(e_CurColumn == vc) continue;
         switch(e_CurColumn.FieldType){
-        case gM.nFT.Category:
+        case gM.nFT.CatName:
           // Only the reference column belonging to this category's table is updated. Columns of
           // other types or tables are skipped.
-          if(vc.FieldType != gM.nFT.CategoryReference || vc.GridColumnName != cVFField.GridColumnNameInternal(gM.nFT.CategoryReference, e_CurColumn.CatTableName)) continue;
+          if(vc.FieldType != gM.nFT.CatRef || vc.GridColumnName != cVFField.GridColumnNameInternal(gM.nFT.CatRef, e_CurColumn.CatTableName)) continue;
           string sCR = e_CurColumn.SetCatRef(vVF, viVocID, vobjValue);
           // When SetCatRef returns null, nothing else changes and the edited value stays as given.
           if(sCR == null) return;
@@ -59,15 +59,15 @@ namespace Vok.GUI.Win.Editing{
           // Every case returns after its first matching dependent column, so at most one other
           // column is updated per edit.
           return;
-        case gM.nFT.CategoryReference: // Diese (wegen Verweis, nur Anzeige) aktualisieren
-          if(vc.FieldType != gM.nFT.Category || e_CurColumn.GridColumnName != cVFField.GridColumnNameInternal(gM.nFT.Category, vc.CatTableName)) continue;
+        case gM.nFT.CatRef: // Diese (wegen Verweis, nur Anzeige) aktualisieren
+          if(vc.FieldType != gM.nFT.CatName || e_CurColumn.GridColumnName != cVFField.GridColumnNameInternal(gM.nFT.CatName, vc.CatTableName)) continue;
           // Editing a reference needs no dependent update; a matching category column only ends
           // the search.
           return;
-        case gM.nFT.DateLstLrn: // Diese aktualisieren
-          if(vc.FieldType != (gM.nFT.DateInterval)) continue;
+        case gM.nFT.ResultsAge: // Diese aktualisieren
+          if(vc.FieldType != (gM.nFT.ResultsLastLearned)) continue;
           cTrainResult vLast_ = new cTrainResult();
-          // The last-learned text is read as an age caption. The interval column is written only
+          // The edited age text is read as an age caption. The last-learned column is written only
           // when it yields an age, so text that cannot be read leaves that column unchanged.
           vLast_.AgeCaption = gV.ObjStr(e_CurColumn.EditValue, "", "");
           if(vLast_.HasAge) {
@@ -77,8 +77,8 @@ namespace Vok.GUI.Win.Editing{
           // The temporary result object is disposed on both paths.
           vLast_.Dispose();
           return;
-        case gM.nFT.DateInterval: // Diese DateLstLrn aktualisieren
-          if(vc.FieldType != gM.nFT.DateLstLrn) continue;
+        case gM.nFT.ResultsLastLearned: // Diese DateLstLrn aktualisieren
+          if(vc.FieldType != gM.nFT.ResultsAge) continue;
           cTrainResult vAge_Train = new cTrainResult();
           // This is the reverse conversion of the DateLstLrn case, also applied only when an age
           // results.

@@ -19,29 +19,29 @@ namespace Vok.GUI.Win.Editing
 		private void mmuConvertFontUnicodeFromBwHebb_Click(object sender, System.EventArgs e)
 		{
 			RemoveFocus();
-			mU.MmuConvertFont((cTheoFonts.nConvertFont.BwHebrew));
+			mU.MmuConvertFont((cTheoFonts.nConvertFont.UnicodeFromBwHebb));
 		}
 		private void mmuConvertFontUnicodeFromGreek_Click(object sender, System.EventArgs e)
 		{
 			RemoveFocus();
-			mU.MmuConvertFont((cTheoFonts.nConvertFont.Greek));
+			mU.MmuConvertFont((cTheoFonts.nConvertFont.UnicodeFromGreek));
 		}
 
 		private void mmuConvertFontUnicodeFromSGreek_Click(object sender, System.EventArgs e)
 		{
 			RemoveFocus();
-			mU.MmuConvertFont((cTheoFonts.nConvertFont.ShalomGreek));
+			mU.MmuConvertFont((cTheoFonts.nConvertFont.UnicodeFromSGreek));
 		}
 		private void mmuConvertFontUnicodeFromSHebrew_Click(object sender, System.EventArgs e)
 		{
 			RemoveFocus();
-			mU.MmuConvertFont((cTheoFonts.nConvertFont.ShalomHebrew));
+			mU.MmuConvertFont((cTheoFonts.nConvertFont.UnicodeFromSHebrew));
 		}
 
 		private void mmuConvertFontUnicodeFromShalomOldStyle_Click(object sender, System.EventArgs e)
 		{
 			RemoveFocus();
-			mU.MmuConvertFont((cTheoFonts.nConvertFont.ShalomOldStyle));
+			mU.MmuConvertFont((cTheoFonts.nConvertFont.UnicodeFromShalomOldStyle));
 		}
 
 		// ==============================================================================================
@@ -959,8 +959,8 @@ namespace Vok.GUI.Win.Editing
 					if (mU.SetBookOfVocID(viVocID, vbValue, viRow == viCurrentRow)) {
 						// The bookmark column may not be shown in the grid. Then only the data
 						// changes.
-						if (viRow >= 0 && dgvVoc.Columns[cVFField.GridColumnNameInternal(gM.nFT.Boo)] != null) {
-							cMonoProblemWin.DGV_InvalidateCell(dgvVoc, dgvVoc.Rows[viRow].Cells[cVFField.GridColumnNameInternal(gM.nFT.Boo)], vbValue);
+						if (viRow >= 0 && dgvVoc.Columns[cVFField.GridColumnNameInternal(gM.nFT.UserBook)] != null) {
+							cMonoProblemWin.DGV_InvalidateCell(dgvVoc, dgvVoc.Rows[viRow].Cells[cVFField.GridColumnNameInternal(gM.nFT.UserBook)], vbValue);
 						}
 					}
 				}

@@ -619,13 +619,13 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
             // entries were searched.
             string sMsgAppend = chkApplyFilter.Checked ? "\r\n\r\n" + mUI.Res(10475, "Deaktivieren Sie ggf. die Option 'Filter anwenden', um in allen V+einträgen zu suchen.") : "";
             switch (SNR.Type) {
-                case cNextSearchResult.nType.NotFound:
+                case cNextSearchResult.nType.NoneFound:
                     mUI.MsgBoxWithProgramTitle(mUI.Res(748, "Dieser Suchtext konnte nicht gefunden werden!") + sMsgAppend);
                     break;
-                case cNextSearchResult.nType.NoMore:
+                case cNextSearchResult.nType.SearchCompleted:
                     mUI.MsgBoxWithProgramTitle(mUI.Res(749, "Dieser Suchtext konnte kein weiteres Mal gefunden werden!") + sMsgAppend);
                     break;
-                case cNextSearchResult.nType.Canceled:
+                case cNextSearchResult.nType.Error:
                     break;
                 default:
                     gM.UnexpectedCase("");
@@ -692,20 +692,20 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
             
             cFillEditTableResult FillEditTableResult = mU.FillEditTable2(FillTableRange);
             switch (FillEditTableResult.Type) {
-                case cFillEditTableResult.nType.ColumnNotFound:
+                case cFillEditTableResult.nType.MethodUnavailable:
                     gM.OS.MsgBox(cFillTableRange.MethodUnavailableForThisColumnMessage(mUI), sMsgBoxTitle);
                     return;
-                case cFillEditTableResult.nType.InvalidContent:
+                case cFillEditTableResult.nType.SourceVocUnknown:
                     gM.AudioVideo.PlayErrorSound(mSession);
                     return;
-                case cFillEditTableResult.nType.ChkAndMedTxtInvalidContents:
-                    // Check and media cells are redrawn row by row. Other column kinds update
+                case cFillEditTableResult.nType.InvalidateRows:
+                    // Last-learned, age and reference cells are redrawn row by row. Other kinds update
                     // single cells with the new value.
                     foreach (DataGridViewCell Cell in Cells) {
                         cMonoProblemWin.DGV_InvalidateRow(dgvVoc, Cell.RowIndex, mU.VirtualDgvVoc, new cMonoProblemWin.RefreshDgvVocWriteRow(RefreshDgvVocWriteRow));
                     }
                     break;
-                case cFillEditTableResult.nType.ChkAndMedTxtNotLstValChecked:
+                case cFillEditTableResult.nType.InvalidateCells:
                     foreach (DataGridViewCell Cell in Cells) {
                         DgvVocInvalidateCell(Cell, (object)FillEditTableResult.NewValue);
                     }
@@ -761,7 +761,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
             TextExportOpt.SetPrefsGapGuessing_DEV();
             
             var wTextExportFile = new wTextFile(mSession);
-            wTextExportFile.Show(null, new uTextFile.cShowArgs(cTextFile.nTask.TableExport, mU.Act));
+            wTextExportFile.Show(null, new uTextFile.cShowArgs(cTextFile.nTask.ExportText, mU.Act));
             
             wTextExportFile.FromOpt(TextExportOpt, mU.VF);
             string sGaps = wTextExportFile.SilentTextExport(mU.GetVocIdSortedSelection(), true);

@@ -494,7 +494,7 @@ namespace Vok.GUI.Win.Editing
             gM.nVFOpenError result = mU.CloseForm2(vbSaveChanges, vNextAction, vbEndProgram);
             HideForm();
             // A close result other than OK is passed on as a failure flag.
-            mU.EndShow(result != gM.nVFOpenError.OK, vbEndProgram);
+            mU.EndShow(result != gM.nVFOpenError.None, vbEndProgram);
         }
 
         /// <summary>
@@ -521,27 +521,27 @@ namespace Vok.GUI.Win.Editing
                 foreach (cVFField fld in fieldList.mFields)
                 {
                     gM.nFT nType = fld.FieldType;
-                    if (nType == gM.nFT.Id || nType == gM.nFT.Add1 || nType == gM.nFT.Num)
+                    if (nType == gM.nFT.VocID || nType == gM.nFT.VocCreated || nType == gM.nFT.VocBaseSort)
                         RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, nType);
-                    else if (nType == gM.nFT.Add2)
+                    else if (nType == gM.nFT.VocChanged)
                         RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, nType);
-                    else if (nType == gM.nFT.Wrd1 || nType == gM.nFT.Wrd2)
+                    else if (nType == gM.nFT.VocCapt1 || nType == gM.nFT.VocCapt2)
                     {
                         //Hint: Siehe auch uEdit.WriteVocFields
-                        int jType = (nType == gM.nFT.Wrd1) ?
+                        int jType = (nType == gM.nFT.VocCapt1) ?
                             1 :
                             2;
                         bool bRightAlign = mU.VF.mbAlignMirror[jType];
                         RefreshDgvVocAddTxtColumn(VirtualDgvVoc, bRightAlign, nType);
                     }
-                    else if (nType == gM.nFT.CatSepSc)
+                    else if (nType == gM.nFT.CatName)
                     {
                         // Category fields whose table is not in the file get no column.
                         if (!mU.VF.ContainsCat(fld.CatTableName))
                             continue;
                         RefreshDgvVocAddCatSelectColumn(VirtualDgvVoc, nType, fld.CatTableName);
                     }
-                    else if (nType == gM.nFT.Cat)
+                    else if (nType == gM.nFT.CatRef)
                     {
                         if (!mU.VF.ContainsCat(fld.CatTableName))
                             continue;
@@ -551,7 +551,7 @@ namespace Vok.GUI.Win.Editing
                         gM.UnexpectedCase("");
                 }
                 if (mSession.mWinOpt.mView.mbResultsValue)
-                    RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, gM.nFT.ResultsPart);
+                    RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, gM.nFT.ResultsValue);
                 if (mSession.mWinOpt.mView.mbResultsFirstLearned)
                     RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, gM.nFT.ResultsFirstLearned);
                 if (mSession.mWinOpt.mView.mbResultsLastLearned)
@@ -559,11 +559,11 @@ namespace Vok.GUI.Win.Editing
                 if (mSession.mWinOpt.mView.mbResultsAge)
                     RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, gM.nFT.ResultsAge);
                 if (mSession.mWinOpt.mView.mbResultsUnits)
-                    RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, gM.nFT.ResultsScale);
+                    RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, gM.nFT.ResultsUnits);
                 if (mSession.mWinOpt.mView.mbResultsTutBox)
-                    RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, gM.nFT.ResultsBox);
+                    RefreshDgvVocAddTxtColumn(VirtualDgvVoc, true, gM.nFT.TutBox);
                 if (mSession.mWinOpt.mView.mbResultsBook)
-                    RefreshDgvVocAddChkColumn(VirtualDgvVoc, gM.nFT.ResultsBook);
+                    RefreshDgvVocAddChkColumn(VirtualDgvVoc, gM.nFT.UserBook);
 
                 try
                 {
@@ -621,7 +621,7 @@ namespace Vok.GUI.Win.Editing
             string strColumnName = cVFField.GridColumnNameInternal(veFT, vsCatTableName);
             var newColumn = new DataGridViewTextBoxColumn();
             newColumn.Name = strColumnName;
-            newColumn.HeaderText = cVFFieldUI.GetCaption(veFT, vsCatTableName, cVFFieldUI.nContext.Description, mUI, mU.VF);
+            newColumn.HeaderText = cVFFieldUI.GetCaption(veFT, vsCatTableName, cVFFieldUI.nContext.Edit, mUI, mU.VF);
             newColumn.DefaultCellStyle.Alignment = vbRightAlign ? DataGridViewContentAlignment.MiddleRight : DataGridViewContentAlignment.MiddleLeft;
             dgvVoc.Columns.Add(newColumn);
             vVirtualDgvVoc.Add(new cVirtualDgvVocColumn(strColumnName,
@@ -639,7 +639,7 @@ namespace Vok.GUI.Win.Editing
             string strColumnName = cVFField.GridColumnNameInternal(veFT, vsCatTableName);
             var newColumn = new DataGridViewButtonColumn();
             newColumn.Name = strColumnName;
-            newColumn.HeaderText = cVFFieldUI.GetCaption(veFT, vsCatTableName, cVFFieldUI.nContext.Description, mUI, mU.VF);
+            newColumn.HeaderText = cVFFieldUI.GetCaption(veFT, vsCatTableName, cVFFieldUI.nContext.Edit, mUI, mU.VF);
             newColumn.FlatStyle = FlatStyle.Standard;
             newColumn.Text = "...";
             newColumn.UseColumnTextForButtonValue = true;
@@ -655,7 +655,7 @@ namespace Vok.GUI.Win.Editing
             string strColumnName = cVFField.GridColumnNameInternal(veFT, "");
             var newColumn = new DataGridViewCheckBoxColumn();
             newColumn.Name = strColumnName;
-            newColumn.HeaderText = cVFFieldUI.GetCaption(veFT, cVFFieldUI.nContext.Description, mUI, mU.VF);
+            newColumn.HeaderText = cVFFieldUI.GetCaption(veFT, cVFFieldUI.nContext.Edit, mUI, mU.VF);
             newColumn.ThreeState = false;
             dgvVoc.Columns.Add(newColumn);
             vVirtualDgvVoc.Add(new cVirtualDgvVocColumn(strColumnName,

@@ -174,8 +174,8 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         {
             cColorsWin.InitDataGridViewDefaultCellStyle(mdgvCats[i], mSession.mColors);
         }
-        Color colBACK = mSession.mColors.Col(Vok.Core.UI.cColors.nType.pnlLeft);
-        Color colFORE = mSession.mColors.Col(Vok.Core.UI.cColors.nType.pnlLeftFore);
+        Color colBACK = mSession.mColors.Col(Vok.Core.UI.cColors.nType.EditDesk);
+        Color colFORE = mSession.mColors.Col(Vok.Core.UI.cColors.nType.EditDeskText);
         SetColor(pnlVis, colBACK, colFORE);
         SetColor(lblEntry, colBACK, colFORE);
         SetColor(lblLine, colBACK, colFORE);
@@ -213,8 +213,8 @@ internal partial class wEdit : UserControl, IwEdit, Vok.GUI.Win.Frame.IwFrameChi
         SetColor(chkSearchLang0, colBACK, colFORE);
         SetColor(chkSearchLang1, colBACK, colFORE);
         SetColor(chkSearchCat, colBACK, colFORE);
-        Color colHEADER_BACK = mSession.mColors.Col(Vok.Core.UI.cColors.nType.pnlEdit);
-        Color colHEADER_FORE = mSession.mColors.Col(Vok.Core.UI.cColors.nType.pnlEditFore);
+        Color colHEADER_BACK = mSession.mColors.Col(Vok.Core.UI.cColors.nType.EditFrame);
+        Color colHEADER_FORE = mSession.mColors.Col(Vok.Core.UI.cColors.nType.EditFrameText);
         // Under the V7 skin, bold header captions get the skin's own fore colour; otherwise they
         // share the plain header fore colour.
         Color colHeaderForeBold = (Vok.Core.gM.Skin.V7 ? Vok.GUI.Win.UI.cSkinWin.moLBL_HEADER_FORE : colHEADER_FORE);

@@ -114,7 +114,7 @@ namespace Vok.GUI.Win.Editing
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
+            mSession.SetHelpTopic(this, cHelp.nTopic.EditCategories);
             gF.SecureSetFocus(cboName);
         }
 

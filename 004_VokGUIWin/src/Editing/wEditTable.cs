@@ -133,7 +133,7 @@ namespace Vok.GUI.Win.Editing
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
+            mSession.SetHelpTopic(this, cHelp.nTopic.EditTable);
             gF.SecureSetFocus(nudRows);
         }
 

@@ -88,8 +88,8 @@ namespace Vok.GUI.Win.Editing
 
     void Init1Langs(string vsLang1Capt, string vsLang2Capt)
       {
-      chkField[1].Text = vsLang1Capt; meFieldType[1] = nFT.Lang1;
-      chkField[2].Text = vsLang2Capt; meFieldType[2] = nFT.Lang2;
+      chkField[1].Text = vsLang1Capt; meFieldType[1] = nFT.VocEntry1;
+      chkField[2].Text = vsLang2Capt; meFieldType[2] = nFT.VocEntry2;
       miNField = 2;
       } // Init1Langs
 
@@ -120,7 +120,7 @@ namespace Vok.GUI.Win.Editing
         Array.Resize(ref chkField, miNField + 1); chkField[miNField] = hchk_Field0;
         Array.Resize(ref meFieldType, miMField + 1);
         } // if insert a new Field
-      meFieldType[miNField] = nFT.Catalog;
+      meFieldType[miNField] = nFT.CatRef;
       chkField[miNField].Visible = true;
       chkField[miNField].Text = vsName;
       } // Init2AddCatRefField

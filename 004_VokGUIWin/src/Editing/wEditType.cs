@@ -46,7 +46,7 @@ namespace Vok.GUI.Win.Editing
 
             mControlsV7 = new cControlsV7Win(this, cmdEdit, new[] { cmdDict, cmdTextFile, cmdMedia, cmdFileInfo, cmdStyle, cmdWikiUpload });
 
-            InitButton(0, cmdEdit, gM.nEditType.EnterVoc);
+            InitButton(0, cmdEdit, gM.nEditType.Edit);
             InitButton(0, cmdDict, gM.nEditType.Dict);
             InitButton(0, cmdTextFile, gM.nEditType.TextFile);
 

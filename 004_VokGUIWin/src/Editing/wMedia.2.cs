@@ -466,8 +466,8 @@ namespace Vok.GUI.Win.Editing
                 case cOS.DialogResult.No: { break; }
             }
             // The label colours are reset whatever the answer.
-            lblMark.BackColor = mSession.mColors.Col(cColors.nType.cText);
-            lblMark.ForeColor = mSession.mColors.Col(cColors.nType.cTextBorder);
+            lblMark.BackColor = mSession.mColors.Col(cColors.nType.SystemControl);
+            lblMark.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlText);
             return result;
         }
 
@@ -483,7 +483,7 @@ namespace Vok.GUI.Win.Editing
 
         private void EnableRecordControls(cSession vSession, bool vbRecording)
         {
-            mControlBlock.SetHighlight(cControlBlock.nType.cAnnounceRecord, vbRecording, vSession.mColors, vSession.mUI);
+            mControlBlock.SetHighlight(cControlBlock.nType.Record, vbRecording, vSession.mColors, vSession.mUI);
             // While recording, navigation, options, saving and OK are disabled so the entry cannot
             // change under a running recording.
             bool bEnable = !vbRecording;
@@ -547,7 +547,7 @@ namespace Vok.GUI.Win.Editing
             if (rtfInput.SelectionFont == null || Convert.IsDBNull(rtfInput.SelectionFont.Size)) { txtSize.Text = ""; }
             else { txtSize.Text = gV.CultStr(rtfInput.SelectionFont.Size); }
 
-            if (Convert.IsDBNull(rtfInput.SelectionColor)) { lblColor.BackColor = mSession.mColors.Col(cColors.nType.cRtfBackColorDefault); }
+            if (Convert.IsDBNull(rtfInput.SelectionColor)) { lblColor.BackColor = mSession.mColors.Col(cColors.nType.SystemWindow); }
             else { lblColor.BackColor = rtfInput.SelectionColor; }
 
             int iAlign = 0;
@@ -555,7 +555,7 @@ namespace Vok.GUI.Win.Editing
             {
                 for (iAlign = 0; iAlign <= 2; iAlign++)
                 {
-                    cmdAlign[iAlign].BackColor = mSession.mColors.ColCmd(cColors.nType.cRtfBackColorDefault);
+                    cmdAlign[iAlign].BackColor = mSession.mColors.ColCmd(cColors.nType.SystemWindow);
                 }
             }
             else
@@ -620,11 +620,11 @@ namespace Vok.GUI.Win.Editing
         {
             if (vbNewValue)
             {
-                cmd.BackColor = mSession.mColors.ColCmd(cColors.nType.cText);
+                cmd.BackColor = mSession.mColors.ColCmd(cColors.nType.SystemControl);
             }
             else
             {
-                cmd.BackColor = mSession.mColors.ColCmd(cColors.nType.cRtfBackColorDefault);
+                cmd.BackColor = mSession.mColors.ColCmd(cColors.nType.SystemWindow);
             }
 
         }
@@ -905,37 +905,37 @@ namespace Vok.GUI.Win.Editing
 
             switch (eResult)
             {
-                case uMedia.nStopRecordingResult.NotFinishedCausedByException:
+                case uMedia.nStopRecordingResult.Display:
                     {
                         DisplayMed(gM.nMT.Aud, false);
                         break;
                     }
-                case uMedia.nStopRecordingResult.NotSavedCausedByAutoRecord:
-                case uMedia.nStopRecordingResult.NotSavedCausedByNoMoreAudioData:
+                case uMedia.nStopRecordingResult.OverflowRepeatRecording:
+                case uMedia.nStopRecordingResult.StreetNoiseRepeatRecording:
                     {
-                        // After an unsaved recording in a loop, the timer is armed with the
-                        // message delay, so the next recording starts once that message has been
-                        // shown.
+                        // A rejected recording in a running loop is repeated: the timer is armed
+                        // with the message delay, so the next recording starts once that message
+                        // has been shown.
                         tmrAutoRec.Interval = miSHOW_WAV_RECORDING_MSG_ms;
                         tmrAutoRec.Enabled = true;
                         CmdStopRecordLoopVisible = true;
                         break;
                     }
-                case uMedia.nStopRecordingResult.CancelledByUser:
+                case uMedia.nStopRecordingResult.MoveToNext:
                     {
-                        // A user cancel still advances to the next entry, just as a finished
-                        // recording does.
+                        // The recording is kept and the mark moves on to the next entry.
                         this.AudioQueueDoneMoveToNext();
                         break;
                     }
-                case uMedia.nStopRecordingResult.CancelledDueToInfinite:
+                case uMedia.nStopRecordingResult.Overflow:
+                case uMedia.nStopRecordingResult.StreetNoise:
                     {
                         DisplayMed(gM.nMT.Aud, false);
                         break;
                     }
-                case uMedia.nStopRecordingResult.NotSavedCausedByAutoAutoRecordLoopStopCancelled:
-                case uMedia.nStopRecordingResult.NotSavedCausedByDisubledMediHideWav: { break; }
-                case uMedia.nStopRecordingResult.IsSaved:
+                case uMedia.nStopRecordingResult.IgnoreRecording:
+                case uMedia.nStopRecordingResult.NoAction: { break; }
+                case uMedia.nStopRecordingResult.DisplayAndSuggestCut:
                     {
                         DisplayMed(gM.nMT.Aud, false);
                         // A saved recording is displayed first, then trimmed, so the cut

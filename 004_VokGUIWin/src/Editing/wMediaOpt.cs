@@ -399,7 +399,7 @@ internal partial class wMediaOpt : Form
         }
         catch
         {
-            vOpt.meWavFilePaintStyle = cWavFile.nPaintStyle.Wellenform;
+            vOpt.meWavFilePaintStyle = cWavFile.nPaintStyle.WaveCurve;
         }
         vOpt.mbShowXAxis = chkShowXAxis.Checked;
         vOpt.mbShowDuration = chkShowDuration.Checked;

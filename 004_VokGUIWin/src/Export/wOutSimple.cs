@@ -148,7 +148,7 @@ internal class wOutSimple : Form {
     }
     private void Form_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e) {
         // KeyPreview lets the form see Esc before the focused control does.
-        if(e.KeyChar == (char)cKey.Esc) {
+        if(e.KeyChar == (char)Keys.Escape) {
             this.Cancel();
             e.Handled = true;
         }
@@ -174,13 +174,13 @@ internal class wOutSimple : Form {
         chkShowSent.Checked = vOpt.mbShowPhr;
         gF.SetCbo(cboShowSent, vOpt.miNShowPhr);
         switch(vOpt.meGapCont) {
-            case cVP.nGapCont.Nothing:
+            case cVP.nGapCont.Empty:
                 gF.SetCbo(cboGapCont, 0);
                 break;
-            // Full and First1 share index 1. Saving writes First1 back, so Full comes back as
-            // First1.
-            case cVP.nGapCont.Full:
-            case cVP.nGapCont.First1:
+            // Current and Solution share index 1. Saving writes Solution back, so Current comes
+            // back as Solution.
+            case cVP.nGapCont.Current:
+            case cVP.nGapCont.Solution:
                 gF.SetCbo(cboGapCont, 1);
                 break;
             default:
@@ -211,7 +211,7 @@ internal class wOutSimple : Form {
         vOpt.mbShowPhr = chkShowSent.Checked;
         vOpt.miNShowPhr = cboShowSent.SelectedIndex;
         // Index 0 becomes Nothing. Any other index, including -1, becomes First1.
-        vOpt.meGapCont = cboGapCont.SelectedIndex == 0 ? cVP.nGapCont.Nothing : cVP.nGapCont.First1;
+        vOpt.meGapCont = cboGapCont.SelectedIndex == 0 ? cVP.nGapCont.Empty : cVP.nGapCont.Solution;
         vOpt.meGapStyle = (cVP.nGapStyle)cboGapStyle.SelectedIndex;
         vOpt.mbShowMed = chkShowMed.Checked;
         // This is the inverse of FromOpt. Index 0 becomes 1 and index 2 becomes 3, while -1 (no

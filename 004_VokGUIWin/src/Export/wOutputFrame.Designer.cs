@@ -52,7 +52,7 @@ namespace Vok.GUI.Win.Export
 				Vok.GUI.Win.UI.cSkinWin.InitMenu(this.mnsMain);
 
 
-			Vok.GUI.Win.Frame.cTasksWin objTasks = new Vok.GUI.Win.Frame.cTasksWin(Vok.Core.Frame.cTasks.nType.OutputShowButton, picTask, vscTask, picFrameW, Vok.GUI.Win.Frame.cTasksWin.nSide.Left, new Vok.Core.gM.GetToolTip(PicTaskGetToolTip), new Vok.Core.gM.SetToolTip(PicTaskSetToolTip));
+			Vok.GUI.Win.Frame.cTasksWin objTasks = new Vok.GUI.Win.Frame.cTasksWin(Vok.Core.Frame.cTasks.nType.Output, picTask, vscTask, picFrameW, Vok.GUI.Win.Frame.cTasksWin.nSide.Left, new Vok.Core.gM.GetToolTip(PicTaskGetToolTip), new Vok.Core.gM.SetToolTip(PicTaskSetToolTip));
 
 			lblSortCapt.Text = mUI.msBaseSortCaptDot;
 
@@ -169,10 +169,10 @@ namespace Vok.GUI.Win.Export
 
 			switch (vArgs.SuggestedSelection)
 			{
-				case Vok.Core.Export.uOutputFrame.nSelectionType.AllVokabeln : 
+				case Vok.Core.Export.uOutputFrame.nSelectionType.All : 
 					optSelectionAll.Checked = true; 
 					break;
-				case Vok.Core.Export.uOutputFrame.nSelectionType.UserSelection :
+				case Vok.Core.Export.uOutputFrame.nSelectionType.Free :
 					optSelectionFree.Checked = true; 
 					break;
 				default:
@@ -704,7 +704,7 @@ namespace Vok.GUI.Win.Export
 					mSession.W.WPrintCross.Show(this, mU.WPrintCrossShowArgs());
 					break;
 				case Vok.Core.Frame.cTaskOutput.nType.PrintDoc_Results: 
-					mSession.W.WPrintDoc.Show(this, mU.WPrintDocShowArgs(Vok.Core.Export.Printing.uPrintDoc.nType.Lesson));
+					mSession.W.WPrintDoc.Show(this, mU.WPrintDocShowArgs(Vok.Core.Export.Printing.uPrintDoc.nType.Results));
 					break;
 				case Vok.Core.Frame.cTaskOutput.nType.SmartAudio: 
 					mSession.W.WSmartAudio.Show(this, mU.WSmartAudioShowArgs());
@@ -716,10 +716,10 @@ namespace Vok.GUI.Win.Export
 					mSession.W.WExportVF.Show(this, mU.WExportVFShowArgs());
 					break;
 				case Vok.Core.Frame.cTaskOutput.nType.ImportTextFile: 
-					mSession.W.WTextFile.Show(this, mU.WTextFileShowArgs(Vok.Core.Export.Text.cTextFile.nTask.Import));
+					mSession.W.WTextFile.Show(this, mU.WTextFileShowArgs(Vok.Core.Export.Text.cTextFile.nTask.ImportText));
 					break;
 				case Vok.Core.Frame.cTaskOutput.nType.ExportTextFile: 
-					mSession.W.WTextFile.Show(this, mU.WTextFileShowArgs(Vok.Core.Export.Text.cTextFile.nTask.Export));
+					mSession.W.WTextFile.Show(this, mU.WTextFileShowArgs(Vok.Core.Export.Text.cTextFile.nTask.ExportText));
 					break;
 				case Vok.Core.Frame.cTaskOutput.nType.CompileMedia: 
 					mSession.W.WCompileMedia.Show(this, mU.WCompileMediaShowArgs());
@@ -791,15 +791,15 @@ namespace Vok.GUI.Win.Export
 			{
 				if (optSelectionAll.Checked)
 				{
-					return Vok.Core.Export.uOutputFrame.nSelectionType.AllVokabeln;
+					return Vok.Core.Export.uOutputFrame.nSelectionType.All;
 				}
 				else if (optSelectionFree.Checked)
 				{
-					return Vok.Core.Export.uOutputFrame.nSelectionType.UserSelection;
+					return Vok.Core.Export.uOutputFrame.nSelectionType.Free;
 				}
 				else
 				{
-					return Vok.Core.Export.uOutputFrame.nSelectionType.CurrentLesson;
+					return Vok.Core.Export.uOutputFrame.nSelectionType.Unit;
 				}
 			}
 		}
@@ -819,13 +819,13 @@ namespace Vok.GUI.Win.Export
 
 		public void RefreshStatus()
 		{
-			int nCnt = mU.SelectionCount(Vok.Core.Export.uOutputFrame.nSelectionType.AllVokabeln);
+			int nCnt = mU.SelectionCount(Vok.Core.Export.uOutputFrame.nSelectionType.All);
 			optSelectionAll.Text = (nCnt == 1 ? mUI.Res(5511, "Alle (1 Eintrag)") : Vok.Core.gV.Tx(mUI.Res(5512, "Alle ~1 Einträge"), Vok.Core.gV.CultStr(nCnt, true)));
 
-			int nCnt2 = mU.SelectionCount(Vok.Core.Export.uOutputFrame.nSelectionType.UserSelection);
+			int nCnt2 = mU.SelectionCount(Vok.Core.Export.uOutputFrame.nSelectionType.Free);
 			optSelectionFree.Text = (nCnt2 == 1 ? mUI.Res(5513, "Auswahl (1 Eintrag)") : Vok.Core.gV.Tx(mUI.Res(5514, "Auswahl (~1 Einträge)"), Vok.Core.gV.CultStr(nCnt2, true)));
 
-			int nCnt3 = mU.SelectionCount(Vok.Core.Export.uOutputFrame.nSelectionType.CurrentLesson);
+			int nCnt3 = mU.SelectionCount(Vok.Core.Export.uOutputFrame.nSelectionType.Unit);
 			optSelectionUnit.Text = (nCnt3 == 1 ? mUI.Res(5515, "Aktuelle Lektion (1 Eintrag)") : Vok.Core.gV.Tx(mUI.Res(5516, "Aktuelle Lektion (~1 Einträge)"), Vok.Core.gV.CultStr(nCnt3, true)));
 		}
 

@@ -54,8 +54,8 @@ namespace Vok.GUI.Win.Frame
 			try
 			{
 				//Variables
-				Color ocolFrame_MenuStrip = vColors.Col(cColors.nType.FrameTopPanelBack);
-				Color ocolFrame_MenuStrip_Lines = vColors.Col(cColors.nType.FrameNavPanel);
+				Color ocolFrame_MenuStrip = vColors.Col(cColors.nType.FrameMenu);
+				Color ocolFrame_MenuStrip_Lines = vColors.Col(cColors.nType.FrameMenuLine);
 				float dblFrame_MenuStrip_Line_Top_Factor = 0.15f;
 				// Starts at int.MinValue so that with no visible menu it stays at or below 0, and
 				// the lines are skipped.

@@ -186,8 +186,8 @@ namespace Vok.GUI.Win.Frame
 			}
 			
 			//Add space for check boxes?
-			bool bExpShow = gM.Skin.V7 && mchkRichExport != null && Symbol(cImageButtonUI.nType.VocExpFile).Visible;
-			bool bImpShow = gM.Skin.V7 && mchkRichImport != null && Symbol(cImageButtonUI.nType.VocImpFile).Visible;
+			bool bExpShow = gM.Skin.V7 && mchkRichExport != null && Symbol(cImageButtonUI.nType.OutputTextExport).Visible;
+			bool bImpShow = gM.Skin.V7 && mchkRichImport != null && Symbol(cImageButtonUI.nType.OutputTextImport).Visible;
 			
 			if (bExpShow)
 			{
@@ -245,7 +245,7 @@ namespace Vok.GUI.Win.Frame
 					iCurrentloc_X_px += oSymbol.ControlWidth;
 					oSymbol.SetMouseOut();
 					
-					if (bExpShow && oSymbol.meType == cImageButtonUI.nType.VocExpFile)
+					if (bExpShow && oSymbol.meType == cImageButtonUI.nType.OutputTextExport)
 					{
 						iCurrentloc_X_px += miCHK_GAP_WIDTH_px;
 						mchkRichExport.Left = iCurrentloc_X_px;
@@ -253,7 +253,7 @@ namespace Vok.GUI.Win.Frame
 						iCurrentloc_X_px += Math.Max(mchkRichExport.Width, mchkClipExport.Width);
 					}
 					
-					if (bImpShow && oSymbol.meType == cImageButtonUI.nType.VocImpFile)
+					if (bImpShow && oSymbol.meType == cImageButtonUI.nType.OutputTextImport)
 					{
 						iCurrentloc_X_px += miCHK_GAP_WIDTH_px;
 						

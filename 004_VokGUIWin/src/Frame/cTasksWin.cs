@@ -87,7 +87,7 @@ namespace Vok.GUI.Win.Frame {
         miSEP_HEIGHT = 4;
 
         mTextRendererGroup.Font = new Font("Arial", 10f, FontStyle.Bold);
-        mTextRendererTask.Font = veType != cTasks.nType.Directory ?
+        mTextRendererTask.Font = veType != cTasks.nType.NewCont ?
           new Font("Arial", 9f, FontStyle.Regular) :
           new Font("Arial", 8.25f, FontStyle.Regular);
       } else {
@@ -98,21 +98,21 @@ namespace Vok.GUI.Win.Frame {
         miGAP_ABOVE_NEXT_TASK_px = 0;
 
         switch (meType) {
-          case nType.TenseDeclination:
+          case nType.Frame:
             miTASK_Y_TOP_px = 16;
             miGROUP_INSET_X = 16;
             miTASK_INSET_X = 32;
             mTextRendererGroup.Font = new Font("Arial", 9.75f, FontStyle.Bold);
             mTextRendererTask.Font = new Font("Arial", 8.75f, FontStyle.Regular);
             break;
-          case nType.TaskList:
+          case nType.Output:
             miTASK_Y_TOP_px = 0;
             miGROUP_INSET_X = 12;
             miTASK_INSET_X = 16;
             mTextRendererGroup.Font = new Font("Arial", 8.75f, FontStyle.Bold);
             mTextRendererTask.Font = new Font("Arial", 8.75f, FontStyle.Regular);
             break;
-          case nType.Directory:
+          case nType.NewCont:
             miTASK_Y_TOP_px = 2;
             miGROUP_INSET_X = 16;
             miTASK_INSET_X = 16;
@@ -320,7 +320,7 @@ namespace Vok.GUI.Win.Frame {
         if (vbDoPaint) {
 
           // fill background with bakground
-          Color colBg = meType == cTasks.nType.Directory ? mpicTasks.BackColor : cSkinWin.moLIGHT_GRAY_BACKGROUND;
+          Color colBg = meType == cTasks.nType.NewCont ? mpicTasks.BackColor : cSkinWin.moLIGHT_GRAY_BACKGROUND;
           if (bIsSelTask) {
             colBg = cSkinWin.moDARK_GRAY_BACKGROUND;
           } else if (bIsHotTask && vTask.mbEnabled) {
@@ -335,7 +335,7 @@ namespace Vok.GUI.Win.Frame {
           brush.Dispose();
 
           // draw arrow
-          if (meType == nType.Directory) {
+          if (meType == nType.NewCont) {
             // Directory entries have no leading add image, so the text is moved right by a fixed
             // 16 pixels instead.
             viEmpLeft = viEmpLeft + cOS.Pix(16);
@@ -358,7 +358,7 @@ namespace Vok.GUI.Win.Frame {
               viEmpLeft = viEmpLeft + w + cOS.Pix(4);
             }
           }
-          if (meType == nType.Directory && vTask.mbEnabled) {
+          if (meType == nType.NewCont && vTask.mbEnabled) {
             Image imgArrow = null;
             if (bIsSelTask) {
               imgArrow = Resources.V7_Dir_Arrow_I;

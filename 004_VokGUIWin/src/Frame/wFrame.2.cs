@@ -55,7 +55,7 @@ namespace Vok.GUI.Win.Frame {
     } // picNavCorrect_MouseUp
     
     private void picNavPause_MouseUp(object sender, EventArgs e) {
-      mU.CmdGenOrMmuGenSymbol_Click( cFrame.nGen.TrainStop );
+      mU.CmdGenOrMmuGenSymbol_Click( cFrame.nGen.Pause );
     } // picNavPause_MouseUp
     /// <summary>
     /// The edit shortcut prefers correcting while a correction is possible and falls back to edit
@@ -515,10 +515,10 @@ namespace Vok.GUI.Win.Frame {
     /// changes apply to both.
     /// </summary>
     private void lblOrderFullVersion_MouseEnter(object sender, EventArgs e) {
-      lblOrderFullVersion.ForeColor = mSession.mColors.Col( cColors.nType.frame_order_full_version_highlight );
+      lblOrderFullVersion.ForeColor = mSession.mColors.Col( cColors.nType.FrameTextMove );
     } // lblOrderFullVersion_MouseEnter
     private void lblOrderFullVersion_MouseLeave(object sender, EventArgs e) {
-      lblOrderFullVersion.ForeColor = mSession.mColors.Col( cColors.nType.frame_order_full_version );
+      lblOrderFullVersion.ForeColor = mSession.mColors.Col( cColors.nType.WarningText );
     } // lblOrderFullVersion_MouseLeave
     
     private void mmuToolsSaveVFList_Click(object sender, EventArgs e) {

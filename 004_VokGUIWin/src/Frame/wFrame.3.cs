@@ -359,26 +359,27 @@ namespace Vok.GUI.Win.Frame
 
 		public void MenuEnable(cForms.nForm veChildForm, uFrame.nMenuStep veMenuStep, cAct vAct)
 		{
-			bool be_NoUser = veMenuStep == uFrame.nMenuStep.Menu1;
-			bool be_Vx = veMenuStep == uFrame.nMenuStep.Drei1 || veMenuStep == uFrame.nMenuStep.Drei2;
+			bool be_NoUser = veMenuStep == uFrame.nMenuStep.S0_Login;
+			bool be_Vx = veMenuStep == uFrame.nMenuStep.S3_SelectChapter || veMenuStep == uFrame.nMenuStep.S4_ConfigUnit;
 			// Each menu flag is derived once from the menu step and child form and then reused
 			// below. For example, step Zerl1 makes bd_OnZerl, bd_Train, be_UserSettings, be_Tasks
 			// and be_Online true.
-			bool bd_OnZerl = veMenuStep == uFrame.nMenuStep.Zerl1 || veMenuStep == uFrame.nMenuStep.OnZerl;
-			bool bd_Train = bd_OnZerl || veMenuStep == uFrame.nMenuStep.Train;
-			bool be_UserSettings = be_Vx || veMenuStep == uFrame.nMenuStep.Zerl1;
+			bool bd_OnZerl = veMenuStep == uFrame.nMenuStep.S1_SelectLang || veMenuStep == uFrame.nMenuStep.S2_SelectFile;
+			bool bd_Train = bd_OnZerl || veMenuStep == uFrame.nMenuStep.S5_Train;
+			bool be_UserSettings = be_Vx || veMenuStep == uFrame.nMenuStep.S1_SelectLang;
 			bool be_Tasks = be_Vx | bd_Train;
-			bool be_Online = be_Vx | bd_Train || veMenuStep == uFrame.nMenuStep.Info;
+			bool be_Online = be_Vx | bd_Train || veMenuStep == uFrame.nMenuStep.S6_Edit;
 			bool be_Menu = (be_Vx | bd_OnZerl) && veChildForm != cForms.nForm.AnOn;
 			// When bk_Vx is true, step 8 skips the per-item file, edit, unit, settings and user
 			// states, so those items keep whatever state an earlier call left them in.
-			bool bk_Vx = veMenuStep == uFrame.nMenuStep.Train || veChildForm == cForms.nForm.AnOn;
+			bool bk_Vx = veMenuStep == uFrame.nMenuStep.S5_Train || veChildForm == cForms.nForm.AnOn;
 
 			cShow mShow = mSession.mShow;
 
-			// Under the V7 skin, Begin is mapped to Session_Begin before the switches run. As a
-			// result, it gets the fully enabled menus and is not treated as a login screen.
-			if (gM.Skin.V7 && veChildForm == cForms.nForm.Begin) veChildForm = cForms.nForm.Session_Begin;
+			// Under the V7 skin, the title screen is treated as the activity screen before the
+			// switches run. As a result, it gets the fully enabled menus and is not treated as a
+			// login screen.
+			if (gM.Skin.V7 && veChildForm == cForms.nForm.Title) veChildForm = cForms.nForm.Activity;
 			if (be_NoUser) {
 				switch (veChildForm) {
 				case cForms.nForm.Cards:
@@ -487,17 +488,17 @@ namespace Vok.GUI.Win.Frame
 
 			// 2.
 			switch (veChildForm) {
-			case cForms.nForm.Learn:
+			case cForms.nForm.Training:
 			case cForms.nForm.Test:
 			case cForms.nForm.Edit:
 			case cForms.nForm.Stat:
-			case cForms.nForm.Game:
+			case cForms.nForm.Crossword:
 			case cForms.nForm.Dict:
 			case cForms.nForm.Media:
-			case cForms.nForm.Session_Begin:
-			case cForms.nForm.Session_Learn:
-			case cForms.nForm.Session_Edit:
-			case cForms.nForm.Tut:
+			case cForms.nForm.Activity:
+			case cForms.nForm.TrainType:
+			case cForms.nForm.EditType:
+			case cForms.nForm.TutUnit:
 				mmuFile.Enabled = true;
 				mmuEdit.Enabled = true;
 				mmuUnit.Enabled = true;
@@ -522,8 +523,8 @@ namespace Vok.GUI.Win.Frame
 				mmuInfo.Enabled = true;
 				HideSymbol(cImageButtonUI.nType.FrameCorrect);
 				break;
-			case cForms.nForm.Begin:
-			case cForms.nForm.Session_Login:
+			case cForms.nForm.Title:
+			case cForms.nForm.Welcome:
 				mmuFile.Enabled = false;
 				mmuEdit.Enabled = false;
 				mmuUnit.Enabled = false;
@@ -554,29 +555,29 @@ namespace Vok.GUI.Win.Frame
 
 			// 3. Sidebar
 			if (gM.Skin.V4To6) {
-				mU.mTasksNewCont.Task(cTaskNewCont.nType.File).mbEnabled = be_Menu;
+				mU.mTasksNewCont.Task(cTaskNewCont.nType.TextFile).mbEnabled = be_Menu;
 				mU.mTasksNewCont.Task(cTaskNewCont.nType.Edit).mbEnabled = be_Tasks;
-				mU.mTasksNewCont.Task(cTaskNewCont.nType.Unit).mbEnabled = be_Tasks;
-				mU.mTasksNewCont.Task(cTaskNewCont.nType.Online).mbEnabled = bd_OnZerl;
-				mU.mTasksNewCont.Task(cTaskNewCont.nType.Info).mbEnabled = bd_Train;
+				mU.mTasksNewCont.Task(cTaskNewCont.nType.PremiumDownload).mbEnabled = be_Tasks;
+				mU.mTasksNewCont.Task(cTaskNewCont.nType.Download).mbEnabled = bd_OnZerl;
+				mU.mTasksNewCont.Task(cTaskNewCont.nType.Dict).mbEnabled = bd_Train;
 				picTaskNewCont.Invalidate();
 			}
 
 			// 7.
 			switch (veChildForm) {
-			case cForms.nForm.Learn:
+			case cForms.nForm.Training:
 			case cForms.nForm.Test:
 			case cForms.nForm.Edit:
 			case cForms.nForm.Stat:
-			case cForms.nForm.Game:
+			case cForms.nForm.Crossword:
 			case cForms.nForm.Dict:
 			case cForms.nForm.Media:
-			case cForms.nForm.Session_Begin:
-			case cForms.nForm.Session_Learn:
-			case cForms.nForm.Session_Edit:
-			case cForms.nForm.Tut:
+			case cForms.nForm.Activity:
+			case cForms.nForm.TrainType:
+			case cForms.nForm.EditType:
+			case cForms.nForm.TutUnit:
 				break;
-			case cForms.nForm.Begin:
+			case cForms.nForm.Title:
 			case cForms.nForm.HchOn:
 			case cForms.nForm.IpaOn:
 			case cForms.nForm.AnOn:
@@ -584,7 +585,7 @@ namespace Vok.GUI.Win.Frame
 			case cForms.nForm.Session_On:
 				mSymbolsLeft.Refresh();
 				break;
-			case cForms.nForm.Session_Login:
+			case cForms.nForm.Welcome:
 				mSymbolsLeft.Refresh();
 				// The login screen and unexpected forms return here. This skips the load-last,
 				// per-item and tools states and the final refresh of both symbol bars.
@@ -635,7 +636,7 @@ namespace Vok.GUI.Win.Frame
 				// A non-short-circuit & is used here. Both operands are plain bools without side
 				// effects, so the result is the same as with &&.
 				mmuTutUnit.Enabled = bd_OnZerl & ee;
-				mmuTutGiveUp.Visible = bd_OnZerl && veChildForm == cForms.nForm.Tut;
+				mmuTutGiveUp.Visible = bd_OnZerl && veChildForm == cForms.nForm.TutUnit;
 
 				mmuSettingsOptions.Enabled = be_Menu;
 				mmuSettingsOutput.Enabled = be_Menu;
@@ -647,7 +648,7 @@ namespace Vok.GUI.Win.Frame
 				mmuUserSettings.Enabled = be_UserSettings;
 				mmuUserInfo.Enabled = be_Menu;
 				mmuUserHallOfFame.Enabled = be_Menu;
-				mmuUserClearResults.Enabled = veMenuStep == uFrame.nMenuStep.Zerl1;
+				mmuUserClearResults.Enabled = veMenuStep == uFrame.nMenuStep.S1_SelectLang;
 				mmuChangeUser.Enabled = be_Menu;
 
 				// Continuing a unit needs a user, an open file and an existing training file. That
@@ -762,11 +763,11 @@ namespace Vok.GUI.Win.Frame
 			cmuVFileCopy.Enabled = gM.mAccess.AllowsCopyVF(false, vUI);
 
 			// Sonderfall interne Datei - und Install-Diretories unterscheiden sich => Umbenennen und loeschen der digitalen Vok. verhindern
-			bool be_Internal = vFile.Location == cFile.nLocation.Intern;
-			bool bpf = vFile.Location == cFile.nLocation.PrivFolder;
-			bool bfp = vFile.Location == cFile.nLocation.FolderPriv;
+			bool be_Internal = vFile.Location == cFile.nLocation.Installed;
+			bool bpf = vFile.Location == cFile.nLocation.Common;
+			bool bfp = vFile.Location == cFile.nLocation.Personal;
 
-			if (gM.mInstallInfo.DirysDiffer(cFile.nFolder.PriveOfficial)) {
+			if (gM.mInstallInfo.DirysDiffer(cFile.nFolder.Voc)) {
 				cmuVFileRename.Enabled = !be_Internal;
 				cmuVFileDelete.Enabled = !be_Internal;
 				cmuVFileMoveFolder.Enabled = !be_Internal;

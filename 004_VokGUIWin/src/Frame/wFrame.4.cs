@@ -622,7 +622,10 @@ namespace Vok.GUI.Win.Frame {
       switch (veType) {
         case cImageButtonUI.nType.TaskSettingsOn:
         case cImageButtonUI.nType.DirView:
+        case cImageButtonUI.nType.FrameInfo:
+        case cImageButtonUI.nType.FrameDict:
         case cImageButtonUI.nType.FrameCorrect:
+        case cImageButtonUI.nType.FrameEdit:
         case cImageButtonUI.nType.TaskSettingsOff:
           return this.mSymbolsLeft;
 
@@ -648,6 +651,7 @@ namespace Vok.GUI.Win.Frame {
 
         case cImageButtonUI.nType.CorrectType:
         case cImageButtonUI.nType.FrameBookmark:
+        case cImageButtonUI.nType.FrameFullScreen:
         case cImageButtonUI.nType.FrameUserLevel:
           return this.mSymbolsRight;
 

@@ -66,11 +66,11 @@ namespace Vok.GUI.Win.Frame {
         #endregion park
 
         private void picNavTextQU_MouseUp(object sender, MouseEventArgs e) {
-            mU.CmdGenOrMmuGenSymbol_Click(cFrame.nGen.GenSymbolQU);
+            mU.CmdGenOrMmuGenSymbol_Click(cFrame.nGen.TextQU);
         }
 
         private void picNavTextAN_MouseUp(object sender, MouseEventArgs e) {
-            mU.CmdGenOrMmuGenSymbol_Click(cFrame.nGen.GenSymbolAN);
+            mU.CmdGenOrMmuGenSymbol_Click(cFrame.nGen.TextAN);
         }
 
         private void picNavIpaQU_MouseUp(object sender, MouseEventArgs e) {

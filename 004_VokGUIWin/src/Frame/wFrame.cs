@@ -122,11 +122,11 @@ namespace Vok.GUI.Win.Frame {
                 // through UnexpectedCase and the designer icon stays.
                 switch (gM.mAccess.Publisher)
                 {
-                    case gM.nPublisher.Vok:
+                    case gM.nPublisher.LKG:
                         Icon = Properties.Resources.Vokabeltrainer;
                         break;
-                    case gM.nPublisher.Alvolin:
-                    case gM.nPublisher.Dalmetro:
+                    case gM.nPublisher.BrVR:
+                    case gM.nPublisher.VR:
                         Icon = Properties.Resources.Vokabeltrainer_A;
                         break; ;
                     default:
@@ -163,7 +163,7 @@ namespace Vok.GUI.Win.Frame {
                 mSymbolsLeft = new cFrameSymbolsWin(mSession, pnlBottom, cFrameSymbolsWin.nAlignment.HorLeft, cOS.Pix(8), false);
                 mSymbolsLeft.Add(cImageButtonUI.nType.FrameInfo, cmdInfo, mmuSymbolInfo, ToolTip1, cResources.nButton.V4_Frame_Button_Info, false, cImageButtonWin.nDisplayMode.Normal);
                 // Only the Vok publisher gets its own dictionary image.
-                cResources.nButton vnButton = gM.mAccess.Publisher == gM.nPublisher.Vok ? cResources.nButton.V4_Frame_Button_Dictionary : cResources.nButton.V4_Frame_Button_Dictionary_LKG;
+                cResources.nButton vnButton = gM.mAccess.Publisher == gM.nPublisher.LKG ? cResources.nButton.V4_Frame_Button_Dictionary : cResources.nButton.V4_Frame_Button_Dictionary_LKG;
                 mSymbolsLeft.Add(cImageButtonUI.nType.FrameDict, cmdDict, mmuSymbolDict, ToolTip1, vnButton, false, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsLeft.Add(cImageButtonUI.nType.FrameCorrect, cmdCorrect, mmuSymbolCorrect, ToolTip1, cResources.nButton.V4_Frame_Button_Correct, true, cImageButtonWin.nDisplayMode.Normal);
                 mSymbolsLeft.Add(cImageButtonUI.nType.FrameEdit, cmdEdit, mmuSymbolEdit, ToolTip1, cResources.nButton.V4_Frame_Button_Edit, true, cImageButtonWin.nDisplayMode.Normal);
@@ -265,7 +265,7 @@ namespace Vok.GUI.Win.Frame {
                 // The user level loop below runs over exactly 4 entries and casts each index to
                 // cShow.nLevel.
                 gM.AssertTrue(mmuUserLevelLs.Length == 4);
-                cTocUI vTocUI = new cTocFilesWin(cTocUI.nClient.Mouse, picFileDir, vscFileDir, PicFileTocGetToolTip, PicFileTocSetToolTip, DrawFileTocBackgroundImage);
+                cTocUI vTocUI = new cTocFilesWin(cTocUI.nClient.Frame, picFileDir, vscFileDir, PicFileTocGetToolTip, PicFileTocSetToolTip, DrawFileTocBackgroundImage);
                 // Ten recent-file entries. Entry 0 comes from the designer and entries 1 to 9 are
                 // created here. They are added to the File menu only under the V4 to V6 skins, but
                 // they share one click handler under every skin.
@@ -364,11 +364,11 @@ namespace Vok.GUI.Win.Frame {
                 bool vbForAlvolinDalmetro = false;
                 switch (gM.mAccess.Publisher)
                 {
-                    case gM.nPublisher.Vok:
+                    case gM.nPublisher.LKG:
                         vbForAlvolinDalmetro = true;
                         break;
-                    case gM.nPublisher.Alvolin:
-                    case gM.nPublisher.Dalmetro:
+                    case gM.nPublisher.BrVR:
+                    case gM.nPublisher.VR:
                         vbForAlvolinDalmetro = true;
                         break;
                     default:
@@ -477,7 +477,7 @@ namespace Vok.GUI.Win.Frame {
                 // bounds and so override them.
                 UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
                 ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
-                LevelChanged(uFrame.nMenuStep.Shortly);
+                LevelChanged(uFrame.nMenuStep.GenNothing);
                 LoadLogo();
                 cFormsWin.SetFrmBounds(this, miSTART_WIDTH_px, miSTART_HEIGHT_px, pnlTrain, picTutPic);
                 if (gM.Skin.V4To6) {

@@ -152,13 +152,13 @@ namespace Vok.GUI.Win.Info
 			picMenger.Invalidate();
 
 			switch( veResult ){
-				case uCredits.nTimerResult.Close:
+				case uCredits.nTimerResult.Hide:
 					HideForm();
 					break;
-				case uCredits.nTimerResult.ContinueHere:
+				case uCredits.nTimerResult.Continue:
 					tmrMenger.Enabled = true;
 					break;
-				case uCredits.nTimerResult.ContinueWithToolTip:
+				case uCredits.nTimerResult.Done:
 					ToolTip1.SetToolTip( picMenger, "" );
 					break;
 			}

@@ -73,7 +73,7 @@ namespace Vok.GUI.Win.Info
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
+            mSession.SetHelpTopic(this, cHelp.nTopic.InfoFolders);
             gF.SecureSetFocus(cmdOK);
         }
 

@@ -69,7 +69,7 @@ namespace Vok.GUI.Win.Info
 			}
 			
 			//Version
-			lblVersion.Text = "Version " + cInstallInfo.VersionString(40143, cInstallInfo.nVersionFormat.Standard, 1);
+			lblVersion.Text = "Version " + cInstallInfo.VersionString(40143, cInstallInfo.nVersionFormat.Version, 1);
 			
 			//Copyright
 			try

@@ -189,7 +189,7 @@ namespace Vok.GUI.Win.Med
 
 			cboSpeakLang.Items.Clear();
 			// Rebuilt on every Show so the language list reflects the current language infos.
-			cboSpeakLang.Items.AddRange(gM.mLangInfos.GetIsoLangCboItemArray(Vok.Core.Lang.cLangInfo.nDisplayLang.Own, mUI, true, true, true));
+			cboSpeakLang.Items.AddRange(gM.mLangInfos.GetIsoLangCboItemArray(Vok.Core.Lang.cLangInfo.nDisplayLang.Native, mUI, true, true, true));
 
 			// Blocks until the form is hidden; EndShow runs only after OK or Cancel.
 			mSession.W.ShowModalForm(cForms.nForm.GrammarInfo, this);

@@ -135,13 +135,14 @@ internal class wMediaEdit : Form
 	  mbChangingCboMedType = true;
 	  cboMedType.Items.Clear();
 
-	  // Only the first six media types are offered, and scenario views are skipped. So a list
-	  // index need not equal the type number. CurMedType reads the type from the item instead.
+	  // Only the first six media types are offered, and the IPA phonetic view is skipped (it
+	  // shares nMT.Pho with the HAPI view). So a list index need not equal the type number.
+	  // CurMedType reads the type from the item instead.
 	  for (int jMedTypeComboItem = 0; jMedTypeComboItem < 6; jMedTypeComboItem++)
 		{
 		cMedType oMedType = gM.mMedType[jMedTypeComboItem];
-		if (oMedType.MedTypeView != gM.nMTView.Scenario)
-		  // view scenario not managed
+		if (oMedType.MedTypeView != gM.nMTView.PhoIpa)
+		  // the IPA view would repeat the phonetic type
 		  {
 		  cboMedType.Items.Add(new cMedTypeItem(oMedType.MedType, oMedType.Name(mUI)));
 		  }
@@ -559,16 +560,16 @@ internal class wMediaEdit : Form
       switch (e.KeyCode)
       {
         case Keys.Prior:
-          return uMediaEdit.nKeys.Prior;
+          return uMediaEdit.nKeys.MoveUpLargeStep;
         case Keys.Up:
-          return uMediaEdit.nKeys.Up;
+          return uMediaEdit.nKeys.MoveUp;
         case Keys.Enter:
         case Keys.Down:
-          return uMediaEdit.nKeys.Down;
+          return uMediaEdit.nKeys.MoveDown;
         case Keys.Next:
-          return uMediaEdit.nKeys.Next;
+          return uMediaEdit.nKeys.MoveDownLargeStep;
         default:
-          return uMediaEdit.nKeys.Invalid;
+          return uMediaEdit.nKeys.None;
       }
     }   // GetKey
 
@@ -678,27 +679,27 @@ internal class wMediaEdit : Form
 
     private void cmdSelectionSetNew_Click(object sender, System.EventArgs e)
     {
-      this.SelectionAction( uMediaEdit.nSelectionAction.SelectionSetNew, "", "");
+      this.SelectionAction( uMediaEdit.nSelectionAction.StatusNew, "", "");
     }
 
     private void cmdSelectionSetTested_Click(object sender, System.EventArgs e)
     {
-      this.SelectionAction( uMediaEdit.nSelectionAction.SelectionSetTested, "", "");
+      this.SelectionAction( uMediaEdit.nSelectionAction.StatusTested, "", "");
     }
 
     private void cmdSelectionSetDeleted_Click(object sender, System.EventArgs e)
     {
-      this.SelectionAction( uMediaEdit.nSelectionAction.SelectionSetDeleted, "", "");
+      this.SelectionAction( uMediaEdit.nSelectionAction.StatusDeleted, "", "");
     }
 
     private void cmdSelectionSetBookOn_Click(object sender, System.EventArgs e)
     {
-      this.SelectionAction( uMediaEdit.nSelectionAction.SelectionSetBookOn, "", "");
+      this.SelectionAction( uMediaEdit.nSelectionAction.BookmarkOn, "", "");
     }
 
     private void cmdSelectionSetBookOff_Click(object sender, System.EventArgs e)
     {
-      this.SelectionAction( uMediaEdit.nSelectionAction.SelectionSetBookOff, "", "");
+      this.SelectionAction( uMediaEdit.nSelectionAction.BookmarkOff, "", "");
     }
 
     private void SelectionAction(uMediaEdit.nSelectionAction veAction, string vsFind = "", string vsReplace = "")
@@ -743,7 +744,7 @@ internal class wMediaEdit : Form
     {
       if (mU.CmdSelectionReplace(this.txtSelectionFind.Text, this.txtSelectionReplace.Text, this.LvwKeySelectedIndicesCount))
 
-        this.SelectionAction( uMediaEdit.nSelectionAction.SelectionReplace, this.txtSelectionFind.Text, this.txtSelectionReplace.Text);
+        this.SelectionAction( uMediaEdit.nSelectionAction.TextReplace, this.txtSelectionFind.Text, this.txtSelectionReplace.Text);
     }
 
     private void Form_FormClosing(object sender, System.Windows.Forms.FormClosingEventArgs e)

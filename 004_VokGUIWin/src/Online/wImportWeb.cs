@@ -570,14 +570,14 @@ namespace Vok.GUI.Win.Online
 		{
 			switch (mU.CmdDownloadLinklessPage(LstWikiRefsSelectedWikiRef, optPrivate.Checked))
 			{
-				case Core.Online.uImportWeb.nDownloadLinklessPageResult.Nothing:
+				case Core.Online.uImportWeb.nDownloadLinklessPageResult.NotAllowed:
 					break;
-				case Core.Online.uImportWeb.nDownloadLinklessPageResult.Cancel:
+				case Core.Online.uImportWeb.nDownloadLinklessPageResult.FocusWikiRefs:
 					gF.SecureSetFocus(lstWikiRefs);
 					break;
-				case Core.Online.uImportWeb.nDownloadLinklessPageResult.NoDownloadNeeded:
+				case Core.Online.uImportWeb.nDownloadLinklessPageResult.Cancelled:
 					break;
-				case Core.Online.uImportWeb.nDownloadLinklessPageResult.OK:
+				case Core.Online.uImportWeb.nDownloadLinklessPageResult.Started:
 					cmdStop.Enabled = true;
 					break;
 				default:

@@ -29,7 +29,7 @@ namespace Vok.GUI.Win.Online
 			this.mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 
 			this.mControlsV7 = new cControlsV7Win(this);
-			cUIWin.Res(mSession, this, ToolTip1, meForm);
+			cUIWin.Res(mSession, this, ToolTip1, meForm, "");
 
 			this.mSession.W.ResolveColors(this, meForm);
 
@@ -44,7 +44,7 @@ namespace Vok.GUI.Win.Online
 			this.lblInfoSource.Text = TT + this.mUI.Res(4003, "{{Updates}} werden direkt von der Internetseite des Entwicklers geladen;");
 			this.lblInfoNoSubmission.Text = TT + this.mUI.Res(4004, "dabei werden keine Daten von Ihrem Computer übertragen");
 			// The ~1 placeholder receives the version string.
-			this.lblInfoCheckAtLogin.Text = gV.Tx(this.mUI.Res(10492, "Hinweis: Seit Version ~1 prüft der+V+trainer beim Programmstart automatisch, ob neue Updates verfügbar sind, und zeigt bei der Anmeldung ggf. die Schaltfläche 'Update laden' an."), new string[] {cInstallInfo.VersionString(40139, Vok.Core.cInstallInfo.nVersionFormat.MajorMinor)});
+			this.lblInfoCheckAtLogin.Text = gV.Tx(this.mUI.Res(10492, "Hinweis: Seit Version ~1 prüft der+V+trainer beim Programmstart automatisch, ob neue Updates verfügbar sind, und zeigt bei der Anmeldung ggf. die Schaltfläche 'Update laden' an."), new string[] {cInstallInfo.VersionString(40139, Vok.Core.cInstallInfo.nVersionFormat.VersionSub)});
 
 			this.mU.New2();
 			this.mbInitializeDone = true;

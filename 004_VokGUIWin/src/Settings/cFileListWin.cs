@@ -127,7 +127,7 @@ internal class cFileListWin : cFileList
          base.CreateList();
  
          // Button "Einstellung anwenden" aktivieren (wenn Liste nicht leer)
-         if (meType != cFileList.nType.KeinButton)
+         if (meType != cFileList.nType.Unknown)
              {
              // Enabled only while something is selected, so an empty list leaves the button
              // disabled.
@@ -165,7 +165,7 @@ internal class cFileListWin : cFileList
       {
   
       // Standardeinstellungen ändern, indem ein Eintrag in Liste mit markierten Standards versehen oder demarkiert wird
-      if (meType == cFileList.nType.KeinButton) return;
+      if (meType == cFileList.nType.Unknown) return;
          // A selection is required, otherwise the caption text below would be empty.
          if (mlstSettings.SelectedIndex == -1)
             {
@@ -191,7 +191,7 @@ internal class cFileListWin : cFileList
       // save under.
       string sFile = (mtxtSettingsFile == null)  ? null : mtxtSettingsFile.Text;
       var eResult = SaveSettings_(sFile);
-      if (eResult == cFileList.nSaveSettingsResult.NameFehlt)
+      if (eResult == cFileList.nSaveSettingsResult.NameMissing)
          {
          mUI.MsgBoxWithProgramTitle(mUI.Res(2713, "Bitte geben Sie einen Namen für die Einstellungen ein!"));
  
@@ -269,7 +269,7 @@ internal class cFileListWin : cFileList
 
       try
          {
-         if (meType != cFileList.nType.KeinButton)
+         if (meType != cFileList.nType.Unknown)
              {
              ShowCmdStandard(mlstSettings.SelectedIndex >= 0);
              }
@@ -316,7 +316,7 @@ internal class cFileListWin : cFileList
 
       if (e.KeyChar == '\r')
          {
-         if (veType != cFileList.nType.KeinButton) bEnter = true;
+         if (veType != cFileList.nType.Unknown) bEnter = true;
          e.Handled = true;
          }
       else if (gIO.IsInvalidFileNameChar(e.KeyChar, true, false))

@@ -98,7 +98,7 @@ internal partial class wSaveSettings : Form
       cFormsWin.FormShown(this, meForm);
 
       gM.OS.CursorSetDefault();
-      mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.EinstellungenSpeichern);
+      mSession.SetHelpTopic(this, Vok.Core.Info.cHelp.nTopic.Unknown);
       }
 
    private void Form_KeyPress(System.Object eventSender, System.Windows.Forms.KeyPressEventArgs eventArgs)

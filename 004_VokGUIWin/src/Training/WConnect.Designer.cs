@@ -391,7 +391,7 @@ namespace Vok.GUI.Win.Training {
         }
 
         private void cmdViewBoth_MouseDown(object sender, MouseEventArgs e) {
-            mU.CmdViewMISC_MouseDown(cUnitOpt.nView.Both,
+            mU.CmdViewMISC_MouseDown(cUnitOpt.nView.Both_LastWasLeft,
                 e.Button == MouseButtons.Left
 	        );
         }
@@ -570,7 +570,7 @@ namespace Vok.GUI.Win.Training {
         }
 
         private void mmuControlViewBoth_Click(object sender, EventArgs e) {
-            mU.CmdViewMISC_MouseDown(cUnitOpt.nView.Both, true);
+            mU.CmdViewMISC_MouseDown(cUnitOpt.nView.Both_LastWasLeft, true);
         }
 
         private void mmuControlViewRight_Click(object sender, EventArgs e) {
@@ -976,7 +976,7 @@ namespace Vok.GUI.Win.Training {
                     PictureBox pVok = picText[iPic];
                     vScroll.SetBounds(pVok.Right - vScroll.Width, pVok.Top, vScroll.Width, pVok.Height);
                     BringControlToFront(vScroll, false);
-                    gM.nCT eCT = iPic < mU.UnitOptNConQu ? gM.nCT.Qu : gM.nCT.An;
+                    gM.nCT eCT = iPic < mU.UnitOptNConQu ? gM.nCT.QU : gM.nCT.AN;
                     pVok.BorderStyle = mU.PicTextShowBorder(eCT) == true ? BorderStyle.FixedSingle : BorderStyle.None;
                     pVok.BackColor = mU.PicTextBackColor(eCT);
                 }
@@ -1213,7 +1213,7 @@ namespace Vok.GUI.Win.Training {
         }
 
         public void CancelAndContinue(cFrameAction vNextAction) {
-	        mU.Cancel(vNextAction);
+	        mU.Cancel(vNextAction, false);
         }
         public void PreOutputFrame(cSelection vSelection) {
 	        ValidateControls();

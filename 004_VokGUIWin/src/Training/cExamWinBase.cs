@@ -454,7 +454,7 @@ namespace Vok.GUI.Win.Training
 
             cTaskPos TaskPos = CalcTaskPos(vjTask - vPagePos.mjFirstTask, vPagePos);
 
-            nTaskColor eTaskColor = TaskColor(vjTask, ref iProgressOrMark_100);
+            nTaskColor eTaskColor = TaskColor(vjTask, out iProgressOrMark_100);
             bool bIsOnwer;
             SolidBrush brush = BrushOfTaskColor(eTaskColor, iProgressOrMark_100, out bIsOnwer);
             g.FillRectangle(brush, TaskPos.miX, TaskPos.miY, miTaskWidth, miTaskHeight);

@@ -78,31 +78,31 @@ namespace Vok.GUI.Win.Training
         {
             switch (veType)
             {
-                case nType.tim:
+                case nType.Time:
                     if (!gM.Skin.V7)
                         return Properties.Resources.V4_Training_Stat_Time;
                     return Properties.Resources.V7_Training_Stat_Time;
-                case nType.rem:
+                case nType.Progress:
                     if (!gM.Skin.V7)
                         return Properties.Resources.V4_Training_Stat_Progress;
                     return Properties.Resources.V7_Training_Stat_Progress;
-                case nType.poi:
+                case nType.Points:
                     if (!gM.Skin.V7)
                         return Properties.Resources.V4_Training_Stat_Points;
                     return Properties.Resources.V7_Training_Stat_Points;
-                case nType.cen:
+                case nType.PerCent:
                     if (!gM.Skin.V7)
                         return Properties.Resources.V4_Training_Stat_PerCent;
                     return Properties.Resources.V7_Training_Stat_PerCent;
-                case nType.spe:
+                case nType.Speed:
                     if (!gM.Skin.V7)
                         return Properties.Resources.V4_Training_Stat_Speed;
                     return Properties.Resources.V7_Training_Stat_Speed;
-                case nType.mar:
+                case nType.Mark:
                     if (!gM.Skin.V7)
                         return Properties.Resources.V4_Training_Stat_Mark;
                     return Properties.Resources.V7_Training_Stat_Mark;
-                case nType.dur:
+                case nType.TimeCopy:
                     if (!gM.Skin.V7)
                         return Properties.Resources.V4_Training_Stat_Time;
                     return Properties.Resources.V7_Training_Stat_Time;

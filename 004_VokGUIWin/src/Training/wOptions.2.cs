@@ -127,7 +127,7 @@ namespace Vok.GUI.Win.Training
 			lblWavRecInfo1.Text = mUI.Res(7989, "Das Ende einer Audio-Aufnahme kann automatisch bestimmt werden. Dazu muss das Programm die Lautstärke der Hintergrundgeräusche (Rauschpegel) messen.");
 			lblWavRecInfo2.Text = mUI.Res(8157, "Hinweis: Ein zu hoch eingestellter Rauschpegel kann dazu führen, dass Teile der Sprachaufnahme (z.B. Wortendungen) abgeschnitten werden; ein zu niedrig eingestellter Rauschpegel kann dazu führen, dass die Aufnahme nicht automatisch beendet wird.");
 			chkMusicSession.Text = mUI.Res(8301, "Während der übrigen Arbeit mit dem+V+trainer");
-			chkBreakGong.Text = gV.Tx(mUI.Res(8302, "Signal am &Ende der Pause (~1)"), cInstallInfo.FolderNameData(nVersion.This) + gIO.DirSep + cInstallInfo.FolderNameWav(nVersion.This) + gIO.DirSep + cFile.FileName(nVersion.This, cFile.nType.ZuHoerenWav) + "*" + cFile.Suffix(nVersion.This, cFile.nType.ZuHoerenWav));
+			chkBreakGong.Text = gV.Tx(mUI.Res(8302, "Signal am &Ende der Pause (~1)"), cInstallInfo.FolderNameData(gM.meCUR_VERSION) + gIO.DirSep + cInstallInfo.FolderNameWav(gM.meCUR_VERSION) + gIO.DirSep + cFile.FileName(gM.meCUR_VERSION, cFile.nType.Gong_) + "*" + cFile.Suffix(gM.meCUR_VERSION, cFile.nType.Gong_));
 			mControlsV7 = new cControlsV7Win(this, cmdOK);
 			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.Options, mUI.Res(2596, "Optionen zum V+training"), cUI.nResolveMode.FirstTimeStoreIDs, null);
 			mSession.W.ResolveColors(this, cForms.nForm.Options, cColors.nResolveMode.FirstTimeStoreColors);
@@ -255,7 +255,7 @@ namespace Vok.GUI.Win.Training
 				lstMusicTrainType.Items.Add(mUI.NameOfTrainType((nTT)iTrainType));
 			}
 
-			bool eIsV5 = mAccess.VersionMin(nVersion.v5);
+			bool eIsV5 = mAccess.VersionMin(nVersion.V5);
 			lblSpeakHapiSize.Visible = eIsV5;
 			txtSpeakHapiSize.Visible = eIsV5;
 			lblSpeakHapiSizePerc.Visible = eIsV5;

@@ -253,7 +253,7 @@ namespace Vok.GUI.Win.Training {
                 for (int ha = 0; ha < 6; ha++) {
                     // Slots whose combo entry has no language keep their stored values. OptionsSet
                     // fills this mapping from the languages actually available.
-                    if (meHapiLangOfCboLI_HAPI[ha] != gM.nHapiLang.NullLang) {
+                    if (meHapiLangOfCboLI_HAPI[ha] != gM.nHapiLang.None) {
                         vOpt.mhHapiGarbageAbf[ha] = mhTmpHapiGarbage_HAPI[0, ha];
                         vOpt.mhHapiLimitAbf[ha] = mhTmpHapiLimit_HAPI[0, ha];
                         vOpt.mhHapiGarbageConn[ha] = mhTmpHapiGarbage_HAPI[1, ha];
@@ -482,7 +482,7 @@ namespace Vok.GUI.Win.Training {
                 // earlier fill.
                 cboHapiLangEdit.Items.Clear();
                 for (int ha = 0; ha < 6; ha++) {
-                    meHapiLangOfCboLI_HAPI[ha] = gM.nHapiLang.NullLang;
+                    meHapiLangOfCboLI_HAPI[ha] = gM.nHapiLang.None;
                 }
                 // Combo item indexes are packed: if only languages 1 and 4 exist, item 0 maps to 1
                 // and item 1 maps to 4, and slots 2 to 5 stay NullLang. The item index is never

@@ -28,7 +28,7 @@ namespace Vok.GUI.Win.Training
             internal nTTVariant meTrainTypeVariant;
             internal nLearnMode meLearnMode;
 
-            internal cTrainTypeButton(int vjGroup, Button vcmdButton, nTT veTT, nTTVariant veTrainTypeVariant = nTTVariant.NotSpecified, nLearnMode veLearnMode = nLearnMode.Learn)
+            internal cTrainTypeButton(int vjGroup, Button vcmdButton, nTT veTT, nTTVariant veTrainTypeVariant = nTTVariant.None, nLearnMode veLearnMode = nLearnMode.Learn)
             {
                 mjGroup = vjGroup;
                 mcmd = vcmdButton;
@@ -42,7 +42,7 @@ namespace Vok.GUI.Win.Training
             /// Every field must be equal, including the learn mode. A default of Undefined matches
             /// only a button whose stored mode is Undefined.
             /// </summary>
-            internal bool Matches(nTT veTT, nTTVariant veTrainTypeVariant = nTTVariant.NotSpecified, nLearnMode veLearnMode = nLearnMode.None)
+            internal bool Matches(nTT veTT, nTTVariant veTrainTypeVariant = nTTVariant.None, nLearnMode veLearnMode = nLearnMode.None)
             {
                 bool rMatches;
                 rMatches = meTT == veTT && meTrainTypeVariant == veTrainTypeVariant && meLearnMode == veLearnMode;
@@ -79,8 +79,8 @@ namespace Vok.GUI.Win.Training
 			
 			// Group 0 has 11 buttons. At 4 per row that needs the 3 rows reserved in
 			// RefreshButtonLayout's jMaxRow.
-			InitButton(0, cmdOral, nTT.Train, nLearnMode.Learn, nTTVariant.Oral);
-			InitButton(0, cmdWritten, nTT.Train, nLearnMode.Learn, nTTVariant.Written);
+			InitButton(0, cmdOral, nTT.Train, nLearnMode.Learn, nTTVariant.Train_Oral);
+			InitButton(0, cmdWritten, nTT.Train, nLearnMode.Learn, nTTVariant.Train_Written);
 			InitButton(0, cmdMChoice, nTT.MChoice, nLearnMode.Learn);
 			InitButton(0, cmdConnect, nTT.Connect, nLearnMode.Learn);
 			InitButton(0, cmdDict, nTT.Dictation, nLearnMode.Learn);
@@ -91,7 +91,7 @@ namespace Vok.GUI.Win.Training
 			InitButton(0, cmdSearch, nTT.Search, nLearnMode.None);
 			InitButton(0, cmdMemo, nTT.Memo, nLearnMode.None);
 
-			InitButton(1, cmdWrittenExam, nTT.Train, nLearnMode.Exam, nTTVariant.Written);
+			InitButton(1, cmdWrittenExam, nTT.Train, nLearnMode.Exam, nTTVariant.Train_Written);
 			InitButton(1, cmdMChoiceExam, nTT.MChoice, nLearnMode.Exam);
 			InitButton(1, cmdConnectExam, nTT.Connect, nLearnMode.Exam);
 			InitButton(1, cmdDictExam, nTT.Dictation, nLearnMode.Exam);
@@ -115,7 +115,7 @@ namespace Vok.GUI.Win.Training
 		/// The learn mode comes before the variant here, unlike the cTrainTypeButton constructor.
 		/// Undefined is replaced by the type's default mode, so buttons store the resolved mode.
 		/// </summary>
-		private void InitButton(int vjGroup, Button vcmdButton, nTT veTT, nLearnMode veLearnMode = nLearnMode.None, nTTVariant veTrainTypeVariant = nTTVariant.NotSpecified)
+		private void InitButton(int vjGroup, Button vcmdButton, nTT veTT, nLearnMode veLearnMode = nLearnMode.None, nTTVariant veTrainTypeVariant = nTTVariant.None)
 		{
 			if (veLearnMode == nLearnMode.None)
 				veLearnMode = gM.DefaultLearnModeOfTrainType(veTT);

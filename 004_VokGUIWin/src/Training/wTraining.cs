@@ -410,7 +410,7 @@ namespace Vok.GUI.Win.Training
 	
 	public void Form_KeyDown(System.Object sender, KeyEventArgs e)
 	{
-		if (mU.KeyMode == uTraining.nKeyMode.Game)
+		if (mU.KeyMode == uTraining.nKeyMode.Traz)
 		{
 			e.Handled = mU.Form_KeyDownTraz(cGameWin.GetKey(e.KeyCode, e.Alt));
 		
@@ -426,7 +426,7 @@ namespace Vok.GUI.Win.Training
 		// A key tied to a button is not consumed while that button is not clickable. Keys with no
 		// button (Empty) always go on.
 		cControlBlock.nButton eButton = mU.ButtonOfKey(veKey);
-		if (eButton != cControlBlock.nButton.Empty && ! mU.IsButtonClickable(eButton))
+		if (eButton != cControlBlock.nButton.None && ! mU.IsButtonClickable(eButton))
 		{
 			return false;
 		}
@@ -598,7 +598,7 @@ namespace Vok.GUI.Win.Training
 		}
 		catch (Exception ex)
 		{
-			gM.ErrorMsg(mSession, gM.nErrorLevel.MsgBox, ex);
+			gM.ErrorMsg(mSession, gM.nErrorLevel.Medium, ex);
 		}
 		
 		return false;
@@ -606,7 +606,7 @@ namespace Vok.GUI.Win.Training
 	
 	public void Form_KeyUp(System.Object sender, KeyEventArgs e)
 	{
-		if (mU.KeyMode == uTraining.nKeyMode.Game)
+		if (mU.KeyMode == uTraining.nKeyMode.Traz)
 		{
 			e.Handled = mU.Form_KeyUpTraz(cGameWin.GetKey(e.KeyCode, e.Alt));
 		}
@@ -636,7 +636,7 @@ namespace Vok.GUI.Win.Training
 		}
 		catch (Exception ex)
 		{
-			gM.ErrorMsg(mSession, gM.nErrorLevel.MsgBox, ex);
+			gM.ErrorMsg(mSession, gM.nErrorLevel.Medium, ex);
 		}
 		
 		return false;

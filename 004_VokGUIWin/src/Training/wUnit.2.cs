@@ -467,7 +467,7 @@ namespace Vok.GUI.Win.Training
             // Visible panels on the content page stack from top to bottom, each 8 scaled pixels
             // below the previous one. viTop tracks the next free position.
             int viTop = vbContVis ? pnlCont.Bottom + cOS.Pix(8) : pnlCont.Top;
-            if (veCont == nAbfCont.Voc && vet != nTT.Dictation) {
+            if (veCont == nAbfCont.Translation && vet != nTT.Dictation) {
                 lblDirecTitle.Text = mUI.Res(7144, "Sprachrichtung") + ":";
             } else {
                 lblDirecTitle.Text = mUI.Res(7145, "Sprache") + ":";
@@ -592,7 +592,7 @@ namespace Vok.GUI.Win.Training
             pnlMChoice.Visible = showSettings.mbPnlMChoiceVis;
             lblAltWrong.Visible = showSettings.mbPnlWrongVis;
             if (vet == nTT.MChoice || vet == nTT.Connect) {
-                if (veCont == nAbfCont.Voc) {
+                if (veCont == nAbfCont.Translation) {
                     optAltOtherEntries.Text = mUI.Res(3987, "Von anderen V+einträgen nehmen");
                 } else {
                     optAltOtherEntries.Text = mUI.Res(3988, "Von anderen Lücken (desselben V+eintrags) nehmen");
@@ -778,16 +778,16 @@ namespace Vok.GUI.Win.Training
                     // Sentence-back and written training each have their own puzzle slot, selected
                     // by PuzzleIndex.
                     int viPI = cUnitOptOnce.PuzzleIndex(vet);
-                    // The field form maps to combo items in a fixed order: square is 0, rectangle
-                    // is 1, OnlyLC is 2.
+                    // The field form maps to combo items in a fixed order: square is 0, hexagon
+                    // is 1, octagon is 2.
                     switch (opt.mePuzzleFieldForm[viPI]) {
                         case cCrossField.nType.Square:
                             gF.SetCbo(cboPuzzleFieldForm, 0);
                             break;
-                        case cCrossField.nType.Rectangle:
+                        case cCrossField.nType.Hexagon:
                             gF.SetCbo(cboPuzzleFieldForm, 1);
                             break;
-                        case cCrossField.nType.OnlyLC:
+                        case cCrossField.nType.Octagon:
                             gF.SetCbo(cboPuzzleFieldForm, 2);
                             break;
                         default: gM.UnexpectedCase(""); break;

@@ -121,13 +121,13 @@ namespace Vok.GUI.Win.Training
                         switch (cboPuzzleFieldForm.SelectedIndex)
                         {
                             case 0:
-                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.Dense;
+                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.Square;
                                 break;
                             case 1:
-                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.DenseFull;
+                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.Hexagon;
                                 break;
                             case 2:
-                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.Loose;
+                                vOpt.mePuzzleFieldForm[viFieldTrain] = Vok.Core.Training.Puzzle.cCrossField.nType.Octagon;
                                 break;
                             default:
                                 gM.UnexpectedCase();
@@ -222,23 +222,23 @@ namespace Vok.GUI.Win.Training
                     vOpt.mhLearnSys[(int) veLearnMode] = (short) cboLearnSys.SelectedIndex;
 
                 var veBlock = CurContBlock;
-                // Index 0 is the current category and index 1 the other categories. With no
+                // Block 0 holds words (or forms) and block 1 sentences (or gaps). With no
                 // selection, CurContBlock is -1, which lands in default and leaves mbBlockUse
                 // unchanged.
                 switch (veBlock)
                 {
-                    case gM.nContBlock.CurrentCategory:
-                    case gM.nContBlock.PreferCurrentCategory:
+                    case gM.nContBlock.Wrd:
+                    case gM.nContBlock.Form:
                         vOpt.mbBlockUse[0] = true;
                         vOpt.mbBlockUse[1] = false;
                         break;
-                    case gM.nContBlock.OtherCategories:
-                    case gM.nContBlock.PreferOtherCategories:
+                    case gM.nContBlock.Phr:
+                    case gM.nContBlock.Gap:
                         vOpt.mbBlockUse[0] = false;
                         vOpt.mbBlockUse[1] = true;
                         break;
-                    case gM.nContBlock.Both:
-                    case gM.nContBlock.BothSameProbability:
+                    case gM.nContBlock.WrdAndPhr:
+                    case gM.nContBlock.FormAndGap:
                         vOpt.mbBlockUse[0] = true;
                         vOpt.mbBlockUse[1] = true;
                         break;
@@ -510,14 +510,14 @@ namespace Vok.GUI.Win.Training
 
             // When the result asks for the options, the content tab is shown, but only if that tab
             // page is present.
-            if (eStartResult == uUnit.nStartUnitResult.FormOptionsAnzeigen)
+            if (eStartResult == uUnit.nStartUnitResult.CancelShowTpgContent)
             {
                 if (tabUnit.TabPages.Contains(tpgContent))
                     tabUnit.SelectedTab = tpgContent;
             }
 
-            // Only DoNext counts as a successful start.
-            return eStartResult == uUnit.nStartUnitResult.DoNext;
+            // Only OK counts as a successful start.
+            return eStartResult == uUnit.nStartUnitResult.OK;
         }
 
         private void OptionsGet2()

@@ -90,7 +90,7 @@ namespace Vok.GUI.Win.Tutorial
 
 			ShowControls();
 
-			ShowCategoryInfo(uTutModel.nCategory.INT_UNDEFINED);
+			ShowCategoryInfo(uTutModel.nCategory.None);
 
 			mSession.W.ShowModalForm(meForm, this);
 
@@ -156,7 +156,7 @@ namespace Vok.GUI.Win.Tutorial
 
 		private void Form_KeyPress(System.Object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			if(e.KeyChar == (char) gKeys.Escape)
+			if(e.KeyChar == (char) System.Windows.Forms.Keys.Escape)
 			{
 				Cancel();
 				e.Handled = true;
@@ -180,32 +180,32 @@ namespace Vok.GUI.Win.Tutorial
 
 		private void lblEndDateMISC_MouseEnter(System.Object sender, System.EventArgs e)
 		{
-			ShowCategoryInfo(uTutModel.nCategory.END_DATE);
+			ShowCategoryInfo(uTutModel.nCategory.EndDate);
 		}
 
 		private void lblVocsPerDayMISC_MouseEnter(System.Object sender, System.EventArgs e)
 		{
-			ShowCategoryInfo(uTutModel.nCategory.VOCS_PER_DAY);
+			ShowCategoryInfo(uTutModel.nCategory.VocsPerDay);
 		}
 
 		private void lblDelayMISC_MouseEnter(System.Object sender, System.EventArgs e)
 		{
-			ShowCategoryInfo(uTutModel.nCategory.DELAY);
+			ShowCategoryInfo(uTutModel.nCategory.Delay);
 		}
 
 		private void lblNewVocsMISC_MouseEnter(System.Object sender, System.EventArgs e)
 		{
-			ShowCategoryInfo(uTutModel.nCategory.NEW_VOCS);
+			ShowCategoryInfo(uTutModel.nCategory.NewVocs);
 		}
 
 		private void lblCalendarMISC_MouseEnter(System.Object sender, System.EventArgs e)
 		{
-			ShowCategoryInfo(uTutModel.nCategory.CALENDAR);
+			ShowCategoryInfo(uTutModel.nCategory.Calendar);
 		}
 
 		private void lblMISC_MouseLeave(System.Object sender, System.EventArgs e)
 		{
-			ShowCategoryInfo(uTutModel.nCategory.INT_UNDEFINED);
+			ShowCategoryInfo(uTutModel.nCategory.None);
 		}
 
 		private void lblMISCAgent_MouseEnter(System.Object sender, System.EventArgs e)
@@ -221,7 +221,7 @@ namespace Vok.GUI.Win.Tutorial
 
 		private void lblMISCAgent_MouseLeave(System.Object sender, System.EventArgs e)
 		{
-			ShowCategoryInfo(uTutModel.nCategory.INT_UNDEFINED);
+			ShowCategoryInfo(uTutModel.nCategory.None);
 		}
 
 		private void optMISCELLANEOUS_CheckedChanged(System.Object sender, System.EventArgs e)

@@ -16,6 +16,7 @@ using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.GUI.Win.Training.Sys;
 using Vok.GUI.Win.UI;
+using Vok.GUI.Win.Med.Pic;
 using nForm = Vok.Core.cForms.nForm;
 
 namespace Vok.GUI.Win.Tutorial
@@ -360,7 +361,7 @@ namespace Vok.GUI.Win.Tutorial
             
             // A separator entry cannot stay selected, so the selection moves to the next entry.
             // The nested event returns early, and this call continues with the new index.
-            if (cSysList.ListIndexIsSep(gM.nSysType.Lernstufe, cboTutSys.SelectedIndex))
+            if (cSysList.ListIndexIsSep(gM.nSysType.Tut, cboTutSys.SelectedIndex))
             {
                 mbChangingCboTutSys = true;
                 gF.SetCbo(cboTutSys, cboTutSys.SelectedIndex + 1);
@@ -878,7 +879,7 @@ namespace Vok.GUI.Win.Tutorial
                 catch 
                 {
                     gM.UnexpectedCase(""); 
-                    return cTutorial.nUnitSizeSuggestMode.VocsPerDay;
+                    return cTutorial.nUnitSizeSuggestMode.DueToday;
                 }
             }
         }

@@ -41,7 +41,7 @@ namespace Vok.GUI.Win.Tutorial
 				mTxtNewVocsPerDayMin = new cTxtNumWin(txtNewVocsPerDayMin, true, true, true, 0, 250, 1, 10, 5, false, "", "");
 				mTxtNewVocsPerDayMax = new cTxtNumWin(txtNewVocsPerDayMax, true, true, true, 0, 250, 1, 10, 25, false, "", "");
 				
-				cTocUI vTocUI = new cTocChaptersWin(cTocUI.nClient.StartTut, true, picToc, vscToc, PicTocGetToolTip, PicTocSetToolTip, mChangingVscToc);
+				cTocUI vTocUI = new cTocChaptersWin(cTocUI.nClient.TutUnit, true, picToc, vscToc, PicTocGetToolTip, PicTocSetToolTip, mChangingVscToc);
 				cboModel.Items.Clear();
 				cboModel.Items.Add(cTutStartSimple.ModelName(cTutorial.nModel.EndDate, mUI, false) + ": " + cTutStartSimple.ModelDescription(cTutorial.nModel.EndDate, mUI));
 				cboModel.Items.Add(cTutStartSimple.ModelName(cTutorial.nModel.VocsPerDay, mUI, false) + ": " + cTutStartSimple.ModelDescription(cTutorial.nModel.VocsPerDay, mUI));
@@ -52,7 +52,7 @@ namespace Vok.GUI.Win.Tutorial
 				ToolTip1.SetToolTip(txtNewVocsPerDayMin, cTutStartSimple.TxtToolTip(cTutorial.nModel.Leitner, mUI));
 				
 				mControlsV7 = new cControlsV7Win(this, cmdOK);
-				cUIWin.Res(mSession, this, ToolTip1, meForm);
+				cUIWin.Res(mSession, this, ToolTip1, meForm, "");
 				mSession.W.ResolveColors(this, meForm);
 				// While New2 runs, this flag keeps the TextChanged and Layout handlers quiet. It
 				// is set to true only after the ToC is attached.
@@ -478,15 +478,15 @@ namespace Vok.GUI.Win.Tutorial
 		}
 		private void OK()
 		{
-			// On InvalidInput the dialog stays open so the user can correct the entry.
+			// On Ignore the dialog stays open so the user can correct the entry.
 			switch (mU.OK2(CurModel, ToTutorial))
 			{
-				case uTutStartSimple.nOkResult.InvalidInput:
+				case uTutStartSimple.nOkResult.Ignore:
 					break;
-				case uTutStartSimple.nOkResult.OkAndHide:
+				case uTutStartSimple.nOkResult.OK:
 					HideForm();
 					break;
-				case uTutStartSimple.nOkResult.Cancel:
+				case uTutStartSimple.nOkResult.Error:
 					Cancel();
 					break;
 			}

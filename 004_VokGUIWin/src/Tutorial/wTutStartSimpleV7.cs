@@ -359,7 +359,7 @@ namespace Vok.GUI.Win.Tutorial
 			// open with its values.
 			if (mU.OK2(CurModel, new cTutStartSimple.SettingsToTutorial(ToTutorial)))
 			{
-				((cShowArgsFrameChildV7)mShowArgs).muFrame.ActionButton(cFrame.nAction.OK);
+				((cShowArgsFrameChildV7)mShowArgs).muFrame.ActionButton(cFrame.nAction.Continue);
 			}
 		}
 

@@ -224,7 +224,7 @@ namespace Vok.GUI.Win.Tutorial
                 gF.ValidateControls(this);
                 mU.RestoreTutorial();
                 HideForm();
-                Proceed(cFrame.nProceed.Toc);
+                Proceed(cFrame.nProceed.ToTocSimple);
             }
         }
 
@@ -236,7 +236,7 @@ namespace Vok.GUI.Win.Tutorial
                 gF.ValidateControls(this);
                 mU.RestoreTutorial();
                 HideForm();
-                Proceed(cFrame.nProceed.Critical);
+                Proceed(cFrame.nProceed.ToCrit);
             }
         }
 
@@ -649,7 +649,7 @@ namespace Vok.GUI.Win.Tutorial
         {
             mU.RestoreTutorial();
             HideForm();
-            Proceed(cFrame.nProceed.None);
+            Proceed(cFrame.nProceed.Cancel);
         }
 
 
@@ -857,7 +857,7 @@ namespace Vok.GUI.Win.Tutorial
             mU.TutEnd2();
             
             HideForm();
-            Proceed(cFrame.nProceed.TutEnd);
+            Proceed(cFrame.nProceed.FromTutEnd);
         }
 
         

@@ -22,7 +22,7 @@ namespace Vok.GUI.Win.UI
 			get
 			{
 				// Without access information the LKG colour is used.
-				if (!(gM.mAccess is null) && gM.mAccess.Publisher != gM.nPublisher.NichtLektorat)
+				if (!(gM.mAccess is null) && gM.mAccess.Publisher != gM.nPublisher.LKG)
 				{
 					return moWELCOME_BACK_VR;
 				}

@@ -294,13 +294,13 @@ namespace Vok.GUI.Win.UI
 		{
 			uColors.nDrawSubItemResult leResult = mU.LvwColors_DrawSubItem(e.Graphics, e.ItemIndex, lvwColors.SelectedIndices.Contains(e.ItemIndex), e.ColumnIndex, e.Bounds, chkSortByHue.Checked, mbShowingRGB, mbShowingHSB);
 			
-			if (leResult == uColors.nDrawSubItemResult.TextAndNoDefault) {
+			if (leResult == uColors.nDrawSubItemResult.DrawTextOnly) {
 				e.DrawText(TextFormatFlags.NoPadding);
 			}
 			
 			// DrawDefault is set after the optional DrawText call. TextAndNoDefault therefore
 			// draws only the text, and Default leaves the whole cell to the system.
-			e.DrawDefault = leResult == uColors.nDrawSubItemResult.Default;
+			e.DrawDefault = leResult == uColors.nDrawSubItemResult.DrawDefault;
 		}
 		
 		private void lvwColors_ItemSelectionChanged(object sender, ListViewItemSelectionChangedEventArgs e)
@@ -545,7 +545,7 @@ namespace Vok.GUI.Win.UI
 
 		private void lblFrameTrain_2_MouseLeave(object sender, EventArgs e)
 		{
-			lblFrameTrainText[2].ForeColor = mSession.mColors.Col(cColors.nType.Term);
+			lblFrameTrainText[2].ForeColor = mSession.mColors.Col(cColors.nType.FrameTextNorm);
 		}
 		
 		private void lblFrameTrain_2_MouseMove(object sender, MouseEventArgs e)
@@ -704,16 +704,16 @@ namespace Vok.GUI.Win.UI
 
 			
 			lblFrameFile.BackColor = mSession.mColors.Col(cColors.nType.FrameLine);
-			lblFrameTrain.BackColor = mSession.mColors.Col(cColors.nType.Frame_Table);
+			lblFrameTrain.BackColor = mSession.mColors.Col(cColors.nType.FramePicTrain);
 			
 			// All four labels get the term color first. Lines 1 and 3 are then overridden below.
 			for (var i = 0; i <= 3; i++) {
-				lblFrameTrainText[i].BackColor = mSession.mColors.Col(cColors.nType.Frame_Table);
-				lblFrameTrainText[i].ForeColor = mSession.mColors.Col(cColors.nType.Term);
+				lblFrameTrainText[i].BackColor = mSession.mColors.Col(cColors.nType.FramePicTrain);
+				lblFrameTrainText[i].ForeColor = mSession.mColors.Col(cColors.nType.FrameTextNorm);
 			}
 			
 			lblFrameTrainText[1].ForeColor = mSession.mColors.Col(cColors.nType.TrainTextQU);
-			lblFrameTrainText[3].ForeColor = mSession.mColors.Col(cColors.nType.Korrektur);
+			lblFrameTrainText[3].ForeColor = mSession.mColors.Col(cColors.nType.TextWrong);
 			lblFrameTask.BackColor = mSession.mColors.Col(cColors.nType.FrameTask);
 			lblFrameSymbol.BackColor = mSession.mColors.Col(cColors.nType.FrameSymbolNorm);
 		}
@@ -770,15 +770,15 @@ namespace Vok.GUI.Win.UI
 			ColorsChanged(cColors.nResolveMode.RefreshFromTag);
 			
 
-			// Beispiel1 and Beispiel2 are real control panels. Every other example is drawn into
+			// Frame and Controls are real control panels. Every other example is drawn into
 			// picExample.
 			switch (CurExample) {
-				case uColors.nExample.Beispiel1:
+				case uColors.nExample.Frame:
 					pnlExampleFrame.Visible = true;
 					pnlExampleWindow.Visible = false;
 					picExample.Visible = false;
 					break;
-				case uColors.nExample.Beispiel2:
+				case uColors.nExample.Controls:
 					pnlExampleFrame.Visible = false;
 					pnlExampleWindow.Visible = true;
 					picExample.Visible = false;

@@ -13,14 +13,14 @@ namespace Vok.GUI.Win.Upgrade
 {
 /// <summary>
 /// Windows Forms side of the import status display: the label shows the status text, and the
-/// picture box hosts a violet progress bar created for the base class.
+/// picture box hosts the progress bar created for the base class.
 /// </summary>
 internal class cConvertStatusWin : cConvertStatusUI
 {
 	Label mlblStatus;
 	PictureBox mpicProgress;
 
-	internal cConvertStatusWin(Label vlblStatus, PictureBox vpicProgress, ToolTip vToolTip, cColors vColors) : base(new cProgressWin(vpicProgress, true, vToolTip, vColors.Col(cColors.nType.Violett), true, false))
+	internal cConvertStatusWin(Label vlblStatus, PictureBox vpicProgress, ToolTip vToolTip, cColors vColors) : base(new cProgressWin(vpicProgress, true, vToolTip, vColors.Col(cColors.nType.SystemHighlight), true, false))
 	{
 		mlblStatus = vlblStatus;
 		mpicProgress = vpicProgress;

@@ -47,7 +47,7 @@ namespace Vok.GUI.Win.Upgrade
 			optFolderCopy = new RadioButton[]{optFolderCopy_0, optFolderCopy_1};
 			mFilMain = new cFileListBoxWin((TextBox) txtMainDiry, (Button) cmdMainDiry, (ListBox) null, "");
 			mFilVoc = new cFileListBoxWin((TextBox) txtVocDiry, (Button) cmdVocDiry, (ListBox) null, "", true);
-			mProgress = new cProgressWin((PictureBox) picStatus, true, (ToolTip) ToolTip1, mSession.mColors.Col(cColors.nType.cStatus1), true);
+			mProgress = new cProgressWin((PictureBox) picStatus, true, (ToolTip) ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), true);
 			mControlsV7 = new cControlsV7Win(this);
 			
 			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.ConvertVT1, mUI.Res(294, "Datenimport aus Version 1"));

@@ -117,7 +117,7 @@ namespace Vok.GUI.Win.Upgrade
 					break;
 				default:
 					gM.UnexpectedCase();
-					mSession.SetHelpTopic(this, cHelp.nTopic.NoMsg);
+					mSession.SetHelpTopic(this, cHelp.nTopic.Convert);
 					break;
 			}
 		}

@@ -323,8 +323,8 @@ namespace Vok.GUI.Win.User {
               colBACK=(a==mMouseOverActivity)?moMARK_BACK:moCANVAS_BACK;
             else if (nc==nColumn.Progress && a.Type!=cActivity.nType.Edit)
               colBACK=ProgressColor(a.Progress_100/100.0);
-            else if (nc==nColumn.Date && a.Priority>cActivity.nPriority.Default)
-              colBACK=(a.Priority==cActivity.nPriority.High)?moCELL_BACK_OVERDUE:moCELL_BACK_DUE;
+            else if (nc==nColumn.Date && a.Priority>cActivity.nPriority.Normal)
+              colBACK=(a.Priority==cActivity.nPriority.Overdue)?moCELL_BACK_OVERDUE:moCELL_BACK_DUE;
             else if (a==mCurActivity)
               colBACK=moCELL_BACK_SELECTED;
             else if (mbUSE_MARK_COLUMN)

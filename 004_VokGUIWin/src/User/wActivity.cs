@@ -393,103 +393,103 @@ namespace Vok.GUI.Win.User
         if (mActivitiesWin == null)
           return;
 
-        // Print and edit buttons align to the print column, and stats, settings and delete to the
-        // button column. The Edit row has no edit button passed here.
+        // Print and edit buttons align to the file-and-topic column, and stats, settings and delete
+        // to the type column. The Edit row has no edit button passed here.
         mActivitiesWin.AlignButtons(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.FileAndTopic,
           picTutPrint, mbPrintVisible,
           picTutEdit, mbEditVisible,
           null, false);
         mActivitiesWin.AlignButtons(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.FileAndTopic,
           picUnitPrint, mbPrintVisible,
           picUnitEdit, mbEditVisible,
           null, false);
         mActivitiesWin.AlignButtons(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.FileAndTopic,
           picEditPrint, mbPrintVisible,
           null, false,
           null, false);
 
         mActivitiesWin.AlignButtons(
-          cActivitiesUI.nColumn.ButtonV7,
-          cActivitiesUI.nColumn.ButtonV7,
+          cActivitiesUI.nColumn.Type,
+          cActivitiesUI.nColumn.Type,
           picTutStats, mbTutStatsVisible,
           picTutSettings, true,
           picTutDelete, true);
         mActivitiesWin.AlignButtons(
-          cActivitiesUI.nColumn.ButtonV7,
-          cActivitiesUI.nColumn.ButtonV7,
+          cActivitiesUI.nColumn.Type,
+          cActivitiesUI.nColumn.Type,
           picUnitStats, mbUnitStatsVisible,
           picUnitDelete, true,
           null, false);
         mActivitiesWin.AlignButtons(
-          cActivitiesUI.nColumn.ButtonV7,
-          cActivitiesUI.nColumn.ButtonV7,
+          cActivitiesUI.nColumn.Type,
+          cActivitiesUI.nColumn.Type,
           picEditStats, mbEditStatsVisible,
           picEditDelete, true,
           null, false);
 
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.FileAndTopic,
           lblUnitExamProgress, true);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.FileAndTopic,
           picGraphUnit, true);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.FileAndTopic,
           picExamUnit, true);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.FileAndTopic,
           picGraphTut, true);
-        // The right-hand tutorial panels span from the button column to the wide button column.
+        // The right-hand tutorial panels reach to the progress column.
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.ButtonLargeV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.Progress,
           pnlTutEnd, true);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.ButtonV7,
-          cActivitiesUI.nColumn.ButtonLargeV7,
+          cActivitiesUI.nColumn.Type,
+          cActivitiesUI.nColumn.Progress,
           pnlTutUnitSize, false);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.ButtonV7,
-          cActivitiesUI.nColumn.ButtonLargeV7,
+          cActivitiesUI.nColumn.Type,
+          cActivitiesUI.nColumn.Progress,
           pnlTutUnitLeitner, false);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.ButtonV7,
-          cActivitiesUI.nColumn.ButtonLargeV7,
+          cActivitiesUI.nColumn.Type,
+          cActivitiesUI.nColumn.Progress,
           pnlTutUnitProgress, false);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Vok_LastV7,
-          cActivitiesUI.nColumn.Vok_Number, lblNewTut, false);
-        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Vok_Number,
-          cActivitiesUI.nColumn.Vok_LastV7, pnlTutPic, true);
-        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Vok_Number,
-          cActivitiesUI.nColumn.Vok_LastV7, lblEditedToday, false);
-        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Vok_Number,
-          cActivitiesUI.nColumn.Vok_LastV7, lblEditedPreviousDay, false);
-        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Vok_Number,
-          cActivitiesUI.nColumn.Vok_LastV7, lblEditedTotal, false);
+          cActivitiesUI.nColumn.Date,
+          cActivitiesUI.nColumn.Folder, lblNewTut, false);
+        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Folder,
+          cActivitiesUI.nColumn.Date, pnlTutPic, true);
+        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Folder,
+          cActivitiesUI.nColumn.Date, lblEditedToday, false);
+        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Folder,
+          cActivitiesUI.nColumn.Date, lblEditedPreviousDay, false);
+        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Folder,
+          cActivitiesUI.nColumn.Date, lblEditedTotal, false);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
-          cActivitiesUI.nColumn.Button_PrintV7, pnlTutProgress, true);
-        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
+          cActivitiesUI.nColumn.FileAndTopic, pnlTutProgress, true);
+        mActivitiesWin.AlignControl(cActivitiesUI.nColumn.FileAndTopic,
           cActivitiesUI.nColumn.Mark, lblEdited, true);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
           cActivitiesUI.nColumn.Mark, picEditedToday, true);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
           cActivitiesUI.nColumn.Mark, picEditedPreviousDay, true);
         mActivitiesWin.AlignControl(
-          cActivitiesUI.nColumn.Button_PrintV7,
+          cActivitiesUI.nColumn.FileAndTopic,
           cActivitiesUI.nColumn.Mark, picEditedTotal, true);
 
         // The edit bars draw to their ClientSize, so they are repainted after every layout.

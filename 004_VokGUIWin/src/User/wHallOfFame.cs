@@ -76,7 +76,7 @@ namespace Vok.GUI.Win.User
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
+            mSession.SetHelpTopic(this, cHelp.nTopic.HallOfFame);
             gF.SecureSetFocus(cmdOK);
         }
 

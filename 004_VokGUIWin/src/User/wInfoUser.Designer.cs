@@ -46,8 +46,8 @@ namespace Vok.GUI.Win.User
             lblSitCapt.Text = mUI.Res(8297, "Anzahl der V+trainer-Sitzungen:");
 
             mSession.W.ResolveColors(this, meForm);
-            picDiagram.BackColor = mSession.mColors.Col(cColors.nType.DiagramBackColor);
-            picDiagram.ForeColor = mSession.mColors.Col(cColors.nType.DiagramForeColor);
+            picDiagram.BackColor = mSession.mColors.Col(cColors.nType.DiaBg);
+            picDiagram.ForeColor = mSession.mColors.Col(cColors.nType.DiaText);
 
             miChanging++;
             {

@@ -142,7 +142,7 @@ namespace Vok.GUI.Win.User
 		private void Cancel()
 		{
 			mU.Cancel();
-			gM.OS.DoEvents(cOS.nDoEventsReason.OtherProcessHasChanged);
+			gM.OS.DoEvents(cOS.nDoEventsReason.RefreshScreen);
 			HideForm();
 		}
 

@@ -51,7 +51,7 @@ namespace Vok.GUI.Win.User
 			mCmdNewUser = cSkinWin.CreateLinkControl(cmdNewUser, cSkinWin.moGRAY_TEXT);
 			mCmdInstallUpdate = cSkinWin.CreateLinkControl(cmdInstallUpdate);
 			mCmdVersionHistory = cSkinWin.CreateLinkControl(cmdVersionHistory);
-			mProgressFirstUpdate = new cProgressWin(picFirstUpdateProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.SpLineReadProgress), false, false);
+			mProgressFirstUpdate = new cProgressWin(picFirstUpdateProgress, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), false, false);
 			pnlPanels = new Panel[] {pnlFirstUpdate, pnlConvert, pnlLogin, pnlNewUser};
 			mControlsV7 = new cControlsV7Win(this, null, new Button[] {cmdNewUser, cmdInstallUpdate, cmdVersionHistory});
 			UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
@@ -605,7 +605,7 @@ namespace Vok.GUI.Win.User
 			cmdVersionHistory.Visible = bInstalled;
 			if (bInstalled)
 			{
-				lblUpdateInstalled.Text = gV.Tx(mCurUI.Res(10515, "Update ~1 erfolgreich installiert."), cInstallInfo.VersionString(40143, cInstallInfo.nVersionFormat.Full, 1));
+				lblUpdateInstalled.Text = gV.Tx(mCurUI.Res(10515, "Update ~1 erfolgreich installiert."), cInstallInfo.VersionString(40143, cInstallInfo.nVersionFormat.VersionSubBuild, 1));
 				RefreshPanelLayout();
 			}
 		}

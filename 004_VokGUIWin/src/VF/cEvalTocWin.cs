@@ -276,7 +276,7 @@ namespace Vok.GUI.Win.VF {
 				// g.Clear erased the hover underline, so it is drawn again at its remembered
 				// position.
 				if (miLastLineY_Px != cOS.Pix( 0))
-					DrawLine(g, mColors.Col(cColors.nType.LineColor), miLastLineX_Px, miLastLineY_Px, mFilterOpt.mbStatsLeft);
+					DrawLine(g, mColors.Col(cColors.nType.TocMouseLine), miLastLineX_Px, miLastLineY_Px, mFilterOpt.mbStatsLeft);
 				// LargeChange becomes the number of rows drawn minus one.
 				VscSetLargeChange(iVisLeft);
 				mbShowBusy = false;
@@ -423,7 +423,7 @@ namespace Vok.GUI.Win.VF {
 					if (y_px != miLastLineY_Px) {
 						if (miLastLineY_Px != 0)
 							DrawOrInvalidateLine(mColors.Col(cColors.nType.SystemWindow), miLastLineX_Px, miLastLineY_Px, mFilterOpt.mbStatsLeft);
-						DrawOrInvalidateLine(mColors.Col(cColors.nType.LineColor), x_px, y_px, mFilterOpt.mbStatsLeft);
+						DrawOrInvalidateLine(mColors.Col(cColors.nType.TocMouseLine), x_px, y_px, mFilterOpt.mbStatsLeft);
 						miLastLineX_Px = x_px;
 						miLastLineY_Px = y_px;
 					}
@@ -453,12 +453,12 @@ namespace Vok.GUI.Win.VF {
 		}
 
 		private void LblVocID_Click(object sender, System.EventArgs e) {
-			Sort(cEvalToc.nSortCrit.VocID);
+			Sort(cEvalToc.nSortCrit.ByVocID);
 			Invalidate();
 		}
 
 		private void LblBook_Click(object sender, System.EventArgs e) {
-			Sort(cEvalToc.nSortCrit.Book);
+			Sort(cEvalToc.nSortCrit.ByBook);
 			Invalidate();
 		}
 
@@ -473,9 +473,9 @@ namespace Vok.GUI.Win.VF {
 
 		private void LblLang_Click(object sender, System.EventArgs e) {
 			if (sender == mlblLang[1]) {
-				Sort(cEvalToc.nSortCrit.Lang1);
+				Sort(cEvalToc.nSortCrit.ByLang1);
 			} else {
-				Sort(cEvalToc.nSortCrit.Lang2);
+				Sort(cEvalToc.nSortCrit.ByLang2);
 			}
 			Invalidate();
 		}

@@ -38,9 +38,9 @@ namespace Vok.GUI.Win.VF
 			{
 				// The style comes from gM.Confirm(Skin46_2); any value outside the three known
 				// styles is reported and leaves the icon null.
-				switch (gM.Confirm(gM.nTocStyle.Skin46_2))
+				switch (gM.Confirm(gM.nTocStyle.PlusMinusFolder))
 				{
-					case gM.nTocStyle.Skin2005:
+					case gM.nTocStyle.Books:
 						// Only the Skin2005 file icon is shifted right, by two scaled pixels; all
 						// folder icons keep X at zero.
 						iIconX = cOS.Pix(2);
@@ -50,7 +50,7 @@ namespace Vok.GUI.Win.VF
 							loIcon = Properties.Resources.V2_TocFileClosed;
 						break;
 
-					case gM.nTocStyle.Skin46_1:
+					case gM.nTocStyle.PlusMinus:
 						iIconX = cOS.Pix(0);
 						if (vbOpen)
 							loIcon = Properties.Resources.V4_Toc1FileOpen;
@@ -58,7 +58,7 @@ namespace Vok.GUI.Win.VF
 							loIcon = Properties.Resources.V4_Toc1FileClosed;
 						break;
 
-					case gM.nTocStyle.Skin46_2:
+					case gM.nTocStyle.PlusMinusFolder:
 						iIconX = cOS.Pix(0);
 						if (vbOpen)
 							loIcon = Properties.Resources.V4_Toc2FileOpen;
@@ -73,23 +73,23 @@ namespace Vok.GUI.Win.VF
 			}
 			else
 			{
-				switch (gM.Confirm(gM.nTocStyle.Skin46_2))
+				switch (gM.Confirm(gM.nTocStyle.PlusMinusFolder))
 				{
-					case gM.nTocStyle.Skin2005:
+					case gM.nTocStyle.Books:
 						if (vbOpen)
 							loIcon = Properties.Resources.V2_TocFolderOpen;
 						else
 							loIcon = Properties.Resources.V2_TocFolderClosed;
 						break;
 
-					case gM.nTocStyle.Skin46_1:
+					case gM.nTocStyle.PlusMinus:
 						if (vbOpen)
 							loIcon = Properties.Resources.V4_Toc1FolderOpen;
 						else
 							loIcon = Properties.Resources.V4_Toc1FolderClosed;
 						break;
 
-					case gM.nTocStyle.Skin46_2:
+					case gM.nTocStyle.PlusMinusFolder:
 						if (vbOpen)
 							loIcon = Properties.Resources.V4_Toc2FolderOpen;
 						else
@@ -204,8 +204,8 @@ namespace Vok.GUI.Win.VF
 					loItem.ClearCutLen();
 			}
 
-			// The quiz help client shifts the name area 10 px further left.
-			if (meClient == cTocUI.nClient.HlpQuiz)
+			// The frame client shifts the name area 10 px further left.
+			if (meClient == cTocUI.nClient.Frame)
 				loXRange.miDirLeft_Px -= 10;
 
 			return loXRange;
@@ -247,16 +247,16 @@ namespace Vok.GUI.Win.VF
 
 			// Wenn es keine Spalten gibt, müssen wir gar nichts zeichnen
 			int iColumn = -1;
-			// The quiz help client has no header; false is returned after the grid-line colour has
+			// The frame client has no header; false is returned after the grid-line colour has
 			// already cleared the area.
-			if (meClient == cTocUI.nClient.HlpQuiz)
+			if (meClient == cTocUI.nClient.Frame)
 				return false;
 
 			cTocStyle loStyle = mTocStyles.mHeader;
 
 			// Hintergrund - sieht bündiger aus mit Farbe des oberen horizontalen Gitterstrichs
 			mTextRenderer.Font = loStyle.mfntText;
-			Color loBackColor = loStyle.BackgroundColor(cTocItem.nSelectionType.No, cTocStyle.nFunction.Root, false, false);
+			Color loBackColor = loStyle.BackgroundColor(cTocItem.nSelectionType.None, cTocStyle.nFunction.Folder, false, false);
 			g.FillRectangle(new System.Drawing.SolidBrush(loBackColor), 0, 0, mpic.ClientRectangle.Width, loStyle.miHeight);
 
 			// Überschriften
@@ -273,7 +273,7 @@ namespace Vok.GUI.Win.VF
 					// Text
                     mTextRenderer.Text = msColumnHeader[iStatColIndex];
 					X -= gV.HalfFloor(mTextRenderer.Width());
-					mTextRenderer.DrawText(g, X, Y2, loStyle.TextColor(cTocItem.nSelectionType.No, cTocStyle.nFunction.Root, false));
+					mTextRenderer.DrawText(g, X, Y2, loStyle.TextColor(cTocItem.nSelectionType.None, cTocStyle.nFunction.Folder, false));
 
 					// Tooltip
 					mToolTips.AddSize(msColumnToolTip[iStatColIndex], X, Y2, mTextRenderer.Width(), mTextRenderer.Height());
@@ -288,7 +288,7 @@ namespace Vok.GUI.Win.VF
 				// back by the icon gap and 12 scaled pixels.
 				int X = mXRange.miDirLeft_Px + System.Convert.ToInt32(mTocStyles.mLevels[0].miInset * xStyle.mfInsetFac) + xStyle.miTextOffset_px - xStyle.miIconGap_px - cOS.Pix(12);
                 mTextRenderer.Text = msAdditionalHeaderText;
-                mTextRenderer.DrawText(g, X, Y2, loStyle.TextColor(cTocItem.nSelectionType.No, cTocStyle.nFunction.Root, false));
+                mTextRenderer.DrawText(g, X, Y2, loStyle.TextColor(cTocItem.nSelectionType.None, cTocStyle.nFunction.Folder, false));
 			}
 
 			// Done
@@ -307,7 +307,7 @@ namespace Vok.GUI.Win.VF
 			{
 				int LeftInset = 1;
 				int RightInset = mpic.ClientRectangle.Width - 1;
-				Color oGroundColor = vITocStyle.BackgroundColor(cTocItem.nSelectionType.No, veFunction, vbIsMouseOverItem, false);
+				Color oGroundColor = vITocStyle.BackgroundColor(cTocItem.nSelectionType.None, veFunction, vbIsMouseOverItem, false);
 				g.FillRectangle(new System.Drawing.SolidBrush(oGroundColor), LeftInset, viRectT, RightInset - LeftInset, viRectB - viRectT);
 			}
 			else
@@ -317,12 +317,12 @@ namespace Vok.GUI.Win.VF
 				// Entry rows: the part up to the entry's own indent gets the tree colour, the rest
 				// the row's colour; the second band starts one pixel earlier to overlap.
 				int RightInset = mXRange.miDirLeft_Px + viInset_px  - xCurTocStyle.miInset + 1;
-				Color oGroundColor = vITocStyle.BackgroundColor(cTocItem.nSelectionType.No, cTocStyle.nFunction.Tree, false, false);
+				Color oGroundColor = vITocStyle.BackgroundColor(cTocItem.nSelectionType.None, cTocStyle.nFunction.Folder, false, false);
 				g.FillRectangle(new System.Drawing.SolidBrush(oGroundColor), LeftInset, viRectT, RightInset - LeftInset, viRectB - viRectT);
 
 				LeftInset = RightInset - 1;
 				RightInset = mpic.ClientRectangle.Width - 1;
-				oGroundColor = xCurTocStyle.BackgroundColor(cTocItem.nSelectionType.No, veFunction, vbIsMouseOverItem, false);
+				oGroundColor = xCurTocStyle.BackgroundColor(cTocItem.nSelectionType.None, veFunction, vbIsMouseOverItem, false);
 				g.FillRectangle(new System.Drawing.SolidBrush(oGroundColor), LeftInset, viRectT, RightInset - LeftInset, viRectB - viRectT);
 			}
 
@@ -331,9 +331,9 @@ namespace Vok.GUI.Win.VF
 			roBackgroundColor = vITocStyle.BackgroundColor(vItem.meSelectionType, veFunction, vbIsMouseOverItem, vItem.mbOpen);
 
 			// Hervorhebung einer angekliickten Zeile
-			if (meClient != cTocUI.nClient.HlpQuiz)
+			if (meClient != cTocUI.nClient.Frame)
 			{
-                if (vItem.meSelectionType != cTocItem.nSelectionType.No)
+                if (vItem.meSelectionType != cTocItem.nSelectionType.None)
                 {
                     // Selected rows are highlighted from the text start to the right edge, plus
                     // the statistics block on the left when it is there.
@@ -352,7 +352,7 @@ namespace Vok.GUI.Win.VF
 
 			// The hover underline is drawn only for the main list client in V4 to V6 skins, across
 			// the text and any left statistics block.
-			if (vbIsMouseOverItem && gM.Skin.V4To6 && meClient == cTocUI.nClient.Toc)
+			if (vbIsMouseOverItem && gM.Skin.V4To6 && meClient == cTocUI.nClient.Normal)
 			{
 				System.Drawing.Pen loPen = new Pen(mTocStyles.moMouseLine);
 				int Y = viRectB;
@@ -406,9 +406,9 @@ namespace Vok.GUI.Win.VF
 						liColX += 2;
 						liColW -= 5;
 					}
-					// Calendar columns never get a cell background even when a back colour is
-					// given.
-					bool IsSelectedColumn = loTextAndColor.HasBackColor && eType != cToc.nStatColType.Calendar;
+					// Text-only columns never get a cell background even when a back colour is
+					// given, and colour-only columns get no text.
+					bool IsSelectedColumn = loTextAndColor.HasBackColor && eType != cToc.nStatColType.Text;
 					if (IsSelectedColumn)
 					{
 						SolidBrush loBrush2 = new SolidBrush(loTextAndColor.moBack);
@@ -417,7 +417,7 @@ namespace Vok.GUI.Win.VF
 					}
 
 					// Text
-					if (eType != cToc.nStatColType.Icon)
+					if (eType != cToc.nStatColType.Color)
 					{
 						int Y = viCurY;
 

@@ -187,7 +187,7 @@ namespace Vok.GUI.Win.VF
                             }
                             break;
 
-                        case cFile.nLocation.Private:
+                        case cFile.nLocation.Personal:
                             if (File.IsWikiFile) {
                                 imgIcon = mimgLocationPersonalWeb;
                             } else {
@@ -203,7 +203,7 @@ namespace Vok.GUI.Win.VF
                 } else {
                     cDirFile File = (cDirFile)DirTocItem;
                     switch (File.Type) {
-                        case cDirFile.nType.Vok:
+                        case cDirFile.nType.Voc:
                             iHeight_px = cOS.Pix(1);
                             if (File.IsFileNew) {
                                 imgIcon = Properties.Resources.V3_DirVFNew;
@@ -431,20 +431,20 @@ namespace Vok.GUI.Win.VF
             // Color
             cTocItem.nSelectionType eSelectionType;
             if (vItem.mbOpen) {
-                eSelectionType = cTocItem.nSelectionType.Open;
+                eSelectionType = cTocItem.nSelectionType.All;
             } else if (vbIsMouseOverItem) {
-                eSelectionType = cTocItem.nSelectionType.MouseOver;
+                eSelectionType = cTocItem.nSelectionType.Part;
             } else {
-                eSelectionType = cTocItem.nSelectionType.Closed;
+                eSelectionType = cTocItem.nSelectionType.None;
             }
 
             roBackgroundColor = vITocStyle.BackgroundColor(eSelectionType, veFunction, false, false);
 
             if (vItem.mjLevel == 0 && mTocStyles.DirTocImagesVisible) {
-                // For top-level folders drawn with images, the text colour uses the Open colours
-                // on mouse-over and the MouseOver colours otherwise. This differs from the
+                // For top-level folders drawn with images, the text colour uses the All colours
+                // on mouse-over and the Part colours otherwise. This differs from the
                 // background choice above.
-                eSelectionType = vbIsMouseOverItem ? cTocItem.nSelectionType.Open : cTocItem.nSelectionType.MouseOver;
+                eSelectionType = vbIsMouseOverItem ? cTocItem.nSelectionType.All : cTocItem.nSelectionType.Part;
             }
 
             roTextColor = vITocStyle.TextColor(eSelectionType, veFunction, false);

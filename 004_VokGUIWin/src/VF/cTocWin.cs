@@ -131,7 +131,7 @@ namespace Vok.GUI.Win.VF {
       }
 
       cTocShowStyle xStyle = new cTocShowStyle(mSession.mUI, g, mTocStyles
-        , meClient == nClient.DeviceLiveBookmark
+        , meClient == nClient.Frame
         , meType
         , mtCreationDate);
       RefreshStyleFontsAndHeights(xStyle);
@@ -434,7 +434,7 @@ namespace Vok.GUI.Win.VF {
           cFilterSort xFS = vFilterSorts != null ? vFilterSorts.ItemOfVocID(vocId, false) : null;
           iconAndPos = GetEntryIconAndPosition(vItem, vjEntry, xFS);
         } else {
-          bool bItemIsOpen = meClient == nClient.DeviceLiveBookmark || vItem.mbOpen;
+          bool bItemIsOpen = meClient == nClient.Frame || vItem.mbOpen;
           iconAndPos = GetIconAndPosition(vItem, bItemIsOpen);
         }
         img = iconAndPos.mimgIcon;
@@ -461,7 +461,7 @@ namespace Vok.GUI.Win.VF {
         }
       }
 
-      if (viColCount > 0 && meClient != nClient.DeviceLiveBookmark
+      if (viColCount > 0 && meClient != nClient.Frame
       ) {
         cTrainResult xTrainResult = bIsEntry ? vTrainResults.ItemOfHashOrEmptyItem(entry.mlHash) : null;
         // Statistics are drawn in the same font without bold.

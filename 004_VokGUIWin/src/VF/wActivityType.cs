@@ -254,14 +254,14 @@ namespace Vok.GUI.Win.VF {
     private bool CmdUnitEnabled {
       set {
         mCmdUnit.Active = value;
-        lblUnitInfo.Text = value ? mU.Explanation(cSession.nActivityType.Train) : mU.InactiveMessage(cSession.nActivityType.Train);
+        lblUnitInfo.Text = value ? mU.Explanation(cSession.nActivityType.Unit) : mU.InactiveMessage(cSession.nActivityType.Unit);
       }
     }
 
     bool CmdTutStartEnabled {
       set {
         mCmdTut.Active = value;
-        lblTutInfo.Text = value ? mU.Explanation(cSession.nActivityType.Tut) : mU.InactiveMessage(cSession.nActivityType.Tut);
+        lblTutInfo.Text = value ? mU.Explanation(cSession.nActivityType.StartTut) : mU.InactiveMessage(cSession.nActivityType.StartTut);
       }
     }
 
@@ -275,11 +275,11 @@ namespace Vok.GUI.Win.VF {
     private void cmdUnit_Click(object sender, EventArgs e) {
       // The click is passed on even when the button is inactive, together with the Active flag, so
       // mU decides what happens.
-      mU.CmdContinue(cSession.nActivityType.Train, mCmdUnit.Active);
+      mU.CmdContinue(cSession.nActivityType.Unit, mCmdUnit.Active);
     }
 
     private void cmdTut_Click(object sender, EventArgs e) {
-      mU.CmdContinue(cSession.nActivityType.Tut, mCmdTut.Active);
+      mU.CmdContinue(cSession.nActivityType.StartTut, mCmdTut.Active);
     }
 
     private void cmdEdit_Click(object sender, EventArgs e) {

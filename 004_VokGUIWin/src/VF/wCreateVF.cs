@@ -226,8 +226,8 @@ namespace Vok.GUI.Win.VF
 
 		private void OK()
 		{
-			// On a rejected entry, focus moves to the field at fault. Error and LangIdentical
-			// leave focus where it is. Any result not listed is reported as unexpected.
+			// On a rejected entry, focus moves to the field at fault. MaxFileCountExceeded and
+			// Continue leave focus where it is. Any result not listed is reported as unexpected.
 			switch (mU.OK(txtName.Text, txtLangCaption_1.Text, txtLangCaption_2.Text))
 			{
 				case Core.VF.uCreateVF.nOkResult.NameMissing:
@@ -240,8 +240,8 @@ namespace Vok.GUI.Win.VF
 				case Core.VF.uCreateVF.nOkResult.Lang2Unknown:
 					gF.SecureSetFocus(cboLang_2);
 					break;
-				case Core.VF.uCreateVF.nOkResult.Error:
-				case Core.VF.uCreateVF.nOkResult.LangIdentical:
+				case Core.VF.uCreateVF.nOkResult.MaxFileCountExceeded:
+				case Core.VF.uCreateVF.nOkResult.Continue:
 					break;
 				default:
 					Core.gM.UnexpectedCase("");

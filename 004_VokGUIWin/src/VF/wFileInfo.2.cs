@@ -88,7 +88,7 @@ namespace Vok.GUI.Win.VF
 			mTxtExpMin = new cTxtNumWin(txtExpMin, true, true, true, gM.mFontSizes.SizeMin, gM.mFontSizes.SizeMax, 1f, 3f, 10f, true);
 			mTxtExpMax = new cTxtNumWin(txtExpMax, true, true, true, gM.mFontSizes.SizeMin, gM.mFontSizes.SizeMax, 1f, 3f, 24f, true);
 
-			mProgress = new cProgressWin(picStatus, true, ToolTip1, mSession.mColors.Col(Core.UI.cColors.nType.GUIInfoControlBorder), true);
+			mProgress = new cProgressWin(picStatus, true, ToolTip1, mSession.mColors.Col(Core.UI.cColors.nType.SystemHighlight), true);
 
 			cTocFieldsUI vocTocFieldsUI = new cTocFieldsUI(new cTocFieldUI[]
 			{
@@ -133,8 +133,8 @@ namespace Vok.GUI.Win.VF
 			ToolTip1.SetToolTip(txtAutoAudAndPhoReplace_2, sReplaceToolTip);
 
 			mSession.W.ResolveColors(this, cForms.nForm.FileInfo);
-			lblWarning.BackColor = mSession.mColors.Col(Core.UI.cColors.nType.UIGlobalOrangeBack);
-			lblWarning.ForeColor = mSession.mColors.Col(Core.UI.cColors.nType.UIGlobalOrangeText);
+			lblWarning.BackColor = mSession.mColors.Col(Core.UI.cColors.nType.Warning);
+			lblWarning.ForeColor = mSession.mColors.Col(Core.UI.cColors.nType.WarningText);
 
 			// mbChanging is raised around this selection so the tab change is treated as
 			// programmatic.
@@ -205,14 +205,14 @@ namespace Vok.GUI.Win.VF
 			txtName.ReadOnly = bChange;
 			if (bChange)
 			{
-				txtName.BackColor = mSession.mColors.Col(Core.UI.cColors.nType.UIGlobalColViewOnlyBack);
-				txtName.ForeColor = mSession.mColors.Col(Core.UI.cColors.nType.UIGlobalColViewOnlyTextEdit);
+				txtName.BackColor = mSession.mColors.Col(Core.UI.cColors.nType.SystemControl);
+				txtName.ForeColor = mSession.mColors.Col(Core.UI.cColors.nType.SystemControlText);
 				txtName.BorderStyle = BorderStyle.None;
 			}
 			else
 			{
-				txtName.BackColor = mSession.mColors.Col(Core.UI.cColors.nType.UIGlobalColEditTextboxBack);
-				txtName.ForeColor = mSession.mColors.Col(Core.UI.cColors.nType.UIGlobalColEditTextboxText);
+				txtName.BackColor = mSession.mColors.Col(Core.UI.cColors.nType.SystemWindow);
+				txtName.ForeColor = mSession.mColors.Col(Core.UI.cColors.nType.SystemWindowText);
 				txtName.BorderStyle = BorderStyle.Fixed3D;
 			}
 
@@ -221,9 +221,9 @@ namespace Vok.GUI.Win.VF
 
 			// The standard location can never be chosen here. In change mode the other two
 			// locations are disabled as well, so an existing file's location stays fixed.
-			OptLocation(cFile.nLocation.eStandard).Enabled = false;
-			OptLocation(cFile.nLocation.eTarget).Enabled = !bChange;
-			OptLocation(cFile.nLocation.eOwn).Enabled = !bChange;
+			OptLocation(cFile.nLocation.Installed).Enabled = false;
+			OptLocation(cFile.nLocation.Common).Enabled = !bChange;
+			OptLocation(cFile.nLocation.Personal).Enabled = !bChange;
 
 			var A = mSession.mShow;
 			// The tab set is rebuilt on every Show from the session's visibility flags and the

@@ -20,11 +20,11 @@ namespace Vok.GUI.Win.VF
             cFormsWin.FormShown(this, cForms.nForm.FileInfo);
             gM.OS.CursorSetDefault();
 
-            // Show appropriate help topic for import/export modes
+            // Show appropriate help topic for the modes of an existing file and a copy
             switch (mU.Mode)
             {
-                case uFileInfo.nMode.VFImport:
-                case uFileInfo.nMode.VFExport:
+                case uFileInfo.nMode.ExistingFile:
+                case uFileInfo.nMode.NewFileCopy:
                     mSession.SetHelpTopic(this, cHelp.nTopic.FileSettings);
                     break;
                 default:
@@ -35,7 +35,7 @@ namespace Vok.GUI.Win.VF
             // Set focus for convenience
             switch (mU.Mode)
             {
-                case uFileInfo.nMode.VFImport:
+                case uFileInfo.nMode.ExistingFile:
                     // Focus goes to the first visible language box that is still empty, otherwise
                     // to the name.
                     if (txtName.Visible && tabInfo.SelectedTab == tpgLang)
@@ -48,7 +48,7 @@ namespace Vok.GUI.Win.VF
                             gF.SecureSetFocus(txtName);
                     }
                     break;
-                case uFileInfo.nMode.VFExport:
+                case uFileInfo.nMode.NewFileCopy:
                     if (tabInfo.SelectedTab == tpgInfo)
                         gF.SecureSetFocus(txtName);
                     break;
@@ -424,30 +424,30 @@ namespace Vok.GUI.Win.VF
         {
             get
             {
-                // Any other index, including -1 for no selection, reads as Alphabetical.
+                // Any other index, including -1 for no selection, reads as ByBaseSort.
                 switch (cboFilterSort.SelectedIndex)
                 {
                     case 0:
-                        return cVF.nFilterSort.Alphabetical;
+                        return cVF.nFilterSort.ByBaseSort;
                     case 1:
-                        return cVF.nFilterSort.ByFrequency;
+                        return cVF.nFilterSort.ByUserOrder;
                     case 2:
-                        return cVF.nFilterSort.BySpecialChar;
+                        return cVF.nFilterSort.ByPseudoRandom;
                     default:
-                        return cVF.nFilterSort.Alphabetical;
+                        return cVF.nFilterSort.ByBaseSort;
                 }
             }
             set
             {
                 switch (value)
                 {
-                    case cVF.nFilterSort.Alphabetical:
+                    case cVF.nFilterSort.ByBaseSort:
                         gF.SetCbo(cboFilterSort, 0);
                         break;
-                    case cVF.nFilterSort.ByFrequency:
+                    case cVF.nFilterSort.ByUserOrder:
                         gF.SetCbo(cboFilterSort, 1);
                         break;
-                    case cVF.nFilterSort.BySpecialChar:
+                    case cVF.nFilterSort.ByPseudoRandom:
                         gF.SetCbo(cboFilterSort, 2);
                         break;
                     // An unhandled value still leaves a valid selection (the first entry) before
@@ -464,7 +464,7 @@ namespace Vok.GUI.Win.VF
         {
             cCheckedList<string> vobCatTransferName = null, vobCatTransferContent = null;
 
-            bool vbExport = mU.Mode == uFileInfo.nMode.VFExport;
+            bool vbExport = mU.Mode == uFileInfo.nMode.NewFileCopy;
             if (vbExport)
             {
                 vobCatTransferName = cCheckedListWin<string>.FromLst(lstCatTransferName, false, -1, false);
@@ -738,7 +738,7 @@ namespace Vok.GUI.Win.VF
                     return optLocationInstalled;
                 case cFile.nLocation.Common:
                     return optLocationCommon;
-                case cFile.nLocation.Private_:
+                case cFile.nLocation.Personal:
                     return optLocationPrivate;
                 default:
                     gM.UnexpectedCase();
@@ -755,7 +755,7 @@ namespace Vok.GUI.Win.VF
                 else if (optLocationCommon.Checked)
                     return cFile.nLocation.Common;
                 else if (optLocationPrivate.Checked)
-                    return cFile.nLocation.Private_;
+                    return cFile.nLocation.Personal;
                 else
                 {
                     gM.UnexpectedCase();

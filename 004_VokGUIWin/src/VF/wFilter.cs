@@ -268,7 +268,7 @@ namespace Vok.GUI.Win.VF
 				lblSelCapt2.Left = lblSel.Right;
 			}
 			
-			cTocChaptersWin oTocUI = new cTocChaptersWin(cTocUI.nClient.Filter, true, picToc, vscToc, PicTocGetToolTip, PicTocSetToolTip, mChangingVscToc);
+			cTocChaptersWin oTocUI = new cTocChaptersWin(cTocUI.nClient.Normal, true, picToc, vscToc, PicTocGetToolTip, PicTocSetToolTip, mChangingVscToc);
 			cTocFieldUI[] oTocFieldUI = new cTocFieldUI[]{new cTocFieldWin(cboTocField_0), new cTocFieldWin(cboTocField_1), new cTocFieldWin(cboTocField_2), new cTocFieldWin(cboTocField_3)};
 			
 			mTocFieldsUI = new cTocFieldsUI(oTocFieldUI);
@@ -395,22 +395,22 @@ namespace Vok.GUI.Win.VF
 			{
 				BackColor = cSkinWin.moCONTENT_BACK;
 			}
-			cmdTutor.BackColor = mSession.mColors.Col(cColors.nType.Tutor);
-			cmdTutor.ForeColor = mSession.mColors.Col(cColors.nType.TutorText);
+			cmdTutor.BackColor = mSession.mColors.Col(cColors.nType.SystemControlCmd);
+			cmdTutor.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlTextCmd);
 			
 			if (mU.IsSelectionModeCrit)
 			{
-				cmdToc.BackColor = mSession.mColors.Col(cColors.nType.Tutor);
-				cmdToc.ForeColor = mSession.mColors.Col(cColors.nType.TutorText);
-				cmdCrit.BackColor = mSession.mColors.Col(cColors.nType.VFFilterButtonActive);
-				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.VFFilterButtonActiveText);
+				cmdToc.BackColor = mSession.mColors.Col(cColors.nType.SystemControlCmd);
+				cmdToc.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlTextCmd);
+				cmdCrit.BackColor = mSession.mColors.Col(cColors.nType.SystemHighlightCmd);
+				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.SystemHighlightTextCmd);
 			}
 			else
 			{
-				cmdToc.BackColor = mSession.mColors.Col(cColors.nType.VFFilterButtonActive);
-				cmdToc.ForeColor = mSession.mColors.Col(cColors.nType.VFFilterButtonActiveText);
-				cmdCrit.BackColor = mSession.mColors.Col(cColors.nType.Tutor);
-				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.TutorText);
+				cmdToc.BackColor = mSession.mColors.Col(cColors.nType.SystemHighlightCmd);
+				cmdToc.ForeColor = mSession.mColors.Col(cColors.nType.SystemHighlightTextCmd);
+				cmdCrit.BackColor = mSession.mColors.Col(cColors.nType.SystemControlCmd);
+				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlTextCmd);
 			}
 			
 			picToc.BackColor = mSession.mColors.Col(cColors.nType.Toc);
@@ -935,20 +935,20 @@ namespace Vok.GUI.Win.VF
 				catch
 				{
 				}
-				cmdToc.BackColor = mSession.mColors.Col(cColors.nType.Tutor);
-				cmdToc.ForeColor = mSession.mColors.Col(cColors.nType.TutorText);
-				cmdCrit.BackColor = mSession.mColors.Col(cColors.nType.VFFilterButtonActive);
-				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.VFFilterButtonActiveText);
+				cmdToc.BackColor = mSession.mColors.Col(cColors.nType.SystemControlCmd);
+				cmdToc.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlTextCmd);
+				cmdCrit.BackColor = mSession.mColors.Col(cColors.nType.SystemHighlightCmd);
+				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.SystemHighlightTextCmd);
 				cmdToc.SendToBack();
 				cmdTutor.SendToBack();
 			}
 			else
 			{
 				gF.SecureSetFocus(picToc);
-				cmdToc.BackColor = mSession.mColors.Col(cColors.nType.VFFilterButtonActive);
-				cmdToc.ForeColor = mSession.mColors.Col(cColors.nType.VFFilterButtonActiveText);
-				cmdCrit.BackColor = mSession.mColors.Col(cColors.nType.Tutor);
-				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.TutorText);
+				cmdToc.BackColor = mSession.mColors.Col(cColors.nType.SystemHighlightCmd);
+				cmdToc.ForeColor = mSession.mColors.Col(cColors.nType.SystemHighlightTextCmd);
+				cmdCrit.BackColor = mSession.mColors.Col(cColors.nType.SystemControlCmd);
+				cmdCrit.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlTextCmd);
 				cmdCrit.SendToBack();
 				cmdTutor.SendToBack();
 			}
@@ -1514,10 +1514,10 @@ namespace Vok.GUI.Win.VF
 			
 			HideForm();
 			
-			// For Frame and V7 hosts, cancelling also passes Key_N on to mU.Proceed.
+			// For Frame and V7 hosts, cancelling also passes Cancel on to mU.Proceed.
 			if (mShowArgs.Client == uFilter.nClient.Frame || mShowArgs.Client == uFilter.nClient.FilterV7)
 			{
-				mU.Proceed(cFrame.nProceed.Key_N, true);
+				mU.Proceed(cFrame.nProceed.Cancel, true);
 			}
 		}
 		

@@ -72,7 +72,7 @@ namespace Vok.GUI.Win.VF
 			mIbFilterMode = CreateImageButton(picFilterMode, cResources.nButton.V7_Toc_Filter);
 			mIbFilterSettings = CreateImageButton(picFilterSettings, cResources.nButton.V7_Activity_Settings);
 
-			Core.VF.cTocUI tocUI = new cTocFilesWin(Core.VF.cTocUI.nClient.FilterV7Dir, picDirToc, vscDirToc, PicFileTocGetToolTip, PicFileTocSetToolTip, DrawFileTocBackgroundImage);
+			Core.VF.cTocUI tocUI = new cTocFilesWin(Core.VF.cTocUI.nClient.Normal, picDirToc, vscDirToc, PicFileTocGetToolTip, PicFileTocSetToolTip, DrawFileTocBackgroundImage);
 
 			mwFilter = new wFilter(vSession, wFilter.nParent.FilterV7);
 			mwFilter.Visible = false;
@@ -134,11 +134,11 @@ namespace Vok.GUI.Win.VF
 			mUI = mSession.mUI;
 			mU.UIChanged2();
 
-			mU.mTasksNewCont = new cTasksWin(Core.Frame.cTasks.nType.StartProgNewCont, picTaskNewCont, null, pnlFile, cTasksWin.nSide.Left, PicTaskNewContGetToolTip, PicTaskNewContSetToolTip);
-			var iGroup = mU.mTasksNewCont.NewGroup(Core.Frame.cTaskGroup.nTypeNewCont.V, mUI.Res(10223, "Weiteren Wortschatz hinzufügen:"));
-			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.StartProgNewCont_Term, mUI.Res(10224, "Neue Vokabeln"));
-			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.StartProgNewCont_Online, mUI.Res(10225, "Download"));
-			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.StartProgNewCont_PremiumDownload, mUI.Res(10226, "Premium-Download"));
+			mU.mTasksNewCont = new cTasksWin(Core.Frame.cTasks.nType.NewCont, picTaskNewCont, null, pnlFile, cTasksWin.nSide.Left, PicTaskNewContGetToolTip, PicTaskNewContSetToolTip);
+			var iGroup = mU.mTasksNewCont.NewGroup(Core.Frame.cTaskGroup.nTypeNewCont.NewCont, mUI.Res(10223, "Weiteren Wortschatz hinzufügen:"));
+			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.Edit, mUI.Res(10224, "Neue Vokabeln"));
+			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.Download, mUI.Res(10225, "Download"));
+			iGroup.AddTaskNewCont(Core.Frame.cTaskNewCont.nType.PremiumDownload, mUI.Res(10226, "Premium-Download"));
 			mU.mTasksNewCont.EnableAll(true);
 			mU.mTasksNewCont.SelectTask(null);
 

@@ -67,7 +67,7 @@ internal class wSaveAs : Form {
     privateInfo += mUI.Res(3035, "Andere Anwender, die sich beim Starten des Programms mit einem anderen Kürzel identifizieren, haben keinen Zugriff auf diese Dateien.");
     lblPrivateInfo.Text = privateInfo;
 
-    string publicInfo = gV.Tx(mUI.Res(3036, "Öffentliche V+dateien sind im Ordner '~1' gespeichert und können von allen Anwendern geöffnet und verwendet werden."), gM.mInstallInfo.DiryCommon(cFile.nFolder.diryWVok));
+    string publicInfo = gV.Tx(mUI.Res(3036, "Öffentliche V+dateien sind im Ordner '~1' gespeichert und können von allen Anwendern geöffnet und verwendet werden."), gM.mInstallInfo.DiryCommon(cFile.nFolder.Voc));
     lblPublicInfo.Text = publicInfo;
 
     // Set on every Show, overriding the designer default on optPrivate, so the preselection always

@@ -119,7 +119,7 @@ namespace Vok.GUI.Win.VF
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
+            mSession.SetHelpTopic(this, cHelp.nTopic.Sort);
             gF.SecureSetFocus(mcboSort[0]);
         }
 

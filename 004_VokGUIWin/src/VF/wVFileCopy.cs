@@ -71,7 +71,7 @@ namespace Vok.GUI.Win.VF
         {
             cFormsWin.FormShown(this, meForm);
             gM.OS.CursorSetDefault();
-            mSession.SetHelpTopic(this, cHelp.nTopic.Unknown);
+            mSession.SetHelpTopic(this, cHelp.nTopic.VFileCopy);
             gF.SecureSetFocus(cmdOK);
         }
 

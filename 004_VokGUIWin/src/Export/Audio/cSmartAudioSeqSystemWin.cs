@@ -13,10 +13,10 @@ namespace Vok.GUI.Win.Export.Audio
                                     ComboBox vcboWrd2, CheckedListBox lstWrd2,
                                     ComboBox vcboPhr1, CheckedListBox lstPhr1,
                                     ComboBox vcboPhr2, CheckedListBox lstPhr2)
-     { mSeqsWrd1 = new cSmartAudioSeqsWin(this, cSmartAudioSeqs.nType.Word1, vcboWrd1, lstWrd1);
-       mSeqsWrd2 = new cSmartAudioSeqsWin(this, cSmartAudioSeqs.nType.Word2, vcboWrd2, lstWrd2);
-       mSeqsPhr1 = new cSmartAudioSeqsWin(this, cSmartAudioSeqs.nType.Phrase1, vcboPhr1, lstPhr1);
-       mSeqsPhr2 = new cSmartAudioSeqsWin(this, cSmartAudioSeqs.nType.Phrase2, vcboPhr2, lstPhr2);
+     { mSeqsWrd1 = new cSmartAudioSeqsWin(this, cSmartAudioSeqs.nType.Wrd1, vcboWrd1, lstWrd1);
+       mSeqsWrd2 = new cSmartAudioSeqsWin(this, cSmartAudioSeqs.nType.Wrd2, vcboWrd2, lstWrd2);
+       mSeqsPhr1 = new cSmartAudioSeqsWin(this, cSmartAudioSeqs.nType.Phr1, vcboPhr1, lstPhr1);
+       mSeqsPhr2 = new cSmartAudioSeqsWin(this, cSmartAudioSeqs.nType.Phr2, vcboPhr2, lstPhr2);
       } // cSmartAudioSeqSystemWin
    } // cSmartAudioSeqSystemWin  
 

@@ -92,27 +92,27 @@ namespace Vok.GUI.Win.Export.Audio
             switch (e.KeyCode)
              { case Keys.Add:
                case Keys.Oemplus:
-                 return cSmartAudioSeqElem.nChangeValue.Increase;
+                 return cSmartAudioSeqElem.nChangeValue.AddSmallStep;
                case Keys.Subtract:
                case Keys.OemMinus:
-                 return cSmartAudioSeqElem.nChangeValue.Decrease;
+                 return cSmartAudioSeqElem.nChangeValue.SubSmallStep;
                default:
-                 return cSmartAudioSeqElem.nChangeValue.Unchanged;
+                 return cSmartAudioSeqElem.nChangeValue.None;
               } // switch key
            case 0x00000002: // Strg: Wort+/Wort-
 
             switch (e.KeyCode)
              { case Keys.Add:
                case Keys.Oemplus:
-                 return cSmartAudioSeqElem.nChangeValue.InsertWord1Plus;
+                 return cSmartAudioSeqElem.nChangeValue.AddLargeStep;
                case Keys.Subtract:
                case Keys.OemMinus:
-                 return cSmartAudioSeqElem.nChangeValue.InsertWord1Minus;
+                 return cSmartAudioSeqElem.nChangeValue.SubLargeStep;
                default:
-                 return cSmartAudioSeqElem.nChangeValue.Unchanged;
+                 return cSmartAudioSeqElem.nChangeValue.None;
               } // switch key               
           default:
-            return cSmartAudioSeqElem.nChangeValue.Unchanged;
+            return cSmartAudioSeqElem.nChangeValue.None;
          } // switch shift             
       } // ChangeValueOfKey
   } // cSmartAudioSeqsWin

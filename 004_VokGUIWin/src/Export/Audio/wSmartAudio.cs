@@ -162,7 +162,7 @@ namespace Vok.GUI.Win.Export.Audio
 
 			// Internal tools levels may set much shorter file lengths (0.01 instead of 0.5
 			// minutes), which allows quick test runs.
-			mrFileDuration_Minimum = (gM.mAccess.ToolsLevel >= Vok.Core.Access.cAccess.nToolsLevel.Internal ? 0.01 : 0.5);
+			mrFileDuration_Minimum = (gM.mAccess.ToolsLevel >= Vok.Core.Access.cAccessConstructor.nToolsLevel.LowLevel ? 0.01 : 0.5);
 
 			mTxtFileDuration = new cTxtNumWin(txtFileDuration, true, true, true, mrFileDuration_Minimum, 1000d, 0.1, 1d, 5d, false, "", "", false, -1, false);
 			mTxtFileNum = new cTxtNumWin(txtFileNum, true, true, true, 0, 1000000000, 1, 10, 1, false, "", "");
@@ -345,7 +345,7 @@ namespace Vok.GUI.Win.Export.Audio
 			// Key presses are forwarded only while the control sits in an output frame.
 			if (mwOutputFrame != null)
 			{
-				mwOutputFrame.GenKeyPress(e);
+				mwOutputFrame.GenKeyPress(e, false);
 			}
 		}
 
@@ -557,22 +557,22 @@ namespace Vok.GUI.Win.Export.Audio
 		}
 		private void cmdEditSeqWrd_1_Click(object sender, System.EventArgs e)
 		{
-			CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType.Wrd_1);
+			CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType.Wrd1);
 		}
 		
 		private void cmdEditSeqWrd_2_Click(object sender, System.EventArgs e)
 		{
-			CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType.Wrd_2);
+			CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType.Wrd2);
 		}
 
 		private void cmdEditSeqPhr_1_Click(object sender, System.EventArgs e)
 		{
-			CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType.Phr_1);
+			CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType.Phr1);
 		}
 
 		private void cmdEditSeqPhr_2_Click(object sender, System.EventArgs e)
 		{
-			CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType.Phr_2);
+			CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType.Phr2);
 		}
 		private void CmdEditSeq(Vok.Core.Export.Audio.cSmartAudioSeqs.nType veType)
 

@@ -88,7 +88,7 @@ namespace Vok.GUI.Win.Export.MedColl
 
 			// Vorauswahl
 			cAct act = vArgs.Act;
-			var astr = mSession.Dir.FilesToStringArray(act, cDirFile.nType.eVF, true, gM.mInstallInfo);
+			var astr = mSession.Dir.FilesToStringArray(act, cDirFile.nType.Voc, true, gM.mInstallInfo);
 			gF.LstFromStringArray(mclstSourceVF, astr, true);
 
 			// These captions are set before ShowControls runs, because ShowControls passes the
@@ -142,7 +142,7 @@ namespace Vok.GUI.Win.Export.MedColl
 		internal void Form_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			if (mwOutputFrame != null)
-				mwOutputFrame.GenKeyPress(e);
+				mwOutputFrame.GenKeyPress(e, false);
 		}
 
 		/// <summary>

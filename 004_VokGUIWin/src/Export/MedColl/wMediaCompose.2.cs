@@ -7,6 +7,7 @@ using Vok.Core.Access;
 using Vok.Core.Export.MedColl;
 using Vok.Core.Settings;
 using Vok.GUI.Win.VF;
+using Vok.GUI.Win.Med;
 using gM = Vok.Core.gM;
 using gV = Vok.Core.gV;
 using cFile = Vok.Core.cFile;
@@ -525,7 +526,7 @@ internal partial class wMediaCompose : Form {
             switch (cboSource.SelectedIndex) {
                 case -1: {
                     // cboSource is not filled yet
-                    return cMediaComposeOpt.nSource.Unchecked;
+                    return cMediaComposeOpt.nSource.Unknown;
                 }
                 case 0: {
                     return cMediaComposeOpt.nSource.EntryGet;
@@ -547,13 +548,13 @@ internal partial class wMediaCompose : Form {
                 }
                 default: {
                     gM.UnexpectedCase("");
-                    return cMediaComposeOpt.nSource.Unchecked;
+                    return cMediaComposeOpt.nSource.Unknown;
                 }
             }
         }
         set {
             switch (value) {
-                case cMediaComposeOpt.nSource.Unchecked: {
+                case cMediaComposeOpt.nSource.Unknown: {
                     gF.SetCbo(cboSource, -1);
                     break;
                 }
@@ -817,29 +818,29 @@ internal partial class wMediaCompose : Form {
             switch (cboProductType.SelectedIndex) {
                 case -1: {
                     // cboProductType is not filled yet
-                    return cMediaCollInfo.nSource.Unchecked;
+                    return cMediaCollInfo.nSource.Unknown;
                 }
                 case 0: {
-                    return cMediaCollInfo.nSource.Official;
+                    return cMediaCollInfo.nSource.Full;
                 }
                 case 1: {
-                    return cMediaCollInfo.nSource.Session;
+                    return cMediaCollInfo.nSource.Demo;
                 }
                 case 2: {
-                    return cMediaCollInfo.nSource.Supported;
+                    return cMediaCollInfo.nSource.Test;
                 }
                 case 3: {
-                    return cMediaCollInfo.nSource.Compatible;
+                    return cMediaCollInfo.nSource.File;
                 }
                 case 4: {
-                    return cMediaCollInfo.nSource.CompatibleDifferingID;
+                    return cMediaCollInfo.nSource.User;
                 }
                 case 5: {
-                    return cMediaCollInfo.nSource.Unit;
+                    return cMediaCollInfo.nSource.Common;
                 }
                 default: {
                     gM.UnexpectedCase("");
-                    return cMediaCollInfo.nSource.Unchecked;
+                    return cMediaCollInfo.nSource.Unknown;
                 }
             }
         }

@@ -97,7 +97,7 @@ namespace Vok.GUI.Win.Export.MedColl
             // depend on the current media type and language.
             cVFListWin.RefreshLstVFile(lstSourceVF, mU.VFListItems(), vbKeepCheckedEntries); // // even necessary in refreshDestFileBaseTools
 
-            nMT veMedType = CurMedType;
+            gM.nMT veMedType = CurMedType;
 
             uMediaCompose.cMedTypeOrLangChangedResult vResult = mU.MedTypeOrLangChanged2(veMedType);
             // A null result leaves the ignore list, source collections and append targets as they
@@ -111,7 +111,7 @@ namespace Vok.GUI.Win.Export.MedColl
 
             // Speaker priorities only apply to this media type, so the text box is left untouched
             // for others.
-            if (veMedType == nMT.Avf)
+            if (veMedType == gM.nMT.Aud)
             {
                 txtSpeakerPriority.Text = mU.SpeakerNames(mU.CurIsoLang);
             }

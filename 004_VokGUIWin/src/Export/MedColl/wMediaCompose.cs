@@ -225,7 +225,7 @@ internal wMediaCompose(cSessionWin vSession)
   for (int i1 = 0; i1 < 6; i1 += 1)
   {
     var CurMedType = gM.mMedType[i1];
-    if (CurMedType.MedTypeView != nMTView.WithNoPrerequisite)
+    if (CurMedType.MedTypeView != nMTView.PhoIpa)
     {
       cboMedType.Items.Add(new cMedTypeItem(CurMedType.MedType, CurMedType.Name(mUI)));
     }
@@ -268,7 +268,7 @@ internal wMediaCompose(cSessionWin vSession)
 
   gF.CboFill(cboFilter, mUI.Res(9548, "Alle Vertonungen dieser Sprache#Wort-Vertonungen dieser Sprache#Satz-Vertonungen dieser Sprache#Vertonungs-Korrekturen dieser Sprache#Vertonungen für bestimmte V+datei(en):"), 4);
 
-  switch (gM.mProductVersion)
+  switch (gM.meCUR_VERSION)
   {
   case nVersion.V4:
   case nVersion.V5:

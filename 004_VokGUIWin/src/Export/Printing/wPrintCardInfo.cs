@@ -107,7 +107,7 @@ namespace Vok.GUI.Win.Export.Printing {
                 // exception during preparation it returns 0.
                 return mU.Result;
             } catch (Exception e) {
-                gM.ErrorMsg(mSession, gM.nErrorLevel.Critical, e, "", mUI.Res(2866, "Fehler{{error}} beim Vorbereiten des Druckens"));
+                gM.ErrorMsg(mSession, gM.nErrorLevel.High, e, "", mUI.Res(2866, "Fehler{{error}} beim Vorbereiten des Druckens"));
                 return 0;
             }
         }
@@ -211,10 +211,10 @@ namespace Vok.GUI.Win.Export.Printing {
                 pdocCard.Print();
             } catch (Exception e) {
                 if (vbFront) {
-                    gM.ErrorMsg(mSession, gM.nErrorLevel.Critical, e, mUI.Res(2875, "Fehler{{error}} beim Drucken der Vorderseite(n)"), "");
+                    gM.ErrorMsg(mSession, gM.nErrorLevel.High, e, mUI.Res(2875, "Fehler{{error}} beim Drucken der Vorderseite(n)"), "");
                     EndPrintFront();
                 } else {
-                    gM.ErrorMsg(mSession, gM.nErrorLevel.Critical, e, "", mUI.Res(2874, "Fehler{{error}} beim Drucken der Rückseite(n)"));
+                    gM.ErrorMsg(mSession, gM.nErrorLevel.High, e, "", mUI.Res(2874, "Fehler{{error}} beim Drucken der Rückseite(n)"));
                     EndPrintReverse();
                 }
             }

@@ -190,7 +190,7 @@ namespace Vok.GUI.Win.Export.Printing
             {
                 // Every failure ends the job the same way as a normal end, which re-enables both
                 // print buttons.
-                gM.ErrorMsg(mSession, gM.nErrorLevel.Planned, ex);
+                gM.ErrorMsg(mSession, gM.nErrorLevel.Medium, ex);
                 EndPrintField();
             }
         }
@@ -244,7 +244,7 @@ namespace Vok.GUI.Win.Export.Printing
             }
             catch (Exception ex)
             {
-                gM.ErrorMsg(mSession, gM.nErrorLevel.Planned, ex);
+                gM.ErrorMsg(mSession, gM.nErrorLevel.Medium, ex);
                 EndPrintQuestions();
             }
         }

@@ -122,7 +122,7 @@ namespace Vok.GUI.Win.Export.Printing {
 
             switch (vArgs.Type)
             {
-                case uPrintDoc.nType.mbResults:
+                case uPrintDoc.nType.Results:
                 {
                     geSettingsFileDescript = cFileList.nType.PrintDoc_Results;
                     // The tutor grouping panel is shown only when an activity exists and has its

@@ -184,7 +184,7 @@ namespace Vok.GUI.Win.Export.Text
             }
             if (vArgs.mFileList != null)
             {
-                Vok.Core.Settings.cFileList.nType listType = vArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.Import ? Vok.Core.Settings.cFileList.nType.ImportText : Vok.Core.Settings.cFileList.nType.ExportText;
+                Vok.Core.Settings.cFileList.nType listType = vArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.ImportText ? Vok.Core.Settings.cFileList.nType.ImportText : Vok.Core.Settings.cFileList.nType.ExportText;
                 // Hooks preset loading and saving to this control; the list type follows the task.
                 vArgs.mFileList.Initialize(mSession, listType, new Vok.Core.Settings.cFileList.LoadSettings(LoadSettings), new Vok.Core.Settings.cFileList.SaveSettings(SaveSettings));
             }
@@ -197,7 +197,7 @@ namespace Vok.GUI.Win.Export.Text
             // Order matters. InitControls fills the combos that FromOpt then selects in.
             // ShowControls runs after FromOpt because it reads cboControls and optOverwrite as
             // just loaded. InitTab comes last and selects the layout page.
-            if (vArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.Import)
+            if (vArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.ImportText)
             {
                 InitControls(true, vArgs.Act.mVF.Stys);
                 ShowSettings();
@@ -323,7 +323,7 @@ namespace Vok.GUI.Win.Export.Text
             {
                 return;
             }
-            if (mShowArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.Import)
+            if (mShowArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.ImportText)
             {
                 // Loads defaults or preferences into the field option object, then copies them
                 // back into the controls.
@@ -830,14 +830,14 @@ namespace Vok.GUI.Win.Export.Text
                 switch (cboMedStyle.SelectedIndex)
                 {
                     case 0:
-                        return Vok.Core.VP.cVP.nMedStyle.FileName;
+                        return Vok.Core.VP.cVP.nMedStyle.File;
                     case 1:
-                        return Vok.Core.VP.cVP.nMedStyle.FileNameShortPath;
+                        return Vok.Core.VP.cVP.nMedStyle.FolderFile;
                     case 2:
-                        return Vok.Core.VP.cVP.nMedStyle.FileNameFullPath;
+                        return Vok.Core.VP.cVP.nMedStyle.Pth;
                     default:
                         Vok.Core.gM.UnexpectedCase("");
-                        return Vok.Core.VP.cVP.nMedStyle.FileName;
+                        return Vok.Core.VP.cVP.nMedStyle.File;
                 }
             }
         }
@@ -1045,12 +1045,12 @@ namespace Vok.GUI.Win.Export.Text
             }
             // Writes to a string instead of a file. Returns null when the layout is rejected,
             // after the error box has been shown.
-            return mU.TextExport(textExport, Vok.Core.Export.Text.cTextExport.nExportDest.String, vbPlainText, true);
+            return mU.TextExport(textExport, Vok.Core.Export.Text.cTextExport.nExportDest.RetVal, vbPlainText, true);
         }
 
         public void Start(Vok.Core.VF.cSelection vSelection, Vok.Core.Export.cOutputFrame.nCmd veCmd)
         {
-            if (mShowArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.Export)
+            if (mShowArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.ExportText)
             {
                 Vok.Core.Export.Text.cTextExport textExport = ToTextExport(vSelection);
                 if (textExport != null)
@@ -1081,7 +1081,7 @@ namespace Vok.GUI.Win.Export.Text
                     mwOutputFrame.RefreshStatus();
                 }
             }
-            else if (task.Type == Vok.Core.Export.Text.uTextFile.cTextImportTask.nType.CloseForm)
+            else if (task.Type == Vok.Core.Export.Text.uTextFile.cTextImportTask.nType.Close)
             {
                 if (mwOutputFrame != null)
                 {
@@ -1133,7 +1133,7 @@ namespace Vok.GUI.Win.Export.Text
             {
                 // If Load throws, the description stays empty and the result stays -1. If FromOpt
                 // throws after Load, the option object already holds the loaded values.
-                if (mShowArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.Import)
+                if (mShowArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.ImportText)
                 {
                     mTextImportOpt.Load(vsPth, mUI);
                     FromOpt(mTextImportOpt, mShowArgs.Act.mVF.Stys, mShowArgs.Act.mVF);
@@ -1151,7 +1151,7 @@ namespace Vok.GUI.Win.Export.Text
             }
             catch (System.Exception ex)
             {
-                Vok.Core.gM.ErrorMsg(mSession, Vok.Core.gM.nErrorLevel.Error, ex, vsPth, "");
+                Vok.Core.gM.ErrorMsg(mSession, Vok.Core.gM.nErrorLevel.High, ex, vsPth, "");
             }
             return new Vok.Core.Settings.cFileList.cLoadSettingsResult(result, description);
         }
@@ -1160,7 +1160,7 @@ namespace Vok.GUI.Win.Export.Text
         {
             // Controls are copied into the field option object first, so after a save it holds
             // what was written. Save's integer result goes back to the file list unchanged.
-            if (mShowArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.Import)
+            if (mShowArgs.Task == Vok.Core.Export.Text.cTextFile.nTask.ImportText)
             {
                 ToOpt(mTextImportOpt, mShowArgs.Act.mVF);
                 return mTextImportOpt.Save(vsPth, mUI);

@@ -52,24 +52,24 @@ namespace Vok.GUI.Win.Export.Video
             pnlSplitVideos.Visible = bVideo;
             switch (CurFormatType)
             {
-                // The audio format box shown depends on the format type. Streams and directories
-                // use different lists, and zip and link formats show none.
-                case cSmartMobileFormat.nType.NotApplicable:
+                // The audio format box shown depends on the format type. Audio inside the video and
+                // separate audio output use different lists, and formats without audio show none.
+                case cSmartMobileFormat.nType.VideoAndAudio:
                     {
                         lblAudioFormat.Visible = true;
                         cboAudioFormatAsStream.Visible = true;
                         cboAudioFormatAsFile.Visible = false;
                         break;
                     }
-                case cSmartMobileFormat.nType.Directory:
+                case cSmartMobileFormat.nType.VideoPlusAudio:
                     {
                         lblAudioFormat.Visible = true;
                         cboAudioFormatAsStream.Visible = false;
                         cboAudioFormatAsFile.Visible = true;
                         break;
                     }
-                case cSmartMobileFormat.nType.Zip:
-                case cSmartMobileFormat.nType.Link:
+                case cSmartMobileFormat.nType.VideoOnly:
+                case cSmartMobileFormat.nType.Pics:
                     {
                         lblAudioFormat.Visible = false;
                         cboAudioFormatAsStream.Visible = false;
@@ -542,7 +542,7 @@ namespace Vok.GUI.Win.Export.Video
             get
             {
                 if (cboSimpleContMaster.SelectedItem == null)
-                    return new cSmartMobileCont(nContBlock.Undefiniert, (nDirecSel)(-1), "", false);
+                    return new cSmartMobileCont(nContBlock.None, (nDirecSel)(-1), "", false);
                 else
                     return (cSmartMobileCont)cboSimpleContMaster.SelectedItem;
             }
@@ -576,12 +576,12 @@ namespace Vok.GUI.Win.Export.Video
             switch (veFocus)
             {
                 // These two targets only switch to their tab and set no focus.
-                case cSmartMobile.nFocus.DiryVID:
+                case cSmartMobile.nFocus.TpgFormat:
                     {
                         tabSmartMobile.SelectedTab = tpgFormat;
                         break;
                     }
-                case cSmartMobile.nFocus.FolderNum:
+                case cSmartMobile.nFocus.TpgFolder:
                     {
                         tabSmartMobile.SelectedTab = tpgFolder;
                         break;
@@ -592,7 +592,7 @@ namespace Vok.GUI.Win.Export.Video
                         gF.SecureSetFocus(txtFolderName);
                         break;
                     }
-                case cSmartMobile.nFocus.ConfigPIC1:
+                case cSmartMobile.nFocus.ChkPic:
                     {
                         tabSmartMobile.SelectedTab = tpgContent;
                         gF.SecureSetFocus(chkPic_1);

@@ -159,7 +159,7 @@ namespace Vok.GUI.Win.Export.Voc
 		{
 			if (mwOutputFrame != null)
 			{
-				mwOutputFrame.GenKeyPress(e);
+				mwOutputFrame.GenKeyPress(e, false);
 			}
 		}
 		private void Form_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)

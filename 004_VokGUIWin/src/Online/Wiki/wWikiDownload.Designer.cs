@@ -229,19 +229,19 @@ namespace Vok.GUI.Win.Online.Wiki
 					Vok.Core.Online.Wiki.cWikiDownloadBgwUserState vT = (Vok.Core.Online.Wiki.cWikiDownloadBgwUserState)e.UserState;
 					switch (vT.Type)
 					{
-						case Vok.Core.Online.Wiki.cWikiDownloadBgwUserState.nType.Text:
+						case Vok.Core.Online.Wiki.cWikiDownloadBgwUserState.nType.ShowText:
 							{
 								lblStatus.Text = vT.NumAndText;
 								break;
 							}
 
-						case Vok.Core.Online.Wiki.cWikiDownloadBgwUserState.nType.TouchTime:
+						case Vok.Core.Online.Wiki.cWikiDownloadBgwUserState.nType.ShowTouched:
 							{
 								lblWikiPageTouched.Text = vT.WikiPageTouched;
 								break;
 							}
 
-						case Vok.Core.Online.Wiki.cWikiDownloadBgwUserState.nType.NumOfEntries:
+						case Vok.Core.Online.Wiki.cWikiDownloadBgwUserState.nType.ShowEntries:
 							{
 								lblWikiPageEntries.Text = Conversions.ToString(Vok.Core.gV.CultStr(vT.WikiPageEntries, true));
 								break;

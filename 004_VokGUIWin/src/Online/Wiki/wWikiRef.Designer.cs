@@ -14,7 +14,7 @@ namespace Vok.GUI.Win.Online.Wiki
             cMonoProblemWin.InitializeComponent2(this);
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
             mControlsV7 = new cControlsV7Win(this);
-            cUIWin.Res(mSession, this, ToolTip1, meForm);
+            cUIWin.Res(mSession, this, ToolTip1, meForm, "");
             mSession.W.ResolveColors(this, meForm);
             txtCaption.MaxLength = 32;
             gF.CboFill(cboLocation, mUI.Res(8871, "Für alle Anwender auf diesem Computer sichtbar#Nur unter Ihrem Anwender-Kürzel sichtbar"));
@@ -164,7 +164,7 @@ namespace Vok.GUI.Win.Online.Wiki
                         break;
                     }
 
-                case Vok.Core.Online.Wiki.uWikiRef.cOkResult.nAction.ShowMsg:
+                case Vok.Core.Online.Wiki.uWikiRef.cOkResult.nAction.None:
                     {
                         break;
                     }
@@ -238,7 +238,7 @@ namespace Vok.GUI.Win.Online.Wiki
                         break;
                     }
 
-                case Vok.Core.Online.Wiki.uWikiRef.cUserTestResult.nAction.ShowMsg:
+                case Vok.Core.Online.Wiki.uWikiRef.cUserTestResult.nAction.None:
                     {
                         break;
                     }

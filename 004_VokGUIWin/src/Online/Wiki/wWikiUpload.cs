@@ -297,8 +297,8 @@ namespace Vok.GUI.Win.Online.Wiki
 				return;
 			}
 			cWikiRef xWikiRef = CurWikiRef;
-			// Choosing a Simple wiki opens the settings dialog at once.
-			if (xWikiRef.meType == cWikiRef.nType.Simple)
+			// Choosing the new-wiki entry opens the settings dialog at once.
+			if (xWikiRef.meType == cWikiRef.nType.CreateNew)
 			{
 				EditWikiRef(xWikiRef);
 			}
@@ -364,7 +364,7 @@ namespace Vok.GUI.Win.Online.Wiki
 			cWikiRef xWikiRef = ((cWikiRefItem)cboWiki.SelectedItem).WikiRef;
 			// A wiki of type Simple has no upload page here; cboWiki_SelectedIndexChanged opens
 			// its editor instead.
-			if (xWikiRef.meType == cWikiRef.nType.Simple)
+			if (xWikiRef.meType == cWikiRef.nType.CreateNew)
 			{
 				tabWikiUpload.Visible = false;
 				return;
@@ -373,7 +373,7 @@ namespace Vok.GUI.Win.Online.Wiki
 			{
 				return;
 			}
-			lblCopyright.Text = mUI.Translate(xWikiRef.msCopyrightText, cUI.nTranslationType.InputTranslate);
+			lblCopyright.Text = mUI.Translate(xWikiRef.msCopyrightText, cUI.nTranslationType.cWikiRef);
 			// Text that starts with an RTF header is loaded as RTF unchanged. Any other text is
 			// translated and shown as plain text.
 			if (gV.StrBeginsWithB(xWikiRef.msLicenceText, "{\\rtf"))
@@ -382,7 +382,7 @@ namespace Vok.GUI.Win.Online.Wiki
 			}
 			else
 			{
-				rtfLicence.Text = mUI.Translate(xWikiRef.msLicenceText, cUI.nTranslationType.InputTranslate);
+				rtfLicence.Text = mUI.Translate(xWikiRef.msLicenceText, cUI.nTranslationType.cWikiRef);
 			}
 			// This uses the same RTF-or-plain rule as the licence text.
 			if (gV.StrBeginsWithB(xWikiRef.msInfoText, "{\\rtf"))
@@ -391,7 +391,7 @@ namespace Vok.GUI.Win.Online.Wiki
 			}
 			else
 			{
-				rtfInfo.Text = mUI.Translate(xWikiRef.msInfoText, cUI.nTranslationType.InputTranslate);
+				rtfInfo.Text = mUI.Translate(xWikiRef.msInfoText, cUI.nTranslationType.cWikiRef);
 			}
 			tabWikiUpload.Visible = true;
 		}
@@ -417,7 +417,7 @@ namespace Vok.GUI.Win.Online.Wiki
 		
 		private void cmdTestWikiPageName_Click(System.Object sender, System.EventArgs e)
 		{
-			if (mU.CmdTestWikiPageName(CurWikiRef, txtWikiPageName.Text) == uWikiUpload.nTestWikiPageNameResult.Unavailable)
+			if (mU.CmdTestWikiPageName(CurWikiRef, txtWikiPageName.Text) == uWikiUpload.nTestWikiPageNameResult.ServiceUnavailable)
 			{
 				gF.SetTab(tabWikiUpload, tpgSettings);
 				gF.SecureSetFocus(txtFileName);
@@ -585,15 +585,15 @@ namespace Vok.GUI.Win.Online.Wiki
 		{
 			switch (veColor)
 			{
-				case mWikiUploadBgwUserState.nStatusColor.Standard:
+				case mWikiUploadBgwUserState.nStatusColor.Normal:
 					{
 						return mSession.mColors.Col(cColors.nType.SystemControl);
 					}
-				case mWikiUploadBgwUserState.nStatusColor.Fehlschlag:
+				case mWikiUploadBgwUserState.nStatusColor.RedError:
 					{
 						return mSession.mColors.Col(cColors.nType.Warning);
 					}
-				case mWikiUploadBgwUserState.nStatusColor.Beachte:
+				case mWikiUploadBgwUserState.nStatusColor.GreenSuccess:
 					{
 						return mSession.mColors.Col(cColors.nType.WarningText);
 					}
@@ -617,14 +617,14 @@ namespace Vok.GUI.Win.Online.Wiki
 			}
 			
 			WikiUploadBgwResult xResult = (WikiUploadBgwResult)(e.Result);
-			if (xResult.Focus == WikiUploadBgwResult.nFocus.FileNameTextBox)
+			if (xResult.Focus == WikiUploadBgwResult.nFocus.TxtFileName)
 			{
 				// Tab 0 is the settings page only for new files. For wiki files that page is not
 				// added.
 				gF.SetTab(tabWikiUpload, 0);
 				gF.SecureSetFocus(txtFileName);
 			}
-			else if (xResult.Focus == WikiUploadBgwResult.nFocus.WikiRefButton)
+			else if (xResult.Focus == WikiUploadBgwResult.nFocus.CmdWikiRef)
 			{
 				gF.SecureSetFocus(cmdWikiRef);
 			}

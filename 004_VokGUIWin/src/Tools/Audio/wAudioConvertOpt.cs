@@ -101,7 +101,7 @@ class wAudioConvertOpt : System.Windows.Forms.Form
       this.cmdOK);
 
     // Alle Texte belegen:
-    cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(mnRes._s6116, "Einstellungen zum Komprimieren und Normalisieren"));
+    cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(6116, "Einstellungen zum Komprimieren und Normalisieren"));
 
     // Farben für Steuerelement-Hintergründe und Text
     mSession.W.ResolveColors(this, meForm);

@@ -155,10 +155,10 @@ internal class wAudioCut : Form
 			// list.
 			switch (iResult)
 			{
-				case uAudioCut.nLoadAudioListResult.FileNotFound:
+				case uAudioCut.nLoadAudioListResult.UsingPreviousList:
 					this.HasAudioListChanged = false;
 					break;
-				case uAudioCut.nLoadAudioListResult.ReadError:
+				case uAudioCut.nLoadAudioListResult.NotFound:
 					this.Cancel();
 					return;
 			}
@@ -605,7 +605,7 @@ internal class wAudioCut : Form
 
 		// Cancel passes the current change flag to ConfirmCancel, so a successful save leads to
 		// closing only if that confirm allows it.
-		if (miResult == Vok.Core.Tools.Audio.uAudioCutInfo.nResult.Ok) Cancel();
+		if (miResult == Vok.Core.Tools.Audio.uAudioCutInfo.nResult.Saved) Cancel();
 	}
 
 	// ============================================================================================

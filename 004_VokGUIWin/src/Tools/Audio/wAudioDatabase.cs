@@ -52,7 +52,7 @@ namespace Vok.GUI.Win.Tools.Audio
 
             mSession.W.ResolveColors(this, meForm, cColors.nResolveMode.FirstTime);
             cboLang.Items.Clear();
-            cboLang.Items.AddRange(gM.mLangInfos.GetIsoLangCboItemArray(cLangInfo.nDisplayLang.AudioMng, mUI, false, false, false));
+            cboLang.Items.AddRange(gM.mLangInfos.GetIsoLangCboItemArray(cLangInfo.nDisplayLang.Current, mUI, false, false, false));
             // -1 leaves no language selected, so CurIsoLang returns null until Show or the user
             // picks a language.
             gF.SetCbo(cboLang, -1);
@@ -283,17 +283,17 @@ namespace Vok.GUI.Win.Tools.Audio
                 mUI.MsgBoxWithProgramTitle(sr.Message);
             }
 
-            // Only NoLang and Completed move the focus. Any result type not listed here is
+            // Only LangMissing and Success move the focus. Any result type not listed here is
             // reported as an unexpected case.
             switch (sr.Type) {
-                case uAudioDatabase.cStartResult.nType.NoLang:
+                case uAudioDatabase.cStartResult.nType.LangMissing:
                     gF.SecureSetFocus(cboLang);
                     break;
-                case uAudioDatabase.cStartResult.nType.Canceled:
-                case uAudioDatabase.cStartResult.nType.Done:
-                case uAudioDatabase.cStartResult.nType.Undone:
+                case uAudioDatabase.cStartResult.nType.BackupFailed:
+                case uAudioDatabase.cStartResult.nType.NoWavSourceFiles:
+                case uAudioDatabase.cStartResult.nType.NoWavSourceFilesSelected:
                     break;
-                case uAudioDatabase.cStartResult.nType.Completed:
+                case uAudioDatabase.cStartResult.nType.Success:
                     gF.SecureSetFocus(cmdCancel);
                     break;
                 default:
@@ -374,7 +374,7 @@ namespace Vok.GUI.Win.Tools.Audio
             // speaker from a previous language never stays selected.
             if (vs is null) {
                 cboSpeaker.Text = "";
-                gF.SetCbo(cboSex, cAudioTableFile.IndexOfSex(cAudioTableFile.nSex.NA));
+                gF.SetCbo(cboSex, cAudioTableFile.IndexOfSex(cAudioTableFile.nSex.Unknown));
             } else {
                 cboSpeaker.Text = vs.Name;
                 gF.SetCbo(cboSex, cAudioTableFile.IndexOfSex(vs.Sex));
@@ -421,7 +421,7 @@ namespace Vok.GUI.Win.Tools.Audio
                 }
             }
 
-            gF.CboFill(cboSex, cAudioTableFile.Sexes(), cAudioTableFile.IndexOfSex(cAudioTableFile.nSex.NA));
+            gF.CboFill(cboSex, cAudioTableFile.Sexes(), cAudioTableFile.IndexOfSex(cAudioTableFile.nSex.Unknown));
             cboAdd1.Items.Clear();
             cboAdd1.Items.AddRange(uAudioDatabase.AdditionalInfo1);
 

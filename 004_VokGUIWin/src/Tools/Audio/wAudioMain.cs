@@ -329,7 +329,7 @@ namespace Vok.GUI.Win.Tools.Audio
         {
             if (Core.gV.Confirm())
             {
-                Core.Tools.Audio.cZAudioMain.MarkAudioFiles(mSession, Core.Tools.Audio.cAudioTableFile.nStatus.SpellingMistake, CurLang, DatabaseDiry, FocusCboLang);
+                Core.Tools.Audio.cZAudioMain.MarkAudioFiles(mSession, Core.Tools.Audio.cAudioTableFile.nStatus.Deleted_MistakeInText, CurLang, DatabaseDiry, FocusCboLang);
             }
         }
 
@@ -337,7 +337,7 @@ namespace Vok.GUI.Win.Tools.Audio
         {
             if (Core.gV.Confirm())
             {
-                Core.Tools.Audio.cZAudioMain.MarkAudioFiles(mSession, Core.Tools.Audio.cAudioTableFile.nStatus.TextAudioMismatch, CurLang, DatabaseDiry, FocusCboLang);
+                Core.Tools.Audio.cZAudioMain.MarkAudioFiles(mSession, Core.Tools.Audio.cAudioTableFile.nStatus.Deleted_TextAudioMismatch, CurLang, DatabaseDiry, FocusCboLang);
             }
         }
 
@@ -436,7 +436,7 @@ namespace Vok.GUI.Win.Tools.Audio
                     string SFileBase = lvwList.SelectedItems[i].SubItems[miLVW_COL_OF_FILE_NAME].Text;
                     // Each path is the workspace folder plus the row's name with the version-6
                     // data file extension.
-                    Tmp[i] = Core.gIO.PthCombine(Diry, Core.gIO.WithExtension(SFileBase, Core.gM.msSUFFIX_DT(Core.gM.nVersion.v6)));
+                    Tmp[i] = Core.gIO.PthCombine(Diry, Core.gIO.WithExtension(SFileBase, Core.gM.msSUFFIX_DT(Core.gM.nVersion.V6)));
                 }
                 return Tmp;
             }

@@ -298,7 +298,7 @@ namespace Vok.GUI.Win.Tools.Homepage
         private void txtLinkRedirectPageBase_TextChanged(object sender, EventArgs e)
         {
             cmdLinkRedirectPageBase!.Visible = gV.StrHasContent(txtLinkRedirectPageBase!.Text);
-            ToolTip1!.SetToolTip(cmdLinkRedirectPageBase, gV.Tx(mUI.Res(9138, "Redirect-Seite '~1' im Browser öffnen"), cUrl.RedirectPage(txtLinkRedirectPageBase.Text, gM.nVersion.Std)));
+            ToolTip1!.SetToolTip(cmdLinkRedirectPageBase, gV.Tx(mUI.Res(9138, "Redirect-Seite '~1' im Browser öffnen"), cUrl.RedirectPage(txtLinkRedirectPageBase.Text, gM.meCUR_VERSION)));
             this.RefreshCurLink();
         }
         private void txtLinkUrl_TextChanged(object sender, EventArgs e)

@@ -172,9 +172,9 @@ namespace Vok.GUI.Win.Training.BreakOut
             if (keyC == mkeyPL2_FIRE || keyC == mkeyPL2_FIRE_ALT)
                 return cGame.nKey.PL2_FIRE;
             if (keyC == mkeyCHEAT)
-                return cGame.nKey.CHEAT_CAR;
+                return cGame.nKey.CHEAT;
             if (keyC == System.Windows.Forms.Keys.Return)
-                return cGame.nKey.MENU;
+                return cGame.nKey.Enter;
             
             return (cGame.nKey)(-1);
         } // GetKey

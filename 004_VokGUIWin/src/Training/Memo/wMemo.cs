@@ -182,9 +182,9 @@ namespace Vok.GUI.Win.Training.Memo {
 
 			cUIWin.Res(mSession, this, ToolTip1, meForm);
 			mmuUnit.Text = mUI.NameOfMenu(cUI.nMenu.Unit);
-			mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.Cancel);
+			mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.UnitCancel);
 			mmuSettings.Text = mUI.NameOfMenu(cUI.nMenu.Settings);
-			mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.Options);
+			mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.SettingsOptions);
 
 			mSession.W.ResolveColors(this, meForm);
 			InitControlsMmuCards();
@@ -699,13 +699,13 @@ namespace Vok.GUI.Win.Training.Memo {
 			switch (cancelRes) {
 				case uMemo.nCancelResult.Abort:
 					return;
-				case uMemo.nCancelResult.AbortSave:
+				case uMemo.nCancelResult.SaveAndHide:
 					SaveUnitLocal();
 					break;
-				case uMemo.nCancelResult.Evaluate:
+				case uMemo.nCancelResult.EvaluateAndHide:
 					mSession.W.WEvaluate.Show(mU.WEvaluateShowArgs());
 					break;
-				case uMemo.nCancelResult.Close:
+				case uMemo.nCancelResult.Hide:
 					// nichts mehr zu tun
 					break;
 				default:

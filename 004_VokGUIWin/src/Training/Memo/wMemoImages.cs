@@ -10,6 +10,7 @@ using Vok.Core.Info;
 using Vok.Core.Settings;
 using Vok.Core.UI;
 using System.ComponentModel;
+using Vok.GUI.Win.Med.Pic;
 
 namespace Vok.GUI.Win.Training.Memo
 {
@@ -293,7 +294,7 @@ namespace Vok.GUI.Win.Training.Memo
 				OK();
 				e.Handled = true;
 
-			} else if (e.KeyChar == Convert.ToChar(Constants.vbKeyEscape)) {
+			} else if (e.KeyChar == (char)Keys.Escape) {
 				Cancel();
 				e.Handled = true;
 

@@ -163,9 +163,9 @@ namespace Vok.GUI.Win.Training.Puzzle
 			mControlsV7 = new cControlsV7Win(this, null, new Button[] {cmdDirec_0, cmdDirec_1, cmdDirec_2, cmdDirec_3});
 			cUIWin.Res(mSession, this, ToolTip1, meForm);
 			mmuUnit.Text = mUI.NameOfMenu(cUI.nMenu.Unit);
-			mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.Cancel);
+			mmuCancel.Text = mUI.NameOfMenu(cUI.nMenu.UnitCancel);
 			mmuSettings.Text = mUI.NameOfMenu(cUI.nMenu.Settings);
-			mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.Options);
+			mmuOptions.Text = mUI.NameOfMenu(cUI.nMenu.SettingsOptions);
 			if (gM.Skin.V7)
 			{
 				// In the V7 skin the '&' mnemonic marker is removed from these button captions.
@@ -1884,19 +1884,19 @@ namespace Vok.GUI.Win.Training.Puzzle
                         return;
                     }
 
-                case uCrossword.nCancelResult.SaveUnit:
+                case uCrossword.nCancelResult.SaveAndHide:
                     {
                         mU.SaveUnitLocal();
                         break;
                     }
 
-                case uCrossword.nCancelResult.ShowEvaluate:
+                case uCrossword.nCancelResult.EvaluateAndHide:
                     {
                         mSession.W.WEvaluate.Show(mU.WEvaluateShowArgs());
                         break;
                     }
 
-                case uCrossword.nCancelResult.FormHideOnly:
+                case uCrossword.nCancelResult.Hide:
                     {
                         break;
                     }
@@ -1957,8 +1957,8 @@ namespace Vok.GUI.Win.Training.Puzzle
 			for (int iDirec = 0; iDirec < 4; iDirec += 1)
 			{
 				gV.nTriState t = r.AreDirectionsReverted[iDirec];
-				// IsNotDefined leaves that direction's arrow image as it is.
-				if (t != gV.nTriState.IsNotDefined)
+				// UseDefault leaves that direction's arrow image as it is.
+				if (t != gV.nTriState.UseDefault)
 				{
 					SetImageKey(iDirec, t == gV.nTriState.True);
 				}

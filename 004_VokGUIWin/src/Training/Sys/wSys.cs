@@ -350,23 +350,23 @@ namespace Vok.GUI.Win.Training.Sys {
 				case uSys.nKeys.None:
 					return false;
 				
-				case uSys.nKeys.Left:
+				case uSys.nKeys.MoveToPreviousBox:
 					if (mU.MoveDelayToPreviousBox()) {
 						ShowSys();
 						return true;
 					}
 					return false;
-				case uSys.nKeys.Right:
+				case uSys.nKeys.MoveToNextBox:
 					if (mU.MoveDelayToNextBox()) {
 						ShowSys();
 						return true;
 					}
 					return false;
 				
-				case uSys.nKeys.Up:
+				case uSys.nKeys.MoveToUpperControls:
 					gF.SecureSetFocus(txtDelayRight);
 					return true;
-				case uSys.nKeys.Down:
+				case uSys.nKeys.MoveToLowerControls:
 					gF.SecureSetFocus(txtDelayWrong);
 					return true;
 				
@@ -382,13 +382,13 @@ namespace Vok.GUI.Win.Training.Sys {
 			if (!e.Control)  return uSys.nKeys.None;
 			switch (e.KeyCode) {
 				case Keys.Left:
-					return uSys.nKeys.Left;
+					return uSys.nKeys.MoveToPreviousBox;
 				case Keys.Right:
-					return uSys.nKeys.Right;
+					return uSys.nKeys.MoveToNextBox;
 				case Keys.Up:
-					return uSys.nKeys.Up;
+					return uSys.nKeys.MoveToUpperControls;
 				case Keys.Down:
-					return uSys.nKeys.Down;
+					return uSys.nKeys.MoveToLowerControls;
 				default:
 					return uSys.nKeys.None;
 			}

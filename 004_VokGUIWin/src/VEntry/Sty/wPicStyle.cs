@@ -268,10 +268,10 @@ namespace Vok.GUI.Win.VEntry.Sty
 			chkPicBackColor.Checked = vOpt.mbPicBackColor;
 			// Combo index 0 means the standard color and index 1 means the user's own color. Any
 			// source other than _1_Standard is shown as index 1.
-			gF.SetCbo(cboPicBackColorSource, (vOpt.mePicBackColorSource == cColors.nSource._1_Standard) ?  0 : 1);
+			gF.SetCbo(cboPicBackColorSource, (vOpt.mePicBackColorSource == cColors.nSource.ClsColors) ?  0 : 1);
 			lblPicBackColor.BackColor = vOpt.moPicBackColor;
 			chkPicBorder.Checked = vOpt.mbPicBorder;
-			gF.SetCbo(cboPicBorderColorSource, (vOpt.mePicBorderColorSource == cColors.nSource._1_Standard) ?  0 : 1);
+			gF.SetCbo(cboPicBorderColorSource, (vOpt.mePicBorderColorSource == cColors.nSource.ClsColors) ?  0 : 1);
 			lblPicBorderColor.BackColor = vOpt.moPicBorderColor;
 			mTxtPicBorderWidth.IntValue = vOpt.miPicBorder_px;
 		}
@@ -295,10 +295,10 @@ namespace Vok.GUI.Win.VEntry.Sty
 			vOpt.mbPicBackColor = chkPicBackColor.Checked;
 			// Any index other than 0 is saved as _2_Own. This mirrors FromPicStyle, so a style
 			// makes the round trip unchanged for these two sources.
-			vOpt.mePicBackColorSource = (cboPicBackColorSource.SelectedIndex == 0)  ?  cColors.nSource._1_Standard : cColors.nSource._2_Own;
+			vOpt.mePicBackColorSource = (cboPicBackColorSource.SelectedIndex == 0)  ?  cColors.nSource.ClsColors : cColors.nSource.IndividualSetting;
 			vOpt.moPicBackColor = lblPicBackColor.BackColor;
 			vOpt.mbPicBorder = chkPicBorder.Checked;
-			vOpt.mePicBorderColorSource = (cboPicBorderColorSource.SelectedIndex == 0)  ?  cColors.nSource._1_Standard : cColors.nSource._2_Own;
+			vOpt.mePicBorderColorSource = (cboPicBorderColorSource.SelectedIndex == 0)  ?  cColors.nSource.ClsColors : cColors.nSource.IndividualSetting;
 			vOpt.moPicBorderColor = lblPicBorderColor.BackColor;
 			vOpt.miPicBorder_px = mTxtPicBorderWidth.IntValue;
 		}

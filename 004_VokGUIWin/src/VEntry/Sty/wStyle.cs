@@ -275,7 +275,7 @@ internal partial class wStyle : Form
 		// PrepareShow comes before the controls are filled, since the rest of Show reads its state
 		// from mU.
 		this.mU.PrepareShow( vArgs );
-		this.mFileList.Initialize( this.mSession, cFileList.nType.Input, new cFileList.LoadSettings( this.LoadSettings ), new cFileList.SaveSettings( this.SaveSettings ) );
+		this.mFileList.Initialize( this.mSession, cFileList.nType.Style, new cFileList.LoadSettings( this.LoadSettings ), new cFileList.SaveSettings( this.SaveSettings ) );
 		
 		// load data
 		
@@ -300,8 +300,8 @@ internal partial class wStyle : Form
 		// show form
 		
 		cFormsWin.SetFrmTitle( this, nForm.Style, vArgs.Title( this.mUI ) );
-		this.picPreview.BackColor = this.mSession.mColors.Col( cColors.nType.SkinBackEdit );
-		this.picPreview.ForeColor = this.mSession.mColors.Col( cColors.nType.SkinForeEdit );
+		this.picPreview.BackColor = this.mSession.mColors.Col( cColors.nType.SystemWindow );
+		this.picPreview.ForeColor = this.mSession.mColors.Col( cColors.nType.SystemWindowText );
 		RefreshLstFonts();
 		this.mSession.W.ShowModalForm( nForm.Style, this );
 		

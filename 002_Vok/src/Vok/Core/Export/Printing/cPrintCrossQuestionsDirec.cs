@@ -61,7 +61,7 @@ namespace Vok.Core.Export.Printing {
 	
 	
 	
-	public class cPrintDoc {
+	public class cPrintDoc : System.IDisposable {
 		
 		
 		

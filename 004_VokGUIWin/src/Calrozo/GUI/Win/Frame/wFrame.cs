@@ -108,40 +108,40 @@ namespace Vok.GUI.Win.Frame
 
       // A new cTasksWin replaces the old one. Groups and tasks are added in display order, so
       // changing the order here changes the layout of the panel.
-      mU.mTasks = new cTasksWin(Vok.Core.Frame.cTasks.nType.PicTask, picTask, vscTask, pnlTrain, cTasksWin.nSide.Right, PicTaskGetToolTip, PicTaskSetToolTip);
+      mU.mTasks = new cTasksWin(Vok.Core.Frame.cTasks.nType.Frame, picTask, vscTask, pnlTrain, cTasksWin.nSide.Right, PicTaskGetToolTip, PicTaskSetToolTip);
 
       Vok.Core.Frame.cTaskGroup lGroup;
 
-      lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Time, mUI.Res(1675, "Lernen"));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTime1, Vok.Core.gM.nTT.View, mUI.NameOfTrainType(Vok.Core.gM.nTT.View), new cTaskMenuItemWin(mmuUnitStartView));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTime2, Vok.Core.gM.nTT.Super, mUI.NameOfTrainType(Vok.Core.gM.nTT.Super), new cTaskMenuItemWin(mmuUnitStartSuper));
+      lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Learn, mUI.Res(1675, "Lernen"));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.View, Vok.Core.gM.nTT.View, mUI.NameOfTrainType(Vok.Core.gM.nTT.View), new cTaskMenuItemWin(mmuUnitStartView));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Super, Vok.Core.gM.nTT.Super, mUI.NameOfTrainType(Vok.Core.gM.nTT.Super), new cTaskMenuItemWin(mmuUnitStartSuper));
 
       lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Train, mUI.Res(1674, "Üben"));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain1, Vok.Core.gM.nTT.Train, mUI.NameOfTrainType(Vok.Core.gM.nTT.Train), new cTaskMenuItemWin(mmuUnitStartTrain), Vok.Core.gM.nLearnMode.None, 0);
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain2, Vok.Core.gM.nTT.Connect, mUI.NameOfTrainType(Vok.Core.gM.nTT.Connect), new cTaskMenuItemWin(mmuUnitStartConnect));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain3, Vok.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Vok.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartDictation));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain4, Vok.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Vok.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartMChoice));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainTrain5, Vok.Core.gM.nTT.Speak, mUI.NameOfTrainType(Vok.Core.gM.nTT.Speak), new cTaskMenuItemWin(mmuUnitStartSpeak));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Train, Vok.Core.gM.nTT.Train, mUI.NameOfTrainType(Vok.Core.gM.nTT.Train), new cTaskMenuItemWin(mmuUnitStartTrain), Vok.Core.gM.nLearnMode.None, 0);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Connect, Vok.Core.gM.nTT.Connect, mUI.NameOfTrainType(Vok.Core.gM.nTT.Connect), new cTaskMenuItemWin(mmuUnitStartConnect));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Dictation, Vok.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Vok.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartDictation));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.MChoice, Vok.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Vok.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartMChoice));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Speak, Vok.Core.gM.nTT.Speak, mUI.NameOfTrainType(Vok.Core.gM.nTT.Speak), new cTaskMenuItemWin(mmuUnitStartSpeak));
 
       lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.Play, mUI.Res(1673, "Spielen"));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay1, Vok.Core.gM.nTT.Match, mUI.NameOfTrainType(Vok.Core.gM.nTT.Match), new cTaskMenuItemWin(mmuUnitStartMemo));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay2, Vok.Core.gM.nTT.Search, mUI.NameOfTrainType(Vok.Core.gM.nTT.Search), new cTaskMenuItemWin(mmuUnitStartSearch));
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay3, Vok.Core.gM.nTT.Cross, mUI.NameOfTrainType(Vok.Core.gM.nTT.Cross), new cTaskMenuItemWin(mmuUnitStartCross));
-      // The game entries pass nLearnMode.Extern and belong to the external game. TrainPlay4 is its
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Memo, Vok.Core.gM.nTT.Memo, mUI.NameOfTrainType(Vok.Core.gM.nTT.Memo), new cTaskMenuItemWin(mmuUnitStartMemo));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Search, Vok.Core.gM.nTT.Search, mUI.NameOfTrainType(Vok.Core.gM.nTT.Search), new cTaskMenuItemWin(mmuUnitStartSearch));
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Cross, Vok.Core.gM.nTT.Cross, mUI.NameOfTrainType(Vok.Core.gM.nTT.Cross), new cTaskMenuItemWin(mmuUnitStartCross));
+      // The game entries pass nLearnMode.Traz and belong to the external game. TrainPlay4 is its
       // own start entry, so it has no training type and takes its label from a resource instead of
       // NameOfTrainType.
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay4, Vok.Core.gM.nTT.None, mUI.Res(9305, "Vocatraz"), new cTaskMenuItemWin(mmuUnitStartTraz), Vok.Core.gM.nLearnMode.Extern);
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay5, Vok.Core.gM.nTT.Train, mUI.NameOfTrainType(Vok.Core.gM.nTT.Train), new cTaskMenuItemWin(mmuUnitStartTrazTrain), Vok.Core.gM.nLearnMode.Extern);
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay6, Vok.Core.gM.nTT.Connect, mUI.NameOfTrainType(Vok.Core.gM.nTT.Connect), new cTaskMenuItemWin(mmuUnitStartTrazConnect), Vok.Core.gM.nLearnMode.Extern);
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay7, Vok.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Vok.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartTrazDictation), Vok.Core.gM.nLearnMode.Extern);
-      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.TrainPlay8, Vok.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Vok.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartTrazMChoice), Vok.Core.gM.nLearnMode.Extern);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Traz, Vok.Core.gM.nTT.None, mUI.Res(9305, "Vocatraz"), new cTaskMenuItemWin(mmuUnitStartTraz), Vok.Core.gM.nLearnMode.Traz);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Traz_Train, Vok.Core.gM.nTT.Train, mUI.NameOfTrainType(Vok.Core.gM.nTT.Train), new cTaskMenuItemWin(mmuUnitStartTrazTrain), Vok.Core.gM.nLearnMode.Traz);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Traz_Connect, Vok.Core.gM.nTT.Connect, mUI.NameOfTrainType(Vok.Core.gM.nTT.Connect), new cTaskMenuItemWin(mmuUnitStartTrazConnect), Vok.Core.gM.nLearnMode.Traz);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Traz_Dictation, Vok.Core.gM.nTT.Dictation, mUI.NameOfTrainType(Vok.Core.gM.nTT.Dictation), new cTaskMenuItemWin(mmuUnitStartTrazDictation), Vok.Core.gM.nLearnMode.Traz);
+      lGroup.AddTaskFrameTrain(Vok.Core.Frame.cTaskFrame.nType.Traz_MChoice, Vok.Core.gM.nTT.MChoice, mUI.NameOfTrainType(Vok.Core.gM.nTT.MChoice), new cTaskMenuItemWin(mmuUnitStartTrazMChoice), Vok.Core.gM.nLearnMode.Traz);
 
       lGroup = mU.mTasks.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeFrame.TakeAway, mUI.Res(1672, "Mitnehmen"));
       // The take-along tasks get no menu item (null), so they have no matching main-menu entry.
-      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake1, mUI.Res(1769, "Smart Audio"), null);
-      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake2, mUI.Res(8651, "Smart Mobile"), null);
-      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake3, mUI.Res(1676, "Kärtchen drucken"), null);
-      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.OutputTake4, mUI.Res(1677, "Liste drucken"), null);
+      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.SmartAudio, mUI.Res(1769, "Smart Audio"), null);
+      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.SmartMobile, mUI.Res(8651, "Smart Mobile"), null);
+      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.PrintCard, mUI.Res(1676, "Kärtchen drucken"), null);
+      lGroup.AddTaskFrameOutput(Vok.Core.Frame.cTaskFrame.nType.PrintList, mUI.Res(1677, "Liste drucken"), null);
 
       // Called once all groups exist, so the panel starts with no training type selected.
       mU.PicTrainInit(Vok.Core.gM.nTT.None);
@@ -154,14 +154,14 @@ namespace Vok.GUI.Win.Frame
       // up by this method.
       if (Vok.Core.gM.Skin.V4To6)
       {
-        mU.mTasksNewCont = new cTasksWin(Vok.Core.Frame.cTasks.nType.PicTaskNewCont, picTaskNewCont, null, pnlFile, cTasksWin.nSide.Left, PicTaskNewContGetToolTip, PicTaskNewContSetToolTip);
+        mU.mTasksNewCont = new cTasksWin(Vok.Core.Frame.cTasks.nType.NewCont, picTaskNewCont, null, pnlFile, cTasksWin.nSide.Left, PicTaskNewContGetToolTip, PicTaskNewContSetToolTip);
 
         lGroup = mU.mTasksNewCont.NewGroup(Vok.Core.Frame.cTaskGroup.nTypeNewCont.NewCont, mUI.Res(8127, "Lerninhalte hinzufügen"));
-        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont1, mUI.Res(8128, "Download"), new cTaskMenuItemWin(mmuImportWeb));
-        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont2, mUI.Res(9100, "Premium-Download"), null);
-        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont3, mUI.Res(8129, "Nachschlagen"), new cTaskMenuItemWin(mmuExtraDict));
-        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont4, mUI.Res(8130, "Textdatei einlesen"), new cTaskMenuItemWin(mmuImportTextFile));
-        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.NewCont5, mUI.Res(8131, "Eintippen"), new cTaskMenuItemWin(mmuEditVoc));
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.Download, mUI.Res(8128, "Download"), new cTaskMenuItemWin(mmuImportWeb));
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.PremiumDownload, mUI.Res(9100, "Premium-Download"), null);
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.Dict, mUI.Res(8129, "Nachschlagen"), new cTaskMenuItemWin(mmuExtraDict));
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.TextFile, mUI.Res(8130, "Textdatei einlesen"), new cTaskMenuItemWin(mmuImportTextFile));
+        lGroup.AddTaskNewCont(Vok.Core.Frame.cTaskNewCont.nType.Edit, mUI.Res(8131, "Eintippen"), new cTaskMenuItemWin(mmuEditVoc));
 
         // Enables every entry and clears the selection, so no task looks preselected after a
         // rebuild.
@@ -197,7 +197,7 @@ namespace Vok.GUI.Win.Frame
         { mmuFile.Text = mUI.Res(8290, "V+&datei"); }
       }
       mmuSettings.Text = mUI.NameOfMenu(Vok.Core.cUI.nMenu.Settings);
-      mmuSettingsOptions.Text = mUI.NameOfMenu(Vok.Core.cUI.nMenu.Options);
+      mmuSettingsOptions.Text = mUI.NameOfMenu(Vok.Core.cUI.nMenu.SettingsOptions);
 
       mmuImportExtract.Text = Vok.Core.gV.Tx(mUI.Res(9849, "Download-Pakete (~1/~2)"), Vok.Core.gM.msSUFFIX_LVX(Vok.Core.gM.nVersion.V6), Vok.Core.gM.msSUFFIX_VC(Vok.Core.gM.nVersion.V6));
 
@@ -210,13 +210,13 @@ namespace Vok.GUI.Win.Frame
       // their earlier values.
       switch (Vok.Core.gM.mAccess.Publisher)
       {
-        case Vok.Core.gM.nPublisher.Voc:
+        case Vok.Core.gM.nPublisher.LKG:
           mmuOnlineOrderFull.Text = mUI.Res(6419, "Weitere Sprachen bestellen / downloaden");
           mmuOnlineOrderDemo.Text = mUI.Res(6420, "Vollversion bestellen / downloaden");
           break;
 
-        case Vok.Core.gM.nPublisher.Calrozo:
-        case Vok.Core.gM.nPublisher.CalrozoLearndir:
+        case Vok.Core.gM.nPublisher.BrVR:
+        case Vok.Core.gM.nPublisher.VR:
           mmuOnlineOrderFull.Text = mUI.Res(6417, "Weitere Exemplare bestellen");
           mmuOnlineOrderDemo.Text = mUI.Res(6418, "Vollversion bestellen");
           break;
@@ -337,18 +337,18 @@ namespace Vok.GUI.Win.Frame
       picTask.Invalidate();
 
       // Infobereich
-      lblStatus.BackColor = colors.Col(Vok.Core.UI.cColors.nType.FrameInfoBack);
+      lblStatus.BackColor = colors.Col(Vok.Core.UI.cColors.nType.FrameStatus);
 
       if (Vok.Core.gM.Skin.V7)
       {
         // In V7 the label copies the top panel's back colour, so it blends into that panel.
         lblOrderFullVersion7.BackColor = pnlFrame7Top.BackColor;
-        lblOrderFullVersion7.ForeColor = colors.Col(Vok.Core.UI.cColors.nType.InfoTextForeUrgentLight);
+        lblOrderFullVersion7.ForeColor = colors.Col(Vok.Core.UI.cColors.nType.WarningText);
       }
       else
       {
-        lblOrderFullVersion.BackColor = colors.Col(Vok.Core.UI.cColors.nType.FrameInfoBack);
-        lblOrderFullVersion.ForeColor = colors.Col(Vok.Core.UI.cColors.nType.InfoTextForeUrgentLight);
+        lblOrderFullVersion.BackColor = colors.Col(Vok.Core.UI.cColors.nType.FrameStatus);
+        lblOrderFullVersion.ForeColor = colors.Col(Vok.Core.UI.cColors.nType.WarningText);
       }
 
       // Hauptmenü

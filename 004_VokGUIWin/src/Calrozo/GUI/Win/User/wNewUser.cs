@@ -406,13 +406,13 @@ namespace Vok.GUI.Win.User
             txtShortcut.ReadOnly = vbReadOnly;
             if (vbReadOnly)
             {
-                txtShortcut.BackColor = mSession.mColors.Col(cColors.nType.RoChangedValueBackground);
-                txtShortcut.ForeColor = mSession.mColors.Col(cColors.nType.RoChangedValueForeground);
+                txtShortcut.BackColor = mSession.mColors.Col(cColors.nType.SystemControl);
+                txtShortcut.ForeColor = mSession.mColors.Col(cColors.nType.SystemControlText);
             }
             else
             {
-                txtShortcut.BackColor = mSession.mColors.Col(cColors.nType.RwEnteredValueBackground);
-                txtShortcut.ForeColor = mSession.mColors.Col(cColors.nType.RwEnteredValueForeground);
+                txtShortcut.BackColor = mSession.mColors.Col(cColors.nType.SystemWindow);
+                txtShortcut.ForeColor = mSession.mColors.Col(cColors.nType.SystemWindowText);
             }
         }
 
@@ -489,7 +489,7 @@ namespace Vok.GUI.Win.User
         {
             get
             {
-                return cShow.nLevel.Level2OrAbove;
+                return cShow.nLevel.L2;
             }
             set
             {
