@@ -66,6 +66,27 @@ namespace Vok.Tests
       Assert.Equal(44 + 2 * lhRest.Count, new FileInfo(sDest).Length);
     }
 
+    /// <summary>
+    /// The text import keeps the order and the checked state of its style list in the stored
+    /// options, and hands both back as shortcut lists that the style list is rebuilt from.
+    /// </summary>
+    [Fact]
+    public void TextImportKeepsStyleOrderAndCheckedStylesThroughStoredOptions()
+    {
+      var oOpt = new Vok.Core.Export.Text.cTextImportOpt();
+      Assert.Null(oOpt.StyShortcutsChecked);
+      var oBuilder = new Vok.Core.Export.Text.cTextImportOptStyShortcutsBuilder();
+      oBuilder.AddShortcut("G", true);
+      oBuilder.AddShortcut("N", false);
+      oBuilder.AddShortcut("B", true);
+      oOpt.SetStyShortcuts(oBuilder);
+
+      var oRead = new Vok.Core.Export.Text.cTextImportOpt();
+      oRead.FromStringV(gM.nVersion.V6, oOpt.ToStringV(), new cUI());
+      Assert.Equal(new[] { "G", "N", "B" }, oRead.StyShortcutsOrder);
+      Assert.Equal(new[] { "G", "B" }, oRead.StyShortcutsChecked);
+    }
+
     private string NewPth()
     {
       string sPth = Path.Combine(Path.GetTempPath(), "VokMedia_" + Guid.NewGuid().ToString("N") + ".wav");

@@ -20,13 +20,13 @@ namespace Vok.GUI.Win.Frame {
     /// </summary>
     private void mmuSymbolBook_Click(object sender, System.EventArgs e) {
       if ( gF.IsClickable( cmdBook ) ) 
-        mU.CmdBook( uFrame.nBookAction.Tag );
+        mU.CmdBook( uFrame.nBookAction.Toggle );
     } // mmuSymbolBook_Click
     private void cmdBook_Click(object sender, System.EventArgs e) {
-      mU.CmdBook( uFrame.nBookAction.Tag );
+      mU.CmdBook( uFrame.nBookAction.Toggle );
     } // cmdBook_Click
     private void picNavBookmark_Click(object sender, System.EventArgs e) {
-      mU.CmdBook( uFrame.nBookAction.Tag );
+      mU.CmdBook( uFrame.nBookAction.Toggle );
     } // picNavBookmark_Click
     
     /// <summary>

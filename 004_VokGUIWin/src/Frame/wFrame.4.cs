@@ -459,8 +459,8 @@ namespace Vok.GUI.Win.Frame {
     public void ShowCmdGen(bool vbHideBookAndCorrect) {
 
       if (!gM.mInstallInfo.mbIpaCharsSupported) {
-        HideSymbol(cImageButtonUI.nType.IpaKeyboard);
-        HideSymbol(cImageButtonUI.nType.IpaKeyClear);
+        HideSymbol(cImageButtonUI.nType.FrameIpaQU);
+        HideSymbol(cImageButtonUI.nType.FrameIpaAN);
         }
 
       if (vbHideBookAndCorrect) {
@@ -605,23 +605,23 @@ namespace Vok.GUI.Win.Frame {
 
       if (gM.Skin.V7) {
         switch (veType) {
-          case cImageButtonUI.nType.DirView:
+          case cImageButtonUI.nType.FrameSettingsV7:
           case cImageButtonUI.nType.FrameBookmark:
           case cImageButtonUI.nType.FrameCorrect:
-          case cImageButtonUI.nType.TTS:
-          case cImageButtonUI.nType.Wav:
-          case cImageButtonUI.nType.IpaKeyboard:
-          case cImageButtonUI.nType.IpaKeyClear:
-          case cImageButtonUI.nType.Picture:
-          case cImageButtonUI.nType.CheckMedia:
-          case cImageButtonUI.nType.DirInfo:
+          case cImageButtonUI.nType.FrameTextQU:
+          case cImageButtonUI.nType.FrameTextAN:
+          case cImageButtonUI.nType.FrameIpaQU:
+          case cImageButtonUI.nType.FrameIpaAN:
+          case cImageButtonUI.nType.FramePrint:
+          case cImageButtonUI.nType.FramePause:
+          case cImageButtonUI.nType.FrameDict:
             return mSymbolsV7;
           }
         }
 
       switch (veType) {
         case cImageButtonUI.nType.TaskSettingsOn:
-        case cImageButtonUI.nType.DirView:
+        case cImageButtonUI.nType.FrameSettingsV7:
         case cImageButtonUI.nType.FrameInfo:
         case cImageButtonUI.nType.FrameDict:
         case cImageButtonUI.nType.FrameCorrect:
@@ -629,24 +629,24 @@ namespace Vok.GUI.Win.Frame {
         case cImageButtonUI.nType.TaskSettingsOff:
           return this.mSymbolsLeft;
 
-        case cImageButtonUI.nType.AudioRecord:
-        case cImageButtonUI.nType.AudioRewind:
-        case cImageButtonUI.nType.AudioStop:
-        case cImageButtonUI.nType.AudioPlay:
-        case cImageButtonUI.nType.Confirm:
-        case cImageButtonUI.nType.ConfirmYes:
-        case cImageButtonUI.nType.TTS:
-        case cImageButtonUI.nType.ConfirmNo:
-        case cImageButtonUI.nType.Bad:
-        case cImageButtonUI.nType.Good:
-        case cImageButtonUI.nType.Wav:
-        case cImageButtonUI.nType.Bonus:
-        case cImageButtonUI.nType.IpaKeyboard:
-        case cImageButtonUI.nType.IpaKeyClear:
-        case cImageButtonUI.nType.Picture:
-        case cImageButtonUI.nType.CheckMedia:
-        case cImageButtonUI.nType.PageUp:
-        case cImageButtonUI.nType.PageDown:
+        case cImageButtonUI.nType.FrameInput:
+        case cImageButtonUI.nType.FrameBack:
+        case cImageButtonUI.nType.FrameStat:
+        case cImageButtonUI.nType.FrameTranslation:
+        case cImageButtonUI.nType.FrameOK:
+        case cImageButtonUI.nType.FrameCont:
+        case cImageButtonUI.nType.FrameTextQU:
+        case cImageButtonUI.nType.FrameSolve:
+        case cImageButtonUI.nType.FrameTipp:
+        case cImageButtonUI.nType.FrameTipps:
+        case cImageButtonUI.nType.FrameTextAN:
+        case cImageButtonUI.nType.FrameTrazFullScreen:
+        case cImageButtonUI.nType.FrameIpaQU:
+        case cImageButtonUI.nType.FrameIpaAN:
+        case cImageButtonUI.nType.FramePrint:
+        case cImageButtonUI.nType.FramePause:
+        case cImageButtonUI.nType.FrameUpload:
+        case cImageButtonUI.nType.FrameRefresh:
           return this.mSymbolsGen;
 
         case cImageButtonUI.nType.CorrectType:

@@ -141,8 +141,8 @@ namespace Vok.GUI.Win.Info
 		{
 			if( ! mbInitializeDone ) return;
 
-			// Every tick stops the timer, and only ContinueHere restarts it, so ticks never
-			// overlap. ContinueWithToolTip and a hidden form leave it stopped until Form_Shown
+			// Every tick stops the timer, and only Continue restarts it, so ticks never
+			// overlap. Done and a hidden form leave it stopped until Form_Shown
 			// enables it again.
 			tmrMenger.Enabled = false;
 			if( ! Visible ) return;

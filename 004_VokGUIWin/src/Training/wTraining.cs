@@ -588,11 +588,11 @@ namespace Vok.GUI.Win.Training
 					return true;
 				
 				case cTrainOpt.nKey.BookOn:
-					mSession.W.WFrame.mU.CmdBook(Vok.Core.Frame.uFrame.nBookAction.Pause);
+					mSession.W.WFrame.mU.CmdBook(Vok.Core.Frame.uFrame.nBookAction.BookOn);
 					return true;
 				
 				case cTrainOpt.nKey.BookOff:
-					mSession.W.WFrame.mU.CmdBook(Vok.Core.Frame.uFrame.nBookAction.Resume);
+					mSession.W.WFrame.mU.CmdBook(Vok.Core.Frame.uFrame.nBookAction.BookOff);
 					return false;
 			}
 		}

@@ -168,7 +168,7 @@ namespace Vok.GUI.Win.Training
             var viLearnSysIndex = mU.LearnSysIndex(vOpt);
             // The combo is only touched when its index differs.
             if (cboLearnSys.SelectedIndex != viLearnSysIndex)
-                cboLearnSys.SetCbo(viLearnSysIndex);
+                gF.SetCbo(cboLearnSys, viLearnSysIndex);
             chkUseHapi.Checked = vOpt.mbUseHapi;
 
             for (var viBlock = 0; viBlock <= 1; viBlock++)
@@ -417,7 +417,7 @@ namespace Vok.GUI.Win.Training
                 {
                     if (((cUnitContBlockElement) cboContBlock.Items[vi]).meContBlock == value)
                     {
-                        cboContBlock.SetCbo(vi);
+                        gF.SetCbo(cboContBlock, vi);
                         return;
                     }
                 }
@@ -447,7 +447,7 @@ namespace Vok.GUI.Win.Training
             {
                 if (((cUnitDirec) cboDirec[viBlock].Items[vi]).meType == veType)
                 {
-                    cboDirec[viBlock].SetCbo(vi);
+                    gF.SetCbo(cboDirec[viBlock], vi);
                     return;
                 }
             }
@@ -477,14 +477,14 @@ namespace Vok.GUI.Win.Training
                 switch (value)
                 {
                     case gM.nLearnMode.Learn:
-                        cboLearnMode.SetCbo(0);
+                        gF.SetCbo(cboLearnMode, 0);
                         break;
                     case gM.nLearnMode.Exam:
-                        cboLearnMode.SetCbo(1);
+                        gF.SetCbo(cboLearnMode, 1);
                         break;
                     // Traz and any other mode display as Learning.
                     default:
-                        cboLearnMode.SetCbo(0);
+                        gF.SetCbo(cboLearnMode, 0);
                         break;
                 }
             }
@@ -505,7 +505,7 @@ namespace Vok.GUI.Win.Training
             OptionsGet2();
 
             // The option readers are passed as delegates; StartUnit2 decides when to call them.
-            var eStartResult = mU.StartUnit2(CurContBlock, lstCatMatch.LstCheckedArray(), ToUnitOptOnce, ToUnitOptEach,
+            var eStartResult = mU.StartUnit2(CurContBlock, gF.LstCheckedArray(lstCatMatch), ToUnitOptOnce, ToUnitOptEach,
                 mbMayUseHapi, msHapiInitSum_HAPI, mSession.W.WFrame.mU.HapiIInitAndCalibrate);
 
             // When the result asks for the options, the content tab is shown, but only if that tab

@@ -99,12 +99,12 @@ namespace Vok.GUI.Win.Tutorial
             mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
             // Lesson size runs from 1 to 1000 with a default of 30. The Leitner fields below allow
             // 0 to 1000, with defaults of 5 new entries and 0 repeats.
-            mTxtSel = new cTxtNumWin(txtSel, vbAutoValidate: true, vbHexa: false, pVariable: false, pMinValue: 1, pMaxValue: 1000, pUnitStep: 1, pTenStep: 10, pDefault: 30, pbNull: false, psEmptyValueString: "", psNullValueString: "");
-            mTxtNewVocs = new cTxtNumWin(txtNewVocs, vbAutoValidate: true, vbHexa: false, pVariable: false, pMinValue: 0, pMaxValue: 1000, pUnitStep: 1, pTenStep: 10, pDefault: 5, pbNull: false, psEmptyValueString: "", psNullValueString: "");
-            mTxtRepeatVocs = new cTxtNumWin(txtRepeatVocs, vbAutoValidate: true, vbHexa: false, pVariable: false, pMinValue: 0, pMaxValue: 1000, pUnitStep: 1, pTenStep: 10, pDefault: 0, pbNull: false, psEmptyValueString: "", psNullValueString: "");
+            mTxtSel = new cTxtNumWin(txtSel, true, false, false, 1, 1000, 1, 10, 30, false, "", "");
+            mTxtNewVocs = new cTxtNumWin(txtNewVocs, true, false, false, 0, 1000, 1, 10, 5, false, "", "");
+            mTxtRepeatVocs = new cTxtNumWin(txtRepeatVocs, true, false, false, 0, 1000, 1, 10, 0, false, "", "");
             cTocUI tToc = new cTocChaptersWin(cTocUI.nClient.TutUnit, false, picToc, vscToc, PicTocGetToolTip, PicTocSetToolTip);
 
-            mControlsV7 = new cControlsV7Win(this, tabs: null, notRespectFieldName: new System.Windows.Forms.Button[0]);
+            mControlsV7 = new cControlsV7Win(this, null, new System.Windows.Forms.Button[0]);
             UIChanged(cUI.nResolveMode.FirstTimeStoreIDs);
             ColorsChanged(cColors.nResolveMode.FirstTimeStoreColors);
 
@@ -280,7 +280,7 @@ namespace Vok.GUI.Win.Tutorial
             pnlTutUnit.Height = this.ClientRectangle.Height - pnlTutUnit.Top - cOS.Pix(1);
             // Both width bounds are scaled with the control zoom, so the 400 and 649 px design
             // widths grow and shrink with it.
-            int iWidth = gV.MinMaxInt(this.ClientRectangle.Width - pnlTutUnit.Left, mSession.W.NewWidth(miPNL_TUT_UNIT_WIDTH_MIN_PX, vbZoomControl: true), mSession.W.NewWidth(miPNL_TUT_UNIT_WIDTH_PX, true));
+            int iWidth = gV.MinMaxInt(this.ClientRectangle.Width - pnlTutUnit.Left, mSession.W.NewWidth(miPNL_TUT_UNIT_WIDTH_MIN_PX, true), mSession.W.NewWidth(miPNL_TUT_UNIT_WIDTH_PX, true));
             // Width is only assigned when it differs, because setting it raises another layout
             // pass.
             if (pnlTutUnit.Width != iWidth)
@@ -863,7 +863,7 @@ namespace Vok.GUI.Win.Tutorial
         
         private  void HideForm()
         {
-            mSession.W.FormHide(this, cForms.nForm.TutUnit, gVFrameForm: false);
+            mSession.W.FormHide(this, cForms.nForm.TutUnit, false);
             // The next showing starts with the default title and not the last lesson's title.
             lblNextUnit.Text = mU.NextUnitTitleDefault;
             mU.HideForm2();

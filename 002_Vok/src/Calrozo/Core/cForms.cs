@@ -174,13 +174,25 @@ namespace Vok.Core {
       ZWavClicks,
       ZWavList,
       ZWavTrim,
+      // Frame children that the front end's menu code names but that this version does not have
+      AnOn,
+      Book,
+      BookList,
+      Cards,
+      CardsPrint,
+      HchOn,
+      IpaOn,
+      Session_On,
+      Stat,
+      Test,
+      WikiOn,
     }
 
     /// <summary>
     /// Not derived from nForm, so it does not change when members are added to or removed from the
     /// enum.
     /// </summary>
-    protected static int miFORM_COUNT = 155;
+    protected static int miFORM_COUNT = 166;
 
     /// <summary>
     /// Size ratio used by the crossword window, supplied by the derived class.

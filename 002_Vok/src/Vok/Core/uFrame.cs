@@ -406,6 +406,16 @@ namespace Frame
 
 		public void MmuLoad()
 		{
+			// The chosen file is opened through the normal load, so its licence check and
+			// history entry apply as for a click in the file list.
+			var sdAct = mSession.W.ShowWVFileSelect(new VF.uVFileSelect.cShowArgs(cUI.NoRes("V+datei öffnen"), mSession.Dir.CurFolder));
+			if (sdAct == null) { return; }
+			string sdDiry = sdAct.Diry;
+			string sdFolder = sdAct.msFolder;
+			string sdFileBase = sdAct.FileWithoutSuffix(false);
+			cFile.nLocation eLoc = sdAct.meLocation;
+			sdAct.Dispose();
+			VFileLoad2(sdDiry, sdFolder, sdFileBase, eLoc);
 		}
 
 		public void MmuOptions()

@@ -201,7 +201,7 @@ namespace Vok.GUI.Win.Export.Audio
 			// When the learning system selection changes, SelectionChanged is called back so mU
 			// can update the graph for the current selection size.
 			Vok.Core.Training.Sys.cSystemsSelUI SelectSystem = new Vok.GUI.Win.Training.Sys.cSystemsSelWin(cboLearnSys, true, new Vok.Core.Training.Sys.cSystemsSelUI.SelectedIndexChanged(SelectionChanged));
-			Vok.GUI.Win.Training.Sys.cGraphWinBase FormatGraph = Vok.GUI.Win.UI.cSkinWin.CreateGraph(picLearnSys, ToolTip1, mSession.mColors.Col(Vok.Core.UI.cColors.nType.TrainPicSys), vContentAlignX: Vok.GUI.Win.Training.Sys.cGraphWinBase.nContentAlignX.Center);
+			Vok.GUI.Win.Training.Sys.cGraphWinBase FormatGraph = Vok.GUI.Win.UI.cSkinWin.CreateGraph(picLearnSys, ToolTip1, mSession.mColors.Col(Vok.Core.UI.cColors.nType.TrainPicSys), veContentAlignX: Vok.GUI.Win.Training.Sys.cGraphWinBase.nContentAlignX.Center);
 			Vok.Core.Export.Audio.cSmartAudioSeqSystemUI EditSeqSystem = new cSmartAudioSeqSystemWin(cboSeqWrd_1, null, cboSeqWrd_2, null, cboSeqPhr_1, null, cboSeqPhr_2, null);
 			mOpt = new Vok.Core.Export.Audio.cSmartAudioOpt(EditSeqSystem);
 

@@ -931,7 +931,7 @@ namespace Vok.GUI.Win.Export.Text
             vTI.msMainTextSeps = mainSeps.Result;
             // One call per numbering family. The three flags follow the dot, single-bracket and
             // double-bracket checkboxes, e.g. "1.", "1)" and "(1)".
-            vTI.InitEnableSeps(Vok.Core.Export.Text.cTextImport.nSepType1.Num123, chkSepNum123Dot.Checked, chkSepNum123Brack.Checked, chkSepNum123Bracks.Checked);
+            vTI.InitEnableSeps(Vok.Core.Export.Text.cTextImport.nSepType1.D123, chkSepNum123Dot.Checked, chkSepNum123Brack.Checked, chkSepNum123Bracks.Checked);
             vTI.InitEnableSeps(Vok.Core.Export.Text.cTextImport.nSepType1.Abc, chkSepNumAbcDot.Checked, chkSepNumAbcBrack.Checked, chkSepNumAbcBracks.Checked);
             vTI.InitEnableSeps(Vok.Core.Export.Text.cTextImport.nSepType1.RomanCap, chkSepNumRomanCapDot.Checked, chkSepNumRomanCapBrack.Checked, chkSepNumRomanCapBracks.Checked);
             vTI.InitEnableSeps(Vok.Core.Export.Text.cTextImport.nSepType1.RomanSm, chkSepNumRomanSmDot.Checked, chkSepNumRomanSmBrack.Checked, chkSepNumRomanSmBracks.Checked);

@@ -61,7 +61,7 @@ namespace Vok.GUI.Win.Export.Video
     }
 
 
-    internal new void Show(cShowArgs vArgs)
+    internal new void Show(uSmartMobilePreview.cShowArgs vArgs)
     {
       mU.PrepareShow(vArgs);
       // The fixed single border takes one scaled pixel on each side, so the canvas needs two more

@@ -175,7 +175,7 @@ namespace Vok.GUI.Win.Tools.Audio
         #endregion
         private void HideForm()
         {
-            mSession.W.FormHide(this, meForm, bProcessCloseEvent: false);
+            mSession.W.FormHide(this, meForm, false);
         }
 
         internal void FocusCboLang()

@@ -39,7 +39,7 @@ mU.New2();
 mbInitializeDone = true;
 }
 
-internal void Show(cShowArgs vShowArgs)
+internal void Show(uZWavList.cShowArgs vShowArgs)
 {
 // PrepareShow runs before the form is shown, so its state is ready when Activated and Shown fire.
 mU.PrepareShow(vShowArgs);

@@ -54,7 +54,13 @@ namespace Vok.Core.UI
       OutputRichClipImport,
       OutputClipImport,
       OutputRichTextImport,
-      OutputTextImport
+      OutputTextImport,
+      // Symbols that the front end's frame names but that this version does not create
+      SafeAll,
+      NewDiry,
+      TaskSettingsOn,
+      TaskSettingsOff,
+      CorrectType
     }
 
     protected enum nMouse

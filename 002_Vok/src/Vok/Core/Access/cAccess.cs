@@ -50,7 +50,20 @@ namespace Vok.Core.Access
 			Full_L0_SpEnVivoA1,
 			Full_L0_SpEnVivoA2,
 			Full_L0_PremGruWo,
-			OnlyInstContent_
+			OnlyInstContent_,
+			// Access types that the front end's order texts name but that this version never sets
+			VFile,
+			VFileDictPool,
+			VFileUpgrade,
+			VFilePlus,
+			VFileSpecial,
+			VFileNoLoginLock,
+			VFileNoLogin,
+			VFileReadOnly,
+			VFileTraz,
+			VFileGame,
+			WebPremiumLocked,
+			WebPremiumSingle
 		}
 		
 		private gM.nVersion meCurVersion;

@@ -4,6 +4,7 @@ using Vok.Core.Access;
 using Vok.Core.Frame;
 using Vok.Core.Med.Play;
 using Vok.Core.Training;
+using Vok.Core.Tutorial;
 using Vok.Core.UI;
 using Vok.Core.User;
 using Vok.Core.VF;
@@ -13,23 +14,1124 @@ namespace Vok.Core.Frame {
 
 	#region Constructor
 
+	/// <summary>
+	/// The menu strip of the V4 to V6 skins; null under V7. The window hands it in with New2.
+	/// </summary>
+	public cFrameMenuStrip mMenuStrip;
+	/// <summary>
+	/// The folder and the file of the file list's context menu, set when the menu opens.
+	/// </summary>
+	private cDirFolder mCmuFolder;
+	private cDirFile mCmuFile;
+
+	public uFrame(cSession vSession, IwFrame vW) {
+		mSession = vSession;
+		mW = vW;
+		mUI = mSession.mUI;
+		mNextAction = new cFrameAction();
+		mNextAction.Clear();
+		meMenuStep = nMenuStep.GenNothing;
+		meBranch = nBranch.Activity;
+		mFileTocStyles = new cTocStyles(cToc.nType.Dir);
+		// From now on the session reports file, act and bookmark changes to this frame.
+		mSession.Frame = this;
+	}
+
+	public void New2(cTocUI vFileToc, cFrameMenuStrip vMenuStrip) {
+		mFileToc = vFileToc;
+		mMenuStrip = vMenuStrip;
+		// The menu strip of the older skins shows the short program title at its right.
+		if (mMenuStrip != null) {
+			mMenuStrip.ProgramTitle = gM.mInstallInfo.ProgramTitle(false, false, gM.mAccess, mUI);
+		}
+	}
+
 	#endregion Constructor
 
 	#region Frame Events
 
 	#region --> Access
 
+	/// <summary>
+	/// True when a test version has used up its days.
+	/// </summary>
+	public bool HasUsageTimeExpired {
+		get { return gM.mAccess.RestrictUsageTime && gM.mInstallInfo.RemainingDaysOfUsage() <= 0; }
+	}
+
+	/// <summary>
+	/// Runs once the window is shown: the program starts at the login step.
+	/// </summary>
+	public void Form_Shown() {
+		SetMenuStep(nMenuStep.S0_Login);
+	}
+
+	/// <summary>
+	/// Called when the login or welcome screen has finished. The user's level, history and
+	/// tutorial reminders are shown, and the menu goes on to the first step after the login.
+	/// </summary>
+	public void LoginCompleted() {
+		if (mSession.mUser == null) {
+			SetMenuStep(nMenuStep.S0_Login);
+			return;
+		}
+		mW.TsbUserText = mSession.mUser.msName;
+		UserLevel = mSession.mUser.meProgramLevel;
+		mW.LevelChanged(meMenuStep);
+		RefreshUserVFHistory();
+		RefreshTutBlink();
+		meBranch = nBranch.Activity;
+		SetMenuStep(nMenuStep.S1_SelectLang);
+		// A vocabulary file named on the command line, e.g. by a double click on it, is opened
+		// now that a user is there.
+		while (mSession.mNotify.HasMoreCommandLineArgs) {
+			string vsPth = mSession.mNotify.PeekNextCommandLineArg;
+			mSession.mNotify.MoveToNextCommandLineArg();
+			if (gIO.FileExists(vsPth) && gV.StrEndsWithT(vsPth, gM.msSUFFIX_VT(gM.nVersion.V6))) {
+				string vsDiry = gIO.DiryOf(vsPth);
+				meBranch = nBranch.TocFilterTutUnit;
+				VFileLoad2(vsDiry, gIO.FolderOfDiry(vsDiry), gM.NoSuffixVTCur(gIO.FileOf(vsPth)), gM.mInstallInfo.LocationOfDiry(vsDiry, cFile.nFolder.Voc, mSession.mUser));
+				return;
+			}
+		}
+	}
+
+	public void LblOrderFullVersion_Click() {
+		PauseTrainTimers();
+		mW.ShowWFullVersion();
+	}
+
+	public void MmuOnlineOrderFull() {
+		Online.cUrl.Show(Online.cUrl.PublisherOrder(gM.nVersion.V6, mUI));
+	}
+
+	public void MmuOnlineOrderFullPublisher() {
+		Online.cUrl.Show(Online.cUrl.PublisherOrder(gM.nVersion.V6, mUI));
+	}
+
+	public void MmuOnlineOrderFullDeveloper() {
+		Online.cUrl.Show(Online.cUrl.DeveloperOrder(gM.nVersion.V6));
+	}
+
+	public void MmuOnlineOrderDemo() {
+		mW.ShowWFullVersion();
+	}
+
+	public void MmuOnlineOrderDemoPublisher() {
+		Online.cUrl.Show(Online.cUrl.PublisherMain(mUI));
+	}
+
+	public void MmuOnlineOrderDemoDeveloper() {
+		Online.cUrl.Show(Online.cUrl.DeveloperMain);
+	}
+
+	public void MmuOnlineOrderCoBi() {
+		Online.cUrl.Show(Online.cUrl.CoBiFullVersion(gM.nVersion.V6));
+	}
+
+	public void MmuOnlineOrderTest() {
+		mW.ShowWFullVersion();
+	}
+
+	/// <summary>
+	/// A test version with limited days shows the time trial notice, telling whether the days are
+	/// used up; every other version the notice of the full version.
+	/// </summary>
+	public uFullVersion.cShowArgs WFullVersionShowArgs() {
+		if (gM.mAccess.RestrictUsageTime) {
+			return new uFullVersion.cShowArgs(uFullVersion.cText.nType.Timetrial, HasUsageTimeExpired);
+		}
+		return new uFullVersion.cShowArgs(uFullVersion.cText.nType.FullVersion, false);
+	}
+
+	public Access.uNetLicence.cShowArgs WNetLicenceShowArgs() {
+		return new Access.uNetLicence.cShowArgs();
+	}
+
 	#endregion --> Access
 
 	#region --> Forms
+
+	public cForms.nForm ChildForm {
+		get { return meChildForm; }
+	}
+
+	public bool IsShowingTitle {
+		get { return meChildForm == cForms.nForm.Title; }
+	}
+
+	public Export.Printing.uPrinter.cShowArgs WPrinterShowArgs() {
+		return new Export.Printing.uPrinter.cShowArgs();
+	}
+
+	public Info.uPrgInfo.cShowArgs WPrgInfoShowArgs(System.Drawing.Color voPicLogoBackColor) {
+		return new Info.uPrgInfo.cShowArgs(voPicLogoBackColor);
+	}
+
+	public uHallOfFame.cShowArgs WHallOfFameShowArgs() {
+		return new uHallOfFame.cShowArgs();
+	}
+
+	public uFilterV7.cShowArgs WFilterV7ShowArgs() {
+		return new uFilterV7.cShowArgs(this);
+	}
+
+	/// <summary>
+	/// The dictionary opened from the editor may enter its results into the open file.
+	/// </summary>
+	public Dictionary.uDict.cShowArgs WDictShowArgs() {
+		return new Dictionary.uDict.cShowArgs(mSession.Act, mSession.Dir.CurFolder, meChildForm == cForms.nForm.Edit);
+	}
+
+	/// <summary>
+	/// A choice child hands in the free selection, a training child the selection of its unit.
+	/// </summary>
+	public Export.uOutputFrame.cShowArgs WOutputFrameShowArgs(cTaskOutput.nType veTask, cSelection vSelectionFree, cSelection vSelectionUnit) {
+		return new Export.uOutputFrame.cShowArgs(veTask, vSelectionFree, vSelectionUnit, ChildFormIsTrainForm);
+	}
+
+	public void ShowDictionary(bool vbCreateEditActivity = false) {
+		PauseTrainTimers();
+		if (vbCreateEditActivity && mSession.Act != null) {
+			mSession.StartEdit(gM.nEditType.Dict);
+		}
+		mW.EditPrepareDict();
+	}
+
+	/// <summary>
+	/// Shows the remark of the first tutorial reminder that has one for the folder shown now.
+	/// </summary>
+	public void ShowTutRemark() {
+		foreach (cTutorBlink vBlink in mSession.mTutor.mBlinks) {
+			if (vBlink.HasRemark && mSession.Dir.CurFolderMatches(vBlink.msFolder)) {
+				PauseTrainTimers();
+				mSession.W.ShowWTutRemark(new Tutorial.uTutRemark.cShowArgs(mSession.Act == null ? null : mSession.Act.mTutorial, vBlink.RemarkTitle, vBlink.Remark));
+				return;
+			}
+		}
+	}
 
 	#endregion --> Forms
 
 	#region --> Menu and Hotspost and Symbols
 
+	public bool IsMenuStepLogin {
+		get { return meMenuStep == nMenuStep.S0_Login; }
+	}
+
+	/// <summary>
+	/// Closes the open file: a file opened for writing is saved, its options are saved and it is
+	/// released. The menu goes back to file selection at the latest.
+	/// </summary>
+	public void MmuClose() {
+		if (mSession.Act == null) {
+			return;
+		}
+		if (mSession.Act.mVF.HasWriteAccess) {
+			mSession.Act.SaveVF(mUI, false);
+		}
+		mSession.SaveVFOptAndDispose();
+		mSession.ShowStatus();
+		SetMenuStep(nMenuStep.S0_Login, nMenuStep.S2_SelectFile);
+	}
+
+	/// <summary>
+	/// Loads the open file again from its place, e.g. after it was refreshed from outside.
+	/// </summary>
+	public void ReOpenAct() {
+		if (mSession.Act == null) {
+			return;
+		}
+		cAct vAct = mSession.Act;
+		VFileLoad2(vAct.Diry, vAct.msFolder, vAct.FileWithoutSuffix(false), vAct.meLocation);
+	}
+
+	/// <summary>
+	/// Closes the open file and the open folder: back to language selection.
+	/// </summary>
+	public void CloseVFileAndFolder() {
+		mSession.SaveVFOptAndDispose();
+		mSession.Dir.CurFolder = "";
+		mSession.ShowStatus();
+		SetMenuStep(nMenuStep.S1_SelectLang);
+	}
+
+	/// <summary>
+	/// Logs the user out: the open file is saved and closed, the user saved, and the login is
+	/// shown again.
+	/// </summary>
+	public void MmuChangeUser() {
+		if (ChildFormIsTrainFormOrEdit) {
+			mW.CancelChild(false);
+		}
+		if (mSession.Act != null) {
+			if (mSession.Act.mVF.HasWriteAccess) {
+				mSession.Act.SaveVF(mUI, false);
+			}
+			mSession.SaveVFOptAndDispose();
+		}
+		if (mSession.mUser != null && gV.StrHasContent(mSession.mUser.Shortcut)) {
+			mSession.mUser.mtLastLogout = DateTime.Now;
+			SaveUser();
+			gM.mLicence.LogoutAll(mSession.mUser.miID, mUI);
+		}
+		mSession.Dir.CurFolder = "";
+		mSession.User = null;
+		SetMenuStep(nMenuStep.S0_Login);
+	}
+
+	public void MmuUserAccount() {
+		mSession.W.ShowWAccount(new uAccount.cShowArgs());
+	}
+
+	/// <summary>
+	/// The user's own settings: name, language, colour scheme and password.
+	/// </summary>
+	public void MmuUserSettings() {
+		if (mSession.mUser == null) {
+			return;
+		}
+		PauseTrainTimers();
+		mSession.W.ShowWNewUser(new uNewUser.cShowArgs(uNewUser.nType.ChangeUser, mSession.mUser));
+		mW.TsbUserText = mSession.mUser.msName;
+		UserLevel = mSession.mUser.meProgramLevel;
+		mW.LevelChanged(meMenuStep);
+		EnableMenus(meChildForm);
+	}
+
+	/// <summary>
+	/// Deletes all training results of the user after a confirmation.
+	/// </summary>
+	public void MmuUserClearResults() {
+		if (mSession.mUser == null) {
+			return;
+		}
+		if (mUI.MsgBoxWithProgramTitle(cUI.NoRes("Sollen alle Ihre Lernergebnisse gelöscht werden?"), cOS.MessageBoxButtons.YesNo, cOS.MessageBoxIcon.None, cOS.MessageBoxDefaultButton.Button2) != cOS.DialogResult.Yes) {
+			return;
+		}
+		mSession.mUser.mTrainResults.Clear();
+		mSession.mUser.SaveTrainResults(mUI);
+		mW.TrainResultsChanged();
+		mW.InvalidateFileTocPic();
+	}
+
+	public void MmuUserLevelL(int vjIndex) {
+		if (vjIndex < 0 || mSession.mUser == null) {
+			return;
+		}
+		// The level is limited to what the version allows.
+		mSession.mUser.meProgramLevel = cUser.AllowedUserLevel((cShow.nLevel)vjIndex);
+		SaveUser();
+		UserLevel = mSession.mUser.meProgramLevel;
+		mW.LevelChanged(meMenuStep);
+		EnableMenus(meChildForm);
+	}
+
+	public void CmdUserLevel() {
+		if (mSession.mUser == null) {
+			return;
+		}
+		if (mSession.W.ShowWUserLevel(new uUserLevel.cShowArgs()) == uUserLevel.nResult.EndProgram) {
+			return;
+		}
+		SaveUser();
+		UserLevel = mSession.mUser.meProgramLevel;
+		mW.LevelChanged(meMenuStep);
+		EnableMenus(meChildForm);
+	}
+
+	public void MmuHelpHint() {
+		mSession.mHelp.ShowHint(mSession, false);
+	}
+
+	public void CmdInfo_MouseUp() {
+		MmuHelpHint();
+	}
+
+	public void MmuHelpContents() {
+		mW.HelpShowTableOfContents(mSession.mUser);
+	}
+
+	public void MmuHelpContext() {
+		mW.HelpShowCurTopic(mSession.mUser);
+	}
+
+	public void MmuHelpIndex() {
+		mW.HelpShowIndex(mSession.mUser);
+	}
+
+	public void MmuInfoGlossary() {
+		mW.HelpShowGlossary(mSession.mUser);
+	}
+
+	/// <summary>
+	/// Lists the abbreviations of the open file with their meanings.
+	/// </summary>
+	public void MmuInfoAbbrev() {
+		if (NoFileOrVocs()) {
+			return;
+		}
+		StringBuilder vsb = new StringBuilder();
+		foreach (cAbbrev vAbbrev in mSession.Act.mVF.Abbrevs.Items) {
+			vsb.Append(vAbbrev.Abbrev + "\t" + vAbbrev.Meaning + "\r\n");
+		}
+		mSession.W.ShowWMedShow(new uMedShow.cShowArgsText(vsb.ToString(), mUI.Res(7676, "Abkürzungen")));
+	}
+
+	public void MmuInfoCredits() {
+		mSession.W.ShowWCredits(new Info.uCredits.cShowArgs());
+	}
+
+	public void MmuInfoDirys() {
+		mSession.W.ShowWInfoFolders(new Info.uInfoFolders.cShowArgs());
+	}
+
+	public void MmuInfoFile() {
+		if (NoFileOrVocs()) {
+			return;
+		}
+		ShowInfoFile(mSession.Act.FileWithoutSuffix(false), mSession.Act.Diry, mSession.Act.mVF);
+	}
+
+	public void MmuInfoMusic() {
+		mUI.MsgBoxWithProgramTitle(mSession.mMusic.CurMusicInfo(mSession.mUser, mUI));
+	}
+
+	public void MmuOnlineInternet() {
+		mSession.W.ShowWInternet(new Online.uInternet.cShowArgs());
+	}
+
+	public void MmuOnlineForum() {
+		Online.cUrl.Show(Online.cUrl.ForumMain);
+	}
+
+	public void MmuOnlineDownloadContent() {
+		Online.cUrl.Show(Online.cUrl.DownloadContent(gM.nVersion.V6));
+	}
+
+	public void MmuOnlineDownloadProfessional() {
+		Online.cUrl.Show(Online.cUrl.DownloadProfessional(gM.nVersion.V6));
+	}
+
+	public void MmuOnlineUpdateHistory() {
+		Online.cUrl.Show(Online.cUrl.VersionHistory(gM.nVersion.V6));
+	}
+
+	/// <summary>
+	/// Checks for an update; a found update is offered for loading.
+	/// </summary>
+	public void MmuOnlineUpdateCheck() {
+		Online.cUpdateInfo vUpdateInfo = mSession.W.ShowWUpdateCheck(new Online.uUpdateCheck.cShowArgs(false));
+		if (vUpdateInfo != null) {
+			mSession.W.ShowWUpdateLoad(new Online.uUpdateLoad.cShowArgs(vUpdateInfo));
+		}
+	}
+
+	public void MmuUrlConfig(int vjIndex) {
+		if (gM.mUrlConfig == null || vjIndex < 0 || vjIndex >= gM.mUrlConfig.mLinks.Count) {
+			return;
+		}
+		Online.cUrl.Show(Online.cUrl.RedirectPage(gM.mUrlConfig.mLinks[vjIndex].msRedirectPageBase));
+	}
+
+	/// <summary>
+	/// Opens a file of the recent-file list. While a unit runs, the load waits until it has ended.
+	/// </summary>
+	public void MmuLoadLast(int vjIndex) {
+		if (vjIndex < 0 || mSession.mUser == null) {
+			return;
+		}
+		mNextAction.SetLoadLastVF(vjIndex);
+		if (ExecuteAction()) {
+			return;
+		}
+		cUser.cLoadLast vLoadLast = mSession.mUser.LoadLastGet(vjIndex);
+		if (!gV.StrHasContent(vLoadLast.msIFile)) {
+			return;
+		}
+		string vsDiry = gIO.DiryCombine(gM.mInstallInfo.Diry(vLoadLast.meLocation, cFile.nFolder.Voc, mSession.mUser), vLoadLast.msIFolder);
+		VFileLoad2(vsDiry, vLoadLast.msIFolder, gM.NoSuffixVTCur(vLoadLast.msIFile), vLoadLast.meLocation);
+	}
+
+	/// <summary>
+	/// Saves the open file under another location, in the same folder and with the same name.
+	/// </summary>
+	public void MmuSaveAs() {
+		if (mSession.Act == null) {
+			return;
+		}
+		cFile.nLocation eLoc;
+		switch (mSession.W.ShowWSaveAs(new uSaveAs.cShowArgs(mSession.Act, false))) {
+			case uSaveAs.nResult.LocationPersonal: eLoc = cFile.nLocation.Personal; break;
+			case uSaveAs.nResult.LocationCommon: eLoc = cFile.nLocation.Common; break;
+			default: return;
+		}
+		string vsDiry = gIO.DiryCombine(gM.mInstallInfo.Diry(eLoc, cFile.nFolder.Voc, mSession.mUser), mSession.Act.msFolder);
+		VFileCopy(mSession.Act.Pth, gIO.PthCombine(vsDiry, gM.WithSuffixVTCur(mSession.Act.FileWithoutSuffix(false))), eLoc, mSession.Act.msFolder);
+	}
+
+	public void MmuFileNewCopy() {
+		if (mSession.Act == null) {
+			return;
+		}
+		uFileInfo.cResult vResult = mSession.W.ShowWFileInfo(new uFileInfo.cShowArgsNewFileCopy(mSession.Act.mVF, cFile.nLocation.Personal, mSession.Act.msFolder, mSession.Act.FileWithoutSuffix(false)));
+		ReturnFromFileInfo(vResult, true);
+	}
+
+	public void MmuSettingsStatus() {
+		mW.ToWinOpt(mSession.mWinOpt.mFrame);
+		mW.MoveStatus();
+	}
+
+	public void MmuSettingsNewCont() {
+		mW.PicTaskNewContInvalidate();
+	}
+
+	public void MmuSettingsColors() {
+		mSession.W.ShowWColors(new uColors.cShowArgs());
+		mW.RefreshColors();
+	}
+
+	/// <summary>
+	/// Downloads vocabulary files from the web; the file list then shows the new files.
+	/// </summary>
+	public void MmuImportWeb() {
+		mSession.W.ShowWImportWeb(new Online.uImportWeb.cShowArgs());
+		mSession.DirChanged(true);
+	}
+
+	public void MmuImportPremium() {
+		Online.cUrl.Show(Online.cUrl.RedirectPage_PremiumDownloadDefault(gM.nVersion.V6));
+	}
+
+	/// <summary>
+	/// Unpacks data packs from a folder the user picks.
+	/// </summary>
+	public void MmuImportExtract() {
+		cOS.cFolderBrowserDialogResult vResult = gM.OS.ShowFolderBrowserDialog(gM.mInstallInfo.AppDiryLocal(), false);
+		if (!vResult.OK) {
+			return;
+		}
+		mSession.W.ShowWExtract(new Online.uExtract.cShowArgs(new Online.cExtract(new string[] { vResult.SelectedDiry }), cFile.nLocation.Personal, mSession.mUser));
+		mSession.DirChanged(true);
+	}
+
+	public void MmuEditGrammarInfo() {
+		mSession.W.ShowWGrammarInfo(new Med.uGrammarInfo.cShowArgs());
+	}
+
+	public void MmuEditCreateMedColls() {
+		mSession.W.ShowWMediaCompose(new Export.MedColl.uMediaCompose.cShowArgs());
+	}
+
+	public void MmuEditMediaColls() {
+		mSession.W.ShowWMediaEdit(new Med.uMediaEdit.cShowArgs());
+	}
+
+	public void MmuExportSwap() {
+		ShowOutputFrame(cTaskOutput.nType.ExportSwap);
+	}
+
+	/// <summary>
+	/// The print task fits what is shown: the puzzle of a crossword or word search unit, else the
+	/// list, the cards or the results, whichever the version offers first.
+	/// </summary>
+	public void ShowOutputFrameWithValidPrintTask() {
+		cTaskOutput.nType eTask;
+		if (mSession.UnitOpt != null && mSession.UnitOpt.meTrainType == gM.nTT.Cross && mSession.mShow.PrintCross) {
+			eTask = cTaskOutput.nType.PrintCross;
+		} else if (mSession.UnitOpt != null && mSession.UnitOpt.meTrainType == gM.nTT.Search && mSession.mShow.PrintSearch) {
+			eTask = cTaskOutput.nType.PrintSearch;
+		} else if (mSession.mShow.PrintList) {
+			eTask = cTaskOutput.nType.PrintList;
+		} else if (mSession.mShow.PrintCard) {
+			eTask = cTaskOutput.nType.PrintCard;
+		} else {
+			eTask = cTaskOutput.nType.PrintDoc_Results;
+		}
+		ShowOutputFrame(eTask);
+	}
+
+	#region ----> Symbols
+
+	/// <summary>
+	/// Sets, clears or toggles the bookmark of the entry shown now.
+	/// </summary>
+	public void CmdBook(nBookAction veBookAction = nBookAction.Toggle) {
+		int viVocID = mSession.BookVocID;
+		cFilterSort vFilterSort = (viVocID <= 0 || mSession.Act == null) ? null : mSession.Act.mFilterSorts.ItemOfVocID(viVocID);
+		if (vFilterSort == null) {
+			gM.AudioVideo.PlayErrorSound(mSession);
+			return;
+		}
+		switch (veBookAction) {
+			case nBookAction.BookOn:	vFilterSort.Bookmark = true; break;
+			case nBookAction.BookOff:	vFilterSort.Bookmark = false; break;
+			case nBookAction.Toggle:	vFilterSort.Bookmark = !vFilterSort.Bookmark; break;
+		}
+		BookVocIDChanged();
+	}
+
+	/// <summary>
+	/// Corrects the entry shown now. A running unit ends first and hands on to the editor.
+	/// </summary>
+	public void CmdCorrect() {
+		if (ChildFormIsTrainForm) {
+			mNextAction.SetCorrectEntry();
+			mW.CancelAndContinue(mNextAction);
+		} else {
+			MmuEditVoc();
+		}
+	}
+
+	public void CmdEdit() {
+		MmuEditVoc();
+	}
+
+	public void CmdFullScreen() {
+		FullScreen = !FullScreen;
+		// The child's layout is set up again for the new size, with the form kept as it is.
+		PrepareForChildForm(meChildForm);
+		mW.FrmResumeLayout();
+	}
+
+	/// <summary>
+	/// The switches of text and IPA and the full screen of the game are the frame's own; a
+	/// training form is told of every symbol and shows their effect. Printing is the frame's in
+	/// any case; the other children leave back, OK and the wiki symbols to the frame.
+	/// </summary>
+	public void CmdGenOrMmuGenSymbol_Click(cFrame.nGen veGen) {
+		cUnitOpt vUnitOpt = mSession.UnitOpt;
+		switch (veGen) {
+			case cFrame.nGen.IpaQU:		if (vUnitOpt != null) SetShowIpaQU(vUnitOpt, !GetShowIpaQU(vUnitOpt)); break;
+			case cFrame.nGen.IpaAN:		if (vUnitOpt != null) SetShowIpaAN(vUnitOpt, !GetShowIpaAN(vUnitOpt)); break;
+			case cFrame.nGen.TextQU:	if (vUnitOpt != null) SetHideTextQU(vUnitOpt, !GetHideTextQU(vUnitOpt)); break;
+			case cFrame.nGen.TextAN:	if (vUnitOpt != null) SetHideTextAN(vUnitOpt, !GetHideTextAN(vUnitOpt)); break;
+			case cFrame.nGen.TrazFullScreen: TrazFullScreen = !TrazFullScreen; break;
+		}
+		if (ChildFormIsTrainForm) {
+			mW.SymbolClicked(veGen);
+			if (veGen == cFrame.nGen.Print) {
+				ShowOutputFrameWithValidPrintTask();
+			}
+			return;
+		}
+		switch (veGen) {
+			case cFrame.nGen.Back:
+				if (meChildForm == cForms.nForm.Edit) {
+					mW.CancelChild(false);
+				} else {
+					ReturnFromChoice(cFrame.nProceed.Cancel, mSession.Act);
+				}
+				break;
+			case cFrame.nGen.OK:
+				if (meChildForm == cForms.nForm.Edit) {
+					mW.EditOK();
+				}
+				break;
+			case cFrame.nGen.Print:
+				ShowOutputFrameWithValidPrintTask();
+				break;
+			case cFrame.nGen.Upload:
+				mSession.W.ShowWWikiUpload(new Online.Wiki.uWikiUpload.cShowArgs(mSession.Act, false));
+				break;
+			case cFrame.nGen.Refresh:
+				if (mSession.RefreshActFromWiki(true, false, true) == Online.Wiki.cWikiDownload.nResult.FileRefreshed) {
+					ReOpenAct();
+				}
+				break;
+		}
+	}
+
+	/// <summary>
+	/// The V7 toolbar: Back goes one step back, Continue goes on from the file's chapters to what
+	/// the activity type asks for.
+	/// </summary>
+	public void ActionButton(cFrame.nAction veAction) {
+		if (veAction == cFrame.nAction.Back) {
+			switch (meMenuStep) {
+				case nMenuStep.S6_Edit:
+				case nMenuStep.S5_Train:
+				case nMenuStep.S4_ConfigUnit:	JumpTo(meBranch, nMenuStep.S3_SelectChapter); break;
+				case nMenuStep.S3_SelectChapter:
+					if (meBranch == nBranch.Activity) {
+						JumpTo(nBranch.Activity, nMenuStep.S1_SelectLang);
+					} else {
+						JumpTo(nBranch.TocFilterTutUnit, nMenuStep.S2_SelectFile);
+					}
+					break;
+				case nMenuStep.S2_SelectFile:	JumpTo(nBranch.TocFilterTutUnit, nMenuStep.S1_SelectLang); break;
+				default:						JumpTo(nBranch.Activity, nMenuStep.S1_SelectLang); break;
+			}
+			return;
+		}
+		// Continue: a chosen language leads to its files; a new activity starts at the languages;
+		// with a file open the activity type decides.
+		if (meChildForm == cForms.nForm.Language) {
+			meBranch = nBranch.TocFilterTutUnit;
+			SetMenuStep(nMenuStep.S2_SelectFile);
+			return;
+		}
+		if (meBranch == nBranch.Activity && mSession.meActivityType == cSession.nActivityType.Unknown) {
+			meBranch = nBranch.TocFilterTutUnit;
+			SetMenuStep(nMenuStep.S1_SelectLang);
+			return;
+		}
+		meBranch = nBranch.TocFilterTutUnit;
+		if (mSession.Act == null) {
+			SetMenuStep(nMenuStep.S1_SelectLang, nMenuStep.S2_SelectFile);
+			return;
+		}
+		switch (mSession.meActivityType) {
+			case cSession.nActivityType.Edit:		SetMenuStep(nMenuStep.S6_Edit); break;
+			case cSession.nActivityType.StartTut:	StartNewTut(); break;
+			default:								SetMenuStep(nMenuStep.S4_ConfigUnit); break;
+		}
+	}
+
+	#endregion ----> Symbols
+
+	#region ----> File list context menus
+
+	public void OpenLangFolderContextMenu(cDirFolder vFolder, int vjX, int vjY) {
+		mCmuFolder = vFolder;
+		// Only an empty folder may be deleted.
+		string[] vsFiles = gIO.SecureGetFiles(LangFolderDiry(vFolder.Folder), "*", false);
+		mW.CmuVDiryEnableAndShow(vsFiles == null || vsFiles.Length == 0, vjX, vjY);
+	}
+
+	private string LangFolderDiry(string vsFolder) {
+		return gIO.DiryCombine(gM.mInstallInfo.Diry(cFile.nLocation.Personal, cFile.nFolder.Voc, mSession.mUser), vsFolder);
+	}
+
+	/// <summary>
+	/// Creates a new personal language folder and opens it.
+	/// </summary>
+	public void AddLangFolder() {
+		string vsFolder = InputFileName("", cUI.NoRes("Name des neuen Ordners:"), cUI.NoRes("Neuer Ordner"), true);
+		if (string.IsNullOrEmpty(vsFolder)) {
+			return;
+		}
+		gIO.CreateDiry(LangFolderDiry(vsFolder));
+		mSession.Dir.CurFolder = vsFolder;
+		mSession.DirChanged(true);
+		if (muChild is IuFrameChildLanguage) {
+			((IuFrameChildLanguage)muChild).RefreshLangFolderList();
+		}
+		SetMenuStep(nMenuStep.S2_SelectFile, false);
+	}
+
+	public void CmuVDiryDelete_Click() {
+		if (mCmuFolder == null) {
+			return;
+		}
+		if (gIO.SecureKillDiry(LangFolderDiry(mCmuFolder.Folder), false) < 0) {
+			gM.AudioVideo.PlayErrorSound(mSession);
+			return;
+		}
+		if (mSession.Dir.CurFolderMatches(mCmuFolder.Folder)) {
+			CloseVFileAndFolder();
+		}
+		mSession.DirChanged(true);
+	}
+
+	public void CmuVDiryRename_Click() {
+		if (mCmuFolder == null) {
+			return;
+		}
+		string vsNew = InputFileName(mCmuFolder.Folder, cUI.NoRes("Neuer Name des Ordners:"), cUI.NoRes("Ordner umbenennen"), true);
+		if (string.IsNullOrEmpty(vsNew)) {
+			return;
+		}
+		string vsOldDiry = LangFolderDiry(mCmuFolder.Folder);
+		string vsNewDiry = LangFolderDiry(vsNew);
+		if (gIO.DiryExists(vsNewDiry)) {
+			gM.AudioVideo.PlayErrorSound(mSession);
+			return;
+		}
+		if (mSession.Act != null && mSession.Dir.CurFolderMatches(mCmuFolder.Folder)) {
+			MmuClose();
+		}
+		if (gIO.SecureMoveDiry(vsOldDiry, vsNewDiry) < 0) {
+			gM.AudioVideo.PlayErrorSound(mSession);
+			return;
+		}
+		mSession.VFFolderMoved(cFile.nLocation.Personal, vsOldDiry, mCmuFolder.Folder, vsNewDiry, vsNew);
+		mSession.Dir.CurFolder = vsNew;
+		mSession.DirChanged(true);
+	}
+
+	public void CmuVFileInfo_Click() {
+		if (mCmuFile == null) {
+			return;
+		}
+		cVF vVF = gM.Data.CreateVF();
+		if (vVF.Load(mCmuFile.Pth, false, false, mSession.mUser, mUI) == gM.nVFOpenError.None) {
+			ShowInfoFile(mCmuFile.FileWithoutSuffix, mCmuFile.Diry, vVF);
+		}
+		vVF.Dispose();
+	}
+
+	public void CmuVFileDelete_Click() {
+		if (mCmuFile == null) {
+			return;
+		}
+		if (mUI.MsgBoxWithProgramTitle(gV.Tx(cUI.NoRes("Soll die V+datei '~1' gelöscht werden?"), mCmuFile.FileWithoutSuffix), cOS.MessageBoxButtons.YesNo, cOS.MessageBoxIcon.None, cOS.MessageBoxDefaultButton.Button2) != cOS.DialogResult.Yes) {
+			return;
+		}
+		if ((mSession.Act != null) && mSession.Act.IsSamePthAs(mCmuFile.Pth)) {
+			MmuClose();
+		}
+		if (gIO.SecureKill(mCmuFile.Pth) < 0) {
+			gM.AudioVideo.PlayErrorSound(mSession);
+			return;
+		}
+		mSession.RemoveVFFromUserHistory(mCmuFile.Location, mCmuFile.Folder, mCmuFile.FileWithoutSuffix);
+		mSession.VFDeleted(mCmuFile);
+	}
+
+	public void CmuVFileRename_Click() {
+		if (mCmuFile == null) {
+			return;
+		}
+		string vsNew = InputFileName(mCmuFile.FileName, cUI.NoRes("Neuer Name der V+datei:"), cUI.NoRes("V+datei umbenennen"), false);
+		if (string.IsNullOrEmpty(vsNew)) {
+			return;
+		}
+		CmuVFileMoveTo(mCmuFile.Location, mCmuFile.Folder, vsNew);
+	}
+
+	public void CmuVFileMoveFolder_Click() {
+		if (mCmuFile == null) {
+			return;
+		}
+		string vsFolder = InputFileName(mCmuFile.Folder, cUI.NoRes("Name des Ordners:"), cUI.NoRes("V+datei verschieben"), true);
+		if (string.IsNullOrEmpty(vsFolder)) {
+			return;
+		}
+		CmuVFileMoveTo(mCmuFile.Location, vsFolder, mCmuFile.FileWithoutSuffix);
+	}
+
+	public void CmuVFileMovePersonal_Click() {
+		if (mCmuFile != null) {
+			CmuVFileMoveTo(cFile.nLocation.Personal, mCmuFile.Folder, mCmuFile.FileWithoutSuffix);
+		}
+	}
+
+	public void CmuVFileMoveCommon_Click() {
+		if (mCmuFile != null) {
+			CmuVFileMoveTo(cFile.nLocation.Common, mCmuFile.Folder, mCmuFile.FileWithoutSuffix);
+		}
+	}
+
+	private void CmuVFileMoveTo(cFile.nLocation veLocation, string vsFolder, string vsFileBase) {
+		string vsNewPth = gIO.PthCombine(gIO.DiryCombine(gM.mInstallInfo.Diry(veLocation, cFile.nFolder.Voc, mSession.mUser), vsFolder), gM.WithSuffixVTCur(vsFileBase));
+		if (VFileMove(mCmuFile.Pth, vsNewPth) < 0) {
+			return;
+		}
+		mSession.VFMoved(mCmuFile, veLocation, vsFolder, gM.WithSuffixVTCur(vsFileBase));
+	}
+
+	public void CmuVFileCopyName_Click() {
+		if (mCmuFile == null) {
+			return;
+		}
+		string vsNew = InputFileName(mCmuFile.FileName, cUI.NoRes("Name der Kopie:"), cUI.NoRes("V+datei kopieren"), false);
+		if (!string.IsNullOrEmpty(vsNew)) {
+			CmuVFileCopyTo(mCmuFile.Location, mCmuFile.Folder, vsNew);
+		}
+	}
+
+	public void CmuVFileCopyFolder_Click() {
+		if (mCmuFile == null) {
+			return;
+		}
+		string vsFolder = InputFileName(mCmuFile.Folder, cUI.NoRes("Name des Ordners:"), cUI.NoRes("V+datei kopieren"), true);
+		if (!string.IsNullOrEmpty(vsFolder)) {
+			CmuVFileCopyTo(mCmuFile.Location == cFile.nLocation.Installed ? cFile.nLocation.Personal : mCmuFile.Location, vsFolder, mCmuFile.FileWithoutSuffix);
+		}
+	}
+
+	public void CmuVFileCopyPrivate_Click() {
+		if (mCmuFile != null) {
+			CmuVFileCopyTo(cFile.nLocation.Personal, mCmuFile.Folder, mCmuFile.FileWithoutSuffix);
+		}
+	}
+
+	public void CmuVFileCopyPublic_Click() {
+		if (mCmuFile != null) {
+			CmuVFileCopyTo(cFile.nLocation.Common, mCmuFile.Folder, mCmuFile.FileWithoutSuffix);
+		}
+	}
+
+	private void CmuVFileCopyTo(cFile.nLocation veLocation, string vsFolder, string vsFileBase) {
+		string vsNewPth = gIO.PthCombine(gIO.DiryCombine(gM.mInstallInfo.Diry(veLocation, cFile.nFolder.Voc, mSession.mUser), vsFolder), gM.WithSuffixVTCur(vsFileBase));
+		VFileCopy(mCmuFile.Pth, vsNewPth, veLocation, vsFolder);
+	}
+
+	#endregion ----> File list context menus
+
+	#region ----> Tools
+
+	/// <summary>
+	/// The developer tools that this program holds no logic for say so.
+	/// </summary>
+	private void ToolNotAvailable() {
+		mUI.MsgBoxWithProgramTitle(mUI.Res(2709, "Diese Funktion steht im Moment nicht zur Verfügung."));
+	}
+
+	public void MmuToolsCountPhr() { ToolNotAvailable(); }
+	public void MmuToolsImportUI() { ToolNotAvailable(); }
+	public void MmuToolsClipArtCreate() { ToolNotAvailable(); }
+	public void MmuToolsCreateUpdateInfo() { ToolNotAvailable(); }
+	public void MmuToolsConvertBwMedColls() { ToolNotAvailable(); }
+	public void MmuToolsCreateDownload() { ToolNotAvailable(); }
+	public void MmuToolsConvertMedRefsToUnicode() { ToolNotAvailable(); }
+	public void MmuToolsImportFromXml() { ToolNotAvailable(); }
+	public void MmuToolsExportToXml() { ToolNotAvailable(); }
+	public void MmuToolsTestPrintDoc() { ToolNotAvailable(); }
+	public void MmuToolsCreateLVX() { ToolNotAvailable(); }
+	public void MmuToolsGruWoSents() { ToolNotAvailable(); }
+	public void MmuToolsAML() { ToolNotAvailable(); }
+	public void MmuToolsDecaleon() { ToolNotAvailable(); }
+	public void MmuToolsTestOnTheFly() { ToolNotAvailable(); }
+
+	public void MmuToolsExistingIpa() {
+		Tools.IPA.cZIpa.ExistingIpa(mUI);
+	}
+
+	public void MmuToolsMissingIpa() {
+		Tools.IPA.cZIpa.MissingIpa(mUI, mW.LblStatusSetText);
+	}
+
+	public void MmuToolsAddIpa() {
+		Tools.IPA.cZIpa.AddIpa(mUI);
+	}
+
+	/// <summary>
+	/// Exports the open file with the options that the Excel import starts from.
+	/// </summary>
+	public void MmuToolsExportToExcel() {
+		if (NoFileOrVocs()) {
+			return;
+		}
+		Tools.Import.cExcel.Export(mSession.Act, mSession.Act.mVF, new Tools.Import.cExcelOpt(true, true, false, true, true, true, cVF.nSpecialSettings.None, null), mUI);
+	}
+
+	/// <summary>
+	/// Replaces the content of the open file by an Excel table the user picks; the import log is
+	/// shown afterwards.
+	/// </summary>
+	public void MmuToolsImportFromExcel() {
+		if (mSession.Act == null) {
+			mUI.MsgBoxWithProgramTitle(mUI.Res(1898, "Bitte öffnen Sie zuerst eine V+datei!"));
+			return;
+		}
+		string vsTitle = cUI.NoRes("Excel-Datei einlesen");
+		var vResult = gM.OS.ShowOpenFileDialog(vsTitle, gM.mInstallInfo.AppDiryLocal(), "", ".xls", "Excel (*.xls;*.xlsx)|*.xls;*.xlsx", 0, true, true, false);
+		if (!vResult.OK) {
+			return;
+		}
+		if (mSession.Act.mVF.SetWriteAccess(mSession.Act.meLocation, mSession.Act.Pth, mUI, false) != gM.nVFOpenError.None) {
+			return;
+		}
+		string vsLog = Tools.Import.cExcel.Import(mSession.Act.mVF, vResult.FileName, false, mSession.Act.Pth, new cBoxedString(), gM.mLangInfos, mUI);
+		mSession.Act.SaveVF(mUI, false);
+		mSession.Act.mVF.SetReadAccess();
+		gM.OS.CursorSetDefault();
+		mSession.W.ShowWMedShow(new uMedShow.cShowArgsText(vsLog, vsTitle));
+		SetMenuStep(nMenuStep.S3_SelectChapter, nMenuStep.S3_SelectChapter);
+	}
+
+	/// <summary>
+	/// Builds the demo file; the media collections it needs are compiled through the compile
+	/// dialog.
+	/// </summary>
+	public void MmuToolsCreateDemo() {
+		Tools.cZCreateDemo vCreateDemo = new Tools.cZCreateDemo(mSession, mW.LblStatusSetText,
+			(veCallAgent, vOpt, veAuthorType) => mSession.W.ShowWCompileMediaInfo(new Export.MedColl.uCompileMediaInfo.cShowArgsCompose(veCallAgent, vOpt, veAuthorType)));
+		vCreateDemo.CreateDemoVF();
+		vCreateDemo.Dispose();
+	}
+
+	public void MmuToolsAudioMain() {
+		mSession.W.ShowWAudioMain(new Tools.Audio.uAudioMain.cShowArgs());
+	}
+
+	public void MmuToolsClipArtExtract() {
+		Tools.cZFrame.ClipArtExtract(mSession.mUser, mUI);
+	}
+
+	public void MmuToolsTestHapiFromIpa() {
+		Tools.cZFrame.TestHapiFromIpa();
+	}
+
+	public void CmdTestWiki() {
+		Online.Wiki.cZFrameWiki.TestWiki(mSession, mSession.Act);
+	}
+
+	public void MmuToolsRefreshInstalledVFs() {
+		RefreshVFs(cFile.nLocation.Installed);
+	}
+
+	public void MmuToolsRefreshCommonVFs() {
+		RefreshVFs(cFile.nLocation.Common);
+	}
+
+	public void MmuToolsRefreshPersonalVFs() {
+		RefreshVFs(cFile.nLocation.Personal);
+	}
+
+	/// <summary>
+	/// The progress goes to the window title, which is restored afterwards.
+	/// </summary>
+	private void RefreshVFs(cFile.nLocation veLocation) {
+		string vsFrmText = mW.FrmText;
+		Tools.cZFrame.RefreshVFs(veLocation, mSession.mUser, mUI, FrmSetText);
+		ShowTitle(vsFrmText);
+		mSession.DirChanged(true);
+	}
+
+	public void MmuToolsMedOverview() {
+		string vsText = Tools.cZFrame.CreateMedOverview(gM.mInstallInfo.Diry(cFile.nLocation.Installed, cFile.nFolder.Voc, mSession.mUser), cFile.nLocation.Installed, mUI);
+		gM.OS.ClipboardSetText(vsText);
+		mUI.MsgBoxWithProgramTitle(cUI.NoRes("Ergebnis siehe Zwischenablage!"), cOS.MessageBoxButtons.OK, cOS.MessageBoxIcon.None, cOS.MessageBoxDefaultButton.Button1);
+	}
+
+	public void MmuToolsGruWoSentsTransfer() {
+		Tools.cZFrame.GruWoSentsTransfer(mSession);
+	}
+
+	public void MmuToolsCreateFreqCols() {
+		Tools.cZFrame.CreateFreqCols(mSession, mW.LblStatusSetText);
+	}
+
+	public void MmuToolsCreateGrammarInfoList() {
+		Tools.cZFrame.CreateGrammarInfoList(mSession);
+	}
+
+	/// <summary>
+	/// The window runs the refresh in the background only when the wiki references are there.
+	/// </summary>
+	public bool MmuToolsRefreshWikiCpM() {
+		return mSession.mWikiRefs != null;
+	}
+
+	public void BgwWikiRefreshCpM_RunWorkerCompleted(Online.Wiki.cWikiRefreshCpMResult vResult) {
+		if (vResult != null && gV.StrHasContent(vResult.msMessage)) {
+			mUI.MsgBoxWithProgramTitle(vResult.msMessage);
+		}
+		mSession.DirChanged(true);
+	}
+
+	#endregion ----> Tools
+
 	#endregion --> Menu and Hotspost and Symbols
 
 	#region --> StaticPics
+
+	public void PicFileToc_Paint(System.Drawing.Graphics g) {
+		if (mFileToc != null && mFileToc.IsMade) {
+			mFileToc.Show(g, mSession.Dir.CurFolder, mSession.Act);
+		}
+	}
+
+	public void PicTask_MouseLeave() {
+		mTasks.MouseLeave();
+	}
+
+	public void PicTask_MouseMove(int viX, int viY) {
+		mTasks.MouseMove(viX, viY, mUI);
+	}
+
+	public void PicTask_MouseDown(int viX, int viY) {
+		TaskClicked(mTasks.TaskFrameOfMousePos(viX, viY));
+	}
+
+	public void PicTaskNewCont_MouseLeave() {
+		mTasksNewCont.MouseLeave();
+	}
+
+	public void PicTaskNewCont_MouseMove(int viX, int viY) {
+		mTasksNewCont.MouseMove(viX, viY, mUI);
+	}
+
+	public void PicTaskNewCont_MouseDown(int viX, int viY) {
+		TaskNewContClicked(mTasksNewCont.TaskNewContOfMousePos(viX, viY), mTasksNewCont);
+	}
+
+	/// <summary>
+	/// A training task starts a unit of its training type, an output task opens the output frame.
+	/// A disabled task only sounds. While a unit runs, the task waits until it has ended.
+	/// </summary>
+	public void TaskClicked(cTaskFrame vTask) {
+		if (vTask == null) {
+			return;
+		}
+		if (!vTask.mbEnabled) {
+			gM.AudioVideo.PlayErrorSound(mSession);
+			return;
+		}
+		mNextAction.SetPerformTask(vTask.meType);
+		if (ExecuteAction()) {
+			return;
+		}
+		switch (vTask.meType) {
+			case cTaskFrame.nType.PrintCard:	MmuPrintCards(); break;
+			case cTaskFrame.nType.PrintList:	MmuPrintList(); break;
+			case cTaskFrame.nType.SmartAudio:	MmuSmartAudio(); break;
+			case cTaskFrame.nType.SmartMobile:	MmuSmartMobile(); break;
+			default:
+				mTasks.SelectTask(vTask);
+				StartUnit(vTask.meTrainType, vTask.meTrainTypeVariant, vTask.meLearnMode, false);
+				break;
+		}
+	}
+
+	/// <summary>
+	/// Clears the task selection; with vbKeepUnitTask the task of the running unit stays selected.
+	/// </summary>
+	public void TaskDeselect(bool vbKeepUnitTask) {
+		if (mTasks == null) {
+			return;
+		}
+		if (vbKeepUnitTask && mSession.UnitOpt != null) {
+			mTasks.SelectTask(mTasks.TaskOfTrainType(mSession.UnitOpt.meTrainType));
+		} else {
+			mTasks.SelectTask(null);
+		}
+	}
+
+	/// <summary>
+	/// The tasks that add new content: download, premium download, dictionary, text file, editor
+	/// and a new file.
+	/// </summary>
+	public void TaskNewContClicked(cTaskNewCont vTask, cTasks vTasksNewCont) {
+		if (vTask == null) {
+			return;
+		}
+		if (!vTask.mbEnabled) {
+			gM.AudioVideo.PlayErrorSound(mSession);
+			return;
+		}
+		vTasksNewCont.SelectTask(vTask);
+		switch (vTask.meType) {
+			case cTaskNewCont.nType.Download:			MmuImportWeb(); break;
+			case cTaskNewCont.nType.PremiumDownload:	MmuImportPremium(); break;
+			case cTaskNewCont.nType.Dict:				ShowDictionary(true); break;
+			case cTaskNewCont.nType.TextFile:			if (!NoFileOrVocs()) MmuImportTextFile(); break;
+			case cTaskNewCont.nType.Edit:				MmuEditVoc(); break;
+			case cTaskNewCont.nType.NewVF:				MmuFileNew(); break;
+		}
+		vTasksNewCont.SelectTask(null);
+	}
+
+	/// <summary>
+	/// The V7 logo leads home, to the list of the user's activities.
+	/// </summary>
+	public void PicLogoClick() {
+		JumpTo(nBranch.Activity, nMenuStep.S3_SelectChapter);
+	}
 
 	#endregion --> StaticPics
 
@@ -444,6 +1546,266 @@ namespace Vok.Core.Frame {
 	#region --> Menu and Hotspost and Symbols
 
 	#region ----> MenuStep
+
+	/// <summary>
+	/// Keeps the menu step within veMin and veMax: a step before veMin moves on to veMin, a step
+	/// after veMax goes back to veMax, and a step between them is shown again.
+	/// </summary>
+	public void SetMenuStep(nMenuStep veMin, nMenuStep veMax) {
+		nMenuStep eStep = meMenuStep;
+		if (eStep < veMin) {
+			eStep = veMin;
+		}
+		if (eStep > veMax) {
+			eStep = veMax;
+		}
+		SetMenuStep(eStep, false);
+	}
+
+	public void SetMenuStep(nMenuStep veMenuStep) {
+		SetMenuStep(veMenuStep, false);
+	}
+
+	/// <summary>
+	/// Shows the child form of a menu step. vbContinueUnit tells the training form of step 5 to go
+	/// on with the unit that was saved before.
+	/// </summary>
+	public void SetMenuStep(nMenuStep veMenuStep, bool vbContinueUnit) {
+		meMenuStep = veMenuStep;
+		// Without an open file no step beyond the file selection can be shown.
+		if (meMenuStep >= nMenuStep.S3_SelectChapter && mSession.Act == null && !(gM.Skin.V7 && meBranch == nBranch.Activity)) {
+			meMenuStep = nMenuStep.S2_SelectFile;
+		}
+		switch (meMenuStep) {
+			case nMenuStep.GenNothing:
+				break;
+			case nMenuStep.S0_Login:
+				if (gM.Skin.V7) {
+					mSession.W.ShowWWelcome(new uWelcome.cShowArgs());
+				} else {
+					switch (mSession.W.ShowWLogin(new uLogin.cShowArgsNormal(true))) {
+						case uLogin.nResult.ShutDown:
+							MmuExit();
+							return;
+						case uLogin.nResult.CreateNewUser:
+							// After the new user is made, the login is shown again.
+							mSession.W.ShowWNewUser(new uNewUser.cShowArgs(uNewUser.nType.NewUserX, null));
+							SetMenuStep(nMenuStep.S0_Login);
+							return;
+					}
+					LoginCompleted();
+				}
+				break;
+			case nMenuStep.S1_SelectLang:
+			case nMenuStep.S2_SelectFile:
+				if (gM.Skin.V7) {
+					if (meBranch == nBranch.Activity) {
+						mSession.W.ShowWActivity(new uActivity.cShowArgs(this));
+					} else if (meMenuStep == nMenuStep.S1_SelectLang) {
+						mSession.W.ShowWLanguage(new uLanguage.cShowArgs(this));
+					} else {
+						mW.ShowOrRefreshFilterV7();
+					}
+				} else {
+					RefreshFileToc();
+					mSession.W.ShowWTitle(new UI.uTitle.cShowArgs());
+				}
+				break;
+			case nMenuStep.S3_SelectChapter:
+				if (gM.Skin.V7) {
+					if (meBranch == nBranch.Activity) {
+						mSession.W.ShowWActivity(new uActivity.cShowArgs(this));
+					} else {
+						mW.ShowOrRefreshFilterV7();
+					}
+				} else if (mSession.Act.mOpt.mbTutActive && mSession.Act.mOpt.SelectionForm == cVFUserOpt.nSelectionForm.Tut) {
+					mSession.W.ShowWTutUnit(new Tutorial.uTutUnit.cShowArgs(this, false));
+				} else {
+					mSession.W.ShowWFilter_Normal(new uFilter.cShowArgs(uFilter.nClient.Frame, false, cToc.nPreSelect.LastOpenLastSelected, this));
+				}
+				break;
+			case nMenuStep.S4_ConfigUnit:
+				if (gM.Skin.V7) {
+					switch (mSession.meActivityType) {
+						case cSession.nActivityType.Unit:		mSession.W.ShowWTrainType(new uTrainType.cShowArgs(this, false)); break;
+						case cSession.nActivityType.StartTut:	mSession.W.ShowWTrainType(new uTrainType.cShowArgs(this, true)); break;
+						case cSession.nActivityType.Edit:		SetMenuStep(nMenuStep.S6_Edit); return;
+						default:								mSession.W.ShowWActivityType(new uActivityType.cShowArgs(this)); break;
+					}
+				} else {
+					StartUnit(gM.nTT.None, gM.nTTVariant.None, gM.nLearnMode.None, false);
+				}
+				break;
+			case nMenuStep.S5_Train:
+				ShowTrainForm(vbContinueUnit);
+				break;
+			case nMenuStep.S6_Edit:
+				if (gM.Skin.V7) {
+					mSession.W.ShowWEditType(new Editing.uEditType.cShowArgs(this));
+				} else {
+					CallEdit(false);
+				}
+				break;
+		}
+		EnableMenus(meChildForm);
+	}
+
+	/// <summary>
+	/// Asks for the options of a new unit and starts it. A cancelled dialog goes back to the
+	/// chapters.
+	/// </summary>
+	private bool StartUnit(gM.nTT veTrainType, gM.nTTVariant veTrainTypeVariant, gM.nLearnMode veLearnMode, bool vbTutUnit) {
+		if (NoFileOrVocs()) {
+			return false;
+		}
+		cUnitOpt vUnitOpt = mSession.W.ShowWUnit(new uUnit.cShowArgs(mSession.Act, vbTutUnit, veTrainType, veTrainTypeVariant, veLearnMode));
+		if (vUnitOpt == null) {
+			SetMenuStep(nMenuStep.S3_SelectChapter, nMenuStep.S3_SelectChapter);
+			return false;
+		}
+		vUnitOpt.mbIsTutUnit = vbTutUnit;
+		mSession.SetUnitOpt(vUnitOpt);
+		mSession.mStatus.miSelected = vUnitOpt.mAbfs.GroupCount;
+		mSession.mStatus.msTopic = vUnitOpt.msTopic;
+		mSession.mMusic.Play(mSession, cMusic.nEvent.Train, vUnitOpt.meTrainType);
+		SetMenuStep(nMenuStep.S5_Train, false);
+		return true;
+	}
+
+	/// <summary>
+	/// Each training type has its form: connect, memo and the puzzles have their own, all others
+	/// share the training form.
+	/// </summary>
+	private void ShowTrainForm(bool vbContinueUnit) {
+		if (mSession.UnitOpt == null) {
+			SetMenuStep(nMenuStep.S3_SelectChapter, nMenuStep.S3_SelectChapter);
+			return;
+		}
+		switch (mSession.UnitOpt.meTrainType) {
+			case gM.nTT.Connect:	mSession.W.ShowWConnect(new uConnect.cShowArgs(this, vbContinueUnit)); break;
+			case gM.nTT.Memo:		mSession.W.ShowWMemo(new Training.Memo.uMemo.cShowArgs(this, vbContinueUnit)); break;
+			case gM.nTT.Cross:
+			case gM.nTT.Search:		mSession.W.ShowWCrossword(new Training.Puzzle.uCrossword.cShowArgs(this, vbContinueUnit)); break;
+			default:				mSession.W.ShowWTraining(new uTraining.cShowArgs(this, vbContinueUnit)); break;
+		}
+	}
+
+	/// <summary>
+	/// Goes to a step of a branch. A running unit or the editor ends first and hands on to it.
+	/// </summary>
+	private void JumpTo(nBranch veBranch, nMenuStep veMenuStep) {
+		mNextAction.SetNavigate(veBranch, veMenuStep);
+		if (ChildFormIsTrainFormOrEdit) {
+			mW.CancelAndContinue(mNextAction);
+			return;
+		}
+		mNextAction.Clear();
+		meBranch = veBranch;
+		// Going back to the languages releases the open file.
+		if (veMenuStep <= nMenuStep.S2_SelectFile) {
+			mSession.SaveVFOptAndDispose();
+		}
+		SetMenuStep(veMenuStep, veMenuStep);
+	}
+
+	public bool CanUserJumpToActivity {
+		get { return meMenuStep > nMenuStep.S0_Login && !(meBranch == nBranch.Activity && meChildForm == cForms.nForm.Activity); }
+	}
+
+	public bool CanUserJumpToLanguageSelection {
+		get { return meMenuStep > nMenuStep.S1_SelectLang; }
+	}
+
+	public bool CanUserJumpToVFSelection {
+		get { return meMenuStep > nMenuStep.S2_SelectFile; }
+	}
+
+	public bool CanUserJumpToTrainTypeSelection {
+		get { return meMenuStep == nMenuStep.S5_Train; }
+	}
+
+	public void TsbLang() {
+		if (CanUserJumpToLanguageSelection) {
+			JumpTo(nBranch.TocFilterTutUnit, nMenuStep.S1_SelectLang);
+		}
+	}
+
+	public void TsbFile() {
+		if (CanUserJumpToVFSelection) {
+			JumpTo(nBranch.TocFilterTutUnit, nMenuStep.S2_SelectFile);
+		}
+	}
+
+	public void TsbTrainType() {
+		if (CanUserJumpToTrainTypeSelection) {
+			JumpTo(meBranch, nMenuStep.S4_ConfigUnit);
+		}
+	}
+
+	/// <summary>
+	/// The training type chosen in the V7 list starts a unit of it.
+	/// </summary>
+	public bool TrainTypeClicked(gM.nTT veTT, gM.nTTVariant veTrainTypeVariant, gM.nLearnMode veLearnMode, bool vbTutUnit) {
+		return StartUnit(veTT, veTrainTypeVariant, veLearnMode, vbTutUnit);
+	}
+
+	public void EditTypeClicked(gM.nEditType veEditType) {
+		switch (veEditType) {
+			case gM.nEditType.Edit:			MmuEditVoc(); break;
+			case gM.nEditType.Dict:			ShowDictionary(true); break;
+			case gM.nEditType.TextFile:		MmuImportTextFile(); break;
+			case gM.nEditType.Media:		MmuEditMedia(); break;
+			case gM.nEditType.FileInfo:		MmuFileInfo(); break;
+			case gM.nEditType.Style:		MmuEditStyle(); break;
+			case gM.nEditType.WikiUpload:	mSession.W.ShowWWikiUpload(new Online.Wiki.uWikiUpload.cShowArgs(mSession.Act, false)); break;
+			default:						gM.UnexpectedCase(""); break;
+		}
+	}
+
+	/// <summary>
+	/// Rebuilds the file list of the folder shown now.
+	/// </summary>
+	public void RefreshFileToc() {
+		mSession.RefreshDir(mW.MmuImportWebEnabled, mW.MmuFileNewEnabled);
+		msFileTocFolder = mSession.Dir.CurFolder;
+		if (gM.Skin.V7) {
+			mW.RefreshDirToc();
+		} else {
+			PicFileToc_Layout();
+		}
+	}
+
+	/// <summary>
+	/// Reads the tutorial reminders of the user again; the blink timer runs only while there are
+	/// any.
+	/// </summary>
+	public void RefreshTutBlink() {
+		if (mSession.mUser == null) {
+			return;
+		}
+		mSession.mTutor.CheckCalendar(mSession.mUser.msDiryTrain, mSession.mUser.msName, mSession.mWinOpt, mUI);
+		mW.TmrBlinkEnabled = mSession.mTutor.mBlinks.Count > 0;
+		mW.InvalidateFileTocPic();
+	}
+
+	public void HapiIInitAndCalibrate(cUnitOpt vUnitOpt, cTrainOpt vTrainOpt) {
+		gM.mHapi.InitAndCalibrate(mSession, vUnitOpt.msHapiInitSum, vTrainOpt, mW.LblStatusSetText, "", mW.FrmRefresh);
+	}
+
+	/// <summary>
+	/// The language of the user interface changed: the window calls this first to hand on the new
+	/// texts, and again with the mode once its own texts are set, so the symbols' tooltips follow.
+	/// </summary>
+	public void UIChanged2() {
+		mUI = mSession.mUI;
+	}
+
+	public void UIChanged2(cUI.nResolveMode veMode) {
+		mUI = mSession.mUI;
+		UserLevel = UserLevel;
+		RefreshCmdGenFullScreen();
+		RefreshCmdGenTrazFullScreen();
+	}
 
 	#endregion ----> MenuStep
 

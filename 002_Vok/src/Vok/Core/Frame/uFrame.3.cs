@@ -33,14 +33,15 @@ namespace Vok.Core.Frame
             Activity = 1
             }
 
+        /// <summary>
+        /// What a bookmark command does with the bookmark of the entry shown: flip it, set it or
+        /// clear it.
+        /// </summary>
         public enum nBookAction
             {
             Toggle,
             BookOn,
-            BookOff,
-            Tag,
-            Pause,
-            Resume
+            BookOff
             }
         #endregion enums
         }

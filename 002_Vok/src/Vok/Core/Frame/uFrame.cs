@@ -836,6 +836,7 @@ namespace Vok.Core.Frame
 
         public void OpenVFContextMenu (cDirFile vFile, int vjScreenX, int vjScreenY, cUI vUI)
             {
+            mCmuFile = vFile;
             mW.CmuVFileEnableAndShow (vFile, vjScreenX, vjScreenY, vUI);
             }
         #endregion window wiring

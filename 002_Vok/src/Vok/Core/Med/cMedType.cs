@@ -44,6 +44,19 @@ namespace Vok.Core.Med
 			msPattern = "*" + string.Join(";*", vsSuffices);
 		}
 
+		public gM.nMTView MedTypeView
+		{
+			get { return meView; }
+		}
+
+		/// <summary>
+		/// The media type of the view; both phonetic views are gM.nMT.Pho.
+		/// </summary>
+		public gM.nMT MedType
+		{
+			get { return gM.MedTypeOfMedTypeView(meView); }
+		}
+
 		/// <summary>
 		/// vsSuffix may come with or without its dot.
 		/// </summary>

@@ -1,140 +1,179 @@
-using System;
 using Vok.Core.Lang;
 
-namespace Vok.Core.Med {
-    /// <summary>
-    /// Behind the window for the grammar infos: the list of the session's infos, editing,
-    /// switching off, sorting, saving and the text exchange through the clipboard. Infos that
-    /// were installed cannot be deleted. Leaving without saving reloads the saved infos.
-    /// </summary>
-    public class uGrammarInfo {
+namespace Vok.Core.Med
+{
+	/// <summary>
+	/// The screen logic of the grammar info list (window wGrammarInfo): the infos are edited in a
+	/// copy read from the files, and only SaveGrammarInfos writes them back (personal and common
+	/// ones; the installed ones stay as they are) and hands them to the session.
+	/// </summary>
+	public class uGrammarInfo
+	{
+		public class cShowArgs
+		{
+		}
 
-        public class cShowArgs {
-        }
+		private cSession mSession;
+		private cUI mUI;
+		private cGrammarInfos mInfos;
+		private int miCommonCountAtStart;
 
-        private cSession mSession;
-        private cUI mUI;
-        private cGrammarInfos mInfos;
-        private bool mbSaved;
+		/// <summary>
+		/// Captions of cGrammarInfo.nAbbrevType, in the order of the enum.
+		/// </summary>
+		public string[] msAbbrevTypeCaption;
 
-        /// <summary>
-        /// The captions of the abbreviation types, in the order of cGrammarInfo.nAbbrevType.
-        /// </summary>
-        public string[] msAbbrevTypeCaption;
+		public uGrammarInfo(cSession vSession)
+		{
+			mSession = vSession;
+			mUI = mSession.mUI;
+			msAbbrevTypeCaption = new string[] {
+				mUI.Res(9902, "Ganzes Wort"),
+				mUI.Res(9903, "Abkürzung"),
+				mUI.Res(9904, "Wortanfang"),
+				mUI.Res(9905, "Wortende"),
+				mUI.Res(9906, "Beliebige Stelle")
+			};
+		}
 
-        public uGrammarInfo(cSession vSession) {
-            mSession = vSession;
-            mUI = mSession.mUI;
-            msAbbrevTypeCaption = new string[] {
-                cUI.NoRes("Ganzes Wort"),
-                cUI.NoRes("Abkürzung"),
-                cUI.NoRes("Wortanfang"),
-                cUI.NoRes("Wortende"),
-                cUI.NoRes("Beliebig")
-            };
-        }
+		public void New2()
+		{
+		}
 
-        public void New2() {
-        }
+		public void PrepareShow(cShowArgs vArgs)
+		{
+			mInfos = new cGrammarInfos();
+			mInfos.Load(mUI, gM.mInstallInfo, mSession.mUser);
+			miCommonCountAtStart = mInfos.Count(cFile.nLocation.Common);
+		}
 
-        public void PrepareShow(cShowArgs vArgs) {
-            mInfos = mSession.mGrammarInfos;
-            mbSaved = false;
-        }
+		public void EndShow()
+		{
+			mInfos.Dispose();
+			mInfos = null;
+		}
 
-        public void EndShow() {
-            if (!mbSaved) {
-                mInfos.Load(mUI, gM.mInstallInfo, mSession.mUser);
-            }
-        }
+		public int ItemCount
+		{
+			get { return mInfos.mInfos.Count; }
+		}
 
-        public int ItemCount {
-            get { return mInfos.mInfos.Count; }
-        }
+		/// <summary>
+		/// The info at vjIndex, null for an index outside the list.
+		/// </summary>
+		public cGrammarInfo Item(int vjIndex)
+		{
+			if (vjIndex < 0 || vjIndex >= mInfos.mInfos.Count)
+			{
+				return null;
+			}
+			return mInfos.mInfos[vjIndex];
+		}
 
-        /// <summary>
-        /// Null for an index outside the list.
-        /// </summary>
-        public cGrammarInfo Item(int viIndex) {
-            if (viIndex < 0 || viIndex >= mInfos.mInfos.Count) {
-                return null;
-            }
-            return mInfos.mInfos[viIndex];
-        }
+		/// <summary>
+		/// The columns of the list: speak language, abbreviation type, speak text, abbreviations.
+		/// </summary>
+		public string[] DisplayItem(int vjIndex)
+		{
+			cGrammarInfo xInfo = Item(vjIndex);
+			if (xInfo == null)
+			{
+				return null;
+			}
+			return new string[] { xInfo.SpeakLangTranslated(mUI), msAbbrevTypeCaption[(int)xInfo.meAbbrevType], xInfo.SpeakText, xInfo.AbbrevList };
+		}
 
-        /// <summary>
-        /// Language, type, speak text and abbreviations of a list row.
-        /// </summary>
-        public string[] DisplayItem(int viIndex) {
-            cGrammarInfo xInfo = Item(viIndex);
-            if (xInfo == null) {
-                return null;
-            }
-            return new string[] { xInfo.AbbrevLangList(mUI), msAbbrevTypeCaption[(int)xInfo.meAbbrevType], xInfo.SpeakText, xInfo.AbbrevList };
-        }
+		public bool IsItemDeactivated(cGrammarInfo vInfo)
+		{
+			return mInfos.GetDeactivated(vInfo);
+		}
 
-        public bool AddItem() {
-            mInfos.Add(new cGrammarInfo(cFile.nLocation.Personal));
-            return true;
-        }
+		public void SetItemDeactivated(cGrammarInfo vInfo, bool vbValue)
+		{
+			mInfos.SetDeactivated(vInfo, vbValue);
+		}
 
-        public bool CopyItem(cGrammarInfo vInfo) {
-            if (vInfo == null) {
-                return false;
-            }
-            mInfos.Add(new cGrammarInfo(vInfo, cFile.nLocation.Personal));
-            return true;
-        }
+		/// <summary>
+		/// Adds an empty personal info at the end.
+		/// </summary>
+		public bool AddItem()
+		{
+			mInfos.Add(new cGrammarInfo(cFile.nLocation.Personal));
+			return true;
+		}
 
-        /// <summary>
-        /// The index the info had, or -1 when nothing was deleted.
-        /// </summary>
-        public int CmdDelete(cGrammarInfo vInfo) {
-            if (vInfo == null || vInfo.meLocation == cFile.nLocation.Installed) {
-                return -1;
-            }
-            int jIndex = mInfos.IndexOf(vInfo);
-            if (jIndex >= 0) {
-                mInfos.Remove(vInfo);
-            }
-            return jIndex;
-        }
+		/// <summary>
+		/// Adds a personal copy of vInfo at the end.
+		/// </summary>
+		public bool CopyItem(cGrammarInfo vInfo)
+		{
+			if (vInfo == null)
+			{
+				return false;
+			}
+			mInfos.Add(new cGrammarInfo(vInfo, cFile.nLocation.Personal));
+			return true;
+		}
 
-        public bool IsItemDeactivated(cGrammarInfo vInfo) {
-            return mInfos.GetDeactivated(vInfo);
-        }
+		/// <summary>
+		/// Removes vInfo and returns the index it had; -1 when nothing is removed, as for an
+		/// installed info.
+		/// </summary>
+		public int CmdDelete(cGrammarInfo vInfo)
+		{
+			if (vInfo == null || vInfo.meLocation == cFile.nLocation.Installed)
+			{
+				return -1;
+			}
+			int jIndex = mInfos.IndexOf(vInfo);
+			if (jIndex >= 0)
+			{
+				mInfos.Remove(vInfo);
+			}
+			return jIndex;
+		}
 
-        public void SetItemDeactivated(cGrammarInfo vInfo, bool vbValue) {
-            mInfos.SetDeactivated(vInfo, vbValue);
-        }
+		public void SortItems()
+		{
+			mInfos.Sort(mUI);
+		}
 
-        public void SortItems() {
-            mInfos.Sort(mUI);
-        }
+		/// <summary>
+		/// The common file is written only when it had or now has infos.
+		/// </summary>
+		public void SaveGrammarInfos()
+		{
+			if (miCommonCountAtStart > 0 || mInfos.Count(cFile.nLocation.Common) > 0)
+			{
+				mInfos.Save(cFile.nLocation.Common);
+			}
+			mInfos.Save(cFile.nLocation.Personal, mSession.mUser);
+			mSession.mGrammarInfos.Load(mUI, gM.mInstallInfo, mSession.mUser);
+		}
 
-        /// <summary>
-        /// Installed infos are not written back.
-        /// </summary>
-        public void SaveGrammarInfos() {
-            mInfos.Save(cFile.nLocation.Personal, mSession.mUser);
-            mInfos.Save(cFile.nLocation.Common);
-            mbSaved = true;
-        }
+		public void ItemsToClipboard()
+		{
+			gM.OS.ClipboardSetText(mInfos.ToText_DEV(cLangInfo.nDisplayLang.Native, msAbbrevTypeCaption));
+		}
 
-        public void ItemsToClipboard() {
-            gM.OS.ClipboardSetText(mInfos.ToText_DEV(cLangInfo.nDisplayLang.German, msAbbrevTypeCaption));
-        }
+		/// <summary>
+		/// Replaces the list by the infos in the clipboard text, one a line; returns the message
+		/// for the user.
+		/// </summary>
+		public string ItemsFromClipboard()
+		{
+			string sText = gM.OS.ClipboardGetText();
+			if (!gV.StrHasContent(sText))
+			{
+				return cUI.NoRes("Die Zwischenablage ist leer!");
+			}
+			mInfos.FromText_DEV(sText, cLangInfo.nDisplayLang.Native, mUI, msAbbrevTypeCaption);
+			return gV.Tx(cUI.NoRes("~1 Einträge wurden aus der Zwischenablage übernommen."), gV.CultStr(mInfos.mInfos.Count));
+		}
 
-        /// <summary>
-        /// Replaces the list by the lines on the clipboard and tells how many infos it has now.
-        /// </summary>
-        public string ItemsFromClipboard() {
-            mInfos.FromText_DEV(gM.OS.ClipboardGetText(), cLangInfo.nDisplayLang.German, mUI, msAbbrevTypeCaption);
-            return gV.Tx(cUI.NoRes("~1 Einträge übernommen."), new string[] { gV.CultStr(mInfos.mInfos.Count, true) });
-        }
-
-        public void ImgHint_Click() {
-            mSession.mHelp.ShowHint(mSession);
-        }
-    }
+		public void ImgHint_Click()
+		{
+			mSession.mHelp.ShowHint(mSession);
+		}
+	}
 }

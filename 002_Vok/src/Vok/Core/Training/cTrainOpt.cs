@@ -869,15 +869,15 @@ namespace Vok.Core.Training
     }
 
     /// <summary>
-    /// Publisher WELRONOR gets the general defaults. FenraRel and VR get the vbForTheo variant. Any
+    /// Publisher LKG gets the general defaults. BrVR and VR get the vbForTheo variant. Any
     /// other publisher is reported and leaves the fields untouched.
     /// </summary>
     public override void SetPrefs()
     {
       switch (gM.mAccess.Publisher)
       {
-        case gM.nPublisher.WELRONOR: SetPrefs(false); break;
-        case gM.nPublisher.FenraRel: case gM.nPublisher.VR: SetPrefs(true); break;
+        case gM.nPublisher.LKG: SetPrefs(false); break;
+        case gM.nPublisher.BrVR: case gM.nPublisher.VR: SetPrefs(true); break;
         default:
           gM.UnexpectedCase("");
           break;
@@ -1387,7 +1387,7 @@ namespace Vok.Core.Training
       {
         switch (gM.mAccess.Publisher)
         {
-          case gM.nPublisher.WELRONOR:
+          case gM.nPublisher.LKG:
             if (miColQ_OLD != 6356223)
             {
               moTextQU_OLD = gV2.ColOfIntVT2(miColQ_OLD);
@@ -1414,7 +1414,7 @@ namespace Vok.Core.Training
             }
             break;
 
-          case gM.nPublisher.FenraRel:
+          case gM.nPublisher.BrVR:
           case gM.nPublisher.VR:
             if (miColQ_OLD != 16777215)
             {

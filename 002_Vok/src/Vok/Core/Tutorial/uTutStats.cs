@@ -12,9 +12,9 @@ namespace Vok.Core.Tutorial
 		/// </summary>
 		public class cShowArgs
 		{
-			internal int miUnitSize { get; private set; }
-			internal int miLeitnerNewVocs { get; private set; }
-			internal int miLeitnerRepeatVocs { get; private set; }
+			public int miUnitSize { get; private set; }
+			public int miLeitnerNewVocs { get; private set; }
+			public int miLeitnerRepeatVocs { get; private set; }
 			internal cUnitOpt mUnitOpt { get; private set; }
 			//-------
 			internal cShowArgs(int viUnitSize, int viLeitnerNewVocs, int viLeitnerRepeatVocs, cUnitOpt vUnitOpt)

@@ -167,11 +167,11 @@ namespace Vok.Core.Export.MedColl {
                 cIsoLang delIsoLang = CurIsoLang;
 
                 bool bIgnoreAdmin = true;
-                bool bSourceAdmin = gM.mAccess.ToolsLevel >= gM.nEditLevel.Tools;
+                bool bSourceAdmin = gM.mAccess.ToolsLevel >= Access.cAccessConstructor.nToolsLevel.Voc;
                 bool bSourceTools = false;
                 // Destination admin collections are selected exactly when the user is below the
                 // tools level, the opposite of bSourceAdmin.
-                bool bDestAdmin = gM.mAccess.ToolsLevel < gM.nEditLevel.Tools;
+                bool bDestAdmin = gM.mAccess.ToolsLevel < Access.cAccessConstructor.nToolsLevel.Voc;
 
                 List<cMediaCollInfo> delIgnore = mMediaCollList.Select(veMedType, delIsoLang, bIgnoreAdmin, false);
                 List<cMediaCollInfo> delSourceMedColls = mMediaCollList.Select(veMedType, delIsoLang, bSourceAdmin, bDestAdmin);

@@ -1,3 +1,8 @@
+using System;
+using Vok.Core.Tools;
+using Vok.Core.Tools.Audio;
+using Vok.Core.VF;
+
 namespace Vok.Core.Export.MedColl {
 
   /// <summary>
@@ -135,6 +140,78 @@ namespace Vok.Core.Export.MedColl {
     }
 
     protected override void UpgradeFrom(int viFileVersion) {
+    }
+
+    /// <summary>
+    /// Compiles the media linked to the entries of the current vocabulary file (the selected ones,
+    /// or all without a selection) and of the other chosen files into the new or chosen
+    /// collection: for languages 1 and 2 as chosen, from the word lines, sentence lines and their
+    /// additional infos (with gaps). Keys of the ignored collections are left out. With a new
+    /// suffix each file is saved again under its name plus the suffix, with the collection among
+    /// its media sources. Errors go to vLog; mbCancel stops the run.
+    /// </summary>
+    internal void Start(cSession vSession, cAct vAct, cSelection vSelection, cCompileMediaStat vStat, gM.nAuthorType veAuthorType, cToolsLog vLog) {
+      mbCancel = false;
+      cUI xUI = vSession.mUI;
+      gM.mMediaCollManager.CloseAll(xUI);
+
+      cMediaComposeOpt.cComposer xComposer = new cMediaComposeOpt.cComposer(this, vSession, PthBaseOfName(mbMedCollNew ? msMedCollNewFileBase : msMedCollAppend, vSession), meMedType, veAuthorType, vStat, vLog);
+      if (meMedType == gM.nMT.Aud) {
+        xComposer.SetAudio(mbAudioOnlyWav, mbAudioCut, mbAudioNormalize, mbAudioCompress);
+      }
+      if (mbIgnore) {
+        foreach (string sIgnore in ListItems(msIgnore)) {
+          xComposer.AddIgnoreColl(PthBaseOfName(sIgnore, vSession));
+        }
+      }
+      bool bAdds = mbMedOfAdds;
+      cAudioListLinType xLinType = new cAudioListLinType(mbMedOfWrd, mbMedOfWrd && bAdds, mbMedOfWrd, mbMedOfWrd, mbMedOfWrd && bAdds, mbMedOfPhr, mbMedOfPhr && bAdds, mbMedOfPhr, mbMedOfPhr, mbMedOfPhr && bAdds);
+      string sSuffix = mbVFNewSuffix ? msVFNewSuffix : "";
+      try {
+        if (mbSourceVFCur) {
+          AddVF(xComposer, vAct.Pth, vAct.meLocation, xLinType, sSuffix, vAct.mVF, vSelection);
+        }
+        if (mbSourceVFOther) {
+          foreach (string sVF in ListItems(msSourceVF)) {
+            foreach (cDirFile xFile in vSession.Dir.Files) {
+              if (!mbCancel && cFile.Prefix(xFile.Location) + xFile.FileWithoutSuffix == sVF) {
+                AddVF(xComposer, xFile.Pth, xFile.Location, xLinType, sSuffix, null, null);
+                break;
+              }
+            }
+          }
+        }
+      }
+      finally {
+        xComposer.Close();
+      }
+    }
+
+    private void AddVF(cMediaComposeOpt.cComposer vComposer, string vsPth, cFile.nLocation veLocation, cAudioListLinType vLinType, string vsSuffix, cVF vVF, cSelection vSelection) {
+      // the file is saved with the new suffix once, after its last language
+      if (mbMedOfLang1 && !mbCancel) {
+        vComposer.AddVFile(vsPth, veLocation, 1, vLinType, mbMedOfLang2 ? "" : vsSuffix, vVF, vSelection);
+      }
+      if (mbMedOfLang2 && !mbCancel) {
+        vComposer.AddVFile(vsPth, veLocation, 2, vLinType, vsSuffix, vVF, vSelection);
+      }
+    }
+
+    /// <summary>
+    /// The items of a list option ("\r\nA\r\nB\r\n").
+    /// </summary>
+    private static string[] ListItems(string vsList) {
+      return (vsList ?? "").Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+    }
+
+    /// <summary>
+    /// The path without suffix of a collection named with its location prefix; a name without
+    /// prefix is a new collection in the personal media folder.
+    /// </summary>
+    private static string PthBaseOfName(string vsName, cSession vSession) {
+      cFile.cLocationAndFile xLocationAndFile = cFile.LocationOfPrefix(vsName);
+      cFile.nLocation eLocation = xLocationAndFile.meLocation == cFile.nLocation.Installed && gM.mInstallInfo.MediaColl(xLocationAndFile.msFileBase) == null ? cFile.nLocation.Personal : xLocationAndFile.meLocation;
+      return gIO.PthCombine(gM.mInstallInfo.Diry(eLocation, cFile.nFolder.Media, vSession.mUser), xLocationAndFile.msFileBase);
     }
 
     /// <summary>

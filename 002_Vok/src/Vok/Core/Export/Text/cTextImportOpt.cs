@@ -260,9 +260,14 @@ namespace Vok.Core.Export.Text {
     }
 
     /// <summary> Null when no style list was stored, which gives the default list.</summary>
-    public string StyShortcutsChecked { get { return msStyShortcutsChecked; } }
+    public string[] StyShortcutsChecked { get { return ShortcutsOf(msStyShortcutsChecked); } }
 
-    public string StyShortcutsOrder { get { return msStyShortcutsOrder; } }
+    public string[] StyShortcutsOrder { get { return ShortcutsOf(msStyShortcutsOrder); } }
+
+    /// <summary> The shortcuts stored tab-separated by cTextImportOptStyShortcutsBuilder.</summary>
+    private static string[] ShortcutsOf(string vsShortcuts) {
+      return vsShortcuts == null ? null : vsShortcuts.Split('\t');
+    }
 
     public void SetStyShortcuts(cTextImportOptStyShortcutsBuilder vBuilder) {
       msStyShortcutsChecked = vBuilder.Checked;
