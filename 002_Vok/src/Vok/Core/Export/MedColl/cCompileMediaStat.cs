@@ -37,6 +37,19 @@ namespace Vok.Core.Export.MedColl {
       }
     }
 
+    /// <summary>
+    /// The progress for the status display: position / count (when counted) and the time since
+    /// the start, e.g. "120 / 800   0:42".
+    /// </summary>
+    public string Caption(cUI vUI) {
+      TimeSpan tElapsed = DateTime.Now - mtStart;
+      string sTime = gV.CultStr((int)tElapsed.TotalMinutes) + ":" + gV.DataStrDigits(tElapsed.Seconds, 2, true);
+      if (miSelectionCount <= 0) {
+        return sTime;
+      }
+      return gV.CultStr(miSelectionPos) + " / " + gV.CultStr(miSelectionCount) + "   " + sTime;
+    }
+
     internal void Dispose() {
       mdelShowStat = null;
     }
