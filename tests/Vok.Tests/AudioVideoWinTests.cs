@@ -9,13 +9,16 @@ using Vok.Core.Med.Play;
 using Vok.Core.Med.Wav;
 using Vok.Core.Settings;
 using Vok.Data.Win;
+using Vok.GUI.Win;
 using Xunit;
 
 namespace Vok.Tests
 {
   /// <summary>
-  /// Runs the audio part as the program joins it: cAudioVideoWin handed to gM.Initialize. The
-  /// queue's timers are Windows Forms timers, so each test pumps messages on its own thread.
+  /// Runs the audio part as the program joins it: cFormsWin.Main hands cOSWin, cDataWin and
+  /// cAudioVideoWin to gM.Initialize. The start folder holds the program icon, which is what
+  /// marks it as an install folder. The queue's timers are Windows Forms timers, so each test
+  /// pumps messages on its own thread.
   /// </summary>
   [Collection("gM")]
   public class AudioVideoWinTests : IDisposable
@@ -24,9 +27,12 @@ namespace Vok.Tests
 
     public AudioVideoWinTests()
     {
-      if (!(gM.AudioVideo is cAudioVideoWin))
+      if (!(gM.AudioVideo is cAudioVideoWin) || gM.OS == null)
       {
-        gM.Initialize(null, new cDataWin(), new cAudioVideoWin(), null, Path.GetTempPath(), "VokTests", false);
+        string sStartupDiry = Path.Combine(Path.GetTempPath(), "VokTestsStartup");
+        Directory.CreateDirectory(sStartupDiry);
+        File.WriteAllBytes(Path.Combine(sStartupDiry, "Vokabeltrainer.ico"), new byte[0]);
+        gM.Initialize(new cOSWin(), new cDataWin(), new cAudioVideoWin(), null, sStartupDiry, "VokTests", false);
       }
     }
 
@@ -64,8 +70,8 @@ namespace Vok.Tests
     }
 
     /// <summary>
-    /// Playing a part always takes the DirectX player, which seeks to the start and is stopped at
-    /// the stop position, long before the file's end.
+    /// Playing a part always takes the DirectX player, which seeks to the start (1 s) and is
+    /// stopped at the stop position (1.4 s), long before the file's end (3 s).
     /// </summary>
     [Fact]
     public void AudioQueuePlaysOnlyThePartOfAClip()
@@ -79,7 +85,7 @@ namespace Vok.Tests
       double dElapsed = DateTime.Now.Subtract(tStart).TotalSeconds;
 
       Assert.True(oQueue.Done);
-      Assert.InRange(dElapsed, 0.4, 1.5);
+      Assert.InRange(dElapsed, 0.4, 1.0);
     }
 
     /// <summary>

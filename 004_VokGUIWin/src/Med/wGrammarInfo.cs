@@ -429,9 +429,9 @@ namespace Vok.GUI.Win.Med
 			// user changes can never be in vario.cfg
 			switch (cboLocation.SelectedIndex)
 			{
-				// Index 0 keeps ThirdPartyApp only for items that already have it. Any other item
-				// moved to index 0 is stored as OpencBooks, so the combo can never turn a user
-				// item into ThirdPartyApp.
+				// Index 0 keeps Installed only for items that already have it. Any other item
+				// moved to index 0 is stored as Common, so the combo can never turn a user
+				// item into Installed.
 				case 0:
 					if (vOpt.meLocation != cFile.nLocation.Installed)
 					{

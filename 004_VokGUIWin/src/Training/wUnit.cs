@@ -95,7 +95,7 @@ internal partial class wUnit : Form
                 {
                     gM.nLearnMode eLearnMode = (gM.nLearnMode) i;
                     mTxtTimeAll[i] = new cTxtNumWin(txtTimeAll(eLearnMode), true, false, OptionsGet, 1, 9999, 1, 10, 10);
-                    // ExamTranslate gets 10 where the other modes get 20, and 22 where they get 45
+                    // Traz gets 10 where the other modes get 20, and 22 where they get 45
                     // in the next line.
                     mTxtTimeVoc[i] = new cTxtNumWin(txtTimeVoc(eLearnMode), true, false, OptionsGet, 1, 9999, 1, 10, eLearnMode == gM.nLearnMode.Traz ? 10 : 20);
                     mTxtTimeSent[i] = new cTxtNumWin(txtTimeSent(eLearnMode), true, false, OptionsGet, 1, 9999, 1, 10, eLearnMode == gM.nLearnMode.Traz ? 22 : 45);

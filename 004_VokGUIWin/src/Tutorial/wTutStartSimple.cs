@@ -400,7 +400,7 @@ namespace Vok.GUI.Win.Tutorial
 		
 		/// <summary>
 		/// The index order must match the order the items are added in the constructor: 0 is
-		/// OnlyNew, 1 is OnlyDue, 2 is NewAndDue. No selection (-1) counts as OnlyNew.
+		/// EndDate, 1 is VocsPerDay, 2 is Leitner. No selection (-1) counts as EndDate.
 		/// </summary>
 		private cTutorial.nModel CurModel
 		{

@@ -64,10 +64,11 @@ namespace Vok.GUI.Win.Export.MedColl
         }
 
         /// <summary>
-        /// Called by the build while it runs; keeps the form responsive.
+        /// Called by the build while it runs: the entry count and the time so far.
         /// </summary>
         private void ShowStat(cCompileMediaStat vStat)
         {
+            lblStatus.Text = vStat.Caption(mUI);
             lblStatus.Refresh();
         }
 

@@ -157,7 +157,7 @@ internal partial class wMediaCompose : Form {
 
         var wMedDiry = txtMedDiry.Text;
         if (!mU.MedDiryIsValid(wMedDiry, true)) {
-            FocusControl(cMediaComposeOpt.nFocus.Medienordner);
+            FocusControl(cMediaComposeOpt.nFocus.Ref_Table);
             return;
         }
 
@@ -529,22 +529,22 @@ internal partial class wMediaCompose : Form {
                     return cMediaComposeOpt.nSource.Unknown;
                 }
                 case 0: {
-                    return cMediaComposeOpt.nSource.EntryGet;
+                    return cMediaComposeOpt.nSource.VFiles;
                 }
                 case 1: {
-                    return cMediaComposeOpt.nSource.EntryGetOfficials;
+                    return cMediaComposeOpt.nSource.RefTable;
                 }
                 case 2: {
-                    return cMediaComposeOpt.nSource.SngRig;
+                    return cMediaComposeOpt.nSource.MedColl;
                 }
                 case 3: {
-                    return cMediaComposeOpt.nSource.Filenames;
+                    return cMediaComposeOpt.nSource.VertonungsDatenbankFertigeMp3;
                 }
                 case 4: {
-                    return cMediaComposeOpt.nSource.EntireMedia;
+                    return cMediaComposeOpt.nSource.VertonungsDatenbankNormalisierteWav;
                 }
                 case 5: {
-                    return cMediaComposeOpt.nSource.EntireMediaInclCompiled;
+                    return cMediaComposeOpt.nSource.VertonungsDatenbankRohWav;
                 }
                 default: {
                     gM.UnexpectedCase("");
@@ -558,27 +558,27 @@ internal partial class wMediaCompose : Form {
                     gF.SetCbo(cboSource, -1);
                     break;
                 }
-                case cMediaComposeOpt.nSource.EntryGet: {
+                case cMediaComposeOpt.nSource.VFiles: {
                     gF.SetCbo(cboSource, 0);
                     break;
                 }
-                case cMediaComposeOpt.nSource.EntryGetOfficials: {
+                case cMediaComposeOpt.nSource.RefTable: {
                     gF.SetCbo(cboSource, 1);
                     break;
                 }
-                case cMediaComposeOpt.nSource.SngRig: {
+                case cMediaComposeOpt.nSource.MedColl: {
                     gF.SetCbo(cboSource, 2);
                     break;
                 }
-                case cMediaComposeOpt.nSource.Filenames: {
+                case cMediaComposeOpt.nSource.VertonungsDatenbankFertigeMp3: {
                     gF.SetCbo(cboSource, 3);
                     break;
                 }
-                case cMediaComposeOpt.nSource.EntireMedia: {
+                case cMediaComposeOpt.nSource.VertonungsDatenbankNormalisierteWav: {
                     gF.SetCbo(cboSource, 4);
                     break;
                 }
-                case cMediaComposeOpt.nSource.EntireMediaInclCompiled: {
+                case cMediaComposeOpt.nSource.VertonungsDatenbankRohWav: {
                     gF.SetCbo(cboSource, 5);
                     break;
                 }
@@ -598,52 +598,52 @@ internal partial class wMediaCompose : Form {
             switch (cboFilter.SelectedIndex) {
                 case -1: {
                     // cboFilter is not filled yet
-                    return cMediaComposeOpt.nFilter.Unchecked;
+                    return cMediaComposeOpt.nFilter.Unknown;
                 }
                 case 0: {
-                    return cMediaComposeOpt.nFilter.WebPublic;
+                    return cMediaComposeOpt.nFilter.All;
                 }
                 case 1: {
-                    return cMediaComposeOpt.nFilter.WebProtected;
+                    return cMediaComposeOpt.nFilter.AllTWords;
                 }
                 case 2: {
-                    return cMediaComposeOpt.nFilter.ProductPublic30;
+                    return cMediaComposeOpt.nFilter.AllTSents;
                 }
                 case 3: {
-                    return cMediaComposeOpt.nFilter.ProductPublic40;
+                    return cMediaComposeOpt.nFilter.AllCorrections;
                 }
                 case 4: {
-                    return cMediaComposeOpt.nFilter.Unprotected;
+                    return cMediaComposeOpt.nFilter.VF;
                 }
                 default: {
                     gM.UnexpectedCase("");
-                    return cMediaComposeOpt.nFilter.Unchecked;
+                    return cMediaComposeOpt.nFilter.Unknown;
                 }
             }
         }
         set {
             switch (value) {
-                case cMediaComposeOpt.nFilter.Unchecked: {
+                case cMediaComposeOpt.nFilter.Unknown: {
                     gF.SetCbo(cboFilter, -1);
                     break;
                 }
-                case cMediaComposeOpt.nFilter.WebPublic: {
+                case cMediaComposeOpt.nFilter.All: {
                     gF.SetCbo(cboFilter, 0);
                     break;
                 }
-                case cMediaComposeOpt.nFilter.WebProtected: {
+                case cMediaComposeOpt.nFilter.AllTWords: {
                     gF.SetCbo(cboFilter, 1);
                     break;
                 }
-                case cMediaComposeOpt.nFilter.ProductPublic30: {
+                case cMediaComposeOpt.nFilter.AllTSents: {
                     gF.SetCbo(cboFilter, 2);
                     break;
                 }
-                case cMediaComposeOpt.nFilter.ProductPublic40: {
+                case cMediaComposeOpt.nFilter.AllCorrections: {
                     gF.SetCbo(cboFilter, 3);
                     break;
                 }
-                case cMediaComposeOpt.nFilter.Unprotected: {
+                case cMediaComposeOpt.nFilter.VF: {
                     gF.SetCbo(cboFilter, 4);
                     break;
                 }
@@ -663,31 +663,31 @@ internal partial class wMediaCompose : Form {
             switch (cboConvertAudioFormat.SelectedIndex) {
                 case -1: {
                     // cboConvertAudioFormat not filled yet
-                    return cMediaComposeOpt.nConvertAudioFormat.Unchecked;
+                    return cMediaComposeOpt.nConvertAudioFormat.Unknown;
                 }
                 case 0: {
-                    return cMediaComposeOpt.nConvertAudioFormat.OGGWithMaximumCompression;
+                    return cMediaComposeOpt.nConvertAudioFormat.WavOnly;
                 }
                 case 1: {
-                    return cMediaComposeOpt.nConvertAudioFormat.WAV;
+                    return cMediaComposeOpt.nConvertAudioFormat.WavAndMp3;
                 }
                 default: {
                     gM.UnexpectedCase("");
-                    return cMediaComposeOpt.nConvertAudioFormat.Unchecked;
+                    return cMediaComposeOpt.nConvertAudioFormat.Unknown;
                 }
             }
         }
         set {
             switch (value) {
-                case cMediaComposeOpt.nConvertAudioFormat.Unchecked: {
+                case cMediaComposeOpt.nConvertAudioFormat.Unknown: {
                     gF.SetCbo(cboConvertAudioFormat, -1);
                     break;
                 }
-                case cMediaComposeOpt.nConvertAudioFormat.OGGWithMaximumCompression: {
+                case cMediaComposeOpt.nConvertAudioFormat.WavOnly: {
                     gF.SetCbo(cboConvertAudioFormat, 0);
                     break;
                 }
-                case cMediaComposeOpt.nConvertAudioFormat.WAV: {
+                case cMediaComposeOpt.nConvertAudioFormat.WavAndMp3: {
                     gF.SetCbo(cboConvertAudioFormat, 1);
                     break;
                 }

@@ -41,7 +41,7 @@ namespace Vok.GUI.Win.Export.MedColl
         {
             switch (veControl)
             {
-                case cMediaComposeOpt.nFocus.MedTypeWithAudioFilenameArgs : gF.SecureSetFocus(cboMedType); break;
+                case cMediaComposeOpt.nFocus.MedType : gF.SecureSetFocus(cboMedType); break;
                 case cMediaComposeOpt.nFocus.Lang : gF.SecureSetFocus(cboLang); break;
                 case cMediaComposeOpt.nFocus.NewFile : gF.SecureSetFocus(txtDestFileNew); break;
                 case cMediaComposeOpt.nFocus.File_To_Append: gF.SecureSetFocus(cboDestFileAppend); break;
@@ -79,7 +79,7 @@ namespace Vok.GUI.Win.Export.MedColl
         {
             // Current control values are written back to the session options before cancelling, so
             // they are kept even though the dialog is dismissed.
-            cMediaComposeOpt vOpt = mSession.mWinOpt.mMediaCompose;
+            Vok.Core.Settings.cWinOptMediaCompose vOpt = mSession.mWinOpt.mMediaCompose;
             ToWinOpt(vOpt);
             mU.Cancel2();
             HideForm();

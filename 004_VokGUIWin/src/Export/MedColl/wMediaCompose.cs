@@ -579,7 +579,7 @@ private void ShowControls(ItemCheckEventArgs vLstSourceVFItemCheckArgs, ItemChec
     case cMediaComposeOpt.nSource.VertonungsDatenbankRohWav:
       if (gM.mAccess.Tools)
       {
-        if (CurFilter == cMediaComposeOpt.nFilter.BestimmteVFs)
+        if (CurFilter == cMediaComposeOpt.nFilter.VF)
         {
           tpgTabComposeContent = tpgSourceVF;
         }
@@ -685,7 +685,7 @@ private void ShowControls(ItemCheckEventArgs vLstSourceVFItemCheckArgs, ItemChec
     case cMediaComposeOpt.nSource.VertonungsDatenbankRohWav:
       if (gM.mAccess.Tools)
       {
-        if (CurFilter == cMediaComposeOpt.nFilter.BestimmteVFs)
+        if (CurFilter == cMediaComposeOpt.nFilter.VF)
         {
           cmdStart.Enabled = gF.LstCheckedCount(lstSourceVF, vLstSourceVFItemCheckArgs) > 0 && SourceVFWrdOrPhrChecked;
         }
@@ -698,9 +698,9 @@ private void ShowControls(ItemCheckEventArgs vLstSourceVFItemCheckArgs, ItemChec
         // recording. Separating word and sentence output only applies to the other filters.
         switch (CurFilter)
         {
-        case cMediaComposeOpt.nFilter.WortVertonungenDieserSprache:
-        case cMediaComposeOpt.nFilter.SatzVertonungenDieserSprache:
-        case cMediaComposeOpt.nFilter.VertonungsKorrekturenDieserSprache:
+        case cMediaComposeOpt.nFilter.AllTWords:
+        case cMediaComposeOpt.nFilter.AllTSents:
+        case cMediaComposeOpt.nFilter.AllCorrections:
           chkSeparateTWordAndTSent.Visible = false;
           break;
         default:

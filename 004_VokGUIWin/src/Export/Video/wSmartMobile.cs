@@ -391,7 +391,7 @@ namespace Vok.GUI.Win.Export.Video
 
                 /// <summary>
                 /// Items are cleared first because this runs on every Show. Without that, the lists
-                /// would grow each time. The file list also offers ORGFILE as its first choice.
+                /// would grow each time. The file list also offers PCM_11025_8 as its first choice.
                 /// </summary>
                 private void InitAudioFormat()
                 {
