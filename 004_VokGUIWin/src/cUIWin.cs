@@ -238,8 +238,9 @@ namespace Vok.GUI.Win
                         {
                             // Forms and UserControls must still carry the designer default font,
                             // so that child controls inherit it and scale; any other name means
-                            // the designer set this.Font explicitly.
-                            bool bFFontMSSansSerif_DEV = ctrl.Font.Name == "Microsoft Sans Serif"; // immer noch auf der Original-Schrift im Designer?
+                            // the designer set this.Font explicitly. The requested name is compared:
+                            // Mono substitutes fonts it lacks, and Name then tells the substitute.
+                            bool bFFontMSSansSerif_DEV = ctrl.Font.OriginalFontName == "Microsoft Sans Serif"; // immer noch auf der Original-Schrift im Designer?
 
                             // Only AutoScaleMode.Dpi is accepted; Font or None here is reported,
                             // since scaling at 125% or 150% then fails.
@@ -276,11 +277,11 @@ namespace Vok.GUI.Win
                             }
                         }
                         else if (!(ctrl is PictureBox || ctrl is ScrollBar || ctrl is DataGridView || ctrl is WebBrowser)
-                            && !(ctrl.Font.Name == "Arial"
-                            || ctrl.Font.Name == "Courier New"
-                            || ctrl.Font.Name == "Tahoma"
-                            || ctrl.Font.Name == "Segoe UI"
-                            || ctrl.Font.Name == "Times New Roman"))
+                            && !(ctrl.Font.OriginalFontName == "Arial"
+                            || ctrl.Font.OriginalFontName == "Courier New"
+                            || ctrl.Font.OriginalFontName == "Tahoma"
+                            || ctrl.Font.OriginalFontName == "Segoe UI"
+                            || ctrl.Font.OriginalFontName == "Times New Roman"))
                         {
                             // Sind diese okay?
                             // Test DPI-Override: Test ComboBox mit längerem Text

@@ -346,6 +346,8 @@ namespace Vok.GUI.Win.Training
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
+            this.ToolTip1 = new System.Windows.Forms.ToolTip(this.components);
+            this.Label3 = new System.Windows.Forms.Label();
             this.chkHighlight = new System.Windows.Forms.CheckBox();
             this.cmdOK = new System.Windows.Forms.Button();
             this.cmdPrefs = new System.Windows.Forms.Button();
