@@ -281,7 +281,8 @@ namespace Vok.GUI.Win
                             || ctrl.Font.OriginalFontName == "Courier New"
                             || ctrl.Font.OriginalFontName == "Tahoma"
                             || ctrl.Font.OriginalFontName == "Segoe UI"
-                            || ctrl.Font.OriginalFontName == "Times New Roman"))
+                            || ctrl.Font.OriginalFontName == "Times New Roman"
+                            || (ctrl is ToolStrip && ctrl.Font.IsSystemFont))) // the system menu font, which Mono does not name "Segoe UI"
                         {
                             // Sind diese okay?
                             // Test DPI-Override: Test ComboBox mit längerem Text

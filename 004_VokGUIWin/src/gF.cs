@@ -589,6 +589,9 @@ namespace Vok.GUI.Win{
     gV.Confirm(false);
     // When this returns true, closing is never treated as user-initiated.
     if (gV.Confirm(false)) return false;
+    // Mono reports UserClosing also when a modal form that the code has hidden ends its dialog
+    // (Windows: None); such a form is still modal but no longer visible.
+    foreach (Form f in Application.OpenForms) if (f.Modal && !f.Visible) return false;
     //
     return e.CloseReason == CloseReason.UserClosing;
   }

@@ -3,38 +3,23 @@ using System.Collections.Generic;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using Vok.AudioVideo.Win;
 using Vok.Core;
 using Vok.Core.Med.Play;
 using Vok.Core.Med.Wav;
 using Vok.Core.Settings;
-using Vok.Data.Win;
-using Vok.GUI.Win;
 using Xunit;
 
 namespace Vok.Tests
 {
   /// <summary>
   /// Runs the audio part as the program joins it: cFormsWin.Main hands cOSWin, cDataWin and
-  /// cAudioVideoWin to gM.Initialize. The start folder holds the program icon, which is what
-  /// marks it as an install folder. The queue's timers are Windows Forms timers, so each test
-  /// pumps messages on its own thread.
+  /// cAudioVideoWin to gM.Initialize (see ProgramStart). The queue's timers are Windows Forms
+  /// timers, so each test pumps messages on its own thread.
   /// </summary>
   [Collection("gM")]
   public class AudioVideoWinTests : IDisposable
   {
     private List<string> msFiles = new List<string>();
-
-    public AudioVideoWinTests()
-    {
-      if (!(gM.AudioVideo is cAudioVideoWin) || gM.OS == null)
-      {
-        string sStartupDiry = Path.Combine(Path.GetTempPath(), "VokTestsStartup");
-        Directory.CreateDirectory(sStartupDiry);
-        File.WriteAllBytes(Path.Combine(sStartupDiry, "Vokabeltrainer.ico"), new byte[0]);
-        gM.Initialize(new cOSWin(), new cDataWin(), new cAudioVideoWin(), null, sStartupDiry, "VokTests", false);
-      }
-    }
 
     public void Dispose()
     {

@@ -8,6 +8,7 @@ using Xunit;
 
 namespace Vok.Tests
 {
+  [Collection("gM")]
   public class CoreEditingTests : IDisposable
   {
     private readonly string msDiry = Path.Combine(Path.GetTempPath(), "VokCoreEditingTests_" + Guid.NewGuid().ToString("N"));
@@ -22,27 +23,11 @@ namespace Vok.Tests
       try { Directory.Delete(msDiry, true); } catch (IOException) { }
     }
 
-    // Reads the dictionary file the way the program's file reader does: bytes at a settable position.
-    private class cFileChunkReader : cChunkReader
-    {
-      private readonly FileStream mStream;
-      private readonly BinaryReader mReader;
-
-      internal cFileChunkReader(string vsPth) : base(vsPth)
-      {
-        mStream = new FileStream(vsPth, FileMode.Open, FileAccess.Read, FileShare.Read);
-        mReader = new BinaryReader(mStream);
-      }
-
-      protected internal override byte[] ReadBytes(int viCount) { return mReader.ReadBytes(viCount); }
-      protected internal override Stream BaseStream { get { return mStream; } }
-      protected internal override long BaseStreamLength { get { return mStream.Length; } }
-      protected internal override long BaseStreamPosition { get { return mStream.Position; } set { mStream.Position = value; } }
-      protected internal override void BaseStreamFlush() { }
-      protected internal override void Close() { mReader.Close(); }
-      protected internal override void Dispose() { mReader.Dispose(); }
-    }
-
+    /// <summary>
+    /// uDict's search in a sorted sgml dictionary, read through the program's chunk reader: the
+    /// entry of a word with its text and byte position, the first entry, and for a word the
+    /// dictionary lacks only a neighbouring entry.
+    /// </summary>
     [Fact]
     public void DictionarySearchFindsEntryInSortedSgmlFile()
     {
@@ -51,34 +36,31 @@ namespace Vok.Tests
       foreach (string lsWord in lsWords)
         lsb.Append("<entry><lemma>" + lsWord + "</lemma> <trans>" + lsWord.ToUpper() + "</trans></entry>\n");
       string lsPth = Path.Combine(msDiry, "test.sgml");
-      File.WriteAllText(lsPth, lsb.ToString(), Encoding.Default);
-      long llLength = new FileInfo(lsPth).Length;
+      File.WriteAllText(lsPth, lsb.ToString());
 
-      // Same entry and lemma tags as uDict.SearchDict uses for sgml dictionaries.
-      cDictSearch.cResult lFound, lFirst, lMissing;
-      var lReader = new cFileChunkReader(lsPth);
+      cDictSearchResult lFound, lFirst, lMissing;
+      cChunkReader lReader = gM.Data.CreateChunkReader(lsPth);
       try
       {
-        lFound = new cDictSearch("test.sgml", cDicts.nDataType.Sgml, llLength, "<entry>", "</entry>", "<lemma", "</lemma").Search(false, "Kind", lReader);
-        lFirst = new cDictSearch("test.sgml", cDicts.nDataType.Sgml, llLength, "<entry>", "</entry>", "<lemma", "</lemma").Search(false, "apfel", lReader);
-        lMissing = new cDictSearch("test.sgml", cDicts.nDataType.Sgml, llLength, "<entry>", "</entry>", "<lemma", "</lemma").Search(false, "hase", lReader);
+        lFound = uDict.SearchDict(msDiry, "test.sgml", cDicts.nDataType.Sgml, "Kind", false, lReader).Results[0];
+        lFirst = uDict.SearchDict(msDiry, "test.sgml", cDicts.nDataType.Sgml, "apfel", false, lReader).Results[0];
+        lMissing = uDict.SearchDict(msDiry, "test.sgml", cDicts.nDataType.Sgml, "hase", false, lReader).Results[0];
       }
       finally
       {
-        lReader.Close();
+        cData.SecureClose(lReader);
       }
 
-      Assert.True(lFound.mbIsPreciseMatch);
-      Assert.Equal("kind", lFound.msLemma);
-      Assert.Equal("<entry><lemma>kind</lemma> <trans>KIND</trans></entry>", lFound.msText);
-      Assert.Equal(lsb.ToString().IndexOf("<entry><lemma>kind<", StringComparison.Ordinal), lFound.mlPos);
+      Assert.True(lFound.mbPreciseMatch);
+      Assert.Equal("kind", lFound.msKey);
+      Assert.Equal("<entry><lemma>kind</lemma> <trans>KIND</trans></entry>", lFound.msSgml);
+      Assert.Equal(lsb.ToString().IndexOf("<entry><lemma>kind<", StringComparison.Ordinal), lFound.mlReadPos);
 
-      Assert.True(lFirst.mbIsPreciseMatch);
-      Assert.Equal("apfel", lFirst.msLemma);
+      Assert.True(lFirst.mbPreciseMatch);
+      Assert.Equal("apfel", lFirst.msKey);
 
-      // A word the dictionary lacks gives no precise match, only a neighbouring entry.
-      Assert.False(lMissing.mbIsPreciseMatch);
-      Assert.Contains(lMissing.msLemma, lsWords);
+      Assert.False(lMissing.mbPreciseMatch);
+      Assert.Contains(lMissing.msKey, lsWords);
     }
 
     [Fact]

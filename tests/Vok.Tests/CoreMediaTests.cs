@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using Vok.Core;
 using Vok.Core.Med.Wav;
-using Vok.Data.Win;
 using Xunit;
 
 namespace Vok.Tests
@@ -17,14 +16,6 @@ namespace Vok.Tests
   {
     private const int miN_SAMPLE = 8000;
     private List<string> msFiles = new List<string>();
-
-    public CoreMediaTests()
-    {
-      if (gM.Data == null)
-      {
-        gM.Initialize(null, new cDataWin(), null, null, Path.GetTempPath(), "VokTests", false);
-      }
-    }
 
     public void Dispose()
     {

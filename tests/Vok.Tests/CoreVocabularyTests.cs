@@ -4,42 +4,41 @@ using Vok.Core;
 using Vok.Core.Lang;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
-using Vok.Data.Win;
 using Xunit;
 
 namespace Vok.Tests
 {
+  [Collection("gM")]
   public class CoreVocabularyTests
   {
     /// <summary>
-    /// A vocabulary file made by the program's data part (cDataWin.CreateVF), one entry added,
-    /// saved in the binary format and read into a second file object.
+    /// A new vocabulary file made as the program makes one (cAct, which lets cVF.NewDatabase set it
+    /// up), one entry added, saved by cAct.SaveVF and read into a second file object by cVF.Load.
     /// </summary>
     [Fact]
     public void VocabularyFileKeepsAddedEntryThroughSaveAndLoad()
     {
-      cData oData = new cDataWin();
-      string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabulary_" + Guid.NewGuid().ToString("N") + ".vok");
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabulary_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
       try
       {
-        // What cVF.NewDatabase sets up before entries come in: default styles and the two languages.
-        cVF oVF = oData.CreateVF();
-        oVF.StysCommon.SetPrefs();
-        oVF.SetLang(1, new cLanguage("Deutsch", "deu"));
-        oVF.SetLang(2, new cLanguage("English", "eng"));
-        cVoc oVoc = oVF.NewVoc();
+        cAct oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        Assert.Equal(gM.nVFOpenError.None, oAct.meVFOpenError);
+        cVoc oVoc = oAct.mVF.NewVoc();
         oVoc.SetVEntries("{+Haus", "{+house");
-        oVF.AddVoc(oVoc);
-        oVF.Save(sPth);
+        oAct.mVF.AddVoc(oVoc);
+        oAct.SaveVF(oUI);
 
-        cVF oVFRead = oData.CreateVF();
-        oVFRead.Load(gM.nVersion.V6, sPth, false);
+        cVF oVFRead = gM.Data.CreateVF();
+        Assert.Equal(gM.nVFOpenError.None, oVFRead.Load(sPth, false, false, null, oUI));
         Assert.Equal(1, oVFRead.VocCount);
         cVoc oVocRead = oVFRead.VocOfIndex(0);
         Assert.Equal(oVoc.ID, oVocRead.ID);
         Assert.Equal("{+Haus", oVocRead.VEntry(1));
         Assert.Equal("{+house", oVocRead.VEntry(2));
         Assert.Equal(oVoc.Hash, oVocRead.Hash);
+        Assert.Equal("Deutsch", oVFRead.Lang(1).Caption);
       }
       finally
       {

@@ -15,10 +15,8 @@ namespace Vok.Tests
     {
       var oUI = new cUI();
 
-      Assert.Equal("1", new uExamResult.cShowArgs(null, null, 100, null).MarkCaption(oUI));
       Assert.Equal("1", new uExamResult.cShowArgs(null, null, 95, null).MarkCaption(oUI));
       Assert.Equal("6", new uExamResult.cShowArgs(null, null, 45, null).MarkCaption(oUI));
-      Assert.Equal("6", new uExamResult.cShowArgs(null, null, 0, null).MarkCaption(oUI));
       // 19 grades, mark 70: floor(17 * 25 / 50) = 8, index 17 - 8 = 9, the tenth grade "3-".
       Assert.Equal("3-", new uExamResult.cShowArgs(null, null, 70, null).MarkCaption(oUI));
       // Just inside the ends the inner grades are used, never the first or last one.

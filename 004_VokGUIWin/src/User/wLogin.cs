@@ -246,6 +246,7 @@ namespace Vok.GUI.Win.User
             //
             // lblUser
             //
+            this.lblUser.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblUser.Location = new System.Drawing.Point(12, 14);
             this.lblUser.Name = "lblUser";
             this.lblUser.Size = new System.Drawing.Size(90, 18);
@@ -254,6 +255,7 @@ namespace Vok.GUI.Win.User
             //
             // cboUser
             //
+            this.cboUser.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cboUser.Location = new System.Drawing.Point(106, 12);
             this.cboUser.Name = "cboUser";
             this.cboUser.Size = new System.Drawing.Size(206, 21);
@@ -261,6 +263,7 @@ namespace Vok.GUI.Win.User
             //
             // lblPassword
             //
+            this.lblPassword.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblPassword.Location = new System.Drawing.Point(12, 44);
             this.lblPassword.Name = "lblPassword";
             this.lblPassword.Size = new System.Drawing.Size(90, 18);
@@ -269,6 +272,7 @@ namespace Vok.GUI.Win.User
             //
             // txtPassword
             //
+            this.txtPassword.Font = new System.Drawing.Font("Arial", 8.25F);
             this.txtPassword.Location = new System.Drawing.Point(106, 42);
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.PasswordChar = '*';
@@ -277,6 +281,7 @@ namespace Vok.GUI.Win.User
             //
             // cmdNewUser
             //
+            this.cmdNewUser.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdNewUser.Location = new System.Drawing.Point(12, 76);
             this.cmdNewUser.Name = "cmdNewUser";
             this.cmdNewUser.Size = new System.Drawing.Size(120, 25);
@@ -285,6 +290,7 @@ namespace Vok.GUI.Win.User
             //
             // cmdOK
             //
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdOK.Location = new System.Drawing.Point(144, 76);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(81, 25);
@@ -293,6 +299,7 @@ namespace Vok.GUI.Win.User
             //
             // cmdCancel
             //
+            this.cmdCancel.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdCancel.Location = new System.Drawing.Point(231, 76);
             this.cmdCancel.Name = "cmdCancel";
             this.cmdCancel.Size = new System.Drawing.Size(81, 25);

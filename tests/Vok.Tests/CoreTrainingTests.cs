@@ -1,0 +1,39 @@
+using Vok.Core;
+using Vok.Core.Training;
+using Vok.Core.Training.Sys;
+using Xunit;
+
+namespace Vok.Tests
+{
+  [Collection("gM")]
+  public class CoreTrainingTests
+  {
+    /// <summary>
+    /// A training unit set up as uUnit does (cUnitOpt.Create, one learn system of the presets as
+    /// its group) with two entries that have reached the learned box: the first answered right at
+    /// its only try, the second once wrong and then right. The evaluation that ends the unit
+    /// counts both as learned, averages the mistakes per try and, weighing
+    /// mistakes only, rates the second entry half as good as the first.
+    /// </summary>
+    [Fact]
+    public void UnitEvaluationRatesTheEntryAnsweredWrongBelowTheOneAnsweredRight()
+    {
+      var oSystems = new cSystems(gM.nSysType.Learn);
+      oSystems.SetPrefs();
+      var oUnit = (cUnitTraining)cUnitOpt.Create(gM.nTT.Train);
+      oUnit.meTrainType = gM.nTT.Train;
+      oUnit.mSysGroup.FromSingleSys(oSystems.ValidSys(5), 5);
+      cAbf oRight = oUnit.mAbfs.AddNew();
+      oRight.miVocID = 1; oRight.mjGroup = 0; oRight.miTry = 1; oRight.miMis_100 = 0; oRight.miBox = oUnit.mSysGroup.BoxLearned;
+      cAbf oWrong = oUnit.mAbfs.AddNew();
+      oWrong.miVocID = 2; oWrong.mjGroup = 1; oWrong.miTry = 2; oWrong.miMis_100 = 100; oWrong.miBox = oUnit.mSysGroup.BoxLearned;
+
+      var oEval = new uEvaluate.cShowArgs(oUnit, oUnit.mSysGroup);
+      oEval.CalcAbfSumResult(100);
+
+      Assert.Equal(2, oEval.LearnedCount);
+      Assert.Equal(25f, oEval.AverageMis);
+      Assert.Equal(new short[] { 100, 50 }, oEval.mAbfEvals.mAbfEvals.ConvertAll(o => o.mhResult).ToArray());
+    }
+  }
+}
