@@ -2923,6 +2923,11 @@ namespace Vok.GUI.Win
                 WHint.HideForm();
 
 
+            // Mono disables the other open forms for the dialog and enables them again only when
+            // the dialog ends with a result, not when FormHide hides it; so they are enabled here.
+            List<Form> lwEnabled = new List<Form>();
+            foreach (Form w in Application.OpenForms) if (w.Enabled) lwEnabled.Add(w);
+
             // Filter_Modal is a control hosted inside FilterForm. The host form is pushed and
             // shown as the dialog, and FormHide for Filter_Modal also hides the parent.
             if (veForm == nForm.Filter_Modal)  
@@ -2935,6 +2940,8 @@ namespace Vok.GUI.Win
                 mFormStack.Push(veForm);
                 ((Form)vw).ShowDialog();
             }
+
+            foreach (Form w in lwEnabled) w.Enabled = true;
 
 
             // Each push above is matched by exactly one pop here. An empty stack means the
