@@ -115,6 +115,7 @@ namespace Vok.GUI.Win.Info
                 // lblCaption_i, lnkDiry_i
                 //
                 mlblCaption[i] = new Label();
+                mlblCaption[i].Font = new System.Drawing.Font("Arial", 8.25F);
                 mlblCaption[i].Location = new System.Drawing.Point(12, 12 + i * 26);
                 mlblCaption[i].Name = "lblCaption_" + i;
                 mlblCaption[i].Size = new System.Drawing.Size(160, 20);
@@ -122,6 +123,7 @@ namespace Vok.GUI.Win.Info
                 mlblCaption[i].Text = sCaptions[i];
                 mlnkDiry[i] = new LinkLabel();
                 mlnkDiry[i].AutoEllipsis = true;
+                mlnkDiry[i].Font = new System.Drawing.Font("Arial", 8.25F);
                 mlnkDiry[i].Location = new System.Drawing.Point(176, 12 + i * 26);
                 mlnkDiry[i].Name = "lnkDiry_" + i;
                 mlnkDiry[i].Size = new System.Drawing.Size(400, 20);
@@ -133,6 +135,7 @@ namespace Vok.GUI.Win.Info
             //
             // cmdOK
             //
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdOK.Location = new System.Drawing.Point(495, 146);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(81, 25);

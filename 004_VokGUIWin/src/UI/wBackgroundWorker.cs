@@ -141,6 +141,7 @@ namespace Vok.GUI.Win.UI
             // lblStatus
             //
             this.lblStatus.AutoEllipsis = true;
+            this.lblStatus.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblStatus.Location = new System.Drawing.Point(12, 12);
             this.lblStatus.Name = "lblStatus";
             this.lblStatus.Size = new System.Drawing.Size(360, 20);
@@ -148,6 +149,7 @@ namespace Vok.GUI.Win.UI
             //
             // prgProgress
             //
+            this.prgProgress.Font = new System.Drawing.Font("Arial", 8.25F);
             this.prgProgress.Location = new System.Drawing.Point(12, 38);
             this.prgProgress.Name = "prgProgress";
             this.prgProgress.Size = new System.Drawing.Size(360, 20);
@@ -155,6 +157,7 @@ namespace Vok.GUI.Win.UI
             //
             // cmdCancel
             //
+            this.cmdCancel.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdCancel.Location = new System.Drawing.Point(291, 70);
             this.cmdCancel.Name = "cmdCancel";
             this.cmdCancel.Size = new System.Drawing.Size(81, 25);
