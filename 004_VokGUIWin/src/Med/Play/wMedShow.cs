@@ -53,10 +53,13 @@ namespace Vok.GUI.Win.Med.Play {
       picBitmap.Visible = false;
       picAvi.Name = "picAvi";
       picAvi.Visible = false;
+      rtfDisplay.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, ((byte)(0)));
       rtfDisplay.Name = "rtfDisplay";
       rtfDisplay.ReadOnly = true;
       rtfDisplay.Visible = false;
       rtfDisplay.Validated += rtfDisplay_Validated;
+      AutoScaleDimensions = new SizeF(96f, 96f);
+      AutoScaleMode = AutoScaleMode.Dpi;
       ClientSize = new Size(400, 300);
       Controls.Add(picBitmap);
       Controls.Add(picAvi);
