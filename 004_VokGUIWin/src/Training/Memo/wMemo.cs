@@ -287,7 +287,9 @@ namespace Vok.GUI.Win.Training.Memo {
 		private void Form_Layout(object sender, System.Windows.Forms.LayoutEventArgs e) {
 			// This ignores layout during construction and layout events that do not concern this
 			// control.
-			if (!mbInitializeDone || !gF.LayoutAffectsControl(e, this)) { return; }
+			// Under Mono the menu texts set in the constructor lay the form out before New2 and
+			// PrepareShow; with no unit (no cards) yet there is nothing to lay out.
+			if (!mbInitializeDone || mU.Cards == null || !gF.LayoutAffectsControl(e, this)) { return; }
 			mSession.RefreshHelpOnVF();
 			if (!this.Visible) { return; }
 			// Below 33 px the widths computed below could become zero or negative, so layout is

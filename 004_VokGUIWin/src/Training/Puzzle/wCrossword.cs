@@ -757,7 +757,9 @@ namespace Vok.GUI.Win.Training.Puzzle
 		}
 		private void Form_Layout(System.Object sender, LayoutEventArgs e)
 		{
-			if (mbInitializeDone && Visible && gF.LayoutAffectsControl(e, this) && !FormIsTooSmallForLayout)
+			// Under Mono the menu texts set in the constructor lay the form out before PrepareShow;
+			// with no unit (TrainType None) yet there is nothing to move.
+			if (mbInitializeDone && Visible && mU.TrainType != gM.nTT.None && gF.LayoutAffectsControl(e, this) && !FormIsTooSmallForLayout)
 			{
 				MoveControls();
 			}

@@ -3208,6 +3208,9 @@ public class uConnect : IuFrameChildTrainOrEdit {
 	/// Recreate composition according to current TrainOptPack.View settings (e.g. causes full space usage)
 	/// </summary>
 	public void RestorePictures() {
+		// A layout that comes before PrepareShow (Mono lays the form out while its menus get their
+		// texts in the constructor) has no unit to lay out yet.
+		if(mUnitOpt == null) { return; }
 		gM.OS.CursorSetHourglass();
 		PreserveHalf(mCurHalfQU);
 		PreserveHalf(mCurHalfAN);

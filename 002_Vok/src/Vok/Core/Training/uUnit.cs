@@ -791,10 +791,15 @@ namespace Vok.Core.Training {
             mUnitOpt.mbPuzzleCutComma=vOptCommon.mbPuzzleCutComma[i_OptX];
             break;
         }//switch
-        // Puzzle types need none of the gap or alternative settings that follow.
+        // Puzzle types need none of the gap or alternative settings that follow. Their field is
+        // built now (with its progress window), in the proportions of the chosen field size.
         switch (mUnitOpt.meTrainType) {
           case gM.nTT.Search:
           case gM.nTT.Cross:
+            Puzzle.cUnitCross vUnitCross=(Puzzle.cUnitCross)mUnitOpt;
+            if (mSession.W.ShowWCrosswordCreate(new Puzzle.uCrosswordCreate.cShowArgs(vUnitCross,(float)vUnitCross.miPuzzleFieldSizeY/vUnitCross.miPuzzleFieldSizeX))!=Puzzle.uCrosswordCreate.nResult.Success) {
+              return nStartUnitResult.Cancel;
+            }
             return nStartUnitResult.OK;
         }//switch
         mUnitOpt.InitGapPercKeyboard();
