@@ -483,8 +483,8 @@ namespace Vok.GUI.Win.VF
                 CurAuthorType, cboStyFile.Text, vobCatTransferName, vobCatTransferContent, vbCategories,
                 CurFilterSort, CurTrainTypes, CurTrainCont, chkTableOrientationVertical.Checked, ToNewVFInfo(), ToNewLayoutOverrides());
 
-            // Only CancelForm hides the dialog here. Ok leaves the form as it is, and the other
-            // results move focus to the field that needs input.
+            // A saved file (HideForm) and a refused new file close the dialog; the other results
+            // move focus to the field that needs input.
             switch (vnOkResult)
             {
                 case uFileInfo.nOkResult.FocusStandardFolder:
@@ -510,9 +510,8 @@ namespace Vok.GUI.Win.VF
                     gF.SecureSetFocus(cboLang_2);
                     break;
                 case uFileInfo.nOkResult.NewFileNotAllowed:
-                    HideForm();
-                    break;
                 case uFileInfo.nOkResult.HideForm:
+                    HideForm();
                     break;
                 default:
                     gM.UnexpectedCase();

@@ -149,7 +149,7 @@ namespace Vok.Core.VF
             mParentUser = vParentUser;
             meLocation = vVFListItem.meLocation;
             msFolder = vVFListItem.msFolder;
-            meVFOpenError = LoadVF( vSession, gIO.DiryOf( vVFListItem.msPth ), vVFListItem.msFile, vbWriteAccess );
+            meVFOpenError = LoadVF( vSession, gIO.DiryOf( vVFListItem.msPth ).WithDirSep(), vVFListItem.msFile, vbWriteAccess );
             }
 
         /// <summary>

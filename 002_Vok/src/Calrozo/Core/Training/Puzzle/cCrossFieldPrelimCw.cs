@@ -134,6 +134,8 @@ namespace Vok.Core.Training.Puzzle
 	{
 		List<cPoint> mPoints = new List<cPoint>();
 		List<cLine> mLines = new List<cLine>();
+		// The worker thread of the crossword creation adds while the window paints the preview.
+		readonly object mLock = new object();
 
 		internal class cPoint
 		{
@@ -187,13 +189,16 @@ namespace Vok.Core.Training.Puzzle
 		internal void Clear()
 		{
 			// Replaces both lists instead of emptying them.
-			mPoints = new List<cPoint>();
-			mLines = new List<cLine>();
+			lock (mLock)
+			{
+				mPoints = new List<cPoint>();
+				mLines = new List<cLine>();
+			}
 		}
 
 		internal void AddPoint(cPoint vNewPoint)
 		{
-			mPoints.Add(vNewPoint);
+			lock (mLock) { mPoints.Add(vNewPoint); }
 		}
 
 		internal void AddLine(cLine vNewLine)
@@ -202,7 +207,7 @@ namespace Vok.Core.Training.Puzzle
 			// are added unchecked.
 			if (vNewLine.IsValid)
 			{
-				mLines.Add(vNewLine);
+				lock (mLock) { mLines.Add(vNewLine); }
 			}
 		}
 
@@ -219,6 +224,8 @@ namespace Vok.Core.Training.Puzzle
 			// The background is cleared first, so anything drawn earlier on g is lost.
 			g.Clear(crLight);
 
+			lock (mLock)
+			{
 			foreach (cLine vLine in mLines)
 			{
 				g.DrawLine(p, vLine.miX1, vLine.miY1, vLine.miX2, vLine.miY2);
@@ -228,6 +235,7 @@ namespace Vok.Core.Training.Puzzle
 			foreach (cPoint vPoint in mPoints)
 			{
 				g.FillRectangle(b, vPoint.miX, vPoint.miY, 1, 1);
+			}
 			}
 
 			b.Dispose();
