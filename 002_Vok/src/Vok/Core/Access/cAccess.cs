@@ -887,17 +887,17 @@ namespace Vok.Core.Access
 			}
 			if (RestrictToDemoFolder)
 			{
-				string sDiry = vsDiry.ToUpper();
+				string sDiry = gIO.WithDirSep(vsDiry).ToUpper();
 				// The file is allowed only in one of the three demo folders: the user's, the
-				// common one, or the installed one. Paths are compared case-insensitively, without
-				// normalising them.
-				if (sDiry == vUser.DiryVoc(vUI.msDemoFolder).ToUpper())
+				// common one, or the installed one. Paths are compared case-insensitively, each
+				// with a trailing separator.
+				if (sDiry == gIO.WithDirSep(vUser.DiryVoc(vUI.msDemoFolder)).ToUpper())
 				{
 				}
-				else if (sDiry == gM.mInstallInfo.DiryCommonVoc(vUI.msDemoFolder).ToUpper())
+				else if (sDiry == gIO.WithDirSep(gM.mInstallInfo.DiryCommonVoc(vUI.msDemoFolder)).ToUpper())
 				{
 				}
-				else if (sDiry == gM.mInstallInfo.DiryInstalledVoc(vUI.msDemoFolder).ToUpper())
+				else if (sDiry == gIO.WithDirSep(gM.mInstallInfo.DiryInstalledVoc(vUI.msDemoFolder)).ToUpper())
 				{
 				}
 				else

@@ -1673,8 +1673,8 @@ namespace Vok.Core.Frame {
 	}
 
 	/// <summary>
-	/// Each training type has its form: connect, memo and the puzzles have their own, all others
-	/// share the training form.
+	/// Each training type has its form: connect (also viewing and multiple choice), memo and the
+	/// puzzles have their own, all others share the training form.
 	/// </summary>
 	private void ShowTrainForm(bool vbContinueUnit) {
 		if (mSession.UnitOpt == null) {
@@ -1682,6 +1682,8 @@ namespace Vok.Core.Frame {
 			return;
 		}
 		switch (mSession.UnitOpt.meTrainType) {
+			case gM.nTT.View:
+			case gM.nTT.MChoice:
 			case gM.nTT.Connect:	mSession.W.ShowWConnect(new uConnect.cShowArgs(this, vbContinueUnit)); break;
 			case gM.nTT.Memo:		mSession.W.ShowWMemo(new Training.Memo.uMemo.cShowArgs(this, vbContinueUnit)); break;
 			case gM.nTT.Cross:

@@ -92,8 +92,11 @@ namespace Vok.Core.Export.Printing {
                 return;
             }
             try {
-                System.Single sngPrintableWidth = e.PageSettings.PrintableArea.Width;
-                System.Single sngPrintableHeight = e.PageSettings.PrintableArea.Height;
+                RectangleF rPrintable = e.PageSettings.PrintableArea;
+                // Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
+                if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+                System.Single sngPrintableWidth = rPrintable.Width;
+                System.Single sngPrintableHeight = rPrintable.Height;
                 // The printable area is not turned with the page.
                 if (e.PageSettings.Landscape) {
                     System.Single x = sngPrintableWidth;

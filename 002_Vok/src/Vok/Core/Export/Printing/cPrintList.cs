@@ -222,8 +222,11 @@ namespace Vok.Core.Export.Printing
         PrintPos.miVocsPrinted = vVocsPrinted.miValue;
         float fDpiFacX = e.Graphics.DpiX / 100f;
         float fDpiFacY = e.Graphics.DpiY / 100f;
-        float fPrintableWidth = e.PageSettings.PrintableArea.Width;
-        float fPrintableHeight = e.PageSettings.PrintableArea.Height;
+        RectangleF rPrintable = e.PageSettings.PrintableArea;
+        // Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
+        if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+        float fPrintableWidth = rPrintable.Width;
+        float fPrintableHeight = rPrintable.Height;
         if (e.PageSettings.Landscape) { float fI = fPrintableWidth; fPrintableWidth = fPrintableHeight; fPrintableHeight = fI; }
         // The layout is recomputed on every page because DPI and page bounds come from the current
         // PrintPageEventArgs.
