@@ -361,6 +361,7 @@ namespace Vok.GUI.Win.Frame {
       mU.ShowUserControl2(veForm, vuChild);
 
       pnlClient.Controls.Add(vw);
+      vw.BringToFront();
 
       MenuStrip oMnsChild = vwChild.MainMenuStrip;
       if (oMnsChild != null && oMnsChild.Items.Count > 0) {

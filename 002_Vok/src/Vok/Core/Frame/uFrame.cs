@@ -768,7 +768,7 @@ namespace Vok.Core.Frame
 
         public void PauseTrainTimers ()
             {
-            mW.PauseTimers ();
+            if (ChildFormIsTrainForm) mW.PauseTimers ();
             }
 
         private void ShowOutputFrame (cTaskOutput.nType veTask)
