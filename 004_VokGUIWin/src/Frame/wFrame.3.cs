@@ -360,13 +360,13 @@ namespace Vok.GUI.Win.Frame
 		public void MenuEnable(cForms.nForm veChildForm, uFrame.nMenuStep veMenuStep, cAct vAct)
 		{
 			bool be_NoUser = veMenuStep == uFrame.nMenuStep.S0_Login;
-			bool be_Vx = veMenuStep == uFrame.nMenuStep.S3_SelectChapter || veMenuStep == uFrame.nMenuStep.S4_ConfigUnit;
+			bool be_Vx = veMenuStep == uFrame.nMenuStep.S1_SelectLang || veMenuStep == uFrame.nMenuStep.S2_SelectFile;
 			// Each menu flag is derived once from the menu step and child form and then reused
 			// below. For example, step Zerl1 makes bd_OnZerl, bd_Train, be_UserSettings, be_Tasks
 			// and be_Online true.
-			bool bd_OnZerl = veMenuStep == uFrame.nMenuStep.S1_SelectLang || veMenuStep == uFrame.nMenuStep.S2_SelectFile;
+			bool bd_OnZerl = veMenuStep == uFrame.nMenuStep.S3_SelectChapter || veMenuStep == uFrame.nMenuStep.S4_ConfigUnit;
 			bool bd_Train = bd_OnZerl || veMenuStep == uFrame.nMenuStep.S5_Train;
-			bool be_UserSettings = be_Vx || veMenuStep == uFrame.nMenuStep.S1_SelectLang;
+			bool be_UserSettings = be_Vx || veMenuStep == uFrame.nMenuStep.S3_SelectChapter;
 			bool be_Tasks = be_Vx | bd_Train;
 			bool be_Online = be_Vx | bd_Train || veMenuStep == uFrame.nMenuStep.S6_Edit;
 			bool be_Menu = (be_Vx | bd_OnZerl) && veChildForm != cForms.nForm.AnOn;
@@ -489,9 +489,9 @@ namespace Vok.GUI.Win.Frame
 			// 2.
 			switch (veChildForm) {
 			case cForms.nForm.Training:
-			case cForms.nForm.Test:
+			case cForms.nForm.Connect:
 			case cForms.nForm.Edit:
-			case cForms.nForm.Stat:
+			case cForms.nForm.Memo:
 			case cForms.nForm.Crossword:
 			case cForms.nForm.Dict:
 			case cForms.nForm.Media:
@@ -499,6 +499,13 @@ namespace Vok.GUI.Win.Frame
 			case cForms.nForm.TrainType:
 			case cForms.nForm.EditType:
 			case cForms.nForm.TutUnit:
+			case cForms.nForm.Title:
+			case cForms.nForm.Filter_Normal:
+			case cForms.nForm.FilterV7:
+			case cForms.nForm.Language:
+			case cForms.nForm.CreateVF:
+			case cForms.nForm.ActivityType:
+			case cForms.nForm.TutStartSimpleV7:
 				mmuFile.Enabled = true;
 				mmuEdit.Enabled = true;
 				mmuUnit.Enabled = true;
@@ -523,7 +530,6 @@ namespace Vok.GUI.Win.Frame
 				mmuInfo.Enabled = true;
 				HideSymbol(cImageButtonUI.nType.FrameCorrect);
 				break;
-			case cForms.nForm.Title:
 			case cForms.nForm.Welcome:
 				mmuFile.Enabled = false;
 				mmuEdit.Enabled = false;
@@ -555,20 +561,20 @@ namespace Vok.GUI.Win.Frame
 
 			// 3. Sidebar
 			if (gM.Skin.V4To6) {
-				mU.mTasksNewCont.Task(cTaskNewCont.nType.TextFile).mbEnabled = be_Menu;
-				mU.mTasksNewCont.Task(cTaskNewCont.nType.Edit).mbEnabled = be_Tasks;
+				mU.mTasksNewCont.Task(cTaskNewCont.nType.Download).mbEnabled = be_Menu;
+				mU.mTasksNewCont.Task(cTaskNewCont.nType.Dict).mbEnabled = be_Tasks;
 				mU.mTasksNewCont.Task(cTaskNewCont.nType.PremiumDownload).mbEnabled = be_Tasks;
-				mU.mTasksNewCont.Task(cTaskNewCont.nType.Download).mbEnabled = bd_OnZerl;
-				mU.mTasksNewCont.Task(cTaskNewCont.nType.Dict).mbEnabled = bd_Train;
+				mU.mTasksNewCont.Task(cTaskNewCont.nType.TextFile).mbEnabled = bd_OnZerl;
+				mU.mTasksNewCont.Task(cTaskNewCont.nType.Edit).mbEnabled = bd_Train;
 				picTaskNewCont.Invalidate();
 			}
 
 			// 7.
 			switch (veChildForm) {
 			case cForms.nForm.Training:
-			case cForms.nForm.Test:
+			case cForms.nForm.Connect:
 			case cForms.nForm.Edit:
-			case cForms.nForm.Stat:
+			case cForms.nForm.Memo:
 			case cForms.nForm.Crossword:
 			case cForms.nForm.Dict:
 			case cForms.nForm.Media:
@@ -576,8 +582,14 @@ namespace Vok.GUI.Win.Frame
 			case cForms.nForm.TrainType:
 			case cForms.nForm.EditType:
 			case cForms.nForm.TutUnit:
-				break;
 			case cForms.nForm.Title:
+			case cForms.nForm.Filter_Normal:
+			case cForms.nForm.FilterV7:
+			case cForms.nForm.Language:
+			case cForms.nForm.CreateVF:
+			case cForms.nForm.ActivityType:
+			case cForms.nForm.TutStartSimpleV7:
+				break;
 			case cForms.nForm.HchOn:
 			case cForms.nForm.IpaOn:
 			case cForms.nForm.AnOn:
@@ -648,7 +660,7 @@ namespace Vok.GUI.Win.Frame
 				mmuUserSettings.Enabled = be_UserSettings;
 				mmuUserInfo.Enabled = be_Menu;
 				mmuUserHallOfFame.Enabled = be_Menu;
-				mmuUserClearResults.Enabled = veMenuStep == uFrame.nMenuStep.S1_SelectLang;
+				mmuUserClearResults.Enabled = veMenuStep == uFrame.nMenuStep.S3_SelectChapter;
 				mmuChangeUser.Enabled = be_Menu;
 
 				// Continuing a unit needs a user, an open file and an existing training file. That

@@ -183,8 +183,6 @@ namespace Vok.Core {
       HchOn,
       IpaOn,
       Session_On,
-      Stat,
-      Test,
       WikiOn,
     }
 
@@ -192,7 +190,7 @@ namespace Vok.Core {
     /// Not derived from nForm, so it does not change when members are added to or removed from the
     /// enum.
     /// </summary>
-    protected static int miFORM_COUNT = 166;
+    protected static int miFORM_COUNT = 164;
 
     /// <summary>
     /// Size ratio used by the crossword window, supplied by the derived class.
