@@ -68,6 +68,8 @@ class cRtfControlWin : cRtfControl
             var otherRtf = ((cRtfControlWin)vModel).mrtf;
             if (mrtf.Rtf != otherRtf.Rtf) {
 				cMonoProblemWin.RTF_Rtf_set(mrtf, otherRtf.Rtf);
+				// Mono's RichTextBox reads the closing \par of .Rtf as one more "\n", which Windows' does not.
+				if (mrtf.TextLength > otherRtf.TextLength) { mrtf.Select(otherRtf.TextLength, mrtf.TextLength - otherRtf.TextLength); cMonoProblemWin.RTF_SelectedText_set(mrtf, ""); }
 				if (vbRefreshIfChanged)
 				{
 					mrtf.Refresh();
