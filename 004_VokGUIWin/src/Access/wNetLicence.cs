@@ -147,6 +147,7 @@ namespace Vok.GUI.Win.Access
             // lvwLicences
             //
             this.lvwLicences.FullRowSelect = true;
+            this.lvwLicences.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lvwLicences.Location = new System.Drawing.Point(12, 12);
             this.lvwLicences.Name = "lvwLicences";
             this.lvwLicences.Size = new System.Drawing.Size(360, 200);
@@ -157,6 +158,7 @@ namespace Vok.GUI.Win.Access
             //
             // lblCustomerID
             //
+            this.lblCustomerID.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblCustomerID.Location = new System.Drawing.Point(12, 224);
             this.lblCustomerID.Name = "lblCustomerID";
             this.lblCustomerID.Size = new System.Drawing.Size(120, 20);
@@ -165,6 +167,7 @@ namespace Vok.GUI.Win.Access
             //
             // txtCustomerID
             //
+            this.txtCustomerID.Font = new System.Drawing.Font("Arial", 8.25F);
             this.txtCustomerID.Location = new System.Drawing.Point(136, 221);
             this.txtCustomerID.Name = "txtCustomerID";
             this.txtCustomerID.Size = new System.Drawing.Size(236, 20);
@@ -172,6 +175,7 @@ namespace Vok.GUI.Win.Access
             //
             // lblPassword
             //
+            this.lblPassword.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblPassword.Location = new System.Drawing.Point(12, 250);
             this.lblPassword.Name = "lblPassword";
             this.lblPassword.Size = new System.Drawing.Size(120, 20);
@@ -180,6 +184,7 @@ namespace Vok.GUI.Win.Access
             //
             // txtPassword
             //
+            this.txtPassword.Font = new System.Drawing.Font("Arial", 8.25F);
             this.txtPassword.Location = new System.Drawing.Point(136, 247);
             this.txtPassword.Name = "txtPassword";
             this.txtPassword.Size = new System.Drawing.Size(236, 20);
@@ -187,6 +192,7 @@ namespace Vok.GUI.Win.Access
             //
             // cmdActivate
             //
+            this.cmdActivate.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdActivate.Location = new System.Drawing.Point(136, 280);
             this.cmdActivate.Name = "cmdActivate";
             this.cmdActivate.Size = new System.Drawing.Size(149, 25);
@@ -195,6 +201,7 @@ namespace Vok.GUI.Win.Access
             //
             // cmdOK
             //
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdOK.Location = new System.Drawing.Point(291, 280);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(81, 25);

@@ -161,6 +161,7 @@ namespace Vok.GUI.Win.Editing
             //
             // lblCats
             //
+            this.lblCats.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblCats.Location = new System.Drawing.Point(12, 12);
             this.lblCats.Name = "lblCats";
             this.lblCats.Size = new System.Drawing.Size(200, 18);
@@ -169,6 +170,7 @@ namespace Vok.GUI.Win.Editing
             //
             // lstCats
             //
+            this.lstCats.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lstCats.Location = new System.Drawing.Point(12, 32);
             this.lstCats.Name = "lstCats";
             this.lstCats.Size = new System.Drawing.Size(200, 160);
@@ -176,6 +178,7 @@ namespace Vok.GUI.Win.Editing
             //
             // cmdDelete
             //
+            this.cmdDelete.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdDelete.Location = new System.Drawing.Point(12, 198);
             this.cmdDelete.Name = "cmdDelete";
             this.cmdDelete.Size = new System.Drawing.Size(200, 25);
@@ -184,6 +187,7 @@ namespace Vok.GUI.Win.Editing
             //
             // lblName
             //
+            this.lblName.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblName.Location = new System.Drawing.Point(228, 12);
             this.lblName.Name = "lblName";
             this.lblName.Size = new System.Drawing.Size(240, 18);
@@ -192,6 +196,7 @@ namespace Vok.GUI.Win.Editing
             //
             // cboName
             //
+            this.cboName.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cboName.Location = new System.Drawing.Point(228, 32);
             this.cboName.Name = "cboName";
             this.cboName.Size = new System.Drawing.Size(240, 21);
@@ -200,6 +205,7 @@ namespace Vok.GUI.Win.Editing
             // chkShowNow
             //
             this.chkShowNow.Checked = true;
+            this.chkShowNow.Font = new System.Drawing.Font("Arial", 8.25F);
             this.chkShowNow.Location = new System.Drawing.Point(228, 60);
             this.chkShowNow.Name = "chkShowNow";
             this.chkShowNow.Size = new System.Drawing.Size(240, 20);
@@ -209,6 +215,7 @@ namespace Vok.GUI.Win.Editing
             // chkAllowToc
             //
             this.chkAllowToc.Checked = true;
+            this.chkAllowToc.Font = new System.Drawing.Font("Arial", 8.25F);
             this.chkAllowToc.Location = new System.Drawing.Point(228, 82);
             this.chkAllowToc.Name = "chkAllowToc";
             this.chkAllowToc.Size = new System.Drawing.Size(240, 20);
@@ -217,6 +224,7 @@ namespace Vok.GUI.Win.Editing
             //
             // cmdAdd
             //
+            this.cmdAdd.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdAdd.Location = new System.Drawing.Point(228, 108);
             this.cmdAdd.Name = "cmdAdd";
             this.cmdAdd.Size = new System.Drawing.Size(240, 25);
@@ -225,6 +233,7 @@ namespace Vok.GUI.Win.Editing
             //
             // lblInfo
             //
+            this.lblInfo.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblInfo.Location = new System.Drawing.Point(12, 232);
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Size = new System.Drawing.Size(456, 190);
@@ -232,6 +241,7 @@ namespace Vok.GUI.Win.Editing
             //
             // cmdOK
             //
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdOK.Location = new System.Drawing.Point(387, 428);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(81, 25);

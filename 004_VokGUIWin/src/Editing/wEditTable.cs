@@ -187,6 +187,7 @@ namespace Vok.GUI.Win.Editing
             //
             // lblRows
             //
+            this.lblRows.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblRows.Location = new System.Drawing.Point(12, 14);
             this.lblRows.Name = "lblRows";
             this.lblRows.Size = new System.Drawing.Size(80, 18);
@@ -195,6 +196,7 @@ namespace Vok.GUI.Win.Editing
             //
             // nudRows
             //
+            this.nudRows.Font = new System.Drawing.Font("Arial", 8.25F);
             this.nudRows.Location = new System.Drawing.Point(96, 12);
             this.nudRows.Minimum = 1;
             this.nudRows.Maximum = 99;
@@ -204,6 +206,7 @@ namespace Vok.GUI.Win.Editing
             //
             // lblCols
             //
+            this.lblCols.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblCols.Location = new System.Drawing.Point(170, 14);
             this.lblCols.Name = "lblCols";
             this.lblCols.Size = new System.Drawing.Size(80, 18);
@@ -212,6 +215,7 @@ namespace Vok.GUI.Win.Editing
             //
             // nudCols
             //
+            this.nudCols.Font = new System.Drawing.Font("Arial", 8.25F);
             this.nudCols.Location = new System.Drawing.Point(254, 12);
             this.nudCols.Minimum = 1;
             this.nudCols.Maximum = 99;
@@ -221,6 +225,7 @@ namespace Vok.GUI.Win.Editing
             //
             // chkRowHeaders
             //
+            this.chkRowHeaders.Font = new System.Drawing.Font("Arial", 8.25F);
             this.chkRowHeaders.Location = new System.Drawing.Point(12, 42);
             this.chkRowHeaders.Name = "chkRowHeaders";
             this.chkRowHeaders.Size = new System.Drawing.Size(160, 20);
@@ -229,6 +234,7 @@ namespace Vok.GUI.Win.Editing
             //
             // txtRowHeaders
             //
+            this.txtRowHeaders.Font = new System.Drawing.Font("Arial", 8.25F);
             this.txtRowHeaders.Location = new System.Drawing.Point(176, 42);
             this.txtRowHeaders.Name = "txtRowHeaders";
             this.txtRowHeaders.Size = new System.Drawing.Size(280, 20);
@@ -236,6 +242,7 @@ namespace Vok.GUI.Win.Editing
             //
             // chkColHeaders
             //
+            this.chkColHeaders.Font = new System.Drawing.Font("Arial", 8.25F);
             this.chkColHeaders.Location = new System.Drawing.Point(12, 68);
             this.chkColHeaders.Name = "chkColHeaders";
             this.chkColHeaders.Size = new System.Drawing.Size(160, 20);
@@ -244,6 +251,7 @@ namespace Vok.GUI.Win.Editing
             //
             // txtColHeaders
             //
+            this.txtColHeaders.Font = new System.Drawing.Font("Arial", 8.25F);
             this.txtColHeaders.Location = new System.Drawing.Point(176, 68);
             this.txtColHeaders.Name = "txtColHeaders";
             this.txtColHeaders.Size = new System.Drawing.Size(280, 20);
@@ -251,6 +259,7 @@ namespace Vok.GUI.Win.Editing
             //
             // chkVLinTypeForm
             //
+            this.chkVLinTypeForm.Font = new System.Drawing.Font("Arial", 8.25F);
             this.chkVLinTypeForm.Location = new System.Drawing.Point(12, 96);
             this.chkVLinTypeForm.Name = "chkVLinTypeForm";
             this.chkVLinTypeForm.Size = new System.Drawing.Size(444, 20);
@@ -259,6 +268,7 @@ namespace Vok.GUI.Win.Editing
             //
             // chkVLinForHeaders
             //
+            this.chkVLinForHeaders.Font = new System.Drawing.Font("Arial", 8.25F);
             this.chkVLinForHeaders.Location = new System.Drawing.Point(12, 118);
             this.chkVLinForHeaders.Name = "chkVLinForHeaders";
             this.chkVLinForHeaders.Size = new System.Drawing.Size(444, 20);
@@ -284,6 +294,7 @@ namespace Vok.GUI.Win.Editing
             //
             // cmdOK
             //
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdOK.Location = new System.Drawing.Point(288, 356);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(81, 25);
@@ -292,6 +303,7 @@ namespace Vok.GUI.Win.Editing
             //
             // cmdCancel
             //
+            this.cmdCancel.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdCancel.Location = new System.Drawing.Point(375, 356);
             this.cmdCancel.Name = "cmdCancel";
             this.cmdCancel.Size = new System.Drawing.Size(81, 25);

@@ -174,6 +174,7 @@ namespace Vok.GUI.Win.Editing
             // spcMedia
             //
             this.spcMedia.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.spcMedia.Font = new System.Drawing.Font("Arial", 8.25F);
             this.spcMedia.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.spcMedia.SplitterDistance = 330;
             this.spcMedia.Name = "spcMedia";
@@ -1519,6 +1520,7 @@ namespace Vok.GUI.Win.Editing
             // pnlControls
             //
             this.pnlControls.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.pnlControls.Font = new System.Drawing.Font("Arial", 8.25F);
             this.pnlControls.Size = new System.Drawing.Size(1024, 40);
             this.pnlControls.Name = "pnlControls";
             this.pnlControls.TabIndex = 141;

@@ -160,14 +160,17 @@ namespace Vok.GUI.Win.Online
             cmdClose = new Button();
             bgwExtract = new BackgroundWorker();
             SuspendLayout();
+            lblStatus.Font = new Font("Arial", 8.25F);
             lblStatus.Location = new Point(12, 12);
             lblStatus.Size = new Size(356, 48);
             lblStatus.Name = "lblStatus";
+            cmdCancel.Font = new Font("Arial", 8.25F);
             cmdCancel.Location = new Point(287, 68);
             cmdCancel.Size = new Size(81, 25);
             cmdCancel.Name = "cmdCancel";
             cmdCancel.Text = "Abbrechen§01641§";
             cmdCancel.Click += cmdCancel_Click;
+            cmdClose.Font = new Font("Arial", 8.25F);
             cmdClose.Location = new Point(287, 68);
             cmdClose.Size = new Size(81, 25);
             cmdClose.Name = "cmdClose";
@@ -182,6 +185,8 @@ namespace Vok.GUI.Win.Online
             Controls.Add(lblStatus);
             Controls.Add(cmdCancel);
             Controls.Add(cmdClose);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(380, 104);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

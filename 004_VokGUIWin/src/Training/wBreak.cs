@@ -134,14 +134,17 @@ namespace Vok.GUI.Win.Training
             chkMoreBreaks = new CheckBox();
             cmdCancel = new Button();
             SuspendLayout();
+            lblInfo.Font = new Font("Arial", 8.25F);
             lblInfo.Location = new Point(16, 12);
             lblInfo.Size = new Size(328, 64);
             lblInfo.Name = "lblInfo";
+            chkMoreBreaks.Font = new Font("Arial", 8.25F);
             chkMoreBreaks.Location = new Point(16, 84);
             chkMoreBreaks.Size = new Size(200, 18);
             chkMoreBreaks.Name = "chkMoreBreaks";
             chkMoreBreaks.Text = "Pausen§02573§";
             chkMoreBreaks.CheckStateChanged += chkMoreBreaks_CheckStateChanged;
+            cmdCancel.Font = new Font("Arial", 8.25F);
             cmdCancel.Location = new Point(264, 80);
             cmdCancel.Size = new Size(81, 25);
             cmdCancel.Name = "cmdCancel";
@@ -149,6 +152,8 @@ namespace Vok.GUI.Win.Training
             cmdCancel.Click += cmdCancel_Click;
             tmrBreak.Interval = 250;
             tmrBreak.Tick += tmrBreak_Tick;
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(360, 116);
             Controls.Add(lblInfo);
             Controls.Add(chkMoreBreaks);

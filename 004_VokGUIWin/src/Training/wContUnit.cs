@@ -189,6 +189,7 @@ namespace Vok.GUI.Win.Training
             cmdDelete = new Button();
             cmdCancel = new Button();
             SuspendLayout();
+            lvwCont.Font = new Font("Arial", 8.25F);
             lvwCont.Location = new Point(12, 12);
             lvwCont.Size = new Size(456, 180);
             lvwCont.Name = "lvwCont";
@@ -209,6 +210,7 @@ namespace Vok.GUI.Win.Training
             string[] asTexts = { "&Fortsetzen§10195§", "&Löschen§03225§", "Abbrechen§01641§" };
             for (int i = 0; i < aButtons.Length; i++)
             {
+                aButtons[i].Font = new Font("Arial", 8.25F);
                 aButtons[i].Location = new Point(212 + i * 88, 200);
                 aButtons[i].Size = new Size(81, 25);
                 aButtons[i].Text = asTexts[i];
@@ -221,6 +223,8 @@ namespace Vok.GUI.Win.Training
             cmdDelete.Click += cmdDelete_Click;
             cmdCancel.Click += cmdCancel_Click;
             Controls.Add(lvwCont);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(480, 236);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

@@ -119,18 +119,22 @@ namespace Vok.GUI.Win.Training
             string[] asTexts = { "Ergebnis:§03071§", "", "Punkte{{score}}§03541§", "", "Fortschritt:§03121§", "" };
             for (int i = 0; i < aLabels.Length; i++)
             {
+                aLabels[i].Font = new Font("Arial", 8.25F);
                 aLabels[i].Location = new Point(i % 2 == 0 ? 16 : 144, 16 + (i / 2) * 24);
                 aLabels[i].Size = new Size(i % 2 == 0 ? 120 : 120, 18);
                 aLabels[i].Text = asTexts[i];
                 Controls.Add(aLabels[i]);
             }
             lblMark.Font = new Font("Arial", 12F, FontStyle.Bold);
+            cmdOK.Font = new Font("Arial", 8.25F);
             cmdOK.Location = new Point(184, 92);
             cmdOK.Size = new Size(81, 25);
             cmdOK.Name = "cmdOK";
             cmdOK.Text = "&OK§02718§";
             cmdOK.Click += cmdOK_Click;
             Controls.Add(cmdOK);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(280, 128);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

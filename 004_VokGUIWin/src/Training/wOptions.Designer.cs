@@ -687,17 +687,25 @@ namespace Vok.GUI.Win.Training
             this.tpgOpt_5.SuspendLayout();
             this.SuspendLayout();
             this.tabOpt.Controls.AddRange(new System.Windows.Forms.Control[] { this.tpgOpt_0, this.tpgOpt_1, this.tpgOpt_2, this.tpgOpt_3, this.tpgHapi, this.tpgOpt_4, this.tpgOpt_5 });
+            this.tabOpt.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.tabOpt.Location = new System.Drawing.Point(4, 4);
+            this.tabOpt.Name = "tabOpt";
             this.tabOpt.Size = new System.Drawing.Size(738, 496);
             this.tabOpt.SelectedIndexChanged += new System.EventHandler(this.tabOpt_SelectedIndexChanged);
+            this.tpgOpt_0.Name = "tpgOpt_0";
             this.tpgOpt_0.Text = "&Layout";
             this.tpgOpt_0.BackColor = System.Drawing.SystemColors.Highlight;
             System.Windows.Forms.Control[] aLayout = { this.lblElement, this.lblPos, this.lblStyle, this.lblPosControl, this.cboPosControl, this.lblPosQ, this.cboPosQA, this.cboStyleQA, this.lblPosMC, this.cboPosMC, this.cboStyleMC, this.lblPosRtf, this.cboPosRtf, this.cboStyleRtf, this.chkShowBox, this.cboPosBox, this.cboStyleBox, this.chkShowStat, this.cboPosStat, this.cboStyleStat, this.chkPosQADict, this.lblMCLayout, this.cboMCLayout, this.lblMCSize, this.txtMCSizeH, this.txtMCSizeV, this.lblLayout, this.lblLayoutTypes, this.lblCol, this.lblColChangeInfo, this.lblColInfo, this.Label1 };
+            // Captions of the page's own controls (null: set by the designer parts or filled in code).
+            string[] asLayoutNames = { "lblElement", "lblPos", "lblStyle", "lblPosControl", "cboPosControl", "lblPosQ", "cboPosQA", "cboStyleQA", "lblPosMC", "cboPosMC", "cboStyleMC", "lblPosRtf", "cboPosRtf", "cboStyleRtf", "chkShowBox", "cboPosBox", "cboStyleBox", "chkShowStat", "cboPosStat", "cboStyleStat", "chkPosQADict", "lblMCLayout", "cboMCLayout", "lblMCSize", "txtMCSizeH", "txtMCSizeV", "lblLayout", "lblLayoutTypes", "lblCol", "lblColChangeInfo", "lblColInfo", "Label1" };
+            string[] asLayoutTexts = { "Element", "Position", "Darstellung", "Steuerung:", null, "Frage / Antwort:", null, null, "Auswahlfeld:", null, null, "Eingabefeld:", null, null, "Kärtchen-&Grafik", null, null, null, null, null, null, "Auswahlspalten:", null, "Größe (%):", null, null, "Trainings-Typen:", "Ansehen, Superlearning, Trainieren, Zuordnen, Diktat, Multiple Choice", "Farben:", "Die Farben der Felder ändern Sie im Menü 'Einstellungen / Farben'.", "'Farbig' zeigt ein Feld in seiner Farbe, 'Transparent' auf dem Hintergrund.", "Das Farbschema wählen Sie in den Anwendereinstellungen." };
             int[] aLayoutBounds = { 16, 16, 104, 128, 16, 240, 376, 16, 176, 16, 40, 104, 128, 40, 240, 16, 80, 104, 128, 80, 240, 376, 80, 176, 16, 120, 104, 128, 120, 240, 376, 120, 176, 16, 160, 104, 128, 160, 240, 376, 160, 176, 16, 200, 104, 128, 200, 240, 376, 200, 176, 16, 240, 104, 128, 240, 240, 376, 240, 176, 16, 280, 411, 16, 312, 104, 128, 312, 240, 376, 312, 80, 464, 312, 40, 512, 312, 40, 16, 344, 104, 128, 344, 424, 16, 376, 104, 128, 376, 424, 128, 400, 424, 128, 424, 424 };
             for (int i = 0; i < aLayout.Length; i++)
             {
                 aLayout[i].Location = new System.Drawing.Point(aLayoutBounds[3 * i], aLayoutBounds[3 * i + 1]);
                 aLayout[i].Width = aLayoutBounds[3 * i + 2];
+                aLayout[i].Name = asLayoutNames[i];
+                if (asLayoutTexts[i] != null) aLayout[i].Text = asLayoutTexts[i];
                 this.tpgOpt_0.Controls.Add(aLayout[i]);
             }
             this.cboPosControl.SelectedIndexChanged += new System.EventHandler(this.cboPosControl_SelectedIndexChanged);
@@ -705,18 +713,27 @@ namespace Vok.GUI.Win.Training
             this.cboPosQA.SelectedIndexChanged += new System.EventHandler(this.cboPosQA_SelectedIndexChanged);
             this.cboPosStat.SelectedIndexChanged += new System.EventHandler(this.cboPosStat_SelectedIndexChanged);
             this.chkShowBox.CheckStateChanged += new System.EventHandler(this.chkShowBox_CheckStateChanged);
+            this.chkHighlight.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.chkHighlight.Location = new System.Drawing.Point(8, 510);
+            this.chkHighlight.Name = "chkHighlight";
+            this.chkHighlight.Text = "Wichtige Optionen &hervorheben";
             this.chkHighlight.Size = new System.Drawing.Size(300, 18);
             this.chkHighlight.CheckStateChanged += new System.EventHandler(this.chkHighlight_CheckStateChanged);
+            this.cmdPrefs.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmdPrefs.Location = new System.Drawing.Point(456, 506);
+            this.cmdPrefs.Name = "cmdPrefs";
             this.cmdPrefs.Size = new System.Drawing.Size(90, 26);
             this.cmdPrefs.Text = "Zurücksetzen";
             this.cmdPrefs.Click += new System.EventHandler(this.cmdPrefs_Click);
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmdOK.Location = new System.Drawing.Point(552, 506);
+            this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(90, 26);
             this.cmdOK.Text = "OK";
             this.cmdOK.Click += new System.EventHandler(this.cmdOK_Click);
+            this.cmdCancel.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.cmdCancel.Location = new System.Drawing.Point(648, 506);
+            this.cmdCancel.Name = "cmdCancel";
             this.cmdCancel.Size = new System.Drawing.Size(90, 26);
             this.cmdCancel.Text = "Abbrechen";
             this.cmdCancel.Click += new System.EventHandler(this.cmdCancel_Click);

@@ -115,6 +115,7 @@ namespace Vok.GUI.Win.Tutorial
             picBox = new PictureBox();
             cmdOK = new Button();
             SuspendLayout();
+            lblInfo.Font = new Font("Arial", 8.25F);
             lblInfo.Location = new Point(12, 12);
             lblInfo.Size = new Size(416, 32);
             lblInfo.Name = "lblInfo";
@@ -122,6 +123,7 @@ namespace Vok.GUI.Win.Tutorial
             picBox.Size = new Size(416, 200);
             picBox.Name = "picBox";
             picBox.Paint += picBox_Paint;
+            cmdOK.Font = new Font("Arial", 8.25F);
             cmdOK.Location = new Point(347, 256);
             cmdOK.Size = new Size(81, 25);
             cmdOK.Name = "cmdOK";
@@ -130,6 +132,8 @@ namespace Vok.GUI.Win.Tutorial
             Controls.Add(lblInfo);
             Controls.Add(picBox);
             Controls.Add(cmdOK);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(440, 292);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

@@ -118,9 +118,11 @@ namespace Vok.GUI.Win.Tutorial
             picTutPic.Location = new Point(12, 12);
             picTutPic.Size = new Size(120, 120);
             picTutPic.Name = "picTutPic";
+            lblRemark.Font = new Font("Arial", 8.25F);
             lblRemark.Location = new Point(144, 12);
             lblRemark.Size = new Size(300, 120);
             lblRemark.Name = "lblRemark";
+            cmdOK.Font = new Font("Arial", 8.25F);
             cmdOK.Location = new Point(364, 140);
             cmdOK.Size = new Size(81, 25);
             cmdOK.Name = "cmdOK";
@@ -129,6 +131,8 @@ namespace Vok.GUI.Win.Tutorial
             Controls.Add(picTutPic);
             Controls.Add(lblRemark);
             Controls.Add(cmdOK);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(460, 176);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

@@ -138,9 +138,11 @@ namespace Vok.GUI.Win.Tutorial
             string[] asCaptions = { "Auswahl für die Tutoriums-Lektion:§03813§", "Neuaufnahme vom Vorrat:§03809§", "Wiederholung:§03812§" };
             for (int i = 0; i < aLabels.Length; i++)
             {
+                aLabels[i].Font = new Font("Arial", 8.25F);
                 aLabels[i].Location = new Point(12, 16 + i * 28);
                 aLabels[i].Size = new Size(220, 18);
                 aLabels[i].Text = asCaptions[i];
+                aTexts[i].Font = new Font("Arial", 8.25F);
                 aTexts[i].Location = new Point(240, 12 + i * 28);
                 aTexts[i].Size = new Size(56, 20);
                 Controls.Add(aLabels[i]);
@@ -149,11 +151,13 @@ namespace Vok.GUI.Win.Tutorial
             txtSel.Name = "txtSel";
             txtNewVocs.Name = "txtNewVocs";
             txtRepeatVocs.Name = "txtRepeatVocs";
+            cmdOK.Font = new Font("Arial", 8.25F);
             cmdOK.Location = new Point(128, 100);
             cmdOK.Size = new Size(81, 25);
             cmdOK.Name = "cmdOK";
             cmdOK.Text = "&OK§02718§";
             cmdOK.Click += cmdOK_Click;
+            cmdCancel.Font = new Font("Arial", 8.25F);
             cmdCancel.Location = new Point(216, 100);
             cmdCancel.Size = new Size(81, 25);
             cmdCancel.Name = "cmdCancel";
@@ -162,6 +166,8 @@ namespace Vok.GUI.Win.Tutorial
             Controls.Add(cmdOK);
             Controls.Add(cmdCancel);
             AcceptButton = cmdOK;
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(312, 136);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

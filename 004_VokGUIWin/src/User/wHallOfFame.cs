@@ -116,6 +116,7 @@ namespace Vok.GUI.Win.User
             //
             // tabDisciplines
             //
+            this.tabDisciplines.Font = new System.Drawing.Font("Arial", 8.25F);
             this.tabDisciplines.Location = new System.Drawing.Point(12, 12);
             this.tabDisciplines.Name = "tabDisciplines";
             this.tabDisciplines.Size = new System.Drawing.Size(460, 300);
@@ -142,6 +143,7 @@ namespace Vok.GUI.Win.User
             //
             // cmdOK
             //
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdOK.Location = new System.Drawing.Point(391, 320);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(81, 25);

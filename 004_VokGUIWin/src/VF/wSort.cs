@@ -163,6 +163,7 @@ namespace Vok.GUI.Win.VF
                 // lblSort_i, cboSort_i, chkDesc_i
                 //
                 mlblSort[i] = new Label();
+                mlblSort[i].Font = new System.Drawing.Font("Arial", 8.25F);
                 mlblSort[i].Location = new System.Drawing.Point(12, 12 + i * 52);
                 mlblSort[i].Name = "lblSort_" + i;
                 mlblSort[i].Size = new System.Drawing.Size(300, 18);
@@ -170,11 +171,13 @@ namespace Vok.GUI.Win.VF
                 mlblSort[i].Text = sCaptions[i];
                 mcboSort[i] = new ComboBox();
                 mcboSort[i].DropDownStyle = ComboBoxStyle.DropDownList;
+                mcboSort[i].Font = new System.Drawing.Font("Arial", 8.25F);
                 mcboSort[i].Location = new System.Drawing.Point(12, 31 + i * 52);
                 mcboSort[i].Name = "cboSort_" + i;
                 mcboSort[i].Size = new System.Drawing.Size(240, 21);
                 mcboSort[i].TabIndex = 3 * i + 1;
                 mchkDesc[i] = new CheckBox();
+                mchkDesc[i].Font = new System.Drawing.Font("Arial", 8.25F);
                 mchkDesc[i].Location = new System.Drawing.Point(262, 31 + i * 52);
                 mchkDesc[i].Name = "chkDesc_" + i;
                 mchkDesc[i].Size = new System.Drawing.Size(90, 21);
@@ -187,6 +190,7 @@ namespace Vok.GUI.Win.VF
             //
             // cmdPref
             //
+            this.cmdPref.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdPref.Location = new System.Drawing.Point(12, 168);
             this.cmdPref.Name = "cmdPref";
             this.cmdPref.Size = new System.Drawing.Size(110, 25);
@@ -195,6 +199,7 @@ namespace Vok.GUI.Win.VF
             //
             // cmdOK
             //
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdOK.Location = new System.Drawing.Point(184, 168);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(81, 25);
@@ -203,6 +208,7 @@ namespace Vok.GUI.Win.VF
             //
             // cmdCancel
             //
+            this.cmdCancel.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdCancel.Location = new System.Drawing.Point(271, 168);
             this.cmdCancel.Name = "cmdCancel";
             this.cmdCancel.Size = new System.Drawing.Size(81, 25);

@@ -114,6 +114,7 @@ namespace Vok.GUI.Win.VF
             //
             // lblInfo
             //
+            this.lblInfo.Font = new System.Drawing.Font("Arial", 8.25F);
             this.lblInfo.Location = new System.Drawing.Point(12, 9);
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Size = new System.Drawing.Size(320, 32);
@@ -122,6 +123,7 @@ namespace Vok.GUI.Win.VF
             //
             // optNewResults
             //
+            this.optNewResults.Font = new System.Drawing.Font("Arial", 8.25F);
             this.optNewResults.Location = new System.Drawing.Point(12, 44);
             this.optNewResults.Name = "optNewResults";
             this.optNewResults.Size = new System.Drawing.Size(320, 20);
@@ -130,6 +132,7 @@ namespace Vok.GUI.Win.VF
             //
             // optShareResults
             //
+            this.optShareResults.Font = new System.Drawing.Font("Arial", 8.25F);
             this.optShareResults.Location = new System.Drawing.Point(12, 66);
             this.optShareResults.Name = "optShareResults";
             this.optShareResults.Size = new System.Drawing.Size(320, 20);
@@ -138,6 +141,7 @@ namespace Vok.GUI.Win.VF
             //
             // cmdOK
             //
+            this.cmdOK.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdOK.Location = new System.Drawing.Point(164, 98);
             this.cmdOK.Name = "cmdOK";
             this.cmdOK.Size = new System.Drawing.Size(81, 25);
@@ -146,6 +150,7 @@ namespace Vok.GUI.Win.VF
             //
             // cmdCancel
             //
+            this.cmdCancel.Font = new System.Drawing.Font("Arial", 8.25F);
             this.cmdCancel.Location = new System.Drawing.Point(251, 98);
             this.cmdCancel.Name = "cmdCancel";
             this.cmdCancel.Size = new System.Drawing.Size(81, 25);

@@ -150,9 +150,11 @@ namespace Vok.GUI.Win.Export.MedColl
             lblStatus = new Label();
             cmdCancel = new Button();
             SuspendLayout();
+            lblStatus.Font = new Font("Arial", 8.25F);
             lblStatus.Location = new Point(12, 12);
             lblStatus.Size = new Size(356, 40);
             lblStatus.Name = "lblStatus";
+            cmdCancel.Font = new Font("Arial", 8.25F);
             cmdCancel.Location = new Point(287, 60);
             cmdCancel.Size = new Size(81, 25);
             cmdCancel.Name = "cmdCancel";
@@ -160,6 +162,8 @@ namespace Vok.GUI.Win.Export.MedColl
             cmdCancel.Click += cmdCancel_Click;
             Controls.Add(lblStatus);
             Controls.Add(cmdCancel);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(380, 96);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

@@ -365,6 +365,8 @@ namespace Vok.GUI.Win.Export.Printing
             picBack.Paint += picBack_Paint;
             Controls.AddRange(new Control[] { lblXAlign, cboXAlign, lblYAlign, cboYAlign, lblFront, cboVocFront, cboLineFront, cmdFormatFront, lblBack, cboVocBack, cboLineBack, cmdFormatBack, cboHeader, cmdHeader, picFront, picBack, lblPages, cmdStandard });
             Name = "wPrintCard";
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             Size = new Size(484, 472);
             KeyPress += Form_KeyPress;
             ResumeLayout(false);

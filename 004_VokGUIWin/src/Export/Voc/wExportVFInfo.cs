@@ -128,6 +128,7 @@ namespace Vok.GUI.Win.Export.Voc
             picProgress = new PictureBox();
             cmdCancel = new Button();
             SuspendLayout();
+            txtStatus.Font = new Font("Arial", 8.25F);
             txtStatus.Location = new Point(12, 12);
             txtStatus.Size = new Size(416, 120);
             txtStatus.Multiline = true;
@@ -137,6 +138,7 @@ namespace Vok.GUI.Win.Export.Voc
             picProgress.Location = new Point(12, 140);
             picProgress.Size = new Size(416, 16);
             picProgress.Name = "picProgress";
+            cmdCancel.Font = new Font("Arial", 8.25F);
             cmdCancel.Location = new Point(347, 164);
             cmdCancel.Size = new Size(81, 25);
             cmdCancel.Name = "cmdCancel";
@@ -145,6 +147,8 @@ namespace Vok.GUI.Win.Export.Voc
             Controls.Add(txtStatus);
             Controls.Add(picProgress);
             Controls.Add(cmdCancel);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(440, 200);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

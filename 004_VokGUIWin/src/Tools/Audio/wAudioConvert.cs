@@ -156,9 +156,11 @@ namespace Vok.GUI.Win.Tools.Audio
             cmdSettings = new Button();
             cmdClose = new Button();
             SuspendLayout();
+            lblLanguage.Font = new Font("Arial", 8.25F);
             lblLanguage.Location = new Point(12, 12);
             lblLanguage.Size = new Size(416, 18);
             lblLanguage.Name = "lblLanguage";
+            lblStatus.Font = new Font("Arial", 8.25F);
             lblStatus.Location = new Point(12, 36);
             lblStatus.Size = new Size(416, 32);
             lblStatus.Name = "lblStatus";
@@ -169,6 +171,7 @@ namespace Vok.GUI.Win.Tools.Audio
             string[] asTexts = { "&Start§02728§", "&Einstellungen§04156§", "&Schließen§02707§" };
             for (int i = 0; i < aButtons.Length; i++)
             {
+                aButtons[i].Font = new Font("Arial", 8.25F);
                 aButtons[i].Location = new Point(171 + i * 88, 96);
                 aButtons[i].Size = new Size(81, 25);
                 aButtons[i].Text = asTexts[i];
@@ -183,6 +186,8 @@ namespace Vok.GUI.Win.Tools.Audio
             Controls.Add(lblLanguage);
             Controls.Add(lblStatus);
             Controls.Add(picProgress);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(440, 132);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;

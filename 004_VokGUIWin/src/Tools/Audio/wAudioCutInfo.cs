@@ -172,9 +172,11 @@ namespace Vok.GUI.Win.Tools.Audio
             string[] asCaptions = { "Dateiname der neuen Datei:§08470§", "&Copyright:§01363§", "Kommentar:§08908§" };
             for (int i = 0; i < aLabels.Length; i++)
             {
+                aLabels[i].Font = new Font("Arial", 8.25F);
                 aLabels[i].Location = new Point(12, 16 + i * 28);
                 aLabels[i].Size = new Size(150, 18);
                 aLabels[i].Text = asCaptions[i];
+                aFields[i].Font = new Font("Arial", 8.25F);
                 aFields[i].Location = new Point(168, 12 + i * 28);
                 aFields[i].Size = new Size(260, 20);
                 Controls.Add(aLabels[i]);
@@ -183,14 +185,17 @@ namespace Vok.GUI.Win.Tools.Audio
             cboDestFile.Name = "cboDestFile";
             txtCopyright.Name = "txtCopyright";
             txtComment.Name = "txtComment";
+            lblStatus.Font = new Font("Arial", 8.25F);
             lblStatus.Location = new Point(12, 100);
             lblStatus.Size = new Size(416, 18);
             lblStatus.Name = "lblStatus";
+            cmdOK.Font = new Font("Arial", 8.25F);
             cmdOK.Location = new Point(259, 124);
             cmdOK.Size = new Size(81, 25);
             cmdOK.Name = "cmdOK";
             cmdOK.Text = "&OK§02718§";
             cmdOK.Click += cmdOK_Click;
+            cmdCancel.Font = new Font("Arial", 8.25F);
             cmdCancel.Location = new Point(347, 124);
             cmdCancel.Size = new Size(81, 25);
             cmdCancel.Name = "cmdCancel";
@@ -199,6 +204,8 @@ namespace Vok.GUI.Win.Tools.Audio
             Controls.Add(lblStatus);
             Controls.Add(cmdOK);
             Controls.Add(cmdCancel);
+            AutoScaleDimensions = new SizeF(96F, 96F);
+            AutoScaleMode = AutoScaleMode.Dpi;
             ClientSize = new Size(440, 160);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             KeyPreview = true;
