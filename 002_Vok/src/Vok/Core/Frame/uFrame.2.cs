@@ -1768,11 +1768,19 @@ namespace Vok.Core.Frame {
 	/// Rebuilds the file list of the folder shown now.
 	/// </summary>
 	public void RefreshFileToc() {
-		mSession.RefreshDir(mW.MmuImportWebEnabled, mW.MmuFileNewEnabled);
+		// A single folder is entered at once, so its files show (the list does not highlight it).
+		mSession.RefreshDir(mW.MmuImportWebEnabled, mW.MmuFileNewEnabled, true);
 		msFileTocFolder = mSession.Dir.CurFolder;
 		if (gM.Skin.V7) {
 			mW.RefreshDirToc();
 		} else {
+			// As uFilterV7.RefreshDirToc2, with the folders.
+			mFileToc.Visible = false;
+			mFileToc.Init(mSession, mFileTocStyles, false, true, false);
+			mFileToc.Create(mSession.Dir, true);
+			mFileToc.CalcDirPos();
+			mFileToc.IsMade = true;
+			mW.PicFileTocVisible = true;
 			PicFileToc_Layout();
 		}
 	}
