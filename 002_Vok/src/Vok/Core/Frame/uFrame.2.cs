@@ -1072,6 +1072,11 @@ namespace Vok.Core.Frame {
 			gM.AudioVideo.PlayErrorSound(mSession);
 			return;
 		}
+		// While the tutorial unit is shown, the task trains its selection as a tutorial unit.
+		bool vbTutUnit = (meChildForm == cForms.nForm.TutUnit);
+		if (vbTutUnit && !mW.MakeSelection(false, true)) {
+			return;
+		}
 		mNextAction.SetPerformTask(vTask.meType);
 		if (ExecuteAction()) {
 			return;
@@ -1083,7 +1088,7 @@ namespace Vok.Core.Frame {
 			case cTaskFrame.nType.SmartMobile:	MmuSmartMobile(); break;
 			default:
 				mTasks.SelectTask(vTask);
-				StartUnit(vTask.meTrainType, vTask.meTrainTypeVariant, vTask.meLearnMode, false);
+				StartUnit(vTask.meTrainType, vTask.meTrainTypeVariant, vTask.meLearnMode, vbTutUnit);
 				break;
 		}
 	}
