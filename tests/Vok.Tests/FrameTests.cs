@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Vok.Core;
+using Vok.Core.Frame;
+using Vok.Core.Lang;
+using Vok.Core.VF;
+using Vok.GUI.Win;
+using Vok.GUI.Win.Frame;
+using Xunit;
+
+namespace Vok.Tests
+{
+  [Collection("gM")]
+  public class FrameTests
+  {
+    /// <summary>
+    /// The frame of a session made as Main makes it: a user leaves the entry editor of an open
+    /// file for the chapter screen, and MenuEnable enables the File menu items that need an open
+    /// file.
+    /// </summary>
+    [Fact]
+    public void FileMenuItemsNeedingAFileAreEnabledOnTheChapterScreen()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        wFrame oFrame = oSession.W.WFrame;
+        cAct oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+
+        oFrame.MenuEnable(cForms.nForm.Edit, uFrame.nMenuStep.S6_Edit, oAct);
+        oFrame.MenuEnable(cForms.nForm.Filter_Normal, uFrame.nMenuStep.S3_SelectChapter, oAct);
+
+        ToolStripItemCollection oFileItems = ((ToolStripMenuItem)((MenuStrip)oFrame.Controls.Find("mnsMain", true)[0]).Items["mmuFile"]).DropDownItems;
+        foreach (string sItem in new[] { "mmuClose", "mmuSaveAs", "mmuPrintCards", "mmuPrintList", "mmuExport" })
+        {
+          Assert.True(oFileItems[sItem].Enabled, sItem);
+        }
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
+  }
+}
