@@ -1072,6 +1072,11 @@ namespace Vok.Core.Frame {
 			gM.AudioVideo.PlayErrorSound(mSession);
 			return;
 		}
+		// While the tutorial unit is shown, the task trains its selection as a tutorial unit.
+		bool vbTutUnit = (meChildForm == cForms.nForm.TutUnit);
+		if (vbTutUnit && !mW.MakeSelection(false, true)) {
+			return;
+		}
 		mNextAction.SetPerformTask(vTask.meType);
 		if (ExecuteAction()) {
 			return;
@@ -1083,7 +1088,7 @@ namespace Vok.Core.Frame {
 			case cTaskFrame.nType.SmartMobile:	MmuSmartMobile(); break;
 			default:
 				mTasks.SelectTask(vTask);
-				StartUnit(vTask.meTrainType, vTask.meTrainTypeVariant, vTask.meLearnMode, false);
+				StartUnit(vTask.meTrainType, vTask.meTrainTypeVariant, vTask.meLearnMode, vbTutUnit);
 				break;
 		}
 	}
@@ -1768,11 +1773,19 @@ namespace Vok.Core.Frame {
 	/// Rebuilds the file list of the folder shown now.
 	/// </summary>
 	public void RefreshFileToc() {
-		mSession.RefreshDir(mW.MmuImportWebEnabled, mW.MmuFileNewEnabled);
+		// A single folder is entered at once, so its files show (the list does not highlight it).
+		mSession.RefreshDir(mW.MmuImportWebEnabled, mW.MmuFileNewEnabled, true);
 		msFileTocFolder = mSession.Dir.CurFolder;
 		if (gM.Skin.V7) {
 			mW.RefreshDirToc();
 		} else {
+			// As uFilterV7.RefreshDirToc2, with the folders.
+			mFileToc.Visible = false;
+			mFileToc.Init(mSession, mFileTocStyles, false, true, false);
+			mFileToc.Create(mSession.Dir, true);
+			mFileToc.CalcDirPos();
+			mFileToc.IsMade = true;
+			mW.PicFileTocVisible = true;
 			PicFileToc_Layout();
 		}
 	}
