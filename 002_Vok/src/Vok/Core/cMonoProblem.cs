@@ -56,7 +56,7 @@ namespace Vok.Core
       }
     internal static Boolean WikiPageMayBeSeparatedByLfOnly
       {
-      get { return false; }
+      get { return IsRunningInMono; }
       }
     public static Boolean HelpChmProblem
       {
