@@ -6,8 +6,9 @@ using Vok.Core.Editing;
 namespace Vok.GUI.Win
 {
   /// <summary>
-  /// Holds one place for each control call or quirk flag; in this build every member passes
-  /// straight through or returns a fixed answer, so callers keep one code path.
+  /// Holds one place for each control call or quirk flag; in this build every member but
+  /// AnchorInvisibleProblem passes straight through or returns a fixed answer, so callers keep
+  /// one code path.
   /// </summary>
   class cMonoProblemWin
   {
@@ -145,11 +146,12 @@ namespace Vok.GUI.Win
     }
 
     /// <summary>
-    /// These flags are fixed here, so the branches that depend on them never run in this build.
+    /// Holds under Mono, where a hidden control anchored right or bottom does not follow a resize
+    /// of its form before the form is shown.
     /// </summary>
     internal static bool AnchorInvisibleProblem
     {
-      get { return false; }
+      get { return cMonoProblem.IsRunningInMono; }
     }
 
     /// <summary>

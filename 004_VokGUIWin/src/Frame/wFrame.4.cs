@@ -401,8 +401,9 @@ namespace Vok.GUI.Win.Frame {
       if (oMnsChild != null) {
         if (mmuChild != null) {
           for (int j = 0; j <= mmuChild.Length - 1; j++) {
-            // Moving each item back into the child's own MenuStrip also removes it from mnsMain,
-            // so no explicit removal from the frame menu is needed.
+            // Each item is taken off mnsMain before it goes back into the child's own MenuStrip:
+            // under Mono, adding it there does not remove it from mnsMain.
+            mnsMain.Items.Remove(mmuChild[j]);
             oMnsChild.Items.Add(mmuChild[j]);
             }
           // Clearing the array keeps the check in ShowUserControl quiet for the next child.

@@ -629,9 +629,9 @@ namespace Vok.GUI.Win.Training {
             for (int i = 0; i < viNConQu; i++) {
                 bool bVisible = i < viThisConQu;
                 picText[i].Visible =
-                    veTrainType == gM.nTT.MChoice ? bVisible && picText[i].Visible : bVisible;
+                    veTrainType == gM.nTT.View ? bVisible && picText[i].Visible : bVisible;
                 lblKeyCode[i].Visible =
-                    veTrainType == gM.nTT.View ? false : bVisible;
+                    veTrainType == gM.nTT.MChoice ? false : bVisible;
                 if (!bVisible) {
                     vscText[i].Visible = false;
                 }
@@ -640,7 +640,7 @@ namespace Vok.GUI.Win.Training {
             for (int i = 0; i < viNConAn; i++) {
                 int iPic = viPicAnOffset + i;
                 bool bVisible = i < viThisConAn;
-                picText[iPic].Visible = veTrainType == gM.nTT.MChoice ? bVisible && picText[iPic].Visible : bVisible;
+                picText[iPic].Visible = veTrainType == gM.nTT.View ? bVisible && picText[iPic].Visible : bVisible;
                 lblKeyCode[iPic].Visible = bVisible;
                 if (!bVisible) {
                     vscText[iPic].Visible = false;
@@ -708,7 +708,7 @@ namespace Vok.GUI.Win.Training {
                 int vsngExtraPix3 = cOS.Pix(4);
                 int vsngExtraPix4 = cOS.Pix(4);
 
-                if (veTrainType == gM.nTT.MChoice) {
+                if (veTrainType == gM.nTT.View) {
                     vsngExtraPix4 = cOS.Pix(2);
                 }
 
@@ -747,11 +747,11 @@ namespace Vok.GUI.Win.Training {
                         iColGap = cOS.Pix(60);
                         break;
                     }
-                    case gM.nTT.MChoice: {
+                    case gM.nTT.View: {
                         iColGap = cOS.Pix(8);
                         break;
                     }
-                    case gM.nTT.View: {
+                    case gM.nTT.MChoice: {
                         iColGap = cOS.Pix(8);
                         break;
                     }
@@ -765,7 +765,7 @@ namespace Vok.GUI.Win.Training {
                 int iRowCount = mU.LayoutPicRowCount;
                 int iMinWidth = iRowCount * (2 * Math.Max(vsngExtraPix, vsngExtraPix2) + cOS.Pix(20)) + (iRowCount - 1) * iColGap;
                 int iMinHeight = iColCount * cOS.Pix(16);
-                if (veTrainType == gM.nTT.View) {
+                if (veTrainType == gM.nTT.MChoice) {
                     iMinHeight = iMinHeight + iColCount * vsngExtraPix4;
                 } else {
                     iMinHeight = iMinHeight + (iColCount - 1) * vsngExtraPix4;
@@ -852,7 +852,7 @@ namespace Vok.GUI.Win.Training {
                         }
                         break;
                     }
-                    case gM.nTT.MChoice: {
+                    case gM.nTT.View: {
                         mU.ClearPicConnect();
                         mU.ClearRecResult();
                         picConnect.Visible = false;
@@ -876,7 +876,7 @@ namespace Vok.GUI.Win.Training {
                         iHeight = iHeight - (cmdViewLeft.Height + vsngSpacePix);
                         break;
                     }
-                    case gM.nTT.View: {
+                    case gM.nTT.MChoice: {
                         mU.ClearPicConnect();
                         mU.ClearRecResult();
                         picConnect.Visible = false;
@@ -888,10 +888,10 @@ namespace Vok.GUI.Win.Training {
                         break;
                     }
                 }
-                vControlBlock.ShowView(veTrainType == gM.nTT.MChoice);
+                vControlBlock.ShowView(veTrainType == gM.nTT.View);
 
                 switch (veTrainType) {
-                    case gM.nTT.MChoice:
+                    case gM.nTT.View:
                     case gM.nTT.Connect: {
                         int iLeftQu = iX;
                         int iPicWidth = gV.HalfFloor(iWidth - iColDist);
@@ -937,7 +937,7 @@ namespace Vok.GUI.Win.Training {
                         picConnect.Visible = true;
                         break;
                     }
-                    case gM.nTT.View: {
+                    case gM.nTT.MChoice: {
                         int iPicWidth = gV.DivFloor(iWidth - (iColCount - 1) * iColDist, iColCount);
                         int iColStep = iPicWidth + iColDist;
                         iPicWidth = iPicWidth - (vlngKeyCodeBreite + vsngExtraPix3);

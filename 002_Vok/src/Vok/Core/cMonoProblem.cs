@@ -18,7 +18,7 @@ namespace Vok.Core
       } //DriveInfoGetDrives
     #endregion Forms 
 
-    internal static Boolean IsRunningInMono 
+    public static Boolean IsRunningInMono 
     // http://www.mono-project.com/FAQ:_Technical
       {
       // The type "Mono.Runtime" exists only under the Mono runtime, so the answer is found at run
