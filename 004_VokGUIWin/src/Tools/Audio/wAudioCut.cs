@@ -603,9 +603,12 @@ internal class wAudioCut : Form
 	{
 		var miResult = mSession.W.WAudioCutInfo.Show(mU.WAudioCutInfoShowArgs());
 
-		// Cancel passes the current change flag to ConfirmCancel, so a successful save leads to
-		// closing only if that confirm allows it.
-		if (miResult == Vok.Core.Tools.Audio.uAudioCutInfo.nResult.Saved) Cancel();
+		// After a successful save the links are no longer unsaved, so Cancel closes without asking.
+		if (miResult == Vok.Core.Tools.Audio.uAudioCutInfo.nResult.Saved)
+		{
+			AudioListWasSaved();
+			Cancel();
+		}
 	}
 
 	// ============================================================================================

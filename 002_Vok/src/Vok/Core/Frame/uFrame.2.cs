@@ -874,7 +874,9 @@ namespace Vok.Core.Frame {
 	#region ----> Tools
 
 	/// <summary>
-	/// The developer tools that this program holds no logic for say so.
+	/// The developer tools that this program holds no logic for say so: their work (or the
+	/// entry point it would start, such as cZFrame.GruWoSents, cZCreateVFs.AML_HtmlToVF, cZLVX,
+	/// cZDownloadColls.CreateDataPacks or cZFrameAudio.ConvertBwAudio) is empty in the sources.
 	/// </summary>
 	private void ToolNotAvailable() {
 		mUI.MsgBoxWithProgramTitle(mUI.Res(2709, "Diese Funktion steht im Moment nicht zur Verfügung."));
@@ -883,18 +885,73 @@ namespace Vok.Core.Frame {
 	public void MmuToolsCountPhr() { ToolNotAvailable(); }
 	public void MmuToolsImportUI() { ToolNotAvailable(); }
 	public void MmuToolsClipArtCreate() { ToolNotAvailable(); }
-	public void MmuToolsCreateUpdateInfo() { ToolNotAvailable(); }
 	public void MmuToolsConvertBwMedColls() { ToolNotAvailable(); }
 	public void MmuToolsCreateDownload() { ToolNotAvailable(); }
-	public void MmuToolsConvertMedRefsToUnicode() { ToolNotAvailable(); }
-	public void MmuToolsImportFromXml() { ToolNotAvailable(); }
-	public void MmuToolsExportToXml() { ToolNotAvailable(); }
 	public void MmuToolsTestPrintDoc() { ToolNotAvailable(); }
 	public void MmuToolsCreateLVX() { ToolNotAvailable(); }
 	public void MmuToolsGruWoSents() { ToolNotAvailable(); }
 	public void MmuToolsAML() { ToolNotAvailable(); }
 	public void MmuToolsDecaleon() { ToolNotAvailable(); }
 	public void MmuToolsTestOnTheFly() { ToolNotAvailable(); }
+
+	/// <summary>
+	/// Writes the update index files of all versions into the developer folders and lists them.
+	/// </summary>
+	public void MmuToolsCreateUpdateInfo() {
+		Online.cUpdateInfos.Create_DEV();
+	}
+
+	/// <summary>
+	/// Converts the audio references of the open file that are written in a non-Unicode font to
+	/// Unicode and saves the file.
+	/// </summary>
+	public void MmuToolsConvertMedRefsToUnicode() {
+		if (NoFileOrVocs()) {
+			return;
+		}
+		if (mSession.Act.mVF.SetWriteAccess(mSession.Act.meLocation, mSession.Act.Pth, mUI, false) != gM.nVFOpenError.None) {
+			return;
+		}
+		mSession.Act.mVF.ConvertMedRefsToUnicode_DEV();
+		mSession.Act.SaveVF(mUI, false);
+		mSession.Act.mVF.SetReadAccess();
+	}
+
+	/// <summary>
+	/// Writes the open file to an XML file the user names.
+	/// </summary>
+	public void MmuToolsExportToXml() {
+		if (NoFileOrVocs()) {
+			return;
+		}
+		var vResult = gM.OS.ShowSaveDialog(mUI.Res(8517, "XML-V+datei exportieren"), gM.mInstallInfo.AppDiryLocal(), mSession.Act.FileWithoutSuffix(false), ".xml", "XML (*.xml)|*.xml", 0, true, false, true);
+		if (!vResult.OK) {
+			return;
+		}
+		cVFXml.WriteXml(mSession.Act.mVF, vResult.FileName, mSession.Act.FileWithoutSuffix(false), mUI);
+	}
+
+	/// <summary>
+	/// Reads an XML file the user picks into a new personal file with the folder and name the XML
+	/// gives; the read errors are shown afterwards.
+	/// </summary>
+	public void MmuToolsImportFromXml() {
+		string vsTitle = mUI.Res(8518, "XML-V+datei importieren");
+		var vResult = gM.OS.ShowOpenFileDialog(vsTitle, gM.mInstallInfo.AppDiryLocal(), "", ".xml", "XML (*.xml)|*.xml", 0, true, true, false);
+		if (!vResult.OK) {
+			return;
+		}
+		cVF vVF = gM.Data.CreateVF();
+		cVFXml.cReadXmlResult vRead = cVFXml.ReadXml(vVF, vResult.FileName, null, gM.mLangInfos, mSession.mUser, mUI);
+		string vsDiry = gM.mInstallInfo.DiryVoc(cFile.nLocation.Personal, vVF.Folder.Caption, mSession.mUser);
+		if (gV.StrHasContent(vRead.msNewFile) && gM.mAccess.AllowsNewFile(vsDiry, true, mSession.User, mUI)) {
+			vVF.Save(cFile.nLocation.Personal, gIO.PthCombine(vsDiry, gM.WithSuffixVTCur(vRead.msNewFile)), mSession.mUser, mUI);
+			mSession.DirChanged(true);
+		}
+		if (gV.StrHasContent(vRead.msErrorMsg)) {
+			mSession.W.ShowWMedShow(new uMedShow.cShowArgsText(vRead.msErrorMsg, vsTitle));
+		}
+	}
 
 	public void MmuToolsExistingIpa() {
 		Tools.IPA.cZIpa.ExistingIpa(mUI);
@@ -1898,6 +1955,8 @@ namespace Vok.Core.Frame {
 				case 3:	vsToolTip = mUI.Res(7450, "Expertenmodus: alle Funktionen sind sichtbar"); break;
 				default: gM.UnexpectedCase(""); break;
 			}
+			// The menus that mW.LevelChanged shows follow the level from here on.
+			mSession.mShow.SetLevel(gM.mAccess, (cShow.nLevel)viLevel, gM.mUrlConfig);
 			mW.Symbol(Vok.Core.UI.cImageButtonUI.nType.FrameUserLevel).SetStateAndToolTip(viLevel, vsToolTip);
 			mW.UserLevel2 = viLevel;
 		}

@@ -89,7 +89,7 @@ namespace Vok.Core.Tools.Audio
                 return false;
             }
             // True only if the language folder holds at least one PCM collection file.
-            return gIO.FileExists(gIO.PthCombine(gIO.DiryCombine(vsAudioListDiry, vLanguage.IsoLangCodeOrEmpty), "Audio-PCM" + '_' + "*" + gM.msSUFFIX_MI(gM.nVersion.V6)));
+            return gIO.FileExists(gIO.PthCombine(gIO.DiryCombine(vsAudioListDiry, FileNameBitOfLang(vLanguage)), "Audio-PCM" + '_' + "*" + gM.msSUFFIX_MI(gM.nVersion.V6)));
         }
 
         public bool IsMediaEditAllowed(string vsAudioListDiry, Lang.cLanguage vLanguage)
@@ -99,7 +99,7 @@ namespace Vok.Core.Tools.Audio
                 return false;
             }
             // Unlike the check above, any media collection file in the language folder is enough.
-            return gIO.FileExists(gIO.PthCombine(gIO.DiryCombine(vsAudioListDiry, vLanguage.IsoLangCodeOrEmpty), "*" + gM.msSUFFIX_MI(gM.nVersion.V6)));
+            return gIO.FileExists(gIO.PthCombine(gIO.DiryCombine(vsAudioListDiry, FileNameBitOfLang(vLanguage)), "*" + gM.msSUFFIX_MI(gM.nVersion.V6)));
         }
 
         public cAudioListInfo[] CalcAudioListInfos(string vsAudioListDiry, Lang.cLanguage vLang, int vjFilterMode)
