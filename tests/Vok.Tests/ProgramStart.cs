@@ -8,6 +8,9 @@ using Vok.Data.Win;
 using Vok.GUI.Win;
 using Xunit;
 
+// Mono's GDI+ is not safe across threads: the test classes run one after another.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Vok.Tests
 {
   /// <summary>
