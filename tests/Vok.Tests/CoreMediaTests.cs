@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Vok.Core;
+using Vok.Core.Med;
 using Vok.Core.Med.Wav;
 using Xunit;
 
@@ -55,6 +56,54 @@ namespace Vok.Tests
       for (int i = 0; i < lhRest.Count; i++) { Assert.Equal(lhRest[i], oCut.mhSampleL[i]); }
       oCut.Dispose();
       Assert.Equal(44 + 2 * lhRest.Count, new FileInfo(sDest).Length);
+    }
+
+    /// <summary>
+    /// A sound as the media form stores it with the default MP3 recording format: the WAV is made
+    /// MP3 by the LAME encoder (lame.exe in the program's folder, here the tests' folder, where
+    /// .ci/run links it), added under its key to a new media collection, which is saved; opened
+    /// again by the collection manager, the key gives back the same MP3, which decodes to the
+    /// sound's length.
+    /// </summary>
+    [Fact]
+    public void WavMadeMp3IsStoredInMediaCollectionAndReadBack()
+    {
+      cUI oUI = new cUI();
+      string sDiry = Path.Combine(Path.GetTempPath(), "VokMediaColl_" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(sDiry);
+      string sWav = Path.Combine(sDiry, "_MediaTemp_1.wav"), sMp3 = Path.Combine(sDiry, "Temp.mp3"), sPCM = Path.Combine(sDiry, "Back.wav");
+      string sBase = Path.Combine(sDiry, "Audio_ENG_User_Main"), sIndex = sBase + gM.msSUFFIX_MI(gM.nVersion.V6);
+      try
+      {
+        cWavFile oNew = new cWavFile(8000, 8000, 16, false);
+        for (int i = 0; i < 8000; i++) { oNew.mhSampleL[i] = (short)(8000 * Math.Sin(i * 2 * Math.PI * 440 / 8000)); }
+        Assert.Equal(0, oNew.Save(sWav));
+
+        cMP3 oMP3 = new cMP3(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "lame.exe"));
+        Assert.True(oMP3.Initialized);
+        Assert.Equal(0, oMP3.CodeToMP3ForUser(sWav, sMp3, null));
+        Assert.True(new FileInfo(sMp3).Length > 0);
+
+        cMediaColl oColl = new cMediaColl(gM.nMT.Aud, sBase, gM.mAccess.NewVFAuthorType, false);
+        Assert.NotNull(oColl.AddMed(sMp3, "house", oUI, true));
+        oColl.MayAutoSave(oUI, null);
+        oColl.Save(oUI, false);
+
+        cMediaCollKey oKey = new cMediaCollKey("house");
+        Assert.True(gM.mMediaCollManager.HasMed(sIndex, gM.nMT.Aud, oKey));
+        string sRead = gM.mMediaCollManager.GetMed(sIndex, gM.nMT.Aud, oKey, sDiry);
+        Assert.EndsWith(".mp3", sRead);
+        Assert.Equal(File.ReadAllBytes(sMp3), File.ReadAllBytes(sRead));
+        Assert.Equal(0, oMP3.DecodeFromMP3(sRead, sPCM, null));
+        cWavFile oPCM = new cWavFile(sPCM, false, null, true);
+        Assert.Equal(1.0, oPCM.Duration, 1);
+        oPCM.Dispose();
+      }
+      finally
+      {
+        gM.mMediaCollManager.Close(sIndex, oUI);
+        try { Directory.Delete(sDiry, true); } catch (IOException) { }
+      }
     }
 
     /// <summary>

@@ -5,7 +5,7 @@ using Vok.Core.Lang;
 namespace Vok.GUI.Win.Lang {
   /// <summary>
   /// A combo box of languages (cIsoLangCboItem). Setting SelectedText selects the item of that
-  /// caption, or none when no item has it.
+  /// caption, or none when no item has it. Fill with null (no languages) leaves the box empty.
   /// </summary>
   internal class cIsoLangSelWin : cIsoLangSelUI {
     private readonly ComboBox mcbo;
@@ -21,7 +21,7 @@ namespace Vok.GUI.Win.Lang {
     protected override void Fill(cIsoLangCboItem[] vItems) {
       mcbo.BeginUpdate();
       mcbo.Items.Clear();
-      mcbo.Items.AddRange(vItems);
+      if (vItems != null) { mcbo.Items.AddRange(vItems); }
       mcbo.EndUpdate();
     }
 

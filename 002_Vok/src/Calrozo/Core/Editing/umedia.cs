@@ -1368,6 +1368,7 @@ namespace Vok.Core.Editing {
           }
           else {
             if (lbCompress) { lsSourcePth = CompressFile(lsSourcePth, ""); }
+            if (lsSourcePth == "") { return new cFinishVMedsTypeResult(false, ""); }
             Coll.ReplaceMed(lsSourcePth, lsNewKey, mUI);
             Coll.MayAutoSave(mUI, vdelShowAutoSaveStatus);
             // The cache entry is dropped so the replaced media is loaded fresh.
@@ -1419,6 +1420,7 @@ namespace Vok.Core.Editing {
             lbSaveAfterChanges = true;
           }
           if (lbCompress) { lsSourcePth = CompressFile(lsSourcePth, ""); }
+          if (lsSourcePth == "") { return new cFinishVMedsTypeResult(false, ""); }
           if (Coll.AuthorType == nAuthorType.Publisher) {
             mUI.MsgBoxWithProgramTitle(gV.Tx(mUI.Res(9547, "Die Media-Sammlung ~1 kann nicht verändert werden!"), gIO.NoExtension(gIO.FileOf(Coll.IndexPth), msSUFFIX_MI(nVersion.V6))), MessageBoxButtons.OK, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
             lbSaveAfterChanges = false;
