@@ -2584,7 +2584,7 @@ namespace Vok.GUI.Win
                 {
                     foreach (Control c in vctrInvisibleAnchored)
                     {
-                        if (!c.Visible && c.Anchor != (AnchorStyles.Left | AnchorStyles.Top))
+                        if (!cMonoProblemWin.CTL_VisibleOwn(c) && c.Anchor != (AnchorStyles.Left | AnchorStyles.Top))
                         {
                             Array.Resize(ref cfi, iCfi + 1);
                             cfi[iCfi] = c;

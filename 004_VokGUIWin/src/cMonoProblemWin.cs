@@ -7,8 +7,8 @@ namespace Vok.GUI.Win
 {
   /// <summary>
   /// Holds one place for each control call or quirk flag; in this build every member but
-  /// AnchorInvisibleProblem passes straight through or returns a fixed answer, so callers keep
-  /// one code path.
+  /// AnchorInvisibleProblem and CTL_VisibleOwn passes straight through or returns a fixed answer,
+  /// so callers keep one code path.
   /// </summary>
   class cMonoProblemWin
   {
@@ -152,6 +152,15 @@ namespace Vok.GUI.Win
     internal static bool AnchorInvisibleProblem
     {
       get { return cMonoProblem.IsRunningInMono; }
+    }
+
+    /// <summary>
+    /// The control's own visibility, which Mono's anchoring follows: Mono's Visible is also false
+    /// while a parent is hidden, as for every control of a form not shown yet.
+    /// </summary>
+    internal static bool CTL_VisibleOwn(Control vctr)
+    {
+      return (bool)typeof(Control).GetProperty("VisibleInternal", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(vctr, null);
     }
 
     /// <summary>
