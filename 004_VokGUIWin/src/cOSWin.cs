@@ -198,7 +198,19 @@ internal class cOSWin : cOS
         {
             vrecBounds = new Rectangle(vrecBounds.X, vrecBounds.Y + iiCorrection, vrecBounds.Width, vrecBounds.Height);
         }
-        TextRenderer.DrawText(g, vsText, vfntFont, vrecBounds, voFore, vbSingleLine ? meTEXT_FORMAT_SINGLE_LINE : meTEXT_FORMAT_NO_CLIP_NO_PAD);
+        TextFormatFlags eFlags = vbSingleLine ? meTEXT_FORMAT_SINGLE_LINE : meTEXT_FORMAT_NO_CLIP_NO_PAD;
+        // Mono's printer page has no visible bounds and places text in points whatever its page
+        // unit, a little wider than the screen measured it; there the text, which comes in printer
+        // pixels as on Windows, is scaled from points to printer pixels and not clipped to its
+        // measured rectangle.
+        GraphicsState oState = g.VisibleClipBounds.IsEmpty ? g.Save() : null;
+        if (oState != null)
+        {
+            g.ScaleTransform(72f / g.DpiX, 72f / g.DpiY);
+            eFlags |= TextFormatFlags.NoClipping;
+        }
+        TextRenderer.DrawText(g, vsText, vfntFont, vrecBounds, voFore, eFlags);
+        if (oState != null) g.Restore(oState);
     }
 
     protected override cGraphicsUI WrapGraphics(Graphics g)

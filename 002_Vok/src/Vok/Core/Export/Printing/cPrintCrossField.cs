@@ -111,6 +111,13 @@ namespace Vok.Core.Export.Printing {
                     e.Graphics.Clear(vSession.mColors.Col(cColors.nType.PreviewBg));
                 }
 
+                // Mono's printer page has no visible bounds and places text in points whatever its
+                // page unit; there points scaled to hundredths of an inch put letters and numbers
+                // into their cells.
+                if (e.Graphics.VisibleClipBounds.IsEmpty) {
+                    e.Graphics.PageUnit = GraphicsUnit.Point;
+                    e.Graphics.ScaleTransform(0.72f, 0.72f);
+                }
                 RectangleF recArea = new RectangleF(cOS.CinOfCm(vOpt.mfBrdLeft_cm) - iClippH, cOS.CinOfCm(vOpt.mfBrdTop_cm) - iClippV, cOS.CinOfCm(vOpt.mfWidth_cm), cOS.CinOfCm(vOpt.mfHeight_cm));
                 PaintField(e.Graphics, recArea, 1f, vOpt, veTrainType, vVF, vField);
 

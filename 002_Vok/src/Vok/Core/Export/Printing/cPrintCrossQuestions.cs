@@ -158,8 +158,11 @@ namespace Vok.Core.Export.Printing {
                 sngpxInchV = e.Graphics.DpiY / 100.0f;
 
                 // Seitenformat setzen
-                System.Single sngPageWidth = e.PageSettings.PrintableArea.Width;
-                System.Single sngPageHeight = e.PageSettings.PrintableArea.Height;
+                RectangleF rPrintable = e.PageSettings.PrintableArea;
+                // Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
+                if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+                System.Single sngPageWidth = rPrintable.Width;
+                System.Single sngPageHeight = rPrintable.Height;
 
                 // Seitenformat im Querformat interpretieren
                 if (e.PageSettings.Landscape) {
