@@ -107,6 +107,31 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// The media collection editor opens a collection read-only, marks a key record checked and
+    /// saves it on Yes: the mark is in the index read again.
+    /// </summary>
+    [Fact]
+    public void KeyMarkedCheckedInReadOnlyCollectionIsSaved()
+    {
+      cUI oUI = new cUI();
+      string sSource = NewPth(), sBase = Path.Combine(Path.GetTempPath(), "Pic_ENG_User_" + Guid.NewGuid().ToString("N"));
+      File.WriteAllBytes(sSource, new byte[] { 1, 2, 3 });
+      msFiles.Add(sBase + gM.msSUFFIX_MI(gM.nVersion.V6));
+      msFiles.Add(sBase + gM.msSUFFIX_MD(gM.nVersion.V6));
+      cMediaColl oNew = new cMediaColl(gM.nMT.Pic, sBase, gM.mAccess.NewVFAuthorType, false);
+      Assert.NotNull(oNew.AddMed(sSource, "tree", oUI, true));
+      oNew.Close(oUI);
+
+      cMediaColl oEdit = new cMediaColl(sBase, true, gM.nMT.Pic, gM.nVersion.V6);
+      Assert.False(oEdit.KeyRef("tree").Checked);
+      oEdit.KeyRef("tree").Checked = true;
+      oEdit.Save(oUI, false);
+      oEdit.Dispose();
+
+      Assert.True(new cMediaColl(sBase, true, gM.nMT.Pic, gM.nVersion.V6).KeyRef("tree").Checked);
+    }
+
+    /// <summary>
     /// The text import keeps the order and the checked state of its style list in the stored
     /// options, and hands both back as shortcut lists that the style list is rebuilt from.
     /// </summary>

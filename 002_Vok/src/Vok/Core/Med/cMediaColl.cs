@@ -221,15 +221,14 @@ namespace Vok.Core.Med
 		}
 
 		/// <summary>
-		/// Writes the index if anything changed. The data file stays open for further adding with
+		/// Writes the index, also after changes made to its key records (as the media collection
+		/// editor makes them). The data file stays open for further adding with
 		/// vbKeepDataWriteStreamsOpen.
 		/// </summary>
 		internal void Save(cUI vUI, bool vbKeepDataWriteStreamsOpen)
 		{
 			if (!vbKeepDataWriteStreamsOpen)
 				CloseDataWriter();
-			if (!mbChanged || mbReadOnly)
-				return;
 			try
 			{
 				SaveIndex(IndexPth);
@@ -287,9 +286,15 @@ namespace Vok.Core.Med
 			return n / dSec;
 		}
 
+		/// <summary>
+		/// Writes the index only if it changed here and was not opened read-only.
+		/// </summary>
 		internal void Close(cUI vUI)
 		{
-			Save(vUI, false);
+			if (mbChanged && !mbReadOnly)
+				Save(vUI, false);
+			else
+				CloseDataWriter();
 		}
 
 		internal void Dispose()

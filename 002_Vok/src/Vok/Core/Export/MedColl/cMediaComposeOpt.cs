@@ -652,7 +652,7 @@ namespace Vok.Core.Export.MedColl {
           mStat.miSelectionCount = xVocs.Count;
           for (int i = 0; i < xVocs.Count && !Cancel; i++) {
             Progress(i + 1);
-            cVEntry xEntry = new cVEntry(viILang, xVocs[i].VEntry(viILang), false, true, false, false, vVF);
+            cVEntry xEntry = new cVEntry(viILang, xVocs[i].VEntry(viILang), false, true, true, false, vVF);
             for (int j = 0; j < xEntry.LinCount && !Cancel; j++) {
               cVLin xLin = xEntry.mVLins[j];
               if (vLinType.IncludeLin(xLin) && xLin.HasVMeds) {
