@@ -176,6 +176,7 @@ namespace Vok.GUI.Win.Editing
             this.spcMedia.Dock = System.Windows.Forms.DockStyle.Fill;
             this.spcMedia.Font = new System.Drawing.Font("Arial", 8.25F);
             this.spcMedia.Orientation = System.Windows.Forms.Orientation.Horizontal;
+            this.spcMedia.Size = new System.Drawing.Size(1024, 728);
             this.spcMedia.SplitterDistance = 330;
             this.spcMedia.Name = "spcMedia";
             this.spcMedia.TabIndex = 0;
@@ -468,6 +469,7 @@ namespace Vok.GUI.Win.Editing
             //
             this.tpgMedia_0.Text = "Audio";
             this.tpgMedia_0.Name = "tpgMedia_0";
+            this.tpgMedia_0.Size = new System.Drawing.Size(763, 367);
             this.tabMedia.TabPages.Add(this.tpgMedia_0);
             //
             // pnlOptAud
@@ -612,6 +614,7 @@ namespace Vok.GUI.Win.Editing
             //
             this.tpgMedia_1.Text = "Bild";
             this.tpgMedia_1.Name = "tpgMedia_1";
+            this.tpgMedia_1.Size = new System.Drawing.Size(763, 367);
             this.tabMedia.TabPages.Add(this.tpgMedia_1);
             //
             // pnlOptPic
@@ -756,6 +759,7 @@ namespace Vok.GUI.Win.Editing
             //
             this.tpgMedia_2.Text = "Video";
             this.tpgMedia_2.Name = "tpgMedia_2";
+            this.tpgMedia_2.Size = new System.Drawing.Size(763, 367);
             this.tabMedia.TabPages.Add(this.tpgMedia_2);
             //
             // pnlOptVid
@@ -900,6 +904,7 @@ namespace Vok.GUI.Win.Editing
             //
             this.tpgMedia_3.Text = "Text";
             this.tpgMedia_3.Name = "tpgMedia_3";
+            this.tpgMedia_3.Size = new System.Drawing.Size(763, 367);
             this.tabMedia.TabPages.Add(this.tpgMedia_3);
             //
             // pnlOptTxt
@@ -1044,6 +1049,7 @@ namespace Vok.GUI.Win.Editing
             //
             this.tpgMedia_4.Text = "Lautschrift";
             this.tpgMedia_4.Name = "tpgMedia_4";
+            this.tpgMedia_4.Size = new System.Drawing.Size(763, 367);
             this.tabMedia.TabPages.Add(this.tpgMedia_4);
             this.tpgMedia_4.Layout += new System.Windows.Forms.LayoutEventHandler(this.tpgMedia_4_Layout);
             //
