@@ -110,7 +110,8 @@ class cRtfControlWin : cRtfControl
         #region Char
         protected override cRtfUI.cCharInfo GetCharInfo(int vkChar)
         {
-            Select(vkChar, 1);
+            // A selection past the end is empty on Windows; Mono's SelectionColor throws on it in an empty box.
+            Select(vkChar, vkChar < mrtf.TextLength ? 1 : 0);
             var textChar = mrtf.SelectedText;
             var voCol = mrtf.SelectionColor;
             var viSty = StyOfCol(voCol);
