@@ -1072,6 +1072,12 @@ namespace Vok.Core.Frame {
 			gM.AudioVideo.PlayErrorSound(mSession);
 			return;
 		}
+		// Vocatraz has no training type of its own: it opens and closes its game tasks below it.
+		if (vTask.meType == cTaskFrame.nType.Traz) {
+			vTask.mbExpanded = !vTask.mbExpanded;
+			mTasks.SelectTask(vTask);
+			return;
+		}
 		// While the tutorial unit is shown, the task trains its selection as a tutorial unit.
 		bool vbTutUnit = (meChildForm == cForms.nForm.TutUnit);
 		if (vbTutUnit && !mW.MakeSelection(false, true)) {
