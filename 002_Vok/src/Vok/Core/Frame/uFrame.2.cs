@@ -1599,10 +1599,17 @@ namespace Vok.Core.Frame {
 							MmuExit();
 							return;
 						case uLogin.nResult.CreateNewUser:
-							// After the new user is made, the login is shown again.
-							mSession.W.ShowWNewUser(new uNewUser.cShowArgs(uNewUser.nType.NewUserX, null));
-							SetMenuStep(nMenuStep.S0_Login);
-							return;
+							// The new-user form logs the new user in; cancelled, the login is shown again.
+							uNewUser.nResult eNewUser = mSession.W.ShowWNewUser(new uNewUser.cShowArgs(uNewUser.nType.NewUserX, null));
+							if (eNewUser == uNewUser.nResult.NewUser_MenuStep_0) {
+								SetMenuStep(nMenuStep.S0_Login);
+								return;
+							}
+							if (eNewUser == uNewUser.nResult.NewUser_UserLevel && mSession.W.ShowWUserLevel(new uUserLevel.cShowArgs()) == uUserLevel.nResult.EndProgram) {
+								MmuExit();
+								return;
+							}
+							break;
 					}
 					LoginCompleted();
 				}
