@@ -629,9 +629,9 @@ namespace Vok.GUI.Win.Training {
             for (int i = 0; i < viNConQu; i++) {
                 bool bVisible = i < viThisConQu;
                 picText[i].Visible =
-                    veTrainType == gM.nTT.MChoice ? bVisible && picText[i].Visible : bVisible;
+                    veTrainType == gM.nTT.View ? bVisible && picText[i].Visible : bVisible;
                 lblKeyCode[i].Visible =
-                    veTrainType == gM.nTT.View ? false : bVisible;
+                    veTrainType == gM.nTT.MChoice ? false : bVisible;
                 if (!bVisible) {
                     vscText[i].Visible = false;
                 }
@@ -640,7 +640,7 @@ namespace Vok.GUI.Win.Training {
             for (int i = 0; i < viNConAn; i++) {
                 int iPic = viPicAnOffset + i;
                 bool bVisible = i < viThisConAn;
-                picText[iPic].Visible = veTrainType == gM.nTT.MChoice ? bVisible && picText[iPic].Visible : bVisible;
+                picText[iPic].Visible = veTrainType == gM.nTT.View ? bVisible && picText[iPic].Visible : bVisible;
                 lblKeyCode[iPic].Visible = bVisible;
                 if (!bVisible) {
                     vscText[iPic].Visible = false;
