@@ -1129,6 +1129,12 @@ namespace Vok.Core.Frame {
 			gM.AudioVideo.PlayErrorSound(mSession);
 			return;
 		}
+		// Vocatraz has no training type of its own: it opens and closes its game tasks below it.
+		if (vTask.meType == cTaskFrame.nType.Traz) {
+			vTask.mbExpanded = !vTask.mbExpanded;
+			mTasks.SelectTask(vTask);
+			return;
+		}
 		// While the tutorial unit is shown, the task trains its selection as a tutorial unit.
 		bool vbTutUnit = (meChildForm == cForms.nForm.TutUnit);
 		if (vbTutUnit && !mW.MakeSelection(false, true)) {
@@ -1650,10 +1656,17 @@ namespace Vok.Core.Frame {
 							MmuExit();
 							return;
 						case uLogin.nResult.CreateNewUser:
-							// After the new user is made, the login is shown again.
-							mSession.W.ShowWNewUser(new uNewUser.cShowArgs(uNewUser.nType.NewUserX, null));
-							SetMenuStep(nMenuStep.S0_Login);
-							return;
+							// The new-user form logs the new user in; cancelled, the login is shown again.
+							uNewUser.nResult eNewUser = mSession.W.ShowWNewUser(new uNewUser.cShowArgs(uNewUser.nType.NewUserX, null));
+							if (eNewUser == uNewUser.nResult.NewUser_MenuStep_0) {
+								SetMenuStep(nMenuStep.S0_Login);
+								return;
+							}
+							if (eNewUser == uNewUser.nResult.NewUser_UserLevel && mSession.W.ShowWUserLevel(new uUserLevel.cShowArgs()) == uUserLevel.nResult.EndProgram) {
+								MmuExit();
+								return;
+							}
+							break;
 					}
 					LoginCompleted();
 				}
