@@ -105,7 +105,7 @@ namespace Vok.Core {
         }
 
         private static string msDIRY_A0_VOC = gIO.DiryCombine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "A0", "Vokabeltrainer");
-        private static string msDIRY_A1 = @"D:\PELTEFEN\A1\";
+        private static string msDIRY_A1 = gIO.ReplaceDirSep(@"D:\PELTEFEN\A1\");
         private static string msDIRY_A1_VOC_DEV = gIO.WithDirSep(gIO.DiryCombine(msDIRY_A1, "Vokabeltrainer"));
         
         /// <summary>

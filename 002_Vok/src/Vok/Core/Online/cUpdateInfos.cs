@@ -119,6 +119,9 @@ namespace Vok.Core.Online {
       Sb.AppendLine(cUI.NoRes("Die Dateien für die Wellerel-/Altsprachen-Vollversionen wurden in folgende Ordner gespeichert:"));
       Sb.AppendLine();
       List<string> PathsCreated = new List<string>();
+      // The dates below are written the German way, which Convert.ToDateTime reads only in a German culture.
+      System.Globalization.CultureInfo OldCulture = System.Threading.Thread.CurrentThread.CurrentCulture;
+      System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
       
       // Vokabeltrainer
       for (int ivx = ((int)(gM.nVersion.V4)); (ivx <= ((int)(gM.nVersion.V7))); ivx++) {
@@ -151,7 +154,7 @@ namespace Vok.Core.Online {
       // FenraRel
       for (int ivx = ((int)(gM.nVersion.V4)); (ivx <= ((int)(gM.nVersion.V7))); ivx++) {
         gM.nVersion eVersion = ((gM.nVersion)(ivx));
-        string sPthUpdateXmlDevTheologie = gIO.PthCombine(cDevDiry.VokInternetVokabelnDe, gV.Tx(@"theologie\v~1\", gV.DataStr((int)(eVersion))), cUrl.UpdateIndexFileFull(eVersion));
+        string sPthUpdateXmlDevTheologie = gIO.PthCombine(cDevDiry.VokInternetVokabelnDe, gIO.ReplaceDirSep(gV.Tx(@"theologie\v~1\", gV.DataStr((int)(eVersion)))), cUrl.UpdateIndexFileFull(eVersion));
         string sPthUpdateXmlDevAlteSprachen = gIO.PthCombine(cDevDiry.VokInternetVokabelnDeAltesprachenVx(eVersion), cUrl.UpdateIndexFileFull(eVersion));
         cUpdateInfos Ui = new cUpdateInfos();
         switch (eVersion) {
@@ -180,6 +183,7 @@ namespace Vok.Core.Online {
         Ui.Save_DEV(eVersion, sPthUpdateXmlDevAlteSprachen);
         PathsCreated.Add(sPthUpdateXmlDevAlteSprachen);
       }
+      System.Threading.Thread.CurrentThread.CurrentCulture = OldCulture;
       // Pfade anzeigen
       string[] SortedPaths = PathsCreated.ToArray();
       System.Array.Sort(SortedPaths);
