@@ -882,7 +882,6 @@ namespace Vok.Core.Frame {
 		mUI.MsgBoxWithProgramTitle(mUI.Res(2709, "Diese Funktion steht im Moment nicht zur Verfügung."));
 	}
 
-	public void MmuToolsCountPhr() { ToolNotAvailable(); }
 	public void MmuToolsImportUI() { ToolNotAvailable(); }
 	public void MmuToolsClipArtCreate() { ToolNotAvailable(); }
 	public void MmuToolsConvertBwMedColls() { ToolNotAvailable(); }
@@ -893,6 +892,17 @@ namespace Vok.Core.Frame {
 	public void MmuToolsAML() { ToolNotAvailable(); }
 	public void MmuToolsDecaleon() { ToolNotAvailable(); }
 	public void MmuToolsTestOnTheFly() { ToolNotAvailable(); }
+
+	/// <summary>
+	/// Shows how many sentences (the lines after the words, comments left out) each language of
+	/// the open file holds.
+	/// </summary>
+	public void MmuToolsCountPhr() {
+		if (NoFileOrVocs()) {
+			return;
+		}
+		mUI.MsgBoxWithProgramTitle(mSession.Act.Lang1Caption + ": " + gV.CultStr(mSession.Act.mVF.PhrCount_DEV(1, false)) + "\r\n" + mSession.Act.Lang2Caption + ": " + gV.CultStr(mSession.Act.mVF.PhrCount_DEV(2, false)));
+	}
 
 	/// <summary>
 	/// Writes the update index files of all versions into the developer folders and lists them.
