@@ -8,11 +8,9 @@
 //   layout that cDataPack reads, and GET v6/download/... serves those packs and counts them.
 // - GET v6/wikirefs.dt4: the wiki references (cWikiRefs.Save_DEV), whose official wiki is wiki/.
 // - GET v6/submitstat.dt4?stat=...: a statistics submission; its query goes into submitstat.txt.
-// - wiki/api.php, the calls of cWikiApi: site info, login, user info, page query (info,
-//   revisions, content, edit token) and edit; wiki/index.php?title=...&action=edit|submit, the
-//   edit form and its submission. Pages are kept in wiki/pages/<title>/ as revisions <id>.txt
-//   with <id>.inf (time, user, summary); accounts are the lines "name<TAB>password" of
-//   wiki/users.txt.
+// - wiki/api.php, the calls of cWikiApi: site info, login, page query (info, revisions, content,
+//   edit token) and edit. Pages are kept in wiki/pages/<title>/ as revisions <id>.txt with
+//   <id>.inf (time, user, summary); accounts are the lines "name<TAB>password" of wiki/users.txt.
 // Start: mono VokServer.exe PORT FOLDER
 using System;
 using System.Collections.Generic;
@@ -112,10 +110,6 @@ namespace VokServer
       else if (sPath == "/wiki/api.php")
       {
         Reply(vResponse, 200, "text/xml; charset=utf-8", mWiki.Api(oParams, sRoot, vRequest, vResponse));
-      }
-      else if (sPath == "/wiki/index.php" && (Param(oParams, "action") == "edit" || Param(oParams, "action") == "submit"))
-      {
-        Reply(vResponse, 200, "text/html; charset=utf-8", mWiki.Index(oParams, sRoot, vRequest));
       }
       else
       {
@@ -279,7 +273,7 @@ namespace VokServer
   }
 
   /// <summary>
-  /// The wiki behind wiki/api.php and wiki/index.php, answering in MediaWiki's XML format as far as
+  /// The wiki behind wiki/api.php, answering in MediaWiki's XML format as far as
   /// cWikiApi reads it. Logins live as long as the server runs.
   /// </summary>
   internal class cWikiServer
@@ -319,13 +313,6 @@ namespace VokServer
             sb.Append(Tag("general", true, "mainpage", msMAIN_PAGE, "base", vsRoot + "wiki/index.php?title=" + msMAIN_PAGE, "sitename", "VokServer",
               "generator", "VokServer", "case", "case-sensitive", "lang", "de"));
           }
-          if (gServer.Param(vParams, "meta") == "userinfo")
-          {
-            bool bUser = oLogin != null && oLogin.msUser != null;
-            sb.Append(Tag("userinfo", false, "id", bUser ? UserID(oLogin.msUser) : "0", "name", bUser ? oLogin.msUser : vRequest.RemoteEndPoint.Address.ToString()));
-            sb.Append(bUser ? "<groups><g>*</g><g>user</g></groups><rights><r>read</r><r>edit</r><r>createpage</r></rights>" : "<groups><g>*</g></groups><rights><r>read</r></rights>");
-            sb.Append("</userinfo>");
-          }
           if (gServer.Param(vParams, "titles") != "")
           {
             sb.Append("<pages>");
@@ -343,32 +330,6 @@ namespace VokServer
           break;
       }
       return sb.Append("</api>").ToString();
-    }
-
-    /// <summary>
-    /// The edit form of a page (action=edit), and its submission (action=submit), which stores the
-    /// page and shows the form again.
-    /// </summary>
-    internal string Index(Dictionary<string, string> vParams, string vsRoot, HttpListenerRequest vRequest)
-    {
-      cLogin oLogin = Login(vRequest);
-      string sTitle = gServer.Param(vParams, "title");
-      if (gServer.Param(vParams, "action") == "submit" && vRequest.HttpMethod == "POST")
-      {
-        Save(sTitle, gServer.Param(vParams, "wpTextbox1"), gServer.Param(vParams, "wpSummary"), gServer.Param(vParams, "wpEditToken"),
-          gServer.Param(vParams, "wpEdittime"), oLogin);
-      }
-      List<int> iRevs = Revisions(sTitle);
-      string sEditTime = iRevs.Count == 0 ? "" : Digits(Info(sTitle, iRevs[iRevs.Count - 1])[0]);
-      return "<html><body><form id=\"editform\" method=\"post\" action=\"" + vsRoot + "wiki/index.php?title=" + sTitle + "&amp;action=submit\">"
-        + Tag("input", true, "type", "hidden", "name", "wpEdittime", "value", sEditTime)
-        + Tag("input", true, "type", "hidden", "name", "wpStarttime", "value", Digits(Now()))
-        + Tag("input", true, "type", "hidden", "name", "wpEditToken", "value", oLogin != null && oLogin.msUser != null ? oLogin.msEditToken : "+\\")
-        + Tag("input", true, "type", "hidden", "name", "wpSection", "value", "")
-        + "<textarea name=\"wpTextbox1\">" + Esc(iRevs.Count == 0 ? "" : Text(sTitle, iRevs[iRevs.Count - 1])) + "</textarea>"
-        + Tag("input", true, "name", "wpSummary", "value", "")
-        + Tag("input", true, "type", "submit", "name", "wpSave", "value", "Save page")
-        + "</form></body></html>";
     }
 
     private cLogin Login(HttpListenerRequest vRequest)
