@@ -64,8 +64,11 @@ namespace Vok.Tests
         oDownload.Download(oUI, oUser);
         Assert.Equal(cDownloadManagerFile.nLoadStatus.LoadedNew, oDownload.meLoadStatus);
 
+        // cVF.Load reports a missing file in a message box, which would wait for a click here.
+        string sVocPth = Path.Combine(gM.mInstallInfo.DiryCommonVoc("Demo"), oFile.msNewFile);
+        Assert.True(File.Exists(sVocPth), sVocPth);
         cVF oVF = gM.Data.CreateVF();
-        Assert.Equal(gM.nVFOpenError.None, oVF.Load(Path.Combine(gM.mInstallInfo.DiryCommonVoc("Demo"), oFile.msNewFile), false, false, null, oUI));
+        Assert.Equal(gM.nVFOpenError.None, oVF.Load(sVocPth, false, false, null, oUI));
         Assert.Equal(2, oVF.VocCount);
         Assert.Equal("{+Haus", oVF.VocOfIndex(0).VEntry(1));
         Assert.Equal("{+tree", oVF.VocOfIndex(1).VEntry(2));
