@@ -7,8 +7,8 @@ namespace Vok.GUI.Win
 {
   /// <summary>
   /// Holds one place for each control call or quirk flag; in this build every member but
-  /// AnchorInvisibleProblem and CTL_VisibleOwn passes straight through or returns a fixed answer,
-  /// so callers keep one code path.
+  /// AnchorInvisibleProblem, CTL_VisibleOwn and CTR_ProcessMnemonic passes straight through or
+  /// returns a fixed answer, so callers keep one code path.
   /// </summary>
   class cMonoProblemWin
   {
@@ -274,6 +274,37 @@ namespace Vok.GUI.Win
     internal static bool EarlyInitializeDone
     {
       get { return true; }
+    }
+
+    /// <summary>
+    /// The mnemonic walk of a form or user control as on Windows, for Mono: Mono's walk lets
+    /// hidden and disabled controls take their letter, and its menu and tool bars take it without
+    /// Alt, so a letter typed into a control that takes no characters (the crossword, the
+    /// training's picture boxes) clicked a hidden button or opened a menu instead of reaching the
+    /// form's key handlers. A nested user control is walked the same way. An open menu gets its
+    /// letters from Mono directly, not through this walk.
+    /// </summary>
+    internal static bool CTR_ProcessMnemonic(ContainerControl vctr, char vaCharCode)
+    {
+      bool bAlt = (Control.ModifierKeys & Keys.Alt) == Keys.Alt;
+      Control octr = vctr.ActiveControl;
+      bool bWrapped = false;
+      do
+      {
+        octr = vctr.GetNextControl(octr, true);
+        if (octr == null)
+        {
+          if (bWrapped) return false;
+          bWrapped = true;
+        }
+        else if (octr.Visible && octr.Enabled && (bAlt || !(octr is ToolStrip))
+          && (octr is ContainerControl ? CTR_ProcessMnemonic((ContainerControl)octr, vaCharCode)
+          : (bool)typeof(Control).GetMethod("ProcessMnemonic", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(octr, new object[] { vaCharCode })))
+        {
+          return true;
+        }
+      } while (octr != vctr.ActiveControl);
+      return false;
     }
   }
 }

@@ -160,6 +160,15 @@ namespace Vok.GUI.Win.Frame {
       if ( mwChild != null )
         mwChild.Form_KeyUp( sender, e );
     } // Form_KeyUp
+    /// <summary>
+    /// Under Mono a letter typed without Alt into a control that takes no characters would open a
+    /// menu or click a hidden button; the walk of cMonoProblemWin asks only what Windows asks.
+    /// </summary>
+    protected override bool ProcessMnemonic(char charCode) {
+      if ( cMonoProblem.IsRunningInMono )
+        return cMonoProblemWin.CTR_ProcessMnemonic( this, charCode );
+      return base.ProcessMnemonic( charCode );
+    } // ProcessMnemonic
     
     private void Form_Layout(object sender, LayoutEventArgs e) {
     } // Form_Layout
