@@ -899,7 +899,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 				vHalfQU.miLang = 2;
 			}
 			if(lbAN) {
-				vHalfAN.miLang = (lAbf.meCont == gM.nAbfCont.FormOrGap) ? 1 : 2;
+				vHalfAN.miLang = (lAbf.meCont == gM.nAbfCont.FormOrGap) ? 2 : 1;
 			}
 		} else {
 			// (b) Sprache nicht getauscht...
@@ -907,7 +907,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 				vHalfQU.miLang = 1;
 			}
 			if(lbAN) {
-				vHalfAN.miLang = (lAbf.meCont == gM.nAbfCont.FormOrGap) ? 2 : 1;
+				vHalfAN.miLang = (lAbf.meCont == gM.nAbfCont.FormOrGap) ? 1 : 2;
 			}
 		}
 		if(lbQU) {
