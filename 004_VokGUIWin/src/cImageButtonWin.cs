@@ -192,6 +192,13 @@ namespace Vok.GUI.Win
       {
         e.Graphics.Clear(cSkinWin.moCMD_HALF_BACK_NORMAL);
       }
+      else if (mctrControl is Button && gV.StrHasContent(mctrControl.Text))
+      {
+        // The button has already drawn its own caption; an image with see-through parts would
+        // let it show beside the caption drawn below, so the face inside the border is cleared.
+        using (Brush oBrush = new SolidBrush(mctrControl.BackColor))
+          e.Graphics.FillRectangle(oBrush, Rectangle.Inflate(mctrControl.ClientRectangle, -cOS.Pix(2), -cOS.Pix(2)));
+      }
 
       Image img = CurImage;
       if (img != null)
