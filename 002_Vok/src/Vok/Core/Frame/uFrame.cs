@@ -135,7 +135,7 @@ namespace Vok.Core.Frame
                     mW.ShowSymbol (cImageButtonUI.nType.FrameFullScreen, false);
                     vbPanelTopIsReduced = true;
                     break;
-                case cForms.nForm.Title: HideAllSymbolsGen (); break;
+                case cForms.nForm.Title: HideAllSymbolsGen (); viPicTrainVisible = gV.nTriState.False; break;
                 case cForms.nForm.Training:
                     meMenuStep = nMenuStep.S5_Train;
                     viPicTrainVisible = (FullScreen) ? gV.nTriState.False : gV.nTriState.True;
