@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using Vok.Core.UI;
 using Vok.Core.VEntry;
 using Vok.Core.VEntry.Sty;
 using Vok.GUI.Win.VEntry;
@@ -23,6 +24,25 @@ namespace Vok.Tests
       oRtf.FromControl(new cRtfControlWin(rtf), cStys.mStysPref_VT3);
 
       Assert.Equal("house", oRtf.msText);
+    }
+
+    /// <summary>
+    /// A gap marked around a word in an entry field, "[desk]", is read back by FromControl with both
+    /// brackets as the gap's marks (under Mono the closing one was read as text: "desk]" in training).
+    /// </summary>
+    [Fact]
+    public void FromControlReadsGapBracketsAsMarks()
+    {
+      RichTextBox rtf = new RichTextBox();
+      cRtfUI oRtf = new cRtfUI();
+      oRtf.Insert(0, "desk", 0);
+      oRtf.InsertGap(0, 4, 0, 0);
+      oRtf.ToControl(new cRtfControlWin(rtf), 1, 0, "", cStys.mStysPref_VT3, 0, new cColors());
+      cRtfUI oRead = new cRtfUI();
+
+      oRead.FromControl(new cRtfControlWin(rtf), cStys.mStysPref_VT3);
+
+      Assert.Equal(oRtf.msMeta, oRead.msMeta);
     }
   }
 }

@@ -67,9 +67,13 @@ class cRtfControlWin : cRtfControl
 		{
             var otherRtf = ((cRtfControlWin)vModel).mrtf;
             if (mrtf.Rtf != otherRtf.Rtf) {
-				cMonoProblemWin.RTF_Rtf_set(mrtf, otherRtf.Rtf);
-				// Mono's RichTextBox reads the closing \par of .Rtf as one more "\n", which Windows' does not.
-				if (mrtf.TextLength > otherRtf.TextLength) { mrtf.Select(otherRtf.TextLength, mrtf.TextLength - otherRtf.TextLength); cMonoProblemWin.RTF_SelectedText_set(mrtf, ""); }
+				// Mono's RTF reader drops the format of a one-character run (a gap's bracket) that more text follows, unless
+				// it inserts before a character: so it inserts before a space.
+				if (cMonoProblem.IsRunningInMono) { mrtf.Text = " "; mrtf.Select(0, 0); cMonoProblemWin.RTF_SelectedRtf_set(mrtf, otherRtf.Rtf); }
+				else cMonoProblemWin.RTF_Rtf_set(mrtf, otherRtf.Rtf);
+				// Under Mono the copy ends with more: the space and a "\n" for the closing \par of .Rtf, which Windows' does not add.
+				// The temp copy keeps it, as Mono's SelectionColor reads a line's last character with the format of the run before it.
+				if (this != mTempControl && mrtf.TextLength > otherRtf.TextLength) { mrtf.Select(otherRtf.TextLength, mrtf.TextLength - otherRtf.TextLength); cMonoProblemWin.RTF_SelectedText_set(mrtf, ""); }
 				if (vbRefreshIfChanged)
 				{
 					mrtf.Refresh();

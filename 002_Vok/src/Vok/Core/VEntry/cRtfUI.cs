@@ -82,7 +82,8 @@ namespace Vok.Core.VEntry
             cRtfControl lbControlTemp = vControl.TempControl;
             lbControlTemp.CopyFrom(vControl, false);
             cRtfBuilder lRtf = new cRtfBuilder();
-            int liTextLength = lbControlTemp.TextLength;
+            // The source's length: under Mono the copy keeps more text after it.
+            int liTextLength = vControl.TextLength;
             for (int liAt = 0; liAt < liTextLength; liAt++)
             {
                 cCharInfo lCharInfo = lbControlTemp.GetCharInfo(liAt);

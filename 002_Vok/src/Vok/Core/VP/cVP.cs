@@ -4438,9 +4438,9 @@ namespace Vok.Core.VP
             return veCont == gM.nAbfCont.FormOrGap || veCont == gM.nAbfCont.QUSupFill && veVisibility != nComposeVisibility.AskedFor;
         }
         /// <summary>
-        /// The whole line is one fill-in for form lines, and for asked-for SupFill lines under
-        /// QUSupFill. This holds only when the gap wizard is used and the line is not already split
-        /// into its own gaps.
+        /// The whole line is one fill-in for form lines, for asked-for SupFill lines under
+        /// QUSupFill, and for asked-for lines in dictation. This holds only when the gap wizard is
+        /// used and the line is not already split into its own gaps.
         /// </summary>
         private bool ComposeUseFullLinForFillIn(cVPComposeFormat vFormat, nGapWizard veGapWizard, gM.nAbfCont veCont, cVLin vVLin, nComposeVisibility veVisibility)
         {
@@ -4454,7 +4454,8 @@ namespace Vok.Core.VP
                 return false;
             }
 
-            return (vVLin.Type == cVLin.nType.Form) || (vVLin.Type == cVLin.nType.SupFill && veCont == gM.nAbfCont.QUSupFill && veVisibility == nComposeVisibility.AskedFor);
+            return (vVLin.Type == cVLin.nType.Form) || (vVLin.Type == cVLin.nType.SupFill && veCont == gM.nAbfCont.QUSupFill && veVisibility == nComposeVisibility.AskedFor)
+                || (mComposeOpts.meTrainType == gM.nTT.Dictation && veVisibility == nComposeVisibility.AskedFor);
 
         }
 
