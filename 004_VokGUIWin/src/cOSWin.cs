@@ -180,6 +180,10 @@ internal class cOSWin : cOS
 
     protected override System.Drawing.Size MeasureText(string vsText, Font vfntFont)
     {
+        // Mono's TextRenderer leaves trailing spaces out of the width (e.g. "the " before a gap);
+        // a closing "." keeps them in and its own width is taken off again.
+        if (cMonoProblem.IsRunningInMono && vsText != null && vsText.EndsWith(" "))
+            return TextRenderer.MeasureText(vsText + ".", vfntFont) - new System.Drawing.Size(TextRenderer.MeasureText(".", vfntFont, System.Drawing.Size.Empty, TextFormatFlags.NoPadding).Width, 0);
         return TextRenderer.MeasureText(vsText, vfntFont);
     }
 

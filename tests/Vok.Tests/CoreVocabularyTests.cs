@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using Vok.Core;
 using Vok.Core.Lang;
+using Vok.Core.UI;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
 using Xunit;
@@ -56,6 +57,18 @@ namespace Vok.Tests
     public void GreekFontTextBecomesUnicodeGreek(string vsLegacy, string vsUnicode)
     {
       Assert.Equal(vsUnicode, cTheoFonts.UnicodeOfGreek(vsLegacy));
+    }
+
+    /// <summary>
+    /// The text before a gap, "the ", keeps its trailing space in the width the virtual paper lays
+    /// out (under Mono it was left out: "the [desk] is" came out as "thedeskis").
+    /// </summary>
+    [Fact]
+    public void TextBeforeGapKeepsTrailingSpace()
+    {
+      cTextRenderer oTextRenderer = new cTextRenderer();
+
+      Assert.True(oTextRenderer.Width("the ") > oTextRenderer.Width("the"));
     }
   }
 }
