@@ -353,10 +353,10 @@ namespace Vok.GUI.Win.Export.Printing
             }
             cboHeader.Location = new Point(12, 230); cboHeader.Size = new Size(300, 21);
             cmdHeader.Location = new Point(320, 228); cmdHeader.Size = new Size(152, 25); cmdHeader.Text = cUI.NoRes("Kopf-/Fußzeile ...");
-            picFront.Location = new Point(12, 262); picFront.Size = new Size(140, 198); picFront.BorderStyle = BorderStyle.FixedSingle;
-            picBack.Location = new Point(160, 262); picBack.Size = new Size(140, 198); picBack.BorderStyle = BorderStyle.FixedSingle;
+            picFront.Location = new Point(12, 262); picFront.Size = new Size(117, 165); picFront.BorderStyle = BorderStyle.FixedSingle;
+            picBack.Location = new Point(137, 262); picBack.Size = new Size(117, 165); picBack.BorderStyle = BorderStyle.FixedSingle;
             lblPages.Location = new Point(310, 262); lblPages.Size = new Size(162, 36);
-            cmdStandard.Location = new Point(372, 435); cmdStandard.Size = new Size(100, 25); cmdStandard.Text = "Zurücksetzen§07372§";
+            cmdStandard.Location = new Point(372, 404); cmdStandard.Size = new Size(100, 25); cmdStandard.Text = "Zurücksetzen§07372§";
             cmdFormatFront.Click += cmdFormatFront_Click;
             cmdFormatBack.Click += cmdFormatBack_Click;
             cmdHeader.Click += cmdHeader_Click;
@@ -367,7 +367,7 @@ namespace Vok.GUI.Win.Export.Printing
             Name = "wPrintCard";
             AutoScaleDimensions = new SizeF(96F, 96F);
             AutoScaleMode = AutoScaleMode.Dpi;
-            Size = new Size(484, 472);
+            Size = new Size(506, 439);
             KeyPress += Form_KeyPress;
             ResumeLayout(false);
         }
