@@ -45,5 +45,34 @@ namespace Vok.Tests
         File.Delete(sPth);
       }
     }
+
+    /// <summary>
+    /// The entry editor shown in the frame takes the frame's File menu away, so its own menus fit
+    /// and Vokabeldatei / Schließen cannot be chosen while it is open.
+    /// </summary>
+    [Fact]
+    public void FileMenuIsHiddenWhileTheEditorIsShown()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        wFrame oFrame = oSession.W.WFrame;
+        oSession.SetAct(new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI));
+
+        oFrame.mU.PrepareForChildForm(cForms.nForm.Filter_Normal);
+        Assert.True(oFrame.mU.PrepareForChildForm(cForms.nForm.Edit));
+        oFrame.mU.ShowUserControl2(cForms.nForm.Edit, null);
+        oFrame.mU.ChildFormShown(cForms.nForm.Edit);
+
+        Assert.False(((MenuStrip)oFrame.Controls.Find("mnsMain", true)[0]).Items["mmuFile"].Available);
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
   }
 }

@@ -211,6 +211,8 @@ namespace Vok.Core.Frame
                     }
                 // Files that require an author get the current user entered before editing starts.
                 if (mSession.Act.mVF.mbEnterAuthor) mSession.Act.mVF.CreateTableAuthor (mSession.mUser.msName, mSession.mUser.Shortcut, mSession.Act.mOpt);
+                // While editing, the frame's file, edit, unit, settings, user and extra menus are hidden (MenuEnable).
+                meMenuStep = nMenuStep.S6_Edit;
                 }
             // Layout stays suspended until ChildFormShown resumes it, so the form appears without
             // intermediate redraws.
