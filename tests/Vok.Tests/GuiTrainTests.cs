@@ -1,9 +1,13 @@
+using System.Linq;
+using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Training;
+using Vok.GUI.Win;
 using Xunit;
 
 namespace Vok.Tests
 {
+  [Collection("gM")]
   public class GuiTrainTests
   {
     /// <summary>
@@ -22,6 +26,33 @@ namespace Vok.Tests
       // Just inside the ends the inner grades are used, never the first or last one.
       Assert.Equal("1-", new uExamResult.cShowArgs(null, null, 94, null).MarkCaption(oUI));
       Assert.Equal("5-", new uExamResult.cShowArgs(null, null, 46, null).MarkCaption(oUI));
+    }
+
+    /// <summary>
+    /// The exam result shows the points the exam scored on their own, as the unit statistics' line
+    /// of the same caption does: they are out of no task count (a connect exam of one screen
+    /// showed "12 / 1").
+    /// </summary>
+    [Fact]
+    public void ExamResultShowsThePointsOnTheirOwn()
+    {
+      cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      cUnitConnect oUnitOpt = new cUnitConnect();
+      oUnitOpt.miPoints = 12;
+      Form oForm = oSession.W.WExamResult;
+      string[] asTexts = null;
+      Timer oTimer = new Timer { Interval = 200 };
+      oTimer.Tick += (s, e) =>
+      {
+        oTimer.Stop();
+        asTexts = oForm.Controls.OfType<Label>().Select(l => l.Text).ToArray();
+        ((Button)oForm.Controls["cmdOK"]).PerformClick();
+      };
+      oTimer.Start();
+
+      ((cForms)oSession.W).ShowWExamResult(new uExamResult.cShowArgs(null, oUnitOpt, 33, oUnitOpt.mScreens));
+
+      Assert.Contains("12", asTexts);
     }
   }
 }

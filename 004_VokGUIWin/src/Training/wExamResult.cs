@@ -8,7 +8,7 @@ using Vok.Core.Training;
 namespace Vok.GUI.Win.Training
 {
     /// <summary>
-    /// The result of an exam: the mark, the points over the task count and the progress.
+    /// The result of an exam: the mark, the points and the progress.
     /// </summary>
     internal class wExamResult : Form
     {
@@ -48,7 +48,7 @@ namespace Vok.GUI.Win.Training
         {
             mU.PrepareShow(vArgs);
             lblMark.Text = vArgs.MarkCaption(mUI);
-            lblPoints.Text = gV.CultStr(vArgs.Points) + " / " + gV.CultStr(vArgs.TaskCount);
+            lblPoints.Text = gV.CultStr(vArgs.Points);
             lblProgress.Text = gV.CultStr(vArgs.Progress, 0) + " %";
             mSession.W.ShowModalForm(meForm, this);
         }
