@@ -74,5 +74,39 @@ namespace Vok.Tests
         File.Delete(sPth);
       }
     }
+
+    /// <summary>
+    /// The chapter screen shown again for the same file, as after Bearbeiten / Schriftstile, keeps
+    /// the chapters chosen with "alles" ("Aktuelle Auswahl" stays at the entry count).
+    /// </summary>
+    [Fact]
+    public void ChapterChoiceSurvivesTheChapterScreenShownAgain()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        wFrame oFrame = oSession.W.WFrame;
+        oSession.User = new Core.User.cUser(gM.mInstallInfo);
+        cAct oAct = new cAct(oSession.User, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        cVoc oVoc = oAct.mVF.NewVoc();
+        oVoc.SetVEntries("{+Haus", "{+house");
+        oAct.mVF.AddVoc(oVoc);
+        oAct.LoadFilterSorts(oUI);
+        oSession.SetAct(oAct);
+
+        oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
+        oSession.W.WFilter_Normal.SelAll();
+        oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
+
+        Assert.Equal("1", oSession.W.WFilter_Normal.Controls.Find("lblSel", true)[0].Text);
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
   }
 }

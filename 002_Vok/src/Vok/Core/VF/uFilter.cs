@@ -45,6 +45,9 @@ namespace Vok.Core.VF
         }
         public void PrepareShow(cShowArgs vArgs)
         {
+            // The Frame's chapter tree is rebuilt on each showing; for the same file its choice is kept first
+            if (meCall_Client == nClient.Frame && mAct == mSession.Act && mToc.IsMade)
+                SetChapState();
             mShowArgs = vArgs;
             mAct = mSession.Act;
             mVF = mAct.mVF;
