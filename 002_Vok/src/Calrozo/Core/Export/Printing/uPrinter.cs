@@ -67,9 +67,7 @@ public class uPrinter
 			// Graphics units are hundredths of an inch, so DPI/100 gives printer dots per unit.
 			float fDotPerPixel_X = e.Graphics.DpiX / 100;
 			float fDotPerPixel_Y = e.Graphics.DpiY / 100;
-			RectangleF rPrintable = e.PageSettings.PrintableArea;
-			// Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
-			if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+			RectangleF rPrintable = cPrinter.PrintableArea(e.PageSettings);
 			float fW = rPrintable.Width;
 			float fH = rPrintable.Height;
 			// Width and height are swapped for landscape so the rectangle follows the rotated

@@ -105,9 +105,7 @@ namespace Vok.Core.Export.Printing
 
 			float fPgWdt_cin = e.PageBounds.Width;
 			float fPgHgt_cin = e.PageBounds.Height;
-			RectangleF rPrintable = e.PageSettings.PrintableArea;
-			// Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
-			if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+			RectangleF rPrintable = cPrinter.PrintableArea(e.PageSettings);
 			float mgWdt_cin = rPrintable.Width;
 			float mgHgt_cin = rPrintable.Height;
 			// PrintableArea is not rotated for landscape, so width and height are swapped to match

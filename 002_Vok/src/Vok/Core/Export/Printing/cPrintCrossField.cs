@@ -92,9 +92,7 @@ namespace Vok.Core.Export.Printing {
                 return;
             }
             try {
-                RectangleF rPrintable = e.PageSettings.PrintableArea;
-                // Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
-                if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+                RectangleF rPrintable = cPrinter.PrintableArea(e.PageSettings);
                 System.Single sngPrintableWidth = rPrintable.Width;
                 System.Single sngPrintableHeight = rPrintable.Height;
                 // The printable area is not turned with the page.

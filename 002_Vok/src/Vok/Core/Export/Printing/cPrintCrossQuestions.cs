@@ -158,9 +158,7 @@ namespace Vok.Core.Export.Printing {
                 sngpxInchV = e.Graphics.DpiY / 100.0f;
 
                 // Seitenformat setzen
-                RectangleF rPrintable = e.PageSettings.PrintableArea;
-                // Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
-                if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+                RectangleF rPrintable = cPrinter.PrintableArea(e.PageSettings);
                 System.Single sngPageWidth = rPrintable.Width;
                 System.Single sngPageHeight = rPrintable.Height;
 

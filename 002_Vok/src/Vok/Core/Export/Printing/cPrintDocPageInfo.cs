@@ -24,9 +24,7 @@ namespace Vok.Core.Export.Printing {
 			mfDpiFacY = e.Graphics.DpiY / 100f;
 			miPageWidth_px = System.Convert.ToInt32(e.PageBounds.Width * mfDpiFacX);
 			miPageHeight_px = System.Convert.ToInt32(e.PageBounds.Height * mfDpiFacY);
-			RectangleF rPrintable = e.PageSettings.PrintableArea;
-			// Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
-			if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+			RectangleF rPrintable = cPrinter.PrintableArea(e.PageSettings);
 			float fPrintableWidth_cin = rPrintable.Width;
 			float fPrintableHeight_cin = rPrintable.Height;
 			// PrintableArea is not rotated for landscape, so width and height are swapped to match

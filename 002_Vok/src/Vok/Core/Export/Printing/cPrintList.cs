@@ -222,9 +222,7 @@ namespace Vok.Core.Export.Printing
         PrintPos.miVocsPrinted = vVocsPrinted.miValue;
         float fDpiFacX = e.Graphics.DpiX / 100f;
         float fDpiFacY = e.Graphics.DpiY / 100f;
-        RectangleF rPrintable = e.PageSettings.PrintableArea;
-        // Mono reports no printable area for a CUPS printer; the whole sheet is taken then.
-        if (rPrintable.IsEmpty) { rPrintable = new RectangleF(0, 0, e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height); }
+        RectangleF rPrintable = cPrinter.PrintableArea(e.PageSettings);
         float fPrintableWidth = rPrintable.Width;
         float fPrintableHeight = rPrintable.Height;
         if (e.PageSettings.Landscape) { float fI = fPrintableWidth; fPrintableWidth = fPrintableHeight; fPrintableHeight = fI; }

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.Drawing.Printing;
 using Vok.Core.User;
 
 namespace Vok.Core.Export.Printing
@@ -45,6 +47,16 @@ namespace Vok.Core.Export.Printing
         internal int YSub_px(bool Rounding, bool bBottomMps, int iPgHgt_cin, float mgHgt_cin, double uDPIY)
         {
             return Sub_px(Rounding, bBottomMps ? mfMarginB_cm : mfMarginT_cm, iPgHgt_cin, mgHgt_cin, uDPIY);
+        }
+
+        /// <summary>
+        /// The page's printable area in hundredths of an inch. Mono reports none for a CUPS printer;
+        /// the whole sheet is taken then.
+        /// </summary>
+        internal static RectangleF PrintableArea(PageSettings vPageSettings)
+        {
+            RectangleF rPrintable = vPageSettings.PrintableArea;
+            return rPrintable.IsEmpty ? new RectangleF(0, 0, vPageSettings.PaperSize.Width, vPageSettings.PaperSize.Height) : rPrintable;
         }
 
         private static int Sub_px(bool vbRounding, float vfMargin_cm, int viPage_cin, float vfPrintable_cin, double vdDpiFac)
