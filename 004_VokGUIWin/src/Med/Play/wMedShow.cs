@@ -7,7 +7,8 @@ using Vok.Core.Med.Play;
 namespace Vok.GUI.Win.Med.Play {
   /// <summary>
   /// The media window: shows an entry's image, video or text beside the frame, or a text or image
-  /// that a caller hands in (uMedShow.cShowArgs). Closing it only hides it.
+  /// that a caller hands in (uMedShow.cShowArgs). Closing it only hides it, and the frame gets back
+  /// the place it gave up for it.
   /// </summary>
   internal class wMedShow : Form, IwMedShow {
     private const cForms.nForm meForm = cForms.nForm.MedShow;
@@ -160,7 +161,11 @@ namespace Vok.GUI.Win.Med.Play {
     }
 
     public void HideFormIfVisible() {
-      if (Visible) Hide();
+      if (Visible) {
+        Rectangle recOuter = Rectangle.Union(mSession.W.WFrame.FrmBounds, Bounds);
+        Hide();
+        mSession.W.HideFormMedShow(recOuter, mSession.mTrainOpt);
+      }
     }
 
     public bool IsVisible {
@@ -175,7 +180,7 @@ namespace Vok.GUI.Win.Med.Play {
       if (e.CloseReason == CloseReason.UserClosing) {
         e.Cancel = true;
         cMediaForm.StopVideo();
-        Hide();
+        HideFormIfVisible();
       }
     }
 
