@@ -108,5 +108,64 @@ namespace Vok.Tests
         File.Delete(sPth);
       }
     }
+
+    /// <summary>
+    /// Anwender / Anderer Anwender on the chapter screen closes the file as Vokabeldatei /
+    /// Schließen does: the chapter screen, which paints the user's results, is gone while the
+    /// login asks for the next user.
+    /// </summary>
+    [Fact]
+    public void ChangeUserLeavesTheChapterScreenBeforeTheLogin()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        wFrame oFrame = oSession.W.WFrame;
+        oSession.User = new Core.User.cUser(gM.mInstallInfo);
+        cAct oAct = new cAct(oSession.User, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        oAct.LoadFilterSorts(oUI);
+        oSession.SetAct(oAct);
+        oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
+        cForms.nForm eChildAtLogin = cForms.nForm.Filter_Normal;
+        Timer oTimer = new Timer { Interval = 200 };
+        oTimer.Tick += (s, e) =>
+        {
+          oTimer.Stop();
+          eChildAtLogin = oFrame.mU.ChildForm;
+          oSession.W.WLogin.Controls.Find("cboUser", true)[0].Text = "anonym";
+          ((Button)oSession.W.WLogin.Controls.Find("cmdOK", true)[0]).PerformClick();
+        };
+        oTimer.Start();
+
+        oFrame.mU.MmuChangeUser();
+
+        Assert.Equal(cForms.nForm.Title, eChildAtLogin);
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
+
+    /// <summary>
+    /// The frame settings loaded with the user at the login (here: Statuszeile anzeigen switched
+    /// off) take effect when the login is completed.
+    /// </summary>
+    [Fact]
+    public void UsersFrameSettingsTakeEffectAtTheLogin()
+    {
+      cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      wFrame oFrame = oSession.W.WFrame;
+      oSession.User = new Core.User.cUser(gM.mInstallInfo);
+      oSession.mWinOpt.mFrame.mbMdiStatusShow = false;
+
+      oFrame.mU.LoginCompleted();
+
+      ToolStripMenuItem oSettings = (ToolStripMenuItem)((MenuStrip)oFrame.Controls.Find("mnsMain", true)[0]).Items["mmuSettings"];
+      Assert.False(((ToolStripMenuItem)oSettings.DropDownItems["mmuSettingsStatus"]).Checked);
+    }
   }
 }

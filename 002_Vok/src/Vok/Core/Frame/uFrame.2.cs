@@ -75,6 +75,8 @@ namespace Vok.Core.Frame {
 			SetMenuStep(nMenuStep.S0_Login);
 			return;
 		}
+		// The frame settings of the user, loaded with the user, take the place of those it started with.
+		mW.FromWinOpt(mSession.mWinOpt.mFrame);
 		mW.TsbUserText = mSession.mUser.msName;
 		UserLevel = mSession.mUser.meProgramLevel;
 		mW.LevelChanged(meMenuStep);
@@ -264,12 +266,8 @@ namespace Vok.Core.Frame {
 		if (ChildFormIsTrainFormOrEdit) {
 			mW.CancelChild(false);
 		}
-		if (mSession.Act != null) {
-			if (mSession.Act.mVF.HasWriteAccess) {
-				mSession.Act.SaveVF(mUI, false);
-			}
-			mSession.SaveVFOptAndDispose();
-		}
+		// Closed as by Vokabeldatei / Schließen, so the chapter screen is gone before the login.
+		MmuClose();
 		if (mSession.mUser != null && gV.StrHasContent(mSession.mUser.Shortcut)) {
 			mSession.mUser.mtLastLogout = DateTime.Now;
 			SaveUser();
