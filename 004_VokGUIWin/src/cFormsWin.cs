@@ -3276,6 +3276,7 @@ namespace Vok.GUI.Win
         protected override Vok.Core.Online.Wiki.cWikiDownload.nResult ShowWWikiDownload(Vok.Core.Online.Wiki.uWikiDownload.cShowArgs vArgs) { return WWikiDownload.Show(vArgs); }
         protected override bool ShowWWikiRef(Vok.Core.Online.Wiki.uWikiRef.cShowArgs vArgs) { return WWikiRef.Show(vArgs); }
         public override void ShowWWikiUpload(Vok.Core.Online.Wiki.uWikiUpload.cShowArgs vArgs) { WWikiUpload.Show(vArgs); }
+        protected override void ShowWZUrlConfig(Vok.Core.Tools.Homepage.uZUrlConfig.cShowArgs vArgs) { WZUrlConfig.Show(vArgs); }
 
 #endregion
 

@@ -1,8 +1,14 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Vok.Core;
 using Vok.Core.Online.Wiki;
+using Vok.GUI.Win;
 using Xunit;
 
 namespace Vok.Tests
 {
+  [Collection("gM")]
   public class CoreToolsTests
   {
     // Wiki upload names a vocabulary file's page from target group, folder and file base; wiki
@@ -20,6 +26,34 @@ namespace Vok.Tests
       Assert.Equal("Basics", oRead.VFFolder);
       Assert.Equal("Verbs#Fr", oRead.VFFileBase);
       Assert.Equal(oNames.PageNameVF, oRead.PageNameVF);
+    }
+
+    // Tools / Setup-Konfigurationsdateien erstellen opens the setup URL configurations: a shop
+    // added there and named (internal and shown name) is saved with OK and listed when the
+    // window is opened again.
+    [Fact]
+    public void SetupConfigurationsKeepAShopAddedInTheWindow()
+    {
+      cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      ToolStripItem oItem = ((ToolStripMenuItem)((MenuStrip)oSession.W.WFrame.Controls.Find("mnsMain", true)[0]).Items["mmuTools"]).DropDownItems["mmuToolsUrlConfigs"];
+      Func<string, Control> oCtl = (sName) => oSession.W.WZUrlConfig.Controls.Find(sName, true)[0];
+      string[] sListed = null;
+      EventHandler oAdd = null, oRead = null;
+      oAdd = (s, e) => { Application.Idle -= oAdd; try { ((Button)oCtl("cmdAddUrlConfig")).PerformClick(); oCtl("txtInternalName").Text = "ShopA"; oCtl("txtShopName").Text = "Shop A"; } finally { ((Button)oCtl("cmdOK")).PerformClick(); } };
+      oRead = (s, e) => { Application.Idle -= oRead; try { sListed = ((ListBox)oCtl("lstUrlConfigs")).Items.Cast<object>().Select(o => o.ToString()).ToArray(); } finally { ((Button)oCtl("cmdOK")).PerformClick(); } };
+      try
+      {
+        Application.Idle += oAdd;
+        oItem.PerformClick();
+        Application.Idle += oRead;
+        oItem.PerformClick();
+      }
+      finally
+      {
+        Application.Idle -= oAdd;
+        Application.Idle -= oRead;
+      }
+      Assert.Equal(new[] { "ShopA (0 Links)" }, sListed);
     }
   }
 }

@@ -605,6 +605,7 @@ namespace Vok.GUI.Win.Frame {
     private void mmuToolsInstallShieldScripts_Click(object sender, EventArgs e) {
     } // mmuToolsInstallShieldScripts_Click
     private void mmuToolsUrlConfigs_Click(object sender, EventArgs e) {
+      mU.MmuToolsUrlConfigs();
     } // mmuToolsUrlConfigs_Click
     private void mmuToolsTestPrintDoc_Click(object sender, EventArgs e) {
       mU.MmuToolsTestPrintDoc();

@@ -21,10 +21,10 @@ internal class cUrlConfigList
    /// Adds the link to the model first, then to the list, and selects it so that the list matches
    /// the model.
    /// </summary>
-   internal cUrlConfigLink AddLink(cUrlConfig vConfig)
+   internal cUrlConfigLink AddLink(cUrlConfig vConfig, cUI vUI)
       {
       cUrlConfigLink NewLink = vConfig.AddLink();
-      mlstLinks.Items.Add(NewLink);
+      mlstLinks.Items.Add(new cUrlConfigLinkItem(NewLink, vUI));
       SetLinkAsSelectedItem(NewLink);
       return NewLink;
       }
@@ -35,7 +35,7 @@ internal class cUrlConfigList
 
       // A negative index means the link was not in the configuration, so the list stays untouched.
       if (i < 0) return;
-      mlstLinks.Items.Remove(vLink);
+      mlstLinks.Items.RemoveAt(i);
 
       if (vConfig.mLinks.Count > 0)
          {

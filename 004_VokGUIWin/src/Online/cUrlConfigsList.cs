@@ -42,7 +42,7 @@ internal class cUrlConfigsList
       // A negative index means the configuration was not found, so the list stays unchanged.
       if (i < 0) return;
          
-      mlstConfigs.Items.Remove(vConfig);
+      mlstConfigs.Items.RemoveAt(i);
 
       if (vConfigs.mConfigs.Count > 0)
          {

@@ -368,6 +368,7 @@ namespace Vok.Core {
     /// </summary>
     protected internal abstract bool ShowWWikiRef(Online.Wiki.uWikiRef.cShowArgs vArgs);
     public abstract void ShowWWikiUpload(Online.Wiki.uWikiUpload.cShowArgs vArgs);
+    protected internal abstract void ShowWZUrlConfig(Tools.Homepage.uZUrlConfig.cShowArgs vArgs);
 
   } // class cForms
 

@@ -328,7 +328,7 @@ namespace Vok.GUI.Win.Tools.Homepage
             // Blocks write-back of link controls while the list is refilled and the new link is
             // selected. RefreshCurUrlConfig then updates the config's list entry.
             mbChangingUrlConfigLink = true;
-            mUrlConfigList.AddLink(opt);
+            mUrlConfigList.AddLink(opt, mUI);
             mbChangingUrlConfigLink = false;
             this.RefreshCurUrlConfig();
             gF.SecureSetFocus(this.cboLinkType);
@@ -473,8 +473,8 @@ namespace Vok.GUI.Win.Tools.Homepage
 
 
         /// <summary>
-        /// Setting the same object into its own slot makes the ListBox re-read its display text, so
-        /// renames show at once. The guard stops this from reloading the panel.
+        /// A new item with the config's current caption goes into its slot, so renames show at
+        /// once. The guard stops this from reloading the panel.
         /// </summary>
         private cUrlConfig? LstUrlConfigsCurItem
         {
@@ -483,7 +483,7 @@ namespace Vok.GUI.Win.Tools.Homepage
                 // With no selection there is no slot to refresh, so nothing happens.
                 if (lstUrlConfigs!.SelectedIndex < 0) return;
                 mbChangingLstUrlConfigs = true;
-                lstUrlConfigs.Items[lstUrlConfigs.SelectedIndex] = value;
+                lstUrlConfigs.Items[lstUrlConfigs.SelectedIndex] = new cUrlConfigItem(value, mUI);
                 mbChangingLstUrlConfigs = false;
             }
         }
@@ -495,7 +495,7 @@ namespace Vok.GUI.Win.Tools.Homepage
             {
                 if (lstLinks!.SelectedIndex < 0) return;
                 mbChangingLstLinks = true;
-                lstLinks.Items[lstLinks.SelectedIndex] = value;
+                lstLinks.Items[lstLinks.SelectedIndex] = new cUrlConfigLinkItem(value, mUI);
                 mbChangingLstLinks = false;
             }
         }

@@ -1025,6 +1025,10 @@ namespace Vok.Core.Frame {
 		mSession.W.ShowWAudioMain(new Tools.Audio.uAudioMain.cShowArgs());
 	}
 
+	public void MmuToolsUrlConfigs() {
+		mSession.W.ShowWZUrlConfig(new Tools.Homepage.uZUrlConfig.cShowArgs());
+	}
+
 	public void MmuToolsClipArtExtract() {
 		Tools.cZFrame.ClipArtExtract(mSession.mUser, mUI);
 	}

@@ -6,10 +6,7 @@ namespace Vok.Core.Online
 	/// </summary>
 	public class cUrlConfigs
 	{
-		/// <summary>
-		/// Never created in this class; it must be assigned before Dispose, Add or Load are used.
-		/// </summary>
-		public System.Collections.Generic.List< cUrlConfig > mConfigs;
+		public System.Collections.Generic.List< cUrlConfig > mConfigs = new System.Collections.Generic.List< cUrlConfig >();
 
 
 		internal cUrlConfigs()
