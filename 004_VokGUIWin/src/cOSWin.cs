@@ -31,8 +31,8 @@ internal class cOSWin : cOS
     private static PrintDialog mdlgPrint = new();
     
     /// <summary>
-    /// Only the listed reasons pump the message queue. A background task deliberately does nothing, and any
-    /// other reason is reported as unexpected.
+    /// Only the listed reasons pump the message queue, and any other reason is reported as unexpected. A
+    /// background task pumps too: the waits for a recording end only when its Forms timer ticks.
     /// </summary>
     public override void DoEvents(cOS.nDoEventsReason veReason)
     {
@@ -44,12 +44,11 @@ internal class cOSWin : cOS
             or cOS.nDoEventsReason.LongLoopInCDev
             or cOS.nDoEventsReason.CancelRunningProgress
             or cOS.nDoEventsReason.SetFocus
-            or cOS.nDoEventsReason.SendKeys:
+            or cOS.nDoEventsReason.SendKeys
+            or cOS.nDoEventsReason.BackgroundTask:
                 // Muss man von Zeit zu Zeit aufrufen, da sonst Anzeigeprobleme und sonstige seltsame
                 // Effekte auftreten.
                 Application.DoEvents();
-                break;
-            case cOS.nDoEventsReason.BackgroundTask:
                 break;
             default:
                 gM.UnexpectedCase("");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Vok.Core;
@@ -94,6 +95,37 @@ namespace Vok.Tests
       Assert.InRange(oWav.Duration, 0.5, 1.0);
       Assert.Equal(oRec.RecordedSeconds, oWav.Duration, 3);
       oWav.Close(); oWav.Dispose(true);
+    }
+
+    /// <summary>
+    /// The noise measurement before the first spoken answer waits for its 3-second recording,
+    /// whose Forms timer ticks only while the wait pumps (cOSWin.DoEvents, BackgroundTask), and
+    /// then reports success. Bounded: after 15 s the wait's pointer hook throws, which ends the
+    /// measurement as failed.
+    /// </summary>
+    [Fact]
+    public void NoiseMeasurementEndsAfterItsRecording()
+    {
+      GUI.Win.cSessionWin oSession = new GUI.Win.cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new GUI.Win.cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      oSession.User = new Core.User.cUser(gM.mInstallInfo);
+      DateTime tEnd = DateTime.Now.AddSeconds(15);
+      oSession.mdelSetMousePointerRecording = () => { if (DateTime.Now > tEnd) { throw new TimeoutException(); } };
+      List<string> lsTitles = new List<string>();
+      System.Windows.Forms.Timer oTimer = new System.Windows.Forms.Timer { Interval = 200 };
+      oTimer.Tick += (s, e) =>
+      {
+        foreach (Form oForm in new List<Form>(Application.OpenForms.Cast<Form>()))
+        {
+          if (oForm.Modal) { lsTitles.Add(oForm.Text); oForm.Close(); }
+        }
+      };
+      oTimer.Start();
+
+      float fNoise = cWavRecording.RecordNoise(oSession, 0f, "", true);
+      oTimer.Stop();
+
+      Assert.Equal(new[] { "Rauschpegel messen", "Messung erfolgreich!" }, lsTitles);
+      Assert.True(fNoise > 0);
     }
 
     private static void PumpUntil(Func<bool> vdelDone)
