@@ -132,6 +132,39 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// The media collection editor opens a collection read-only, marks the key house deleted,
+    /// saves and compacts it: only tree and its media remain, and the data file holds only them.
+    /// </summary>
+    [Fact]
+    public void KeyDeletedInEditorIsRemovedByCompactData()
+    {
+      cUI oUI = new cUI();
+      string sHouse = NewPth(), sTree = NewPth(), sBase = Path.Combine(Path.GetTempPath(), "Audio_ENG_User_" + Guid.NewGuid().ToString("N"));
+      File.WriteAllBytes(sHouse, new byte[] { 1, 2, 3, 4, 5 });
+      File.WriteAllBytes(sTree, new byte[] { 6, 7, 8 });
+      msFiles.Add(sBase + gM.msSUFFIX_MI(gM.nVersion.V6));
+      msFiles.Add(sBase + gM.msSUFFIX_MD(gM.nVersion.V6));
+      cMediaColl oNew = new cMediaColl(gM.nMT.Aud, sBase, gM.mAccess.NewVFAuthorType, false);
+      oNew.AddMed(sHouse, "house", oUI, true);
+      oNew.AddMed(sTree, "tree", oUI, true);
+      oNew.Close(oUI);
+
+      cMediaColl oEdit = new cMediaColl(sBase, true, gM.nMT.Aud, gM.nVersion.V6);
+      oEdit.KeyRef("house").Deleted = true;
+      oEdit.Save(oUI, false);
+      oEdit.CompactData(oUI);
+      oEdit.Dispose();
+
+      cMediaColl oRead = new cMediaColl(sBase, true, gM.nMT.Aud, gM.nVersion.V6);
+      Assert.Equal(1, oRead.KeyRefCount);
+      Assert.Equal(1, oRead.MedRefCount);
+      Assert.Equal(3, new FileInfo(sBase + gM.msSUFFIX_MD(gM.nVersion.V6)).Length);
+      string sRead = oRead.GetMed(new cMediaCollKey("tree"), Path.GetTempPath());
+      msFiles.Add(sRead);
+      Assert.Equal(new byte[] { 6, 7, 8 }, File.ReadAllBytes(sRead));
+    }
+
+    /// <summary>
     /// The text import keeps the order and the checked state of its style list in the stored
     /// options, and hands both back as shortcut lists that the style list is rebuilt from.
     /// </summary>

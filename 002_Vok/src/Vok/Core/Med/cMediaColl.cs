@@ -532,13 +532,13 @@ namespace Vok.Core.Med
 		}
 
 		/// <summary>
-		/// Rewrites the data file with only the media that a key points at, and saves the index.
+		/// Removes the keys marked deleted (as the media collection editor marks them), rewrites the
+		/// data file with only the media that a remaining key points at, and saves the index.
 		/// </summary>
 		internal void CompactData(cUI vUI)
 		{
-			if (mbReadOnly)
-				return;
 			CloseDataWriter();
+			mKeyRefs.RemoveAll(x => x.Deleted);
 			string sNewPth = DataPth + ".tmp";
 			cBinaryReader brd = null;
 			cBinaryWriter bwr = null;
