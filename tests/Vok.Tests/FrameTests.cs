@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Frame;
 using Vok.Core.Lang;
+using Vok.Core.Training;
 using Vok.Core.VF;
 using Vok.GUI.Win;
 using Vok.GUI.Win.Frame;
@@ -100,6 +101,42 @@ namespace Vok.Tests
         oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
         oSession.W.WFilter_Normal.SelAll();
         oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
+
+        Assert.Equal("1", oSession.W.WFilter_Normal.Controls.Find("lblSel", true)[0].Text);
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
+
+    /// <summary>
+    /// A unit ended with its evaluation (whose OK marks the chapter trees out of date, so their
+    /// statistics are made anew) goes back to a chapter screen that keeps the chapters chosen
+    /// with "alles".
+    /// </summary>
+    [Fact]
+    public void ChapterChoiceSurvivesAnEvaluatedUnit()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        wFrame oFrame = oSession.W.WFrame;
+        oSession.User = new Core.User.cUser(gM.mInstallInfo);
+        cAct oAct = new cAct(oSession.User, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        cVoc oVoc = oAct.mVF.NewVoc();
+        oVoc.SetVEntries("{+Haus", "{+house");
+        oAct.mVF.AddVoc(oVoc);
+        oAct.LoadFilterSorts(oUI);
+        oSession.SetAct(oAct);
+
+        oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
+        oSession.W.WFilter_Normal.SelAll();
+        cToc.InvalidateAll(cToc.nType.Chapters);
+        oFrame.mU.ReturnFromUnit(cUnitOpt.Create(gM.nTT.Train), false, true, oAct, false);
 
         Assert.Equal("1", oSession.W.WFilter_Normal.Controls.Find("lblSel", true)[0].Text);
       }

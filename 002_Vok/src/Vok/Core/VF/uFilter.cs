@@ -45,8 +45,9 @@ namespace Vok.Core.VF
         }
         public void PrepareShow(cShowArgs vArgs)
         {
-            // The Frame's chapter tree is rebuilt on each showing; for the same file its choice is kept first
-            if (meCall_Client == nClient.Frame && mAct == mSession.Act && mToc.IsMade)
+            // The Frame's chapter tree is rebuilt on each showing; for the same file its choice is kept first,
+            // also when an evaluation has marked the tree out of date (it still holds its chapters)
+            if (meCall_Client == nClient.Frame && mAct == mSession.Act && mToc.HasChaps)
                 SetChapState();
             mShowArgs = vArgs;
             mAct = mSession.Act;
