@@ -77,26 +77,35 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// A session as Main makes it, with a user and the file at vsPth (one entry) opened.
+    /// </summary>
+    private static cSessionWin SessionWithFile(string vsPth)
+    {
+      cUI oUI = new cUI();
+      cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      oSession.User = new Core.User.cUser(gM.mInstallInfo);
+      cAct oAct = new cAct(oSession.User, cFile.nLocation.Personal, vsPth, new cLanguage("Test", "eng"), null, "Test",
+        new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+      cVoc oVoc = oAct.mVF.NewVoc();
+      oVoc.SetVEntries("{+Haus", "{+house");
+      oAct.mVF.AddVoc(oVoc);
+      oAct.LoadFilterSorts(oUI);
+      oSession.SetAct(oAct);
+      return oSession;
+    }
+
+    /// <summary>
     /// The chapter screen shown again for the same file, as after Bearbeiten / Schriftstile, keeps
     /// the chapters chosen with "alles" ("Aktuelle Auswahl" stays at the entry count).
     /// </summary>
     [Fact]
     public void ChapterChoiceSurvivesTheChapterScreenShownAgain()
     {
-      cUI oUI = new cUI();
       string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
       try
       {
-        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        cSessionWin oSession = SessionWithFile(sPth);
         wFrame oFrame = oSession.W.WFrame;
-        oSession.User = new Core.User.cUser(gM.mInstallInfo);
-        cAct oAct = new cAct(oSession.User, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
-          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
-        cVoc oVoc = oAct.mVF.NewVoc();
-        oVoc.SetVEntries("{+Haus", "{+house");
-        oAct.mVF.AddVoc(oVoc);
-        oAct.LoadFilterSorts(oUI);
-        oSession.SetAct(oAct);
 
         oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
         oSession.W.WFilter_Normal.SelAll();
@@ -118,25 +127,16 @@ namespace Vok.Tests
     [Fact]
     public void ChapterChoiceSurvivesAnEvaluatedUnit()
     {
-      cUI oUI = new cUI();
       string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
       try
       {
-        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        cSessionWin oSession = SessionWithFile(sPth);
         wFrame oFrame = oSession.W.WFrame;
-        oSession.User = new Core.User.cUser(gM.mInstallInfo);
-        cAct oAct = new cAct(oSession.User, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
-          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
-        cVoc oVoc = oAct.mVF.NewVoc();
-        oVoc.SetVEntries("{+Haus", "{+house");
-        oAct.mVF.AddVoc(oVoc);
-        oAct.LoadFilterSorts(oUI);
-        oSession.SetAct(oAct);
 
         oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
         oSession.W.WFilter_Normal.SelAll();
         cToc.InvalidateAll(cToc.nType.Chapters);
-        oFrame.mU.ReturnFromUnit(cUnitOpt.Create(gM.nTT.Train), false, true, oAct, false);
+        oFrame.mU.ReturnFromUnit(cUnitOpt.Create(gM.nTT.Train), false, true, oSession.Act, false);
 
         Assert.Equal("1", oSession.W.WFilter_Normal.Controls.Find("lblSel", true)[0].Text);
       }
@@ -154,17 +154,11 @@ namespace Vok.Tests
     [Fact]
     public void ChangeUserLeavesTheChapterScreenBeforeTheLogin()
     {
-      cUI oUI = new cUI();
       string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
       try
       {
-        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        cSessionWin oSession = SessionWithFile(sPth);
         wFrame oFrame = oSession.W.WFrame;
-        oSession.User = new Core.User.cUser(gM.mInstallInfo);
-        cAct oAct = new cAct(oSession.User, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
-          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
-        oAct.LoadFilterSorts(oUI);
-        oSession.SetAct(oAct);
         oFrame.mU.SetMenuStep(uFrame.nMenuStep.S3_SelectChapter);
         cForms.nForm eChildAtLogin = cForms.nForm.Filter_Normal;
         Timer oTimer = new Timer { Interval = 200 };
