@@ -185,6 +185,61 @@ namespace Vok.Tests
       Assert.Equal(new[] { "G", "B" }, oRead.StyShortcutsChecked);
     }
 
+    /// <summary>
+    /// Smart Mobile's "AVI-Video mit Ton" as cSmartMobile joins the AVI classes: a video stream
+    /// begun with a first picture shown for 3 frames, 2 more frames, then the sound track added at
+    /// the close. The file written (through avifil32, here the stand-in that .ci/run builds beside
+    /// the tests) holds a 24-bit video stream of the picture's size with 5 frames and a PCM stream
+    /// of the sound's samples.
+    /// </summary>
+    [Fact]
+    public void SmartMobileAviHoldsItsFramesAndSoundTrack()
+    {
+      string sWav = NewPth(), sAvi = NewPth();
+      cWavFile oNew = new cWavFile(8000, 11025, 16, false);
+      Assert.Equal(0, oNew.Save(sWav));
+      using (var bmp = new System.Drawing.Bitmap(64, 48))
+      {
+        var oAvi = new Vok.Core.Export.Video.Avi.cAviManager(sAvi, false);
+        oAvi.AddVideoStream(true, 2.0, bmp, 3).AddFrame(bmp, 2);
+        oAvi.AddAudioStream(sWav, 0);
+        oAvi.Close();
+      }
+
+      byte[] y = File.ReadAllBytes(sAvi);
+      var lChunks = new List<KeyValuePair<string, int>>();
+      RiffChunks(y, 12, y.Length, lChunks);
+      Func<string, int> Count = s => lChunks.FindAll(c => c.Key == s).Count;
+      int[] iStrh = lChunks.FindAll(c => c.Key == "strh").ConvertAll(c => c.Value).ToArray();
+      int[] iStrf = lChunks.FindAll(c => c.Key == "strf").ConvertAll(c => c.Value).ToArray();
+      Assert.Equal(2, iStrh.Length);
+      Assert.Equal("vids", System.Text.Encoding.ASCII.GetString(y, iStrh[0], 4));
+      Assert.Equal(5, BitConverter.ToInt32(y, iStrh[0] + 32));
+      Assert.Equal(new[] { 64, 48 }, new[] { BitConverter.ToInt32(y, iStrf[0] + 4), BitConverter.ToInt32(y, iStrf[0] + 8) });
+      Assert.Equal(24, BitConverter.ToInt16(y, iStrf[0] + 14));
+      Assert.Equal(5, Count("00db"));
+      Assert.Equal("auds", System.Text.Encoding.ASCII.GetString(y, iStrh[1], 4));
+      Assert.Equal(8000, BitConverter.ToInt32(y, iStrh[1] + 32));
+      Assert.Equal(new[] { 1, 1, 11025, 16 }, new[] { BitConverter.ToInt16(y, iStrf[1]), BitConverter.ToInt16(y, iStrf[1] + 2), BitConverter.ToInt32(y, iStrf[1] + 4), BitConverter.ToInt16(y, iStrf[1] + 14) });
+      Assert.Equal(1, Count("01wb"));
+      Assert.Equal(1, Count("idx1"));
+    }
+
+    /// <summary>
+    /// Lists the chunks of a RIFF file below its lists, by tag and the offset of their data.
+    /// </summary>
+    private static void RiffChunks(byte[] y, int iStart, int iEnd, List<KeyValuePair<string, int>> lChunks)
+    {
+      for (int i = iStart; i + 8 <= iEnd; )
+      {
+        string sTag = System.Text.Encoding.ASCII.GetString(y, i, 4);
+        int n = BitConverter.ToInt32(y, i + 4);
+        if (sTag == "LIST") { RiffChunks(y, i + 12, i + 8 + n, lChunks); }
+        else { lChunks.Add(new KeyValuePair<string, int>(sTag, i + 8)); }
+        i += 8 + n + (n & 1);
+      }
+    }
+
     private string NewPth()
     {
       string sPth = Path.Combine(Path.GetTempPath(), "VokMedia_" + Guid.NewGuid().ToString("N") + ".wav");
