@@ -86,12 +86,18 @@ static uint32_t even(uint32_t n) { return n + (n & 1); }
 
 static uint32_t nameSize(const AviStream *s) { return (uint32_t)strnlen(s->info.szName, 63) + 1; }
 
+/* The size field of a stream's strl list: its type, strh, strf and strn. */
+static uint32_t strlSize(const AviStream *s)
+{
+    return 4 + 8 + 56 + 8 + even(s->cbFormat) + 8 + even(nameSize(s));
+}
+
 /* Bytes of RIFF header and hdrl, which must fit before the movi list. */
 static uint32_t headerSize(const AviFile *f)
 {
     uint32_t n = 12 + 12 + 8 + 56;
     for (int i = 0; i < f->nStreams; i++)
-        n += 12 + 8 + 56 + 8 + even(f->streams[i]->cbFormat) + 8 + even(nameSize(f->streams[i]));
+        n += 8 + strlSize(f->streams[i]);
     return n;
 }
 
@@ -252,7 +258,7 @@ static int finish(AviFile *f)
         AviStream *s = f->streams[i];
         AVISTREAMINFO *si = &s->info;
         uint32_t cbName = nameSize(s);
-        p = putTag(p, "LIST", 4 + 8 + 56 + 8 + even(s->cbFormat) + 8 + even(cbName));
+        p = putTag(p, "LIST", strlSize(s));
         memcpy(p, "strl", 4); p += 4;
         p = putTag(p, "strh", 56);
         p = put32(p, si->fccType); p = put32(p, si->fccHandler); p = put32(p, si->dwFlags);
