@@ -78,6 +78,7 @@ namespace Vok.Core.Dictionary
         int viNAdds = 0;
         foreach (cVAddElem vVAddElem in vVAddType.mElems)
         { // an empty cVAddType has a single, empty cVAddElem
+          if (vVAddType.ElemCount == 1 && vVAddElem.mCont.IsEmpty && !vVAddElem.HasVMeds) break; // nothing to show: no bracket either
           viNAdds++;
           TreatText(vControl, vVAddElem.mSep, vVAddElem.mCont, vVAddElem.mVMeds, vVAddElem.DefStyContext, vbIsAdd, viDeltaFontSize, vbCloseBracket, viNAdds, vVLin.IsPhr);
         }
