@@ -88,7 +88,7 @@ namespace Vok.Core.Dictionary
 				{
 					if (TreatCurEntry())
 					{
-						return new cResult(true, mbCaseSensitive, CurLemma, CurText, CurReadPos);
+						return new cResult(true, !mbCaseSensitive, CurLemma, CurText, CurReadPos);
 					}
 				}
 			} while (MoveToNextEntry);
