@@ -860,6 +860,7 @@ namespace Vok.Core.Dictionary {
                 meVersion = gM.nVersion.V6;
             } catch (Exception ex) {
                 gM.ErrorMsg(gM.nErrorLevel.High, ex, sTemp);
+                throw;
             } finally {
                 cData.SecureClose(bwt);
             }
