@@ -1544,6 +1544,8 @@ namespace Vok.Core.Editing {
         mdOscSelMin = mdNO_SELECTION;
         mdOscSelMax = mdNO_SELECTION;
       }
+      msLastFrame = "";
+      msLastMiddle = "";
       lWavFile.Dispose();
       return true;
     }
