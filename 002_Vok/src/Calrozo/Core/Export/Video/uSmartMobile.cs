@@ -530,10 +530,10 @@ namespace Vok.Core.Export.Video
 
             bool bFourPics = false;
             // The four-picture variant is only reported when pictures 3 and 4 continue the
-            // pattern: sentences after a pair that matches no block, or gaps after forms.
+            // pattern: sentences after keywords, or gaps after forms.
             if (mPics[2].ChkPicChecked && mPics[3].ChkPicChecked)
             {
-                if (meCont == gM.nContBlock.None)
+                if (meCont == gM.nContBlock.Wrd)
                 {
                     if ((vOpt.mOutSimple[2].GetContBlock(false) == gM.nContBlock.Phr)
                         && (vOpt.mOutSimple[3].GetContBlock(false) == gM.nContBlock.Phr))
