@@ -142,6 +142,13 @@ namespace Vok.Core.Med.Pic {
                   miColorsUsed = vBrd.ReadInt32();
                   miColorsImportant = vBrd.ReadInt32();
 
+                  // The pixel data starts at the stored offset, which may lie beyond a larger info
+                  // header or a gap.
+                  vBrd.BaseStreamPosition = miDataOffset;
+                  // Save writes only the 40-byte info header, so the layout is set to match it.
+                  miDataOffset = 54;
+                  miInfoHeaderSize = 40;
+
                   moPixels = new Color[PixelCount];
                   int iRowFillerByteCount = ExtraBytesAtEndOfRow;
                   // The file stores rows bottom-up, so reading starts at the last row of the
@@ -467,6 +474,7 @@ namespace Vok.Core.Med.Pic {
             oms = new System.IO.MemoryStream();
             cbw = gM.Data.CreateBinaryWriter(oms, gM.mencIO);
             Save(cbw);
+            oms.Position = 0;
             oRetVal = Image.FromStream(oms);
          } catch {
             oRetVal = null;
@@ -484,6 +492,7 @@ namespace Vok.Core.Med.Pic {
             oms = new System.IO.MemoryStream();
             cbw = gM.Data.CreateBinaryWriter(oms, gM.mencIO);
             Save(cbw);
+            oms.Position = 0;
             // Copying into a new Bitmap gives a result that does not depend on the memory stream.
             oRetVal = new Bitmap(Image.FromStream(oms));
             // The colour given at construction is made transparent only when this was requested.
