@@ -59,6 +59,34 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// The audio cutter's noise gate with a close interval of no width (begin = end) finds the one
+    /// sound of a file, and the piece extracted to a new file holds its samples unchanged.
+    /// </summary>
+    [Fact]
+    public void AudioCutterExtractsSoundWithCloseIntervalOfNoWidth()
+    {
+      string sSource = NewPth(), sBit = NewPth();
+      cWavFile oNew = new cWavFile(miN_SAMPLE, 8000, 16, false);
+      for (int i = 2000; i < 4000; i++) { oNew.mhSampleL[i] = 10000; }
+      Assert.Equal(0, oNew.Save(sSource));
+
+      cWavFile oMain = new cWavFile(sSource, false, null, false);
+      cWavCutOpt oOpt = new cWavCutOpt { mfGateOpenHeight = 0.1f, mfGateCloseHeight = 0.05f, miGateCloseWidth_ms = 100, miGateCloseBegin_ms = 50, miGateCloseEnd_ms = 50 };
+      cWavNoiseGate oGate = new cWavNoiseGate();
+      Assert.Equal(0, oGate.GetFromOpt(oOpt, oMain, null));
+      var oBits = new Vok.Core.Tools.Audio.cWavBits();
+      oBits.GetFromWavFile(oMain, oGate, null, null, null);
+      Assert.Equal(1, oBits.Count);
+      Assert.Equal(sBit, oMain.ExtractBitToNewFile(sBit, oBits, 0, 0, ""));
+      oMain.Close();
+
+      cWavFile oBit = new cWavFile(sBit, false, null, true);
+      Assert.Equal(2401, oBit.miNSample);
+      for (int i = 0; i < 2401; i++) { Assert.Equal(i < 2000 ? 10000 : 0, oBit.mhSampleL[i]); }
+      oBit.Dispose();
+    }
+
+    /// <summary>
     /// A sound as the media form stores it with the default MP3 recording format: the WAV is made
     /// MP3 by the LAME encoder (lame.exe in the program's folder, here the tests' folder, where
     /// .ci/run links it), added under its key to a new media collection, which is saved; opened

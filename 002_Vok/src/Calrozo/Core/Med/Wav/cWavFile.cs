@@ -850,7 +850,14 @@ namespace Vok.Core.Med.Wav
 				if ((b.miGateCloseBegin_smp <= cs + ihs)) {
 					for (ic = Math.Max(0, b.miGateCloseBegin_smp - cs); ic <= ihs; ic++) {
 						dp1 = 0;
-						dp1 = 1 - (double) (cs + ic - b.miGateCloseBegin_smp) / (double) (b.miGateCloseEnd_smp - b.miGateCloseBegin_smp);
+						if (b.miGateCloseEnd_smp - b.miGateCloseBegin_smp != 0)
+						{
+							dp1 = 1 - (double) (cs + ic - b.miGateCloseBegin_smp) / (double) (b.miGateCloseEnd_smp - b.miGateCloseBegin_smp);
+						}
+						else
+						{
+							dp1 = 1;
+						}
 						
 						sl_LINKER[ic] = System.Convert.ToInt16(sl_LINKER[ic] * dp1);
 						if (mbStereo) {
