@@ -125,7 +125,7 @@ internal class cWavSects {
           else { // viSampleMin > S.iSampleMin, viSampleMax < S.iSampleMax
             // A cut inside a section leaves a head and a tail. The head gets the overlap flag set,
             // which records that it joins the tail directly after the cut.
-            InsertSect(j, new cWavSect(S.miSampleMin, viSampleMin - 1, true, false));
+            InsertSect(j, new cWavSect(S.miSampleMin, viSampleMin - 1, true, S.mbSubtractSharpenedCurve));
             S.miSampleMin = viSampleMax + 1;
             bRemove = true;
             } // else 
