@@ -878,9 +878,11 @@ namespace Vok.Core.Med {
 
       switch (mUI.MsgBoxWithProgramTitle(vsMsg, cOS.MessageBoxButtons.YesNoCancel, cOS.MessageBoxDefaultButton.Button3)) {
         case cOS.DialogResult.Yes:
-          // Passes the whole display array; slots beyond miDisplayItemCount may hold items from an
+          // Passes only the displayed items; slots beyond miDisplayItemCount may hold items from an
           // earlier, wider filter.
-          vcExtractor.Init(mDisplayItems);
+          cMediaEditItem[] vShownItems = new cMediaEditItem[miDisplayItemCount];
+          if (miDisplayItemCount > 0) Array.Copy(mDisplayItems, vShownItems, miDisplayItemCount);
+          vcExtractor.Init(vShownItems);
           break;
         case cOS.DialogResult.No:
           if (!gM.OS.ClipboardContainsText(cOS.TextDataFormat.UnicodeText)) {
