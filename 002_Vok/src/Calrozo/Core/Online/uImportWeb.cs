@@ -374,7 +374,7 @@ namespace Vok.Core.Online {
 
         // Queues the index downloads for the checked folders first, so files that are still
         // missing appear on a later refresh.
-        if (mSession.mWikiRefs != null) {
+        if (mSession.mWikiRefs != null && vCheckedWikiRefs != null) {
           AddWikiDownloadTasks(vCheckedWikiRefs, vFolders);
         }
         cSortedStringArray lActiveFolders = cImportWebFolders.ActiveFolders(vFolders);
