@@ -481,11 +481,12 @@ namespace Vok.Core.Tools.Audio
                 if (vClick.IsSimilarTo(Item))
                 {
                     iUncut++;
-                    if (Item.mtriCutConfirmed == gV.nTriState.False) iCut++;
+                    if (!Item.CutConfirmed) iCut++;
                 }
             }
-            // Declined items count against cutting. The result is 1 minus the declined share of
-            // all similar items, and -1 when none match. Example: 3 declined out of 10 gives 0.7.
+            // Uncut items (declined or never suggested) count against cutting. The result is 1 minus
+            // the uncut share of all similar items, and -1 when none match. Example: 3 uncut out of
+            // 10 gives 0.7.
             return new cProbability(iUncut == 0 ? -1 : 1-(double)iCut / iUncut, iUncut);
         }
     }
