@@ -238,6 +238,8 @@ namespace Vok.Core.Tools.Audio
                     // contents before this point.
                     gIO.SecureKill(sPthTemp); 
                 }                             
+                vCollWAV.Close(mUI);
+                vCollWAV.Dispose();
             }
                                    
             // Alle Kopien löschen            
