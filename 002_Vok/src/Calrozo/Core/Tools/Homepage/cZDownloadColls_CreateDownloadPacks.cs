@@ -348,6 +348,7 @@ namespace Vok.Core.Tools.Homepage
                 if (!this.HasSimilarEntry(newPossSize))
                 {
                     this.Add(newPossSize);
+                    curVersionDate = date;
                 }
                 // The current version date of a collection is filled in only when it has not been
                 // set yet.
