@@ -1371,6 +1371,7 @@ namespace Vok.Core.Training.Hapi {
                 gM.LogLine(gV.Tx(" = ~1", iPhonCount.ToString()), false);
 
                 rr.AddWord(sWrd, gI + 1, gJ + 1, gAlt + 1, iWrdScore, iWrdTimStart_ms, iWrtTimEnd_ms, (int)hPhonStart, hPhonStart + iPhonCount);
+                hPhonStart = (short)(hPhonStart + iPhonCount + 1);
 
                 if (cVPhonMatch != null) {
                     if( cVPhonMatch.Count < iPhonCount + 1) {
@@ -1818,6 +1819,9 @@ namespace Vok.Core.Training.Hapi {
             if (mbIsInitialized)
             {
                 TestDeinit(vsLogPth);
+                mbIsInitialized = false;
+                meLang[1] = gM.nHapiLang.None;
+                meLang[2] = gM.nHapiLang.None;
             }
 
             gM.nHapiLang eLang1 = gM.nHapiLang.GE;
