@@ -551,9 +551,9 @@ namespace Vok.Core.Training
 				mbHideTextAN = false;
 				mtBeginDateTime = gV.DtmOfDbl(miBeginDate_OLD + miBeginTime_OLD / 86400.0);
 				mtCancelDateTime = gV.DtmOfDbl(miCancelDate_OLD + miCancelTime_OLD / 86400.0);
-				// The exam offset time is divided by 8640, not 86400 like the other two
-				// conversions, so it scales differently from them.
-				mtExamOffsetDateTime = gV.DtmOfDbl(miExamOffsetDate_OLD + miExamOffsetTime_OLD / 8640.0);
+				// The exam offset time is divided by 86400 like the other two
+				// conversions, so it scales the same way as them.
+				mtExamOffsetDateTime = gV.DtmOfDbl(miExamOffsetDate_OLD + miExamOffsetTime_OLD / 86400.0);
 			}
 			// Older files had no separate second extra-language time, so it inherits the first.
 			if (viFileVersion < 40034)
