@@ -184,7 +184,7 @@ namespace Vok.Core.Training
             g.Clear(mSession.mColors.Col(cColors.nType.DiaBg));
             if (mbShowDiaTime)
             {
-                mDiaTime.PaintMountain(g, mSession.mColors, mShowArgs.AverageTime_cs);
+                mDiaTime.PaintMountain(g, mSession.mColors, mShowArgs.AverageTime_s);
             }
         }
 
@@ -271,7 +271,7 @@ namespace Vok.Core.Training
             public int Points { get { return mUnitOpt.miPoints; } }
             public int LearnedCount  {get{return mUnitOpt.miLearned;}}
             public float AverageMis { get { return mfAverageMis_100; } }
-            internal float AverageTime_cs { get { return mfAverageTime_s / 100; } }
+            internal float AverageTime_cs { get { return mfAverageTime_s * 100; } }
             public float AverageTime_s { get { return mfAverageTime_s;} }
             internal bool AreHalfMistakesUsed { get { return mbHalfMistakes; } }
 
