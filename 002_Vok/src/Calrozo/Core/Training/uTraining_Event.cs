@@ -828,6 +828,10 @@ namespace Vok.Core.Training
                             mpntDragPicQU.X -= VDisp(gM.nCT.QU).LayoutArgs.miInsetX_Px; // totaler XPos
                             foreach (cPrinGap vPrinGap in mHalfQU.mVP.mPrinGaps)
                             {
+                                if (vPrinGap.mjFillIn < 0)
+                                {
+                                    continue;
+                                }
                                 cFillIn vFillIn = mHalfQU.mVP.FillIns.mFillIns[vPrinGap.mjFillIn];
                                 if (vFillIn.meType == cFillIn.nType.LargeChoice)
                                 {
