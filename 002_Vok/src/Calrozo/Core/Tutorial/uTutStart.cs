@@ -284,11 +284,11 @@ namespace Vok.Core.Tutorial
 		public int CboTutSysNextListIndex(int vjSelIndex)
 		{
 			int jSysIndex = cSysList.SysOfListIndex(gM.nSysType.Tut, vjSelIndex);
-			// Past the last system, a new tutorial may select one more item; a running one gets
+			// Past the last system, a running tutorial may select one more item; a new one gets
 			// -1.
 			if (jSysIndex < mSession.mTutSystems.SysCount)
 				return cSysList.ListIndexOfSys(gM.nSysType.Tut, jSysIndex + 1);
-			else if (jSysIndex == mSession.mTutSystems.SysCount && mShowArgs.IsNewTut)
+			else if (jSysIndex == mSession.mTutSystems.SysCount && !mShowArgs.IsNewTut)
 				return vjSelIndex + 1;
 			else
 				return -1;
