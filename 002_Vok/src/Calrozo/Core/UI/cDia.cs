@@ -76,9 +76,9 @@ namespace Vok.Core.UI
 
     internal float DataXPerPix
     {
-      // With the default scale range of 96 and a data width of 400 px, one column covers 0.24 data
+      // With the default scale range of 96 and a data width of 401 px, one column covers 0.24 data
       // units.
-      get { return mSkalX.Range / (float)miDataWidth_px; }
+      get { return mSkalX.Range / (float)Math.Max(miDataWidth_px - 1, 1); }
     }
     private float DataYPerPix
     {
