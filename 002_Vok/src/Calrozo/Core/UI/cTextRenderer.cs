@@ -264,7 +264,10 @@ namespace Vok.Core.UI
         else // reduce
           liHi = liMid;
         if (liLo + 1 >= liHi)
+          {
+          liMid = liLo;
           break;
+          }
         }
       while (true);
 
