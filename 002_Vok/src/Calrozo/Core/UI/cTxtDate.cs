@@ -32,10 +32,10 @@ namespace Vok.Core.UI {
       if (veKey == nKey.None) return false;
       try {
         DateTime ltOldDateValue = Value.Date;
-        DateTime ltNewDateValue = NewValue(ltOldDateValue, veKey);
+        DateTime ltNewDateValue = gV.MinMaxDtm(NewValue(ltOldDateValue, veKey), mtMinValue, mtMaxValue);
         if (ltNewDateValue == ltOldDateValue) return false;
 
-        Value = ltNewDateValue;
+        DateValue = ltNewDateValue;
       } catch {
         Value = mtDefaultValue.Date;
       }
