@@ -208,7 +208,7 @@ namespace Vok.Core.Upgrade
 			if ( kPos >= 1 )
 			{
 				sBlanks = vsText.Substring(kPos);
-				vsText = vsText.Substring(0, kPos + 1);
+				vsText = vsText.Substring(0, kPos);
 			}//fi
 
 			// CR/LF umwandeln...
