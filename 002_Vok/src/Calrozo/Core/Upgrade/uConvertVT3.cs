@@ -257,7 +257,7 @@ public class uConvertVT3
             // filter.
             if (!mInstallInfoSource.DirysDiffer(cFile.nFolder.Voc))
             {  // Wenn mitgelieferte V-Dateien in der Anwendung enthalten sind, kopiere nur Extra-Dateien
-                veFileMode = gIO.nFileListMode.RestrictToList;
+                veFileMode = gIO.nFileListMode.ExcludeList;
                 sIgnoreList = sVTDemo;
             }
             ConvertVocFolder(mInstallInfoSource.DiryInstalled(cFile.nFolder.Voc), cFile.nLocation.Common, gM.mInstallInfo.DiryCommon(cFile.nFolder.Voc), null, vStatus, veFileMode, sIgnoreList);
