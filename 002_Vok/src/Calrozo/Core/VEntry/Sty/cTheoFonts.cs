@@ -46,6 +46,10 @@ namespace Vok.Core.VEntry.Sty
                 lC = I < vsIBit.Length ? vsIBit[I].ToString() : "";
                 if (string.IsNullOrEmpty(lC) || !(")bBgGdDhHwWUOzZxX+=yYkK\\!|lLmM{nN}sS(pPvVcCjqQrR#J&>$<tT1234567890 -·/[].¡?'\0".Contains(lC)))
                 {
+                    if (!string.IsNullOrEmpty(lC) && !("afe\"iAFEou:".Contains(lC)))
+                    {
+                        I += 1;
+                    }
                     lC = "";
                     // This reports the unexpected character and then keeps converting. It does not
                     // throw.
