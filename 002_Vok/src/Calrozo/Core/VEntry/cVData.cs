@@ -267,7 +267,7 @@ namespace Vok.Core.VEntry
       {
         string vsCont = xr.ReadUntilNextTag(); jCharCount += vsCont.Length;
 
-        if (xr.Done) break;
+        if (string.IsNullOrEmpty(xr.Tag)) break;
 
         // The escaped brace counts as one visible character; all other tags and arguments count
         // nothing.
@@ -286,7 +286,7 @@ namespace Vok.Core.VEntry
       {
         xr.ReadUntilNextTag();
 
-        if (xr.Done) break;
+        if (string.IsNullOrEmpty(xr.Tag)) break;
 
         // The escaped brace is treated as content, not as a tag, so it is left out of the tag
         // listing.
@@ -448,7 +448,7 @@ namespace Vok.Core.VEntry
 
           // Only phrase start and the three line tags may stand at this level; each line reader
           // returns on the tag that starts the next line.
-          default: gM.UnexpectedCase(""); break;
+          default: gM.UnexpectedCase(""); xr.ReadUntilNextTag(); break;
         }
       }
 
@@ -627,13 +627,13 @@ namespace Vok.Core.VEntry
         string sText = ToVMedElemText(vReader);
         cVMedType vVMedType = vVMeds.Type(meType);
         // Phoneme media also get the entry language and the phoneme sources, if any, for the file
-        // path cache; a missing entry or source set passes null.
+        // path cache; a missing entry passes no language and a missing source set null.
         if (meType == gM.nMT.Pho)
         {
           cVEntry vVEntry = vVMeds.ParentEntry;
           cMediaTypeSources vMediaTypeSourcesForUpdFilePathCache = (vVEntry == null) || (vVEntry.mMediaSources == null) ? null :
             vVEntry.mMediaSources.SourcesOfType(gM.nMT.Pho);
-          vVMedType.AddElem(sText, false, vVEntry.meHapiLang, vMediaTypeSourcesForUpdFilePathCache, false);
+          vVMedType.AddElem(sText, false, vVEntry == null ? gM.nHapiLang.None : vVEntry.meHapiLang, vMediaTypeSourcesForUpdFilePathCache, false);
         }
         else vVMedType.AddElem(sText, false);
       }
