@@ -59,6 +59,7 @@ namespace Vok.Core.VF {
 				case gM.nFT.ResultsLastLearned:
 				case gM.nFT.ResultsFirstLearned:
 				case gM.nFT.ResultsAge:
+				case gM.nFT.TutNextDate:
 					return nVarType.Dbl; // stored as datespan
 				// string
 				case gM.nFT.CatName:
@@ -175,8 +176,7 @@ namespace Vok.Core.VF {
 					return Matches ((int) vTrainResult.UnitCount);
 				case gM.nFT.TutBox:
 					return Matches ((int) (vTutResult is object ? vTutResult.TutBox : cTutResult.TutBoxDefault));
-				// TutNextDate is not listed in VarTypeOfFT, so a condition on it reaches that
-				// method's default branch.
+				// TutNextDate is typed as a double in VarTypeOfFT.
 				case gM.nFT.TutNextDate:
 					return Matches ((double) (vTutResult is object ? vTutResult.TutNextDate : cTutResult.TutNextDateDefault));
 				default:
