@@ -48,6 +48,35 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// Tools / XML-V+datei exportieren (cVFXml.WriteXml, as uFrame calls it) writes every sentence
+    /// line, also those of the side that has more sentences than the other.
+    /// </summary>
+    [Fact]
+    public void XmlExportKeepsSentencesOfTheLongerSide()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabularyXml_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      string sXmlPth = Path.ChangeExtension(sPth, ".xml");
+      try
+      {
+        cAct oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        cVoc oVoc = oAct.mVF.NewVoc();
+        oVoc.SetVEntries("{+Haus{S{+Satz eins{+Satz zwei", "{+house{S{+sentence one");
+        oAct.mVF.AddVoc(oVoc);
+
+        cVFXml.WriteXml(oAct.mVF, sXmlPth, "Test", oUI);
+
+        Assert.Contains("Satz zwei", File.ReadAllText(sXmlPth));
+      }
+      finally
+      {
+        File.Delete(sPth);
+        File.Delete(sXmlPth);
+      }
+    }
+
+    /// <summary>
     /// Legacy Greek font text is read backwards, so a mark typed after its vowel joins it, and a
     /// mark after a consonant stays a spacing sign (the vowel-less slot of the static table).
     /// </summary>

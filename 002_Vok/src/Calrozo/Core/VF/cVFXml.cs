@@ -283,9 +283,10 @@ namespace Vok.Core.VF
                         WriteXmlVLin(vVF, xmlWriter, oVEntry.mVLins[iiWrd], iiVL);
                 }
 
-                for (iiLin = 0; arrEntries[1].miWrdCount + iiLin < arrEntries[1].LinCount && arrEntries[2].miWrdCount + iiLin < arrEntries[2].LinCount; iiLin++)
+                for (iiLin = 0; arrEntries[1].miWrdCount + iiLin < arrEntries[1].LinCount || arrEntries[2].miWrdCount + iiLin < arrEntries[2].LinCount; iiLin++)
                     for (int iiVEntry = 1; iiVEntry <= 2; iiVEntry++)
-                        WriteXmlVLin(vVF, xmlWriter, arrEntries[iiVEntry].mVLins[arrEntries[iiVEntry].miWrdCount + iiLin], iiVEntry);
+                        if (arrEntries[iiVEntry].miWrdCount + iiLin < arrEntries[iiVEntry].LinCount)
+                            WriteXmlVLin(vVF, xmlWriter, arrEntries[iiVEntry].mVLins[arrEntries[iiVEntry].miWrdCount + iiLin], iiVEntry);
 
                 xmlWriter.WriteEndElement();
 
@@ -468,7 +469,7 @@ namespace Vok.Core.VF
 
             foreach (cCatItem cItem in oCat.Items)
                 if (string.IsNullOrEmpty(cItem.Name))
-                    vxwrNN.WriteEndElement();
+                    continue;
                 else
                 {
                     vxwrNN.WriteStartElement(msXML_ELEM_CHAPTER);
