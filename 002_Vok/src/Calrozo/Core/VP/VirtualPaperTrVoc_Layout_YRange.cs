@@ -35,7 +35,7 @@ namespace Vok.Core.VP {
       // viADD_TO_YEND is added to every end, pictures included.
       miYEnd = Math.Max(miYEnd, miYPos + vPrePrin.miLayoutHeight_px + viADD_TO_YEND);
       if (!vPrePrin.IsPic(vLayoutPicStyle)) {
-        miYEndText = Math.Max(miYEndText, miYEnd);
+        miYEndText = Math.Max(miYEndText, miYPos + vPrePrin.miLayoutHeight_px + viADD_TO_YEND);
       } else {
         // A picture does not extend the text end beyond the line's start plus the extra amount, so
         // its height never counts as text height.
