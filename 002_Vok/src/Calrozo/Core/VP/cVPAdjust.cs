@@ -205,7 +205,7 @@ namespace Vok.Core.VP {
       }
 
       mVP.miTotalHeight += miYDiff[miNPhrMax] - miYDiff[0];
-      mVP.miYEnd_Px += miYDiff[0] + miYDiff[miNPhrMax];
+      mVP.miYEnd_Px += miYDiff[miNPhrMax];
       // A vertical scrollbar is needed once the content runs past the picture height.
       mVP.mbUseVsc = (miLastYEnd > mVP.miPicHeight);
       mVP.mbTooSmall = (mVP.miYEnd_Px > mVP.miPicHeight);
