@@ -38,7 +38,7 @@ namespace Vok.Core
 
       // k is the last index sorted. With viItemMin 0 and viItemCount 10 on a 10-long array, k is
       // 9.
-      int   k     = Math.Min(viItemMin + viItemCount - 1, vArray.Length - viItemMin);
+      int   k     = Math.Min(viItemMin + viItemCount - 1, vArray.Length - 1);
       var   sSrc  = vArray;
       var   sDst  = new cType[1 + k];
       int   i;
@@ -269,7 +269,7 @@ namespace Vok.Core
         vStatus.Progress_100 = vdStatusOffset;
       }
 
-      int   k     =  Math.Min(viRefMin + viArrayItemCount - 1, vArray.Length - viArrayItemMin);
+      int   k     =  Math.Min(viRefMin + viArrayItemCount - 1, viRefMin + vArray.Length - viArrayItemMin - 1);
 
       if (viRef == null || viRef.Length - 1 < k)
       {
