@@ -233,7 +233,7 @@ namespace Vok.Core
       else
       {
         BuildAddUnsorted(vsoaSource);
-        BuildFinish(false, false);
+        BuildFinish(true, false);
       }
     }
 
