@@ -124,7 +124,7 @@ namespace Vok.Core
       {
         // Culture-invariant and case-insensitive, so values differing only in case count as equal
         // and are treated as duplicates.
-        return string.Compare(x, y, StringComparison.InvariantCultureIgnoreCase);
+        return Math.Sign(string.Compare(x, y, StringComparison.InvariantCultureIgnoreCase));
       }
     }
   }
