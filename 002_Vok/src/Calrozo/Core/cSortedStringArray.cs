@@ -248,9 +248,12 @@ namespace Vok.Core
                 {
                     if (vssaSource.ItemCountShallow > 0)
                     {
-                        // Appends the source levels to this array without sorting and without
-                        // changing mbIsSorted.
-                        mItems.AddRange(vssaSource.mItems); // This copies the list array in the source directly, not using the public Add
+                        // Inserts the items of each source level one at a time, keeping this
+                        // array sorted.
+                        foreach (string nmItemNow in vssaSource.mItems)
+                        {
+                            Add(nmItemNow, true);
+                        }
                     }
 
                     vssaSource = vssaSource.mssaChildItems;
