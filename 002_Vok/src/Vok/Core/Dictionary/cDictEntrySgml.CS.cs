@@ -435,6 +435,11 @@ namespace Vok.Core.Dictionary
 						}
 					}
 				}
+				// Entry numbers count only blocks that reached level 3 (sense.a). miNEntry stays 0
+				// when no such blocks occur, and EnterToVoc relies on this.
+				if (iLevelLo == 3) {
+					miNEntry += 1;
+				}
 				xArgs.msCurSepPlainText = ";";
 				xArgs.mbInPhraseBlock = false;
 				// Every segment of the block goes through GetFromSgmlTreatBlock. Each call
@@ -443,11 +448,6 @@ namespace Vok.Core.Dictionary
 					GetFromSgmlTreatBlock(xSense, xArgs, veDictDataType, sDictFile, jSensePos, iNGroup);
 					xArgs.msCurSepPlainText = xArgs.msNextSepPlainText;
 				} while (gV.StrHasContent(xSense[3]));
-				// Entry numbers count only blocks that reached level 3 (sense.a). miNEntry stays 0
-				// when no such blocks occur, and EnterToVoc relies on this.
-				if (iLevelLo == 3) {
-					miNEntry += 1;
-				}
 				xSense[3] = "";
 				iLevelHi = 3;
 				// The next pass restarts at the deepest level that still has text left. The loop
@@ -1103,9 +1103,9 @@ namespace Vok.Core.Dictionary
 					p -= 1;
 				} else {
 					sTaildLabel = sTaildLabel.Substring(0, p);
-					p = -1;
+					break;
 				}
-			} while (p >= 0);
+			} while (true);
 			vLine.AddRigAndSetPuz(CreateAddFromStyleAdd(sTaildLabel, veDictDataType), true);
 		}
 
@@ -1217,15 +1217,15 @@ namespace Vok.Core.Dictionary
 					bTreat = true;
 					break;
 				case "euro_deu_fra.sgml":
-				case "euro_deu_fr_demo.sgml":
+				case "euro_deu_fra_demo.sgml":
 					bTreat = !b;
 					break;
 				case "euro_deu_ita.sgml":
-				case "euro_deu_it_demo.sgml":
+				case "euro_deu_ita_demo.sgml":
 					bTreat = !b;
 					break;
 				case "euro_deu_spa.sgml":
-				case "euro_deu_es_demo.sgml":
+				case "euro_deu_spa_demo.sgml":
 					bTreat = c && !b;
 					break;
 				case "euro_eng_deu.sgml":
