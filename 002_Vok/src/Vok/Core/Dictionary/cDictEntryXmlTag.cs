@@ -16,9 +16,9 @@ namespace Vok.Core.Dictionary {
     internal int                        miNum;
     internal int                        miPhrNum;
     internal int                        miLang;
-    internal static cSortedStringArray  mssaGrammar = InitGrammar();
+    internal static cSortedStringArray  mssaGrammar = InitSubjArea();
 
-    internal static cSortedStringArray  mssaSubjArea = InitSubjArea();
+    internal static cSortedStringArray  mssaSubjArea = InitGrammar();
 
     static private cSortedStringArray InitGrammar() {
       string[]                        v;
@@ -468,7 +468,7 @@ namespace Vok.Core.Dictionary {
       vsLine = gV.SReplace(vsLine, "</italic><normal>: ", "</italic><sep.colon>: </sep.colon><normal>", true);
       vsLine = gV.SReplace(vsLine, "</italic><normal>:", "</italic><sep.colon>:</sep.colon><normal>", true);
       vsLine = gV.SReplace(vsLine, ":</normal><example.gp>", "</normal><sep.colon>:</sep.colon><example.gp>", true);
-      vsLine = gV.SReplace(vsLine, " \x95 </normal>", "</normal>)<sep>; </sep>", true);
+      vsLine = gV.SReplace(vsLine, " \x95 </normal>", "</normal><sep>; </sep>", true);
       vsLine = gV.SReplace(vsLine, "<normal>⇒ </normal>", "<sep>; </sep>", true);
       vsLine = gV.SReplace(vsLine, " Abk von</italic>", "</italic><italic> Abk von</italic>", true);
       vsLine = gV.SReplace(vsLine, "<italic></italic>", "", true);
@@ -855,9 +855,8 @@ namespace Vok.Core.Dictionary {
         }
         i = s.LastIndexOf('[');
         if (i >= 0) {
-          // Cuts one more character before the [ and fails when [ is at index 0 (Substring gets
-          // -1).
-          s = s.Substring(0, i - "[".Length);
+          // Keeps only the text before the [.
+          s = s.Substring(0, i);
         }
         return s;
       }
