@@ -353,6 +353,8 @@ namespace Vok.Core.Dictionary {
 					case cOS.DialogResult.Cancel:
 						return false;
 				}
+			} else if (iError < 0 && vDelMedIfErr.mbValue) {
+				sRelPth = "";
 			} else if (iError < 0 && !vDelMedIfErr.mbValue) {
 				string sMessage = null;
 				if (iError == -3) {
