@@ -384,6 +384,10 @@ namespace Vok.Core.Editing
 			if (meMedType == gM.nMT.Pho)
 			{
 				xItems.Add(gV.Tx(msCaptionVFileNN, msVFPth));
+				if (mSourceOfCboIndices.Count == 0)
+				{
+					mSourceOfCboIndices.Add(null);
+				}
 			}
 			int jIndex = -1;
 			foreach (cMediaTypeSource xSource in mSources.mSources)
