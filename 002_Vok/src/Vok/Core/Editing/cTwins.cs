@@ -690,14 +690,13 @@ namespace Vok.Core.Editing {
           continue;
         }
 
-        // Caution: bUsed is indexed by the entry's local position i but read by the group
-        // position. The two orders agree only when the sets line up.
+        // bUsed is indexed by the group position i and marks rig texts the entry already holds.
         Boolean[] bUsed = new Boolean[ssaRigSum.ItemCount];
         Boolean bEntryChanged = false;
 
         cSortedStringArray ssaRigSumLocal = RigSumCalc_DEV(viLangToChange, rVoc.VEntry(viLangToChange));
-        for (int i = 0; i < ssaRigSumLocal.ItemCount; i++) {
-          if (ssaRigSum.Contains(ssaRigSumLocal.ItemAtPosSorted(i))) {
+        for (int i = 0; i < ssaRigSum.ItemCount; i++) {
+          if (ssaRigSumLocal.Contains(ssaRigSum.ItemAtPosSorted(i))) {
             bUsed[i] = true;
           }
           else {
