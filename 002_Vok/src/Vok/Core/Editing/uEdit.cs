@@ -3381,11 +3381,11 @@ namespace Vok.Core.Editing
             // in the selection, so a filtered-out entry is reported differently from a missing
             // one.
             int iindInVocs = cVoc.IndexInVocsOfBaseSort(ibase1);
-            cVoc ov = mVF.VocOfIndex(iindInVocs);
-            int iindInSelection = mSelection.IndexOfVocID(ov.ID);
+            cVoc ov = (iindInVocs >= 0 && iindInVocs < mVF.VocCount) ? mVF.VocOfIndex(iindInVocs) : null;
+            int iindInSelection = ov == null ? -1 : mSelection.IndexOfVocID(ov.ID);
             if (iindInSelection < 0)
             {
-                if (!mVF.VocExists(ibase1))
+                if (ov == null || !mVF.VocExists(ibase1))
                 {
                     gM.OS.MsgBox(
                         gV.Tx(mUI.Res(10021, "Der V+eintrag ~1 ~2 existiert nicht!"), mUI.msBaseSortCaptDot, gV.CultStr(ibase1)), vsMenuText,
