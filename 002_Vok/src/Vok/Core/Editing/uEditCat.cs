@@ -376,8 +376,8 @@ namespace Vok.Core.Editing
             sScope = sScope.Substring(0, sScope.Length - 1);
           }
           
-          // With no tab, the text keeps the whole line, including the scope word.
-          sText = Arr[0].Trim();
+          // With no tab, a leading scope word containing digits is taken off the text.
+          sText = (p >= 0 && gV.StrContainsDigits(Arr[0].Remove(p)) ? Arr[0].Substring(p + 1) : Arr[0]).Trim();
         }
         
         string[] sScopeArr = sScope.Split(new char[] {
