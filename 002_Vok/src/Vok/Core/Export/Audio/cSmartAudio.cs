@@ -65,7 +65,7 @@ namespace Vok.Core.Export.Audio
             {
                 get
                 {
-                    return (this.mdDuration_sec[1] == mdDURATION_UNKNOWN) && (this.mdDuration_sec[2] == mdDURATION_UNKNOWN);
+                    return (this.mdDuration_sec[1] == mdDURATION_UNKNOWN) || (this.mdDuration_sec[2] == mdDURATION_UNKNOWN);
                 }
             }
 
