@@ -223,9 +223,9 @@ namespace Vok.Core.Export.Printing
 							mTextRendererML.Font = printFontVok;
 							mTextRendererML.Text = mysTextEn;
 							// An entry that would run past the bottom is kept for the next page
-							// instead of being split. If it is taller than a whole page, it is
-							// carried over on every page and never printed.
-							if (iCursorY + mTextRendererML.RealYMaxExtent() > iPgMaxY)
+							// instead of being split. At the top of a column it is printed
+							// anyway, even if it runs past the bottom.
+							if ((iCursorY > iMinCursorY) && (iCursorY + mTextRendererML.RealYMaxExtent() > iPgMaxY))
 							{
 								msPrintLastLin = mysEntr;
 								mbPrintLastLin = true;
