@@ -2,8 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Vok.Core;
+using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Med.Wav;
+using Vok.Core.VF;
 using Xunit;
 
 namespace Vok.Tests
@@ -211,6 +213,25 @@ namespace Vok.Tests
       oRead.FromStringV(gM.nVersion.V6, oOpt.ToStringV(), new cUI());
       Assert.Equal(new[] { "G", "N", "B" }, oRead.StyShortcutsOrder);
       Assert.Equal(new[] { "G", "B" }, oRead.StyShortcutsChecked);
+    }
+
+    /// <summary>
+    /// A print card header line with a headword placeholder, as typed in the print form, comes
+    /// back the same from the stored options.
+    /// </summary>
+    [Fact]
+    public void PrintCardHeaderKeepsHeadwordPlaceholderThroughStoredOptions()
+    {
+      cUI oUI = new cUI();
+      string sPth = NewPth() + gM.msSUFFIX_VT();
+      msFiles.Add(sPth);
+      cVF oVF = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test", new cLanguage("English", "eng"), new cLanguage("Deutsch", "deu"), true, oUI).mVF;
+      var oOpt = new Core.Export.Printing.cPrintCardHeaders();
+      oOpt.mHeaderFront[0].SetElementsCaption(oVF, oUI, "Nr. [English-Stichwörter]");
+
+      var oRead = new Core.Export.Printing.cPrintCardHeaders();
+      oRead.FromStringV(gM.nVersion.V6, oOpt.ToStringV(), oUI);
+      Assert.Equal("Nr. [English-Stichwörter]", oRead.mHeaderFront[0].GetElementsCaption(oVF, oUI));
     }
 
     /// <summary>

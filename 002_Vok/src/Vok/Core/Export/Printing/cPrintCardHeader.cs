@@ -423,6 +423,8 @@ internal class cPrintCardHeaderElement {
       case nType.ResultsLastLearned:
       case nType.TutNextDate:
       case nType.TutBox:
+      case nType.VocCapt1:
+      case nType.VocCapt2:
         break;
       case nType.CatName:
       case nType.CatRef:
