@@ -363,6 +363,11 @@ namespace Vok.Core.Export.Printing {
                             mjISearch = mjISearch + 1;
                             miPrintVocs = miPrintVocs + 1;
                             
+                            if (veTrainType == gM.nTT.Search && mjISearch >= mSearches.Count) {
+                                mjISearch = vAbfs.Count - vCAbfs.miToEnter - 1;
+                                break; // done
+                            }
+                            
                             if (mjISearch >= vAbfs.Count) {
                                 break; // done
                             }
