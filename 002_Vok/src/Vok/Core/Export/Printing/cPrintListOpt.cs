@@ -721,13 +721,13 @@ namespace Vok.Core.Export.Printing
 
             miNElem = miNElem + 1;
 
-            float fltLeft = iElemSel - 1 <= 0 ? 0 : mElem[iElemSel - 1].mfTabPos;
-            float fltRigth = iElemSel + 1 > miNElem ? 1 : mElem[iElemSel + 1].mfTabPos;
+            float fltLeft = iElemInserted - 1 <= 0 ? 0 : mElem[iElemInserted - 1].mfTabPos;
+            float fltRigth = iElemInserted + 1 > miNElem ? 1 : mElem[iElemInserted + 1].mfTabPos;
             // The new cell's tab goes halfway between its neighbours. For example, between
             // neighbours at 0.55 and 1 it is set to 0.775.
             mElem[iElemInserted].mfTabPos = (fltRigth + fltLeft) / 2;
 
-            miElemSel = iElemSel;
+            miElemSel = iElemInserted;
         }
 
         #region Optimizing
