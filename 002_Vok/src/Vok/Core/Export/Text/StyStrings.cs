@@ -482,6 +482,7 @@ internal class cStyString {
       if (vkStart < 0) return -1;
       if (IndexOfSpecialStyAllowed(vkStart, vsFind.Length, vbStySupportsTags)) return vkStart;
       vkStart--;
+      if (vkStart < 0) return -1;
     }  // while
   }  // LastIndexOfSpecial
 
