@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Vok.Core;
+using Vok.Core.Export.Text;
 using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Med.Wav;
@@ -232,6 +234,32 @@ namespace Vok.Tests
       var oRead = new Core.Export.Printing.cPrintCardHeaders();
       oRead.FromStringV(gM.nVersion.V6, oOpt.ToStringV(), oUI);
       Assert.Equal("Nr. [English-Stichwörter]", oRead.mHeaderFront[0].GetElementsCaption(oVF, oUI));
+    }
+
+    /// <summary>
+    /// The text export of the sentences from the second on of both languages, laid out side by
+    /// side row by row (uTextFile's fields, a layout as the export form passes it): the sentences
+    /// of the longer side that have no partner are written too.
+    /// </summary>
+    [Fact]
+    public void TextExportWritesAllSentencesOfTwoColumns()
+    {
+      cUI oUI = new cUI();
+      string sPth = NewPth() + gM.msSUFFIX_VT();
+      msFiles.Add(sPth);
+      var oSession = new GUI.Win.cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new GUI.Win.cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      var oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test", new cLanguage("English", "eng"), new cLanguage("Deutsch", "deu"), true, oUI);
+      cVoc oVoc = oAct.mVF.NewVoc();
+      oVoc.SetVEntries("{+house{S{+{:{|One.{+{:{|Two.{+{:{|Three.", "{+Haus{S{+{:{|Eins.{+{:{|Zwei.");
+      oAct.mVF.AddVoc(oVoc);
+      var oU = new uTextFile(oSession);
+      var aFields = oU.PrepareShow(new uTextFile.cShowArgs(cTextFile.nTask.ExportText, oAct)).OfType<cTextFileField>().Where(f => f.meBlock == cTextFileField.nBlock.Phr2OrHigher).ToArray();
+      var oExport = new cTextExport { msFirstText = "", msLastText = "" };
+      oExport.InitGapMark(new cTextFile.cMarkStyle());
+      oU.ToTextExport2(oExport, new cSelection(oAct.mVF), cTextFile.ChangeText("<ENTER>[" + aFields[0].Caption + "]<TAB>[" + aFields[1].Caption + "]"), new cTextFileStyProp.nType[0]);
+      oExport.SetDest(cTextExport.nExportDest.RetVal, cTextExport.nDestFormat.PlainText, "");
+
+      Assert.Equal("\r\nTwo.\tZwei.\r\nThree.\t", oExport.Start(null, null, oUI).msText);
     }
 
     /// <summary>

@@ -885,9 +885,8 @@ namespace Vok.Core.Export.Text
             }
 
             RetVal = new cRetVals();
-            // Interleaving stops as soon as either side runs out of lines. Any remaining lines of
-            // the longer side are not written.
-            while (iIdx[1] < mVP[1].miNPrePrin && iIdx[2] < mVP[2].miNPrePrin)
+            // Interleaving continues until both sides have written all of their lines.
+            while (iIdx[1] < mVP[1].miNPrePrin || iIdx[2] < mVP[2].miNPrePrin)
             {
                 for (int iV = 1; iV <= 2; iV++)
                 {
