@@ -708,7 +708,7 @@ namespace Vok.Core.Export.Text {
 							num5 = cTextImportElem2.miGroupLevel;
 							// Deeper, optional groups are skipped as a whole after their first
 							// prefix is added.
-							while (cTextImportElem2.miGroupLevel >= num5 && num6 <= num2) {
+							while (num6 <= num2 && mElems[num6].miGroupLevel >= num5) {
 								num6++;
 							}
 							num6--;
