@@ -631,7 +631,7 @@ namespace Vok.Core.Export.Text
 
       // With no result, the dialog is closed rather than refreshed.
       if (pResult == null || pResult.mbHideTheForm)
-        return new cTextImportTask(cTextImportTask.nType.Close); // close the TextImportTask
+        return new cTextImportTask(cTextImportTask.nType.Close, null, wikiUploadAfterClosing); // close the TextImportTask
 
       return new cTextImportTask(cTextImportTask.nType.RefreshStatus); // stay in TextImportTask 
     }
