@@ -155,7 +155,7 @@ namespace Vok.Core.Lang
 			{
 				return "";
 			}
-			mEncoding = System.Text.Encoding.GetEncoding(gM.mCharSets.GetWinCodePageID((short)viCharset, 0));
+			mEncoding = System.Text.Encoding.GetEncoding(System.Math.Max(gM.mCharSets.GetWinCodePageID((short)viCharset, 0), 0));
 			aByte_ANSI = new byte[vsText.Length];
 			for (int iChar = 0; iChar < vsText.Length; iChar++)
 			{
