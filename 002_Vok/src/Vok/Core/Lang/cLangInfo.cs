@@ -166,9 +166,9 @@ namespace Vok.Core.Lang {
       vdicLangInfoOfIsoCode.Add(vsIsoCode, this);
       // 20010528: new format containing only IsoCode and then all languages
       viCount = vDrd.ReadInt32();
-      // The array takes the length stored in the file; if that count is smaller than
-      // miN_DISPLAY_LANG, the loops over miN_DISPLAY_LANG elsewhere index past its end.
-      mNames = new cLangInfoNames[viCount];
+      // The array holds at least miN_DISPLAY_LANG slots, so the loops over miN_DISPLAY_LANG
+      // elsewhere stay within it even when the stored count is smaller.
+      mNames = new cLangInfoNames[Math.Max(viCount, miN_DISPLAY_LANG)];
       for (int vii = 0; vii < viCount; vii++) {
         mNames[vii] = new cLangInfoNames(this, vDrd, vdicLangInfoOfNameLCase);
         // A list with zero names becomes null, the same as an unset slot.
