@@ -147,9 +147,12 @@ namespace Vok.Core.Med.Play {
 					case cAudioQueueTask.nType.PlayFile:
 					case cAudioQueueTask.nType.PlayFilePart:
 						StopTimer();
-						// A missing file is skipped; in a loop mode where no file exists this
-						// keeps looping.
-						if (!File.Exists(gItem.Pth)) continue;
+						// A missing file is skipped; in a loop mode where no task can run the
+						// queue goes idle.
+						if (!File.Exists(gItem.Pth)) {
+							if ((mePlaybackMode != nPlaybackMode.Normal) && !HasPlayableTask()) { mjCurTask = -1; return; }
+							continue;
+						}
 						double dDuration = StartPlayBack(gItem, gItem.UI);
 						//falls auf die aktuelle Datei eine Relative-Pause folgt, wird diese jetzt auf die Datei abgestimmt
 						if (((mjCurTask + 1) < mTasks.Count) && (mTasks[mjCurTask + 1].Type == cAudioQueueTask.nType.RelativePause)) 
@@ -163,9 +166,10 @@ namespace Vok.Core.Med.Play {
 						// the task and drops the delegate.
 						Clear(false);
 						if (delNotify != null) delNotify();
-						// After Clear, mjCurTask is -1 and the list is empty, so the continue ends
-						// at the empty check.
-						if (bContinueAfterNotify) continue;
+						// After Clear, mjCurTask is -1 and the list is empty; a loop mode only
+						// goes on when the delegate added tasks; Normal mode goes on to its end check,
+						// whose Clear(true) releases the playback.
+						if (bContinueAfterNotify && ((mTasks.Count > 0) || (mePlaybackMode == nPlaybackMode.Normal))) continue;
 						return;
 						
 					case cAudioQueueTask.nType.RelativePause:
@@ -173,6 +177,15 @@ namespace Vok.Core.Med.Play {
 						break;
 				}
 			}
+		}
+		
+		private bool HasPlayableTask() {
+			for (int j = 0; j < mTasks.Count; j++) {
+				cAudioQueueTask.nType eType = mTasks[j].Type;
+				if ((eType == cAudioQueueTask.nType.Pause) || (eType == cAudioQueueTask.nType.Notify)) return true;
+				if (((eType == cAudioQueueTask.nType.PlayFile) || (eType == cAudioQueueTask.nType.PlayFilePart)) && File.Exists(mTasks[j].Pth)) return true;
+			}
+			return false;
 		}
 		
 		private double StartPlayBack(cAudioQueueTask vTask, cUI vUI) {
@@ -344,8 +357,9 @@ namespace Vok.Core.Med.Play {
 		}
 		
 		internal void ReplayFromStack(cHalf.nControls veReplayStack) {
-			// Clear also disposes the current tasks, which may be the same objects held by the
-			// stack.
+			// The current tasks are detached before Clear, since they may be the same objects
+			// held by the stack.
+			mTasks = new cAudioQueueTasks();
 			Clear(true);
 
 			cAudioQueueTasks gStack = mReplayStack[(int) veReplayStack];
