@@ -70,10 +70,11 @@ namespace Vok.Core.Med.Play
             get
             {
                 // The flag is per instance, so each form's first access creates a new player and
-                // replaces the shared one; StopVideo then reaches only the latest player.
+                // replaces the shared one; the previous player is stopped before it is replaced.
                 if(!mbVideoInitialized)
                 {
                     mbVideoInitialized = true;
+                    StopVideo();
                     mVideo = gM.AudioVideo.CreateNewVideoPlayer();
                 }
 
