@@ -403,7 +403,7 @@ namespace Vok.Core.Med.Wav {
           iXPrev = MidX; iYPrev = iY;
         }
       } // ip
-      if (vbShowMidFreq) {
+      if (vbShowMidFreq && mFreqs.Count > 0) {
         int iMidFreqY = vArgs.PaintYMin_px +
               Convert.ToInt32(cWavPitchFreq.RelativeFreq((double)FreqMid(0.333f),
                 dFreqMinLog, dFreqMaxLog) * vArgs.PaintHeight_px);
