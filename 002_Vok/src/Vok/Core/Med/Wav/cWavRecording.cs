@@ -387,12 +387,12 @@ namespace Vok.Core.Med.Wav {
             // open height. [1] == -1 means open. Both set means closing, waiting out the close
             // width.
             if (miGateSample[0] == -1) {
-              if (Math.Abs(hSample) >= mNoiseGate.mhOpenHeight) {
+              if (Math.Abs((int)hSample) >= mNoiseGate.mhOpenHeight) {
                 miGateSample[0] = miCurSample;
                 mbGateJustOpened = true;
               }
             } else if (miGateSample[1] == -1) {
-              if (Math.Abs(hSample) < mNoiseGate.mhCloseHeight) {
+              if (Math.Abs((int)hSample) < mNoiseGate.mhCloseHeight) {
                 miGateSample[1] = miCurSample;
                 if (mbGateJustOpened) {
                   // A gate that closes again before the settling-time minimum stays in the closing
@@ -410,7 +410,7 @@ namespace Vok.Core.Med.Wav {
                 // the gate remains open, the loop continues
               }
             } else {  // the gate is closing
-              if (Math.Abs(hSample) >= mNoiseGate.mhCloseHeight) {
+              if (Math.Abs((int)hSample) >= mNoiseGate.mhCloseHeight) {
                 miGateSample[1] = -1;
                 // the gate reopens, the loop continues
               } else if (miCurSample >= miGateSample[1] + mNoiseGate.miCloseWidth_smp) {
@@ -887,24 +887,23 @@ namespace Vok.Core.Med.Wav {
             if (!WAV.HasSupportedFormat) {
               s = UI.Res(8029, "Aufnahme fehlgeschlagen: Die aufgenommene Datei konnte nicht gelesen werden.");
               WAV.Dispose(true);
-              // An unreadable file returns 0 straight away. This skips the success message and
-              // also skips restoring the music volume below.
-              return 0.0f;
-            }
-            double dMaxAmp = ((double)WAV.MaxAmp(true)) / (double)WAV.MaxPossibleAmp;
-            WAV.Dispose(true);
-
-            // The peak amplitude is taken as a fraction of full scale. A peak above mfNOISE_MAX
-            // means the user probably spoke, so the attempt is rejected rather than clamped.
-            if (dMaxAmp > mfNOISE_MAX) {
-              s = gV.Tx(UI.Res(8030, "Versuch fehlgeschlagen: Aufnahme zu laut (max. Amplitude: ~1)."),
-                        new string[]{gV.CultStr(dMaxAmp, miNOISE_DIGITS, true)});
-              s = s + "\r\n\r\n" + UI.Res(8031, "Bitte sprechen Sie während der Messung des Rauschpegels *nicht* ins Mikrofon, da nur normale Hintergrundgeräusche aufgenommen werden sollen.");
-
+              // An unreadable file counts as a failed measurement, and the user is offered a retry.
             } else {
-              bStop = false;
-              // The accepted noise level is clamped to the range mfNOISE_MIN..mfNOISE_MAX.
-              fhRet = gV.MinMaxSng((float)dMaxAmp, mfNOISE_MIN, mfNOISE_MAX);
+              double dMaxAmp = ((double)WAV.MaxAmp(true)) / (double)WAV.MaxPossibleAmp;
+              WAV.Dispose(true);
+
+              // The peak amplitude is taken as a fraction of full scale. A peak above mfNOISE_MAX
+              // means the user probably spoke, so the attempt is rejected rather than clamped.
+              if (dMaxAmp > mfNOISE_MAX) {
+                s = gV.Tx(UI.Res(8030, "Versuch fehlgeschlagen: Aufnahme zu laut (max. Amplitude: ~1)."),
+                          new string[]{gV.CultStr(dMaxAmp, miNOISE_DIGITS, true)});
+                s = s + "\r\n\r\n" + UI.Res(8031, "Bitte sprechen Sie während der Messung des Rauschpegels *nicht* ins Mikrofon, da nur normale Hintergrundgeräusche aufgenommen werden sollen.");
+
+              } else {
+                bStop = false;
+                // The accepted noise level is clamped to the range mfNOISE_MIN..mfNOISE_MAX.
+                fhRet = gV.MinMaxSng((float)dMaxAmp, mfNOISE_MIN, mfNOISE_MAX);
+              }
             }
           }  // Aufnahme hat funktioniert?
 
