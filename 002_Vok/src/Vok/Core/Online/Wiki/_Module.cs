@@ -32,7 +32,7 @@ namespace Vok.Core.Online.Wiki {
 			if (vbGetResponse) {
 				return this.GetResponse(this.NewPostRequest(vsUrl,vParams,veContentType,vsReferer),vException);
 			} else {
-				this.NewPostRequest(vsUrl,vParams,veContentType,vsReferer);
+				this.GetResponse(this.NewPostRequest(vsUrl,vParams,veContentType,vsReferer),vException);
 				return null;
 			}
 			
@@ -63,7 +63,7 @@ namespace Vok.Core.Online.Wiki {
 			string lsVorgabe = "";
 			switch (veContentType) {
 				case nContentType.Url:
-					foreach (cWebReqParameter lFld in vParams) {lSb.Append(lFld.Name.Trim() + "=" + lFld.Value.Trim() + "&");}
+					foreach (cWebReqParameter lFld in vParams) {lSb.Append(Uri.EscapeDataString(lFld.Name.Trim()) + "=" + Uri.EscapeDataString(lFld.Value.Trim()) + "&");}
 					lsVorgabe = (lSb.ToString()).Substring(0,lSb.Length - 1);
 					break;
 				case nContentType.Multi:
