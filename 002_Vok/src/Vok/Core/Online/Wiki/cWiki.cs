@@ -1339,6 +1339,8 @@ public const string msLOCAL_VF_NAME_AT_SIGN = "@";
 					sRet = vsText.Substring(iPos + msWIKI_CELL_SEP.Length).Trim();
 					break;
 				}
+				if (iPos >= 0)
+					iPos += msWIKI_CELL_SEP.Length;
 			} while (iPos >= 0);
 
 			return sRet;
