@@ -274,12 +274,12 @@ namespace Vok.Core.Online.Wiki {
       int iRes = (int)tNewVf.SetWriteAccess(tBgwArgs.mAct.meLocation,
                                             tBgwArgs.mAct.Pth,
                                             mUI);
-      // A nonzero result means the file is locked or read-only; nothing is saved and sMsg stays
-      // empty, so the cleanup step overwrites this message with an empty string.
+      // A nonzero result means the file is locked or read-only; nothing is saved and the message
+      // goes into sMsg, which the cleanup step publishes.
       if (iRes != 0) {
         tNewVf.Dispose();
         tBgwResult.meRet = nResult.NoWriteAccess;
-        tBgwResult.msMsg = gV.Tx(mUI.Res(9003, "Schreibzugriff auf die Datei '~1' verweigert"), tBgwArgs.mAct.Pth);
+        sMsg = gV.Tx(mUI.Res(9003, "Schreibzugriff auf die Datei '~1' verweigert"), tBgwArgs.mAct.Pth);
       } else {
 
         tNewVf.Save(tBgwArgs.mAct.meLocation,
