@@ -153,7 +153,7 @@ namespace Vok.Core.Online.Wiki
                         // was found.
                         cWikiApiPageInfo oFilePageInfo =
                             oAPI.PageInfo(sFilePathOnWebDir, false, false, oBoxedException, false);
-                        if (tFirstRevision > gV.DtmMinValue)
+                        if ((tFirstRevision > gV.DtmMinValue) && (oFilePageInfo != null))
                         {
                             float fCpM = cWikiIndex3.CpM(oFilePageInfo.miCounter, tFirstRevision,
                                 oWikiRef, dl.mfDpM);
@@ -180,8 +180,8 @@ namespace Vok.Core.Online.Wiki
                     // The page is read again and its revision ID compared with the one loaded at
                     // the start; if anyone edited it in between, the upload is skipped so that
                     // edit is not overwritten.
-                    if (oAPI.PageInfo(sPath[3], false, false, oBoxedException, false).msLastRevID !=
-                        oPI3.msLastRevID)
+                    cWikiApiPageInfo oCheckPI3 = oAPI.PageInfo(sPath[3], false, false, oBoxedException, false);
+                    if ((oCheckPI3 == null) || (oCheckPI3.msLastRevID != oPI3.msLastRevID))
                     {
                         ReportError(gV.Tx(
                             cUI.NoRes("Bearbeitungskonflikt beim Upload des Datei-Index '~1'!"),
@@ -237,8 +237,8 @@ namespace Vok.Core.Online.Wiki
                         sPath[2]), sbError, bgw);
                     continue;
                 } // if !AllowWrite
-                if (oAPI.PageInfo(sPath[2], false, false, oBoxedException, false).msLastRevID !=
-                    oPI2.msLastRevID)
+                cWikiApiPageInfo oCheckPI2 = oAPI.PageInfo(sPath[2], false, false, oBoxedException, false);
+                if ((oCheckPI2 == null) || (oCheckPI2.msLastRevID != oPI2.msLastRevID))
                 {
                     ReportError(gV.Tx(
                         cUI.NoRes("Bearbeitungskonflikt beim Upload des Fremdsprachen-Index '~1'!"),
@@ -287,8 +287,8 @@ namespace Vok.Core.Online.Wiki
             }
             else
             {
-                if (oAPI.PageInfo(sPath[1], false, false, oBoxedException, false).msLastRevID !=
-                    pi1.msLastRevID)
+                cWikiApiPageInfo oCheckPI1 = oAPI.PageInfo(sPath[1], false, false, oBoxedException, false);
+                if ((oCheckPI1 == null) || (oCheckPI1.msLastRevID != pi1.msLastRevID))
                 {
                     ReportError(gV.Tx(
                         cUI.NoRes("Bearbeitungskonflikt beim Upload des Muttersprachen-Index '~1'!"),
