@@ -82,9 +82,9 @@ namespace Vok.Core.Online.Wiki
             // all remaining markup tags:
             sRes = gV.SReplace(sRes, "'''", "");
             sRes = gV.SReplace(sRes, "''", "");
-            // Only opening tags are removed here; closing tags stay in the text.
-            foreach (string s in msTREAT_TAG) sRes = gV.SReplace(sRes, "<" + s + ">", "");
-            foreach (string s in msIGNORE_TAG) sRes = gV.SReplace(sRes, "<" + s + ">", "");
+            // Opening and closing tags are removed here.
+            foreach (string s in msTREAT_TAG) sRes = gV.SReplace(gV.SReplace(sRes, "<" + s + ">", ""), "</" + s + ">", "");
+            foreach (string s in msIGNORE_TAG) sRes = gV.SReplace(gV.SReplace(sRes, "<" + s + ">", ""), "</" + s + ">", "");
             // Return cleaned and stripped text
             return sRes;
         } // NoStyRefs
