@@ -7,6 +7,7 @@ using System.Threading;
 using Vok.Core;
 using Vok.Core.Lang;
 using Vok.Core.Online;
+using Vok.Core.Online.Wiki;
 using Vok.Core.User;
 using Vok.Core.VF;
 using Xunit;
@@ -81,6 +82,33 @@ namespace Vok.Tests
         oServer.WaitForExit();
         try { Directory.Delete(sServerDiry, true); } catch (IOException) { }
       }
+    }
+
+    /// <summary>
+    /// A wiki user writes a row of the language index with its cells on one line ("| a || b"), as
+    /// wiki syntax allows: cWiki.Import, which the download manager calls for the index page,
+    /// reads it as it reads the program's own rows with a line per cell.
+    /// </summary>
+    [Fact]
+    public void WikiIndexRowWithItsCellsOnOneLineIsImported()
+    {
+      cWikiIndex1 oIndex = new cWikiIndex1();
+      cWikiIndex1Item oItem = oIndex.Item("DEU:Index", null);
+      oItem.msNativeCaption = "Deutsch";
+      oItem.miNForeign = 3;
+      oItem.miEntryCount = 120;
+      string sWT = cWiki.Export(oIndex, new cWikiPageNames("deu", "", ""), false);
+      int jRow = sWT.LastIndexOf(cWiki.msWIKI_NEW_LINE) + cWiki.msWIKI_NEW_LINE.Length;
+      int jEnd = sWT.LastIndexOf(cWiki.msWIKI_TABLE_END);
+      sWT = sWT.Substring(0, jRow) + "\r\n" + sWT.Substring(jRow + 2, jEnd - jRow - 2).Replace(cWiki.msWIKI_NEW_CELL, " || ") + sWT.Substring(jEnd);
+
+      cWikiIndex1 oRead = new cWikiIndex1();
+      cWiki.Import(oRead, sWT, new cUI());
+
+      cWikiIndex1Item oReadItem = Assert.Single(oRead.Items);
+      Assert.Equal("DEU:Index", oReadItem.msIndex2Link);
+      Assert.Equal(3, oReadItem.miNForeign);
+      Assert.Equal(120, oReadItem.miEntryCount);
     }
 
     private static int FreePort()

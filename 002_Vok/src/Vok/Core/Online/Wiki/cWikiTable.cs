@@ -117,7 +117,7 @@ namespace Vok.Core.Online.Wiki
     {
      // Two separators on neighbouring lines mean an empty row. The first row after "{|" is only
      // opened here and not read, as it contains the table attributes.
-     if (i <= iLineStart + 1)
+     if (i <= iLineStart)
      {// empty line
       vLog.AppendLine(cWikiLog.nType.Warning, iLineStart, mUI.Res((int)gM.nResMsg.DTB_TableLineIsEmpty, "Leere Tabellenzeile"));
       iLineStart = i + 1;
@@ -1186,7 +1186,7 @@ namespace Vok.Core.Online.Wiki
    {
     // The note ends at the next "; (" whose bracket holds a positive integer; "; (xyz)" is skipped
     // as part of the current note. Without such a marker the note runs to the end of the text.
-    jSearchZ = vsWTAdd.IndexOf("; (", jSearchZ + 1, System.StringComparison.Ordinal);
+    jSearchZ = vsWTAdd.IndexOf("; (", Math.Min(jSearchZ + 1, vsWTAdd.Length), System.StringComparison.Ordinal);
     if (jSearchZ < 0)
     {
      jSearchZ = vsWTAdd.Length;
