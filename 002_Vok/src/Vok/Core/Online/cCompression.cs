@@ -34,9 +34,9 @@ namespace Vok.Core.Online
                 vfileToBeZipped = new FileStream(vsSourcePth, FileMode.Open, FileAccess.Read, FileShare.Read);
                 gIO.CreateDiryForPth(vsDestPth);
                 vZippedStream = new FileStream(vsDestPth, FileMode.Create, FileAccess.Write, FileShare.None);
-                // Read of the length below happens before the gzip stream is closed, so the
-                // trailing bytes it writes on close are not yet counted.
-                vStream = new GZipStream(vZippedStream, CompressionMode.Compress);
+                // The gzip stream leaves its file stream open, so the length below can be read
+                // after the gzip stream has written its trailing bytes on close.
+                vStream = new GZipStream(vZippedStream, CompressionMode.Compress, true);
                 while (true)
                 {
                     int vTotalBytesRead = vfileToBeZipped.Read(vBuffer, 0, miCHUNK_SIZE);
@@ -48,6 +48,7 @@ namespace Vok.Core.Online
                     vStream.Write(vBuffer, 0, vTotalBytesRead);
                 }
 
+                vStream.Close();
                 r = vZippedStream.Length;
             }
             catch (Exception ex)
