@@ -282,11 +282,11 @@ namespace Vok.Core.Online
                         }
                         break;
                     // Only the first unfinished file is evaluated and raises the UI flags. A
-                    // downloaded file further down still becomes S4_Evaluated but sets no flags.
+                    // downloaded file further down stays S3_Downloaded until a later tick.
                     case cDownloadManagerFile.nStatus.S3_Downloaded:
-                        loFile.meStatus = cDownloadManagerFile.nStatus.S4_Evaluated;
                         if (lbFirstWorking)
-                        {   mCurFile = loFile;
+                        {   loFile.meStatus = cDownloadManagerFile.nStatus.S4_Evaluated;
+                            mCurFile = loFile;
                             mbHasNewFiles = true; //at UI-thread to reload
                             //Data Pack / Wiki Files / Wiki Refs
                             switch (loFile.meType)
