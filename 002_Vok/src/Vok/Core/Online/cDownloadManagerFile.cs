@@ -471,6 +471,13 @@ namespace Vok.Core.Online
                     cBoxedString bsFoundMediaColl = new cBoxedString("");
                     cFile.nLocation loc = gM.mInstallInfo.LocationOfVocDiry(msWikiVFDestDiry);
                     string s = gIO.PthCombine(msWikiVFDestDiry, mWikiIndex3Item.msFolder, mWikiIndex3Item.msNewFile);
+                    if (!IsInsideDiry(s, msWikiVFDestDiry))
+                    {
+                        vf.Dispose();
+                        meStatus = nStatus.S0_Ignore;
+                        meLoadStatus = nLoadStatus.LoadErrorIgnore;
+                        return;
+                    }
                     cWiki.Import(vf, mWikiPageInfo.mLastRevision.msWTContent, bsFoundMediaColl, gM.mLangInfos, vUI, vUser, System.DateTime.Now, mWikiRef.PageUrl(msWikiPage), s, loc);
 
                     // Any earlier file at the target is deleted before saving, so Save writes a
@@ -501,6 +508,15 @@ namespace Vok.Core.Online
             }
             meStatus = nStatus.S3_Downloaded;
             meLoadStatus = nLoadStatus.LoadedNew;
+        }
+
+        /// <summary>
+        /// True if the full path lies below the given folder.
+        /// </summary>
+        private static bool IsInsideDiry(string vsPth, string vsDiry)
+        {
+            string sDiry = System.IO.Path.GetFullPath(vsDiry).TrimEnd(System.IO.Path.DirectorySeparatorChar, System.IO.Path.AltDirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar;
+            return System.IO.Path.GetFullPath(vsPth).StartsWith(sDiry, StringComparison.Ordinal);
         }
 
         /// <summary>
