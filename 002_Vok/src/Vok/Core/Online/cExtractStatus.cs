@@ -89,6 +89,7 @@ namespace Vok.Core.Online
             mlTotalDataPackSizeDone += mlCurDataPackSize;
             msCurDataPackCaption = "";
             mlCurDataPackSize = 0;
+            mlCurDataPackSizeDone = 0;
 
             Refresh();
         }
@@ -123,6 +124,7 @@ namespace Vok.Core.Online
             mlCurDataPackSizeDone += mlCurFileSize;
             msCurFileCaption = "";
             mlCurFileSize = 0;
+            mlCurFileSizeDone = 0;
 
             switch (veResult)
             {
