@@ -1054,8 +1054,10 @@ namespace Vok.Core.Settings
 			mbOptions = false;
 			mbShowEnterToVoc = true;
 			// Only the selected folder list is cleared; mFileSort keeps whatever list it already
-			// had.
+			// had, or starts empty when it had none.
 			mFileSelect.msList = "";
+			if (mFileSort.msList == null)
+				mFileSort.msList = "";
 		}
 		#endregion
 	}
