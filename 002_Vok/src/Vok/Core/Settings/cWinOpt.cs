@@ -691,7 +691,7 @@ namespace Vok.Core.Settings
 			mMediaEdit.msMediaColls = msX[78];
 			mAudioList.msLang = msX[79];
 			mAudioList.msVFile = msX[80];
-			mAudioMain.msLang = msX[81];
+			mAudioMain.msLang = msX[84];
 			mConvertVT3.msDirMain = msX[81];
 			mConvertVT3.msDirVoc = msX[82];
 			mConvertVT3.msAccounts = msX[83];
@@ -1289,7 +1289,7 @@ namespace Vok.Core.Settings
 			msX[78] = mMediaEdit.msMediaColls;
 			msX[79] = mAudioList.msLang;
 			msX[80] = mAudioList.msVFile;
-			msX[81] = mAudioMain.msLang;
+			msX[84] = mAudioMain.msLang;
 			msX[81] = mConvertVT3.msDirMain;
 			msX[82] = mConvertVT3.msDirVoc;
 			msX[83] = mConvertVT3.msAccounts;
