@@ -23,13 +23,13 @@ public bool IsEmpty { get { return string.IsNullOrEmpty(msList) || msList == "*"
 public bool Contains(string vsItem) { return msList.Contains("*" + vsItem + "*"); }
 																								}
 /// <summary>
-/// Builds the text without a leading '*'. Each Add only appends the name and a trailing '*'.
+/// Builds the text with a leading '*'. Each Add only appends the name and a trailing '*'.
 /// </summary>
 public class cWinOptImportWebGroupBuilder 
 {
 private StringBuilder msbList;
 
-public cWinOptImportWebGroupBuilder() { msbList = new StringBuilder(42); }
+public cWinOptImportWebGroupBuilder() { msbList = new StringBuilder(42); msbList.Append("*"); }
 
 public void Add(string vsItem) { msbList.Append(vsItem); msbList.Append("*"); }
 
