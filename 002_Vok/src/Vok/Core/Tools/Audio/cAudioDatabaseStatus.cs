@@ -20,10 +20,12 @@ namespace Vok.Core.Tools.Audio
 
 		internal int miWavCountTotal;
 		private DateTime mtLastRefresh;
+		private DateTime mtStart;
 
 		internal cAudioDatabaseStatus(int viWavCountTotal)
 		{
 			miWavCountTotal = viWavCountTotal;
+			mtStart = DateTime.Now;
 			// Sets the last refresh one second into the past, which is more than the 0.5 s
 			// interval, so the first Invalidate shows the status at once.
 			mtLastRefresh = DateTime.Now.Subtract(new TimeSpan(0, 0, Convert.ToInt32(1d)));
@@ -38,7 +40,7 @@ namespace Vok.Core.Tools.Audio
 		}
 
 		/// <summary>
-		/// Seconds per file is Duration divided by the files done. For example, 10 s over 20 of 100
+		/// Seconds per file is the time elapsed since start divided by the files done. For example, 10 s over 20 of 100
 		/// files gives 0.5 s each, so the end is 80 × 0.5 = 40 s from now. Returns MinValue when
 		/// either count is zero, which also avoids dividing by zero.
 		/// </summary>
@@ -50,7 +52,7 @@ namespace Vok.Core.Tools.Audio
 				{
 					double d;
 
-					d = Duration / miWavCount;
+					d = DateTime.Now.Subtract(mtStart).TotalSeconds / miWavCount;
 
 					return DateTime.Now.AddSeconds((miWavCountTotal - miWavCount) * d);
 				}
