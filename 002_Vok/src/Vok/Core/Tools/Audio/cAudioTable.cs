@@ -597,6 +597,10 @@ namespace Vok.Core.Tools.Audio {
         cFileOfNameResult vrInfo = this.FileOfName(vsNewFolderFile);
         vrFile = vrInfo.mFile;
         j = vrInfo.mjFile;
+        if (vrFile == null) {
+          vrFile = this.NewFile();
+          j = this.mFiles.Count - 1;
+        }
       } else {
         vrFile = this.NewFile();
         j = this.mFiles.Count - 1;
