@@ -1023,10 +1023,10 @@ namespace Vok.Core.Tools.Audio
 			miCountIt = iCj_It;
 			miCountSp = iCj_Sp;
 
-			// These tests are case-sensitive substring matches on ".1A." and similar, so an index
-			// written with '-' separators, like the examples above, sets neither flag.
-			mbWrd = vsIndex.Contains(".1A.") || vsIndex.Contains(".2A."); // remember lower case compliance with v2 and before; crapy because change with upcase by v3
-			mbPhr = vsIndex.Contains(".1B.") || vsIndex.Contains(".2B.");
+			// These tests are case-sensitive substring matches on ".1A." and "-1A-" and similar, so
+			// an index written with either '.' or '-' separators sets the flags.
+			mbWrd = vsIndex.Contains(".1A.") || vsIndex.Contains(".2A.") || vsIndex.Contains("-1A-") || vsIndex.Contains("-2A-"); // remember lower case compliance with v2 and before; crapy because change with upcase by v3
+			mbPhr = vsIndex.Contains(".1B.") || vsIndex.Contains(".2B.") || vsIndex.Contains("-1B-") || vsIndex.Contains("-2B-");
 		}
 
 
