@@ -337,6 +337,9 @@ namespace Vok.Core.Tools.Audio {
       mAudioQueue.Clear(true);
       mOscillation.Clear();
       string sFileMedt = ExtractBit(vjWavBitMin, vjWavBitMax, null, "", null);
+      if (!gV.StrHasContent(sFileMedt)) {
+        return null;
+      }
       mAudioQueue.AddFile(sFileMedt, true, 0.0f, mSession.mTrainOpt.mbUseDirectXForWav, mUI);
       mOscillation.ReadFromWavFilePCM(sFileMedt, mUI);
       string sCaption = null;
@@ -402,6 +405,7 @@ namespace Vok.Core.Tools.Audio {
           if ((jBit < jCurMin) || (jBit > jCurMax)) {
             cWavBit WavBit = mWavBits.mBits[jBit];
             WavBit.mbHidden = true;
+            WavBit.mjItemID = -1;
             mdtabWavBits.Rows[jBit][msCOL_STR_WAV_BITS_TEXT] = WavBit.Caption(mAudioList);
           }
         }
@@ -433,7 +437,10 @@ namespace Vok.Core.Tools.Audio {
     public void Cancel2() {
       mbWavFileLoaded = false;
       mbTextFileLoaded = false;
-      mAudioList.Dispose();
+      if (mAudioList != null) {
+        mAudioList.Dispose();
+        mAudioList = null;
+      }
       mEntryViewer.ClearView();
       gM.OS.CursorSetHourglass();
       DeleteTempFiles();
