@@ -461,6 +461,8 @@ namespace Vok.Core.Tools.Audio
             }
           }
         }
+        vSourceColl.Close(mUI);
+        vSourceColl.Dispose();
       }
       #endregion // Vorbereitung für Laufzeit
 
