@@ -1,8 +1,10 @@
 using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Online.Wiki;
+using Vok.Core.Tools.Audio;
 using Vok.GUI.Win;
 using Xunit;
 
@@ -54,6 +56,27 @@ namespace Vok.Tests
         Application.Idle -= oRead;
       }
       Assert.Equal(new[] { "ShopA (0 Links)" }, sListed);
+    }
+
+    // Tools / Vertonungsliste erstellen from a source without any "SoundFile<Tab>Category<Tab>Word"
+    // line writes a complete list of no records: the 28-byte header with count 0, the index of
+    // the name block alone (0 and its end, 1) and the name block "/", whose end closes the data.
+    [Fact]
+    public void WavListOfASourceWithoutRecordsIsWrittenWhole()
+    {
+      string sDiry = Path.Combine(Path.GetTempPath(), "VokWavList_" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(sDiry);
+      string sSrcPth = Path.Combine(sDiry, "Source.txt"), sDestPth = Path.Combine(sDiry, "List.bin");
+      File.WriteAllText(sSrcPth, "");
+      cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      gM.ShowStatus oShow = (s, b) => { };
+
+      new uZWavList(oSession).CmdStart(sSrcPth, sDestPth, oShow, oShow, oShow);
+
+      byte[] aBytes = File.ReadAllBytes(sDestPth);
+      Directory.Delete(sDiry, true);
+      Assert.Equal(new byte[] { 0, 0, 0, 0, 0, 0, 0, 29, 0, 0, 0, 37, 0, 0, 0, 37, 0, 0, 0, 38, 0, 0, 0, 0, 0, 0, 0, 1, (byte)'/' },
+        aBytes.Skip(8).ToArray());
     }
   }
 }

@@ -93,9 +93,10 @@ namespace Vok.Core.Tools.Audio {
                         wr.Write(BytesOfInt(iIndexBegin));
                         wr.Write(BytesOfInt(iDataBegin)); //VB 0-format
                         wr.Write(BytesOfInt(iDataBegin));
-                        // An empty source leaves wavInds empty, so indexing the last element
-                        // throws here. The same applies to the trailing index entry below.
-                        wr.Write(BytesOfInt(iDataBegin + wavInds[wavInds.Count - 1].NextStart));
+                        // An empty source leaves wavInds empty, so the data area then ends after
+                        // the name block. The same applies to the trailing index entry below.
+                        int iDataEnd = wavInds.Count == 0 ? curFileName.Length : wavInds[wavInds.Count - 1].NextStart;
+                        wr.Write(BytesOfInt(iDataBegin + iDataEnd));
                         // These are consistency checks on the computed layout. They only warn and
                         // do not stop writing.
                         if (wr.BaseStreamPosition != 4 * 7 || wr.BaseStreamPosition + 1 != iIndexBegin) {
@@ -107,7 +108,7 @@ namespace Vok.Core.Tools.Audio {
                         foreach (cWavInd cwi in wavInds) {
                             wr.Write(BytesOfInt(cwi.miStart));
                         }
-                        wr.Write(BytesOfInt(wavInds[wavInds.Count - 1].NextStart));
+                        wr.Write(BytesOfInt(iDataEnd));
 
                         if (wr.BaseStreamPosition + 1 != iDataBegin) {
                             cUI.MsgBoxNoTitle(cUI.NoRes("iDataBegin falsch!"), cOS.MessageBoxIcon.None);
