@@ -137,9 +137,9 @@ namespace Vok.Core.Tools.Import {
                 UnexpectedCase(""); // should already be filtered out
             }
 
-            // The first ')' anywhere in the header is taken, not the first one after the marker,
-            // so a ')' that appears before "(REF " makes the substring length negative.
-            int kPos2 = vsHeader.IndexOf(@")", StringComparison.Ordinal);
+            // The first ')' after the marker is taken, so a ')' that appears before "(REF " is
+            // ignored.
+            int kPos2 = vsHeader.IndexOf(@")", kPos1, StringComparison.Ordinal);
             if (kPos2 < 0) {
                 vLog.AppendLineVoc(cToolsLog.nType.Err, 0, gV.Tx(vUI.Res(4442, @"Spaltentitel '~1': abschließendes Zeichen '~2' fehlt! Die Spalte konnte nicht eingelesen werden!"), new string[] { vsHeader, @")" }));
                 return;
@@ -167,10 +167,10 @@ namespace Vok.Core.Tools.Import {
             // A name already seen gets its second column stored in the free slot. If that slot is
             // taken, the duplicate is logged and the new column is ignored.
             if (ExcelCatCols != null) {
-                if (eFT == nFT.CatRef && ExcelCatCols.mdcolVocRefCont == null) {
-                    ExcelCatCols.mdcolVocRefCont = vdcol;
-                } else if (eFT == nFT.CatName && ExcelCatCols.mdcolVocRef == null) {
+                if (eFT == nFT.CatRef && ExcelCatCols.mdcolVocRef == null) {
                     ExcelCatCols.mdcolVocRef = vdcol;
+                } else if (eFT == nFT.CatName && ExcelCatCols.mdcolVocRefCont == null) {
+                    ExcelCatCols.mdcolVocRefCont = vdcol;
                 } else {
                     vLog.AppendLineVoc(cToolsLog.nType.Err, 0, gV.Tx(vUI.Res(4444, @"Spaltentitel '~1': Diese Spalte ist doppelt!"), new string[] { vsHeader, CheckNameRes.msErrorMsg }));
                 }
