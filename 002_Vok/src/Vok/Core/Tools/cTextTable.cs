@@ -39,6 +39,7 @@ namespace Vok.Core.Tools
                 if (!mbValid)
                 {
                     gM.UnexpectedCase("OpenTextTable: can't create valid header row from '" + vsaRowRaw[0] + "'!");
+                    mHeader = null;
                     return;
                 }
             }
