@@ -154,6 +154,7 @@ namespace Vok.Core.Tools
             msSentWithoutGap = ReplaceStyTags1(msSentWithGap);
             msSentWithoutGap = gV.SReplace(msSentWithoutGap, msGAP_BR1, "", false);
             msSentWithoutGap = gV.SReplace(msSentWithoutGap, msGAP_BR2, "", false);
+            msSentWithoutGap = ReplaceStyTags2(msSentWithoutGap);
         }
 
         /// <summary>
