@@ -177,7 +177,7 @@ namespace Vok.Core.Training.Hapi
         ///garbage [default = true] - whether to use garbage model (in most of the cases it should beenabled )
         /// </summary>
         [DllImport("LS_lingSDK2.dll", EntryPoint = "_LS_Net_Change@32", ExactSpelling = true, CharSet = CharSet.Ansi, SetLastError = true)]
-        static extern int LS_Net_Change(string vsLanguage, int viNet_type, string vsWords, string vsTranscription, int viGarbage, int viConfIntervalLeft, int viConfIntervalRight, int viConfThreshold);
+        static extern int LS_Net_Change(string vsLanguage, int viNet_type, [MarshalAs(UnmanagedType.LPWStr)] string vsWords, [MarshalAs(UnmanagedType.LPWStr)] string vsTranscription, int viGarbage, int viConfIntervalLeft, int viConfIntervalRight, int viConfThreshold);
         internal static int NetChange(string vsLanguage, int viNet_type, string vsWords, string vsTranscription, int viGarbage, int viConfIntervalLeft, int viConfIntervalRight, int viConfThreshold)
         {
             return LS_Net_Change(vsLanguage, viNet_type, vsWords, vsTranscription, viGarbage, viConfIntervalLeft, viConfIntervalRight, viConfThreshold);
