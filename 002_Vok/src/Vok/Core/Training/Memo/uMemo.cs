@@ -735,9 +735,9 @@ namespace Vok.Core.Training.Memo
             break;
         }
       }
-      // This is decided before EvaluateMemo runs further down, so miLearned still holds its value
-      // from earlier and not from this evaluation.
-      bool bEvaluateUnit = (mUnitOpt.miLearned > 0) && !bSaving;
+      // This is decided after EvaluateMemo runs further down, so miLearned holds the value from
+      // this evaluation.
+      bool bEvaluateUnit = false;
 
       if (!bSaving)
       {
@@ -751,6 +751,7 @@ namespace Vok.Core.Training.Memo
         // EvaluateMemo overwrites miAsked, which was set just above from the first player's pairs
         // count, so that assignment is replaced by the evaluated count.
         EvaluateMemo(); // Note... muß vor Addition des restlichen Zeitanteils erfolgen
+        bEvaluateUnit = (mUnitOpt.miLearned > 0);
         for (int i = 0; i < 4; i++)
         {
           cMemoPlayer gPlayer = mPlayers.Player(i);
@@ -1091,9 +1092,9 @@ namespace Vok.Core.Training.Memo
                 mdelDrawOrInvalidateCard(loopMemoCard);
               // sowohl 1. als auch 2.Hälfte des V+:
               loopMemoCard.mjPosX = -1; // Ziel: -1
-              mCards.miNPairs--;
             }
           }
+          mCards.miNPairs--;
           return new cTurnCardResult(true);
         }
 
