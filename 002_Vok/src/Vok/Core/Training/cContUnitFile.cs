@@ -300,6 +300,7 @@ namespace Vok.Core.Training {
 
       mVP = new VP.cVP ();
       Clear ();
+      meCT = veCT;
     } // New
 
 
