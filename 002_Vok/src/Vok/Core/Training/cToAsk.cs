@@ -388,9 +388,9 @@ namespace Vok.Core.Training
 					
 				case gM.nTT.MChoice:
 					
-					// The delay is spread by 5 * vhNConQuR. The target and earliest slot may reach
+					// The delay is spread by 5 * vhNConQuR, counting at least 1. The target and earliest slot may reach
 					// index 0, the front.
-					float f_quot_dist_z = viDelay / (5f * vhNConQuR) + 1;
+					float f_quot_dist_z = viDelay / (5f * Math.Max((short) 1, vhNConQuR)) + 1;
 					int j_earli_z = Math.Max(vjCurEntry + viDelay - System.Convert.ToInt32(f_quot_dist_z), 0);
 					int j_spread_z = (int) Math.Floor((double) gV.RndSng(0, f_quot_dist_z));
 					jj_add = Math.Max(vjCurEntry + viDelay + (gV.RndBool(0.5) ? j_spread_z : - j_spread_z), 0);
