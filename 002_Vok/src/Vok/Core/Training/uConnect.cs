@@ -1129,7 +1129,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 		// correct answer and then sets the pair. Either way the question is marked as hinted.
 		int lj = mjCorrectLink[mCurLink.mjPicA];
 		if(mCurLink.mjPicA >= miPicAnOffset) { // A Half 
-			if(lj < miPicAnOffset) { // dto 
+			if(lj >= 0 && lj < miPicAnOffset) { // dto 
 				mjLinkLR[lj] = mCurLink.mjPicA;
 				mbHintGiven[lj] = true;
 			}
@@ -3722,7 +3722,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 						int lm;
 						cAbf lAbf;
 						gV.cSplit ss = new gV.cSplit(lScreen.msPicOfHalfSum, '/');
-						for(int j = 0; j < miCurQuCount; j++) {
+						for(int j = 0; j < lScreen.miConQuR + lScreen.miConQuW; j++) {
 							lj = mHalfExts[lScreen.mjHalfExtMin + j].miAbfNum;
 							lk = ss.NextDataSho();
 							// The code per picture: 1 is a correct right pair, 0 is a wrong right
