@@ -696,7 +696,7 @@ namespace Vok.Core.Training {
 			// in line order.
 			for (int i = 0; i < vVEntry.LinCount; i++) {
 				if (liLastLinPhr == -1 && vVEntry.LinIsPhr(i)) {
-					liLastLinPhr = i;
+					liLastLinPhr = lsFate.Length;
 				}
 				switch (vVEntry.mVLins[i].Type) {
 					case cVLin.nType.Comment:
