@@ -273,10 +273,10 @@ namespace Vok.Core.Training
             try
             {
                 // Translation can be shown only for form or gap entries, dictation or speaking.
-                // Without it the answer half gets no controls.
+                // Without it the translation half gets no controls.
                 mbMayShowTranslation = mAbfs.HasCont(gM.nAbfCont.FormOrGap) || 
                   (mUnitOpt.meTrainType == gM.nTT.Dictation) || (mUnitOpt.meTrainType == gM.nTT.Speak);
-                mHalfAN.meControls = mbMayShowTranslation ? cHalf.nControls.Right : cHalf.nControls.None;
+                mHalfTR.meControls = mbMayShowTranslation ? cHalf.nControls.Right : cHalf.nControls.None;
                 mbTranslationVisible = false;
                 OptionsSet();
                 mSession.RefreshHelpOnVF();
