@@ -838,7 +838,12 @@ namespace Vok.Core.Tutorial
 			if (vfCheckValues == null) {
 				gM.UnexpectedCase(); return 0;
 			}
-			return vfCheckValues[CheckValueIndex(vsTag)];
+			int Index = CheckValueIndex(vsTag);
+			// A tag missing from msCHECK_VAR_NAME also sees 0.
+			if (Index < 0) {
+				return 0;
+			}
+			return vfCheckValues[Index];
 		}
 		
 		private static int CheckValueIndex(string vsTag)
