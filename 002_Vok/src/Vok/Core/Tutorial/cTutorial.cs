@@ -518,9 +518,10 @@ namespace Vok.Core.Tutorial
                 miRefuseMax[i] = vSource.miRefuseMax[i];
             }
 
-            // The trait array keeps the larger of the two sizes, and only the overlapping entries
-            // are copied. Source traits beyond the array stay off.
+            // The trait array grows to the larger of the two sizes, and the source entries are
+            // copied. Entries beyond the source count stay off.
             miTraitUsedCount = Math.Max(miTraitUsedCount, vSource.miTraitUsedCount);
+            RedimTraitOn(miTraitUsedCount);
 
             ClearTrait();
             for (int i = 0; i < Math.Min(miTraitUsedCount, vSource.miTraitUsedCount); i++)
