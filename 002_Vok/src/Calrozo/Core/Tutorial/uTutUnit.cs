@@ -295,7 +295,7 @@ public class uTutUnit : IuFrameChildChoice
   }
 
   public void PicBox_Paint(Graphics g) {
-    if (mGraphUI != null && mGraphState != null)
+    if (mGraphUI != null && mGraphState != null && mTutorial != null)
       mGraphUI.Paint(mSession, g, mGraphState, mTutorial.TutSys);
   }
 

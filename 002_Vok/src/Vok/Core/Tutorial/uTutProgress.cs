@@ -92,9 +92,9 @@ namespace Vok.Core.Tutorial
 		//-------------
 		public void PicBox_Paint(System.Drawing.Graphics g)
 		{
-			// Paint can be raised before New2 or PrepareShow; the null check on the graph UI skips
-			// drawing until it exists.
-			if ((mGraphUI != null) && (mGraphState != null)) {
+			// Paint can be raised before New2 or PrepareShow; the null checks on the graph UI and the
+			// tutorial skip drawing until both exist.
+			if ((mGraphUI != null) && (mGraphState != null) && (mTutorial != null)) {
 				mGraphUI.Paint(mSession, g, mGraphState, mTutorial.TutSys);
 			}
 		}
