@@ -141,7 +141,7 @@ namespace Vok.Core.UI
       {
       // similar to "QuickMeasure2()"
       if (mbFontChanged)
-        Text = msText;
+        Text = gV.SReplace(msText, "&&", "&");
       return msizReal;
       }
 
@@ -162,7 +162,7 @@ namespace Vok.Core.UI
     public int Width()
       {
       if (mbFontChanged)
-        Text = msText;
+        Text = gV.SReplace(msText, "&&", "&");
       return msizReal.Width;
       }
     public int Width(string vsText)
@@ -182,7 +182,7 @@ namespace Vok.Core.UI
     public int Height()
       {
       if (mbFontChanged)
-        Text = msText;
+        Text = gV.SReplace(msText, "&&", "&");
       return msizReal.Height;
       }
     public int Height(string vsText)
@@ -244,7 +244,7 @@ namespace Vok.Core.UI
         return false;
 
       // Iterate, in case of varying char width, structure similar to Bisection "gV.Iterate(...)"
-      string lsText = msText;
+      string lsText = gV.SReplace(msText, "&&", "&");
       // The ellipsis is measured once. Each Width call overwrites Text, so the final Text is set
       // again after the loop.
       int liWidthEllipsis = string.IsNullOrEmpty(vsEllipsis) ? 0 : Width(vsEllipsis);

@@ -127,14 +127,15 @@ namespace Vok.Core.UI {
                                     msizRealFirstLine = msizRealSingleLine; // [nur für erste Zeile]
                                     miSingleLineCharMax = sLine_Computed.Length;
                                 }
-                                // The length given is that of the whole source line, not of the
-                                // rest. cLine.GetSubstring cuts it back at the end of msText, but
-                                // a rest that is not the last line can run past its line break.
-                                mLines.Add(new cLine(kStartChar + iStart, sLine_Computed.Length)); // [Text.Substring( NewestIndex, Length)] Angefangene Zeile
+                                // The length given is that of the rest of the source line from
+                                // iStart, so it ends at the line break.
+                                mLines.Add(new cLine(kStartChar + iStart, sLine_Computed.Length - iStart)); // [Text.Substring( NewestIndex, Length)] Angefangene Zeile
                                 mpntRealNextText.X = iFirstLineOffset + sizeText.Width; // [nur für ResultatZeile]
                                 mpntRealNextText.Y = iNextLineY; // [nur für ResultatZeile]
                                 mpntRealMaxExtent.X = Math.Max(mpntRealMaxExtent.X, iFirstLineOffset + sizeText.Width);
                                 mpntRealMaxExtent.Y = iNextLineY + sizeText.Height;
+                                iFirstLineOffset = 0;
+                                iNextLineY += sizeText.Height;
                                 break;
                             }
                             // Binary search for the longest prefix of the rest that still fits.
@@ -272,7 +273,7 @@ namespace Vok.Core.UI {
                 FirstLineOffset = viFirstLineOffset;
             }
             if (mbFontOrWidthChanged) {
-                Text = msText;
+                Text = gV.SReplace(msText, "&&", "&", false);
             }
         }
 
