@@ -1973,11 +1973,11 @@ namespace Vok.Core.UI
 		public string CmdFileCopy(bool vbUsePrefsAsSource, string vsSourcePth)
 		{
 			// Quelldatei ermitteln und laden:
-			string vsSource = vbUsePrefsAsSource ? vsSourcePth : "";
-			// When copying from the defaults, vsSourcePth must name a scheme, otherwise the user
-			// is asked to select one. A file copy loads from "" because vsSource is empty in that
-			// case.
-			if (vbUsePrefsAsSource && string.IsNullOrEmpty(vsSourcePth))
+			string vsSource = vbUsePrefsAsSource ? "" : vsSourcePth;
+			// When copying from a file, vsSourcePth must name a scheme, otherwise the user
+			// is asked to select one. A copy of the defaults loads no file, so vsSource is empty
+			// in that case.
+			if (!vbUsePrefsAsSource && string.IsNullOrEmpty(vsSourcePth))
 			{
 				mUI.MsgBoxWithProgramTitle(mUI.Res(6361, "Bitte wählen Sie zuerst ein Farbschema aus!"), cOS.MessageBoxButtons.OK, cOS.MessageBoxIcon.None, cOS.MessageBoxDefaultButton.Button1);
 				return null;
