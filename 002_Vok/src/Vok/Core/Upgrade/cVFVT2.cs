@@ -668,12 +668,9 @@ namespace Vok.Core.Upgrade
                 stySet.SetAutoText("t", true, true, true, true);
             }
 
-            // Only the Bus, Der and Gru English files and the NT file reach the copy steps below.
-            // Every other branch returns here, including those that set blnGenRigFromRigAndPuz.
-            if (!(blnUseNamesOfLang))
-                return;
-
-            for (int iLang01 = 1; iLang01 <= 2; iLang01++)
+            // Only the Bus, Der and Gru English files and the NT file get the phrase copy below.
+            // Every other file skips it and goes on to the puzzle and picture copies.
+            for (int iLang01 = 1; blnUseNamesOfLang && iLang01 <= 2; iLang01++)
             {
                 var atLang = vVFDest.AutoTexts(iLang01);
                 // Phrase rules are copied from word rules. This overwrites any phrase settings
