@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using Vok.Core;
 using Vok.Core.Lang;
 
@@ -171,14 +172,14 @@ namespace Vok.Core.Upgrade {
 
 		/// <summary>
 		/// Parses the longest leading part of the text that can be read as a number, for example
-		/// "12abc" gives 12. Parsing uses the current culture, and an empty or unreadable string
+		/// "12abc" gives 12. Parsing uses the invariant culture, and an empty or unreadable string
 		/// gives 0.
 		/// </summary>
 		internal static double Val( string vsExpression ) {
 			if ( vsExpression == null ) { return 0.0; }
 			for ( int j = vsExpression.Length ; j > 0 ; j-- ) {
 				double dVal;
-				if ( double.TryParse( vsExpression.Substring( 0, j ), out dVal ) ) {
+				if ( double.TryParse( vsExpression.Substring( 0, j ), NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out dVal ) ) {
 					return dVal;
 				}
 			}
