@@ -318,8 +318,8 @@ namespace Vok.Core.Upgrade
         /// <summary>
         /// Advances past one V1 user record without using it. The reads must cover exactly the same
         /// bytes as ConvertUserInput: nine ints here stand for its seven stat ints plus the two
-        /// edit ints, and ten ints below stand for its five trailing ints plus the fields it reads
-        /// elsewhere. Any change to one layout has to be mirrored in the other.
+        /// edit ints, and five ints below stand for its five trailing ints. Any change to one
+        /// layout has to be mirrored in the other.
         /// </summary>
         private static void ConvertUserSkip(cInput vInput)
         {
@@ -354,7 +354,7 @@ namespace Vok.Core.Upgrade
             {
                 vInput.ReadStrWithoutRestore();
             }
-            for (int i = 0; i <= 9; i++)
+            for (int i = 0; i <= 4; i++)
             {
                 vInput.ReadInt();
             }
