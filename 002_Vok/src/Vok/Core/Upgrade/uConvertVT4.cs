@@ -422,7 +422,6 @@ namespace Vok.Core.Upgrade {
         ConvertFileResults(mInstallInfoSource.File(cFile.nLocation.Personal, cFile.nType.ResultsSHA, userSource), gM.mInstallInfo.File(cFile.nLocation.Personal, cFile.nType.ResultsSHA, userDest));
         ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_TR(meVSource), gM.msSUFFIX_TR(gM.nVersion.V6), "", "", vStatus);
         vStatus.Task = sPraefix + mUI.Res(8623, "Tutorien und Trainings-Einstellungen");
-        ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_TF(meVSource), gM.msSUFFIX_TF(gM.nVersion.V6), "", "", vStatus);
         ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_TO(meVSource), gM.msSUFFIX_TO(gM.nVersion.V6), "", "", vStatus);
         ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_TT(meVSource), gM.msSUFFIX_TT(gM.nVersion.V6), "", "", vStatus, gIO.nFileListMode.None, null, true, null, winOpt);
         ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_TP(meVSource), gM.msSUFFIX_TP(gM.nVersion.V6), "", "", vStatus);
@@ -430,6 +429,7 @@ namespace Vok.Core.Upgrade {
         ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_TU(meVSource), gM.msSUFFIX_TU(gM.nVersion.V6), "", "", vStatus, gIO.nFileListMode.None, null, true, trainOpt);
         ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_TV(meVSource), gM.msSUFFIX_TV(gM.nVersion.V6), "", "", vStatus, gIO.nFileListMode.None, null, true, trainOpt);
         // FilterSorts must be called AFTER lessons, because of the rules for favorites in unit training
+        ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_TF(meVSource), gM.msSUFFIX_TF(gM.nVersion.V6), "", "", vStatus);
         ConvertDataFiles(vtDiry, syDiry, gM.msSUFFIX_ST(meVSource), gM.msSUFFIX_ST(gM.nVersion.V6), "", "", vStatus, gIO.nFileListMode.ExcludeList, vsExportedResults);
         winOpt.Dispose();
         vStatus.PicVisible = false;
