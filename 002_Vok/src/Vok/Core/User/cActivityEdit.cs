@@ -30,9 +30,10 @@ namespace Vok.Core.User {
     protected override string SpecificIdHash { get { return ""; } }
 
     internal void Merge(cActivityEdit vActivity) {
+      bool lbIsNewer = IsNewerThan(vActivity);
       MergeBase(vActivity);
       // The edit type comes from whichever edit was created later.
-      meEditType = IsNewerThan(vActivity) ? meEditType : vActivity.meEditType;
+      meEditType = lbIsNewer ? meEditType : vActivity.meEditType;
       // Previous edit info counts only with an amount above zero; the later day wins.
       if (!HasPreviousEditInfo || vActivity.HasPreviousEditInfo && vActivity.mtPreviousEditDay > mtPreviousEditDay) {
         mtPreviousEditDay = vActivity.mtPreviousEditDay;
