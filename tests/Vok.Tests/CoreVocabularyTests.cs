@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using Vok.Core;
 using Vok.Core.Lang;
+using Vok.Core.Tutorial;
 using Vok.Core.UI;
+using Vok.Core.User;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
 using Xunit;
@@ -73,6 +75,30 @@ namespace Vok.Tests
       {
         File.Delete(sPth);
         File.Delete(sXmlPth);
+      }
+    }
+
+    /// <summary>
+    /// A new study plan, which has no necessary date yet, taken into the activities as cSession
+    /// does (cActivityTutorial of the act and its tutorial), is not listed as overdue.
+    /// </summary>
+    [Fact]
+    public void NewStudyPlanIsNotOverdue()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabulary_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cAct oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        oAct.mTutorial = new cTutorial(oAct, null);
+        cActivityTutorial oActivity = new cActivityTutorial(oAct, oAct.mTutorial, Path.ChangeExtension(sPth, gM.msSUFFIX_TT()), oUI);
+
+        Assert.Equal(cActivity.nPriority.Normal, oActivity.Priority(DateTime.Now));
+      }
+      finally
+      {
+        File.Delete(sPth);
       }
     }
 

@@ -197,6 +197,8 @@ namespace Vok.Core.User
     /// </summary>
     internal override cActivity.nPriority Priority(DateTime vtRequest)
     {
+      if (mtNextNecDate <= gV.DtmMinValue)
+        return cActivity.nPriority.Normal;
       if (mtNextNecDate.Date < vtRequest.Date)
         return cActivity.nPriority.Overdue;
       if (mtNextNecDate.Date == vtRequest.Date)
