@@ -114,9 +114,10 @@ namespace Vok.Core.User
 
     internal void Merge(cActivityUnit vActivity)
     {
+      bool lbIsNewer = IsNewerThan(vActivity);
       MergeBase(vActivity);
       // The start count follows whichever activity is newer.
-      miAbfCountAtStart = IsNewerThan(vActivity) ? vActivity.miAbfCountAtStart : miAbfCountAtStart;
+      miAbfCountAtStart = lbIsNewer ? miAbfCountAtStart : vActivity.miAbfCountAtStart;
     }
 
     protected override void SaveSpecific(cDataWriter vDwr)
