@@ -329,6 +329,7 @@ namespace Vok.Core.User
                     // the UI and from the user's saved activities, and the method returns null.
                     vCurActivityUI.KillTutUnit();
                     mSession.mUser.Activities.Remove(oTutUnitActivity);
+                    oTutUnitActivity = null;
                 }
             }
 
