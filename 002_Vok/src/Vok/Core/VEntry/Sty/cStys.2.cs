@@ -199,15 +199,6 @@ namespace Vok.Core.VEntry.Sty
             }
         }
 
-        /// <summary>
-        /// The presets are built once, when the type is first used. UpgradeToV2 and UpgradeToV3
-        /// compare against mStysPref_VT2 and copy from it, so it must not be modified.
-        /// </summary>
-        internal static cStys mStysPref_VT2 = new cStys( nPrefs.VT2 );
-        internal static cStys mStysPref_VT2NewColors = new cStys( nPrefs.VT2UpgradedToV3 );
-        internal static cStys mStysPref_VT3 = new cStys( nPrefs.VT3 );
-        internal static cStys mStysPrefGreek_VT3 = new cStys( nPrefs.VT3Greek );
-        internal static cStys mStysPrefHebrew_VT3 = new cStys( nPrefs.VT3Hebrew );
         #endregion
 
         #region Colors
@@ -231,6 +222,16 @@ namespace Vok.Core.VEntry.Sty
         internal static Color moCOL_WRO_VT2 = Color.FromArgb( 255, 0, 0 );
         internal static Color moCOL_INF_VT2 = Color.FromArgb( 0, 0, 192 );
         internal static Color moCOL_BIBLE_VERSE_VT2 = Color.FromArgb( 0, 96, 0 );
+
+        /// <summary>
+        /// The presets are built once, when the type is first used. UpgradeToV2 and UpgradeToV3
+        /// compare against mStysPref_VT2 and copy from it, so it must not be modified.
+        /// </summary>
+        internal static cStys mStysPref_VT2 = new cStys( nPrefs.VT2 );
+        internal static cStys mStysPref_VT2NewColors = new cStys( nPrefs.VT2UpgradedToV3 );
+        internal static cStys mStysPref_VT3 = new cStys( nPrefs.VT3 );
+        internal static cStys mStysPrefGreek_VT3 = new cStys( nPrefs.VT3Greek );
+        internal static cStys mStysPrefHebrew_VT3 = new cStys( nPrefs.VT3Hebrew );
         #endregion
 
         #region Clear, CopyFrom, Dispose
@@ -638,9 +639,10 @@ namespace Vok.Core.VEntry.Sty
         {
             if( vjSty < miStyCount - 1 )
             {
+                cSty styDel = mSty[ vjSty ];
                 for( int i = vjSty; i <= miStyCount - 2; i++ )
                     mSty[ i ] = mSty[ i + 1 ];
-                mSty[ miStyCount - 1 ].Dispose();
+                styDel.Dispose();
                 mSty[ miStyCount - 1 ] = new cSty();
                 miStyCount--;
                 miStyAdd1--;
