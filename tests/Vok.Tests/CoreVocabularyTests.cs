@@ -104,11 +104,13 @@ namespace Vok.Tests
 
     /// <summary>
     /// Legacy Greek font text is read backwards, so a mark typed after its vowel joins it, and a
-    /// mark after a consonant stays a spacing sign (the vowel-less slot of the static table).
+    /// mark after a consonant stays a spacing sign (the vowel-less slot of the static table), and a
+    /// combined breathing-and-accent glyph typed before a capital joins the capital.
     /// </summary>
     [Theory]
     [InlineData("ba/", "\u03B2\u1F71")]
     [InlineData("b/", "\u03B2\u0384")]
+    [InlineData("\u201CE", "\u1F1D")]
     public void GreekFontTextBecomesUnicodeGreek(string vsLegacy, string vsUnicode)
     {
       Assert.Equal(vsUnicode, cTheoFonts.UnicodeOfGreek(vsLegacy));

@@ -1087,6 +1087,30 @@ namespace Vok.Core.VEntry.Sty
                                 vnAccent = nAccent.Grav;
                                 vnAdd = nAdd.IotaOrTrema;
                                 break;
+                            case 8211:
+                                vnAccent = nAccent.Grav;
+                                vnSpiritus = nSpiritus.Lenis;
+                                break;
+                            case 8216:
+                                vnAccent = nAccent.Circ;
+                                vnSpiritus = nSpiritus.Asper;
+                                break;
+                            case 8217:
+                                vnAccent = nAccent.Circ;
+                                vnSpiritus = nSpiritus.Lenis;
+                                break;
+                            case 8220:
+                                vnAccent = nAccent.Akut;
+                                vnSpiritus = nSpiritus.Asper;
+                                break;
+                            case 8221:
+                                vnAccent = nAccent.Akut;
+                                vnSpiritus = nSpiritus.Lenis;
+                                break;
+                            case 8226:
+                                vnAccent = nAccent.Grav;
+                                vnSpiritus = nSpiritus.Asper;
+                                break;
                             // Any other character ends the mark run. vl is restored so the outer
                             // loop reads that character normally.
                             default:
