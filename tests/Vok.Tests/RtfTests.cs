@@ -1,3 +1,4 @@
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Vok.Core.UI;
 using Vok.Core.VEntry;
@@ -43,6 +44,23 @@ namespace Vok.Tests
       oRead.FromControl(new cRtfControlWin(rtf), cStys.mStysPref_VT3);
 
       Assert.Equal(oRtf.msMeta, oRead.msMeta);
+    }
+
+    /// <summary>
+    /// A word in a reverse style (Hebrew) is turned into stored order before a gap is made in it,
+    /// as the editor's CreateGap does, and turned back after (the turn never ended: the editor hung).
+    /// </summary>
+    [Fact]
+    public void ReverseStyleWordTurnsForAGapAndBack()
+    {
+      cStys oStys = cStys.mStysPrefHebrew_VT3;
+      cRtfUI oRtf = new cRtfUI();
+      oRtf.Insert(0, "abc", oStys.StyIndOfShortcut("s"));
+
+      Assert.True(Task.Run(() => oRtf.Turn(oStys)).Wait(10000));
+      Assert.Equal("cba", oRtf.msText);
+      oRtf.Turn(oStys);
+      Assert.Equal("abc", oRtf.msText);
     }
   }
 }

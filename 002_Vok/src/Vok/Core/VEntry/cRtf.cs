@@ -342,6 +342,7 @@ namespace Vok.Core.VEntry
                     // Zeichen müssen innerhalb vom Wort gedreht werden
                     retBuilder.Append(gV.StrRevers(msText.Substring(i, k - i)), gV.StrRevers(msSty.Substring(i, k - i)), gV.StrRevers(msGap.Substring(i, k - i)), gV.StrRevers(msMeta.Substring(i, k - i)));
                 }
+                i = k;
             }
             retBuilder.ToRtf(this);
         }
