@@ -300,7 +300,7 @@ namespace Vok.Core.VEntry
                 if (liStart < msText.Length  &&  liLength > 0)  Remove(liStart, liLength);
                 Insert(liStart, vsNewText, (char)vjSty, (char)0, veMeta);
                 ToControl(vControl, vfSizeFac, viScaleAdd, "", vStys, vhMainCS, vColors);
-                vControl.Select(liStart + 1, 0);
+                vControl.Select(liStart + vsNewText.Length, 0);
             }
             catch (Exception ex) { gM.ErrorMsgDev(ex, "", ""); }
         }
