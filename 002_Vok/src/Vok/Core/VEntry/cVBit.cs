@@ -135,7 +135,7 @@ namespace Vok.Core.VEntry
                 return 0;
             var n0 = msText.Length;
             msText = msText.TrimStart(' ');
-            return msText.Length - n0;
+            return n0 - msText.Length;
         }
 
         /// <returns>the number of deleted chars</returns>
@@ -145,7 +145,7 @@ namespace Vok.Core.VEntry
                 return 0;
             var n0 = msText.Length;
             msText = msText.TrimEnd([' ']);
-            return msText.Length - n0;
+            return n0 - msText.Length;
         }
 
         /// <summary>
