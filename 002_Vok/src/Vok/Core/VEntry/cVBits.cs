@@ -1195,6 +1195,8 @@ namespace Vok.Core.VEntry {
       // Split the min position first. A successful split adds one bit before the max position, so
       // vPosMax.mjBit moves up by one to keep pointing at the same text.
       if (Split(vPosMin.mjBit, vPosMin.mkChar)) {
+        if (vPosMax.mjBit == vPosMin.mjBit)
+          vPosMax.mkChar -= vPosMin.mkChar;
         vPosMin.mjBit++;
         vPosMin.mkChar = 0;
         vPosMax.mjBit++;
