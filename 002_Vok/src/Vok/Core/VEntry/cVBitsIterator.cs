@@ -264,6 +264,8 @@ namespace Vok.Core.VEntry
             if ( mjIVAddType < 0 )
             {
               miIVBits ++;
+              if ( ( miIVBits == 0 ) && ! mbSep )
+                miIVBits ++;
               // On the next call miIVBits becomes 1, so the content follows the separator. When
               // mbSep is off, index 0 is passed over silently.
               if ( ( miIVBits == 0 ) && mbSep )
@@ -297,6 +299,8 @@ namespace Vok.Core.VEntry
               {
                 mCurVAddElem = mCurVAddType.mElems[ mjIVAddElem ];
                 miIVBits ++;
+                if ( ( miIVBits == 0 ) && ! mbSep )
+                  miIVBits ++;
                 if ( ( miIVBits == 0 ) && mbSep)
                 {
                   mCurVBits = mCurVAddElem.mSep;
