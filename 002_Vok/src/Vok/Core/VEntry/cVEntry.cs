@@ -267,12 +267,12 @@ namespace Vok.Core.VEntry
 
             var sDefStySC = this.DefStySC(eDefStyContext, true); 
 
-            // The line is appended at the very end, so for a word this is only correct while there
-            // are no phrase lines. miWrdCount is increased afterwards so that the separator logic
+            // Phrases are appended at the very end and words at the end of the word half. miWrdCount is increased afterwards so that the separator logic
             // still sees the line as a word, because SetDefaultSepForVLin tests against
             // miWrdCount.
-            mVLins.Add(new cVLin(this, cVLin.nType.Normal, mbBlankLines, vbForPhr));
-            SetDefaultSepForVLin(vbForPhr, mVLins.Count - 1, sDefStySC);
+            int jInsertAt = vbForPhr ? mVLins.Count : miWrdCount;
+            mVLins.Insert(jInsertAt, new cVLin(this, cVLin.nType.Normal, mbBlankLines, vbForPhr));
+            SetDefaultSepForVLin(vbForPhr, jInsertAt, sDefStySC);
 
             if (!(vbForPhr))
                 ++miWrdCount;
