@@ -1,9 +1,12 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Text;
 using Vok.Core;
 using Vok.Core.Dictionary;
+using Vok.Core.Lang;
 using Vok.Core.User;
+using Vok.Core.VF;
 using Xunit;
 
 namespace Vok.Tests
@@ -61,6 +64,36 @@ namespace Vok.Tests
 
       Assert.False(lMissing.mbPreciseMatch);
       Assert.Contains(lMissing.msKey, lsWords);
+    }
+
+    /// <summary>
+    /// The editor's sort (uEdit.GetAndSortSelection: cSelection.Sort with vbSetSortToResults)
+    /// stores each entry's place in the sorted list as its user order, so a later sort by user
+    /// order gives the same order.
+    /// </summary>
+    [Fact]
+    public void EditorSortIsStoredAsTheUserOrder()
+    {
+      cUI oUI = new cUI();
+      cAct oAct = new cAct(new cUser(gM.mInstallInfo), cFile.nLocation.Personal, Path.Combine(msDiry, "sort" + gM.msSUFFIX_VT()),
+        new cLanguage("Test", "eng"), null, "Test", new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+      foreach (string sWord in new[] { "Zug", "Apfel", "Haus" })
+      {
+        cVoc oVoc = oAct.mVF.NewVoc();
+        oVoc.SetVEntries("{+" + sWord, "{+" + sWord);
+        oAct.mVF.AddVoc(oVoc);
+      }
+      oAct.LoadFilterSorts(oUI);
+      cVFFieldList oSortList = new cVFFieldList();
+      oSortList.mFields.Add(new cVFField(gM.nFT.VocCapt1));
+
+      cSelection oSorted = new cSelection(oAct.mVF);
+      oSorted.Sort(oAct.mVF, oAct, null, oSortList, oUI, true);
+      cSelection oByUser = new cSelection(oAct.mVF);
+      oByUser.SortByUserOrder(oAct, false);
+
+      Assert.Equal(new[] { 2, 3, 1 }, oSorted.mItems.Select(o => o.miVocID));
+      Assert.Equal(new[] { 2, 3, 1 }, oByUser.mItems.Select(o => o.miVocID));
     }
 
     [Fact]

@@ -310,8 +310,8 @@ namespace Vok.Core.VF
      {
       cItem Item = mItems[j];
       // The sort keys are stored at the item's position before sorting, and this map lets the
-      // comparer find them by VocID after the sort has moved items. After the sort it holds
-      // pre-sort positions, which are what vbSetSortToResults writes out.
+      // comparer find them by VocID after the sort has moved items. After the sort, vbSetSortToResults
+      // refills it with post-sort positions and writes those out.
       jiVocOfVocID[Item.miVocID] = j;
       // Get the values for that Voc
       cVoc Voc = vVF.VocOfID(Item.miVocID);
@@ -373,14 +373,17 @@ namespace Vok.Core.VF
      cCompareByUser CompareByUser = new cCompareByUser(SortValues, jiVocOfVocID);
      cSort<cItem>.Sort(mItems, CompareByUser);
      if (vbSetSortToResults)
+     {
+       for (int jPos = 0; jPos < mItems.Count; jPos++) jiVocOfVocID[mItems[jPos].miVocID] = jPos;
        foreach (cVoc voc in vVF.Vocs)
        {
          jVocID = voc.ID;
-         // Each entry gets its pre-sort position from jiVocOfVocID. Entries not in the selection
+         // Each entry gets its post-sort position from jiVocOfVocID. Entries not in the selection
          // keep -1 from the initial fill, and IDs above iMaxVocID also get -1. Slot 0 stays 0
          // because the fill starts at 1.
          vAct.mFilterSorts.ItemOfVocID(jVocID, true).Sort = jVocID <= iMaxVocID ? jiVocOfVocID[jVocID] : -1;
        }
+     }
      foreach (cSortValues SortValues_j in SortValues) SortValues_j.Dispose();
      jiVocOfVocID = null; // Free memory for faster GC
      return;
