@@ -317,7 +317,7 @@ namespace Vok.Core.VF
 								// CreateAddEntry. Their entry total gives the number of groups,
 								// and CreateCalcChapNameOfField reads that number when it names
 								// the chapters that follow.
-								fld.miGroupMax = gV.DivFloor(extr.miSumEntry, fld.miGroupSize);
+								fld.miGroupMax = gV.DivFloor(extr.miSumEntry + fld.miGroupSize - 1, fld.miGroupSize);
 							}
 						}
 					}
