@@ -50,6 +50,36 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// An entry deleted as the editor deletes one (cVoc.Delete) moves the entries after it up a
+    /// position, so they keep the positions 1 and 2 and a new entry comes third.
+    /// </summary>
+    [Fact]
+    public void EntriesAfterADeletedEntryMoveUpAPosition()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabulary_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cAct oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        cVoc[] aVoc = new cVoc[4];
+        for (int i = 0; i < 4; i++)
+        {
+          if (i == 3) aVoc[0].Delete();
+          aVoc[i] = oAct.mVF.NewVoc();
+          aVoc[i].SetVEntries("{+Wort" + i, "{+word" + i);
+          oAct.mVF.AddVoc(aVoc[i]);
+        }
+
+        Assert.Equal(new[] { 1, 2, 3 }, new[] { aVoc[1].BaseSort1, aVoc[2].BaseSort1, aVoc[3].BaseSort1 });
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
+
+    /// <summary>
     /// Tools / XML-V+datei exportieren (cVFXml.WriteXml, as uFrame calls it) writes every sentence
     /// line, also those of the side that has more sentences than the other.
     /// </summary>

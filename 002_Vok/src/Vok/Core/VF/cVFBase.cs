@@ -112,7 +112,9 @@ namespace Vok.Core.VF {
 		protected internal void UpdateVoc(cVoc vVoc) { InvalidateIndex(); }
 
 		protected internal void DeleteVoc(cVoc vVoc) { 
-			mVocs.Remove(vVoc); mdicVocOfID.Remove(vVoc.ID); 
+			int j = mVocs.IndexOf(vVoc);
+			if (j >= 0) { mVocs.RemoveAt(j); for (; j < mVocs.Count; ++j) mVocs[j].IndexInVocs = j; }
+			mdicVocOfID.Remove(vVoc.ID); 
 			// The highest ID is only recomputed when the deleted voc held it. If no vocs are left
 			// it becomes 0, so NewVoc hands out ID 1 next.
 			if (miMaxVocID == vVoc.ID) {
