@@ -2194,7 +2194,7 @@ namespace Vok.Core.VF
                                     break;
                                 case gM.nFT.CatRef:
                                     cCatRef oRef = (cCatRef)oVoc.RefObj(oRange.msCatTableName);
-                                    if (oRef.RefBits != null)
+                                    if (oRef != null && oRef.RefBits != null)
                                     {
                                         foreach (cCatRefBit oRb in oRef.RefBits)
                                         {
