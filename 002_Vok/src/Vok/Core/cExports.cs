@@ -131,11 +131,11 @@ public string TxtContNewText (string vsCont, int viSelStart, int viSelLength,
 	} else if (viSelStart < vsCont.Length && vsCont.LastIndexOf(msELEM_TAG_BRACK_1, viSelStart-1) >= 0 &&
 			vsCont.LastIndexOf(msELEM_TAG_BRACK_2, viSelStart-1) < vsCont.LastIndexOf(msELEM_TAG_BRACK_1,viSelStart-1)) {
 		// innerhalb einer öffnenden Klammer eingeben
-		iSelStart = vsCont.LastIndexOf(msELEM_TAG_BRACK_1, viSelStart-1) + 1;
+		iSelStart = vsCont.LastIndexOf(msELEM_TAG_BRACK_1, viSelStart-1);
 	}
 
 	// If the selection ends inside a tag (a "]" comes before any "[" after it), the end is pushed
-	// past that "]". Example: "[ab]cd" with the caret at 2 gives a start of 1 from the branch
+	// past that "]". Example: "[ab]cd" with the caret at 2 gives a start of 0 from the branch
 	// above and an end of 4, so "[ab]" is replaced and "cd" is kept.
 	if (iSelEnd < vsCont.Length && vsCont.IndexOf(msELEM_TAG_BRACK_2, iSelEnd, StringComparison.Ordinal) >= 0 &&
 			(vsCont.IndexOf(msELEM_TAG_BRACK_1, iSelEnd, StringComparison.Ordinal) < 0 || 
