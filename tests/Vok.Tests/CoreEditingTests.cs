@@ -67,6 +67,16 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// Dictionary text has its entities decoded as the sgml renderer does it: an "&amp;" that starts
+    /// no entity name stays as written, and "&amp;lambda;" becomes a lambda.
+    /// </summary>
+    [Fact]
+    public void DictionaryTextKeepsAPlainAmpersandAndDecodesLambda()
+    {
+      Assert.Equal("R & D; \u03BB", cIso.SReplace("R & D; &lambda;", false, cDicts.nDataType.Sgml, true, true, false, null, null));
+    }
+
+    /// <summary>
     /// The editor's sort (uEdit.GetAndSortSelection: cSelection.Sort with vbSetSortToResults)
     /// stores each entry's place in the sorted list as its user order, so a later sort by user
     /// order gives the same order.

@@ -157,8 +157,8 @@ namespace Vok.Core
       for (;;)
         {
         // Entities are found by scanning for "&" and the next ";" after it; the name between them
-        // is looked up without checking its length against miLONGEST_NAME, so "a & b; c" treats "
-        // b" as a name and, being unknown, replaces "& b;" entirely.
+        // is looked up only if it has at most miLONGEST_NAME letters or digits, so in "a & b; c"
+        // the "&" is kept as plain text.
         int iPosAmp = vsText.IndexOf ('&', iPos);
         if (iPosAmp < 0)
           {
@@ -175,6 +175,12 @@ namespace Vok.Core
           break;
           }
         String sIsoName = vsText.Substring (iFirst, (iP1-iFirst));
+        if (!IsEntityName (sIsoName))
+          {
+          sb.Append (vsText.Substring (iPos, (iFirst-iPos)));
+          iPos = iFirst;
+          continue;
+          }
         // Lookup order matters because several names occur in more than one table: "middot",
         // "plusmn", "times", "deg", "not", "rarr" and "uarr" are answered by ReplaceNum before
         // ReplaceMath, and "equiv" by ReplaceMath before ReplaceTech, so the simplified "==" of
@@ -349,6 +355,16 @@ namespace Vok.Core
       } // ReplaceLatin1
 
 
+    private static Boolean IsEntityName (String vsName)
+      {
+      if (vsName.Length > miLONGEST_NAME) return false;
+      foreach (char c in vsName)
+        {
+        if (!Char.IsLetterOrDigit (c)) return false;
+        }
+      return true;
+      }
+
     private static String ReplaceLatin2 (String vsText, Boolean vbSimplify)
       {
       switch (vsText)
@@ -508,7 +524,7 @@ namespace Vok.Core
         case "theta": return "θ";
         case "iota": return "ι";
         case "kappa": return "κ";
-        case "lamba": return "λ";
+        case "lambda": return "λ";
         case "mu": return "μ";
         case "nu": return "ν";
         case "xi": return "ξ";
@@ -534,7 +550,7 @@ namespace Vok.Core
         case "Theta": return "Θ";
         case "Iota": return "Ι";
         case "Kappa": return "Κ";
-        case "Lamba": return "Λ";
+        case "Lambda": return "Λ";
         case "Mu": return "Μ";
         case "Nu": return "Ν";
         case "Xi": return "Ξ";
