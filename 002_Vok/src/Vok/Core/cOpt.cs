@@ -1235,6 +1235,7 @@ namespace Vok.Core
                     SkipVarType((nVarType)i, vDrd);
                 }
             } else {
+                if (!vDrd.ReadBool()) { return; }
                 nVarType eIVarType = nVarType.None;
                 while (true) {
                     byte zbyVarTypeOrEND = vDrd.ReadByte();
