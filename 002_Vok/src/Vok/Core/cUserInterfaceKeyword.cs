@@ -283,7 +283,8 @@ namespace Vok.Core {
 								CurrentParentTag.mChildTags[i].mNextBrotherTag= CurrentParentTag.mChildTags[i+1];
 						}
 					}
-					CurrentParentTag= CurrentParentTag.mParentTag;
+					if(CurrentParentTag != this)
+						CurrentParentTag= CurrentParentTag.mParentTag;
 					Start= iTagEnd + 1;
 				}
 			}
