@@ -754,7 +754,7 @@ namespace Vok.Core
 			mAudioVideo = vAudioVideo;
 			mSkin = vSkin;
 
-			// Any exception ends the setup silently at that step. All services that come later
+			// Any exception is reported and ends the setup at that step. All services that come later
 			// stay null, so callers cannot assume they exist.
 			try
 			{
@@ -841,8 +841,9 @@ namespace Vok.Core
 					mUrlConfig.SetPrefs();
 				}
 			}
-			catch (Exception)
+			catch (Exception lEx)
 			{
+				ErrorMsg(nErrorLevel.High, lEx);
 			}
 		}
 		
