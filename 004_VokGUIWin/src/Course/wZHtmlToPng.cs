@@ -239,12 +239,15 @@ namespace Vok.GUI.Win.Course
                 // taken from screen offset (5, 10).
                 int iWid = iFirstContentLineRight + 1 - iFirstContentLineLeft;
                 int iHgt = iFirstContentLineAtBottom + 1 - iFirstContentLineAtTop;
-                bmp.Dispose();
-                bmp = new System.Drawing.Bitmap(iWid, iHgt);
-                gpx = System.Drawing.Graphics.FromImage(bmp);
-                // Copies again from the screen instead of cropping the first bitmap; only the part
-                // that fits the smaller bitmap is kept.
-                gpx.CopyFromScreen(pnt.X + iFirstContentLineLeft, pnt.Y + iFirstContentLineAtTop, 0, 0, siz);
+                if (iWid > 0 && iHgt > 0)
+                {
+                    bmp.Dispose();
+                    bmp = new System.Drawing.Bitmap(iWid, iHgt);
+                    gpx = System.Drawing.Graphics.FromImage(bmp);
+                    // Copies again from the screen instead of cropping the first bitmap; only the part
+                    // that fits the smaller bitmap is kept.
+                    gpx.CopyFromScreen(pnt.X + iFirstContentLineLeft, pnt.Y + iFirstContentLineAtTop, 0, 0, siz);
+                }
             }
 
             // Screenshot als Datei abspeichern 
