@@ -364,12 +364,12 @@ namespace Vok.GUI.Win.Editing
 
         private void cmdFileInfo_Click(System.Object sender, System.EventArgs e)
         {
-            mU.CmdContinue(true, gM.nEditType.FileInfo);
+            mU.CmdContinue(mCmdFileInfo.Active, gM.nEditType.FileInfo);
         }
 
         private void cmdStyle_Click(System.Object sender, System.EventArgs e)
         {
-            mU.CmdContinue(true, gM.nEditType.Style);
+            mU.CmdContinue(mCmdStyle.Active, gM.nEditType.Style);
         }
 
         private void cmdWikiUploadOrRefresh_Click(System.Object sender, System.EventArgs e)
