@@ -260,7 +260,7 @@ bool vbOK=mU.MoveToEntry2(vjISelItem);
 if(vbOK) {SetCurEntry(vjISelItem);
 MoveMark(false,false,true,true);}}
 
-catch {}
+catch(Exception ex) {ErrorMsg(mSession,nErrorLevel.Medium,ex);}
 finally {mbMoveToEntryBusy=false;}}
 
 
