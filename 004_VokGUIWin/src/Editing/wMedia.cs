@@ -448,7 +448,10 @@ namespace Vok.GUI.Win.Editing
             // An empty or typed-over combo text leaves the font unchanged; size and style are
             // taken over from the current selection.
             if (gV.StrHasContent(cboFont.Text))
-                rtfInput.SelectionFont = gV.NewSecureFont(cboFont.Text, rtfInput.SelectionFont.SizeInPoints, rtfInput.SelectionFont.Style);
+            {
+                Font oSelFont = rtfInput.SelectionFont ?? rtfInput.Font;
+                rtfInput.SelectionFont = gV.NewSecureFont(cboFont.Text, oSelFont.SizeInPoints, oSelFont.Style);
+            }
             FocusRtfInput(true);
         } // cboFont_SelectedIndexChanged
 
@@ -600,8 +603,9 @@ namespace Vok.GUI.Win.Editing
         {
             // Adds or removes just the one style bit, keeping the others; e.g. Bold|Italic with
             // vbActivate false and veProp Bold gives Italic.
-            FontStyle e = vbActivate ? rtfInput.SelectionFont.Style | veProp : rtfInput.SelectionFont.Style & ~veProp;
-            rtfInput.SelectionFont = gV.NewSecureFont(rtfInput.SelectionFont, e);
+            Font oSelFont = rtfInput.SelectionFont ?? rtfInput.Font;
+            FontStyle e = vbActivate ? oSelFont.Style | veProp : oSelFont.Style & ~veProp;
+            rtfInput.SelectionFont = gV.NewSecureFont(oSelFont, e);
         } // RtfInputSetSelectionFont
 
         private void picOscillation_MouseDown(System.Object sender, System.Windows.Forms.MouseEventArgs e)
@@ -672,9 +676,10 @@ namespace Vok.GUI.Win.Editing
                 // Validating normalises the typed value to the allowed range first, so SngValue is
                 // used after the clamp.
                 mTxtSize.Validating();
+                Font oSelFont = rtfInput.SelectionFont ?? rtfInput.Font;
                 try
                 {
-                    rtfInput.SelectionFont = gV.NewSecureFont(rtfInput.SelectionFont.Name, mTxtSize.SngValue, rtfInput.SelectionFont.Style);
+                    rtfInput.SelectionFont = gV.NewSecureFont(oSelFont.Name, mTxtSize.SngValue, oSelFont.Style);
                     FocusRtfInput(true);
                 }
                 catch (Exception ex)
@@ -682,7 +687,7 @@ namespace Vok.GUI.Win.Editing
                     gM.ErrorMsgDev(ex, "", "");
                     // Any failure to build the requested font falls back to size 12 with the same
                     // name and style.
-                    rtfInput.SelectionFont = gV.NewSecureFont(rtfInput.SelectionFont.Name, 12, rtfInput.SelectionFont.Style);
+                    rtfInput.SelectionFont = gV.NewSecureFont(oSelFont.Name, 12, oSelFont.Style);
                     FocusRtfInput(true);
                 }
                 e.Handled = true;
@@ -695,8 +700,9 @@ namespace Vok.GUI.Win.Editing
             {
                 // Applied live on each key only while the value lies inside the range, so partial
                 // input like "1" on the way to "14" is skipped if below the minimum.
+                Font oSelFont = rtfInput.SelectionFont ?? rtfInput.Font;
                 if (gV.IntervalContains(mTxtSize.SngValue, mTxtSize.MinValue, mTxtSize.MaxValue, true))
-                    rtfInput.SelectionFont = gV.NewSecureFont(rtfInput.SelectionFont.Name, mTxtSize.SngValue, rtfInput.SelectionFont.Style);
+                    rtfInput.SelectionFont = gV.NewSecureFont(oSelFont.Name, mTxtSize.SngValue, oSelFont.Style);
             }
             catch (Exception ex)
             {
