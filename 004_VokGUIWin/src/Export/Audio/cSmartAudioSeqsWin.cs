@@ -73,10 +73,11 @@ namespace Vok.GUI.Win.Export.Audio
     protected override void RefreshSelectedSeqElem()        
      { if (mlstSeq == null) return;
        int i = mlstSeq.SelectedIndex; if (i < 0) return;
-       // Unchecking and rechecking the same item makes the list redraw it with the element's
-       // current text, while its checked state stays true.
-       mlstSeq.SetItemChecked(i, false);
-       mlstSeq.SetItemChecked(i, true);
+       // Toggling and restoring the same item makes the list redraw it with the element's
+       // current text, while its checked state stays as it was.
+       bool bChecked = mlstSeq.GetItemChecked(i);
+       mlstSeq.SetItemChecked(i, !bChecked);
+       mlstSeq.SetItemChecked(i, bChecked);
       } // RefreshSelectedSeqElem
 
     protected override void DisposeLst()
