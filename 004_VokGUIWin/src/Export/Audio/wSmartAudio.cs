@@ -409,7 +409,7 @@ namespace Vok.GUI.Win.Export.Audio
 			txtBackgroundMusicVolume.Visible = bx;
 			lblBackgroundMusicVolumeUnit.Visible = bx;
 
-			bx = mSession.mShow.SmartAudio_BackgroundMusic && chkBackgroundTalk.Checked;
+			bx = mSession.mShow.SmartAudio_BackgroundTalk && chkBackgroundTalk.Checked;
 			txtBackgroundTalkVolume.Visible = bx;
 			lblBackgroundTalkVolumeUnit.Visible = bx;
 			lblBackgroundTalkCount.Visible = bx;
