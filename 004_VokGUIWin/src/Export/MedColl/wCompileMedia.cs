@@ -225,9 +225,9 @@ namespace Vok.GUI.Win.Export.MedColl
 				lstMedCollAppend.Items.AddRange(mU.LstMedCollAppendItems(eMedType, sLang1, sLang2));
 				if (gV.StrHasContent(sOld))
 					gF.SetLst(lstMedCollAppend, sOld, true);
-				// An empty list means the lists are being built for the first time, so there is
-				// nothing to carry over.
-				string sIgnore = lstIgnore.Items.Count == 0 ? "" : gF.StrOfLst(lstIgnore, mOpt.msIgnore);
+				// An empty list means the lists are being built for the first time, so the stored
+				// selection is applied.
+				string sIgnore = lstIgnore.Items.Count == 0 ? mOpt.msIgnore : gF.StrOfLst(lstIgnore, mOpt.msIgnore);
 				lstIgnore.Items.Clear();
 				lstIgnore.Items.AddRange(mU.LstIgnoreItems(eMedType, sLang1, sLang2));
 				if (gV.StrHasContent(sIgnore))
