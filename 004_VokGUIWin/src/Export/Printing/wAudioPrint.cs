@@ -243,11 +243,16 @@ namespace Vok.GUI.Win.Export.Printing
 
 			// mOpt must be filled from the controls before PreparePrintOrPreview and the print
 			// events read it. The same order is used for the preview.
-			ToOpt( mOpt );
-			mShowArgs.PreparePrintOrPreview( mOpt );
-			Print( mShowArgs.DocumentName( mOpt ) );
-
-			EnableControls( true );
+			try
+			{
+				ToOpt( mOpt );
+				mShowArgs.PreparePrintOrPreview( mOpt );
+				Print( mShowArgs.DocumentName( mOpt ) );
+			}
+			finally
+			{
+				EnableControls( true );
+			}
 		}
 
 
