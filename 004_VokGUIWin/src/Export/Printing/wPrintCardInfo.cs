@@ -25,6 +25,7 @@ namespace Vok.GUI.Win.Export.Printing {
 
         private uPrintCardInfo mU;
         private bool mbInitializeDone;
+        private bool mbEndPrintDoneOnPageCancel;
         private cSessionWin mSession;
         private cUI mUI;
         private cControlsV7Win mControlsV7;
@@ -297,13 +298,17 @@ namespace Vok.GUI.Win.Export.Printing {
         private void pdocCard_PrintPage(object sender, PrintPageEventArgs e) {
             mU.PdocCard_PrintPage(e, mProgress);
 
-            if (e.Cancel)
+            if (e.Cancel) {
                 EndPrint();
+                mbEndPrintDoneOnPageCancel = true;
+            }
         }
 
         private void pdocCard_EndPrint(object sender, PrintEventArgs e) {
             mU.pdocCard_EndPrint(e);
-            EndPrint();
+            if (!mbEndPrintDoneOnPageCancel)
+                EndPrint();
+            mbEndPrintDoneOnPageCancel = false;
         }
 
         #endregion
