@@ -147,6 +147,41 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// Drucken / Kreuzworträtsel from a crossword unit shows the hatch density stored with the file
+    /// (here the third, "Dicht"), which it prints and stores again.
+    /// </summary>
+    [Fact]
+    public void PrintCrossShowsTheStoredHatchDensity()
+    {
+      string sPth = Path.Combine(Path.GetTempPath(), "VokFrame_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cSessionWin oSession = SessionWithFile(sPth);
+        oSession.SetUnitOpt(cUnitOpt.Create(gM.nTT.Cross));
+        var oOpt = new Core.Export.Printing.cPrintCrossOpt();
+        oOpt.miHatchLines = 2;
+        oSession.Act.mOpt.msPrintCrossPref = oOpt.ToStringV();
+        int jShown = -1;
+        Timer oTimer = new Timer { Interval = 200 };
+        oTimer.Tick += (s, e) =>
+        {
+          oTimer.Stop();
+          jShown = ((ComboBox)oSession.W.WPrintCross.Controls.Find("cboHatchLines", true)[0]).SelectedIndex;
+          oSession.W.WOutputFrame.CloseForm();
+        };
+        oTimer.Start();
+
+        oSession.W.WFrame.ShowOutputFrame2(cTaskOutput.nType.PrintCross);
+
+        Assert.Equal(2, jShown);
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
+
+    /// <summary>
     /// Anwender / Anderer Anwender on the chapter screen closes the file as Vokabeldatei /
     /// Schließen does: the chapter screen, which paints the user's results, is gone while the
     /// login asks for the next user.

@@ -277,7 +277,7 @@ namespace Vok.GUI.Win.Export.Printing
 			SetCboText(cboBorderSolid, vOpt.mfBorderSolid);
 			SetCboText(cboBorderSoft, vOpt.mfBorderSoft);
 			SetCboText(cboHatch, vOpt.mfHatch);
-			SetCboText(cboHatchLines, vOpt.miHatchLines);
+			gF.SetCbo(cboHatchLines, vOpt.miHatchLines);
 			gF.SetCbo(cboSearchText, vOpt.miSearchText);
 			
 			txtFontSize.Text = gV.CultStr(vOpt.mfFontSize);
