@@ -335,9 +335,8 @@ namespace Vok.GUI.Win.Med
         }
         protected override bool SelectedItemCanMoveDown
         {
-            // Also false when nothing is selected, since SelectedIndex -1 plus 1 equals 0, which
-            // is not below any count.
-            get { return mlst.SelectedIndex + 1 < mlst.Items.Count; }
+            // Also false when nothing is selected, that is when SelectedIndex is -1.
+            get { return mlst.SelectedIndex >= 0 && mlst.SelectedIndex + 1 < mlst.Items.Count; }
         }
         protected override void SelectedItemMoveUp()
         {
