@@ -101,6 +101,7 @@ namespace Vok.GUI.Win.Online.Wiki
                 if (gF.IsClickable(cmdCancel))
                 {
                     mU.Cancel();
+                    HideForm();
                     e.Handled = true;
                 }
             }
