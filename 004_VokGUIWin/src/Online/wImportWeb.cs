@@ -43,7 +43,7 @@ namespace Vok.GUI.Win.Online
 			//---
 			bool bAllowsWikiDownload = mU.AllowsWikiDownload;
 			// In wiki mode the filter panel ends 8 scaled pixels below the wiki list.
-			pnlFilter.Height = (bAllowsWikiDownload ? lstWikiRefs.Bottom : Bottom) + cOS.Pix(8);
+			pnlFilter.Height = (bAllowsWikiDownload ? lstWikiRefs.Bottom : chkFilterDate.Bottom) + cOS.Pix(8);
 			
 			lstWikiRefs.Visible = bAllowsWikiDownload;
 			cmdAddWikiRef.Visible = bAllowsWikiDownload && gM.mAccess.WikiDownload_ShowOwn;
