@@ -239,7 +239,7 @@ namespace Vok.GUI.Win.Tools.Audio
         {
             // The first status update shows both panels and repaints the form once; later updates
             // only change the texts.
-            if (!pnlStatus.Visible) {
+            if (!pnlStat.Visible) {
                 ShowStatusAndStat(true);
             }
 
