@@ -8,6 +8,7 @@ namespace Vok.GUI.Win.Tools.Audio
 
 		public wZAudioList()
 		{
+			InitializeComponent();
 		}
 
 		[global::System.Diagnostics.DebuggerNonUserCode]
