@@ -5,6 +5,7 @@ namespace Vok.GUI.Win.Tools.Audio
 
 		public wZMediaColl()
 		{
+			InitializeComponent();
 		}
 
 		//Das Formular überschreibt den Löschvorgang, um die Komponentenliste zu bereinigen.
