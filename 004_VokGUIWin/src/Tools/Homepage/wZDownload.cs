@@ -224,6 +224,7 @@ namespace Vok.GUI.Win.Tools.Homepage
 
 		public wZDownload()
 		{
+			InitializeComponent();
 		}
 	}
 }
