@@ -359,6 +359,7 @@ namespace Vok.GUI.Win.Tools.Homepage
 
         public wZVocToHtml()
         {
+            this.InitializeComponent();
         }
     }
 }
