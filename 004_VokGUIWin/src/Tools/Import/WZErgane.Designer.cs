@@ -11,6 +11,7 @@ namespace Vok.GUI.Win.Tools.Import
 	{
 		public wZErgane()
 		{
+			InitializeComponent();
 		}
 		
 		// Das Formular überschreibt den Löschvorgang, um die Komponentenliste zu bereinigen.
