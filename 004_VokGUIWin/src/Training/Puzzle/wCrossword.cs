@@ -410,7 +410,7 @@ namespace Vok.GUI.Win.Training.Puzzle
 		private void mmuOptions_Click(System.Object sender, EventArgs e)
 		{
 			Vok.Core.Training.uOptions.cShowArgs W = mU.PrepareOptions();
-			FromWinOpt();
+			ToWinOpt();
 			mSession.W.WOptions.Show(W);
 			OptionsSet();
 			mU.PauseEnd();
@@ -1927,9 +1927,9 @@ namespace Vok.GUI.Win.Training.Puzzle
             {
                 gM.ErrorMsgDev(ex);
             }
-            // Menu checks are reloaded from the stored options before the form is hidden and the
+            // Menu checks are written to the stored options before the form is hidden and the
             // unit is handed back.
-            FromWinOpt();
+            ToWinOpt();
             HideForm(true);
             mU.ReturnFormUnit(r, vbEndProgram);
             mU.EndShow();
