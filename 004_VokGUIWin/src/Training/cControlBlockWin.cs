@@ -856,9 +856,8 @@ namespace Vok.GUI.Win.Training
                 cmdAudioA2.Left = cmdAudioA1.Right + 1;
                 cmdAudioA2.Top = topQA3;
                 cmdReplayLarge.Left = iAdd_Left;
-                // The top here is taken from a horizontal value, cmdAudioA2.Right, minus this
-                // button's width.
-                cmdReplayLarge.Top = cmdAudioA2.Right - cmdReplayLarge.Width;
+                // Like the large record button, this button starts at the top of the third row.
+                cmdReplayLarge.Top = topQA3;
                 cmdReplaySmall.Left = iAdd_Left;
                 cmdReplaySmall.Top = cmdAudioA1.Bottom + 1;
 
