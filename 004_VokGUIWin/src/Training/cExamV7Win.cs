@@ -68,7 +68,7 @@ namespace Vok.GUI.Win.Training
                     break;
                 }else {
                     // More than one row of pages is needed:
-                    miPagesX = miPagesXOneRow;
+                    miPagesX = Math.Max(miPagesXOneRow, 1);
                     miPagesY = (int)Math.Ceiling((double)viPageCount / (double)(miPagesX));
                 }
             }
