@@ -1,9 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Vok.Core;
+using Vok.Core.Export.Text;
+using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Med.Wav;
+using Vok.Core.VF;
 using Xunit;
 
 namespace Vok.Tests
@@ -56,6 +60,34 @@ namespace Vok.Tests
       for (int i = 0; i < lhRest.Count; i++) { Assert.Equal(lhRest[i], oCut.mhSampleL[i]); }
       oCut.Dispose();
       Assert.Equal(44 + 2 * lhRest.Count, new FileInfo(sDest).Length);
+    }
+
+    /// <summary>
+    /// The audio cutter's noise gate with a close interval of no width (begin = end) finds the one
+    /// sound of a file, and the piece extracted to a new file holds its samples unchanged.
+    /// </summary>
+    [Fact]
+    public void AudioCutterExtractsSoundWithCloseIntervalOfNoWidth()
+    {
+      string sSource = NewPth(), sBit = NewPth();
+      cWavFile oNew = new cWavFile(miN_SAMPLE, 8000, 16, false);
+      for (int i = 2000; i < 4000; i++) { oNew.mhSampleL[i] = 10000; }
+      Assert.Equal(0, oNew.Save(sSource));
+
+      cWavFile oMain = new cWavFile(sSource, false, null, false);
+      cWavCutOpt oOpt = new cWavCutOpt { mfGateOpenHeight = 0.1f, mfGateCloseHeight = 0.05f, miGateCloseWidth_ms = 100, miGateCloseBegin_ms = 50, miGateCloseEnd_ms = 50 };
+      cWavNoiseGate oGate = new cWavNoiseGate();
+      Assert.Equal(0, oGate.GetFromOpt(oOpt, oMain, null));
+      var oBits = new Vok.Core.Tools.Audio.cWavBits();
+      oBits.GetFromWavFile(oMain, oGate, null, null, null);
+      Assert.Equal(1, oBits.Count);
+      Assert.Equal(sBit, oMain.ExtractBitToNewFile(sBit, oBits, 0, 0, ""));
+      oMain.Close();
+
+      cWavFile oBit = new cWavFile(sBit, false, null, true);
+      Assert.Equal(2401, oBit.miNSample);
+      for (int i = 0; i < 2401; i++) { Assert.Equal(i < 2000 ? 10000 : 0, oBit.mhSampleL[i]); }
+      oBit.Dispose();
     }
 
     /// <summary>
@@ -183,6 +215,51 @@ namespace Vok.Tests
       oRead.FromStringV(gM.nVersion.V6, oOpt.ToStringV(), new cUI());
       Assert.Equal(new[] { "G", "N", "B" }, oRead.StyShortcutsOrder);
       Assert.Equal(new[] { "G", "B" }, oRead.StyShortcutsChecked);
+    }
+
+    /// <summary>
+    /// A print card header line with a headword placeholder, as typed in the print form, comes
+    /// back the same from the stored options.
+    /// </summary>
+    [Fact]
+    public void PrintCardHeaderKeepsHeadwordPlaceholderThroughStoredOptions()
+    {
+      cUI oUI = new cUI();
+      string sPth = NewPth() + gM.msSUFFIX_VT();
+      msFiles.Add(sPth);
+      cVF oVF = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test", new cLanguage("English", "eng"), new cLanguage("Deutsch", "deu"), true, oUI).mVF;
+      var oOpt = new Core.Export.Printing.cPrintCardHeaders();
+      oOpt.mHeaderFront[0].SetElementsCaption(oVF, oUI, "Nr. [English-Stichwörter]");
+
+      var oRead = new Core.Export.Printing.cPrintCardHeaders();
+      oRead.FromStringV(gM.nVersion.V6, oOpt.ToStringV(), oUI);
+      Assert.Equal("Nr. [English-Stichwörter]", oRead.mHeaderFront[0].GetElementsCaption(oVF, oUI));
+    }
+
+    /// <summary>
+    /// The text export of the sentences from the second on of both languages, laid out side by
+    /// side row by row (uTextFile's fields, a layout as the export form passes it): the sentences
+    /// of the longer side that have no partner are written too.
+    /// </summary>
+    [Fact]
+    public void TextExportWritesAllSentencesOfTwoColumns()
+    {
+      cUI oUI = new cUI();
+      string sPth = NewPth() + gM.msSUFFIX_VT();
+      msFiles.Add(sPth);
+      var oSession = new GUI.Win.cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new GUI.Win.cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      var oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test", new cLanguage("English", "eng"), new cLanguage("Deutsch", "deu"), true, oUI);
+      cVoc oVoc = oAct.mVF.NewVoc();
+      oVoc.SetVEntries("{+house{S{+{:{|One.{+{:{|Two.{+{:{|Three.", "{+Haus{S{+{:{|Eins.{+{:{|Zwei.");
+      oAct.mVF.AddVoc(oVoc);
+      var oU = new uTextFile(oSession);
+      var aFields = oU.PrepareShow(new uTextFile.cShowArgs(cTextFile.nTask.ExportText, oAct)).OfType<cTextFileField>().Where(f => f.meBlock == cTextFileField.nBlock.Phr2OrHigher).ToArray();
+      var oExport = new cTextExport { msFirstText = "", msLastText = "" };
+      oExport.InitGapMark(new cTextFile.cMarkStyle());
+      oU.ToTextExport2(oExport, new cSelection(oAct.mVF), cTextFile.ChangeText("<ENTER>[" + aFields[0].Caption + "]<TAB>[" + aFields[1].Caption + "]"), new cTextFileStyProp.nType[0]);
+      oExport.SetDest(cTextExport.nExportDest.RetVal, cTextExport.nDestFormat.PlainText, "");
+
+      Assert.Equal("\r\nTwo.\tZwei.\r\nThree.\t", oExport.Start(null, null, oUI).msText);
     }
 
     /// <summary>

@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using Vok.Core;
 using Vok.Core.Lang;
+using Vok.Core.Tutorial;
 using Vok.Core.UI;
+using Vok.Core.User;
 using Vok.Core.VEntry.Sty;
 using Vok.Core.VF;
 using Xunit;
@@ -48,12 +50,97 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// An entry deleted as the editor deletes one (cVoc.Delete) moves the entries after it up a
+    /// position, so they keep the positions 1 and 2 and a new entry comes third.
+    /// </summary>
+    [Fact]
+    public void EntriesAfterADeletedEntryMoveUpAPosition()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabulary_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cAct oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        cVoc[] aVoc = new cVoc[4];
+        for (int i = 0; i < 4; i++)
+        {
+          if (i == 3) aVoc[0].Delete();
+          aVoc[i] = oAct.mVF.NewVoc();
+          aVoc[i].SetVEntries("{+Wort" + i, "{+word" + i);
+          oAct.mVF.AddVoc(aVoc[i]);
+        }
+
+        Assert.Equal(new[] { 1, 2, 3 }, new[] { aVoc[1].BaseSort1, aVoc[2].BaseSort1, aVoc[3].BaseSort1 });
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
+
+    /// <summary>
+    /// Tools / XML-V+datei exportieren (cVFXml.WriteXml, as uFrame calls it) writes every sentence
+    /// line, also those of the side that has more sentences than the other.
+    /// </summary>
+    [Fact]
+    public void XmlExportKeepsSentencesOfTheLongerSide()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabularyXml_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      string sXmlPth = Path.ChangeExtension(sPth, ".xml");
+      try
+      {
+        cAct oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        cVoc oVoc = oAct.mVF.NewVoc();
+        oVoc.SetVEntries("{+Haus{S{+Satz eins{+Satz zwei", "{+house{S{+sentence one");
+        oAct.mVF.AddVoc(oVoc);
+
+        cVFXml.WriteXml(oAct.mVF, sXmlPth, "Test", oUI);
+
+        Assert.Contains("Satz zwei", File.ReadAllText(sXmlPth));
+      }
+      finally
+      {
+        File.Delete(sPth);
+        File.Delete(sXmlPth);
+      }
+    }
+
+    /// <summary>
+    /// A new study plan, which has no necessary date yet, taken into the activities as cSession
+    /// does (cActivityTutorial of the act and its tutorial), is not listed as overdue.
+    /// </summary>
+    [Fact]
+    public void NewStudyPlanIsNotOverdue()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokCoreVocabulary_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cAct oAct = new cAct(null, cFile.nLocation.Personal, sPth, new cLanguage("Test", "eng"), null, "Test",
+          new cLanguage("Deutsch", "deu"), new cLanguage("English", "eng"), true, oUI);
+        oAct.mTutorial = new cTutorial(oAct, null);
+        cActivityTutorial oActivity = new cActivityTutorial(oAct, oAct.mTutorial, Path.ChangeExtension(sPth, gM.msSUFFIX_TT()), oUI);
+
+        Assert.Equal(cActivity.nPriority.Normal, oActivity.Priority(DateTime.Now));
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
+
+    /// <summary>
     /// Legacy Greek font text is read backwards, so a mark typed after its vowel joins it, and a
-    /// mark after a consonant stays a spacing sign (the vowel-less slot of the static table).
+    /// mark after a consonant stays a spacing sign (the vowel-less slot of the static table), and a
+    /// combined breathing-and-accent glyph typed before a capital joins the capital.
     /// </summary>
     [Theory]
     [InlineData("ba/", "\u03B2\u1F71")]
     [InlineData("b/", "\u03B2\u0384")]
+    [InlineData("\u201CE", "\u1F1D")]
     public void GreekFontTextBecomesUnicodeGreek(string vsLegacy, string vsUnicode)
     {
       Assert.Equal(vsUnicode, cTheoFonts.UnicodeOfGreek(vsLegacy));
