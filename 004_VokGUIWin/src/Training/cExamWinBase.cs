@@ -238,7 +238,7 @@ namespace Vok.GUI.Win.Training
                         }
                     case nContentAlignX.Right:
                         {
-                            miDeskOffsetX += miDeskWidth - miDeskInsetX - sizTotal.Width;
+                            miDeskOffsetX += legendWidth + miDeskWidth - sizTotal.Width;
                             break;
                         }
                 }
