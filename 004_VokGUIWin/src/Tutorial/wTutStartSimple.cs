@@ -166,8 +166,8 @@ namespace Vok.GUI.Win.Tutorial
 			txtEndDate.Visible = vModelAuswahl == cTutorial.nModel.EndDate;
 			txtVocsPerDay.Visible = vModelAuswahl == cTutorial.nModel.VocsPerDay;
 			lblVocsPerDayUnit.Visible = vModelAuswahl == cTutorial.nModel.VocsPerDay;
-			pnlNewVocsPerDay.Visible = false;
-			lblNewVocsPerDayUnit.Visible = false;
+			pnlNewVocsPerDay.Visible = vModelAuswahl == cTutorial.nModel.Leitner;
+			lblNewVocsPerDayUnit.Visible = vModelAuswahl == cTutorial.nModel.Leitner;
 			switch (vModelAuswahl)
 			{
 				case cTutorial.nModel.EndDate:
