@@ -1241,11 +1241,12 @@ namespace Vok.GUI.Win.Upgrade
 
         private void Form_FormClosing(Object eventSender, FormClosingEventArgs eventArgs)
         {
-            // When the user closes the window, it goes the same way as the Close button: the close
-            // is cancelled and Cancel hides the form, so the settings are always saved.
+            // When the user closes the window while Close is enabled, it goes the same way as the
+            // Close button: the close is cancelled and Cancel hides the form and saves the settings.
             if (gF.UserIsClosing(eventArgs))
             {
-                Cancel();
+                if (cmdCancel.Enabled)
+                    Cancel();
                 eventArgs.Cancel = true;
             }
         }

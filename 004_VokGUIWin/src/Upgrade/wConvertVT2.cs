@@ -167,10 +167,13 @@ namespace Vok.GUI.Win.Upgrade
 		
 		private void Form_FormClosing(System.Object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
-			// A user close is turned into Cancel, which stores the current choices before hiding.
+			// A user close is turned into Cancel while Close is enabled, which stores the current
+			// choices before hiding.
 			// The close itself is cancelled so that hiding goes only through HideForm.
 			if (gF.UserIsClosing(e)) {
-				Cancel();
+				if (cmdCancel.Enabled) {
+					Cancel();
+				}
 				e.Cancel = true;
 			}
 		}

@@ -116,7 +116,8 @@ namespace Vok.GUI.Win.Upgrade
             // options are saved and the form is hidden through the session. The close itself is
             // cancelled, so the form object survives for reuse.
             if (gF.UserIsClosing(e)) {
-                cmdCancel_Click(null, null);
+                if (cmdCancel.Enabled)
+                    cmdCancel_Click(null, null);
                 e.Cancel = true;
             }
         }

@@ -125,7 +125,8 @@ namespace Vok.GUI.Win.Upgrade
 		private void Form_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			if (gF.UserIsClosing(e)) {
-				Cancel();
+				if (cmdCancel.Enabled)
+					Cancel();
 				e.Cancel = true;
 			}
 		}
