@@ -648,7 +648,6 @@ namespace Vok.GUI.Win.User
 			mProgressFirstUpdate.Value = dPercent;
 			if (dPercent >= 100d)
 			{
-                tmrFirstUpdateCheck.Enabled = false;
                 mProgressFirstUpdate.PicVisible = false;
             }
 		}
