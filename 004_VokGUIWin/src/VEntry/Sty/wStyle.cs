@@ -499,7 +499,7 @@ internal partial class wStyle : Form
 		if ( ! mbInitializeDone || mbChanging || mbChangingFontName || mbChangingLstStyle ) return;
         string s;
         
-        s = this.lstFonts.SelectedItem.ToString();
+        s = gV.ObjStr( this.lstFonts.SelectedItem );
         // An empty selection means the font list is not usable, so the form and the font list are
         // rebuilt instead of applying a name.
         if ( s == null || s.Trim() == "" )
