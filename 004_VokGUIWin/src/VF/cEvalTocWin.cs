@@ -282,6 +282,7 @@ namespace Vok.GUI.Win.VF {
 				mbShowBusy = false;
 			}
 			catch {
+				mbShowBusy = false;
 			}
 		}
 
