@@ -286,6 +286,7 @@ internal class cLangFoldersWin : cLangFoldersUI {
     // The loop leaves the last tried width in mRanges, which may be the failing one, so the best
     // fitting width is applied again.
     mRanges.SetWidth(jiMinWidth);
+    mRanges.miCountX = Math.Max(mRanges.miCountX, 1);
     
     int jiCountY = (int)Math.Ceiling((double)Count / (double)mRanges.miCountX);
     // A single row is centred by its real item count rather than by the row capacity, so few
