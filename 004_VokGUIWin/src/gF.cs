@@ -178,7 +178,7 @@ namespace Vok.GUI.Win{
     // also for all other cases valid (e.g. position in numeric)
     int jRowCountLast = dgv.Rows.Count;
     if (dgv.AllowUserToAddRows) jRowCountLast--;
-    if (dgv.CurrentCell != null) {
+    if (dgv.CurrentCell != null && jRowCountLast > 0) {
       // Current cell must be already in a visible and displayed column,
       // no need to use DgvValidColIndex
       dgv.CurrentCell = dgv.Rows[jRowCountLast - 1].Cells[dgv.CurrentCell.ColumnIndex];
@@ -355,14 +355,14 @@ namespace Vok.GUI.Win{
     // = 200*100/400 = 50, with a top offset of 25.
     float fRatioControl = (float)(jContainerHeight) / (float)(jContainerWidth); // H:B
     float fRatioImage = (float)viHigh / (float)viWide; // H : B of image
-    // When both ratios are equal, neither branch runs and the control keeps its current bounds.
+    // When both ratios are equal, the second branch runs and the control fills the rectangle.
     if (fRatioControl > fRatioImage) {
       // Breite ist begrenzend.
       // Beachte: Bei Rundungsfehler nutzt das Bild den Container nicht ganz aus.
       int jHighDesired = gV.DivRound(jContainerWidth * viHigh, viWide);
 
       vctrControl.SetBounds(jLeft, jTop + gV.HalfFloor(jContainerHeight - jHighDesired), jContainerWidth, jHighDesired);
-    } else if (fRatioImage > fRatioControl) {
+    } else {
       // Höhe ist begrenzend
       int jWideDesired = gV.DivRound(jContainerHeight * viWide, viHigh);
       vctrControl.SetBounds(jLeft + gV.HalfFloor(jContainerWidth - jWideDesired), jTop, jWideDesired, jContainerHeight);
