@@ -1,11 +1,5 @@
 #pragma warning disable VSTHRD001
-using CommonDialogObject = System.Windows.Forms.CommonDialog;
-using SE = System.Environment;
-using SW = System.Windows;
-using SWF = System.Windows.Forms;
-using SD = System.Drawing;
-using SDI = System.Drawing.Imaging;
-using VB = Microsoft.VisualBasic;
+using System.Drawing;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Frame;
@@ -15,7 +9,7 @@ namespace Vok.GUI.Win.Frame
 {
 
     // view class for the application frame
-    internal partial class wFrame : SWF.Form, IwFrame
+    internal partial class wFrame : Form, IwFrame
     {
 
         private const cForms.nForm meForm = cForms.nForm.Frame;
@@ -99,7 +93,7 @@ namespace Vok.GUI.Win.Frame
 
 
 
-        private SD.Rectangle mrecPicTutPicBounds;
+        private Rectangle mrecPicTutPicBounds;
         private int miPicTaskHeightWithTutPic;
         private int miPicTaskHeightWithoutTutPic;
 

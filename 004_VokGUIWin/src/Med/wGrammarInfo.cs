@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using VB = Microsoft.VisualBasic;
 
 using Vok.Core;
 using Vok.Core.UI;

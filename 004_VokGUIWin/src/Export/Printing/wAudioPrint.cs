@@ -3,10 +3,6 @@
 
 namespace Vok.GUI.Win.Export.Printing
 {
-	using cBool = System.Boolean;
-	using rDrawingGraphics = System.Drawing.Graphics;
-	using rPrintingPrintDocument = System.Drawing.Printing.PrintDocument;
-	using rPrintingPrintController = System.Drawing.Printing.PrintController;
 	using Vok.Core;
 	using Vok.Core.UI;
 	using Vok.Core.Info;
