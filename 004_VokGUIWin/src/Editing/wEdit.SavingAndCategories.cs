@@ -300,10 +300,10 @@ namespace Vok.GUI.Win.Editing
             {
                 if (lDgvCats.Count >= 3)
                     break;
-                cCat tmpVar = mU.VF.Cat(sTable);
-                if (tmpVar is not null)
+                cCat lCat = mU.VF.Cat(sTable);
+                if (lCat is not null)
                 {
-                    lDgvCats.Add(new cVirtualDgvCat(tmpVar));
+                    lDgvCats.Add(new cVirtualDgvCat(lCat));
                 }
             }
 

@@ -238,8 +238,8 @@ namespace Vok.GUI.Win.Med
                 if (mclst.CheckedItems != null)
                 {
                     // The cast assumes every item was added through Add as a cMediaCollInfo.
-                    foreach (object zz in mclst.CheckedItems)
-                        result.Add((cMediaCollInfo)zz);
+                    foreach (object lItem in mclst.CheckedItems)
+                        result.Add((cMediaCollInfo)lItem);
                 }
                 return result;
             }

@@ -1152,16 +1152,16 @@ namespace Vok.GUI.Win.Upgrade
         private void cmdConvertData_Click(Object eventSender, EventArgs eventArgs)
         {
             cWinOptConvertVT1 wOpt = new cWinOptConvertVT1();
-            string tmp = "";
+            string sMsg = "";
             ToWinOpt(wOpt);
             ConvertDataShowControls(true);
             // The conversion finishes before this handler returns. The callbacks are the only way
             // mU updates the labels meanwhile. An empty result means there is nothing to report.
-            tmp = mU.CmdConvertData(wOpt, ShowStatusData, LblStatusFileSetText, LblStatusFileSetVisible);
+            sMsg = mU.CmdConvertData(wOpt, ShowStatusData, LblStatusFileSetText, LblStatusFileSetVisible);
             ConvertDataShowControls(false);
-            if (gV.StrHasContent(tmp))
+            if (gV.StrHasContent(sMsg))
             {
-                mUI.MsgBoxWithProgramTitle(tmp);
+                mUI.MsgBoxWithProgramTitle(sMsg);
             }
         }
 
@@ -1188,16 +1188,16 @@ namespace Vok.GUI.Win.Upgrade
         private void cmdConvertVoc_Click(Object eventSender, EventArgs eventArgs)
         {
             cWinOptConvertVT1 wOpt = new cWinOptConvertVT1();
-            string tmp = "";
+            string sMsg = "";
             ToWinOpt(wOpt);
             ConvertVocShowControls(true);
             // Passes the checked names and the total item count. LstVocUncheckItem and
             // ShowStatusVoc let mU change the list and the status text while it works.
-            tmp = mU.CmdConvertVoc(gF.LstCheckedArray(lstVoc), lstVoc.Items.Count, wOpt, LstVocUncheckItem, ShowStatusVoc, mProgress);
+            sMsg = mU.CmdConvertVoc(gF.LstCheckedArray(lstVoc), lstVoc.Items.Count, wOpt, LstVocUncheckItem, ShowStatusVoc, mProgress);
             ConvertVocShowControls(false);
-            if (gV.StrHasContent(tmp))
+            if (gV.StrHasContent(sMsg))
             {
-                gM.OS.MsgBox(tmp, mUI.Res(312, "V+dateien aus Version 1 importieren"));
+                gM.OS.MsgBox(sMsg, mUI.Res(312, "V+dateien aus Version 1 importieren"));
             }
         }
 

@@ -268,21 +268,21 @@ namespace Vok.GUI.Win.Upgrade
 		{
 			// A fresh options object carries this run's choices, so starting a transfer does not
 			// touch the remembered options. Only Cancel writes those.
-			var withBlock = new cWinOptConvertVT2();
-			ToWinOpt(withBlock);
+			var lWinOpt = new cWinOptConvertVT2();
+			ToWinOpt(lWinOpt);
 			// Closing, Escape and both start buttons stay disabled until CmdConvertData returns.
 			ConvertDataShowControls(true);
-			mU.CmdConvertData(gF.LstCheckedArray(lstAccounts), withBlock, mStatus);
+			mU.CmdConvertData(gF.LstCheckedArray(lstAccounts), lWinOpt, mStatus);
 			ConvertDataShowControls(false);
 		}
 		
 		private void cmdConvertVoc_Click(System.Object sender, System.EventArgs e)
 		{
-			var withBlock = new cWinOptConvertVT2();
-			ToWinOpt(withBlock);
+			var lWinOpt = new cWinOptConvertVT2();
+			ToWinOpt(lWinOpt);
 			ConvertVocShowControls(true);
 			// The callback lets the transfer uncheck a file in the list by its item text.
-			mU.CmdConvertVoc(gF.LstCheckedArray(lstVoc), lstVoc.Items.Count, withBlock, LstVocUncheckItem, mStatus);
+			mU.CmdConvertVoc(gF.LstCheckedArray(lstVoc), lstVoc.Items.Count, lWinOpt, LstVocUncheckItem, mStatus);
 			ConvertVocShowControls(false);
 		}
 		
