@@ -55,7 +55,7 @@ namespace Vok.GUI.Win.Editing{
           vc.EditValue = sCR;
           cMonoProblemWin.DGV_InvalidateCell(dgv, dgv.CurrentRow.Cells[vc.GridColumnName], vc.EditValue);
           // After the reference text is shown, the category's edit value is set to -1.
-          e_CurColumn.EditValue = (int)-1;
+          e_CurColumn.EditValue = -1;
           // Every case returns after its first matching dependent column, so at most one other
           // column is updated per edit.
           return;

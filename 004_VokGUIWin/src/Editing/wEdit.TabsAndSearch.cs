@@ -707,7 +707,7 @@ internal partial class wEdit : UserControl, IwEdit, Frame.IwFrameChildEdit, Fram
                     break;
                 case cFillEditTableResult.nType.InvalidateCells:
                     foreach (DataGridViewCell Cell in Cells) {
-                        DgvVocInvalidateCell(Cell, (object)FillEditTableResult.NewValue);
+                        DgvVocInvalidateCell(Cell, FillEditTableResult.NewValue);
                     }
                     break;
                 default:

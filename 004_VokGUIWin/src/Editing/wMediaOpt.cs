@@ -263,7 +263,7 @@ internal partial class wMediaOpt : Form
 
         // Index 0 is the prompt entry and applies nothing. Each case sets end, cut and normalise
         // indices plus the three check boxes, in the order of SetAudioOptPrefs2's parameters.
-        switch ((int)cboAudioOptQuick.SelectedIndex)
+        switch (cboAudioOptQuick.SelectedIndex)
         {
             case 1:
                 {

@@ -45,9 +45,9 @@ namespace Vok.GUI.Win.Upgrade
 			chkFolderConvert = new CheckBox[]{chkFolderConvert_0, chkFolderConvert_1};
 			optFolderMove = new RadioButton[]{optFolderMove_0, optFolderMove_1};
 			optFolderCopy = new RadioButton[]{optFolderCopy_0, optFolderCopy_1};
-			mFilMain = new cFileListBoxWin((TextBox) txtMainDiry, (Button) cmdMainDiry, (ListBox) null, "");
-			mFilVoc = new cFileListBoxWin((TextBox) txtVocDiry, (Button) cmdVocDiry, (ListBox) null, "", true);
-			mProgress = new cProgressWin((PictureBox) picStatus, true, (ToolTip) ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), true);
+			mFilMain = new cFileListBoxWin(txtMainDiry, cmdMainDiry, (ListBox) null, "");
+			mFilVoc = new cFileListBoxWin(txtVocDiry, cmdVocDiry, (ListBox) null, "", true);
+			mProgress = new cProgressWin(picStatus, true, ToolTip1, mSession.mColors.Col(cColors.nType.SystemHighlight), true);
 			mControlsV7 = new cControlsV7Win(this);
 			
 			cUIWin.Res(mSession, this, ToolTip1, cForms.nForm.ConvertVT1, mUI.Res(294, "Datenimport aus Version 1"));

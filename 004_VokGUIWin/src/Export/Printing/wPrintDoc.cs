@@ -458,7 +458,7 @@ namespace Vok.GUI.Win.Export.Printing {
             for (int i = 0; i < cboFontTable.Items.Count; i++)
             {
                 cPrintDocFont oFont = (cPrintDocFont)cboFontTable.Items[i];
-                oCellStyle[(int)oFont.StyleIndex] = oFont.ToPrintDocStyle();
+                oCellStyle[oFont.StyleIndex] = oFont.ToPrintDocStyle();
             }
 
             return mU.CreatePrintDoc2(vSelection, mOpt, oCellStyle, SetIconAndPosition);

@@ -693,7 +693,7 @@ namespace Vok.GUI.Win.Export.Video
             // The picture's position in mPics selects its entry in mOutSimple.
             i = mPics.IndexOf(vPic);
             oOpt = mOpt.mOutSimple[i];
-            oOpt2 = (cOutSimpleOpt)mSession.W.WOutSimple.Show(mU.WOutSimpleShowArgs(oOpt));
+            oOpt2 = mSession.W.WOutSimple.Show(mU.WOutSimpleShowArgs(oOpt));
             // A null result leaves the existing options unchanged. The caption and content box are
             // refreshed either way.
             if (oOpt2 != null)

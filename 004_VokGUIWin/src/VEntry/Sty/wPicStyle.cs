@@ -49,8 +49,8 @@ namespace Vok.GUI.Win.VEntry.Sty
 			// The controls below are resolved after all designer controls and the number-box
 			// wrappers exist.
 			mControlsV7 = new cControlsV7Win(this);
-			cUIWin.Res(mSession, this, ToolTip1, (Vok.Core.cForms.nForm)meForm, mUI.Res(6471, "Darstellung von Bildern"));
-			mSession.W.ResolveColors(this, (Vok.Core.cForms.nForm)meForm);
+			cUIWin.Res(mSession, this, ToolTip1, meForm, mUI.Res(6471, "Darstellung von Bildern"));
+			mSession.W.ResolveColors(this, meForm);
 
 			// Items are separated by '#'. Their order must match the 0 = standard, 1 = own mapping
 			// used in FromPicStyle, ToPicStyle and ShowControls.
@@ -83,7 +83,7 @@ namespace Vok.GUI.Win.VEntry.Sty
 
 			// Blocks until the form is hidden by OK, Cancel or Esc. The result is then read from
 			// mU.
-			mSession.W.ShowModalForm((Vok.Core.cForms.nForm)meForm, this);
+			mSession.W.ShowModalForm(meForm, this);
 			return mU.Result;
 		}
 
@@ -115,12 +115,12 @@ namespace Vok.GUI.Win.VEntry.Sty
 
 		private void Form_Activated (object sender, EventArgs e)
 		{
-			cFormsWin.FormActivated(this, (Vok.Core.cForms.nForm)meForm);
+			cFormsWin.FormActivated(this, meForm);
 		}
 
 		private void Form_Shown (object sender, EventArgs e)
 		{
-			cFormsWin.FormShown(this, (Vok.Core.cForms.nForm)meForm);
+			cFormsWin.FormShown(this, meForm);
 			gM.OS.CursorSetDefault();
 			mSession.SetHelpTopic (this, cHelp.nTopic.Styles_Pic);
 		}
@@ -171,7 +171,7 @@ namespace Vok.GUI.Win.VEntry.Sty
 
 		private void HideForm()
 		{
-			mSession.W.FormHide(this, (Vok.Core.cForms.nForm)meForm);
+			mSession.W.FormHide(this, meForm);
 		}
 
 		private void lblPicBorderColor_Click (object sender, EventArgs e)

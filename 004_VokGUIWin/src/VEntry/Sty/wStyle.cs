@@ -690,7 +690,7 @@ internal partial class wStyle : Form
 	{
 		// Both radio buttons raise CheckedChanged when the choice changes. Only the one that
 		// becomes checked continues, so the work is done once.
-		if ( ! mbInitializeDone || mbChangingPrivate || ! ( bool ) ( ( RadioButton ) sender ).Checked ) return;
+		if ( ! mbInitializeDone || mbChangingPrivate || ! ( ( RadioButton ) sender ).Checked ) return;
 		
 		this.mU.OptEditMISC_CheckedChanged( sender == this.optEditCommon );
 		
