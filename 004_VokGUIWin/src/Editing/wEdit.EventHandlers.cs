@@ -214,8 +214,7 @@ namespace Vok.GUI.Win.Editing
 
 		private void cmdAddSort_Click(object sender, EventArgs e)
 		{
-			cCurEntryWin viTmp = (cCurEntryWin) mU.CmdAddSort(CboStyleSelectedIndex);
-			RtfVokKeyPressOrUp(viTmp);
+			RtfVokKeyPressOrUp((cCurEntryWin) mU.CmdAddSort(CboStyleSelectedIndex));
 		}
 
 		private void cmdAddGap_Click(object sender, EventArgs e)
@@ -224,8 +223,7 @@ namespace Vok.GUI.Win.Editing
 		}
 		private void AddGap()
 		{
-			cCurEntryWin viTmp = (cCurEntryWin)mU.AddGap2( CboStyleSelectedIndex);
-			RtfVokKeyPressOrUp(viTmp);
+			RtfVokKeyPressOrUp((cCurEntryWin)mU.AddGap2( CboStyleSelectedIndex));
 		}
 		// ==============================================================================================
 
@@ -287,8 +285,7 @@ namespace Vok.GUI.Win.Editing
 		}
 		private void RemoveGap()
 		{
-			cCurEntryWin viTmp = (cCurEntryWin)mU.RemoveGap2(CboStyleSelectedIndex);
-			RtfVokKeyPressOrUp(viTmp);
+			RtfVokKeyPressOrUp((cCurEntryWin)mU.RemoveGap2(CboStyleSelectedIndex));
 		}
 
 		// ==============================================================================================
@@ -303,8 +300,7 @@ namespace Vok.GUI.Win.Editing
 			RemoveFocus();
 			OptionsGet();
 
-			uFilter.cShowArgs viArgs = mU.WFilterShowArgs(true);
-			cOS.DialogResult viDialogResult = mSession.W.WFilter_Modal.Show(viArgs).meDialogResult;
+			cOS.DialogResult viDialogResult = mSession.W.WFilter_Modal.Show(mU.WFilterShowArgs(true)).meDialogResult;
 
 			// OK starts the autosave timer. Any other result just reactivates the form without
 			// saving.
@@ -333,8 +329,7 @@ namespace Vok.GUI.Win.Editing
 			RemoveFocus();
 			OptionsGet();
 
-			uFilter.cShowArgs viArgs = mU.WFilterShowArgs(false);
-			cOS.DialogResult viRes = mSession.W.WFilter_Modal.Show(viArgs).meDialogResult;
+			cOS.DialogResult viRes = mSession.W.WFilter_Modal.Show(mU.WFilterShowArgs(false)).meDialogResult;
 
 			if (viRes == Vok.Core.cOS.DialogResult.OK) {
 				EnableAutoSaveTimer();
@@ -352,8 +347,7 @@ namespace Vok.GUI.Win.Editing
 		{
 			OptionsGet();
 
-			uEditOpt.cShowArgs viArgs = mU.WEditOptShowArgs();
-			mSession.W.WEditOpt.Show(viArgs);
+			mSession.W.WEditOpt.Show(mU.WEditOptShowArgs());
 
 			ActivateForm();
 		}
@@ -374,8 +368,7 @@ namespace Vok.GUI.Win.Editing
 			// With no column name, the sort dialog is shown. With a name, the grid was sorted by a
 			// header click.
 			if (string.IsNullOrEmpty(vsColumnName)) {
-				uSort.cShowArgs viArgs = mU.WSortShowArgs();
-				aResult = mSession.W.WSort.Show(viArgs);
+				aResult = mSession.W.WSort.Show(mU.WSortShowArgs());
 			} else {
 				aResult = mU.DgvVoc_ColumnHeaderMouseClick(vsColumnName);  // eindeutiger Schlüssel im Gegensatz zu HeaderText
 			}

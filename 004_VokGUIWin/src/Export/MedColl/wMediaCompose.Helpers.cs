@@ -79,8 +79,7 @@ namespace Vok.GUI.Win.Export.MedColl
         {
             // Current control values are written back to the session options before cancelling, so
             // they are kept even though the dialog is dismissed.
-            Vok.Core.Settings.cWinOptMediaCompose vOpt = mSession.mWinOpt.mMediaCompose;
-            ToWinOpt(vOpt);
+            ToWinOpt(mSession.mWinOpt.mMediaCompose);
             mU.Cancel2();
             HideForm();
         }
