@@ -760,7 +760,7 @@ namespace Vok.GUI.Win.Frame {
           if ( mU.mTasksNewCont != null ) {
             // Scale factor for the strip, clamped to 0.5 to 1.0. For example, H = 285 gives 0.5, H
             // = 456 gives 0.8, and H = 700 gives 1.23, which is capped to 1.0.
-            float NH = gV.MinMaxSng( (float)H / 570f, 0.5f, 1.0f );
+            float NH = gV.MinMaxSng( (float)H / miPNL_FILE_HEIGHT_STANDARD_px, 0.5f, 1.0f );
             int SingleLineH = (mU.mTasksNewCont as cTasksWin).ExpectedHeight( mSession, NH );
             // The height is set and the strip repainted only when the expected height changes, so
             // a layout pass does not cause a needless redraw.
