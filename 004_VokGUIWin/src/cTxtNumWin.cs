@@ -1,10 +1,7 @@
 using System;
 using Vok.Core.UI;
-using WControl = System.Windows.Forms.Control;
 using System.Windows.Forms;
 using Vok.Core;
-using WForm = System.Windows.Forms.Form;
-using WkForm = System.Windows.Forms.Keys;
 
 namespace Vok.GUI.Win
 	{
@@ -14,17 +11,17 @@ namespace Vok.GUI.Win
 	/// </summary>
 	internal class cTxtNumWin : cTxtNum
 		{
-		WControl mctr;
+		Control mctr;
 		private bool mbSupportsDecimalValue;
 
 
-		internal cTxtNumWin(WControl vctr, bool vbHandleEnter, bool vbHandleKeyDown, bool vbHandleValidating, int viMinValue, int viMaxValue, int viSmallStep, int viLargeStep, int viDefaultValue, bool vbIsFontSize = false, string vsPrefix = "", string vsSuffix = "")
+		internal cTxtNumWin(Control vctr, bool vbHandleEnter, bool vbHandleKeyDown, bool vbHandleValidating, int viMinValue, int viMaxValue, int viSmallStep, int viLargeStep, int viDefaultValue, bool vbIsFontSize = false, string vsPrefix = "", string vsSuffix = "")
 			: base(viMinValue, viMaxValue, viSmallStep, viLargeStep, viDefaultValue, vbIsFontSize, vsPrefix, vsSuffix, null)
 			{
 			InitControl(vctr, vbHandleEnter, vbHandleKeyDown, vbHandleValidating);
 			}
 
-		internal cTxtNumWin(WControl vctr, bool vbHandleEnter, bool vbHandleKeyDown, bool vbHandleValidating, double vdMinValue, double vdMaxValue, double vdSmallStep, double vdLargeStep, double vdDefaultValue, bool vbIsFontSize = false, string vsPrefix = "", string vsSuffix = "", bool vbFormatNumber = false, int viNumDigitsAfterDecimal = -1, bool vbGroupDigits = false)
+		internal cTxtNumWin(Control vctr, bool vbHandleEnter, bool vbHandleKeyDown, bool vbHandleValidating, double vdMinValue, double vdMaxValue, double vdSmallStep, double vdLargeStep, double vdDefaultValue, bool vbIsFontSize = false, string vsPrefix = "", string vsSuffix = "", bool vbFormatNumber = false, int viNumDigitsAfterDecimal = -1, bool vbGroupDigits = false)
 			: base(vdMinValue, vdMaxValue, vdSmallStep, vdLargeStep, vdDefaultValue, vbIsFontSize, vsPrefix, vsSuffix, null, vbFormatNumber, viNumDigitsAfterDecimal, vbGroupDigits)
 			{
 			InitControl(vctr, vbHandleEnter, vbHandleKeyDown, vbHandleValidating);
@@ -33,19 +30,19 @@ namespace Vok.GUI.Win
 		/// <summary>
 		/// A validation callback always turns on Validating handling so the callback runs.
 		/// </summary>
-		internal cTxtNumWin(WControl vctr, bool vbHandleEnter, bool vbHandleKeyDown, cTxtBase.Validated vdelValidated, int viMinValue, int viMaxValue, int viSmallStep, int viLargeStep, int viDefaultValue, bool vbIsFontSize = false, string vsPrefix = "", string vsSuffix = "")
+		internal cTxtNumWin(Control vctr, bool vbHandleEnter, bool vbHandleKeyDown, cTxtBase.Validated vdelValidated, int viMinValue, int viMaxValue, int viSmallStep, int viLargeStep, int viDefaultValue, bool vbIsFontSize = false, string vsPrefix = "", string vsSuffix = "")
 			: base(viMinValue, viMaxValue, viSmallStep, viLargeStep, viDefaultValue, vbIsFontSize, vsPrefix, vsSuffix, vdelValidated)
 			{
 			InitControl(vctr, vbHandleEnter, vbHandleKeyDown, true);
 			}
 
-		internal cTxtNumWin(WControl vctr, bool vbHandleEnter, bool vbHandleKeyDown, cTxtBase.Validated vdelValidated, double vdMinValue, double vdMaxValue, double vdSmallStep, double vdLargeStep, double vdDefaultValue, bool vbIsFontSize = false, string vsPrefix = "", string vsSuffix = "", bool vbFormatNumber= false, int viNumDigitsAfterDecimal= -1, bool vbGroupDigits = false)
+		internal cTxtNumWin(Control vctr, bool vbHandleEnter, bool vbHandleKeyDown, cTxtBase.Validated vdelValidated, double vdMinValue, double vdMaxValue, double vdSmallStep, double vdLargeStep, double vdDefaultValue, bool vbIsFontSize = false, string vsPrefix = "", string vsSuffix = "", bool vbFormatNumber= false, int viNumDigitsAfterDecimal= -1, bool vbGroupDigits = false)
 			: base(vdMinValue, vdMaxValue, vdSmallStep, vdLargeStep, vdDefaultValue, vbIsFontSize, vsPrefix, vsSuffix, vdelValidated, vbFormatNumber, viNumDigitsAfterDecimal, vbGroupDigits)
 			{
 			InitControl(vctr, vbHandleEnter, vbHandleKeyDown, true);
 			}
 
-		void InitControl(WControl vctr, bool vbHandleEnter, bool vbHandleKeyDown, bool vbHandleValidating)
+		void InitControl(Control vctr, bool vbHandleEnter, bool vbHandleKeyDown, bool vbHandleValidating)
 			{
 
 			mctr = vctr;
@@ -112,8 +109,8 @@ namespace Vok.GUI.Win
 				switch (e.KeyCode)
 					{
 
-					case WkForm.End: return nKey.MaxValue;
-					case WkForm.Home: return nKey.MinValue;
+					case Keys.End: return nKey.MaxValue;
+					case Keys.Home: return nKey.MinValue;
 					default:
 						{
 						}
@@ -125,11 +122,11 @@ namespace Vok.GUI.Win
 				switch (e.KeyCode)
 					{
 
-					case WkForm.PageUp: return nKey.AddLargeStep;
-					case WkForm.PageDown: return nKey.SubLargeStep;
+					case Keys.PageUp: return nKey.AddLargeStep;
+					case Keys.PageDown: return nKey.SubLargeStep;
 
-					case WkForm.Up: return nKey.AddSmallStep;
-					case WkForm.Down: return nKey.SubSmallStep;
+					case Keys.Up: return nKey.AddSmallStep;
+					case Keys.Down: return nKey.SubSmallStep;
 					}
 				}
 			return nKey.None;
