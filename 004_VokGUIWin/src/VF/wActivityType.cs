@@ -12,7 +12,6 @@ using Vok.Core.VF;
 using Vok.GUI.Win.Frame;
 using Vok.GUI.Win.UI;
 
-using m = Vok.Core.gM;
 
 namespace Vok.GUI.Win.VF {
   internal class wActivityType : UserControl, IwFrameChildHideable {
@@ -223,7 +222,7 @@ namespace Vok.GUI.Win.VF {
       // Unit and training with plan are set visible and never changed, so this count is at least
       // 2. The check also guards the division below.
       if (iCount == 0) {
-        m.UnexpectedCase();
+        gM.UnexpectedCase();
         return;
       }
 

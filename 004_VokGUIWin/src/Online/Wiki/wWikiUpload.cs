@@ -11,9 +11,6 @@ using Vok.Core.UI;
 using Vok.Core.VF;
 using Vok.GUI.Win.VF;
 using Vok.GUI.Win.Lang;
-using mWikiUploadBgwUserState = Vok.Core.Online.Wiki.cWikiUploadBgwUserState;
-using WikiUploadBgwResult = Vok.Core.Online.Wiki.cWikiUploadBgwResult;
-using WikiUploadBgwArgs = Vok.Core.Online.Wiki.cWikiUploadBgwArgs;
 
 namespace Vok.GUI.Win.Online.Wiki
 {
@@ -253,7 +250,7 @@ namespace Vok.GUI.Win.Online.Wiki
 			}
 			EnableControls(false);
 			lblWikiPageLink.Visible = false;
-			WikiUploadBgwArgs xArgs = mU.CmdUpload(txtFileName.Text, txtContents.Text, txtComment.Text, txtReferences.Text, CurWikiRef);
+			cWikiUploadBgwArgs xArgs = mU.CmdUpload(txtFileName.Text, txtContents.Text, txtComment.Text, txtReferences.Text, CurWikiRef);
 			// A null result means mU refused the upload, so the controls are enabled again and no
 			// worker starts.
 			if (xArgs == null)
@@ -572,7 +569,7 @@ namespace Vok.GUI.Win.Online.Wiki
 				return;
 			}
 			
-			mWikiUploadBgwUserState xState = (mWikiUploadBgwUserState)(e.UserState);
+			cWikiUploadBgwUserState xState = (cWikiUploadBgwUserState)(e.UserState);
 			lblStatus.BackColor = BackColorOfUserState(xState.StatusColor);
 			lblStatus.Text = xState.Text;
 			if (xState.WikiPageUrlVisible)
@@ -581,19 +578,19 @@ namespace Vok.GUI.Win.Online.Wiki
 				lblWikiPageLink.Visible = true;
 			}
 		}
-		private Color BackColorOfUserState(mWikiUploadBgwUserState.nStatusColor veColor)
+		private Color BackColorOfUserState(cWikiUploadBgwUserState.nStatusColor veColor)
 		{
 			switch (veColor)
 			{
-				case mWikiUploadBgwUserState.nStatusColor.Normal:
+				case cWikiUploadBgwUserState.nStatusColor.Normal:
 					{
 						return mSession.mColors.Col(cColors.nType.SystemControl);
 					}
-				case mWikiUploadBgwUserState.nStatusColor.RedError:
+				case cWikiUploadBgwUserState.nStatusColor.RedError:
 					{
 						return mSession.mColors.Col(cColors.nType.Warning);
 					}
-				case mWikiUploadBgwUserState.nStatusColor.GreenSuccess:
+				case cWikiUploadBgwUserState.nStatusColor.GreenSuccess:
 					{
 						return mSession.mColors.Col(cColors.nType.WarningText);
 					}
@@ -616,15 +613,15 @@ namespace Vok.GUI.Win.Online.Wiki
 				return;
 			}
 			
-			WikiUploadBgwResult xResult = (WikiUploadBgwResult)(e.Result);
-			if (xResult.Focus == WikiUploadBgwResult.nFocus.TxtFileName)
+			cWikiUploadBgwResult xResult = (cWikiUploadBgwResult)(e.Result);
+			if (xResult.Focus == cWikiUploadBgwResult.nFocus.TxtFileName)
 			{
 				// Tab 0 is the settings page only for new files. For wiki files that page is not
 				// added.
 				gF.SetTab(tabWikiUpload, 0);
 				gF.SecureSetFocus(txtFileName);
 			}
-			else if (xResult.Focus == WikiUploadBgwResult.nFocus.CmdWikiRef)
+			else if (xResult.Focus == cWikiUploadBgwResult.nFocus.CmdWikiRef)
 			{
 				gF.SecureSetFocus(cmdWikiRef);
 			}

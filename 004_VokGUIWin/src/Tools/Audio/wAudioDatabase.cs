@@ -8,9 +8,6 @@ using Vok.Core.Tools;
 using Vok.Core.Tools.Audio;
 using Vok.Core.UI;
 using Vok.Core.VF;
-using State = Vok.Core.cOS.MessageBoxButtons;
-using MsgBoxIcon = Vok.Core.cOS.MessageBoxIcon;
-using MsgBoxDefaultButton = Vok.Core.cOS.MessageBoxDefaultButton;
 using Label = System.Windows.Forms.Label;
 
 using System;

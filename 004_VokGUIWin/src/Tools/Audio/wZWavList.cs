@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using static Vok.Core.cForms;
 using static Vok.Core.Info.cHelp;
 using static Vok.Core.Tools.Audio.uZWavList;
-using WIN32 = Vok.GUI.Win;
 
 namespace Vok.GUI.Win.Tools.Audio
 {
@@ -18,7 +17,7 @@ private const nForm meForm = nForm.ZWavList;
 
 private uZWavList mU;
 private bool mbInitializeDone;
-private WIN32.cSessionWin mSession;
+private cSessionWin mSession;
 private cUI mUI;
 
 /// <summary>
@@ -26,7 +25,7 @@ private cUI mUI;
 /// takes the early state after InitializeComponent2, and turns true only after New2. Size changes
 /// made during setup therefore reach the scaling helpers as not yet initialized.
 /// </summary>
-internal wZWavList(WIN32.cSessionWin vSession)
+internal wZWavList(cSessionWin vSession)
 {
 mSession = vSession;
 mUI = mSession.mUI;
