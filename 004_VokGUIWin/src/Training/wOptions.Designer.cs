@@ -339,9 +339,9 @@ namespace Vok.GUI.Win.Training
         public System.Windows.Forms.Label lblWavFilePaintStyle;
 
         /// <summary>
-        /// Creates the controls and runs the designer parts InitializeComponentPart2 to Part6,
-        /// which set them up. The first part (the layout page tpgOpt_0, the tab control and the
-        /// buttons) is not in the sources: its controls get a plain layout here.
+        /// Creates the controls, lays out the layout page tpgOpt_0, the tab control and the
+        /// buttons, and runs the designer parts InitializeComponentPart2 to Part6, which set up
+        /// the other pages.
         /// </summary>
         private void InitializeComponent()
         {
