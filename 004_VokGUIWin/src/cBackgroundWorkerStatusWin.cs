@@ -31,7 +31,7 @@ namespace Vok.GUI.Win {
         if(mbgwWorker != null) {
           // The status object itself travels as the user state, so the progress handler can read
           // more than the percentage.
-          mbgwWorker.ReportProgress((int)Convert.ToInt32(Progress_100), this);
+          mbgwWorker.ReportProgress(Convert.ToInt32(Progress_100), this);
         }
 
         // Runs even without a worker so the due-timer still resets.

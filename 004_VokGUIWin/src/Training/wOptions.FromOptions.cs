@@ -72,7 +72,7 @@ namespace Vok.GUI.Win.Training
 		{
 			if (gV.Confirm(true))
 			{
-				((cTxtBase)mTxtHapiGarbageAbf_HAPI).Validating();
+				mTxtHapiGarbageAbf_HAPI.Validating();
 				// The slider value is mapped linearly onto -100..100 before storage: 0 gives -100,
 				// 50 gives 0, 100 gives 100. The first index 0 holds the Abf setting, 1 the Conn
 				// setting; the second index is the recognition language of the selected combo
@@ -86,7 +86,7 @@ namespace Vok.GUI.Win.Training
 		{
 			if (gV.Confirm(true))
 			{
-				((cTxtBase)mTxtHapiGarbageConn_HAPI).Validating();
+				mTxtHapiGarbageConn_HAPI.Validating();
 				// Same mapping as the Abf variant, e.g. 75 becomes 50. Nothing is stored while no
 				// language is selected (SelectedIndex -1), so an edit made then is lost.
 				if (cboHapiLangEdit.SelectedIndex >= 0)
@@ -98,7 +98,7 @@ namespace Vok.GUI.Win.Training
 		{
 			if (gV.Confirm(true))
 			{
-				((cTxtBase)mTxtHapiLimitAbf_HAPI).Validating();
+				mTxtHapiLimitAbf_HAPI.Validating();
 				// Limits are copied unscaled, unlike the garbage values, which are shifted into
 				// the -100..100 range.
 				if (cboHapiLangEdit.SelectedIndex >= 0)
@@ -110,7 +110,7 @@ namespace Vok.GUI.Win.Training
 		{
 			if (gV.Confirm(true))
 			{
-				((cTxtBase)mTxtHapiLimitConn_HAPI).Validating();
+				mTxtHapiLimitConn_HAPI.Validating();
 				if (cboHapiLangEdit.SelectedIndex >= 0)
 					mhTmpHapiLimit_HAPI[1, (int)meHapiLangOfCboLI_HAPI[cboHapiLangEdit.SelectedIndex]] = mTxtHapiLimitConn_HAPI.ShoValue;
 			}

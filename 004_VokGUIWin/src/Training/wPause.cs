@@ -55,7 +55,7 @@ namespace Vok.GUI.Win.Training
         internal void Show(Vok.Core.Training.uPause.cShowArgs vArgs)
         {
             mU.PrepareShow(vArgs);
-            mSession.W.ShowModalForm((Vok.Core.cForms.nForm)meForm, this);
+            mSession.W.ShowModalForm(meForm, this);
         }
 
         /// <summary>

@@ -57,7 +57,7 @@ namespace Vok.GUI.Win.Training
         {
             mU.PrepareShow(vArgs);
             gF.InitLst(lstWav, mU.LstWavItems);
-            mSession.W.ShowModalForm((Vok.Core.cForms.nForm)meForm, this);
+            mSession.W.ShowModalForm(meForm, this);
         }
 
         void Form_Activated(System.Object sender, System.EventArgs e)

@@ -223,7 +223,7 @@ namespace Vok.GUI.Win.Tutorial
             RefreshSelectionInfo();
             
             cboTutSys.Items.Clear();
-            cboTutSys.Items.AddRange(vArgs.TutSystems((cSession)mSession, mUI).ToArray());
+            cboTutSys.Items.AddRange(vArgs.TutSystems(mSession, mUI).ToArray());
             cTutorial tutTemp = mU.TutorialTemp;
             
             if (vArgs.IsNewTut)

@@ -75,7 +75,7 @@ namespace Vok.GUI.Win.Tutorial
 
 		internal wTutStartSimpleV7(cSessionWin vSession)
 		{
-			mSession = (cSessionWin)vSession;
+			mSession = vSession;
 			mUI = mSession.mUI;
 
 			mU = new uTutStartSimpleV7(mSession);
@@ -359,7 +359,7 @@ namespace Vok.GUI.Win.Tutorial
 			// open with its values.
 			if (mU.OK2(CurModel, new cTutStartSimple.SettingsToTutorial(ToTutorial)))
 			{
-				((cShowArgsFrameChildV7)mShowArgs).muFrame.ActionButton(cFrame.nAction.Continue);
+				mShowArgs.muFrame.ActionButton(cFrame.nAction.Continue);
 			}
 		}
 

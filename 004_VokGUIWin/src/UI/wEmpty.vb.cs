@@ -110,7 +110,7 @@ namespace Vok.GUI.Win.UI
 
 		private void Form_HelpButtonClicked(object sender, CancelEventArgs e)
 		{
-			mSession.mHelp.ShowHint((cSession)mSession);
+			mSession.mHelp.ShowHint(mSession);
 			// Cancelling keeps Windows Forms from entering its question-mark help mode.
 			e.Cancel = true;
 		}

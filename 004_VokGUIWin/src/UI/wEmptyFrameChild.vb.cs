@@ -125,7 +125,7 @@ namespace Vok.GUI.Win.UI
 
 		private void Form_HelpButtonClicked(object sender, CancelEventArgs e)
 		{
-			mSession.mHelp.ShowHint((cSession)mSession);
+			mSession.mHelp.ShowHint(mSession);
 			e.Cancel = true;
 		}
 

@@ -336,7 +336,7 @@ namespace Vok.GUI.Win.User
         withBlock.BackColor = cSkinWin.moACTION_LINE;
       }
 
-      mSession.W.ResolveColors(this, (nForm)meForm, veMode);
+      mSession.W.ResolveColors(this, meForm, veMode);
     } //ColorsChanged
 
     #endregion

@@ -172,7 +172,7 @@ namespace Vok.GUI.Win.VF {
 				g.Clear(mColors.Col(cColors.nType.SystemWindow));
 				for (int is_ = jFirstVis; is_ < mItems.Count; is_++) {
 					int iu = mjSortedItemInd[is_];
-					cEvalTocItem ou = (cEvalTocItem)mItems[iu];
+					cEvalTocItem ou = mItems[iu];
 					if (ou.miTop > iMaxTop_px)
 						break;
 				

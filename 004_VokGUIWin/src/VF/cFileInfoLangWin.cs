@@ -75,12 +75,12 @@ namespace Vok.GUI.Win.VF
             ComboBox vcboAutoRigUseInf
         ) :
             base(
-            (cIsoLangSelUI)new cIsoLangSelWin(vcboLang),
-            (cIsoLangSelUI)new cIsoLangSelWin(vcboUseMediaCollsAud),
-            (cIsoLangSelUI)new cIsoLangSelWin(vcboUseMediaCollsPic),
-            (cIsoLangSelUI)new cIsoLangSelWin(vcboUseMediaCollsVid),
-            (cIsoLangSelUI)new cIsoLangSelWin(vcboUseMediaCollsTxt),
-            (cIsoLangSelUI)new cIsoLangSelWin(vcboUseMediaCollsPho)
+            new cIsoLangSelWin(vcboLang),
+            new cIsoLangSelWin(vcboUseMediaCollsAud),
+            new cIsoLangSelWin(vcboUseMediaCollsPic),
+            new cIsoLangSelWin(vcboUseMediaCollsVid),
+            new cIsoLangSelWin(vcboUseMediaCollsTxt),
+            new cIsoLangSelWin(vcboUseMediaCollsPho)
             )
         {
 

@@ -326,7 +326,7 @@ namespace Vok.GUI.Win.VF {
       //  Draw text:
       cTocItem.cEntry entry = bIsEntry ? vItem.mEntries[vjEntry] : null;
       int vocId = bIsEntry ? entry.miVocID : -1;
-      cVoc voc = bIsEntry ? ((cVFBase)vVF).VocOfID(vocId) : null;
+      cVoc voc = bIsEntry ? vVF.VocOfID(vocId) : null;
       int iCurY = 0;
       // An entry draws two captions, languages 1 and 2, and only when its vocabulary exists. A
       // folder draws its name once.

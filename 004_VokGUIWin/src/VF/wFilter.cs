@@ -325,9 +325,8 @@ namespace Vok.GUI.Win.VF
 			OptionsSet();
 			SetSelectionMode(mU.VFUserOptSelectionMode, false);
 		
-			// For Frame clients the show arguments are expected to be cShowArgsFrameChildFilter;
-			// the cast throws otherwise.
-			if (mShowArgs.Client == uFilter.nClient.Frame) (( cShowArgsFrameChildFilter)mShowArgs ).muFrame.ShowTutPic(null);
+			// For Frame clients the frame carried by the show arguments shows the tutorial picture.
+			if (mShowArgs.Client == uFilter.nClient.Frame) mShowArgs.muFrame.ShowTutPic(null);
 
 			mU.InitStatus();
 		}

@@ -542,7 +542,7 @@ internal class wAudioCut : Form
 		if (iMinRow <= 0) return false;
 
 		dgvWavBit.CurrentCell = dgvWavBit.Rows[iMinRow - 1].Cells["Text"];
-		if (dgvWavBit.CurrentRow.Cells[4].Visible == false) dgvWavBit.TopLeftHeaderCell = (DataGridViewRowHeaderCell)dgvWavBit.CurrentRow.HeaderCell;
+		if (dgvWavBit.CurrentRow.Cells[4].Visible == false) dgvWavBit.TopLeftHeaderCell = dgvWavBit.CurrentRow.HeaderCell;
 
 		return true;
 	}
@@ -761,7 +761,7 @@ internal class wAudioCut : Form
 			if (iMaxRow + 2 < dgvWavBit.Rows.Count) bTopLeftHeaderCell = !dgvWavBit.Rows[iMaxRow + 2].Displayed;
 			dgvWavBit.CurrentCell = dgvWavBit.Rows[iMaxRow + 1].Cells["Text"];
 			// The index is clamped so that moving to row 0 cannot produce -1.
-			if (bTopLeftHeaderCell) dgvWavBit.TopLeftHeaderCell = (DataGridViewRowHeaderCell)dgvWavBit.Rows[MinMaxInt(dgvWavBit.CurrentRow.Index - 1, 0, dgvWavBit.Rows.Count - 1)].HeaderCell;
+			if (bTopLeftHeaderCell) dgvWavBit.TopLeftHeaderCell = dgvWavBit.Rows[MinMaxInt(dgvWavBit.CurrentRow.Index - 1, 0, dgvWavBit.Rows.Count - 1)].HeaderCell;
 			PlayWavBits(this.SelectedWavBits);
 		}
 	}
@@ -779,7 +779,7 @@ internal class wAudioCut : Form
 			if (iMaxRow + 2 < dgvItem.Rows.Count) bTopLeftHeaderCell = !dgvItem.Rows[iMaxRow + 2].Displayed;
 
 			dgvItem.CurrentCell = dgvItem.Rows[iMaxRow + 1].Cells["BitIDs"];
-			if (bTopLeftHeaderCell) dgvItem.TopLeftHeaderCell = (DataGridViewRowHeaderCell)dgvItem.Rows[iMaxRow].HeaderCell;
+			if (bTopLeftHeaderCell) dgvItem.TopLeftHeaderCell = dgvItem.Rows[iMaxRow].HeaderCell;
 		}
 	}
 

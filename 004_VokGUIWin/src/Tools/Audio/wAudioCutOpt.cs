@@ -141,7 +141,7 @@ namespace Vok.GUI.Win.Tools.Audio
 		private void cmdSetPrefsAll_Click_UNUSED(object sender, EventArgs e)
 		{ cWavCutOpt Opt = new cWavCutOpt();
 			ToOpt(Opt);
-			((cOpt)Opt).SetPrefs();
+			Opt.SetPrefs();
 			FromOpt(Opt);
 		}
 		private void cmdSetPrefsNoiseGate_Click(object sender, EventArgs e)

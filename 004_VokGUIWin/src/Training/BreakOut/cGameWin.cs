@@ -236,8 +236,8 @@ namespace Vok.GUI.Win.Training.BreakOut
             // The playfield may use only the height left after the info bar and its gap.
             int iDestHeight = pnlGame.ClientRectangle.Height - (picInfo.Height + miGAP_INFO);
 
-            int iFac = System.Math.Min((int)Vok.Core.gV.DivFloor(iDestWidth, mCurScreen.miSizeX),
-                                       (int)Vok.Core.gV.DivFloor(iDestHeight, mCurScreen.miSizeY));
+            int iFac = System.Math.Min(Vok.Core.gV.DivFloor(iDestWidth, mCurScreen.miSizeX),
+                                       Vok.Core.gV.DivFloor(iDestHeight, mCurScreen.miSizeY));
             iFac = Vok.Core.gV.MinMaxInt(iFac, miPIXELS_PER_FIELD_MIN, miPIXELS_PER_FIELD_MAX);
 
             int jLeft = Vok.Core.gV.HalfFloor(iDestWidth - (iFac * mCurScreen.miSizeX));

@@ -252,17 +252,17 @@ namespace Vok.GUI.Win.Training.Memo {
 		/// pass the autoscale hook; calls through a Control reference skip it.
 		/// </summary>
 		public new Size Size {
-			get { return (Size)base.Size; }
+			get { return base.Size; }
 			set {
 				mSession.W.SetAutoScaleModeOfSize(this, value, mbInitializeDone, meForm);
-				base.Size = (System.Drawing.Size)value;
+				base.Size = value;
 			}
 		}
 		public new Size ClientSize {
-			get { return (Size)base.ClientSize; }
+			get { return base.ClientSize; }
 			set {
 				mSession.W.SetAutoScaleModeOfClientSize(this, value, mbInitializeDone, meForm);
-				base.ClientSize = (System.Drawing.Size)value;
+				base.ClientSize = value;
 			}
 		}
 		#endregion

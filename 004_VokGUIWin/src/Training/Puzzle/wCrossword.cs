@@ -123,7 +123,7 @@ namespace Vok.GUI.Win.Training.Puzzle
 			mUI = mSession.mUI;
 			// uCrossword is created before the designer controls exist. It gets ShowPosition as
 			// its callback.
-			mU = new Vok.Core.Training.Puzzle.uCrossword((Vok.Core.cSession)mSession, new Vok.Core.Training.Puzzle.uCrossword.ShowPosition(ShowPosition));
+			mU = new Vok.Core.Training.Puzzle.uCrossword(mSession, new Vok.Core.Training.Puzzle.uCrossword.ShowPosition(ShowPosition));
 			InitializeComponent();
 			if (gM.Skin.V7)
 			{
@@ -284,11 +284,10 @@ namespace Vok.GUI.Win.Training.Puzzle
 				}
 			}
 			gF.ShowToolStripSeps(mnsMain.Items);
-            // Requires vArgs to be a cShowArgsFrameChildTrain whenever maximising is set. Any
-            // other type throws InvalidCastException here.
+            // The training frame that vArgs carries maximises the form.
             if (mSession.mTrainOpt.mhWindowMaximize > 0)
             {
-                ((cShowArgsFrameChildTrain)vArgs).muFrame.MaximizeForm();
+                vArgs.muFrame.MaximizeForm();
             }
             // Layout must run before PrepareDisplay so that picCrossword.ClientSize already holds
             // its final size.
@@ -2813,7 +2812,7 @@ namespace Vok.GUI.Win.Training.Puzzle
             this.Controls.Add(this.pnlCrossword);
             this.Controls.Add(this.mnsMain);
             this.Cursor = System.Windows.Forms.Cursors.Default;
-            this.Location = new System.Drawing.Point((int) (-4), (int) (15));
+            this.Location = new System.Drawing.Point(-4, 15);
             this.Name = "wCrossword";
             this.RightToLeft = System.Windows.Forms.RightToLeft.No;
             this.Size = new System.Drawing.Size(727, 533);

@@ -494,7 +494,7 @@ namespace Vok.GUI.Win.Training.Sys {
 						// With a double card, the two top cards stay hidden instead of one.
 						if (jCardFrom >= (Jump.DoubleCard ? 2 : 1)){
 							for (Int32 jCard = 0; jCard <= jCardFrom - (Jump.DoubleCard ? 2 : 1); jCard++)  {
-								PaintCard(g, jLeft, CardTop(jBoxFrom, (Int32)jCard), jBoxFrom);  //Zeichnet Karteikarten
+								PaintCard(g, jLeft, CardTop(jBoxFrom, jCard), jBoxFrom);  //Zeichnet Karteikarten
 							}
 						}
           } else if (jCardFrom > 0 && jPicTop + miCardHeight > CardTop(jBoxFrom, jCardFrom-1)) {
@@ -695,10 +695,10 @@ namespace Vok.GUI.Win.Training.Sys {
 
           //Optimale Parabel finden
           for (Int32 jPair = 0; jPair <= jseVertsX.Count - 1; jPair++) {
-            fVertX = jseVertsX[(Int32)jPair];
+            fVertX = jseVertsX[jPair];
             // Each candidate is raised one more pixel so the arc clears the corner instead of
             // touching it.
-            fVertY = jseVertsY[(Int32)jPair] - 1;		//Jeder Iterationsschritt 1 Pixel darueber.
+            fVertY = jseVertsY[jPair] - 1;		//Jeder Iterationsschritt 1 Pixel darueber.
 
             //Parabelgleichung
             mfFacA = ((fStartY - fEndY) / (fStartX - fEndX) - (fEndY - fVertY) / (fEndX - fVertX)) / ((fStartX * fStartX - fEndX * fEndX) / (fStartX - fEndX) - (fEndX * fEndX - fVertX * fVertX) / (fEndX - fVertX));
@@ -708,10 +708,10 @@ namespace Vok.GUI.Win.Training.Sys {
             Boolean bClip = true;
 
             for (Int32 jClip = 0; jClip <= jseVertsX.Count - 1; jClip++) {
-              Single fPntX = jseVertsX[(Int32)jClip];
+              Single fPntX = jseVertsX[jClip];
               // The curve's y at this corner is larger than the corner's y, so the arc passes
               // below it and would cut through that stack.
-              if (mfFacA * fPntX * fPntX + mfFacB * fPntX + mfFacC > jseVertsY[(Int32)jClip]) {
+              if (mfFacA * fPntX * fPntX + mfFacB * fPntX + mfFacC > jseVertsY[jClip]) {
                 //Wenn Kurve sich mit Rechtecken kreuzt, zu niedrig
                 bClip = false;
                 break; 

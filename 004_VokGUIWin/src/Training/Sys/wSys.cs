@@ -397,18 +397,18 @@ namespace Vok.GUI.Win.Training.Sys {
 		void txtDelayRight_Validating(object sender, CancelEventArgs e) {
 			if (mU.TxtDelayRight_Validating()) {
 				if (mU.IsSysTypeLearn) {
-					((cTxtBase)mTxtDelayRightLearn).Validating();
+					mTxtDelayRightLearn.Validating();
 				} else {
-					((cTxtBase)mTxtDelayRightTut).Validating();
+					mTxtDelayRightTut.Validating();
 				}
 			}
 		}
 		
 		void txtDelayWrong_Validating(object sender, CancelEventArgs e) {
 			if (mU.IsSysTypeLearn) {
-				((cTxtBase)mTxtDelayWrongLearn).Validating();
+				mTxtDelayWrongLearn.Validating();
 			} else {
-				((cTxtBase)mTxtDelayWrongTut).Validating();
+				mTxtDelayWrongTut.Validating();
 			}
 		}
 		
@@ -539,7 +539,7 @@ namespace Vok.GUI.Win.Training.Sys {
 				mbChanging = true;
 				txtName.Text = vSys.NameUntranslated;
 				txtInfo.Text = vSys.InfoUntranslated;
-				mNudBoxCount.IntValue = (int)vSys.BoxCount;
+				mNudBoxCount.IntValue = vSys.BoxCount;
 				mTxtBoxRight.IntValue = vSys.RBox(viBox);
 				mTxtBoxWrong.IntValue = vSys.WBox(viBox);
 				txtDelayRight.ReadOnly = !vSys.HasRDelay(viBox);
