@@ -882,8 +882,7 @@ namespace Vok.GUI.Win{
     ListView.SelectedIndexCollection aViewIndices = vlvwListView.SelectedIndices;
     if (aViewIndices != null) {
       if (aViewIndices.Count > 0) {
-        int jViewIndex = aViewIndices[0];
-        return jViewIndex;
+        return aViewIndices[0];
       }
     }
     return -1;

@@ -331,10 +331,7 @@ namespace Vok.GUI.Win.User
         var withBlock = lblLinUnit;
         withBlock.BackColor = cSkinWin.moACTION_LINE;
       }
-      {
-        var withBlock = lblLinEdit;
-        withBlock.BackColor = cSkinWin.moACTION_LINE;
-      }
+      lblLinEdit.BackColor = cSkinWin.moACTION_LINE;
 
       mSession.W.ResolveColors(this, meForm, veMode);
     } //ColorsChanged

@@ -123,8 +123,7 @@ namespace Vok.GUI.Win.User
         {
             get
             {
-                var size = base.Size;
-                return size;
+                return base.Size;
             }
             set
             {
@@ -136,8 +135,7 @@ namespace Vok.GUI.Win.User
         {
             get
             {
-                var size = base.ClientSize;
-                return size;
+                return base.ClientSize;
             }
             set
             {
