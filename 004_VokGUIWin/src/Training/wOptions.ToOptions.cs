@@ -213,7 +213,7 @@ namespace Vok.GUI.Win.Training {
             try {
                 vOpt.meWavFilePaintStyle = (cWavFile.nPaintStyle)cboWavFilePaintStyle.SelectedIndex;
             } catch (Exception) {
-                vOpt.meWavFilePaintStyle = (cWavFile.nPaintStyle)0;
+                vOpt.meWavFilePaintStyle = cWavFile.mePAINT_STYLE_DEFAULT;
             }
 
             vOpt.mfExpMinAbf = mTxtExpMinAbf.SngValue;
