@@ -331,12 +331,9 @@ namespace Vok.GUI.Win.User
         var withBlock = lblLinUnit;
         withBlock.BackColor = cSkinWin.moACTION_LINE;
       }
-      {
-        var withBlock = lblLinEdit;
-        withBlock.BackColor = cSkinWin.moACTION_LINE;
-      }
+      lblLinEdit.BackColor = cSkinWin.moACTION_LINE;
 
-      mSession.W.ResolveColors(this, (nForm)meForm, veMode);
+      mSession.W.ResolveColors(this, meForm, veMode);
     } //ColorsChanged
 
     #endregion
