@@ -1,5 +1,4 @@
 using Vok.Core.Lang;
-using pb = System.Drawing;
 using System;
 using System.Collections.Generic;
 

@@ -2,7 +2,6 @@ using Vok.Core.Lang;
 using Vok.Core.VF;
 using gIO = Vok.Core.gIO;
 using gM = Vok.Core.gM;
-using gStream = System.IO.Stream;
 using gVersion = Vok.Core.gM.nVersion;
 
 namespace Vok.Core.Tools
