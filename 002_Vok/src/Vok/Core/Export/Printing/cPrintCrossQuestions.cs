@@ -742,7 +742,7 @@ namespace Vok.Core.Export.Printing {
                 
                 // Line height is scaled from the font height in inches to the preview height.
                 // About 70 percent is drawn as a bar and the other 30 percent goes into the gap.
-                Single d1 = (vVF.Stys.mSty[(int)0].ToFont(vOpt.mfFontSize).Height) / cOS.CinOfCm(vOpt.mfPageHeight_cm) * yBottom;
+                Single d1 = (vVF.Stys.mSty[0].ToFont(vOpt.mfFontSize).Height) / cOS.CinOfCm(vOpt.mfPageHeight_cm) * yBottom;
                 Int32 iTh = Math.Max(Convert.ToInt32(vOpt.mfRowDist_cm / vOpt.mfPageHeight_cm * yBottom + d1 * 0.3f), 1); // Trennzeilenhöhe
                 Int32 iDh = Math.Max(Convert.ToInt32(d1 * 0.7f), 1); // Zeilenhoehe
                 // Spalten
