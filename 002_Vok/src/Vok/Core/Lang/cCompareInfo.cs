@@ -67,8 +67,7 @@ namespace Vok.Core.Lang
 
 		internal int CompareRough(string vsKey1, string vsKey2)
 		{
-			int viRough = mCompareInfo.Compare(vsKey1, vsKey2, CompareOptions.IgnoreCase);
-			return viRough;
+			return mCompareInfo.Compare(vsKey1, vsKey2, CompareOptions.IgnoreCase);
 		}
 
 		/// <summary>

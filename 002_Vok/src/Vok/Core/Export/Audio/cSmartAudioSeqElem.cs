@@ -165,8 +165,7 @@ public class cSmartAudioSeqElem {
   // Rounding to 4 places removes float drift from repeated 0.1 steps, so the comparison below is
   // reliable.
   mfValue = (float)Math.Round(mfValue, 4);
-  bool bSngValueChanged = mfValue != fNoldValue;
-  return bSngValueChanged;
+  return mfValue != fNoldValue;
  }
 
  internal enum nType {Unknown = -1, Lang1 = 1, Lang2 = 2, PauseMid = 3, PauseEnd = 4, SilencePre = 5, SilencePost = 6}
