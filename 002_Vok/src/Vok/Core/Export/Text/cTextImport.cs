@@ -230,8 +230,7 @@ namespace Vok.Core.Export.Text {
 			var array = new[] { "{", "[", "}" };
 			var instance = new List<string>(msMainTextSeps);
 
-            var array3 = msPAR_SEPS;
-            foreach (var text in array3) {
+            foreach (var text in msPAR_SEPS) {
 				if (!instance.Contains(text)) {
 					instance.Add(text);
 				}
