@@ -149,23 +149,23 @@ namespace Vok.Core.Export.Text {
 			}
 			mbStySupportsRoundBrackets = new bool[mVF.Stys.miStyAdd1];
 			mbStySupportsSquareBrackets = new bool[mVF.Stys.miStyAdd1];
-			var flag = true;
-			var flag2 = true;
-			for (var num = 0; num < mVF.Stys.miStyAdd1; num++) {
-				var cSty = mVF.Stys.mSty[num];
-				mbStySupportsRoundBrackets[num] = cSty.SupportsRoundBrackets;
-				if (!mbStySupportsRoundBrackets[num]) {
-					flag = false;
+			var bAllRound = true;
+			var bAllSquare = true;
+			for (var iSty = 0; iSty < mVF.Stys.miStyAdd1; iSty++) {
+				var cSty = mVF.Stys.mSty[iSty];
+				mbStySupportsRoundBrackets[iSty] = cSty.SupportsRoundBrackets;
+				if (!mbStySupportsRoundBrackets[iSty]) {
+					bAllRound = false;
 				}
-				mbStySupportsSquareBrackets[num] = cSty.SupportsSquareBrackets;
-				if (!mbStySupportsSquareBrackets[num]) {
-					flag2 = false;
+				mbStySupportsSquareBrackets[iSty] = cSty.SupportsSquareBrackets;
+				if (!mbStySupportsSquareBrackets[iSty]) {
+					bAllSquare = false;
 				}
 			}
-			if (flag) {
+			if (bAllRound) {
 				mbStySupportsRoundBrackets = null;
 			}
-			if (flag2) {
+			if (bAllSquare) {
 				mbStySupportsSquareBrackets = null;
 			}
 		}
@@ -227,126 +227,126 @@ namespace Vok.Core.Export.Text {
 		}
 
 		internal cTextImportError InitFinish(string vsCont, cTextFileFields vFields, cUI vUI) {
-			var array = new[] { "{", "[", "}" };
-			var instance = new List<string>(msMainTextSeps);
+			var asElemMarks = new[] { "{", "[", "}" };
+			var lSeps = new List<string>(msMainTextSeps);
 
             foreach (var text in msPAR_SEPS) {
-				if (!instance.Contains(text)) {
-					instance.Add(text);
+				if (!lSeps.Contains(text)) {
+					lSeps.Add(text);
 				}
             }
 
-            msMainTextSeps = instance.ToArray();
+            msMainTextSeps = lSeps.ToArray();
 			mElems.Clear();
 			// Holds the current group ID for each nesting level; index 0 stays 0 for the outer
 			// wrap, and levels 1 to 8 are allowed, so nine slots suffice.
-			var array2 = new int[9];
-			var num = vsCont.Length;
-			var num2 = 0;
-			var num3 = 0;
-            var num4 = 0;
+			var iGroupIDs = new int[9];
+			var iContLen = vsCont.Length;
+			var iLevel = 0;
+			var iNextGroupID = 0;
+            var kPrefix = 0;
             // The template is wrapped in an outer brace pair so the whole entry is group 0 and
             // every element has an enclosing group; element 0 is always that outer start and the
             // last element its end.
             vsCont = "{" + vsCont + "}";
 			while (true) {
-				var index = new cTextImportElem();
+				var lElem = new cTextImportElem();
 				// Scans for the next brace or field opener; text between the previous element and
 				// this one becomes the element's prefix, which later serves as the search string
 				// that introduces it.
-				var cInstrResult = gV.FirstInstr(num4, vsCont, array);
+				var cInstrResult = gV.FirstInstr(kPrefix, vsCont, asElemMarks);
 				var mkStart = cInstrResult.mkStart;
 				if (!cInstrResult.Found) {
 					break;
 				}
-				index.mkTxtPrefix = num4;
-				index.mkTxtElemMin = mkStart;
-				index.mkTxtElemMax = mkStart;
+				lElem.mkTxtPrefix = kPrefix;
+				lElem.mkTxtElemMin = mkStart;
+				lElem.mkTxtElemMax = mkStart;
 				// Example: with template "[A]\t[B]" wrapped as "{[A]\t[B]}", the element "[B]"
 				// gets prefix "\t" and "[A]" gets an empty prefix.
-				index.msPrefix = (mkStart - num4 <= 0) ? "" : vsCont.Substring(num4, mkStart - num4);
+				lElem.msPrefix = (mkStart - kPrefix <= 0) ? "" : vsCont.Substring(kPrefix, mkStart - kPrefix);
 				var c = cInstrResult.msText[0];
 				switch (c) {
 					case '[':
-						var num5 = vsCont.IndexOf(']', mkStart + 1);
-						if (num5 < 0) {
+						var kFieldEnd = vsCont.IndexOf(']', mkStart + 1);
+						if (kFieldEnd < 0) {
 							return new cTextImportError(
-								gV.Tx(vUI.Res(3438, "Klammer ~1 fehlt!"), new[] { "]" }), mkStart, num);
+								gV.Tx(vUI.Res(3438, "Klammer ~1 fehlt!"), new[] { "]" }), mkStart, iContLen);
 						}
-						var text = vsCont.Substring(mkStart + 1, num5 - mkStart - 1);
-						index.msCaption = "[" + text + "]";
-						index.mkTxtElemMax = num5;
-						index.miGroupLevel = num2;
-						index.miGroupID = array2[num2];
-						var flag = false;
+						var text = vsCont.Substring(mkStart + 1, kFieldEnd - mkStart - 1);
+						lElem.msCaption = "[" + text + "]";
+						lElem.mkTxtElemMax = kFieldEnd;
+						lElem.miGroupLevel = iLevel;
+						lElem.miGroupID = iGroupIDs[iLevel];
+						var bFound = false;
 						foreach (var cTextFileField in vFields.mTFields) {
 							// Field captions match case-insensitively; if several fields share a
 							// caption, the last one wins.
 							if (string.Compare(text, cTextFileField.Caption, StringComparison.OrdinalIgnoreCase) != 0) {
 								continue;
 							}
-							flag = true;
-							index.meFieldType = cTextFileField.FieldType;
-							index.msCatTableName = cTextFileField.CatTableName;
+							bFound = true;
+							lElem.meFieldType = cTextFileField.FieldType;
+							lElem.msCatTableName = cTextFileField.CatTableName;
 							switch (cTextFileField.meBlock) {
 								case cTextFileField.nBlock.None:
-									index.meBlock = cTextImportElem.nBlock.None;
+									lElem.meBlock = cTextImportElem.nBlock.None;
 									break;
 								case cTextFileField.nBlock.Wrd:
-									index.meBlock = cTextImportElem.nBlock.Wrd;
+									lElem.meBlock = cTextImportElem.nBlock.Wrd;
 									break;
 								case cTextFileField.nBlock.Phr1:
 								case cTextFileField.nBlock.Phr2OrHigher:
-									index.meBlock = cTextImportElem.nBlock.Phr;
+									lElem.meBlock = cTextImportElem.nBlock.Phr;
 									break;
 								default:
 									gM.UnexpectedCase("");
 									break;
 							}
 						}
-						if (!flag) {
+						if (!bFound) {
 							return new cTextImportError(
-								gV.Tx(vUI.Res(3439, "Unbekanntes Element ~1!"), new[] { index.msCaption }), mkStart,
+								gV.Tx(vUI.Res(3439, "Unbekanntes Element ~1!"), new[] { lElem.msCaption }), mkStart,
 								text.Length + 2);
 						}
-						num4 = num5 + 1;
+						kPrefix = kFieldEnd + 1;
 						break;
 					case '{':
-						index.meBrack = cTextImportElem.nBrack.Start;
-						index.msCaption = "{";
-						index.miGroupLevel = num2;
-						num2++;
-						// More than eight nested levels would overflow array2; the message reports
+						lElem.meBrack = cTextImportElem.nBrack.Start;
+						lElem.msCaption = "{";
+						lElem.miGroupLevel = iLevel;
+						iLevel++;
+						// More than eight nested levels would overflow iGroupIDs; the message reports
 						// seven because the outer wrap already takes one level.
-						if (num2 > 8) {
+						if (iLevel > 8) {
 							return new cTextImportError(
 								gV.Tx(vUI.Res(3437, "Mehr als ~1 Ebenen von geschweiften Klammern sind nicht erlaubt!"),
 									new[] { gV.CultStr(7) }), -1, -1);
 						}
-						index.miGroupID = num3;
-						array2[num2] = index.miGroupID;
-						num3++;
-						num4 = mkStart + 1;
+						lElem.miGroupID = iNextGroupID;
+						iGroupIDs[iLevel] = lElem.miGroupID;
+						iNextGroupID++;
+						kPrefix = mkStart + 1;
 						break;
 					case '}':
-						index.meBrack = cTextImportElem.nBrack.End;
-						index.msCaption = "}";
-						index.miGroupLevel = num2;
-						index.miGroupID = array2[num2];
-						num2--;
+						lElem.meBrack = cTextImportElem.nBrack.End;
+						lElem.msCaption = "}";
+						lElem.miGroupLevel = iLevel;
+						lElem.miGroupID = iGroupIDs[iLevel];
+						iLevel--;
 						// Closing the outer group before the end of the wrapped text means the
 						// user typed a surplus closing brace.
-						if (num2 <= 0 && mkStart + 1 < vsCont.Length) {
+						if (iLevel <= 0 && mkStart + 1 < vsCont.Length) {
 							return new cTextImportError(
 								gV.Tx(vUI.Res(3440, "Überschüssige Klammer ~1 !"), new[] { "}" }), mkStart, 1);
 						}
-						num4 = mkStart + 1;
+						kPrefix = mkStart + 1;
 						break;
 				}
-				mElems.Add(index);
+				mElems.Add(lElem);
 			}
 			// An unclosed brace leaves the level above zero after the scan.
-			if (num2 > 0) {
+			if (iLevel > 0) {
 				return new cTextImportError(
 					gV.Tx(vUI.Res(3441, "Klammer ~1 fehlt!"), new[] { "}" }), vsCont.Length - 1, 0);
 			}
@@ -372,7 +372,7 @@ namespace Vok.Core.Export.Text {
 					break;
 				}
 			}
-			var num6 = mElems.Count;
+			var jFirstEntryStart = mElems.Count;
 			foreach (var cTextImportElem5 in mElems) {
 				cTextImportElem5.mbCanBeFound = false;
 			}
@@ -381,7 +381,7 @@ namespace Vok.Core.Export.Text {
 			if (!mElems[1].IsBrackStartOrEnd) {
 				mElems[1].mbCanBeFound = true;
 			}
-			var num7 = -1;
+			var jUnbounded = -1;
 			for (var l = 1; l < mElems.Count - 1; l++) {
 				var cTextImportElem6 = mElems[l];
 				// Only element 1 and elements with a prefix decide where reading continues; other
@@ -391,14 +391,14 @@ namespace Vok.Core.Export.Text {
 					// An element with no following prefix can never end, so its index is
 					// remembered to report a missing delimiter.
 					if (cTextImportElem6.mSearches.Count == 0) {
-						num7 = l;
+						jUnbounded = l;
 					} else {
 						for (var m = 0; m < cTextImportElem6.mSearches.Count; m++) {
 							var cTextImportSearch = cTextImportElem6.mSearches[m];
 							if (cTextImportSearch.mbNextEntry) {
-								// num6 becomes the lowest element index reachable as the start of
-								// a new entry; elements before it would be ambiguous.
-								num6 = Math.Min(num6, cTextImportSearch.mjElem);
+								// jFirstEntryStart becomes the lowest element index reachable as the
+								// start of a new entry; elements before it would be ambiguous.
+								jFirstEntryStart = Math.Min(jFirstEntryStart, cTextImportSearch.mjElem);
 							}
 							var mjElem = cTextImportSearch.mjElem;
 							var cTextImportElem7 = mElems[mjElem];
@@ -430,8 +430,8 @@ namespace Vok.Core.Export.Text {
 					}
 				}
 			}
-			for (var num8 = 0; num8 < mElems.Count; num8++) {
-				var cTextImportElem10 = mElems[num8];
+			for (var iElem = 0; iElem < mElems.Count; iElem++) {
+				var cTextImportElem10 = mElems[iElem];
 				// An element nobody searches for can only be reached if it has a prefix; without
 				// one the template is ambiguous.
 				if (!cTextImportElem10.mbCanBeFound && !cTextImportElem10.IsBrackStartOrEnd) {
@@ -439,28 +439,28 @@ namespace Vok.Core.Export.Text {
 						return
 						new cTextImportError(
 							gV.Tx(vUI.Res(3443, "Das Element Nr. ~1 '~2' ist nicht eindeutig abgegrenzt."),
-									new[] { gV.CultStr(num8 + 1), cTextImportElem10.msCaption }) + " " +
+									new[] { gV.CultStr(iElem + 1), cTextImportElem10.msCaption }) + " " +
 							vUI.Res(3444, "Bitte geben Sie an, mit welcher Zeichenfolge es eingeleitet wird!"),
 							cTextImportElem10.mkTxtElemMin, 0);
 					}
 					gM.UnexpectedCase("");
 				}
 			}
-			if (num7 >= 0) {
-				var cTextImportElem8 = mElems[num7];
+			if (jUnbounded >= 0) {
+				var cTextImportElem8 = mElems[jUnbounded];
 				return
 				new cTextImportError(
 					gV.Tx(
 						vUI.Res(3445,
 							"Die Abgrenzung des Elements Nr. ~1 '~2' zum nächsten Element fehlt!"),
-						new[] { gV.CultStr(num7 + 1), cTextImportElem8.msCaption }), cTextImportElem8.mkTxtElemMin,
+						new[] { gV.CultStr(jUnbounded + 1), cTextImportElem8.msCaption }), cTextImportElem8.mkTxtElemMin,
 					cTextImportElem8.mkTxtElemMax - cTextImportElem8.mkTxtElemMin + 1);
 			}
-			// When a new entry can begin at element num6, any field before it has no clear
-			// boundary to the end of the previous entry.
-			if (num6 < mElems.Count) {
-				for (var num9 = 0; num9 < mElems.Count; num9++) {
-					if (!mElems[num9].IsBrackStartOrEnd && num9 < num6) {
+			// When a new entry can begin at element jFirstEntryStart, any field before it has no
+			// clear boundary to the end of the previous entry.
+			if (jFirstEntryStart < mElems.Count) {
+				for (var iElem = 0; iElem < mElems.Count; iElem++) {
+					if (!mElems[iElem].IsBrackStartOrEnd && iElem < jFirstEntryStart) {
 						return
 						new cTextImportError(
 							vUI.Res(3446,
