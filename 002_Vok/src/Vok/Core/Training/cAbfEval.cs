@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using gvc = Vok.Core.gV;
+using gV = Vok.Core.gV;
 using static Vok.Core.Training.uEvaluate;
 
 namespace Vok.Core.Training {
@@ -63,7 +63,7 @@ namespace Vok.Core.Training {
             mbLearned = true;
             miTrySum = (miTrySum + vAbf.miTry);
             miMisSum_100 = (miMisSum_100 + vAbf.miMis_100);
-            miAvgMis_100 = ((miTrySum <= 0) ? (0) : gvc.DivRound(miMisSum_100, miTrySum));
+            miAvgMis_100 = ((miTrySum <= 0) ? (0) : gV.DivRound(miMisSum_100, miTrySum));
             // miTime_cs is in hundredths of a second, e.g. 250 cs adds 2.5 s.
             mfTimeSum_s = (mfTimeSum_s + (vAbf.miTime_cs / (float)(100)));
         }
@@ -107,10 +107,10 @@ namespace Vok.Core.Training {
             // Without a time weight or spread, time counts as neutral (50%) and avoids dividing by
             // zero.
             if ((vfTimeWeight_1 != (float)(0.0D)) && (vdTimeStandardError_s != (double)(0.0D))) {
-                timePercent = gvc.MinMaxDbl((50.0D + (((mfAvgTime_s - vfAverageTime_s) / vdTimeStandardError_s) * 50.0D)), 0.0D, 100.0D);
+                timePercent = gV.MinMaxDbl((50.0D + (((mfAvgTime_s - vfAverageTime_s) / vdTimeStandardError_s) * 50.0D)), 0.0D, 100.0D);
             }
             double result = (vfMisWeight_1 * miAvgMis_100) + ((double)(vfTimeWeight_1) * timePercent);
-            mhResult = Convert.ToInt16(100.0D - gvc.MinMaxDbl(result, 0.0D, 100.0D));
+            mhResult = Convert.ToInt16(100.0D - gV.MinMaxDbl(result, 0.0D, 100.0D));
         }
 
         // Since: 29.02.08

@@ -1,6 +1,6 @@
 using Vok.Core.Frame;
 
-using gcc = Vok.Core.gM;
+using gM = Vok.Core.gM;
 
 // Part of program design concept:
 // - All program actions that are triggered directly by the user are requested by SubM objects.
@@ -34,21 +34,21 @@ namespace Vok.Core.Training {
             }
         }
 
-        public gcc.nTT DefaultTrainType {
+        public gM.nTT DefaultTrainType {
             get {
-                return IsTutUnit ? mSession.Act.mTutorial.DefaultTrainType : gcc.nTT.Train;
+                return IsTutUnit ? mSession.Act.mTutorial.DefaultTrainType : gM.nTT.Train;
             }
         }
 
-        public gcc.nTTVariant DefaultTrainTypeVariant {
+        public gM.nTTVariant DefaultTrainTypeVariant {
             get {
-                return IsTutUnit ? mSession.Act.mTutorial.DefaultTrainTypeVariant : gcc.nTTVariant.Train_Oral;
+                return IsTutUnit ? mSession.Act.mTutorial.DefaultTrainTypeVariant : gM.nTTVariant.Train_Oral;
             }
         }
 
-        public gcc.nLearnMode DefaultLearnMode {
+        public gM.nLearnMode DefaultLearnMode {
             get {
-                return IsTutUnit ? mSession.Act.mTutorial.DefaultLearnMode : gcc.nLearnMode.Learn;
+                return IsTutUnit ? mSession.Act.mTutorial.DefaultLearnMode : gM.nLearnMode.Learn;
             }
         }
 
@@ -66,7 +66,7 @@ namespace Vok.Core.Training {
         /// An inactive type only shows a message; an active one goes to the frame, which needs
         /// PrepareShow to have run first.
         /// </summary>
-        public void CmdContinue(bool vbActive, gcc.nTT veTT, gcc.nTTVariant veTTVariant, gcc.nLearnMode veLearnMode) {
+        public void CmdContinue(bool vbActive, gM.nTT veTT, gM.nTTVariant veTTVariant, gM.nLearnMode veLearnMode) {
             if (! vbActive) {
                 mUI.MsgBoxWithProgramTitle(gV.Tx(mUI.Res(10068, "Der Trainingstyp '~1' steht für die V+datei ~2 nicht zur Auswahl{{-}}!"), new string[] {
                             mUI.NameOfTrainType(veTT, veTTVariant, veLearnMode, false),
@@ -78,14 +78,14 @@ namespace Vok.Core.Training {
             }
         }
 
-        public bool TrainTypeVisible(gcc.nTT veTT) {
+        public bool TrainTypeVisible(gM.nTT veTT) {
             return mSession.mShow.TrainType(veTT);
         }
 
         /// <summary>
         /// Only the type and variant are checked; the learn mode is not used.
         /// </summary>
-        public bool CanTrainTypeBeSelected(gcc.nTT veTT, gcc.nTTVariant veTrainTypeVariant, gcc.nLearnMode veLearnMode) {
+        public bool CanTrainTypeBeSelected(gM.nTT veTT, gM.nTTVariant veTrainTypeVariant, gM.nLearnMode veLearnMode) {
             return mSession.ActVF.AllowsTrainType(veTT, veTrainTypeVariant);
         }
 

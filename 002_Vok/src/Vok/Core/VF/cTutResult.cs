@@ -2,7 +2,6 @@ using System;
 using Vok.Core.Training.Sys;
 using Vok.Core.UI;
 using Vok.Core.Upgrade;
-using HISTORY = Vok.Core.Training.Sys.cGraphUI;
 
 namespace Vok.Core.VF {
     /// <summary>
@@ -200,7 +199,7 @@ namespace Vok.Core.VF {
             return s;
         }
 
-        private static string TutBoxSupplyCaptionShort(cUI vUI) => HISTORY.SupplyCaption(gM.nSysType.Tut, vUI).Substring(0, 1);
+        private static string TutBoxSupplyCaptionShort(cUI vUI) => cGraphUI.SupplyCaption(gM.nSysType.Tut, vUI).Substring(0, 1);
 
         /// <summary>
         /// Mirrors TutBoxSupplyCaption; when the first letters collide, each box falls back to its
@@ -213,7 +212,7 @@ namespace Vok.Core.VF {
         }
 
         private static string TutBoxLearnedCaptionShort(cUI vUI) {
-            return HISTORY.LearnedCaption(gM.nSysType.Tut, vUI).Substring(0, 1);
+            return cGraphUI.LearnedCaption(gM.nSysType.Tut, vUI).Substring(0, 1);
         }
 
         /// <summary>
