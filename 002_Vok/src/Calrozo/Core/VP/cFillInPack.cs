@@ -267,7 +267,7 @@ namespace Vok.Core.VP {
             }
         }
         private void Load(cDataReader vDrd) {
-            msVText = (string)vDrd.ReadString();
+            msVText = vDrd.ReadString();
             int iCount = vDrd.ReadInt32();
 
 
@@ -280,8 +280,8 @@ namespace Vok.Core.VP {
 
 
             for (int i = 0; i < ChoiceCount; i++) {
-                msVTextChoices[i] = (string)(vDrd.ReadString());
-                msVMedsSignatures[i] = (string)vDrd.ReadString();
+                msVTextChoices[i] = vDrd.ReadString();
+                msVMedsSignatures[i] = vDrd.ReadString();
             }
         }
     }

@@ -163,7 +163,7 @@ namespace Vok.Core.Training {
             // Past the last element of this pic: reset the cursor so the code below moves on to
             // the following pic.
             if (mjPrin>=vo.mVP.mPrins.Count) { mjPrin=-1; break; }
-            cPrin vo2=(cPrin)vo.mVP.mPrins[mjPrin];
+            cPrin vo2=vo.mVP.mPrins[mjPrin];
 
             if (vo2.mbVisible) {
               if (vo2.IsSymbolAud) {

@@ -2328,7 +2328,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 		cVoc lVoc = mVF.VocOfID(ln);
 		if(lVoc != null) {
 			cVEntry lVoc2 = new cVEntry(lj, lVoc.VEntry(lj), false, false, false, false, null, -1, false, "");
-			if(hvc < (Int32)lVoc2.LinCount) {
+			if(hvc < lVoc2.LinCount) {
 				cVLin lVLin = lVoc2.mVLins[hvc];
 				cVBits lBits = lVLin.mCont;
 				cVBitsInspector lPosIns = new cVBitsInspector(lBits);
@@ -2751,7 +2751,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 					/* hide all sentences behind the visible limit */
 					int lint2 = vHalf.miVisiblePhrCount;
 					if(lint2 >= 0 && lint2 < lsMx23.Length) {
-						lsMx23 = lsMx23.Substring(0, (int)lint2) + new string('0', lsMx23.Length - (int)lint2);
+						lsMx23 = lsMx23.Substring(0, lint2) + new string('0', lsMx23.Length - lint2);
 					}
 					break;
 				case 2:
@@ -3634,7 +3634,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 			case gM.nTT.MChoice:
 				lj = msKeysNumLR.IndexOf(lsC, StringComparison.Ordinal);
 				if(lj >= 0 && lj < miCurAnCount) {
-					lj += (Int32)miPicAnOffset;
+					lj += miPicAnOffset;
 				} else {
 					lj = -1;
 				}
@@ -4104,7 +4104,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 				}
 				lsAll.Append(mHapiResult_HAPI.mWords[j].msText);
 				// Word IDs are 1-based, and the net index is 0-based.
-				int lj = (Int32)(mHapiResult_HAPI.VPhonIDOfWord(j) - 1);
+				int lj = mHapiResult_HAPI.VPhonIDOfWord(j) - 1;
 				cHalfConnect lHalf = (cHalfConnect)(mHapiNet_HAPI.HalfOfVPhon(lj));
 				if(lHalf != null) {
 					if(lFirstHalf == null) {

@@ -739,8 +739,8 @@ namespace Vok.Core.Tutorial
                 miTraitUsedCount = vOptTut_VT2.mhNTrait;
 
                 miLastDate = vOptTut_VT2.miLastDate;
-                mfLastProgress_1 = (float)(vOptTut_VT2.miLastDone / mfPERC_FAC_VT2);
-                mfLastPlan = (float)(vOptTut_VT2.miLastPlan / mfPERC_FAC_VT2);
+                mfLastProgress_1 = vOptTut_VT2.miLastDone / mfPERC_FAC_VT2;
+                mfLastPlan = vOptTut_VT2.miLastPlan / mfPERC_FAC_VT2;
 
                 string lsRemainingTraitOns = vOptTut_VT2.msTraitOn;
 
@@ -762,9 +762,9 @@ namespace Vok.Core.Tutorial
 
                 msPicFile = vOptTut_VT2.msPicFile;
 
-                mfCurve[0] = (float)vOptTut_VT2.mfCurve0;
-                mfCurve[1] = (float)vOptTut_VT2.mfCurve1;
-                mfCurve[2] = (float)vOptTut_VT2.mfCurve2;
+                mfCurve[0] = vOptTut_VT2.mfCurve0;
+                mfCurve[1] = vOptTut_VT2.mfCurve1;
+                mfCurve[2] = vOptTut_VT2.mfCurve2;
 
                 cBoxedString lsDayIntensity = new cBoxedString(vOptTut_VT2.msDayIntensity);
                 string lsDayPlan = vOptTut_VT2.msDayPlan;
@@ -1228,7 +1228,7 @@ namespace Vok.Core.Tutorial
                     // the limits turned on, the result is kept within a third to three times the
                     // start quota. For example, with a start of 30, 900 asks over 10 days give 90.
                     // With no remaining days the start quota is returned unchanged.
-                    viVocsPerDay = (int)gV.DivRound(viEstimatedAskCount, viRemainingLearnDays);
+                    viVocsPerDay = gV.DivRound(viEstimatedAskCount, viRemainingLearnDays);
                     if (vbUseMinMax)
                         viVocsPerDay = gV.MinMaxInt(viVocsPerDay, gV.DivFloor(miVocsPerDayStart, 3), miVocsPerDayStart * 3);
                 }

@@ -185,7 +185,7 @@ namespace Vok.Core.Upgrade
             mTrainOpt.mbSysChange = gV2.BlnOfShoVT1(asTy_Sho[10]);
 
             // Values outside 10..90 are clamped, so a stored 5 becomes 10.
-            mTrainOpt.mhSysChangeGoal = (short)gV.MinMaxSho(asTy_Sho[20], 10, 90);
+            mTrainOpt.mhSysChangeGoal = gV.MinMaxSho(asTy_Sho[20], 10, 90);
 
             mTrainOpt.mbSysChangeSave = gV2.BlnOfShoVT1(asTy_Sho[11]);
 

@@ -369,7 +369,7 @@ namespace Vok.Core.VEntry
         {
             // The gap is shifted by one here. The default -1 becomes 0 (no gap), and gap 0 becomes
             // char 1. Style and gap must fit in a char.
-            Insert(vkStart, vsText, (char)(Int32)vjSty, (char)((Int32)vjGap + 1), veMeta);
+            Insert(vkStart, vsText, (char)vjSty, (char)(vjGap + 1), veMeta);
         }
 
         protected void Insert(int vkStart, string vsText, char vaSty, char vaGap, nMeta veMeta)
@@ -397,7 +397,7 @@ namespace Vok.Core.VEntry
         {
             // Unlike Insert, this overload does not shift the gap. viIGap must already be the
             // stored value (gap index plus one, or 0).
-            Append(vsIText, (char)(Int32)viISty, (char)((Int32)viIGap), veMeta);
+            Append(vsIText, (char)viISty, (char)viIGap, veMeta);
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace Vok.Core.VEntry
 
         internal void ReplaceInRtf(int vkStart, int viSLen, string vsIText, int viISty, int viIGap = 0, nMeta veMeta = nMeta.None)
         {
-            ReplaceInRtf(vkStart, viSLen, vsIText, (char)(Int32)viISty, (char)(Int32)viIGap, veMeta);
+            ReplaceInRtf(vkStart, viSLen, vsIText, (char)viISty, (char)viIGap, veMeta);
         }
 
         /// <summary>

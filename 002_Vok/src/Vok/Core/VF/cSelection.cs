@@ -135,7 +135,7 @@ namespace Vok.Core.VF
     for (int jAbf = 1; jAbf <= vAbfs.Count; jAbf++)
     {
      int iVocID = vAbfs.mAbf[jAbf].miVocID;
-     if ((iVocID > 0) && (!VocIDsContained.ContainsKey((int)iVocID)))
+     if ((iVocID > 0) && (!VocIDsContained.ContainsKey(iVocID)))
      {
       VocIDsContained.Add(iVocID, true);
       iCountForList++;

@@ -223,12 +223,12 @@ namespace Vok.Core.VF {
         cGraphStyle vGraphStyleTut) {
             // The out and new symbols are replaced first, then the supply and learned letters, so
             // every caption in the text becomes its numeric box.
-            vsText = gV.SReplace(vsText, TutBoxOutCaption, gV.CultStr((short)mhTUT_BOX_OUT));
-            vsText = gV.SReplace(vsText, TutBoxNewCaption, gV.CultStr((short)mhTUT_BOX_NEW));
+            vsText = gV.SReplace(vsText, TutBoxOutCaption, gV.CultStr(mhTUT_BOX_OUT));
+            vsText = gV.SReplace(vsText, TutBoxNewCaption, gV.CultStr(mhTUT_BOX_NEW));
             vsText = gV.SReplace(vsText, TutBoxSupplyCaption(vGraphStyleTut, vUI),
-                gV.CultStr((short)mhTUT_BOX_SUPPLY));
+                gV.CultStr(mhTUT_BOX_SUPPLY));
             vsText = gV.SReplace(vsText, TutBoxLearnedCaption(vGraphStyleTut, vUI),
-                gV.CultStr((short)mhTUT_BOX_LEARNED));
+                gV.CultStr(mhTUT_BOX_LEARNED));
             return vsText;
         }
 

@@ -603,7 +603,7 @@ namespace Vok.Core.VF
                 {
                     // lock Results of the current V+voc:
                     long lHash = oVoc.Hash;
-                    cTrainResult oRes = (cTrainResult)mSession.mUser.mTrainResults.ItemOfHash(lHash);
+                    cTrainResult oRes = mSession.mUser.mTrainResults.ItemOfHash(lHash);
                     if (oRes != null)
                         oRes.Clear();
                 }
@@ -667,7 +667,7 @@ namespace Vok.Core.VF
                     {
                         ix--;
                         cVoc oV = mVF.VocOfIndex(ix);
-                        cTrainResult oRes = (cTrainResult)mSession.mUser.mTrainResults.ItemOfHash(oV.Hash);
+                        cTrainResult oRes = mSession.mUser.mTrainResults.ItemOfHash(oV.Hash);
                         // Entries without a result record are skipped and are not counted against
                         // the block size.
                         if (oRes == null)
@@ -1267,7 +1267,7 @@ namespace Vok.Core.VF
                 {
                     for (int index = 0; index < mConds.Count; index++)
                     {
-                        if (!((cFilterCond)oConds[index]).IsEqualTo((cFilterCond)mConds[index]))
+                        if (!oConds[index].IsEqualTo(mConds[index]))
                         {
                             bHasChanged = true;
                             break;
@@ -2193,7 +2193,7 @@ namespace Vok.Core.VF
                                     gM.UnexpectedCase();
                                     break;
                                 case gM.nFT.CatRef:
-                                    cCatRef oRef = (cCatRef)oVoc.RefObj(oRange.msCatTableName);
+                                    cCatRef oRef = oVoc.RefObj(oRange.msCatTableName);
                                     if (oRef != null && oRef.RefBits != null)
                                     {
                                         foreach (cCatRefBit oRb in oRef.RefBits)

@@ -2249,7 +2249,7 @@ namespace Vok.Core.Training.Hapi {
             short iVal = 0;
             try
             {
-                iVal = (short)cHapiCore.WordScore(vhIWord);
+                iVal = cHapiCore.WordScore(vhIWord);
                 TestWriteLine(vsLogPth, gV.Tx(cUI.NoRes("Ergebnis: ~1%"), gV.CultStr((int)iVal, true)), 2);
             }
             catch (Exception e)

@@ -966,8 +966,8 @@ namespace Vok.Core.Training.Puzzle
 
 			// Finds the row first, because on hexagon grids the column depends on the row's
 			// horizontal shift.
-			i2 = gV.DivFloor((int)(viY_Px - miOffsetY_Px), miCellDistVerY);
-			i1 = gV.DivFloor((int)(viX_Px - miOffsetX_Px - (i2 * miCellDistVerX)), miCellDistHorX);
+			i2 = gV.DivFloor(viY_Px - miOffsetY_Px, miCellDistVerY);
+			i1 = gV.DivFloor(viX_Px - miOffsetX_Px - (i2 * miCellDistVerX), miCellDistHorX);
 			i = i1 + vField.miBrdL;
 			i2 += vField.miBrdT;
 			return new cCrossPos(i, i2);

@@ -108,7 +108,7 @@ namespace Vok.Core.Training.Puzzle
             #endregion cCrossFieldCalcStat;
 
             #region Symbols
-                internal static char maFIELD_EMPTY = (char)('\n');
+                internal static char maFIELD_EMPTY = '\n';
                 internal static char maFIELD_BLOCK = '\r';
                 internal static char maFIELD_SPACE = ' ';
                 internal static char maFIELD_NULL = (char)0;
@@ -288,7 +288,7 @@ namespace Vok.Core.Training.Puzzle
                 mbDirec[(int)cDirections.LeftRight] = true;
                 mbDirec[(int)cDirections.DownUp] = true;
 
-                switch ((nType)vUnitOpt.mePuzzleFieldForm)
+                switch (vUnitOpt.mePuzzleFieldForm)
                 {
                     case nType.Square:
                         miPolygons = 4;
@@ -2512,11 +2512,11 @@ namespace Vok.Core.Training.Puzzle
             switch (veValue)
             {
                 case nStatus.Normal:
-                    lRow.maCw[viPosX] = (char)((int)(lRow.maCw[viPosX] & cCrossField.miFIELD_NO_STATUS) | miFIELD_STATUS_NORMAL); break;
+                    lRow.maCw[viPosX] = (char)((lRow.maCw[viPosX] & cCrossField.miFIELD_NO_STATUS) | miFIELD_STATUS_NORMAL); break;
                 case nStatus.Highlight:
-                    lRow.maCw[viPosX] = (char)((int)(lRow.maCw[viPosX] & cCrossField.miFIELD_NO_STATUS) | miFIELD_STATUS_HIGHLIGHT); break;
+                    lRow.maCw[viPosX] = (char)((lRow.maCw[viPosX] & cCrossField.miFIELD_NO_STATUS) | miFIELD_STATUS_HIGHLIGHT); break;
                 case nStatus.Cursor:
-                    lRow.maCw[viPosX] = (char)((int)(lRow.maCw[viPosX] & cCrossField.miFIELD_NO_STATUS) | miFIELD_STATUS_CURSOR); break;
+                    lRow.maCw[viPosX] = (char)((lRow.maCw[viPosX] & cCrossField.miFIELD_NO_STATUS) | miFIELD_STATUS_CURSOR); break;
             }
         }
         #endregion Status

@@ -1153,7 +1153,7 @@ namespace Vok.Core.Training.Puzzle
                 }
                 // A changed background colour forces every pane to be rebuilt by setting its shown
                 // entry to -1, which never equals a real index.
-                if (!col.Equals((Color)VDisp.BackColor))
+                if (!col.Equals(VDisp.BackColor))
                 {
                     VDisp.BackColor = col;
                     VDisp.HideAndResetScrollBar(true);
