@@ -1662,8 +1662,7 @@ namespace Vok.Core.Dictionary
 			mMedSymbols[0].Clear();
 			mMedSymbols[1].Clear();
 
-			var pEntryXml = new cDictEntryXml(sContent, vDictResult.meDataType, vDictResult.mEDict, vDictResult.mDict);
-			return pEntryXml;
+			return new cDictEntryXml(sContent, vDictResult.meDataType, vDictResult.mEDict, vDictResult.mDict);
 		}
 
 		private static string RtfFormatDictXmlGetContent(string vsDictPth, long vlReadPos, int viReadLength, cDict vDict)

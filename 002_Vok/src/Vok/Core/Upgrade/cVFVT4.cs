@@ -98,8 +98,7 @@ namespace Vok.Core.Upgrade
         /// </summary>
         public static string TableOfIDRefColumn(string vsIDRefColumnName)
         {
-            string s = vsIDRefColumnName.Substring(0, vsIDRefColumnName.Length - msID_SUFFIX.Length);
-            return s;
+            return vsIDRefColumnName.Substring(0, vsIDRefColumnName.Length - msID_SUFFIX.Length);
         }
         internal static bool IsIDRefColumn(string vsColumnName)
         {

@@ -937,8 +937,7 @@ namespace Vok.Core.Upgrade
               }
             }
 
-          cConvert.cVocDiryChangedResult ret = new cConvert.cVocDiryChangedResult(Add, bVocWasFoundAsV2LearnDataFolder);
-          return ret;
+          return new cConvert.cVocDiryChangedResult(Add, bVocWasFoundAsV2LearnDataFolder);
           }
         }
       catch (Exception e) {

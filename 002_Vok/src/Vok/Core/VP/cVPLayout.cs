@@ -529,15 +529,13 @@ namespace Vok.Core.VP
         {
             // int.MaxValue as height makes callers treat the result as not fitting.
             int iLayoutHeight = int.MaxValue;
-            cVP.cLayout2Result LayoutResult = new cVP.cLayout2Result(mbRadicalCut, miIPP, iLayoutHeight);
-            return LayoutResult;
+            return new cVP.cLayout2Result(mbRadicalCut, miIPP, iLayoutHeight);
         }
 
         internal cVP.cLayout2Result NewLayoutResultErrorLoop()
         {
             int iLayoutHeight = int.MaxValue;
-            cVP.cLayout2Result LayoutResult = new cVP.cLayout2Result(mbRadicalCut, miIPP, iLayoutHeight);
-            return LayoutResult;
+            return new cVP.cLayout2Result(mbRadicalCut, miIPP, iLayoutHeight);
         }
 
         internal cVP.cLayout2Result NewLayoutResultSuccess()
@@ -545,8 +543,7 @@ namespace Vok.Core.VP
             // The highest end of the three ranges, since a paragraph or line may extend below the
             // last element.
             int iLayoutHeight = gV.MaxInt(mYRange.YEnd, mLinYRange.MaxYEnd, mParYRange.MaxYEnd);
-            cVP.cLayout2Result LayoutResult = new cVP.cLayout2Result(mbRadicalCut, miIPP, iLayoutHeight);
-            return LayoutResult;
+            return new cVP.cLayout2Result(mbRadicalCut, miIPP, iLayoutHeight);
         }
 
         // --------------sonst----------------
