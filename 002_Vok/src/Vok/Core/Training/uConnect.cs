@@ -782,37 +782,37 @@ public class uConnect : IuFrameChildTrainOrEdit {
 
 			// Fehlantwortwahl je nach Criterium verwerfen oder behalten
 			if(mUnitOpt.meTrainType == gM.nTT.MChoice) {
-				int mCountOf_CategoryMatch = 0;
+				int lCountOf_CategoryMatch = 0;
 				for(int j = 1; j <= miNAbfRan; j++) {
 					if(miAbfRan[j] > 0) {
 						// For MChoice, candidates of another category are made negative and so
-						// parked. Only the number still missing (mPlaceholder) is restored below,
+						// parked. Only the number still missing (lMissingWrongCount) is restored below,
 						// at random. For example, 3 wrong answers wanted and 1 category match
 						// gives 2 random mismatches re-enabled.
 						if(mAbfs.mAbf[miAbfRan[j]].msCatMatch != mAbfs.mAbf[mHalfQU[0].miAbfNum].msCatMatch) {
 							miAbfRan[j] = -miAbfRan[j];
 						} else {
-							mCountOf_CategoryMatch += 1;
+							lCountOf_CategoryMatch += 1;
 						}
 					}
 				}
-				int mPlaceholder = mUnitOpt.mhConAnWCount - mCountOf_CategoryMatch;
-				if(mPlaceholder > 0) {
+				int lMissingWrongCount = mUnitOpt.mhConAnWCount - lCountOf_CategoryMatch;
+				if(lMissingWrongCount > 0) {
 					// Mix miAbfRan
 					for(int j = 1; j <= miNAbfRan; j++) {
 						int k = gV.RndInt(1, miNAbfRan);
-						int mchTemp = miAbfRan[j];
+						int lSwap = miAbfRan[j];
 						miAbfRan[j] = miAbfRan[k];
-						miAbfRan[k] = mchTemp;
+						miAbfRan[k] = lSwap;
 					}
-					// Fulfill mPlaceholder
+					// Fulfill lMissingWrongCount
 					for(int j = 1; j <= miNAbfRan; j++) {
-						if(mPlaceholder <= 0) {
+						if(lMissingWrongCount <= 0) {
 							break;
 						}
 						if(miAbfRan[j] < 0) {
 							miAbfRan[j] = -miAbfRan[j];
-							mPlaceholder -= 1;
+							lMissingWrongCount -= 1;
 						}
 					}
 				}
