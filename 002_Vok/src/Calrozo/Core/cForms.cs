@@ -1,5 +1,3 @@
-using cOS = System.Windows.Forms;
-
 using Vok.Core.Med.Play;
 
 namespace Vok.Core {
