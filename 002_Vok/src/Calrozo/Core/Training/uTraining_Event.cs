@@ -13,7 +13,6 @@ using Vok.Core.Med.Play;
 using Vok.Core.UI;
 using Vok.Core.Med;
 using Vok.Core.Frame;
-using uMedia = Vok.Core.Med.Play.cMedia;
 using Vok.Core.Training.Hapi;
 using Vok.Core.Training.Sys;
 
@@ -340,13 +339,13 @@ namespace Vok.Core.Training
                 // question medium.
                 if (!mUnitOpt.IsUsingHapi && IsTrainTypeSpeak)
                 {
-                    uMedia.PlayFirstMx3(mSession, 
+                    cMedia.PlayFirstMx3(mSession, 
                         mAct, mVF, mHalfQU.mVP, mHalfQU.miLang, 
                         gM.nCT.QU, mHalfQU.msWrdMx, 
                         mHalfQU.msPhrMx, false, false, true, 
                         mHalfQU.meCont, true, mUnitOpt, mMediaForm, 
                         cHalf.nControls.Left, 
-                        new uMedia.EnableAudio(mControlBlock.EnableAudio), 
+                        new cMedia.EnableAudio(mControlBlock.EnableAudio), 
                         gV.nTriState.UseDefault, false); 
                 }
                 else if (mUnitOpt.IsUsingHapi)
@@ -381,7 +380,7 @@ namespace Vok.Core.Training
                                         }
 
 
-                                        uMedia.PlayFile(vSpeechBit.msWavPth, false, mUI, mTrainOpt, vJump.miMSecMin, vJump.miMSecMax);
+                                        cMedia.PlayFile(vSpeechBit.msWavPth, false, mUI, mTrainOpt, vJump.miMSecMin, vJump.miMSecMax);
                                         vHapiResult.InvertOff();
 
                                         InvalidatePicHapiGiven();
@@ -444,7 +443,7 @@ namespace Vok.Core.Training
                                     }
                                     // The span is played from the Hapi WAV path, not from
                                     // mWavFileUser.
-                                    uMedia.PlayFile(gM.mHapi.WavPth(), false, mUI, mTrainOpt, vJump.miMSecMin, vJump.miMSecMax);
+                                    cMedia.PlayFile(gM.mHapi.WavPth(), false, mUI, mTrainOpt, vJump.miMSecMin, vJump.miMSecMax);
                                     mHapiResult_HAPI.InvertOff();
 
                                     InvalidatePicHapiUser();
@@ -521,8 +520,8 @@ namespace Vok.Core.Training
                         // stop the second pass.
                         for (int j = 1; j <= 2; j++)
                         {
-                            uMedia.nCheckFor vbChk = (uMedia.nCheckFor)(j == 1 ? 34 : 12);
-                            uMedia.nResult vResult = uMedia.PlayMediaOrInfo(
+                            cMedia.nCheckFor vbChk = (cMedia.nCheckFor)(j == 1 ? 34 : 12);
+                            cMedia.nResult vResult = cMedia.PlayMediaOrInfo(
                                 mSession,
                                 mAct, mVF, vHalf.mVP,
                                 vHalf.miLang,
@@ -530,16 +529,16 @@ namespace Vok.Core.Training
                                 vbButtonMedShow,
                                 vbShiftPressed, // P_bShiftPressed
                                 vbChk, this.mMediaForm, this.mUnitOpt, vHalf.meControls,
-                                new uMedia.EnableAudio(mControlBlock.EnableAudio));
+                                new cMedia.EnableAudio(mControlBlock.EnableAudio));
                             // The Replay state is refreshed after every hit test, whatever the
                             // result.
                             mControlBlock.EnableReplay(mUnitOpt.IsUsingHapi);
 
                             switch (vResult)
                             {
-                                case uMedia.nResult.MediaPlayed:
+                                case cMedia.nResult.MediaPlayed:
                                     return;
-                                case uMedia.nResult.SymbolInf:
+                                case cMedia.nResult.SymbolInf:
                                     PauseTimers2();
                                     if (vbShiftPressed)
                                     {
@@ -550,7 +549,7 @@ namespace Vok.Core.Training
                                         CalcVP(vHalf, true, -1, true);
                                     }
                                     return;
-                                case uMedia.nResult.SymbolPhr:
+                                case cMedia.nResult.SymbolPhr:
                                     if (vHalf.meControls == cHalf.nControls.Left)
                                     {
                                         CmdAddSent((vbShiftPressed ? cControlBlock.nRange.Q2 : cControlBlock.nRange.Q1));
@@ -560,7 +559,7 @@ namespace Vok.Core.Training
                                         CmdAddSent((vbShiftPressed ? cControlBlock.nRange.A2 : cControlBlock.nRange.A1));
                                     }
                                     return;
-                                case uMedia.nResult.AudioAll:
+                                case cMedia.nResult.AudioAll:
                                     CmdAudio((veCT == gM.nCT.QU ? cControlBlock.nRange.Q2 : cControlBlock.nRange.A2));
                                     return;
                             }
@@ -1403,7 +1402,7 @@ namespace Vok.Core.Training
             }
 
 
-            uMedia.StopAudio();
+            cMedia.StopAudio();
 
             // Background noise is recorded first, but only once, when no noise time has been
             // stored yet.
@@ -1569,7 +1568,7 @@ namespace Vok.Core.Training
 
                     if (gIO.FileExists(gM.mHapi.WavPth()))
                     {
-                        uMedia.StopAudio();
+                        cMedia.StopAudio();
                     }
 
                     // Name von wav-Datei an Hapi-AddOn verschicken:
