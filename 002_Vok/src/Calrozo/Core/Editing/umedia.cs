@@ -1215,7 +1215,7 @@ namespace Vok.Core.Editing {
       if (liWrdRigCont > 0) {
         // The code is turned into a lower-case letter after the ID: 1 gives 'a', 18 gives 'r'. A
         // code of 0 adds no letter.
-        lsKeyWithout += (char)(((int)liWrdRigCont + 96));
+        lsKeyWithout += (char)(liWrdRigCont + 96);
       }
       for (int liIMT = 0; liIMT < 5; liIMT++) {
         nMT lMT = (nMT)liIMT;
@@ -1267,7 +1267,7 @@ namespace Vok.Core.Editing {
           }
         }
 
-        var lhmFinishVMedsTypeResult = FinishVMedsTreatType((nMT)lMT, lMedRef, (lMT == nMT.Pho ? vsPhonetics : lsDisplayPth), lsOldPthForDisplay, lbCompressAudFiles, vdelShowAutoSaveStatus);
+        var lhmFinishVMedsTypeResult = FinishVMedsTreatType(lMT, lMedRef, (lMT == nMT.Pho ? vsPhonetics : lsDisplayPth), lsOldPthForDisplay, lbCompressAudFiles, vdelShowAutoSaveStatus);
         
         // Auto texts are dropped before the result is applied, so an unchanged auto text does not
         // count as user content.

@@ -152,7 +152,7 @@ namespace Vok.Core.Training
       if (mExam == null)               return nTaskColor.TaskNew;
       if (vjTask >= mExam.TaskCount)  return nTaskColor.TaskNew;
       // The current task wins over its progress only while the exam runs.
-      if (mbExamRunning && vjTask == (int)mjCurTask)  return nTaskColor.TaskCur;
+      if (mbExamRunning && vjTask == mjCurTask)  return nTaskColor.TaskCur;
       viProgressOrMark_100 = mExam.TaskProgress(vjTask);
       if (mbExamRunning || meTrainType == gM.nTT.None)
       {

@@ -968,7 +968,7 @@ namespace Vok.Core.Training
                     {
                         // Choices are stored in one shared list. Each fill-in's choices start at
                         // mjChoiceMin, so the text is at mjChoiceMin plus the dropped choice.
-                        vFillIn.msVTextCurrent = mHalfQU.mVP.FillIns.mFillChoices[(int)vFillIn.mjChoiceMin + mjActiveMChoice].msVText;
+                        vFillIn.msVTextCurrent = mHalfQU.mVP.FillIns.mFillChoices[vFillIn.mjChoiceMin + mjActiveMChoice].msVText;
                         vFillIn.mjCurChoice = mjActiveMChoice;
                         // A fate is set only the first time. An already judged fill-in keeps its
                         // fate.

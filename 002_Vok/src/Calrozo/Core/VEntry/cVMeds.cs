@@ -263,11 +263,11 @@ namespace Vok.Core.VEntry
 
         public cVGap ParentGap { get { return mParentGap; } }
 
-        public cVAddElem ParentAddElem { get { return (mParentAddElem as cVAddElem); } }
+        public cVAddElem ParentAddElem { get { return mParentAddElem; } }
 
         internal cVAddType ParentAddType { get { return mParentAddElem.ParentAddType; } }
 
-        public cVAdds ParentAdds { get { return (mParentAddElem as cVAddElem).ParentAddType.ParentAdds; } }
+        public cVAdds ParentAdds { get { return mParentAddElem.ParentAddType.ParentAdds; } }
 
         // Returns a caption for this cVMeds, e.g. to use as caption of media dialog tab pages
         // vsLang = caption language code

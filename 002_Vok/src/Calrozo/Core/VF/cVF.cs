@@ -791,7 +791,7 @@ namespace Vok.Core.VF
 
                 // Slot 0 takes language 2's character set, or language 1's when language 2 has
                 // none (0).
-                mhMainCS[0] = (short)((mhMainCS[2] == 0) ? mhMainCS[1] : mhMainCS[2]);
+                mhMainCS[0] = (mhMainCS[2] == 0) ? mhMainCS[1] : mhMainCS[2];
                 for (int iiLang = 0; iiLang <= 2; iiLang++)
                 {
                     miDefStyWrd[iiLang] = StysCommon.ValidStyMainInd(0);

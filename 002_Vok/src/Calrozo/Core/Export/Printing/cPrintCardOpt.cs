@@ -214,12 +214,12 @@ namespace Vok.Core.Export.Printing {
         this.mfExpMax = Convert.ToSingle(hFr.ReadStrAndRestore());
 
         // vorhandene Bereiche ab 20 ===================
-        this.miXAlign = (int)hFr.ReadInt();
-        this.miYAlign = (int)hFr.ReadInt();
-        this.miVocIndexFront = (int)hFr.ReadInt();
-        this.miLineIndexFront = (int)hFr.ReadInt();
-        this.miVocIndexBack = (int)hFr.ReadInt();
-        this.miLineIndexBack = (int)hFr.ReadInt();
+        this.miXAlign = hFr.ReadInt();
+        this.miYAlign = hFr.ReadInt();
+        this.miVocIndexFront = hFr.ReadInt();
+        this.miLineIndexFront = hFr.ReadInt();
+        this.miVocIndexBack = hFr.ReadInt();
+        this.miLineIndexBack = hFr.ReadInt();
 
         this.mOutSimple[0].LoadVT2(hFr, vUI);
         this.mOutSimple[1].LoadVT2(hFr, vUI);

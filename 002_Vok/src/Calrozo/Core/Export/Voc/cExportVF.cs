@@ -529,7 +529,7 @@ namespace Vok.Core.Export.Voc
                   {
                      if (TableSource.ContainsKey(iHashSource))
                      {
-                        int iTwinVocID = (int)TableSource[iHashSource];
+                        int iTwinVocID = TableSource[iHashSource];
                         mVF.cVoc vocSrcTwin = mVFSrc.VocOfID(iTwinVocID);
                         if (vocSrcTwin != null)
                         {

@@ -155,7 +155,7 @@ namespace Vok.Core.Med.Wav
 				}
 				this.mBrd = gM.Data.CreateBinaryReader(vsPth, mencENCODING, true, true);
 				this.mBwr = this.mBrd.AddWriter(mencENCODING);
-				this.Initialize((int) viSamplesPerSec, (short) vhBitsPerSample, vbStereo, 0);
+				this.Initialize(viSamplesPerSec, vhBitsPerSample, vbStereo, 0);
 				this.SaveHeader();
 				this.mbHeaderLoaded = true;
 				this.mbHasSupportedFormat = true;
@@ -174,7 +174,7 @@ namespace Vok.Core.Med.Wav
 			this.mbHasSupportedFormat = false;
 			try {
 				this.msPth = "";
-				this.Initialize((int) viSamplesPerSec, (short) vhBitsPerSample, vbStereo, (int) viNSample);
+				this.Initialize(viSamplesPerSec, vhBitsPerSample, vbStereo, viNSample);
 				this.mbHeaderLoaded = true;
 				this.mbHasSupportedFormat = true;
 				this.mbSamplesLoaded = true;
@@ -529,7 +529,7 @@ namespace Vok.Core.Med.Wav
 							
 							break;
 						case 16:
-							hSample = DominantSample((short) mBrd.ReadInt16(), (short) mBrd.ReadInt16());
+							hSample = DominantSample(mBrd.ReadInt16(), mBrd.ReadInt16());
 							
 							break;
 						default:
@@ -546,7 +546,7 @@ namespace Vok.Core.Med.Wav
 							
 							break;
 						case 16:
-							hSample = (short) mBrd.ReadInt16();
+							hSample = mBrd.ReadInt16();
 							
 							break;
 						default:
@@ -585,7 +585,7 @@ namespace Vok.Core.Med.Wav
 				return vhSampleL;
 			}
 			else {
-				return (short) vhSampleR;
+				return vhSampleR;
 			}
 		}
 		
@@ -797,7 +797,7 @@ namespace Vok.Core.Med.Wav
 				
 				// neuen Buffer lesen
 				
-				ihs = (int) Math.Min(chs, 2048) - 1;
+				ihs = Math.Min(chs, 2048) - 1;
 				
 				switch (mhBitsPerSample) {
 					case 8:
@@ -812,12 +812,12 @@ namespace Vok.Core.Med.Wav
 						break;
 					case 16:
 						
-						ihs = (int) Math.Min(chs, 2048) - 1;
+						ihs = Math.Min(chs, 2048) - 1;
 						
 						for (ic = 0; ic <= ihs; ic++) {
-							sl_LINKER[ic] = (short) mBrd.ReadInt16();
+							sl_LINKER[ic] = mBrd.ReadInt16();
 							if (mbStereo) {
-								sr_LINKER[ic] = (short) mBrd.ReadInt16();
+								sr_LINKER[ic] = mBrd.ReadInt16();
 							}
 						}
 						
@@ -1216,9 +1216,9 @@ namespace Vok.Core.Med.Wav
 						break;
 					case 16:
 						for (i = 0; i <= viChunkSize - 1; i++) {
-							vhSampleL[i] = (short) mBrd.ReadInt16();
+							vhSampleL[i] = mBrd.ReadInt16();
 							if (mbStereo) {
-								vhSampleR[i] = (short) mBrd.ReadInt16();
+								vhSampleR[i] = mBrd.ReadInt16();
 							}
 						}
 						break;
@@ -1257,9 +1257,9 @@ namespace Vok.Core.Med.Wav
 					break;
 				case 16:
 					for (i = 0; i <= miSampleMax; i++) {
-						mhSampleL[i] = (short) mBrd.ReadInt16();
+						mhSampleL[i] = mBrd.ReadInt16();
 						if (mbStereo) {
-							mhSampleR[i] = (short) mBrd.ReadInt16();
+							mhSampleR[i] = mBrd.ReadInt16();
 						}
 					}
 					break;
@@ -1385,7 +1385,7 @@ namespace Vok.Core.Med.Wav
 			short[] h0;
 			short[] h1;
 			
-			int hps = (int) MaxPossibleAmpMinus1;
+			int hps = MaxPossibleAmpMinus1;
 			
 			double dfMaxAmp = hps * (dfAmpLimit);
 			// The ratio ramps from 1 at the threshold to dfRatio at 0.6367 of full scale (about
@@ -1407,11 +1407,11 @@ namespace Vok.Core.Med.Wav
 				LoadSamples();
 			}
 			
-			h0 = new short[(int) miSampleMax + 1];
+			h0 = new short[miSampleMax + 1];
 			h1 = null;
 			
 			if (mbStereo) {
-				h1 = new short[(int) miSampleMax + 1];
+				h1 = new short[miSampleMax + 1];
 			}
 			for (i = 0; i <= miSampleMax; i++) {
 				h0[i] = mhSampleL[i];
@@ -1424,7 +1424,7 @@ namespace Vok.Core.Med.Wav
 			// out-of-range positions count as silence, while the divisor dsi stays the full window
 			// length.
 			if (siStart <= miSampleMax && siEnd >= 0) {
-				for (i = (int) Math.Max(siStart, 0); i <= Math.Min(siEnd, miSampleMax); i++) {
+				for (i = Math.Max(siStart, 0); i <= Math.Min(siEnd, miSampleMax); i++) {
 					short hs = 0;
 					if (mbStereo) {
 						hs = DominantSample(h0[i], h1[i]);
@@ -1757,11 +1757,11 @@ namespace Vok.Core.Med.Wav
 				LoadSamples();
 			}
 			
-			h0 = new short[(int) miSampleMax + 1];
+			h0 = new short[miSampleMax + 1];
 			h1 = null;
 			
 			if (mbStereo) {
-				h1 = new short[(int) miSampleMax + 1];
+				h1 = new short[miSampleMax + 1];
 			}
 			for (i = 0; i <= miSampleMax; i++) {
 				h0[i] = mhSampleL[i];
@@ -1779,7 +1779,7 @@ namespace Vok.Core.Med.Wav
 			dfSum_L = 0;
 			dfSum_R = 0;
 			if (siIntervalStart <= miSampleMax && siIntervalEnd >= 0) {
-				for (i = (int) Math.Max(siIntervalStart, 0); i <= Math.Min(siIntervalEnd, miSampleMax); i++) {
+				for (i = Math.Max(siIntervalStart, 0); i <= Math.Min(siIntervalEnd, miSampleMax); i++) {
 					dfSum_L = dfSum_L + h0[i];
 					if (mbStereo) {
 						dfSum_R = dfSum_R + h1[i];
@@ -2234,7 +2234,7 @@ namespace Vok.Core.Med.Wav
 			
 			mhSampleR = new short[miSampleMax + 1];
 			for (int i = 0; i <= miSampleMax; i++) {
-				mhSampleR[i] = (short) (mhSampleL[i]);
+				mhSampleR[i] = mhSampleL[i];
 			}
 			
 			// resize the bwav file
@@ -2381,10 +2381,10 @@ namespace Vok.Core.Med.Wav
 			int i2 = newsn - 1;
 			
 			int i3;
-			sl_LINKER = new short[(int) newsn + 1];
+			sl_LINKER = new short[newsn + 1];
 			sr_LINKER = null;
 			if (mbStereo) {
-				sr_LINKER = new short[(int) newsn + 1];
+				sr_LINKER = new short[newsn + 1];
 			}
 			
 			for (int newsi = 0; newsi <= i2; newsi++) {
@@ -2423,9 +2423,9 @@ namespace Vok.Core.Med.Wav
 				miAvgBytesPerSec = miSamplesPerSec * mhBytesPerSample;
 			}
 			
-			mhSampleL = new short[(int) i2 + 1];
+			mhSampleL = new short[i2 + 1];
 			if (mbStereo) {
-				mhSampleR = new short[(int) i2 + 1];
+				mhSampleR = new short[i2 + 1];
 			}
 			for (i3 = 0; i3 <= miSampleMax; i3++) {
 				mhSampleL[i3] = sl_LINKER[i3];
@@ -3203,9 +3203,9 @@ namespace Vok.Core.Med.Wav
 							break;
 						case 16:
 							
-							l3_LINKER = (short) vSourceWavFile.mBrd.ReadInt16();
+							l3_LINKER = vSourceWavFile.mBrd.ReadInt16();
 							if (vSourceWavFile.mbStereo) {
-								l4_LINKER = (short) vSourceWavFile.mBrd.ReadInt16();
+								l4_LINKER = vSourceWavFile.mBrd.ReadInt16();
 							}
 							
 							if (i1 > 0) {

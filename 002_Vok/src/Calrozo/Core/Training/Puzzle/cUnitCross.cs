@@ -88,7 +88,7 @@ namespace Vok.Core.Training.Puzzle
                     // questions keeps its text and each later one gets one more trailing blank
                     // than needed to differ from all before it.
                     for (var i2 = mCAbfs.miToEnter + 1; i2 < i1; i2++)
-                        if (tQuestionHash[i2] == tQuestionHash[i1] && (string)mCAbfs.mCAbf[i2].msQuestion == (string)tAbf1.msQuestion)
+                        if (tQuestionHash[i2] == tQuestionHash[i1] && mCAbfs.mCAbf[i2].msQuestion == tAbf1.msQuestion)
                         {
                             // Appending a blank keeps the visible text the same but makes the
                             // string differ, so identical questions become distinct. The do-loop
@@ -188,7 +188,7 @@ namespace Vok.Core.Training.Puzzle
             for (int i = mCAbfs.miToEnter + 1, loopTo = mAbfs.Count; i <= loopTo; i++)
             {
                 var tAbf = mCAbfs.mCAbf[i];
-                if ((string)tAbf.msQuestion == (string)vsQuestion)
+                if (tAbf.msQuestion == vsQuestion)
                     return tAbf;
             }
 
