@@ -3324,8 +3324,7 @@ public static class gV
             // Once Done is true, further reads return "".
             if (Done) return "";
             miNextBit += 1; // nach diesem Zaehler sagt Done aus, ob der naechste Bit-Index existiert ...
-            var Result = msBit[miNextBit - 1];
-            return Result;
+            return msBit[miNextBit - 1];
         }
 
         internal bool Done
@@ -3346,8 +3345,7 @@ public static class gV
         {
             if (msBit is null || miNextBit >= msBit.Length) return "";
             miNextBit += 1;
-            var Result = msBit[miNextBit - 1];
-            return Result;
+            return msBit[miNextBit - 1];
         }
 
         public void ResetToFirstStr()

@@ -54,8 +54,7 @@ namespace Vok.Core.VEntry
 		private static string OfficeAclPath()
 		{
 			string sApp = System.Environment.GetFolderPath(System.Environment.SpecialFolder.ApplicationData);
-			string s = gIO.DiryCombine(sApp, "Microsoft", "Office");
-			return s;
+			return gIO.DiryCombine(sApp, "Microsoft", "Office");
 		} // OfficeAclPath
 
 		private static string OfficeAclFile(int viLocaleID)

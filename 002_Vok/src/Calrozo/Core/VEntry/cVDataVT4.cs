@@ -228,8 +228,7 @@ namespace Vok.Core.VEntry
 						fsbld.Append(mdicNewTags[sTag]);
 					} else {
 						// VT4 zuwenig ersetzt:
-						string s7 = msBR1;
-						fsbld.Append(cVData.InsertTagBr(s7));
+						fsbld.Append(cVData.InsertTagBr(msBR1));
 						iStart = k0 + msBR1.Length;
 						continue;
 					}

@@ -1463,8 +1463,7 @@ namespace Vok.Core.VF
             {
                 // Digit 0 holds the word translation direction. 1 or 3 allows lang 1→2, 2 or 3
                 // allows lang 2→1.
-                bool bValue = (msTrainCont[0] == '1' || msTrainCont[0] == '3');
-                return bValue;
+                return (msTrainCont[0] == '1' || msTrainCont[0] == '3');
             }
         }
 
@@ -1472,8 +1471,7 @@ namespace Vok.Core.VF
         {
             get
             {
-                bool bValue = (msTrainCont[0] == '2' || msTrainCont[0] == '3');
-                return bValue;
+                return (msTrainCont[0] == '2' || msTrainCont[0] == '3');
             }
         }
 
@@ -1484,8 +1482,7 @@ namespace Vok.Core.VF
                 // Digits 0, 2, 4 and 6 are the translation kinds. All four "0" means no
                 // translation.
                 string mid = msTrainCont[0].ToString() + msTrainCont[2].ToString() + msTrainCont[4].ToString() + msTrainCont[6].ToString();
-                bool bValue = (mid != "0000");
-                return bValue;
+                return (mid != "0000");
             }
             set
             {
@@ -1639,8 +1636,7 @@ namespace Vok.Core.VF
             {
                 // Digits 4 to 7 together mean dictation. Turning it off also removes the Dictation
                 // train type.
-                bool bValue = (msTrainCont.Substring(4, 4) != "0000");
-                return bValue;
+                return (msTrainCont.Substring(4, 4) != "0000");
             }
             set
             {
@@ -2488,8 +2484,7 @@ namespace Vok.Core.VF
                                 oSb.Append('\t');
                                 if (vWrdTableRow != null)
                                 {
-                                    int viCol = viILang;
-                                    oSb.Append(vWrdTableRow.mCells[viCol]);
+                                    oSb.Append(vWrdTableRow.mCells[viILang]);
                                 }
                                 oSb.Append('\t').Append(vGuessingLine.msSent[viILang]);
                             }

@@ -132,8 +132,7 @@ public class uPrintCross : IuExport
 
 	public uPrintCrossInfo.cShowArgs WPrintCrossInfoShowArgs (cPrintCrossOpt vOpt)
 	{
-		uPrintCrossInfo.cShowArgs xArg = new uPrintCrossInfo.cShowArgs(mAct, mShowArgs.TrainType, mShowArgs.mUnitOpt, vOpt);
-		return xArg;
+		return new uPrintCrossInfo.cShowArgs(mAct, mShowArgs.TrainType, mShowArgs.mUnitOpt, vOpt);
 	}
 
 	public uPreview.cShowArgsPrintCrossQuestions WPreviewQuestionsShowArgs (cPrintCrossOpt vOpt)

@@ -163,8 +163,7 @@ public cPrintDoc CreatePrintDoc2 (cSelection vSelection, cPrintDocOpt vOpt, cPri
 	// footer
 
 	if (vOpt.mbShowFooter) {
-		float tsp = 0.5f;
-		cPrintDocRow xRow = new cPrintDocRow(new cPrintDocTable(xPrintDoc, cPrintDocTable.nType.Footer, 1)) {mfPrecedingSpaceY_cm = tsp};
+		cPrintDocRow xRow = new cPrintDocRow(new cPrintDocTable(xPrintDoc, cPrintDocTable.nType.Footer, 1)) {mfPrecedingSpaceY_cm = 0.5f};
 		new cPrintDocCell(xRow, sPageConfHdrL_Txt, vStyles[2], 1);
 		// "[[Page]]" is left in the text to be replaced by the page number when the page is
 		// printed.
@@ -264,9 +263,7 @@ public cPrintDoc CreatePrintDoc2 (cSelection vSelection, cPrintDocOpt vOpt, cPri
 						// Colours are copied only for non-text statistic columns and only when the
 						// cell has a background colour.
 						if (oo) {
-							int uu = (int) cToc.StatColType(mSession, eCol);
-							int vv = (int) cToc.nStatColType.Text;
-							if (uu != vv) {
+							if ((int) cToc.StatColType(mSession, eCol) != (int) cToc.nStatColType.Text) {
 								if (xTAC.HasBackColor) {
 									xC2.moBackColor = xTAC.moBack;
 								}

@@ -144,8 +144,7 @@ namespace Vok.Core.Export.Voc
                   {
                      this.mbCancel = true;
                      // Sets mbCancel, so Finish reports the export as aborted.
-                     string Dummy = this.Finish(mVFSrc, sFileOnly, iExportVocCount, sbTwin);
-                     return Dummy;
+                     return this.Finish(mVFSrc, sFileOnly, iExportVocCount, sbTwin);
                   }
                   mVF.cVF VFDest = ActDest.mVF;
                   // StysCommon

@@ -293,8 +293,7 @@ namespace Vok.Core.Tools.UserInterface
                     }
                 default:
                     {
-                        string exceptionMessage = "";
-                        gM.UnexpectedCase(exceptionMessage);
+                        gM.UnexpectedCase("");
                         return this.msTextOfUICol[col.mjArrayIndex];
                     }
             }

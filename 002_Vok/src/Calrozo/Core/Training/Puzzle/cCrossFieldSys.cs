@@ -473,8 +473,7 @@ namespace Vok.Core.Training.Puzzle
 		{
 			get
 			{
-				bool blnRetVal = (X == 0 && Y == 0);
-				return blnRetVal;
+				return (X == 0 && Y == 0);
 			}
 		}
 
