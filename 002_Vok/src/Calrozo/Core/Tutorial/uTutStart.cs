@@ -797,7 +797,7 @@ namespace Vok.Core.Tutorial
 
 			if (!mGraphUI.Matches(mTutorialTemp.TutSys.miNBox) || mGraphUI.HasClientSizeChanged)
 			{
-				mGraphUI.Init(mSession, gM.nSysType.Tut, mTutorialTemp.TutSys.miNBox, true, true, 4, false);
+				mGraphUI.Init(mSession, gM.nSysType.Tut, mTutorialTemp.TutSys.miNBox, true, true, miBOX_COUNT_FOR_FULL_WIDTH, false);
 			}
 			mGraphState.NoHighlight();
 			mGraphState.Visible = true;
@@ -858,7 +858,7 @@ namespace Vok.Core.Tutorial
 			DayOfWeek nWoTag = gV.DtmOfInt(miGridFirstDate).DayOfWeek;
 			// DayOfWeek counts Sunday as 0; it is mapped to 7 so that Monday is 1 and the week
 			// runs Monday to Sunday, matching columns 0 to 6.
-			miGridFirstWeekDay = (int) nWoTag == 0 ? 7: (int) nWoTag; //GermanDayOfWeek
+			miGridFirstWeekDay = nWoTag == DayOfWeek.Sunday ? 7: (int) nWoTag; //GermanDayOfWeek
 
 			string[] sMonthNames = new string[]{
 				mUI.Res(3766, "Jan{{uar}}"), mUI.Res(3767, "Feb{{ruar}}"), mUI.Res(3768, "M{{ä}}rz"), mUI.Res(3769, "Apr{{il}}"), mUI.Res(3770, "Mai"), mUI.Res(3771, "Jun{{i}}"), mUI.Res(3772, "Jul{{i}}"), mUI.Res(3773, "Aug{{ust}}"), mUI.Res(3774, "Sep{{tember}}"), mUI.Res(3775, "Okt{{ober}}"), mUI.Res(3776, "Nov{{ember}}"), mUI.Res(3777, "Dez{{ember}}")
@@ -1219,7 +1219,7 @@ namespace Vok.Core.Tutorial
 				{
 					// Adds an empty line after each Sunday to mark week breaks, but not after the
 					// last date.
-					if ((int) System.DateTime.FromOADate(iDateThis).DayOfWeek == 0)
+					if (System.DateTime.FromOADate(iDateThis).DayOfWeek == DayOfWeek.Sunday)
 					{
 						oItems.Add("  ");
 					}

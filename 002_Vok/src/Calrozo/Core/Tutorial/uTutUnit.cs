@@ -279,7 +279,7 @@ public class uTutUnit : IuFrameChildChoice
     // The chart is rebuilt only when forced, when the box count differs, or when the client size
     // changed. Otherwise the existing layout is reused.
     if (vbRefreshGraphUI || !mGraphUI.Matches(mTutorial.TutSys.miNBox) || mGraphUI.HasClientSizeChanged)
-      mGraphUI.Init(mSession, gM.nSysType.Tut, mTutorial.TutSys.miNBox, true, true, 4, true);
+      mGraphUI.Init(mSession, gM.nSysType.Tut, mTutorial.TutSys.miNBox, true, true, miBOX_COUNT_FOR_FULL_WIDTH, true);
     mGraphState.CopyVocCount(mTutorial.GraphState, mTutorial.TutSys);
     // Marked words are shown as if they were already in box 1.
     mGraphState.MoveMarkedVocsFromSupplyToBox1();

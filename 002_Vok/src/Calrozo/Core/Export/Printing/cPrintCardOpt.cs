@@ -142,7 +142,7 @@ namespace Vok.Core.Export.Printing {
 
     public override void SetPrefs() {
 
-      this.mfExpMin = 8;
+      this.mfExpMin = mfPREF_EXP_MIN;
       this.mfExpMax = mfPREF_EXP_MAX;
       this.miXAlign = 2;
       this.miYAlign = 2;

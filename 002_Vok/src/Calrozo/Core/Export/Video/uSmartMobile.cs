@@ -492,7 +492,7 @@ namespace Vok.Core.Export.Video
             }
 
             // Stellung Untertitel
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < miN_PIC; i++)
             {
                 cOutSimpleOpt xOpt = vOpt.mOutSimple[i];
                 mPics[i].LblOutSimpleText = xOpt.Caption(mUI);
@@ -582,7 +582,7 @@ namespace Vok.Core.Export.Video
             // matching empty-gap picture on the same language gets the short caption.
             cOutSimpleOpt xPrevOpt = null;
             int iPrevCboContSelectedIndex = 0;
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < miN_PIC; i++)
             {
                 cSmartMobilePicUI xPicUI = mPics[i];
                 if (xPicUI.ChkPicChecked)

@@ -303,14 +303,14 @@ namespace Vok.Core.Training.BreakOut {
                                 if (i == 0) {
                                     // Lives drawn are capped at what fits in 50 px at 7 px each (7
                                     // lives). Larger counts still play but are not shown.
-                                    int iMaxLives = Math.Min(miLives, gV.DivFloor(50, 6 + 1));
+                                    int iMaxLives = Math.Min(miLives, gV.DivFloor(50, miLIVE_WIDTH_px + miGAP_LIVE_px));
                                     // If miLives is 0, this is -1, and the loop below draws
                                     // nothing.
                                     int wLives = iMaxLives * miLIVE_WIDTH_px + (iMaxLives - 1) * miGAP_LIVE_px;
                                     int xLives = x + gV.HalfFloor(50 - wLives);
                                     for (j = 0; j < iMaxLives; j++) {
                                         PaintBat(g, sizClient, xLives, 1, vArgs);
-                                        xLives += 6 + miGAP_LIVE_px;
+                                        xLives += miLIVE_WIDTH_px + miGAP_LIVE_px;
                                     }
                                     x += 5 + 50;
                                 }
