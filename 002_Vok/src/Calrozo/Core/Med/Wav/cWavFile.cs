@@ -732,8 +732,8 @@ namespace Vok.Core.Med.Wav
 		
 		internal string ExtractBitToNewFile(string vsPth, cWavBits vWavBits, int vjWavBitMin, int vjWavBitMax, string vsWavTextCapt, cWavInfo vWavInfo = null, cWavPeak vWavPeak = null, cAudioListItem vStoreToItem = null)
 		{
-			short[] sl_LINKER = new short[2048];
-			short[] sr_LINKER = new short[2048];
+			short[] sl = new short[2048];
+			short[] sr = new short[2048];
 			
 			int cs;
 			int ics;
@@ -803,9 +803,9 @@ namespace Vok.Core.Med.Wav
 					case 8:
 						
 						for (ic = 0; ic <= ihs; ic++) {
-							sl_LINKER[ic] = SampleOfByte(mBrd.ReadByte());
+							sl[ic] = SampleOfByte(mBrd.ReadByte());
 							if (mbStereo) {
-								sr_LINKER[ic] = SampleOfByte(mBrd.ReadByte());
+								sr[ic] = SampleOfByte(mBrd.ReadByte());
 							}
 						}
 						
@@ -815,9 +815,9 @@ namespace Vok.Core.Med.Wav
 						ihs = Math.Min(chs, 2048) - 1;
 						
 						for (ic = 0; ic <= ihs; ic++) {
-							sl_LINKER[ic] = mBrd.ReadInt16();
+							sl[ic] = mBrd.ReadInt16();
 							if (mbStereo) {
-								sr_LINKER[ic] = mBrd.ReadInt16();
+								sr[ic] = mBrd.ReadInt16();
 							}
 						}
 						
@@ -837,9 +837,9 @@ namespace Vok.Core.Med.Wav
 							dp1 = 1;
 						}
 						
-						sl_LINKER[ic] = System.Convert.ToInt16(sl_LINKER[ic] * dp1);
+						sl[ic] = System.Convert.ToInt16(sl[ic] * dp1);
 						if (mbStereo) {
-							sr_LINKER[ic] = System.Convert.ToInt16(sr_LINKER[ic] * dp1);
+							sr[ic] = System.Convert.ToInt16(sr[ic] * dp1);
 						}
 					}
 				}
@@ -859,9 +859,9 @@ namespace Vok.Core.Med.Wav
 							dp1 = 1;
 						}
 						
-						sl_LINKER[ic] = System.Convert.ToInt16(sl_LINKER[ic] * dp1);
+						sl[ic] = System.Convert.ToInt16(sl[ic] * dp1);
 						if (mbStereo) {
-							sr_LINKER[ic] = System.Convert.ToInt16(sr_LINKER[ic] * dp1);
+							sr[ic] = System.Convert.ToInt16(sr[ic] * dp1);
 						}
 					}
 				}
@@ -874,10 +874,10 @@ namespace Vok.Core.Med.Wav
 					for (ic = 0; ic <= ihs; ic++) {
 						short hs = 0;
 						if (mbStereo) {
-							hs = DominantSample(sl_LINKER[ic], sr_LINKER[ic]);
+							hs = DominantSample(sl[ic], sr[ic]);
 						}
 						else {
-							hs = sl_LINKER[ic];
+							hs = sl[ic];
 						}
 						
 						vWavPeak.AddValue(0.5 + dp1 * hs);
@@ -888,9 +888,9 @@ namespace Vok.Core.Med.Wav
 					case 8:
 						
 						for (ic = 0; ic <= ihs; ic++) {
-							bwr.Write(ByteOfSample(sl_LINKER[ic]));
+							bwr.Write(ByteOfSample(sl[ic]));
 							if (mbStereo) {
-								bwr.Write(ByteOfSample(sr_LINKER[ic]));
+								bwr.Write(ByteOfSample(sr[ic]));
 							}
 						}
 						
@@ -898,9 +898,9 @@ namespace Vok.Core.Med.Wav
 					case 16:
 						
 						for (ic = 0; ic <= ihs; ic++) {
-							bwr.Write(sl_LINKER[ic]);
+							bwr.Write(sl[ic]);
 							if (mbStereo) {
-								bwr.Write(sr_LINKER[ic]);
+								bwr.Write(sr[ic]);
 							}
 						}
 						
@@ -951,14 +951,14 @@ namespace Vok.Core.Med.Wav
 		
 		internal string ExportToNewFile(string vsPth, cWavExportSects vWavExportSects, string vsWavTextCapt, cWavInfo vWavInfo = null, double vdFadeIn_s = 0, double vdFadeOut_s = 0, cWavFile vWavFileSharpened = null)
 		{
-			short[] sl_LINKER = new short[2048];
-			short[] sr_LINKER = new short[2048];
+			short[] sl = new short[2048];
+			short[] sr = new short[2048];
 			
-			short[] sl_LINKER_SubMe = new short[2048];
-			short[] sr_LINKER_SubMe = new short[2048];
+			short[] sl_SubMe = new short[2048];
+			short[] sr_SubMe = new short[2048];
 			
-			short[] sl_LINKER_SubSharp = new short[2048];
-			short[] sr_LINKER_SubSharp = new short[2048];
+			short[] sl_SubSharp = new short[2048];
+			short[] sr_SubSharp = new short[2048];
 			
 			int cs;
 			int cs2;
@@ -1060,17 +1060,17 @@ namespace Vok.Core.Med.Wav
 					chs = System.Math.Min(s.miSampleMax1 + 1 - cs, 2048);
 					ihs = chs - 1;
 					
-					ExportToNewFileReadChunkAndSubtract(cs, chs, sl_LINKER, sr_LINKER, s.mbSubtractSharpenedCurve1, vWavFileSharpened, sl_LINKER_SubSharp, sr_LINKER_SubSharp);
+					ExportToNewFileReadChunkAndSubtract(cs, chs, sl, sr, s.mbSubtractSharpenedCurve1, vWavFileSharpened, sl_SubSharp, sr_SubSharp);
 					
 					if (s.MergesTwoSects) {
-						ExportToNewFileReadChunkAndSubtract(cs2, chs, sl_LINKER_SubMe, sr_LINKER_SubMe, s.mbSubtractSharpenedCurve2, vWavFileSharpened, sl_LINKER_SubSharp, sr_LINKER_SubSharp);
+						ExportToNewFileReadChunkAndSubtract(cs2, chs, sl_SubMe, sr_SubMe, s.mbSubtractSharpenedCurve2, vWavFileSharpened, sl_SubSharp, sr_SubSharp);
 						
 						for (ic = 0; ic <= ihs; ic++) {
 							dp1 = (System.Convert.ToDouble(cs + ic - s.miSampleMin1) / cs1);
 							dp2 = 1 - dp1;
-							sl_LINKER[ic] = System.Convert.ToInt16(dp2 * sl_LINKER[ic] + dp1 * sl_LINKER_SubMe[ic]);
+							sl[ic] = System.Convert.ToInt16(dp2 * sl[ic] + dp1 * sl_SubMe[ic]);
 							if (mbStereo) {
-								sr_LINKER[ic] = System.Convert.ToInt16(dp2 * sr_LINKER[ic] + dp1 * sr_LINKER_SubMe[ic]);
+								sr[ic] = System.Convert.ToInt16(dp2 * sr[ic] + dp1 * sr_SubMe[ic]);
 							}
 						}
 					}
@@ -1085,9 +1085,9 @@ namespace Vok.Core.Med.Wav
 								// Frames outside 0..1 of a fade ramp are left as they are; the
 								// range test guards the ends of each block.
 								if ((dp1 >= 0) && (dp1 <= 1)) {
-									sl_LINKER[ic] = System.Convert.ToInt16(dp1 * sl_LINKER[ic]);
+									sl[ic] = System.Convert.ToInt16(dp1 * sl[ic]);
 									if (mbStereo) {
-										sr_LINKER[ic] = System.Convert.ToInt16(dp1 * sr_LINKER[ic]);
+										sr[ic] = System.Convert.ToInt16(dp1 * sr[ic]);
 									}
 								}
 							}
@@ -1099,9 +1099,9 @@ namespace Vok.Core.Med.Wav
 								dp1 = (System.Convert.ToDouble(cc + ic - tsOpenOut) / (tsCloseOut - tsOpenOut));
 								if ((dp1 >= 0) && (dp1 <= 1)) {
 									dp1 = 1 - dp1;
-									sl_LINKER[ic] = System.Convert.ToInt16(dp1 * sl_LINKER[ic]);
+									sl[ic] = System.Convert.ToInt16(dp1 * sl[ic]);
 									if (mbStereo) {
-										sr_LINKER[ic] = System.Convert.ToInt16(dp1 * sr_LINKER[ic]);
+										sr[ic] = System.Convert.ToInt16(dp1 * sr[ic]);
 									}
 								}
 							}
@@ -1112,17 +1112,17 @@ namespace Vok.Core.Med.Wav
 						switch (mhBitsPerSample) {
 							case 8:
 								
-								bwr.Write(ByteOfSample(sl_LINKER[ic]));
+								bwr.Write(ByteOfSample(sl[ic]));
 								if (mbStereo) {
-									bwr.Write(ByteOfSample(sr_LINKER[ic]));
+									bwr.Write(ByteOfSample(sr[ic]));
 								}
 								
 								break;
 							case 16:
 								
-								bwr.Write(sl_LINKER[ic]);
+								bwr.Write(sl[ic]);
 								if (mbStereo) {
-									bwr.Write(sr_LINKER[ic]);
+									bwr.Write(sr[ic]);
 								}
 								
 								break;
@@ -2362,8 +2362,8 @@ namespace Vok.Core.Med.Wav
 		
 		internal void Resample(int viNewSamplesPerSec, bool vbChangeSamplesPerSec = true)
 		{
-			short[] sl_LINKER;
-			short[] sr_LINKER;
+			short[] sl;
+			short[] sr;
 			if (! mbHasSupportedFormat) {
 				return;
 			}
@@ -2381,10 +2381,10 @@ namespace Vok.Core.Med.Wav
 			int i2 = newsn - 1;
 			
 			int i3;
-			sl_LINKER = new short[newsn + 1];
-			sr_LINKER = null;
+			sl = new short[newsn + 1];
+			sr = null;
 			if (mbStereo) {
-				sr_LINKER = new short[newsn + 1];
+				sr = new short[newsn + 1];
 			}
 			
 			for (int newsi = 0; newsi <= i2; newsi++) {
@@ -2394,9 +2394,9 @@ namespace Vok.Core.Med.Wav
 				// between the two neighbours.
 				if (dpPos == System.Math.Floor(dpPos)) {
 					i3 = gV.MinMaxInt((int) Math.Floor(dpPos), 0, miSampleMax);
-					sl_LINKER[newsi] = mhSampleL[i3];
+					sl[newsi] = mhSampleL[i3];
 					if (mbStereo) {
-						sr_LINKER[newsi] = mhSampleR[i3];
+						sr[newsi] = mhSampleR[i3];
 					}
 				}
 				else {
@@ -2406,12 +2406,12 @@ namespace Vok.Core.Med.Wav
 					
 					double p1 = mhSampleL[i4];
 					double p2 = mhSampleL[i5];
-					sl_LINKER[newsi] = (short) gV.MinMaxInt(System.Convert.ToInt32(p1 + (p2 - p1) * dpKey), -32768, 32767);
+					sl[newsi] = (short) gV.MinMaxInt(System.Convert.ToInt32(p1 + (p2 - p1) * dpKey), -32768, 32767);
 					
 					if (mbStereo) {
 						p1 = mhSampleR[i4];
 						p2 = mhSampleR[i5];
-						sr_LINKER[newsi] = (short) gV.MinMaxInt(System.Convert.ToInt32(p1 + (p2 - p1) * dpKey), -32768, 32767);
+						sr[newsi] = (short) gV.MinMaxInt(System.Convert.ToInt32(p1 + (p2 - p1) * dpKey), -32768, 32767);
 					}
 				}
 			}
@@ -2428,9 +2428,9 @@ namespace Vok.Core.Med.Wav
 				mhSampleR = new short[i2 + 1];
 			}
 			for (i3 = 0; i3 <= miSampleMax; i3++) {
-				mhSampleL[i3] = sl_LINKER[i3];
+				mhSampleL[i3] = sl[i3];
 				if (mbStereo) {
-					mhSampleR[i3] = sr_LINKER[i3];
+					mhSampleR[i3] = sr[i3];
 				}
 			}
 			
@@ -2747,7 +2747,7 @@ namespace Vok.Core.Med.Wav
 				LoadSamples();
 			}
 			int iw = vGate.miOpenWidth_smp;
-			int iWmax_LINKER = 0;
+			int iWmax = 0;
 			int viMin = FirstSampleAfterSettlingTime;
 			do 
 			{
@@ -2784,7 +2784,7 @@ namespace Vok.Core.Med.Wav
 					}
 					else if (viS >= ic[1] + vGate.miCloseWidth_smp)
 					{
-						iWmax_LINKER = Math.Max(iWmax_LINKER, ic[1] - ic[0]);
+						iWmax = Math.Max(iWmax, ic[1] - ic[0]);
 						
 						// Only sound segments at least iw samples long count. The kept range spans
 						// from the first such segment's start to the last one's end.
@@ -2822,7 +2822,7 @@ namespace Vok.Core.Med.Wav
 				else
 				{
 					// keinen Abschnitt in diesem Bereich gefunden: Bereich gen. verkleinern.
-					if (iw <= iWmax_LINKER) {
+					if (iw <= iWmax) {
 						//Error
 						gM.UnexpectedCase("");
 						break;
@@ -2831,7 +2831,7 @@ namespace Vok.Core.Med.Wav
 						// If nothing qualified and sound is required, the scan repeats with the
 						// required width lowered to the longest segment seen, so that segment
 						// qualifies next time.
-						iw = iWmax_LINKER;
+						iw = iWmax;
 					}
 				}
 			}
@@ -2960,16 +2960,16 @@ namespace Vok.Core.Med.Wav
 		
 		internal string FormatShort(cUI vUI)
 		{
-			string gr3_LINKER;
+			string sFormat;
 			
 			if (mbStereo) {
-				gr3_LINKER = gV.Tx(vUI.Res(5827, "PCM ~1 Hz ~2 Bit Stereo"), new[] {gV.CultStr(miSamplesPerSec, true), gV.CultStr(mhBitsPerSample)});
+				sFormat = gV.Tx(vUI.Res(5827, "PCM ~1 Hz ~2 Bit Stereo"), new[] {gV.CultStr(miSamplesPerSec, true), gV.CultStr(mhBitsPerSample)});
 			}
 			else {
-				gr3_LINKER = gV.Tx(vUI.Res(5828, "PCM ~1 Hz ~2 Bit Mono"), new[] {gV.CultStr(miSamplesPerSec, true), gV.CultStr(mhBitsPerSample)});
+				sFormat = gV.Tx(vUI.Res(5828, "PCM ~1 Hz ~2 Bit Mono"), new[] {gV.CultStr(miSamplesPerSec, true), gV.CultStr(mhBitsPerSample)});
 			}
 			
-			return gr3_LINKER;
+			return sFormat;
 		}
 		
 		internal static void TestConversion_DEV_UNUSED()
@@ -3179,21 +3179,21 @@ namespace Vok.Core.Med.Wav
 			
 			while (k < j) {
 				
-				short l3_LINKER = 0;
-				short l4_LINKER = 0;
+				short l3 = 0;
+				short l4 = 0;
 				if (vSourceWavFile.mbSamplesLoaded) {
-					l3_LINKER = vSourceWavFile.mhSampleL[n3];
+					l3 = vSourceWavFile.mhSampleL[n3];
 					if (vSourceWavFile.mbStereo) {
-						l4_LINKER = vSourceWavFile.mhSampleR[n3];
+						l4 = vSourceWavFile.mhSampleR[n3];
 					}
 				}
 				else {
 					switch (vSourceWavFile.mhBitsPerSample) {
 						case 8:
 							
-							l3_LINKER = SampleOfByte(vSourceWavFile.mBrd.ReadByte());
+							l3 = SampleOfByte(vSourceWavFile.mBrd.ReadByte());
 							if (vSourceWavFile.mbStereo) {
-								l4_LINKER = SampleOfByte(vSourceWavFile.mBrd.ReadByte());
+								l4 = SampleOfByte(vSourceWavFile.mBrd.ReadByte());
 							}
 							
 							if (i1 > 0) {
@@ -3203,9 +3203,9 @@ namespace Vok.Core.Med.Wav
 							break;
 						case 16:
 							
-							l3_LINKER = vSourceWavFile.mBrd.ReadInt16();
+							l3 = vSourceWavFile.mBrd.ReadInt16();
 							if (vSourceWavFile.mbStereo) {
-								l4_LINKER = vSourceWavFile.mBrd.ReadInt16();
+								l4 = vSourceWavFile.mBrd.ReadInt16();
 							}
 							
 							if (i1 > 0) {
@@ -3226,19 +3226,19 @@ namespace Vok.Core.Med.Wav
 				n3 += fact1;
 				
 				if (mbStereo && !vSourceWavFile.mbStereo) {
-					l4_LINKER = l3_LINKER;
+					l4 = l3;
 				}
 				else if (vSourceWavFile.mbStereo && !mbStereo)
 				{
-					l3_LINKER = AverageSample(l3_LINKER, l4_LINKER);
+					l3 = AverageSample(l3, l4);
 				}
 				
 				for (i = 1; i <= fact2; i++)
 				{
-					mhSampleL[k] = MixSample(mhSampleL[k], l3_LINKER, vdDestFileVolume, vdSourceFileVolume);
+					mhSampleL[k] = MixSample(mhSampleL[k], l3, vdDestFileVolume, vdSourceFileVolume);
 					if (mbStereo)
 					{
-						mhSampleR[k] = MixSample(mhSampleR[k], l4_LINKER, vdDestFileVolume, vdSourceFileVolume);
+						mhSampleR[k] = MixSample(mhSampleR[k], l4, vdDestFileVolume, vdSourceFileVolume);
 					}
 					k++;
 					
