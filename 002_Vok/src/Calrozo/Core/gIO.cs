@@ -829,12 +829,11 @@ public static class gIO
 
         iLen = vsText.Length;
         sbRet = new StringBuilder(iLen);
-        string tempforvar = vsText;
         // Each 'ÿ', LF or CR becomes the two-character pair 'ÿ' plus '1', '4' or '5', so the
         // output never holds a line break. Example: "a\nbÿ" becomes "aÿ4bÿ1".
-        for (int tempforctr = 0, loopctx = tempforvar.Length; tempforctr < loopctx; tempforctr++)
+        for (int iChar = 0, iCount = vsText.Length; iChar < iCount; iChar++)
         {
-            cChar = tempforvar[tempforctr];
+            cChar = vsText[iChar];
             if (cChar == maIO_SEARCH_1)
             {
                 sbRet.Append(maIO_SEP).Append(maIO_REPLACE_1);
@@ -1563,10 +1562,9 @@ string vsDiry, string vsFile
         { return ""; }
 
         sbRet = new StringBuilder(vsText.Length);
-        string tempforvar = vsText;
-        for (int tempforctr = 0, loopctx = tempforvar.Length; tempforctr < loopctx; tempforctr++)
+        for (int iChar = 0, iCount = vsText.Length; iChar < iCount; iChar++)
         {
-            char cChar = tempforvar[tempforctr];
+            char cChar = vsText[iChar];
             if (IsInvalidFileNameChar(cChar, false, vbAllowDot))
             { sbRet.Append('_'); }
             else
