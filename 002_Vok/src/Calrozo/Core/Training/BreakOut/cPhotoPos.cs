@@ -36,9 +36,9 @@ namespace Vok.Core.Training.BreakOut
       for (int i = 0, loopTo = vCheckedList.ItemCount - 1; i <= loopTo; i++)
       {
         {
-          var withBlockVariable = vCheckedList.Item(i);
-          if (withBlockVariable.Checked)
-            AddPhoto_UNUSED(gIO.PthCombine(vsDiry, withBlockVariable.Item));
+          var lItem = vCheckedList.Item(i);
+          if (lItem.Checked)
+            AddPhoto_UNUSED(gIO.PthCombine(vsDiry, lItem.Item));
         }
       }
     }
@@ -46,8 +46,7 @@ namespace Vok.Core.Training.BreakOut
     private static void AddPhoto_UNUSED(string vsPth)
     {
       {
-        var withBlockVariable = mPhotos;
-        withBlockVariable.Add(new System.Drawing.Bitmap(vsPth));
+        mPhotos.Add(new System.Drawing.Bitmap(vsPth));
       }
     }
     #endregion
