@@ -4,7 +4,6 @@ using System.Diagnostics;
 
 using Vok.Core.Lang;
 using Vok.Core.Access;
-using clFile = Vok.Core.cFile;
 
 
 namespace Vok.Core.User
@@ -248,7 +247,7 @@ namespace Vok.Core.User
                             // Answering No logs into the existing account without creating it
                             // again. Write access to its user file is checked first so that the
                             // login does not fail later when saving.
-                            string vsPth = gIO.PthCombine(gIO.DiryCombine(gM.mInstallInfo.msDiryUser, vsShortcut, cInstallInfo.FolderNameData(gM.nVersion.V6)), clFile.FileName(gM.nVersion.V6, cFile.nType.User));
+                            string vsPth = gIO.PthCombine(gIO.DiryCombine(gM.mInstallInfo.msDiryUser, vsShortcut, cInstallInfo.FolderNameData(gM.nVersion.V6)), cFile.FileName(gM.nVersion.V6, cFile.nType.User));
                             if (!gIO.HasWriteAccess(vsPth))
                             {
                                 gM.mInstallInfo.ShowLoginWriteAccessErrorMsg(vsPth, mCurUI);
@@ -288,7 +287,7 @@ namespace Vok.Core.User
             }
 
             string vsDiryUser = gIO.DiryCombine(gM.mInstallInfo.msDiryUser, vsShortcut, cInstallInfo.FolderNameData(gM.nVersion.V6));
-            string vsPthSettings = gIO.PthCombine(vsDiryUser, clFile.FileName(gM.nVersion.V6, cFile.nType.User));
+            string vsPthSettings = gIO.PthCombine(vsDiryUser, cFile.FileName(gM.nVersion.V6, cFile.nType.User));
             // Creating the folder is not trusted on its own. Both the folder and write access to
             // the settings file are checked afterwards, and access problems are reported through
             // the login message.

@@ -16,7 +16,7 @@ using mWiki = Vok.Core.Online.Wiki;
 
 using gL = Vok.Core.Lang;
 
-using mProgressUI = Vok.Core.UI.cProgressUI;
+using cProgressUI = Vok.Core.UI.cProgressUI;
 
 namespace Vok.Core.Export.Voc
 {
@@ -47,7 +47,7 @@ namespace Vok.Core.Export.Voc
       private string[] msExistingDestFile;
 
       private gM.ShowStatus mdelShowStatus;
-      private mProgressUI mProgress;
+      private cProgressUI mProgress;
 
       private List<cExportVFCat> mCats = new List<cExportVFCat>();
 
@@ -90,7 +90,7 @@ namespace Vok.Core.Export.Voc
       }
 
 
-      internal string Start(RefreshForm vdelRefreshForm, ShowWikiDownload vdelShowWikiDownload, ShowWikiUpload vdelShowWikiUpload, gM.ShowStatus vdelShowStatus, mProgressUI vProgress)
+      internal string Start(RefreshForm vdelRefreshForm, ShowWikiDownload vdelShowWikiDownload, ShowWikiUpload vdelShowWikiUpload, gM.ShowStatus vdelShowStatus, cProgressUI vProgress)
       {
          mdelShowStatus = vdelShowStatus;
          mProgress = vProgress;
