@@ -69,12 +69,12 @@ namespace Vok.Core.Training {
 
 		public bool CanSmoothen { get { return mWavFile != null; } }
 
-		public string CmdSmoothen(bool vbPitchSmoothe, bool vbPithSmoothenCurve) { 
+		public string CmdSmoothen(bool vbPitchSmoothe, bool vbPitchSmoothenCurve) { 
 			gM.AssertTrue(mWavFile != null);
 			cBoxedString sMsg = new cBoxedString();
 				// Replaces the pitch with the smoothed result; any message comes back through the
 				// boxed string.
-				mWavFile.mPitch = mWavFile.SmoothenedPitch(false, vbPitchSmoothe, vbPithSmoothenCurve, sMsg);
+				mWavFile.mPitch = mWavFile.SmoothenedPitch(false, vbPitchSmoothe, vbPitchSmoothenCurve, sMsg);
 				return sMsg.msValue;
 		}
 
