@@ -1002,14 +1002,14 @@ namespace Vok.Core.Dictionary {
 
         internal static bool IndexCompareMethodBinary_OLD_UNUSED(short vhICharSet) {
             switch (vhICharSet) {
-                case 128: // Shift-JIS
-                case 129: // Hangeul
-                case 134: // GB2312
-                case 136: // Big5
-                case 161: // Greek
-                case 177: // Hebrew
-                case 178: // Arabic
-                case 204: // Russian
+                case cCharSets.mhCHARSET_JAPANESE: // Shift-JIS
+                case cCharSets.mhCHARSET_KOREAN: // Hangeul
+                case cCharSets.mhCHARSET_CHINESE_SIMP: // GB2312
+                case cCharSets.mhCHARSET_CHINESE_TRAD: // Big5
+                case cCharSets.mhCHARSET_GREEK: // Greek
+                case cCharSets.mhCHARSET_HEBREW: // Hebrew
+                case cCharSets.mhCHARSET_ARABIC: // Arabic
+                case cCharSets.mhCHARSET_CYRILLIC: // Russian
                     return true;
                 default:
                     return false;

@@ -337,12 +337,12 @@ namespace Vok.Core.Editing {
         cWavCutOpt lPrefs = new cWavCutOpt();
         lNoiseGate = new cWavNoiseGate();
         lPrefs.SetPrefsNoiseGate(GateHeight(false, vbRecordForPublisher), GateCloseWidth(false, vbRecordForPublisher));
-        lNoiseGate.GetFromOpt(lPrefs, 44100, 16, mUI);
+        lNoiseGate.GetFromOpt(lPrefs, cWavRecording.miRECUNIT_SAMPLES_PER_SECOND, cWavRecording.mhRECUNIT_BITS_PER_SAMPLE, mUI);
       }
 
       // Records to a fixed temp file at 44100 Hz, 16 bit, mono. StopRecording2 reads the same path
       // back, so both names must stay equal.
-      mWavRecording = gM.AudioVideo.CreateWavRecording(new cWavRecording.cCreateArgs(gIO.PthCombine(mSession.mUser.TempDiry, "_MediaTemp_Rec.wav"), mUI, lNoiseGate, 44100, 16, 1, vdelTimerAction, vdelAutoStopAction, vdelOverflowAction));
+      mWavRecording = gM.AudioVideo.CreateWavRecording(new cWavRecording.cCreateArgs(gIO.PthCombine(mSession.mUser.TempDiry, "_MediaTemp_Rec.wav"), mUI, lNoiseGate, cWavRecording.miRECUNIT_SAMPLES_PER_SECOND, cWavRecording.mhRECUNIT_BITS_PER_SAMPLE, cWavRecording.mhRECUNIT_CHANNELS, vdelTimerAction, vdelAutoStopAction, vdelOverflowAction));
       // A negative result from StartRecordingInMedia means the start failed. The caller gets false
       // and no recording is running.
       if (mWavRecording.StartRecordingInMedia(mSession.mWinOpt.mMediaOpt, -1, false) < 0) {

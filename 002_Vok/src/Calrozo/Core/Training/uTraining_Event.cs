@@ -1045,7 +1045,7 @@ namespace Vok.Core.Training
                 case cUnitStat.nExamTimerTask.ShowTimeOut:
                     // After a time-out the timer keeps ticking every 3000 ms. The exam is
                     // evaluated only in exam mode outside Super training.
-                    mW.TmrExamInterval = 3000;
+                    mW.TmrExamInterval = cUnitStat.miSHOW_STOP_TEXT_DURATION_ms;
                     if (mUnitOpt.IsExam && !IsTrainTypeSuper)
                     {
                         CmdExamEval();

@@ -828,7 +828,7 @@ namespace Vok.Core.Tutorial
 		{
             // Hier: maximale Länge aller Lerntage. Falls dies mehr als 3654 Tage wären, wird dies ohne Hinweis gekappt. Wenn das Ende des letzten Monats aber noch innerhalb der 3654 Tage liegt, dann wird der letzte Monat bis zur # last day of month erweitert
 
-            mGridRow = new cTutStartGridRow[gV.DivFloor(3653, 7) + 2 + gV.DivFloor(3653, 28) + 2 + 1];
+            mGridRow = new cTutStartGridRow[gV.DivFloor(cTutorial.miDAY_COUNT_MAX, 7) + 2 + gV.DivFloor(cTutorial.miDAY_COUNT_MAX, 28) + 2 + 1];
 
             int jBeg;
             for (int iZeile = 0; iZeile < mGridRow.Length; iZeile++)

@@ -178,8 +178,8 @@ namespace Vok.Core.UI {
         int liISpecial = viIChar <= msSpecialChar[1].Length ? 1 : 2;  // 特殊文字1または特殊文字2
         liCharset = miMainCS[liISpecial];
         lcChar = msSpecialText[viIChar - 1];
-        // Upper-casing is skipped for charsets 2, 177 and 178.
-        if (vbToUpper && liCharset != 2 && liCharset != 177 && liCharset != 178)
+        // Upper-casing is skipped for the symbol, Hebrew and Arabic charsets.
+        if (vbToUpper && liCharset != Lang.cCharSets.mhCHARSET_SYMBOL && liCharset != Lang.cCharSets.mhCHARSET_HEBREW && liCharset != Lang.cCharSets.mhCHARSET_ARABIC)
           lcChar = char.ToUpper(lcChar);
       } catch { }
 
