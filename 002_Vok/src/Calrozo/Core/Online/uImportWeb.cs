@@ -806,7 +806,7 @@ namespace Vok.Core.Online {
               lvMsgs.Add(lWikiRef.MsgDownloadNotAllowed(mUI), false);
             } else if (lWikiRef.meType != cWikiRef.nType.Official && !gM.mAccess.WikiDownload_AllowOwn) {
               lvMsgs.Add(lWikiRef.MsgDownloadNotAllowed(mUI), false);
-            } else if (lWikiRef.miReqVersionDownload > 40143) {
+            } else if (lWikiRef.miReqVersionDownload > gM.miCUR_VERSION) {
               lvMsgs.Add(lWikiRef.MsgUpdateRequiredForDownload(mUI), false);
             } else if (lWikiRef.mbIsDown) {
               lvMsgs.Add(lWikiRef.MsgIsDown, false);

@@ -175,7 +175,7 @@ namespace Vok.Core.UI
       StringBuilder lsb = new StringBuilder();
       // Program
       string lsProgram = gM.mInstallInfo.ProgramTitle(false, true, gM.mAccess, vSession.mUI) + " " +
-                          cInstallInfo.VersionString(40143, cInstallInfo.nVersionFormat.VersionSub, 1);
+                          cInstallInfo.VersionString(gM.miCUR_VERSION, cInstallInfo.nVersionFormat.VersionSub, 1);
       // User
       string lsUser = (vSession.mUser == null || !gV.StrHasContent(vSession.mUser.Shortcut)) ? "" :
                        vSession.mUser.msName;

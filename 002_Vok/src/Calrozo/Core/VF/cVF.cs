@@ -423,7 +423,7 @@ namespace Vok.Core.VF
                 // Every save stamps the required and the file version, so even an older file that
                 // was loaded is written as the current format.
                 miReqVersion = miREQ_VERSION_BINARY;
-                miFileVersion = 40143;
+                miFileVersion = gM.miCUR_VERSION;
                 bool bFilePresent = gIO.FileExists(vsVFPth);
                 // Access is changed to read only while writing and set back afterwards, and only
                 // when write access was there at the start.
@@ -477,7 +477,7 @@ namespace Vok.Core.VF
             try
             {
                 miReqVersion = miREQ_VERSION_BINARY;
-                miFileVersion = 40143;
+                miFileVersion = gM.miCUR_VERSION;
                 
                 vms = new MemoryStream();
                 // leaveOpen is true, so closing the GZip stream flushes the last block but keeps
@@ -756,7 +756,7 @@ namespace Vok.Core.VF
 
                 DateTime tCreate = DateTime.Now;
                 miReqVersion = miREQ_VERSION_BINARY;
-                miFileVersion = 40143;
+                miFileVersion = gM.miCUR_VERSION;
                 mtDateTimeCreated = tCreate;
                 mtDateTimeChanged = mtDateTimeCreated;
                 mtDateTimeChangedIndex = mtDateTimeChanged;

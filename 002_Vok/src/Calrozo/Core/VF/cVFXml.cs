@@ -151,7 +151,7 @@ namespace Vok.Core.VF
 
             xmlWriter.WriteStartElement(msXML_ELEM_VOCFILEINFO);
             xmlWriter.WriteElementString(msXML_ELEM_VOCFILEID, XmlConvert.ToString(0));
-            xmlWriter.WriteElementString(msXML_ELEM_VERSION, XmlConvert.ToString(40143));
+            xmlWriter.WriteElementString(msXML_ELEM_VERSION, XmlConvert.ToString(gM.miCUR_VERSION));
             xmlWriter.WriteElementString(msXML_ELEM_REQUIREDVERSION, XmlConvert.ToString(40102));
             if (vVF.mbForDemo)
                 xmlWriter.WriteElementString(msXML_ELEM_USERACCESS, msXML_ELEM_USERACCESS_FREEDEMO);
