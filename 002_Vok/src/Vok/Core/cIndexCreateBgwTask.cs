@@ -393,7 +393,7 @@ internal class cIndexLang {
     AddVLin(vVF, VLin.mCont, VLin.mVMeds, viID, i, VLin.IsPhr, jFirstEntry);
     // "Er gab (leider) nicht nach."
     for (int itAT = 1; itAT <= 2; itAT++) { // information and example
-     foreach (cVAddElem VAddElem in VLin.mVAdds.Type((itAT == 1 ? gM.torbeBex.Inf : gM.torbeBex.Puz)).mElems) {
+     foreach (cVAddElem VAddElem in VLin.mVAdds.Type((itAT == 1 ? gM.nAddType.Inf : gM.nAddType.Puz)).mElems) {
       // Information and example elements whose separator contains "~" are skipped; all others are
       // indexed like the line itself.
       if (!VAddElem.mSep.TextSum(cVBits.nControlStyle.Ignore).Contains("~")) { // also maybe crossrefs, wordfamilies are still indexed

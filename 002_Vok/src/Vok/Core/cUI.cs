@@ -1408,17 +1408,17 @@ namespace Vok.Core {
     /// <summary>
     /// Text of a particular add type.
     /// </summary>
-    internal string AddTypeCaption(gM.torbeBex veType) {
+    internal string AddTypeCaption(gM.nAddType veType) {
       switch (veType) {
-        case gM.torbeBex.Giv:
+        case gM.nAddType.Giv:
           return ThisUI.Res(10423, "Vorgabe");
-        case gM.torbeBex.Rig:
+        case gM.nAddType.Rig:
           return ThisUI.Res(5772, "Richtig");
-        case gM.torbeBex.Wro:
+        case gM.nAddType.Wro:
           return ThisUI.Res(5773, "Falsch");
-        case gM.torbeBex.Inf:
+        case gM.nAddType.Inf:
           return ThisUI.Res(5774, "Info{{Lernhilfe}}");
-        case gM.torbeBex.Puz:
+        case gM.nAddType.Puz:
           return ThisUI.Res(5775, "Rätsel");
 
         default:

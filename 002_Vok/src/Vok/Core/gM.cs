@@ -136,7 +136,7 @@ namespace Vok.Core
 		internal const bool mbALLOW_NETWORK_APP_DIRY = true;
 
 		/// <summary>
-		/// Five slots, one per torbeBex value from 0 to 4, filled in Initialize.
+		/// Five slots, one per nAddType value from 0 to 4, filled in Initialize.
 		/// </summary>
 		internal static cAddType[] mAddType = new cAddType[5];
 		
@@ -218,7 +218,7 @@ namespace Vok.Core
 		public delegate void RefreshPic();
 		public delegate void InvalidatePic();
 
-		public enum torbeBex
+		public enum nAddType
 		{
 			None = -1,
 
@@ -724,7 +724,7 @@ namespace Vok.Core
 
 		/// <summary>
 		/// The count constants here must match the member counts of their enums: nAudioPlayMode has
-		/// 13, nMT 5, nMTView 6, torbeBex 5 (without None), nContBlock 6 (without None), nHapiLang 6
+		/// 13, nMT 5, nMTView 6, nAddType 5 (without None), nContBlock 6 (without None), nHapiLang 6
 		/// (without None) and nLearnMode 3 (without None).
 		/// </summary>
 		public const int miN_VERSION = 7;
@@ -762,13 +762,13 @@ namespace Vok.Core
 				mLangInfos = new cLangInfos();
 				mLangInfos.SetPrefs();						
 				
-				// Slot i holds the entry for (torbeBex)i. The order must follow the values of torbeBex, 0 to
+				// Slot i holds the entry for (nAddType)i. The order must follow the values of nAddType, 0 to
 				// 4, so that the enum can be used as an index.
-				mAddType[0] = new cAddType(torbeBex.Giv, cVPComposeFormatType.nElem.AddGiv);
-				mAddType[1] = new cAddType(torbeBex.Rig, cVPComposeFormatType.nElem.AddRig);
-				mAddType[2] = new cAddType(torbeBex.Wro, cVPComposeFormatType.nElem.AddWro);
-				mAddType[3] = new cAddType(torbeBex.Inf, cVPComposeFormatType.nElem.AddInf);
-				mAddType[4] = new cAddType(torbeBex.Puz, cVPComposeFormatType.nElem.AddPuz);
+				mAddType[0] = new cAddType(nAddType.Giv, cVPComposeFormatType.nElem.AddGiv);
+				mAddType[1] = new cAddType(nAddType.Rig, cVPComposeFormatType.nElem.AddRig);
+				mAddType[2] = new cAddType(nAddType.Wro, cVPComposeFormatType.nElem.AddWro);
+				mAddType[3] = new cAddType(nAddType.Inf, cVPComposeFormatType.nElem.AddInf);
+				mAddType[4] = new cAddType(nAddType.Puz, cVPComposeFormatType.nElem.AddPuz);
 				
 				mCharSets = new cCharSets();					
 				mFontSizes = new cFontSizes();

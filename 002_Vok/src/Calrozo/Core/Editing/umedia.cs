@@ -1167,7 +1167,7 @@ namespace Vok.Core.Editing {
           liWrdRigCont = (lbIsWord ? 2 : 6) + (mCurVMeds.ParentAdds.BelongsToGap ? 2 : 0);
           lCont = mCurVMeds.ParentAddElem.mCont;
           lbInfo = !lbIsWord;
-          if (mCurVMeds.ParentAddType.Type == torbeBex.Inf) {
+          if (mCurVMeds.ParentAddType.Type == nAddType.Inf) {
             lbInfo = true;
           }
         }

@@ -9,10 +9,10 @@ namespace Vok.Core.VEntry
     /// </summary>
     internal class cAddType
     {
-        gM.torbeBex meAT;
+        gM.nAddType meAT;
         internal cVPComposeFormatType.nElem meVPComposeElem;
         cAddType() { }
-        internal cAddType(gM.torbeBex veAT, cVPComposeFormatType.nElem veVPComposeElem)
+        internal cAddType(gM.nAddType veAT, cVPComposeFormatType.nElem veVPComposeElem)
         {
             meAT = veAT;
             meVPComposeElem = veVPComposeElem;

@@ -200,7 +200,7 @@ namespace Vok.Core.VEntry
 
     internal static bool VTextContainsWrd(string vsVText) { return !vsVText.StartsWith(msTAG_PHR); }
     internal static bool VTextContainsPhr(string vsVText) { return vsVText.Contains(msTAG_PHR); }
-    internal static bool VTextContainsAddInf(string vsVText) { return vsVText.Contains(msTAG_ADD[((int)gM.torbeBex.Inf)]); }
+    internal static bool VTextContainsAddInf(string vsVText) { return vsVText.Contains(msTAG_ADD[((int)gM.nAddType.Inf)]); }
     internal static int VTextLinFCount(string vsVText) { return gV.InstrCount(vsVText, msTAG_LIN_F); }
 
     internal static bool VTextContainsStyleShortcut(string vsVText, string vsSc) { return vsVText.Contains(StyTag(vsSc)); }
@@ -403,11 +403,11 @@ namespace Vok.Core.VEntry
 
       if (!vDataTypes.mbHasAddInf)
       {
-        int iPos = sVL1.IndexOf(msTAG_ADD[((int)gM.torbeBex.Inf)], vkStartForWrd, StringComparison.Ordinal);
+        int iPos = sVL1.IndexOf(msTAG_ADD[((int)gM.nAddType.Inf)], vkStartForWrd, StringComparison.Ordinal);
         if (iPos >= 0) vDataTypes.mbHasAddInf = true;
         else
         {
-          iPos = sVL2.IndexOf(msTAG_ADD[((int)gM.torbeBex.Inf)], vkStartForWrd, StringComparison.Ordinal);
+          iPos = sVL2.IndexOf(msTAG_ADD[((int)gM.nAddType.Inf)], vkStartForWrd, StringComparison.Ordinal);
           if (iPos >= 0) vDataTypes.mbHasAddInf = true;
         }
       }
@@ -668,14 +668,14 @@ namespace Vok.Core.VEntry
         if (vReader.Tag == msTAG_ADDS_E) return;
 
         // Type
-        gM.torbeBex meType = gM.torbeBex.None;
-        for (int jType = 0; jType < ((int)gM.torbeBex.Last1); jType++) if (vReader.Tag == msTAG_ADD[jType])
+        gM.nAddType meType = gM.nAddType.None;
+        for (int jType = 0; jType < ((int)gM.nAddType.Last1); jType++) if (vReader.Tag == msTAG_ADD[jType])
           {
-            meType = (gM.torbeBex)jType;
+            meType = (gM.nAddType)jType;
             break;
           }
         // An unrecognised tag ends the list without consuming it.
-        if (meType == gM.torbeBex.None) break;
+        if (meType == gM.nAddType.None) break;
 
         // Data
         cVAddType vVAddType = vVAdds.Type(meType);

@@ -293,7 +293,7 @@ namespace Vok.Core.VEntry
                     }
                     sb.Append(": " + vUI.AddTypeCaption(mParentAddElem.ParentAddType.Type));
                     // Giv elements get no number; others do, e.g. IndexInType 1 is shown as "2".
-                    if (mParentAddElem.ParentAddType.Type != gM.torbeBex.Giv)
+                    if (mParentAddElem.ParentAddType.Type != gM.nAddType.Giv)
                     {
                         sb.Append(" " + gV.CultStr(mParentAddElem.IndexInType + 1)); // elem 1, elem 2 etc.
                     }
@@ -325,7 +325,7 @@ namespace Vok.Core.VEntry
                 }
 
                 // Giv and 0 are placeholders; both branches below overwrite them.
-                gM.torbeBex veIVAddType = gM.torbeBex.Giv;
+                gM.nAddType veIVAddType = gM.nAddType.Giv;
                 int viIVAddElem = 0;
                 if (mParentAddElem != null)
                 {
@@ -334,7 +334,7 @@ namespace Vok.Core.VEntry
                 }
                 else
                 {
-                    veIVAddType = gM.torbeBex.None;
+                    veIVAddType = gM.nAddType.None;
                     viIVAddElem = -1;
                 }
 

@@ -28,12 +28,12 @@ namespace Vok.Core.VEntry
         /// </summary>
         public int mjIVLin; // -1 = no settings/not initialized
         internal int mjIVGap;
-        internal gM.torbeBex meIVAddType;
+        internal gM.nAddType meIVAddType;
         internal int mjIVAddElem;
 
         #region Constructors
 
-        internal cVMedsSignature(int viIVLin, int viIVGap, gM.torbeBex veIVAddType, int viIVAddElem)
+        internal cVMedsSignature(int viIVLin, int viIVGap, gM.nAddType veIVAddType, int viIVAddElem)
         {
             mjIVLin = viIVLin;
             mjIVGap = viIVGap;
@@ -100,7 +100,7 @@ namespace Vok.Core.VEntry
             gV.cSplit oSplit = new gV.cSplit(vsText, '/');
             mjIVLin = oSplit.NextDataInt();
             mjIVGap = oSplit.NextDataInt();
-            meIVAddType = (gM.torbeBex)oSplit.NextDataInt();
+            meIVAddType = (gM.nAddType)oSplit.NextDataInt();
             mjIVAddElem = oSplit.NextDataInt();
         }
     }

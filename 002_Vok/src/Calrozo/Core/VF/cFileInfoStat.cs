@@ -124,27 +124,27 @@ namespace Vok.Core.VF {
 
 			// Iterates exactly the five element types mapped below; a larger bound would hit the
 			// default branch for each extra index.
-			for (int iElem = 0; iElem < 5; iElem++) { // don't use iTORBEBEX_ELEM to avoid loop for n+k
+			for (int iElem = 0; iElem < 5; iElem++) { // don't use gM.nAddType.Last1 to avoid loop for n+k
 				cVAddType VAddType = vVAdds.mType [iElem];
 
 				if (VAddType.HasElem) {
 					nTag eTag = nTag.WrdX;
-					gM.torbeBex eAT = (gM.torbeBex) iElem;
+					gM.nAddType eAT = (gM.nAddType) iElem;
 
 					switch (eAT) {
-						case gM.torbeBex.Giv:
+						case gM.nAddType.Giv:
 							eTag = nTag.AddGiv;
 							break;
-						case gM.torbeBex.Rig:
+						case gM.nAddType.Rig:
 							eTag = nTag.AddRig;
 							break;
-						case gM.torbeBex.Wro:
+						case gM.nAddType.Wro:
 							eTag = nTag.AddWro;
 							break;
-						case gM.torbeBex.Inf:
+						case gM.nAddType.Inf:
 							eTag = nTag.AddInf;
 							break;
-						case gM.torbeBex.Puz:
+						case gM.nAddType.Puz:
 							eTag = nTag.AddPuz;
 							break;
 						default:

@@ -397,7 +397,7 @@ namespace Vok.Core.VF
                 foreach (cVAddElem oAdd in vVLin.mVAdds.mType[iiAT].mElems)
                 {
                     vxwrNN.WriteElementString(msXML_ELEM_AT[iiAT], oAdd.mCont.TextSum(cVBits.nControlStyle.Ignore));
-                    if (iiAT == 0 || (gM.torbeBex)iiAT == gM.torbeBex.Puz)
+                    if (iiAT == 0 || (gM.nAddType)iiAT == gM.nAddType.Puz)
                         break;
                 }
             for (int iiMT = 0; iiMT < 5; iiMT++)

@@ -82,7 +82,7 @@ namespace Vok.Core.VP
 		internal void SetLinAddForTrain(cStys vStys)
 		{
 			mLinAddOfWrd.SetValues(false, vStys.meComposeFormatWrdInf, "; ", false);
-			mLinAddOfWrd.AddType(gM.torbeBex.Inf, false, true, "", true, "", true, "", "");
+			mLinAddOfWrd.AddType(gM.nAddType.Inf, false, true, "", true, "", true, "", "");
 			// Gap and phrase lines start as copies of the word line; the phrase line then takes
 			// its own info format, while the gap line keeps the word format.
 			mLinAddOfGap.CopyFrom(mLinAddOfWrd);

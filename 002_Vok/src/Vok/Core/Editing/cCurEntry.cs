@@ -1435,7 +1435,7 @@ namespace Vok.Core.Editing
 		{
 			//AddType.TpAcc kommt nicht in Frage
 			//nur bei Options.Blanklines wird die Blanklines-Option verwendet
-			return mVEntry.mbBlankLines && xVAddElem is not null && (xVAddElem.ParentAddType.Type != gM.torbeBex.Giv) && xVAddElem.IsLastInType;
+			return mVEntry.mbBlankLines && xVAddElem is not null && (xVAddElem.ParentAddType.Type != gM.nAddType.Giv) && xVAddElem.IsLastInType;
 		}
 		#endregion
 

@@ -89,7 +89,7 @@ namespace Vok.Core.Editing
             {
                 gM.AssertTrue(vVMeds.BelongsToAddElem);
                 switch (vVMeds.ParentAddType.Type)
-                { case gM.torbeBex.Rig: return mbRig; case gM.torbeBex.Wro: return mbWro; case gM.torbeBex.Inf: return mbInf; }
+                { case gM.nAddType.Rig: return mbRig; case gM.nAddType.Wro: return mbWro; case gM.nAddType.Inf: return mbInf; }
                 return false;
             }
         }

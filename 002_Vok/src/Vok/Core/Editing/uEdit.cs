@@ -925,7 +925,7 @@ namespace Vok.Core.Editing
                         else
                         {
                             cVAddType oasty = oxas.ParentAddType;
-                            if (oasty.Type == gM.torbeBex.Giv)
+                            if (oasty.Type == gM.nAddType.Giv)
                             {
                                 mUI.MsgBoxWithProgramTitle(
                                     mUI.Res(709, "Es ist nicht möglich, mehrere Texte vorzugeben!"),

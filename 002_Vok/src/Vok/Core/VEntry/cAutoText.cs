@@ -167,34 +167,34 @@ namespace Vok.Core.VEntry
         /// Only Rig and Puz are answer types; every media type yields None, which ResultsRigOrPuz
         /// uses as its check.
         /// </summary>
-        internal static gM.torbeBex AddTypeOfAutoType(nAutoType veAutoType)
+        internal static gM.nAddType AddTypeOfAutoType(nAutoType veAutoType)
         {
             switch (veAutoType)
             {
                 case nAutoType.Rig:
-                    return gM.torbeBex.Rig;
+                    return gM.nAddType.Rig;
                 case nAutoType.Puz:
-                    return gM.torbeBex.Puz;
+                    return gM.nAddType.Puz;
                 case nAutoType.Aud:
                 case nAutoType.Pho:
                 case nAutoType.Pic:
                 case nAutoType.Vid:
                 case nAutoType.Txt:
                     gM.UnexpectedCase(); // continue
-                    return gM.torbeBex.None;
+                    return gM.nAddType.None;
                 default:
                     gM.UnexpectedCase();
-                    return gM.torbeBex.None;
+                    return gM.nAddType.None;
             }
         }
 
-        internal static nAutoType AutoTypeOfAddType(gM.torbeBex veAddType)
+        internal static nAutoType AutoTypeOfAddType(gM.nAddType veAddType)
         {
             switch (veAddType)
             {
-                case gM.torbeBex.Rig:
+                case gM.nAddType.Rig:
                     return nAutoType.Rig;
-                case gM.torbeBex.Puz:
+                case gM.nAddType.Puz:
                     return nAutoType.Puz;
                 default:
                     gM.UnexpectedCase();
@@ -623,7 +623,7 @@ namespace Vok.Core.VEntry
         /// </summary>
         internal cVBits[] ResultsRigOrPuz(cVBits vVBits, Sty.cStys vStys)
         {
-            if (gV.Confirm() && AddTypeOfAutoType(meAutoType) == gM.torbeBex.None)
+            if (gV.Confirm() && AddTypeOfAutoType(meAutoType) == gM.nAddType.None)
                 gM.UnexpectedCase();
             if (vVBits.IsEmpty)
                 return null;

@@ -104,7 +104,7 @@ namespace Vok.Core.VEntry
         {
             // A given element is shown without a number. The other kinds get a 1-based position,
             // so index 0 shows as "1".
-            if (mParentAddType.Type == gM.torbeBex.Giv)
+            if (mParentAddType.Type == gM.nAddType.Giv)
                 return gM.mAddType[(int)mParentAddType.Type].Name(vUI);
             else
                 return gM.mAddType[(int)mParentAddType.Type].Name(vUI) + " " +  gV.CultStr(IndexInType + 1);
@@ -149,7 +149,7 @@ namespace Vok.Core.VEntry
             }
         }
 
-        /// <param name="veMT">med containing torbebex: this can be inverted</param>
+        /// <param name="veMT">med containing an add type: this can be inverted</param>
         internal string AutoTextForMed(cVF vVF, gM.nMT veMT)
         {
             // Any failure while building the auto text yields the empty element text instead of an
@@ -160,7 +160,7 @@ namespace Vok.Core.VEntry
                 bool mbForPhr;
                 // Info elements always use the phrase form. The other kinds follow the line's
                 // IsPhr.
-                if (mParentAddType.Type == gM.torbeBex.Inf)
+                if (mParentAddType.Type == gM.nAddType.Inf)
                     mbForPhr = true;
                 else
                     mbForPhr = mkLin.IsPhr;

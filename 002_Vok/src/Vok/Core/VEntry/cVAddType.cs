@@ -10,7 +10,7 @@ namespace Vok.Core.VEntry
     public class cVAddType
     {
         private cVAdds mParentAdds;
-        private gM.torbeBex meType;
+        private gM.nAddType meType;
         /// <summary>substantial (important)  additional_information</summary>
         public List<cVAddElem> mElems = new();
 
@@ -18,7 +18,7 @@ namespace Vok.Core.VEntry
         {
         }
 
-        internal cVAddType(cVAdds vAdds, gM.torbeBex veType)
+        internal cVAddType(cVAdds vAdds, gM.nAddType veType)
         {
             mParentAdds = vAdds;
             meType = veType;
@@ -54,8 +54,8 @@ namespace Vok.Core.VEntry
             mElems.Clear();
         }
 
-        /// <returns>gM.torbeBex (rather than a byte)</returns>
-        public gM.torbeBex Type
+        /// <returns>gM.nAddType (rather than a byte)</returns>
+        public gM.nAddType Type
         {
             // The kind comes from this type's slot in the parent adds, not from meType.
             get
@@ -63,11 +63,11 @@ namespace Vok.Core.VEntry
                 var typeIndex = mParentAdds.IndexOf(this);
                 try
                 {
-                    return (gM.torbeBex)typeIndex;
+                    return (gM.nAddType)typeIndex;
                 }
                 catch
                 {
-                    return gM.torbeBex.Giv;
+                    return gM.nAddType.Giv;
                 }
             }
         }
@@ -239,22 +239,22 @@ namespace Vok.Core.VEntry
                 case 0 :
                     switch (meType)
                     {
-                        case gM.torbeBex.Giv :       vsSepAdd = "";  break;
-                        case gM.torbeBex.Rig :
-                        case gM.torbeBex.Wro :       vsSepAdd = ""; break;
-                        case gM.torbeBex.Inf :       vsSepAdd = "";  break;
-                        case gM.torbeBex.Puz :       vsSepAdd = "";  break;
+                        case gM.nAddType.Giv :       vsSepAdd = "";  break;
+                        case gM.nAddType.Rig :
+                        case gM.nAddType.Wro :       vsSepAdd = ""; break;
+                        case gM.nAddType.Inf :       vsSepAdd = "";  break;
+                        case gM.nAddType.Puz :       vsSepAdd = "";  break;
                         default :               mbCan = false;  break;
                     }
                     break;
                 case 1 :
                     switch (meType)
                     {
-                        case gM.torbeBex.Giv :       vsSepAdd = "";  break;
-                        case gM.torbeBex.Rig :       vsSepAdd = ", "; break;
-                        case gM.torbeBex.Wro :       vsSepAdd = ", "; break;
-                        case gM.torbeBex.Inf :       vsSepAdd = "; ";  break;
-                        case gM.torbeBex.Puz :       vsSepAdd = ", ";  break;
+                        case gM.nAddType.Giv :       vsSepAdd = "";  break;
+                        case gM.nAddType.Rig :       vsSepAdd = ", "; break;
+                        case gM.nAddType.Wro :       vsSepAdd = ", "; break;
+                        case gM.nAddType.Inf :       vsSepAdd = "; ";  break;
+                        case gM.nAddType.Puz :       vsSepAdd = ", ";  break;
                         default :               mbCan = false;  break;
                     }
                     break;
@@ -305,14 +305,14 @@ namespace Vok.Core.VEntry
 
         private gM.nDefStyContext DefStyContext(bool vbForPhr)
         {
-            if (meType == gM.torbeBex.Inf)
+            if (meType == gM.nAddType.Inf)
                 return gM.nDefStyContext.AddInf;
             return vbForPhr ? gM.nDefStyContext.Phr : gM.nDefStyContext.Wrd;
         }
 
         internal gM.nDefStyContext DefStyContext()
         {
-            if (meType == gM.torbeBex.Inf)
+            if (meType == gM.nAddType.Inf)
                 return gM.nDefStyContext.AddInf;
 
             // Without a parent line the word context is the fallback. Info always uses its own

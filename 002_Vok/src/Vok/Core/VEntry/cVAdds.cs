@@ -5,7 +5,7 @@ namespace Vok.Core.VEntry
 {
     /// <summary>
     /// Holds the five add kinds of one line or one gap. Slot v is always the cVAddType of kind
-    /// (gM.torbeBex)v.
+    /// (gM.nAddType)v.
     /// </summary>
     public class cVAdds
     {
@@ -63,7 +63,7 @@ namespace Vok.Core.VEntry
         {
             for (int v = 0; v < 5; v++)
             {
-                mType[v] = new cVAddType(this, (gM.torbeBex)v);
+                mType[v] = new cVAddType(this, (gM.nAddType)v);
                 if (vbBlankLines)
                     mType[v].AddEmptyElem(vbForPhr);
             }
@@ -136,30 +136,30 @@ namespace Vok.Core.VEntry
             }
         }
 
-        internal cVAddType Type(gM.torbeBex veAddType)
+        internal cVAddType Type(gM.nAddType veAddType)
         {
             return mType[(int)veAddType];
         }
 
-        internal cVAddType TypeGiv => mType[(int)gM.torbeBex.Giv];
+        internal cVAddType TypeGiv => mType[(int)gM.nAddType.Giv];
 
-        internal cVAddType TypeRig => mType[(int)gM.torbeBex.Rig];
+        internal cVAddType TypeRig => mType[(int)gM.nAddType.Rig];
 
-        internal cVAddType TypeWro => mType[(int)gM.torbeBex.Wro];
+        internal cVAddType TypeWro => mType[(int)gM.nAddType.Wro];
 
-        internal cVAddType TypeInf => mType[(int)gM.torbeBex.Inf];
+        internal cVAddType TypeInf => mType[(int)gM.nAddType.Inf];
 
-        internal cVAddType TypePuz => mType[(int)gM.torbeBex.Puz];
+        internal cVAddType TypePuz => mType[(int)gM.nAddType.Puz];
 
-        internal bool HasGiv => mType[(int)gM.torbeBex.Giv].HasElem;
+        internal bool HasGiv => mType[(int)gM.nAddType.Giv].HasElem;
 
-        internal bool HasInf => mType[(int)gM.torbeBex.Inf].HasElem;
+        internal bool HasInf => mType[(int)gM.nAddType.Inf].HasElem;
         
-        internal bool HasPuz => mType[(int)gM.torbeBex.Puz].HasElem;
+        internal bool HasPuz => mType[(int)gM.nAddType.Puz].HasElem;
 
-        internal bool HasRig => mType[(int)gM.torbeBex.Rig].HasElem;
+        internal bool HasRig => mType[(int)gM.nAddType.Rig].HasElem;
 
-        internal bool HasWro => mType[(int)gM.torbeBex.Wro].HasElem;
+        internal bool HasWro => mType[(int)gM.nAddType.Wro].HasElem;
 
         internal bool HasAnything => HasGiv || HasRig || HasWro || HasInf || HasPuz;
 
@@ -270,7 +270,7 @@ namespace Vok.Core.VEntry
             {
                 // A given type that already has an element gets no further blank line. All other
                 // kinds get one each time.
-                if (mkAddType.Type == gM.torbeBex.Giv && mkAddType.ElemCount > 0)
+                if (mkAddType.Type == gM.nAddType.Giv && mkAddType.ElemCount > 0)
                     continue;  // give: only with option "give: multiple elements"
                 mkAddType.AddEmptyElem(vbForPhr);
             }

@@ -838,7 +838,7 @@ namespace Vok.Core.VEntry
             if (vVLin_1.IsGapIndexValid(vSignature.mjIVGap))
             {
                 var vVGap_1 = vVLin_1.mVGaps[vSignature.mjIVGap];
-                if (vSignature.meIVAddType == gM.torbeBex.None)
+                if (vSignature.meIVAddType == gM.nAddType.None)
                 {
                     result = vVGap_1.mVMeds;
                 }
@@ -847,7 +847,7 @@ namespace Vok.Core.VEntry
                     vVAddType_1 = vVGap_1.mVAdds.Type(vSignature.meIVAddType);
                 }
             }
-            else if (vSignature.meIVAddType == gM.torbeBex.None)
+            else if (vSignature.meIVAddType == gM.nAddType.None)
             {
                 result = vVLin_1.mVMeds;
             }

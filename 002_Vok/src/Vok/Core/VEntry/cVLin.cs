@@ -315,8 +315,8 @@ namespace Vok.Core.VEntry
 					{
 						case cAutoText.nAutoType.Rig:
 						case cAutoText.nAutoType.Puz:
-							gM.torbeBex veTorbebexAutoText = cAutoText.AddTypeOfAutoType(veAutoTextType);
-							cVAddType vVAddType = mVAdds.Type(veTorbebexAutoText);
+							gM.nAddType veAddTypeAutoText = cAutoText.AddTypeOfAutoType(veAutoTextType);
+							cVAddType vVAddType = mVAdds.Type(veAddTypeAutoText);
 							cVBits[] vAutoTextResultBits = vAutoTexts.AutoText(IsPhr, veAutoTextType).ResultsRigOrPuz(mCont, vStys);
 							if (vAutoTextResultBits != null && vAutoTextResultBits.Length > 0)
 							{
@@ -327,7 +327,7 @@ namespace Vok.Core.VEntry
 									// the first Puz result is kept. Results that are not added are
 									// disposed here, because ownership passes only through
 									// AddElem.
-									if (veTorbebexAutoText != gM.torbeBex.Puz || !vVAddType.HasElem)
+									if (veAddTypeAutoText != gM.nAddType.Puz || !vVAddType.HasElem)
 									{
 										if (vVAddType.IndexOfElem(vResultBits.ToStringV(null)) == -1) //does not work via TextSum!?!
 											vVAddType.AddElem(vResultBits, true);
@@ -424,8 +424,8 @@ namespace Vok.Core.VEntry
 					{
 						case cAutoText.nAutoType.Rig:
 						case cAutoText.nAutoType.Puz:
-							gM.torbeBex vTorbebexAutoText = cAutoText.AddTypeOfAutoType(veAutoTextType);
-							cVAddType vVAddType = this.mVAdds.Type(vTorbebexAutoText);
+							gM.nAddType vAddTypeAutoText = cAutoText.AddTypeOfAutoType(veAutoTextType);
+							cVAddType vVAddType = this.mVAdds.Type(vAddTypeAutoText);
 							if (vVAddType.HasElem == false) return;
 							cVBits[] vAutoTextResultBits = vAutoTexts.AutoText(IsPhr, veAutoTextType).ResultsRigOrPuz(this.mCont, vStys);
 							if (vAutoTextResultBits == null) return;

@@ -5791,31 +5791,31 @@ namespace Vok.Core.VP
             cBoxedBoolean vAnyAddShown,
             bool vbLeaveEmptySpace)
         {
-            gM.torbeBex eAddType = gM.torbeBex.Giv;
+            gM.nAddType eAddType = gM.nAddType.Giv;
             cVP.nStyAdd eStyAdd2 = cVP.nStyAdd.MainWrd;
             if (vLinAddType.meElem == cVPComposeFormatType.nElem.AddGiv)
             {
-                eAddType = gM.torbeBex.Giv;
+                eAddType = gM.nAddType.Giv;
                 eStyAdd2 = cVP.nStyAdd.AddGiv;
             }
             else if (vLinAddType.meElem == cVPComposeFormatType.nElem.AddRig)
             {
-                eAddType = gM.torbeBex.Rig;
+                eAddType = gM.nAddType.Rig;
                 eStyAdd2 = cVP.nStyAdd.AddRig;
             }
             else if (vLinAddType.meElem == cVPComposeFormatType.nElem.AddWro)
             {
-                eAddType = gM.torbeBex.Wro;
+                eAddType = gM.nAddType.Wro;
                 eStyAdd2 = cVP.nStyAdd.AddWro;
             }
             else if (vLinAddType.meElem == cVPComposeFormatType.nElem.AddInf)
             {
-                eAddType = gM.torbeBex.Inf;
+                eAddType = gM.nAddType.Inf;
                 eStyAdd2 = cVP.nStyAdd.AddInf;
             }
             else if (vLinAddType.meElem == cVPComposeFormatType.nElem.AddPuz)
             {
-                eAddType = gM.torbeBex.Puz;
+                eAddType = gM.nAddType.Puz;
                 eStyAdd2 = cVP.nStyAdd.AddPuz;
             }
             else
@@ -5835,7 +5835,7 @@ namespace Vok.Core.VP
             vFormatLinAdd.miLoopPos2 = miNPrePrin + 1;
 
 
-            if (vLinAddType.miFrom <= kTotal || (eAddType == gM.torbeBex.Inf && vLinAddType.mbUseMatrix && kTotal > 0))
+            if (vLinAddType.miFrom <= kTotal || (eAddType == gM.nAddType.Inf && vLinAddType.mbUseMatrix && kTotal > 0))
             {
                 vLinAddType.SetLoopMinMax(kTotal);
                 vLinAddType.miILoop = vLinAddType.miLoopMin;

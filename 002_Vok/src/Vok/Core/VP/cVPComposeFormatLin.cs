@@ -89,12 +89,12 @@ namespace Vok.Core.VP
             // The wrong answers, hints and puzzle fields are added after the correct answer, so
             // they follow it in mTypes; each covers occurrences 1 to 1000000, which in practice
             // means all.
-            if (vbShowRig) { AddType(gM.torbeBex.Rig, false, true, "= ", true, "", true, "", 1, 1000000); }
+            if (vbShowRig) { AddType(gM.nAddType.Rig, false, true, "= ", true, "", true, "", 1, 1000000); }
             // The label for wrong answers comes from resource 5808, with the German text as
             // fallback, followed by a space before the first item.
-            if (vbShowWro) { AddType(gM.torbeBex.Wro, false, true, cUI.TryRes(5808, "nicht:", vUI) + " ", true, ", ", false, "", 1, 1000000); }
-            if (vbShowInf) { AddType(gM.torbeBex.Inf, false, true, "", true, "", true, "", 1, 1000000); }
-            if (vbShowPuz) { AddType(gM.torbeBex.Puz, false, true, "# ", true, ", ", false, "", 1, 1000000); }
+            if (vbShowWro) { AddType(gM.nAddType.Wro, false, true, cUI.TryRes(5808, "nicht:", vUI) + " ", true, ", ", false, "", 1, 1000000); }
+            if (vbShowInf) { AddType(gM.nAddType.Inf, false, true, "", true, "", true, "", 1, 1000000); }
+            if (vbShowPuz) { AddType(gM.nAddType.Puz, false, true, "# ", true, ", ", false, "", 1, 1000000); }
         }
 
         /// <summary>
@@ -242,7 +242,7 @@ namespace Vok.Core.VP
         /// <summary>
         /// Adds a new type to a deposited list of elements, and add their mode.
         /// </summary>
-        internal void AddType(gM.torbeBex veAddType, bool vbEnforce, bool vbStyAdd, string vsPrePlainText, bool vbPreAppendExistingSep, string vsMidPlainText, bool vbMidAppendExistingSep, string vsPostPlainText, int viFrom = 1, int viTo = 1000000) //schon eine mod2 drin
+        internal void AddType(gM.nAddType veAddType, bool vbEnforce, bool vbStyAdd, string vsPrePlainText, bool vbPreAppendExistingSep, string vsMidPlainText, bool vbMidAppendExistingSep, string vsPostPlainText, int viFrom = 1, int viTo = 1000000) //schon eine mod2 drin
         {// neuer Feldtyp, der auch als Modus hinzugefügt wird
             // mbAtBeginning is always false for added answer types; only the media overload can
             // set it.
@@ -251,11 +251,11 @@ namespace Vok.Core.VP
         /// <summary>
         /// Prepares for a special case: mode Inf has no own structure in comps (is neither wrd, nor phr, nor lin), and also uses a matrix instead of occurrence number.
         /// </summary>
-        internal void AddType(gM.torbeBex veAddType, bool vbEnforce, bool vbStyAdd, string vsPre, bool vbPreAppendExistingSep, string vsMid, bool vbMidAppendExistingSep, string vsPost, string vsMx) //for inf
+        internal void AddType(gM.nAddType veAddType, bool vbEnforce, bool vbStyAdd, string vsPre, bool vbPreAppendExistingSep, string vsMid, bool vbMidAppendExistingSep, string vsPost, string vsMx) //for inf
         {
             // Only Inf may use a visibility matrix here; other types are reported and not added,
             // so mTypes stays unchanged.
-            if (veAddType == gM.torbeBex.Inf)
+            if (veAddType == gM.nAddType.Inf)
             {
                 mTypes.Add(new cVPComposeFormatType(gM.mAddType[(int)veAddType].meVPComposeElem, vbEnforce, vbStyAdd, vsPre, vbPreAppendExistingSep, vsMid, vbMidAppendExistingSep, vsPost, vsMx));
             }

@@ -957,22 +957,22 @@ namespace Vok.Core.Export.Text
                     Result.mLinAddOfWrd.SetValues(false, msAddMark1, "; ", msAddMark2);
                     if (mbShowAddRig)
                     {
-                        Result.mLinAddOfWrd.AddType(gM.torbeBex.Rig, false, true, "= ", true, "", true, "", 1, 1000000);
+                        Result.mLinAddOfWrd.AddType(gM.nAddType.Rig, false, true, "= ", true, "", true, "", 1, 1000000);
                     }
 
                     if (mbShowAddWro)
                     {
-                        Result.mLinAddOfWrd.AddType(gM.torbeBex.Wro, false, true, vUI.Res(3472, "nicht:") + " ", true, "", true, "", 1, 1000000);
+                        Result.mLinAddOfWrd.AddType(gM.nAddType.Wro, false, true, vUI.Res(3472, "nicht:") + " ", true, "", true, "", 1, 1000000);
                     }
 
                     if (mbShowAddInf)
                     {
-                        Result.mLinAddOfWrd.AddType(gM.torbeBex.Inf, false, true, "", true, "", true, "", 1, 1000000);
+                        Result.mLinAddOfWrd.AddType(gM.nAddType.Inf, false, true, "", true, "", true, "", 1, 1000000);
                     }
 
                     if (mbShowAddPuz)
                     {
-                        Result.mLinAddOfWrd.AddType(gM.torbeBex.Puz, false, true, "# ", true, "", true, "", 1, 1000000);
+                        Result.mLinAddOfWrd.AddType(gM.nAddType.Puz, false, true, "# ", true, "", true, "", 1, 1000000);
                     }
 
                     Result.mLinAddOfPhr.CopyFrom(Result.mLinAddOfWrd);

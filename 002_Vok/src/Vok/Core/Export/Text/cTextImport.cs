@@ -1112,25 +1112,25 @@ namespace Vok.Core.Export.Text {
 						cVBits.AddSpecial(cVBit.nSpecial.Par, "0");
 						cStyString2.Remove(0, msSEP_PAR.Length);
 					}
-					var nType = gM.torbeBex.None;
+					var nType = gM.nAddType.None;
 					// The part's prefix picks the type: "nicht:" for wrong, "= " for right, "# "
 					// for puzzle, otherwise info.
 					if (gV.StrBeginsWithT(cStyString2.Text, stringContainingNegationsAndAlternativeName)) {
-						nType = gM.torbeBex.Wro;
+						nType = gM.nAddType.Wro;
 						cStyString2.Remove(0, stringContainingNegationsAndAlternativeName.Length);
 					} else if (gV.StrBeginsWithT(cStyString2.Text, "= ")) {
-						nType = gM.torbeBex.Rig;
+						nType = gM.nAddType.Rig;
 						cStyString2.Remove(0, ("= ").Length);
 					} else if (gV.StrBeginsWithT(cStyString2.Text, "# ")) {
-						nType = gM.torbeBex.Puz;
+						nType = gM.nAddType.Puz;
 						cStyString2.Remove(0, "# ".Length);
 					} else {
-						nType = gM.torbeBex.Inf;
+						nType = gM.nAddType.Inf;
 					}
-					if (nType == gM.torbeBex.None) {
+					if (nType == gM.nAddType.None) {
 						continue;
 					}
-					if (nType == gM.torbeBex.Inf) {
+					if (nType == gM.nAddType.Inf) {
 						// Info parts after the first are joined with "; " unless a paragraph mark
 						// already separates them.
 						if (cVBits.IsEmpty && !flag) {

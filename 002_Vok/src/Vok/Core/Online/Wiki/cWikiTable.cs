@@ -1211,12 +1211,12 @@ namespace Vok.Core.Online.Wiki
    {
     // search for major match
     gV.Confirm(false);
-    gM.torbeBex eAtype = gM.torbeBex.None;
+    gM.nAddType eAtype = gM.nAddType.None;
     bool bSCatIsDefinite = false;
     bool bSCatIsMed = false;
 
     // Each element of a note may start with an add caption; the index of the matching caption is
-    // cast to gM.torbeBex, so the order of cWiki.msCAPT_ADD must match that enum.
+    // cast to gM.nAddType, so the order of cWiki.msCAPT_ADD must match that enum.
     for (int j = 0; j < 5; j++)
     {
      string sCandidate = cWiki.msCAPT_ADD[j];
@@ -1225,7 +1225,7 @@ namespace Vok.Core.Online.Wiki
       if (gV.StrContainsAtB(sNoteContent, jSchrittchenRemarkEndAndEntryBegin, sCandidate))
       {
        bSCatIsDefinite = true;
-       eAtype = (gM.torbeBex)j;
+       eAtype = (gM.nAddType)j;
        jSchrittchenRemarkEndAndEntryBegin += sCandidate.Length;
        break;
       }
@@ -1283,7 +1283,7 @@ namespace Vok.Core.Online.Wiki
      if (string.IsNullOrEmpty(cWiki.msCAPT_ADD[3]))
      {
       bSCatIsDefinite = true;
-      eAtype = gM.torbeBex.Inf; // Std: Info
+      eAtype = gM.nAddType.Inf; // Std: Info
      }
      else
      {

@@ -652,7 +652,7 @@ namespace Vok.Core.Tools.Import
 
               // Examples that contain "~" are left out. All other additions are written with their
               // caption and their own style run, ending in <0>.
-              if (iType != (int)gM.torbeBex.Puz || !VAddElem.mCont.TextSum(cVBits.nControlStyle.Ignore).Contains("~"))
+              if (iType != (int)gM.nAddType.Puz || !VAddElem.mCont.TextSum(cVBits.nControlStyle.Ignore).Contains("~"))
               {
                 ExportTreatVLinAddFootnote(bFirstOfVLin, vVLin, vsbCell, vsbCellMedAndAdd, vAddCount);
                 vsbCellMedAndAdd.Append(msCAPT_ADD[iType]);

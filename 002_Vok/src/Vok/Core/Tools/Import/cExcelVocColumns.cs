@@ -854,12 +854,12 @@ namespace Vok.Core.Tools.Import {
 
                 // Beschriftung für Applikation bzw. repräsentation lassen sich erst parsen, nachdem der nächste Cursor errechnet wurde
                 bool bIsAdd = false;
-                torbeBex eAT = torbeBex.None;
+                nAddType eAT = nAddType.None;
                 for (int K = 0; K < 5; K++) {
                     string sAddCapt = cExcel.msCAPT_ADD[K];
                     if (StrContainsAtB(sAdd, kSubPos, sAddCapt)) {
                         bIsAdd = true;
-                        eAT = (torbeBex)K;
+                        eAT = (nAddType)K;
                         kSubPos = kSubPos + sAddCapt.Length;
                         break;
                     }
@@ -899,7 +899,7 @@ namespace Vok.Core.Tools.Import {
 
                     cVBits VBits = ImportTreatGapsAndSty(sSubPlainBlock, vbIsPhr, true, cVLin.nType.Normal, vVF, viIRow, vdcolAdd, vUI, vLog, vOpt);
 
-                    if (eAT == torbeBex.Inf) {
+                    if (eAT == nAddType.Inf) {
                         // Only the element type Inf gets protected spaces between a page or
                         // chapter word and a number.
                         ImportTreatAddProtectSpaces(VBits);
