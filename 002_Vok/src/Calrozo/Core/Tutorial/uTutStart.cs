@@ -1053,8 +1053,8 @@ namespace Vok.Core.Tutorial
 						viNewVocsPerDayMax = j;
 					}
 
-					cGraphState.cEstimateResult1 nResult1 = mGraphState.EstimateLeitner(mTutorialTemp.TutSys, vbThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
-					cGraphState.cEstimateResult2 nResult2 = vGraphState.EstimateLeitnerRemainingDays(mTutorialTemp.TutSys, vbThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
+					cGraphState.cEstimateVocsPerDayResult nResult1 = mGraphState.EstimateLeitner(mTutorialTemp.TutSys, vbThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
+					cGraphState.cEstimateRemainingDaysResult nResult2 = vGraphState.EstimateLeitnerRemainingDays(mTutorialTemp.TutSys, vbThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
 					nResult = new cEstimateResult(mVF, miTodayDate, nResult1, nResult2);
 					mGraphUI.PicToolTip = Training.Sys.cGraphState.ToolTipTextLeitner(fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax, mUI);
 					ShowTutSys();

@@ -46,7 +46,7 @@ namespace Vok.Core.Tutorial
 		/// The Leitner model: the daily amounts come from the first estimate, the days from the
 		/// second, whose empty days are not counted as learn days.
 		/// </summary>
-		internal cEstimateResult(cVF vVF, int viTodayDate, cGraphState.cEstimateResult1 vResult1, cGraphState.cEstimateResult2 vResult2)
+		internal cEstimateResult(cVF vVF, int viTodayDate, cGraphState.cEstimateVocsPerDayResult vResult1, cGraphState.cEstimateRemainingDaysResult vResult2)
 			: this(vVF, viTodayDate, cTutorial.nModel.Leitner, vResult2.RemainingMinusEmptyDays, vResult1.miVocsPerDay, vResult1.EstimatedNewVocsPerDay, vResult1.miRepeatVocsPerDay, vResult2.miRemainingDays)
 		{
 		}

@@ -179,8 +179,8 @@ namespace Vok.Core.Tutorial
 					}
 					var oGraphStateDay = new cGraphState();
 					oGraphStateDay.CopyVocCount(oGraphState, mTutorialTemp.TutSys);
-					cGraphState.cEstimateResult1 oResult1 = oGraphStateDay.EstimateLeitner(mTutorialTemp.TutSys, bThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
-					cGraphState.cEstimateResult2 oResult2 = oGraphState.EstimateLeitnerRemainingDays(mTutorialTemp.TutSys, bThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
+					cGraphState.cEstimateVocsPerDayResult oResult1 = oGraphStateDay.EstimateLeitner(mTutorialTemp.TutSys, bThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
+					cGraphState.cEstimateRemainingDaysResult oResult2 = oGraphState.EstimateLeitnerRemainingDays(mTutorialTemp.TutSys, bThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
 					oGraphStateDay.Dispose();
 					oResult = new cEstimateResult(mVF, miTodayDate, oResult1, oResult2);
 					break;

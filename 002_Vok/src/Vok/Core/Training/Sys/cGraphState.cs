@@ -233,7 +233,7 @@ public class cGraphState {
 	/// 10,000,000 scaled answers are given; only days after the first half are averaged to skip the
 	/// warm-up.
 	/// </summary>
-	internal cEstimateResult1 EstimateLeitner(cSys vSys, bool vbThrowBack, float vfIPercWrong, int viNewVocsPerDayMin, int viNewVocsPerDayMax) {
+	internal cEstimateVocsPerDayResult EstimateLeitner(cSys vSys, bool vbThrowBack, float vfIPercWrong, int viNewVocsPerDayMin, int viNewVocsPerDayMax) {
 		const int miLong = 10000000;
 		int iNBox;
 		int i,ii;
@@ -274,7 +274,7 @@ public class cGraphState {
 		// Sanity checks, then perform the check
 		ClearVocCount();
 		if (viNewVocsPerDayMax <= 0 || iDelayCount <= 0) {
-			return new cEstimateResult1(0, 0);
+			return new cEstimateVocsPerDayResult(0, 0);
 		}
 		iStart = 0;
 
@@ -363,9 +363,9 @@ public class cGraphState {
 		// Returns average total and repeat cards per day; iDateCount_1 is 0 only if the measuring
 		// phase never started.
 		if (iDateCount_1 > 0)
-			return new cEstimateResult1(gV.DivRoundToInt(iSum100_First100k+iSum100_Later, iDateCount_1), gV.DivRoundToInt(iSum100_Later, iDateCount_1));
+			return new cEstimateVocsPerDayResult(gV.DivRoundToInt(iSum100_First100k+iSum100_Later, iDateCount_1), gV.DivRoundToInt(iSum100_Later, iDateCount_1));
 		else 
-			return new cEstimateResult1(0, 0);
+			return new cEstimateVocsPerDayResult(0, 0);
 	}
 
 	/// <summary>
@@ -373,7 +373,7 @@ public class cGraphState {
 	/// day count plus days with nothing to ask. It does not stop if cards can never reach the
 	/// learned box.
 	/// </summary>
-	internal cEstimateResult2 EstimateLeitnerRemainingDays(cSys vSys, bool vbThrowBack, float vfIPercWrong, int viNewVocsPerDayMin, int viNewVocsPerDayMax) {
+	internal cEstimateRemainingDaysResult EstimateLeitnerRemainingDays(cSys vSys, bool vbThrowBack, float vfIPercWrong, int viNewVocsPerDayMin, int viNewVocsPerDayMax) {
 		int iNBox;
 		int i;
 		int iDelayMax;
@@ -422,7 +422,7 @@ public class cGraphState {
 
 		// Sanity checks, then perform the check
 		if (viNewVocsPerDayMax <= 0 || iDelayCount <= 0) {
-			return new cEstimateResult2(0, 0);
+			return new cEstimateRemainingDaysResult(0, 0);
 		}
 		iStart = 0;
 		iDayCount = 0;
@@ -493,7 +493,7 @@ public class cGraphState {
 			iDayCount++;
 		} while (iRemainingVocs > 0);
 		
-		return new cEstimateResult2(iDayCount, iEmptyDays);
+		return new cEstimateRemainingDaysResult(iDayCount, iEmptyDays);
 	}
 	
 	#region Estimate from examples
@@ -717,10 +717,10 @@ public class cGraphState {
 	#endregion
 	
 	#region Types
-	internal class cEstimateResult1 {
+	internal class cEstimateVocsPerDayResult {
 		internal int miVocsPerDay, miRepeatVocsPerDay;
 		
-		internal cEstimateResult1(int viEstimatedVocsPerDay, int viEstimatedRepeatVocsPerDay) {
+		internal cEstimateVocsPerDayResult(int viEstimatedVocsPerDay, int viEstimatedRepeatVocsPerDay) {
 			miVocsPerDay = viEstimatedVocsPerDay;
 			miRepeatVocsPerDay = viEstimatedRepeatVocsPerDay;
 		}
@@ -731,10 +731,10 @@ public class cGraphState {
 		internal int EstimatedNewVocsPerDay { get { return miVocsPerDay - miRepeatVocsPerDay; } }
 	}
 	
-	internal class cEstimateResult2 {
+	internal class cEstimateRemainingDaysResult {
 		internal int miRemainingDays, miEmptyDays;
 
-		internal cEstimateResult2(int viEstimatedRemainingDays, int viEmptyDays) {
+		internal cEstimateRemainingDaysResult(int viEstimatedRemainingDays, int viEmptyDays) {
 			miRemainingDays = viEstimatedRemainingDays;
 			miEmptyDays = viEmptyDays;
 		}
