@@ -963,7 +963,7 @@ namespace Vok.GUI.Win.Editing
                 bool b = mSession.mWinOpt.mMediaOpt.mbAutoStartRecording;
                 // When no further entry can be reached the loop ends and the current entry stays
                 // open for editing.
-                if (!MoveToNext(mU.MayPlackBackRecordedAudio, false))
+                if (!MoveToNext(mU.MayPlayBackRecordedAudio, false))
                 {
                     if (mU.IsAutoRecEnabled)
                     {

@@ -81,7 +81,7 @@ namespace Vok.Core.Editing {
     public cVFUserOptMedia Opt { get { return mAct.mOpt.mMedia; } }
     public bool AllowsToEditRecordings { get { return mSession.mWinOpt.mMediaOpt.mbShowManual || mSession.mWinOpt.mMediaOpt.miRecordCut == 1; } }
     public bool IsUsingRecordLoop { get { return mSession.mWinOpt.mMediaOpt.mbMoveMarkAfterRecord && mSession.mWinOpt.mMediaOpt.mbAutoStartRecording; } }          // Fortlaufend auch beim Aufnehmen (Aufnahme beenden nur mit Escape oder Mauspfeil rüber)
-    public bool MayPlackBackRecordedAudio { get { return !mSession.mWinOpt.mMediaOpt.mbAutoStartRecording; } }
+    public bool MayPlayBackRecordedAudio { get { return !mSession.mWinOpt.mMediaOpt.mbAutoStartRecording; } }
     public bool IsAutoRecEnabled { get { return mSession.mWinOpt.mMediaOpt.mbAutoStartRecording; } }
     public bool StopRecordingOnMouseUp { get { return mSession.mWinOpt.mMediaOpt.miRecordEnd == 1; } }
     public string MedDisplayPthOrIpa(nMT veMedType) { return mMedRefs[(int)veMedType].DisplayPth; }
