@@ -3512,7 +3512,7 @@ public class uConnect : IuFrameChildTrainOrEdit {
 				break;
 			case cUnitStat.nExamTimerTask.ShowTimeOut:
 				// After a timeout the timer only repeats every 3 s, and the exam is evaluated.
-				mW.TmrExamInterval = 3000;
+				mW.TmrExamInterval = cUnitStat.miSHOW_STOP_TEXT_DURATION_ms;
 				if(mUnitOpt.IsExam) {
 					CmdExamEval();
 				}
