@@ -1,7 +1,7 @@
 /*
  * STAND-IN for avifil32.dll, Video for Windows' AVI file library: part of Windows and not of
  * Mono. Built as libavifil32.so beside the program (and the tests), where Mono finds it for
- * "avifil32.dll". It exports only the functions that the AVI classes of 002_Vok reach
+ * "avifil32.dll". It exports only the functions that the AVI classes of Vok reach
  * (cAvi, cAviManager, cAviStreamVideo), with the signatures that cAvi declares, and writes a
  * plain RIFF AVI: hdrl (avih, one strl with strh, strf and strn for each stream), movi with the
  * chunks in the order they are written (00db frames, 01wb sound), and idx1. Chunks go to the

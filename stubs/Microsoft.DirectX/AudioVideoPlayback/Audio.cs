@@ -1,6 +1,6 @@
 // STAND-IN for Managed DirectX, assembly Microsoft.DirectX.AudioVideoPlayback, class Audio: a device
 // library that no package serves and this machine can't run. It plays no sound. It holds only the
-// members that 001_CalrozoAudioVideoWin calls: the length comes from the file (read by TagLibSharp),
+// members that Vok.AudioVideo.Win calls: the length comes from the file (read by TagLibSharp),
 // the position from the clock since Play. Stop raises Stopping at once; Ending arrives through a
 // Windows Forms timer on the creating thread once the clock has reached the end.
 using System;

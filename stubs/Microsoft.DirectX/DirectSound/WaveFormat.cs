@@ -1,5 +1,5 @@
 // STAND-IN for Managed DirectX, assembly Microsoft.DirectX.DirectSound: the format types that
-// 001_CalrozoAudioVideoWin hands to a capture buffer (WaveFormat, WaveFormatTag,
+// Vok.AudioVideo.Win hands to a capture buffer (WaveFormat, WaveFormatTag,
 // CaptureBufferDescription, LockFlag). A device library that no package serves and this machine
 // can't run; see CaptureBuffer.cs for what the stand-in records.
 namespace Microsoft.DirectX.DirectSound
