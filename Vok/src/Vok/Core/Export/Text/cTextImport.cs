@@ -230,9 +230,9 @@ namespace Vok.Core.Export.Text {
 			var asElemMarks = new[] { "{", "[", "}" };
 			var lSeps = new List<string>(msMainTextSeps);
 
-            foreach (var text in msPAR_SEPS) {
-				if (!lSeps.Contains(text)) {
-					lSeps.Add(text);
+            foreach (var sParSep in msPAR_SEPS) {
+				if (!lSeps.Contains(sParSep)) {
+					lSeps.Add(sParSep);
 				}
             }
 
@@ -273,8 +273,8 @@ namespace Vok.Core.Export.Text {
 							return new cTextImportError(
 								gV.Tx(vUI.Res(3438, "Klammer ~1 fehlt!"), new[] { "]" }), mkStart, iContLen);
 						}
-						var text = vsCont.Substring(mkStart + 1, kFieldEnd - mkStart - 1);
-						lElem.msCaption = "[" + text + "]";
+						var sFieldCaption = vsCont.Substring(mkStart + 1, kFieldEnd - mkStart - 1);
+						lElem.msCaption = "[" + sFieldCaption + "]";
 						lElem.mkTxtElemMax = kFieldEnd;
 						lElem.miGroupLevel = iLevel;
 						lElem.miGroupID = iGroupIDs[iLevel];
@@ -282,7 +282,7 @@ namespace Vok.Core.Export.Text {
 						foreach (var cTextFileField in vFields.mTFields) {
 							// Field captions match case-insensitively; if several fields share a
 							// caption, the last one wins.
-							if (string.Compare(text, cTextFileField.Caption, StringComparison.OrdinalIgnoreCase) != 0) {
+							if (string.Compare(sFieldCaption, cTextFileField.Caption, StringComparison.OrdinalIgnoreCase) != 0) {
 								continue;
 							}
 							bFound = true;
@@ -307,7 +307,7 @@ namespace Vok.Core.Export.Text {
 						if (!bFound) {
 							return new cTextImportError(
 								gV.Tx(vUI.Res(3439, "Unbekanntes Element ~1!"), new[] { lElem.msCaption }), mkStart,
-								text.Length + 2);
+								sFieldCaption.Length + 2);
 						}
 						kPrefix = kFieldEnd + 1;
 						break;
@@ -679,62 +679,62 @@ namespace Vok.Core.Export.Text {
 		/// </summary>
 		private void CalcSearch(int viIDestElem, cTextImportElem vDestElem) {
 			vDestElem.ClearSearch();
-			var num = mElems.Count - 1;
-			var num2 = viIDestElem;
-			var num3 = viIDestElem;
-			var cTextImportElem = mElems[num3];
-			var num4 = cTextImportElem.miGroupLevel;
+			var jLast = mElems.Count - 1;
+			var jRepeatMax = viIDestElem;
+			var jElem = viIDestElem;
+			var cTextImportElem = mElems[jElem];
+			var iMinLevel = cTextImportElem.miGroupLevel;
 			do {
-				var num5 = 0;
+				var iSkipLevel = 0;
 				if (cTextImportElem.IsBrackEnd) {
-					var num6 = cTextImportElem.mjGroupMin;
-					var num7 = mElems[num6 + 1].miGroupLevel;
+					var jGroupElem = cTextImportElem.mjGroupMin;
+					var iGroupMinLevel = mElems[jGroupElem + 1].miGroupLevel;
 					do {
-						num6++;
-						if (num6 > num2) {
+						jGroupElem++;
+						if (jGroupElem > jRepeatMax) {
 							break;
 						}
-						var cTextImportElem2 = mElems[num6];
-						num7 = Math.Min(num7, cTextImportElem2.miGroupLevel);
+						var cTextImportElem2 = mElems[jGroupElem];
+						iGroupMinLevel = Math.Min(iGroupMinLevel, cTextImportElem2.miGroupLevel);
 						if (!string.IsNullOrEmpty(cTextImportElem2.msPrefix)) {
-							vDestElem.AddSearch(new cTextImportSearch(cTextImportElem2.msPrefix, num6,
-								num3 == mElems.Count - 1));
+							vDestElem.AddSearch(new cTextImportSearch(cTextImportElem2.msPrefix, jGroupElem,
+								jElem == mElems.Count - 1));
 							// A prefix at the lowest level seen so far must always occur, so
 							// nothing beyond it can follow directly.
-							if (cTextImportElem2.miGroupLevel <= num7) {
+							if (cTextImportElem2.miGroupLevel <= iGroupMinLevel) {
 								break;
 							}
-							num5 = cTextImportElem2.miGroupLevel;
+							iSkipLevel = cTextImportElem2.miGroupLevel;
 							// Deeper, optional groups are skipped as a whole after their first
 							// prefix is added.
-							while (num6 <= num2 && mElems[num6].miGroupLevel >= num5) {
-								num6++;
+							while (jGroupElem <= jRepeatMax && mElems[jGroupElem].miGroupLevel >= iSkipLevel) {
+								jGroupElem++;
 							}
-							num6--;
+							jGroupElem--;
 						}
-					} while (num6 < num2);
-					num2 = cTextImportElem.mjGroupMin;
+					} while (jGroupElem < jRepeatMax);
+					jRepeatMax = cTextImportElem.mjGroupMin;
 				}
-				num3++;
-				if (num3 >= mElems.Count) {
+				jElem++;
+				if (jElem >= mElems.Count) {
 					break;
 				}
-				cTextImportElem = mElems[num3];
-				num4 = Math.Min(num4, cTextImportElem.miGroupLevel);
+				cTextImportElem = mElems[jElem];
+				iMinLevel = Math.Min(iMinLevel, cTextImportElem.miGroupLevel);
 				if (!string.IsNullOrEmpty(cTextImportElem.msPrefix)) {
-					vDestElem.AddSearch(new cTextImportSearch(cTextImportElem.msPrefix, num3, false));
+					vDestElem.AddSearch(new cTextImportSearch(cTextImportElem.msPrefix, jElem, false));
 					// The first prefix that is not inside an optional deeper group ends the
 					// search.
-					if (cTextImportElem.miGroupLevel <= num4) {
+					if (cTextImportElem.miGroupLevel <= iMinLevel) {
 						return;
 					}
-					num5 = cTextImportElem.miGroupLevel;
-					while (num3 <= num && mElems[num3].miGroupLevel >= num5) {
-						num3++;
+					iSkipLevel = cTextImportElem.miGroupLevel;
+					while (jElem <= jLast && mElems[jElem].miGroupLevel >= iSkipLevel) {
+						jElem++;
 					}
-					num3--;
+					jElem--;
 				}
-			} while (num3 < mElems.Count);
+			} while (jElem < mElems.Count);
 		}
 
 		internal cTextImportResult Start(cUser vUser, cUI vUI, cBackgroundWorkerStatusUI vStatus = null) {
@@ -761,11 +761,11 @@ namespace Vok.Core.Export.Text {
 				if (!mbOverwrite) {
 					mVF.DeleteEmptyEntries();
 				}
-				var num = -1;
-				var num2 = 1;
-				var cTextImportElem = mElems[num2];
-				var flag = true;
-				var flag2 = false;
+				var jSelItem = -1;
+				var jElem = 1;
+				var cTextImportElem = mElems[jElem];
+				var bNextEntry = true;
+				var bEntryOpen = false;
 				// Searches are recalculated here because ReadSourceText may have rewritten
 				// prefixes from "\r\n" to "\n".
 				var loopTo = mElems.Count - 1;
@@ -773,60 +773,60 @@ namespace Vok.Core.Export.Text {
 					CalcSearch(i, mElems[i]);
 				}
 				var cTextImportFlags = new cTextImportFlags(mbAvoidTwins, mVF);
-				var num3 = 0;
+				var kStart = 0;
 				if (gV.StrHasContent(msFirst)) {
 					// Reading starts just after the first occurrence of msFirst; if it is missing,
 					// nothing is read.
-					num3 = msSourceText.IndexOf(msFirst, StringComparison.Ordinal);
-					if (num3 < 0) {
-						num3 = msSourceText.Length;
+					kStart = msSourceText.IndexOf(msFirst, StringComparison.Ordinal);
+					if (kStart < 0) {
+						kStart = msSourceText.Length;
 					} else {
-						num3 += msFirst.Length;
+						kStart += msFirst.Length;
 					}
 				}
-				var num4 = msSourceText.Length;
+				var kEnd = msSourceText.Length;
 				if (gV.StrHasContent(msLast)) {
 					// msLast is searched from the start position so an earlier occurrence does not
 					// cut the range; when missing, reading goes to the end.
-					num4 = msSourceText.IndexOf(msLast, num3, StringComparison.Ordinal);
-					if (num4 < 0) {
-						num4 = msSourceText.Length;
+					kEnd = msSourceText.IndexOf(msLast, kStart, StringComparison.Ordinal);
+					if (kEnd < 0) {
+						kEnd = msSourceText.Length;
 					}
 				}
-				var num5 = num4 - num3;
+				var iRangeLen = kEnd - kStart;
 				// A leading prefix of the first element is skipped so the first entry parses like
 				// any later one.
-				if (gV.StrContainsAtB(msSourceText, num3, mElems[num2].msPrefix)) {
-					num3 += mElems[num2].msPrefix.Length;
+				if (gV.StrContainsAtB(msSourceText, kStart, mElems[jElem].msPrefix)) {
+					kStart += mElems[jElem].msPrefix.Length;
 				}
-				var cReadPos = new cReadPos(num3);
-				while (cReadPos.mkRead < num4) {
+				var cReadPos = new cReadPos(kStart);
+				while (cReadPos.mkRead < kEnd) {
 					var mkRead = cReadPos.mkRead;
-					var text2 = mElems[num2].NextText(msSourceText, cReadPos);
-					if (flag) {
+					var sElemText = mElems[jElem].NextText(msSourceText, cReadPos);
+					if (bNextEntry) {
 						// The previous entry is finished only when the next one starts, since its
 						// fields come in one by one.
-						if (flag2) {
+						if (bEntryOpen) {
 							StartUpdateVoc(cVoc, cTextImportEntry, hItems, cTextImportFlags, vUI);
 							cVoc.Update();
-							flag2 = false;
+							bEntryOpen = false;
 						}
 						cTextImportEntry = new cTextImportEntry();
-						var flag3 = false;
+						var bNewVoc = false;
 						// In overwrite mode the selected entries are reused in order; once they
 						// run out, or an ID no longer exists, new entries are created.
-						if (mbOverwrite && num + 1 < mSelection.Count) {
-							num++;
-							cVoc = mVF.VocOfID(mSelection.mItems[num].miVocID);
+						if (mbOverwrite && jSelItem + 1 < mSelection.Count) {
+							jSelItem++;
+							cVoc = mVF.VocOfID(mSelection.mItems[jSelItem].miVocID);
 							if (cVoc != null) {
 								cVoc.mtChanged = cTextImportFlags.DateChanged;
 							} else {
-								flag3 = true;
+								bNewVoc = true;
 							}
 						} else {
-							flag3 = true;
+							bNewVoc = true;
 						}
-						if (flag3) {
+						if (bNewVoc) {
 							// Stops the import as soon as the access rules refuse another entry.
 							if (!gM.mAccess.AllowsNewEntry(mVF.VocCount, true, vUI)) {
 								break;
@@ -838,46 +838,46 @@ namespace Vok.Core.Export.Text {
 						if (mVF.mbEnterAuthor) {
 							mVF.AuthorAdd(cVoc, vUser.Shortcut);
 						}
-						flag2 = true;
+						bEntryOpen = true;
 					}
 					if (!cTextImportElem.IsBrackStartOrEnd) {
 						if (cTextImportElem.IsVocEntry) {
 							// mkRead is the text's start offset, needed to look up each
 							// character's formatting in the rich text box.
-							var cStyString = StartCalcStyString(text2, mkRead);
+							var cStyString = StartCalcStyString(sElemText, mkRead);
 							StartVText(cStyString, cTextImportEntry.mVEntry[cTextImportElem.Lang], cTextImportElem,
 								cTextImportElem.Lang, vUI);
 							cTextImportEntry.mbUseVLang[cTextImportElem.Lang] = true;
 							cStyString.Dispose();
 						} else {
-							StartTreatElem(cTextImportElem, cTextImportEntry, cVoc, text2, cTextImportFlags);
+							StartTreatElem(cTextImportElem, cTextImportEntry, cVoc, sElemText, cTextImportFlags);
 						}
 					}
-					num2 = cReadPos.mCurSearch.mjElem;
-					cTextImportElem = mElems[num2];
-					flag = cReadPos.mCurSearch.mbNextEntry;
+					jElem = cReadPos.mCurSearch.mjElem;
+					cTextImportElem = mElems[jElem];
+					bNextEntry = cReadPos.mCurSearch.mbNextEntry;
 					// Without a prefix on the first element, reaching the final brace wraps
 					// straight back to element 1 and starts a new entry.
-					if (num2 == mElems.Count - 1 && string.IsNullOrEmpty(mElems[1].msPrefix)) {
-						num2 = 1;
-						cTextImportElem = mElems[num2];
-						flag = true;
+					if (jElem == mElems.Count - 1 && string.IsNullOrEmpty(mElems[1].msPrefix)) {
+						jElem = 1;
+						cTextImportElem = mElems[jElem];
+						bNextEntry = true;
 					}
 					if (vStatus == null) {
 						continue;
 					}
 					// Progress is relative to the chosen range length, which is also reported as
 					// the read size.
-					vStatus.Progress_1 = (cReadPos.mkRead + 1)/(double)num5;
+					vStatus.Progress_1 = (cReadPos.mkRead + 1)/(double)iRangeLen;
 					if (vStatus.CancellationPending) {
 						break;
 					}
 				}
 				// The last entry is never followed by a new-entry mark, so it is finished here.
-				if (flag2) {
+				if (bEntryOpen) {
 					StartUpdateVoc(cVoc, cTextImportEntry, hItems, cTextImportFlags, vUI);
 					cVoc.Update();
-					flag2 = false;
+					bEntryOpen = false;
 				}
 				cVoc = null;
 				// Imported learning results are only merged into the user's results for the fields
@@ -892,7 +892,7 @@ namespace Vok.Core.Export.Text {
 					}
 				}
 				DisposeRtf();
-				return new cTextImportResult(num5, cTextImportFlags.miReadCount, cTextImportFlags.miTwinCount, meSource,
+				return new cTextImportResult(iRangeLen, cTextImportFlags.miReadCount, cTextImportFlags.miTwinCount, meSource,
 					msSourcePth, vUI);
 			} catch (Exception ex) {
 				gM.ErrorMsgDev(ex, "", "");
@@ -953,8 +953,8 @@ namespace Vok.Core.Export.Text {
 					vFlags.mbTransferLastLearned = true;
 					// Age in days is clamped between 0 and the learned date as a number, then
 					// floored; e.g. "3.7" sets the last learned date 3 days before DateLearned.
-					var num = gV.MinMaxDbl(gV.CultDbl(vsCurText), 0.0, gV.DblOfDtm(vFlags.DateLearned));
-					vNewEntry.mTrainResult.LastLearned = vFlags.DateLearned.AddDays(-Math.Floor(num));
+					var dAgeDays = gV.MinMaxDbl(gV.CultDbl(vsCurText), 0.0, gV.DblOfDtm(vFlags.DateLearned));
+					vNewEntry.mTrainResult.LastLearned = vFlags.DateLearned.AddDays(-Math.Floor(dAgeDays));
 					break;
 				case gM.nFT.ResultsUnits:
 					vFlags.mbTransferUnits = true;
@@ -974,17 +974,17 @@ namespace Vok.Core.Export.Text {
 
 		private void StartUpdateVoc(cVoc vVoc, cTextImportEntry vNewEntry, cHashItems<cTrainResult> vTrainResultsTemp,
 			cTextImportFlags vFlags, cUI vUI) {
-			var array = new string[3];
-			array[1] = vNewEntry.VEntry(1, mbSepUseTrim);
-			array[2] = vNewEntry.VEntry(2, mbSepUseTrim);
+			var asVEntries = new string[3];
+			asVEntries[1] = vNewEntry.VEntry(1, mbSepUseTrim);
+			asVEntries[2] = vNewEntry.VEntry(2, mbSepUseTrim);
 			// Twins are counted and dropped before anything is written, so a twin never changes an
 			// existing entry.
-			var cTwinCheckResult = vFlags.EntryIsTwin(mVF, array[1], array[2]);
+			var cTwinCheckResult = vFlags.EntryIsTwin(mVF, asVEntries[1], asVEntries[2]);
 			if (cTwinCheckResult.mbEntryIsTwin) {
 				vFlags.miTwinCount++;
 				return;
 			}
-			var flag = false;
+			var bNewVoc = false;
 			var id = vVoc.ID;
 			var cFilterSort = mAct.mFilterSorts.ItemOfVocID(id, true);
 			// Entries not yet in the file get a filter/sort record and are added; existing ones
@@ -992,17 +992,17 @@ namespace Vok.Core.Export.Text {
 			if (!mAct.mVF.VocExists(id)) {
 				cFilterSort.Filter = true;
 				cFilterSort.Sort = id;
-				flag = true;
+				bNewVoc = true;
 			}
 			vFlags.AddHash(cTwinCheckResult.mlNewHash, id);
-			for (var num = 1; num <= 2; num++) {
-				if (vNewEntry.mbUseVLang[num]) {
-					vVoc.SetVEntry(num, array[num]);
-				} else if (string.IsNullOrEmpty(vVoc.VEntry(num))) {
-					vVoc.SetVEntry(num, cVData.EmptyEntryText(mVF.DefStySC(num, gM.nDefStyContext.Wrd)));
+			for (var iLang = 1; iLang <= 2; iLang++) {
+				if (vNewEntry.mbUseVLang[iLang]) {
+					vVoc.SetVEntry(iLang, asVEntries[iLang]);
+				} else if (string.IsNullOrEmpty(vVoc.VEntry(iLang))) {
+					vVoc.SetVEntry(iLang, cVData.EmptyEntryText(mVF.DefStySC(iLang, gM.nDefStyContext.Wrd)));
 				}
 			}
-			if (flag) {
+			if (bNewVoc) {
 				mVF.AddVoc(vVoc);
 			} else {
 				vVoc.Update();
@@ -1026,7 +1026,7 @@ namespace Vok.Core.Export.Text {
 			var nStyContext = vElem.meBlock == cTextImportElem.nBlock.Wrd ? gM.nDefStyContext.Wrd : gM.nDefStyContext.Phr;
 			// For formatted text the style string carries the styles itself, so "0" stands for the
 			// default.
-			var text = meSourceFormat == nSourceFormat.PlainText ? mVF.DefStySC(vElem.Lang, nStyContext) : "0";
+			var sPreStySC = meSourceFormat == nSourceFormat.PlainText ? mVF.DefStySC(vElem.Lang, nStyContext) : "0";
 			if (vElem.meBlock == cTextImportElem.nBlock.Wrd) {
 				var loopTo = vstsCurText.Length - 1;
 				int i;
@@ -1034,16 +1034,16 @@ namespace Vok.Core.Export.Text {
 				// real character.
 				for (i = loopTo; i >= 1 && (vstsCurText.Text[i] == maMED_TEMP || vstsCurText.Text[i] == maADD_TEMP); i += -1) {
 				}
-				var flag = false;
+				var bIsSentence = false;
 				if (gV.StrContainsAtB(vstsCurText.Text, i, "...")) {
-					flag = false;
+					bIsSentence = false;
 				} else if (char.IsLower(vstsCurText.Text[0])) {
-					flag = false;
+					bIsSentence = false;
 				} else {
-					flag = "!?¡¿".IndexOf(vstsCurText.Text[i]) >= 0;
+					bIsSentence = "!?¡¿".IndexOf(vstsCurText.Text[i]) >= 0;
 				}
-				var vsAllowedSeps = mbUseSep && !flag ? msMainTextSeps : msPAR_SEPS;
-				StartVTextSplit(vstsCurText, vVEntry, text, vVMedsQueue, vQueue, viILang, vsAllowedSeps);
+				var vsAllowedSeps = mbUseSep && !bIsSentence ? msMainTextSeps : msPAR_SEPS;
+				StartVTextSplit(vstsCurText, vVEntry, sPreStySC, vVMedsQueue, vQueue, viILang, vsAllowedSeps);
 				return;
 			}
 			// A phrase stays one line, so line breaks become " - ".
@@ -1051,7 +1051,7 @@ namespace Vok.Core.Export.Text {
 			vstsCurText.Replace("\r", " - ", true);
 			vstsCurText.Replace("\n", " - ", true);
 			var vVSep = new cVBits(cVBit.nSpecial.Par);
-			StartVTextEnterVLin(vVSep, vstsCurText, vVEntry, true, text, vVMedsQueue, vQueue);
+			StartVTextEnterVLin(vVSep, vstsCurText, vVEntry, true, sPreStySC, vVMedsQueue, vQueue);
 		}
 
 		private Queue<cVAdds> StartVTextExtractAdds(cStyString vstsCurText, int viILang, bool vbForPhr, cUI vUI) {
@@ -1060,53 +1060,53 @@ namespace Vok.Core.Export.Text {
 			}
 			var stringContainingNegationsAndAlternativeName = vUI.Res(3473, "nicht:") + " ";
             var queue = new Queue<cVAdds>();
-			var num = 0;
+			var kAdd = 0;
 			while (true) {
 				// Each addition found is replaced by one placeholder character and queued;
 				// StartVTextEnterVLin later dequeues them in the same order.
-				num = vstsCurText.IndexOfText(num, msAddMark1);
-				var num2 = 1;
-                if (num < 0) {
+				kAdd = vstsCurText.IndexOfText(kAdd, msAddMark1);
+				var iDepth = 1;
+                if (kAdd < 0) {
 					break;
                 }
-				var num3 = num + msAddMark1.Length;
-                var text = vstsCurText.Text;
-				var num4 = num3 - 1;
+				var kInnerStart = kAdd + msAddMark1.Length;
+                var sText = vstsCurText.Text;
+				var kAddEnd = kInnerStart - 1;
 				// Counts nested begin and end marks so an addition may itself contain brackets;
-				// num2 reaches 0 at the matching end mark.
+				// iDepth reaches 0 at the matching end mark.
 				do {
-                    num4++;
-                    if (num4 < text.Length) {
-						if (gV.StrContainsAtB(text, num4, msAddMark2)) {
-                            num2--;
-                        } else if (gV.StrContainsAtB(text, num4, msAddMark1)) {
-                            num2++;
+                    kAddEnd++;
+                    if (kAddEnd < sText.Length) {
+						if (gV.StrContainsAtB(sText, kAddEnd, msAddMark2)) {
+                            iDepth--;
+                        } else if (gV.StrContainsAtB(sText, kAddEnd, msAddMark1)) {
+                            iDepth++;
                         }
-                        if (num2 == 0) {
+                        if (iDepth == 0) {
 							break;
                         }
                     }
-				} while (num4 < text.Length);
+				} while (kAddEnd < sText.Length);
 				// An addition is only taken when it closes and stands at the end of the text or
 				// before a separator; otherwise the search stops and the rest stays plain text.
-				if (num2 != 0 || (num4 + 1 != vstsCurText.Length && !gV.StrContainsAtB(text, num4 + 1, ',') &&
-				                  !gV.StrContainsAtB(text, num4 + 1, ';') &&
-				                  string.IsNullOrEmpty(gV.StrContainsAtB(text, num4 + 1, msMainTextSeps)))) {
+				if (iDepth != 0 || (kAddEnd + 1 != vstsCurText.Length && !gV.StrContainsAtB(sText, kAddEnd + 1, ',') &&
+				                  !gV.StrContainsAtB(sText, kAddEnd + 1, ';') &&
+				                  string.IsNullOrEmpty(gV.StrContainsAtB(sText, kAddEnd + 1, msMainTextSeps)))) {
                     break;
                 }
-				var num5 = num4 + msAddMark2.Length;
-                var cStyString = new cStyString(vstsCurText, num3, num4 - num3);
+				var kAfterAdd = kAddEnd + msAddMark2.Length;
+                var cStyString = new cStyString(vstsCurText, kInnerStart, kAddEnd - kInnerStart);
                 // A trailing "; " lets the loop below treat the last part like all others.
                 cStyString.AppendText(msADD_TEXT_SEPS[0], miSTY_IND_SEP);
-                var flag = true;
+                var bFirstInf = true;
                 var cVAdds = new cVAdds();
 				while (true) {
-					var nextChar = gV.FirstInstr(cStyString.Text, msADD_TEXT_SEPS);
-					if (!nextChar.Found) {
+					var cInstrResult = gV.FirstInstr(cStyString.Text, msADD_TEXT_SEPS);
+					if (!cInstrResult.Found) {
 						break;
 					}
-					var cStyString2 = new cStyString(cStyString, 0, nextChar.mkStart);
-					cStyString.Remove(0, nextChar.NextChar);
+					var cStyString2 = new cStyString(cStyString, 0, cInstrResult.mkStart);
+					cStyString.Remove(0, cInstrResult.NextChar);
 					var cVBits = new cVBits();
 					if (gV.StrBeginsWithT(cStyString2.Text, msSEP_PAR)) {
 						cVBits.AddSpecial(cVBit.nSpecial.Par, "0");
@@ -1133,7 +1133,7 @@ namespace Vok.Core.Export.Text {
 					if (nType == gM.nAddType.Inf) {
 						// Info parts after the first are joined with "; " unless a paragraph mark
 						// already separates them.
-						if (cVBits.IsEmpty && !flag) {
+						if (cVBits.IsEmpty && !bFirstInf) {
 							cVBits.AddOrAppendText("; ", "0");
 						}
 						var cVBits2 = new cVBits();
@@ -1144,24 +1144,24 @@ namespace Vok.Core.Export.Text {
 							cStyString2.AppendFormattedTextToCont(0, cStyString2.Length, cVBits2, mVF.StysCommon);
 						}
 						cVAdds.Type(nType).AddElem(new cVBits(cVBits), cVBits2);
-						flag = false;
+						bFirstInf = false;
 						continue;
 					}
 					// Non-info parts are lists split at ", "; a trailing ", " ensures the last
 					// item is taken.
 					cStyString2.AppendText(", ", miSTY_IND_SEP);
 					while (true) {
-						var num6 = cStyString2.IndexOfText(", ");
-						if (num6 < 0) {
+						var kComma = cStyString2.IndexOfText(", ");
+						if (kComma < 0) {
 							break;
 						}
-						var num7 = num6 + (", ").Length;
+						var kNextItem = kComma + (", ").Length;
 						var cVBits3 = new cVBits();
 						if (meSourceFormat == nSourceFormat.PlainText) {
-							cStyString2.AppendPlainTextToCont(0, num6, cVBits3,
+							cStyString2.AppendPlainTextToCont(0, kComma, cVBits3,
 								mVF.DefStySC(viILang, gM.nDefStyContext.Wrd));
 						} else {
-							cStyString2.AppendFormattedTextToCont(0, num6, cVBits3, mVF.StysCommon);
+							cStyString2.AppendFormattedTextToCont(0, kComma, cVBits3, mVF.StysCommon);
 						}
 						cVAdds.Type(nType).AddElem(new cVBits(cVBits), cVBits3);
 						// Only the first item keeps the leading separator; the following ones are
@@ -1169,12 +1169,12 @@ namespace Vok.Core.Export.Text {
 						if (cVBits.IsEmpty) {
 							cVBits = new cVBits(", ", "0");
 						}
-						cStyString2.Remove(0, num7);
+						cStyString2.Remove(0, kNextItem);
 					}
 				}
 				queue.Enqueue(cVAdds);
-				vstsCurText.ReplaceTagAt(num, num5 - num, maADD_TEMP.ToString());
-				num += miADD_TEMP_LEN;
+				vstsCurText.ReplaceTagAt(kAdd, kAfterAdd - kAdd, maADD_TEMP.ToString());
+				kAdd += miADD_TEMP_LEN;
 			}
 			return queue;
 		}
@@ -1188,33 +1188,33 @@ namespace Vok.Core.Export.Text {
 				return null;
 			}
 			var queue = new Queue<cVMeds>();
-			var num = 0;
+			var kMed = 0;
             while (true) {
-				num = vstsCurText.IndexOfText(num, msMedMark1);
-				if (num < 0) {
+				kMed = vstsCurText.IndexOfText(kMed, msMedMark1);
+				if (kMed < 0) {
 					break;
 				}
-                var num2 = vstsCurText.IndexOfText(num + msMedMark1.Length, msMedMark2);
-                if (num2 < 0) {
+                var kMedEnd = vstsCurText.IndexOfText(kMed + msMedMark1.Length, msMedMark2);
+                if (kMedEnd < 0) {
 					break;
 				}
-                var num3 = num + msMedMark1.Length;
-                var num4 = num2 + msMedMark2.Length;
-                var text = vstsCurText.Text.Substring(num3, num2 - num3);
-				if (!StartVTextExtractMedsTextContainsMedRef(text)) {
-                    num = num2 + msMedMark2.Length;
+                var kInnerStart = kMed + msMedMark1.Length;
+                var kAfterMed = kMedEnd + msMedMark2.Length;
+                var sMedRef = vstsCurText.Text.Substring(kInnerStart, kMedEnd - kInnerStart);
+				if (!StartVTextExtractMedsTextContainsMedRef(sMedRef)) {
+                    kMed = kMedEnd + msMedMark2.Length;
                 } else {
                     // Placeholders already inside are dropped, and "; " is turned into the
                     // internal list separator before splitting.
-                    text = gV.SReplace(text, maMED_TEMP.ToString(), "");
-                    text = gV.SReplace(text, "; ", msMED_SEP_TEMP);
-                    queue.Enqueue(StartVTextExtractMeds2(text));
+                    sMedRef = gV.SReplace(sMedRef, maMED_TEMP.ToString(), "");
+                    sMedRef = gV.SReplace(sMedRef, "; ", msMED_SEP_TEMP);
+                    queue.Enqueue(StartVTextExtractMeds2(sMedRef));
                     // A single space before the reference is removed along with it.
-                    if (num >= 1 && gV.StrContainsAtB(vstsCurText.Text, num - 1, ' ') && miMedMarkStyle >= 0) {
-                        num--;
+                    if (kMed >= 1 && gV.StrContainsAtB(vstsCurText.Text, kMed - 1, ' ') && miMedMarkStyle >= 0) {
+                        kMed--;
                     }
-                    vstsCurText.ReplaceTagAt(num, num4 - num, maMED_TEMP.ToString());
-                    num += miMED_TEMP_LEN;
+                    vstsCurText.ReplaceTagAt(kMed, kAfterMed - kMed, maMED_TEMP.ToString());
+                    kMed += miMED_TEMP_LEN;
                 }
             }
 			return queue;
@@ -1222,10 +1222,10 @@ namespace Vok.Core.Export.Text {
 
 		private static bool StartVTextExtractMedsTextContainsMedRef(string vsMed) {
 			vsMed = vsMed.ToLower();
-            for (var num = 0; num <= 4; num++) {
-                var array = gM.mMedType[num].mSuffices;
-                foreach (var value in array) {
-					if (vsMed.Contains(value)) {
+            for (var iMedType = 0; iMedType <= 4; iMedType++) {
+                var asSuffices = gM.mMedType[iMedType].mSuffices;
+                foreach (var sSuffix in asSuffices) {
+					if (vsMed.Contains(sSuffix)) {
                         return true;
                     }
                 }
@@ -1238,27 +1238,27 @@ namespace Vok.Core.Export.Text {
 				return null;
 			}
 			var cVMeds = new cVMeds();
-			var num = 0;
+			var kPart = 0;
             while (true) {
-				var num2 = vsIMed.IndexOf(msMED_SEP_TEMP, num, StringComparison.Ordinal);
-				if (num2 < 0) {
-					num2 = vsIMed.Length;
+				var kSep = vsIMed.IndexOf(msMED_SEP_TEMP, kPart, StringComparison.Ordinal);
+				if (kSep < 0) {
+					kSep = vsIMed.Length;
                 }
-                var text = vsIMed.Substring(num, num2 - num).Trim();
-                num = num2 + msMED_SEP_TEMP.Length;
-                if (!string.IsNullOrEmpty(text)) {
-                    var text2 = gIO.SuffixOfFile(text, true);
+                var sFile = vsIMed.Substring(kPart, kSep - kPart).Trim();
+                kPart = kSep + msMED_SEP_TEMP.Length;
+                if (!string.IsNullOrEmpty(sFile)) {
+                    var sSuffix = gIO.SuffixOfFile(sFile, true);
                     // Files whose suffix matches no media type are treated as audio.
                     var nType = gM.nMT.Aud;
-                    for (var num3 = 0; num3 <= 4; num3++) {
-						if (gM.mMedType[num3].ContainsSuffix(text2)) {
-							nType = (gM.nMT)num3;
+                    for (var iMedType = 0; iMedType <= 4; iMedType++) {
+						if (gM.mMedType[iMedType].ContainsSuffix(sSuffix)) {
+							nType = (gM.nMT)iMedType;
 							break;
 						}
                     }
-                    cVMeds.Type(nType).AddElem(text, false);
+                    cVMeds.Type(nType).AddElem(sFile, false);
                 }
-                if (num >= vsIMed.Length) {
+                if (kPart >= vsIMed.Length) {
 					break;
                 }
 			}
@@ -1274,27 +1274,27 @@ namespace Vok.Core.Export.Text {
 			var cSep = new cSep(0, "");
 			StartVTextSplitSepNum(vstsCurText, cSep, true);
 			var vVSep = cSep.IsEmpty ? new cVBits() : cSep.ToVBitsSep;
-			var num = cSep.IsEmpty ? 0 : cSep.mkEnd;
-			var num2 = num;
+			var kLine = cSep.IsEmpty ? 0 : cSep.mkEnd;
+			var kSearch = kLine;
             do {
-				var cInstrResult = gV.FirstInstr(num2, vstsCurText.Text, vsAllowedSeps);
+				var cInstrResult = gV.FirstInstr(kSearch, vstsCurText.Text, vsAllowedSeps);
 				cSep cSep2;
 				if (!cInstrResult.Found) {
 					cSep2 = new cSep(vstsCurText.Length, "");
 				}
 				else {
 					var mkStart = cInstrResult.mkStart;
-					num2 = mkStart + 1;
+					kSearch = mkStart + 1;
 					var msText = cInstrResult.msText;
 					// Separators like "): " only count right after an opening bracket at the line
 					// start, and split two positions later so the bracket stays with the text.
 					if (msText == "): " || msText == ":) ") {
-						if (!gV.StrContainsAtB(vstsCurText.Text, num, '(')) {
+						if (!gV.StrContainsAtB(vstsCurText.Text, kLine, '(')) {
 							continue;
 						}
 						cSep2 = new cSep(mkStart + 2, " ");
 					} else if (msText == "]: " || msText == ":] ") {
-						if (!gV.StrContainsAtB(vstsCurText.Text, num, '[')) {
+						if (!gV.StrContainsAtB(vstsCurText.Text, kLine, '[')) {
 							continue;
 						}
 						cSep2 = new cSep(mkStart + 2, " ");
@@ -1308,104 +1308,104 @@ namespace Vok.Core.Export.Text {
 						cSep2 = new cSep(mkStart, msText);
 					}
 				}
-				int num3 = cSep2.mkStart;
-                var num4 = num3;
+				int kLineEnd = cSep2.mkStart;
+                var kPlaceholder = kLineEnd;
                 // A run of placeholders before the separator ends the line there, so additions and
                 // media attach to the line they follow.
-                for (var i = num; i < num3; i++) {
+                for (var i = kLine; i < kLineEnd; i++) {
 					var c = vstsCurText.Text[i];
 					if (c == maADD_TEMP || c == maMED_TEMP) {
-						num4 = i;
+						kPlaceholder = i;
 						do {
-							num4++;
-							if (num4 >= num3) {
+							kPlaceholder++;
+							if (kPlaceholder >= kLineEnd) {
 								break;
 							}
-						} while (vstsCurText.Text[num4] == maADD_TEMP || vstsCurText.Text[num4] == maMED_TEMP);
+						} while (vstsCurText.Text[kPlaceholder] == maADD_TEMP || vstsCurText.Text[kPlaceholder] == maMED_TEMP);
 						break;
 					}
 				}
-				if (num4 < num3) {
-					num3 = num4;
-					cSep2 = new cSep(num4, "");
+				if (kPlaceholder < kLineEnd) {
+					kLineEnd = kPlaceholder;
+					cSep2 = new cSep(kPlaceholder, "");
 				}
-				var cStyString = vstsCurText.SubString(num, num3 - num);
+				var cStyString = vstsCurText.SubString(kLine, kLineEnd - kLine);
 				var vsPrefixesForSrt = mbSepUseSrt ? mVF.AutoTexts(viLang).AutoText(false, cAutoText.nAutoType.Rig).PrefixesForStyBoldKeywords : null;
 				StartVTextEnterVLin(vVSep, cStyString, vVEntry, false, vsIPreStySC, vVMedsQueue, vVAddsQueue,
 					vsPrefixesForSrt);
 				// Adjacent separators, e.g. ", " followed by a paragraph mark, are merged into
 				// one.
 				while (true) {
-					var text = gV.StrContainsAtB(vstsCurText.Text, cSep2.mkEnd, vsAllowedSeps);
-					if (string.IsNullOrEmpty(text)) {
+					var sNextSep = gV.StrContainsAtB(vstsCurText.Text, cSep2.mkEnd, vsAllowedSeps);
+					if (string.IsNullOrEmpty(sNextSep)) {
 						break;
 					}
-					cSep2.Add(text);
+					cSep2.Add(sNextSep);
 				}
 				cSep2.ReplaceParAndTab(msParSeps, msTabSeps);
 				StartVTextSplitSepNum(vstsCurText, cSep2, false);
 				vVSep = cSep2.ToVBitsSep;
-				num = cSep2.mkEnd;
-				num2 = num;
-            } while (num2 < vstsCurText.Length);
+				kLine = cSep2.mkEnd;
+				kSearch = kLine;
+            } while (kSearch < vstsCurText.Length);
         }
 
 		private void StartVTextSplitSepNum(cStyString vstsCurText, cSep vSep, bool vbIsAtBeginningOfVLin = false) {
-			var text = vstsCurText.Text;
+			var sText = vstsCurText.Text;
             while (true) {
-                if (vSep.mkEnd < text.Length && text[vSep.mkEnd] == ' ') {
+                if (vSep.mkEnd < sText.Length && sText[vSep.mkEnd] == ' ') {
 					vSep.Add(" ");
 				} else {
-					if (vSep.mkEnd >= text.Length) {
+					if (vSep.mkEnd >= sText.Length) {
 						break;
 					}
-					var num = text.IndexOf(' ', vSep.mkEnd);
-					if (num < 0 || num == vSep.mkEnd) {
+					var kSpace = sText.IndexOf(' ', vSep.mkEnd);
+					if (kSpace < 0 || kSpace == vSep.mkEnd) {
 						break;
 					}
-					var flag = false;
-					var text2 = text.Substring(vSep.mkEnd, num - vSep.mkEnd);
+					var bIsNum = false;
+					var sWord = sText.Substring(vSep.mkEnd, kSpace - vSep.mkEnd);
                     for (var i = 0; i <= 3; i++) {
                         for (var j = 0; j <= 2; j++) {
 							if (!mbSepNum[i, j]) {
 								continue;
 							}
-                            var nSepType = (nSepType1)i;
-							var nSepType2 = (nSepType2)j;
-							string text3;
-							switch (nSepType2) {
+                            var eSepType1 = (nSepType1)i;
+							var eSepType2 = (nSepType2)j;
+							string sNum;
+							switch (eSepType2) {
 								case nSepType2.Dot:
-									if (text2[text2.Length - 1] != '.') {
+									if (sWord[sWord.Length - 1] != '.') {
                                         continue;
                                     }
-									text3 = text2.Substring(0, text2.Length - 1);
+									sNum = sWord.Substring(0, sWord.Length - 1);
                                     break;
 								case nSepType2.Brack:
-									if (text2[text2.Length - 1] != ')') {
+									if (sWord[sWord.Length - 1] != ')') {
                                         continue;
                                     }
-									text3 = text2.Substring(0, text2.Length - 1);
+									sNum = sWord.Substring(0, sWord.Length - 1);
                                     break;
 								case nSepType2.Bracks:
-									if (text2[0] != '(' || text2[text2.Length - 1] != ')') {
+									if (sWord[0] != '(' || sWord[sWord.Length - 1] != ')') {
                                         continue;
                                     }
-									text3 = text2.Substring(1, text2.Length - 2);
+									sNum = sWord.Substring(1, sWord.Length - 2);
 									break;
 								default:
 									gM.UnexpectedCase("");
 									continue;
 							}
-							flag = false;
-							switch (nSepType) {
+							bIsNum = false;
+							switch (eSepType1) {
 								case nSepType1.D123:
-									flag = gV.StrConsistsOfDigits(text3);
+									bIsNum = gV.StrConsistsOfDigits(sNum);
 									break;
 								case nSepType1.Abc:
-									flag = text3.Length == 1 && char.IsLower(text3[0]);
+									bIsNum = sNum.Length == 1 && char.IsLower(sNum[0]);
 									break;
 								case nSepType1.RomanCap:
-									switch (text3) {
+									switch (sNum) {
 										case "I":
                                         case "II":
                                         case "III":
@@ -1418,12 +1418,12 @@ namespace Vok.Core.Export.Text {
                                         case "X":
                                         case "XI":
                                         case "XII":
-                                            flag = true;
+                                            bIsNum = true;
                                             break;
                                     }
                                     break;
                                 case nSepType1.RomanSm:
-									switch (text3) {
+									switch (sNum) {
 										case "i":
                                         case "ii":
                                         case "iii":
@@ -1436,35 +1436,35 @@ namespace Vok.Core.Export.Text {
                                         case "x":
                                         case "xi":
                                         case "xii":
-                                            flag = true;
+                                            bIsNum = true;
                                             break;
                                     }
                                     break;
 							}
-							if (flag) {
+							if (bIsNum) {
 								// When numbers start a new paragraph, the separator before a
 								// number other than the first becomes a line break.
 								if (mbSepNumUsePar && !vbIsAtBeginningOfVLin) {
 									vSep.AddPar();
 								}
-								num++;
-								vSep.Add(text.Substring(vSep.mkEnd, num - vSep.mkEnd));
+								kSpace++;
+								vSep.Add(sText.Substring(vSep.mkEnd, kSpace - vSep.mkEnd));
 								break;
 							}
 						}
-						if (flag) {
+						if (bIsNum) {
 							break;
 						}
                     }
-					if (!flag) {
-						var text4 = gV.StrContainsAtB(text, vSep.mkEnd, msNumSeps);
-						if (string.IsNullOrEmpty(text4)) {
+					if (!bIsNum) {
+						var sNumSep = gV.StrContainsAtB(sText, vSep.mkEnd, msNumSeps);
+						if (string.IsNullOrEmpty(sNumSep)) {
 							break;
 						}
 						if (mbSepNumUsePar && !vbIsAtBeginningOfVLin) {
 							vSep.AddPar();
 						}
-						vSep.Add(text4);
+						vSep.Add(sNumSep);
 					}
 				}
             }
@@ -1473,31 +1473,31 @@ namespace Vok.Core.Export.Text {
 		//Parse one elem of the import (front, meaning, construction)
 		private void StartVTextEnterVLin(cVBits vVSep, cStyString vstsCont, cVEntry vVEntry, bool vbIsPhr,
 			string vsDefStySC, Queue<cVMeds> vVMedsQueue, Queue<cVAdds> vVAddsQueue, string[] vsPrefixesForSrt = null) {
-			var num = 0;
-			var num2 = 0;
-            bool flag;
+			var iAddCount = 0;
+			var iMedCount = 0;
+            bool bStripped;
             do {
-                flag = false;
+                bStripped = false;
                 // Trailing placeholders are counted and stripped; their queued items are attached
                 // to the line itself after parsing.
                 if (gV.StrEndsWithB(vstsCont.Text, maADD_TEMP.ToString())) {
-                    num++;
+                    iAddCount++;
                     vstsCont.Remove(vstsCont.Length - miADD_TEMP_LEN, miADD_TEMP_LEN);
-                    flag = true;
+                    bStripped = true;
                 }
                 if (gV.StrEndsWithB(vstsCont.Text, maMED_TEMP.ToString())) {
-                    num2++;
+                    iMedCount++;
                     vstsCont.Remove(vstsCont.Length - miMED_TEMP_LEN, miMED_TEMP_LEN);
-                    flag = true;
+                    bStripped = true;
                 }
-            } while (flag);
+            } while (bStripped);
             var nType = cVLin.nType.Normal;
 			if (gV.StrHasContent(msGapMark1) && gV.StrHasContent(msGapMark2)) {
-                var text = vstsCont.Text;
+                var sLine = vstsCont.Text;
                 // A line wholly in gap marks, with only one end mark, is a form line and is stored
                 // without them.
-                if (gV.StrBeginsWithB(text, msGapMark1) && gV.StrEndsWithB(text, msGapMark2) &&
-                    gV.InstrCount(text, msGapMark2) == 1) {
+                if (gV.StrBeginsWithB(sLine, msGapMark1) && gV.StrEndsWithB(sLine, msGapMark2) &&
+                    gV.InstrCount(sLine, msGapMark2) == 1) {
                     nType = cVLin.nType.Form;
                     vstsCont = vstsCont.SubString(msGapMark1.Length,
                         vstsCont.Length - msGapMark1.Length - msGapMark2.Length);
@@ -1506,103 +1506,103 @@ namespace Vok.Core.Export.Text {
 			if (mbSepProtectedSpace) {
 				vstsCont.Replace(msPROTECTED_FIND, msPROTECTED_REPL, false);
 			}
-			var flag2 = false;
+			var bSortMark = false;
 			// With sort mode, a sort mark is inserted after the first matching keyword prefix,
 			// e.g. after "to " so sorting starts at the following word.
 			if (vsPrefixesForSrt != null) {
-				foreach (var text2 in vsPrefixesForSrt) {
-					string value = text2 + " ";
-					if (!gV.StrBeginsWithB(vstsCont.Text, value)) {
+				foreach (var sPrefix in vsPrefixesForSrt) {
+					string sPrefixSpaced = sPrefix + " ";
+					if (!gV.StrBeginsWithB(vstsCont.Text, sPrefixSpaced)) {
 						continue;
 					}
-					vstsCont.InsertTagAt(value.Length, msSORT_MARK_TEMP);
-					flag2 = true;
+					vstsCont.InsertTagAt(sPrefixSpaced.Length, msSORT_MARK_TEMP);
+					bSortMark = true;
 					break;
 				}
 			}
-			var list = new List<string>();
-			list.Add(maADD_TEMP.ToString());
-			list.Add(maMED_TEMP.ToString());
+			var lsMarks = new List<string>();
+			lsMarks.Add(maADD_TEMP.ToString());
+			lsMarks.Add(maMED_TEMP.ToString());
 			if (gV.StrHasContent(msGapMark1) && gV.StrHasContent(msGapMark2)) {
-				list.Add(msGapMark1);
-				list.Add(msGapMark2);
+				lsMarks.Add(msGapMark1);
+				lsMarks.Add(msGapMark2);
 			}
-			if (flag2) {
-				list.Add(msSORT_MARK_TEMP);
+			if (bSortMark) {
+				lsMarks.Add(msSORT_MARK_TEMP);
 			}
-			var array = list.ToArray();
+			var asMarks = lsMarks.ToArray();
 			var cVBits = vbIsPhr ? vVEntry.BuildAddPhr(nType, vVSep, new cVBits()) : vVEntry.BuildAddWrd(nType, vVSep, new cVBits());
             var cont = cVBits.mCont;
-            var flag3 = meSourceFormat == nSourceFormat.PlainText;
-            var text3 = vstsCont.Text;
-			var num3 = -1;
-			var num4 = 0;
-			var i = num4;
+            var bPlainText = meSourceFormat == nSourceFormat.PlainText;
+            var sCont = vstsCont.Text;
+			var iGap = -1;
+			var kPart = 0;
+			var kSearch = kPart;
             do {
-				var cInstrResult = gV.FirstInstr(i, text3, array);
-				var num5 = cInstrResult.Found ? cInstrResult.mkStart : text3.Length;
-				if (flag3) {
-					// num3 is the current gap index, or -1 outside gaps, so text goes into the
+				var cInstrResult = gV.FirstInstr(kSearch, sCont, asMarks);
+				var kPartEnd = cInstrResult.Found ? cInstrResult.mkStart : sCont.Length;
+				if (bPlainText) {
+					// iGap is the current gap index, or -1 outside gaps, so text goes into the
 					// open gap.
-					vstsCont.AppendPlainTextToCont(num4, num5 - num4, cont, vsDefStySC, num3);
+					vstsCont.AppendPlainTextToCont(kPart, kPartEnd - kPart, cont, vsDefStySC, iGap);
 				} else {
-					vstsCont.AppendFormattedTextToCont(num4, num5 - num4, cont, mVF.StysCommon, num3);
+					vstsCont.AppendFormattedTextToCont(kPart, kPartEnd - kPart, cont, mVF.StysCommon, iGap);
 				}
 				if (!cInstrResult.Found) {
 					break;
 				}
-                num4 = cInstrResult.NextChar;
-                i = num4;
+                kPart = cInstrResult.NextChar;
+                kSearch = kPart;
 				if (cInstrResult.msText == maADD_TEMP.ToString()) {
 					if (vVAddsQueue.Count != 0) {
-						if (num3 != -1) {
-							cVBits.mVGaps[num3].mVAdds.Add(vVAddsQueue.Dequeue());
+						if (iGap != -1) {
+							cVBits.mVGaps[iGap].mVAdds.Add(vVAddsQueue.Dequeue());
 						} else {
 							cVBits.mVAdds.Add(vVAddsQueue.Dequeue());
 						}
 					}
                 } else if (cInstrResult.msText == maMED_TEMP.ToString()) {
 					if (vVMedsQueue.Count != 0) {
-						if (num3 != -1) {
-							cVBits.mVGaps[num3].mVMeds.Add(vVMedsQueue.Dequeue());
+						if (iGap != -1) {
+							cVBits.mVGaps[iGap].mVMeds.Add(vVMedsQueue.Dequeue());
 						} else {
 							cVBits.mVMeds.Add(vVMedsQueue.Dequeue());
 						}
 					}
                 } else if (cInstrResult.msText == msSORT_MARK_TEMP) {
-					gM.AssertTrue(num3 == -1);
+					gM.AssertTrue(iGap == -1);
 					cont.AddSpecial(cVBit.nSpecial.Sort, "0");
                 } else if (cInstrResult.msText == msGapMark1) {
 					// An opening gap mark without a later end mark is kept as text by reading on
 					// from it.
-					if (text3.IndexOf(msGapMark2, cInstrResult.NextChar, StringComparison.Ordinal) < 0) {
-						num4 = cInstrResult.mkStart;
+					if (sCont.IndexOf(msGapMark2, cInstrResult.NextChar, StringComparison.Ordinal) < 0) {
+						kPart = cInstrResult.mkStart;
 					} else {
-						num3 = cVBits.AddVGap(new cVGap(cVBits, vbIsPhr, false));
+						iGap = cVBits.AddVGap(new cVGap(cVBits, vbIsPhr, false));
 					}
                 } else if (cInstrResult.msText == msGapMark2) {
 					// An end mark without an open gap is also kept as text.
-					if (num3 == -1) {
-						num4 = cInstrResult.mkStart;
+					if (iGap == -1) {
+						kPart = cInstrResult.mkStart;
 					} else {
-						num3 = -1;
+						iGap = -1;
 					}
                 }
-			} while (num4 < text3.Length);
+			} while (kPart < sCont.Length);
 
-			while (num2 > 0) {
+			while (iMedCount > 0) {
 				if (vVMedsQueue.Count == 0) {
 					break;
 				}
 				cVBits.mVMeds.Add(vVMedsQueue.Dequeue());
-				num2--;
+				iMedCount--;
 			}
-			while (num > 0) {
+			while (iAddCount > 0) {
 				if (vVAddsQueue.Count == 0) {
 					break;
 				}
 				cVBits.mVAdds.Add(vVAddsQueue.Dequeue());
-				num--;
+				iAddCount--;
 			}
 		}
 
@@ -1649,40 +1649,40 @@ namespace Vok.Core.Export.Text {
 				var mirStyInd = maStyDefault;
 				foreach (var mStyImport in mStyImports) {
 					var mSty = mStyImport.mSty;
-					var flag = false;
-					foreach (var num in meStyProps) {
-						switch (num) {
+					var bMatch = false;
+					foreach (var eStyProp in meStyProps) {
+						switch (eStyProp) {
 							case cTextFileStyProp.nType.FontName:
-								flag = string.Compare(mSty.msFontName, font.Name, StringComparison.OrdinalIgnoreCase) == 0;
+								bMatch = string.Compare(mSty.msFontName, font.Name, StringComparison.OrdinalIgnoreCase) == 0;
 								break;
 							case cTextFileStyProp.nType.Size:
-								flag = mStyImport.mfSize == font.Size;
+								bMatch = mStyImport.mfSize == font.Size;
 								break;
 							case cTextFileStyProp.nType.Bold:
-								flag = mSty.mbBold == font.Bold;
+								bMatch = mSty.mbBold == font.Bold;
 								break;
 							case cTextFileStyProp.nType.Italic:
-								flag = mSty.mbItalic == font.Italic;
+								bMatch = mSty.mbItalic == font.Italic;
 								break;
 							case cTextFileStyProp.nType.Underline:
-								flag = mSty.mbUnderline == font.Underline;
+								bMatch = mSty.mbUnderline == font.Underline;
 								break;
 							case cTextFileStyProp.nType.StrikeOut:
-								flag = mSty.mbStrikeOut == font.Strikeout;
+								bMatch = mSty.mbStrikeOut == font.Strikeout;
 								break;
 							case cTextFileStyProp.nType.Color:
-								flag = mSty.moColor == color;
+								bMatch = mSty.moColor == color;
 								break;
 							default:
 								gM.UnexpectedCase("");
-								flag = false;
+								bMatch = false;
 								break;
 						}
-						if (!flag) {
+						if (!bMatch) {
 							break;
 						}
 					}
-					if (!flag) {
+					if (!bMatch) {
 						continue;
 					}
 					mirStyInd = mStyImport.maIndexInStys;
@@ -1701,14 +1701,14 @@ namespace Vok.Core.Export.Text {
 				return "";
 			}
 			var stringBuilder = new StringBuilder();
-			var array = msPROTECTED_FIND;
-			foreach (var text in array) {
+			var asProtectedFind = msPROTECTED_FIND;
+			foreach (var sFind in asProtectedFind) {
 				if (stringBuilder.Length > 0) {
 					stringBuilder.Append("  ");
 				}
 				// Builds a caption such as "a,_b  a;_b" showing how each protected pattern is
 				// written between two words.
-				stringBuilder.Append("a" + text + "b");
+				stringBuilder.Append("a" + sFind + "b");
 			}
 			return stringBuilder.ToString();
 		}
@@ -1755,15 +1755,15 @@ namespace Vok.Core.Export.Text {
 				msSep = gV.SReplace(msSep, msSEP_PAR, "\r\n");
 				msSep = gV.SReplace(msSep, msSEP_TAB, "\t");
 				if (vsParSeps != null) {
-					var array = vsParSeps;
-					foreach (var value in array) {
-						msSep = gV.SReplace(msSep, value, "\r\n");
+					var asParSeps = vsParSeps;
+					foreach (var sParSep in asParSeps) {
+						msSep = gV.SReplace(msSep, sParSep, "\r\n");
 					}
 				}
 				if (vsTabSeps != null) {
-					var array2 = vsTabSeps;
-					foreach (var value2 in array2) {
-						msSep = gV.SReplace(msSep, value2, "\t");
+					var asTabSeps = vsTabSeps;
+					foreach (var sTabSep in asTabSeps) {
+						msSep = gV.SReplace(msSep, sTabSep, "\t");
 					}
 				}
 			}
