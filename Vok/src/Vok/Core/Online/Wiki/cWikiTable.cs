@@ -100,9 +100,9 @@ namespace Vok.Core.Online.Wiki
     // The first description line starts at vkTextStartChar; later lines go through cWiki.ReadText.
     // If there is no text before the table, msDescription stays null.
     sbText.AppendLine(vsWTLine[viTextStartLine].Substring(vkTextStartChar));
-    for (int j2 = viTextStartLine + 1; j2 < viTableStart; j2++)
+    for (int jLine = viTextStartLine + 1; jLine < viTableStart; jLine++)
     {
-     sbText.AppendLine(cWiki.ReadText(vsWTLine[j2], false, false));
+     sbText.AppendLine(cWiki.ReadText(vsWTLine[jLine], false, false));
     }
     msDescription = sbText.ToString();
    }
@@ -555,11 +555,11 @@ namespace Vok.Core.Online.Wiki
    oListStySep[0] = "; ";
    oListStySep[1] = ", ";
 
-   foreach (cWikiTableRow oRow1 in this.mRows)
+   foreach (cWikiTableRow oRow in this.mRows)
    {
     // Entries are split at "; " and ", ". Each trimmed, non-empty entry is added once, with the
     // name used as its own scope.
-    string sContent = cWiki.ReadText(oRow1.mCells[vjColIndex].msWT, false, false);
+    string sContent = cWiki.ReadText(oRow.mCells[vjColIndex].msWT, false, false);
     if (!string.IsNullOrEmpty(sContent))
     {
      string[] sElem = sContent.Split(oListStySep, StringSplitOptions.None);
@@ -736,30 +736,30 @@ namespace Vok.Core.Online.Wiki
       sScope = cCatItem.ScopeFromAlias(sAttr);
       break;
      case nType.OLD_VF_CatNum:
-      float num1 = 0;
+      float fMin = 0;
       if (HasColOfType(cWikiTableCol.nType.OLD_Cat_Num_Min))
       {
-       num1 = cWiki.ReadSng(oRow.WTItem(cWikiTableCol.nType.OLD_Cat_Num_Min), 0, 0);
+       fMin = cWiki.ReadSng(oRow.WTItem(cWikiTableCol.nType.OLD_Cat_Num_Min), 0, 0);
       }
-      float num2 = 0;
+      float fMax = 0;
       if (HasColOfType(cWikiTableCol.nType.OLD_Cat_Num_Max))
       {
-       num2 = cWiki.ReadSng(oRow.WTItem(cWikiTableCol.nType.OLD_Cat_Num_Max), 0, 0);
+       fMax = cWiki.ReadSng(oRow.WTItem(cWikiTableCol.nType.OLD_Cat_Num_Max), 0, 0);
       }
-      sScope = cCatItem.ScopeFromRange(num1, num2);
+      sScope = cCatItem.ScopeFromRange(fMin, fMax);
       break;
      case nType.OLD_VF_CatText:
-      string str1 = "";
+      string sMin = "";
       if (HasColOfType(cWikiTableCol.nType.OLD_Cat_Text_Min))
       {
-       str1 = cWiki.ReadText(oRow.WTItem(cWikiTableCol.nType.OLD_Cat_Text_Min), false, false);
+       sMin = cWiki.ReadText(oRow.WTItem(cWikiTableCol.nType.OLD_Cat_Text_Min), false, false);
       }
-      string str2 = "";
+      string sMax = "";
       if (HasColOfType(cWikiTableCol.nType.OLD_Cat_Text_Max))
       {
-       str2 = cWiki.ReadText(oRow.WTItem(cWikiTableCol.nType.OLD_Cat_Text_Max), false, false);
+       sMax = cWiki.ReadText(oRow.WTItem(cWikiTableCol.nType.OLD_Cat_Text_Max), false, false);
       }
-      sScope = cCatItem.ScopeFromRange(str1, str2);
+      sScope = cCatItem.ScopeFromRange(sMin, sMax);
       break;
      default:
       gM.UnexpectedCase("");
@@ -783,9 +783,9 @@ namespace Vok.Core.Online.Wiki
 
    // Treat lines
    cVoc oVocLast = null;
-   foreach (cWikiTableRow oRow1 in this.mRows)
+   foreach (cWikiTableRow oRow in this.mRows)
    {
-    if (oRow1.IsValid)
+    if (oRow.IsValid)
     {
      // A row is joined to the previous entry only if both main cells are exactly "~" and some add
      // cell has content. A joined row adds sense units to the previous entry instead of creating a
@@ -803,14 +803,14 @@ namespace Vok.Core.Online.Wiki
      {
       bJoinSense = false;
      }
-     else if (string.IsNullOrEmpty(gV.ObjStr(oRow1.WTItem(oColAddW), "", "").Trim()) && string.IsNullOrEmpty(gV.ObjStr(oRow1.WTItem(oColAddS), "", "").Trim()))
+     else if (string.IsNullOrEmpty(gV.ObjStr(oRow.WTItem(oColAddW), "", "").Trim()) && string.IsNullOrEmpty(gV.ObjStr(oRow.WTItem(oColAddS), "", "").Trim()))
      {
       bJoinSense = false;
      }
      else
      {
-      string sCheckMainW = gV.ObjStr(oRow1.WTItem(oColMainW), "", "").Trim();
-      string sCheckMainS = gV.ObjStr(oRow1.WTItem(oColMainS), "", "").Trim();
+      string sCheckMainW = gV.ObjStr(oRow.WTItem(oColMainW), "", "").Trim();
+      string sCheckMainS = gV.ObjStr(oRow.WTItem(oColMainS), "", "").Trim();
       bJoinSense = ((sCheckMainW == "~") && (sCheckMainS == "~"));
      }
 
@@ -824,11 +824,11 @@ namespace Vok.Core.Online.Wiki
         switch (oColRef.meRefFT)
         {
          case gM.nFT.CatRef:
-          oVocLast.SetRef(oColRef.msRefTable, cWiki.ReadText(oRow1.WTItem(oColRef), false, false).Trim());
+          oVocLast.SetRef(oColRef.msRefTable, cWiki.ReadText(oRow.WTItem(oColRef), false, false).Trim());
           break;
          case gM.nFT.OLD_SelRef:
           {
-           string sRef = cWiki.ReadText(oRow1.WTItem(oColRef), false, false).Trim();
+           string sRef = cWiki.ReadText(oRow.WTItem(oColRef), false, false).Trim();
            // A value that is not a plain integer is looked up by name; an unknown name is added to
            // the category with a free scope and logged.
            int iReference = cWiki.ReadInt(sRef, int.MinValue, int.MinValue);
@@ -845,12 +845,12 @@ namespace Vok.Core.Online.Wiki
             {
              sScope = oColRef.mCat.GetFreeScope();
              oColRef.mCat.Add(sValue, sScope, "");
-             vLog.AppendLineVoc(cWikiLog.nType.Err, oRow1, oColRef, gV.Tx(mUI.Res((int)gM.nResMsg.DTB_TableTreatCatRefValueMissing, "Dieser Eintrag fehlt in der Zusatztabelle '~1'! Er wurde automatisch ergänzt."), oColRef.msRefTable));
+             vLog.AppendLineVoc(cWikiLog.nType.Err, oRow, oColRef, gV.Tx(mUI.Res((int)gM.nResMsg.DTB_TableTreatCatRefValueMissing, "Dieser Eintrag fehlt in der Zusatztabelle '~1'! Er wurde automatisch ergänzt."), oColRef.msRefTable));
             }
            }
            else if (iReference < 0)
            {
-            vLog.AppendLineVoc(cWikiLog.nType.Err, oRow1, oColRef, mUI.Res((int)gM.nResMsg.PositiveIntegerOrZeroExpected, "Positive Ganzzahl oder Null erwartet!"));
+            vLog.AppendLineVoc(cWikiLog.nType.Err, oRow, oColRef, mUI.Res((int)gM.nResMsg.PositiveIntegerOrZeroExpected, "Positive Ganzzahl oder Null erwartet!"));
             sScope = "";
            }
            else
@@ -861,18 +861,18 @@ namespace Vok.Core.Online.Wiki
            break;
           }
          case gM.nFT.OLD_SelNum:
-          float num = cWiki.ReadSng(oRow1.WTItem(oColRef), float.MinValue, float.MinValue);
+          float fValue = cWiki.ReadSng(oRow.WTItem(oColRef), float.MinValue, float.MinValue);
           // Unreadable numbers are logged and stored as 0.
-          if (num == float.MinValue)
+          if (fValue == float.MinValue)
           {
-           vLog.AppendLineVoc(cWikiLog.nType.Err, oRow1, oColRef, mUI.Res((int)gM.nResMsg.DTB_TableTreatCatNumValueIssues, "Zahlenwert erwartet! Der gegenwärtige Zelleninhalt konnte nicht in eine Zahl umgewandelt werden."));
-           num = 0;
+           vLog.AppendLineVoc(cWikiLog.nType.Err, oRow, oColRef, mUI.Res((int)gM.nResMsg.DTB_TableTreatCatNumValueIssues, "Zahlenwert erwartet! Der gegenwärtige Zelleninhalt konnte nicht in eine Zahl umgewandelt werden."));
+           fValue = 0;
           }
-          oVocLast.SetRef(oColRef.msRefTable, num);
+          oVocLast.SetRef(oColRef.msRefTable, fValue);
           break;
          case gM.nFT.OLD_SelText:
          case gM.nFT.OLD_SelAttr:
-          oVocLast.SetRef(oColRef.msRefTable, cWiki.ReadText(oRow1.WTItem(oColRef), false, false).Trim());
+          oVocLast.SetRef(oColRef.msRefTable, cWiki.ReadText(oRow.WTItem(oColRef), false, false).Trim());
           break;
         }
        }
@@ -897,7 +897,7 @@ namespace Vok.Core.Online.Wiki
       string sComm = "";
       if (oColInfo != null)
       {
-       sComm = gV.ObjStr(oRow1.WTItem(oColInfo), "", "").Trim();
+       sComm = gV.ObjStr(oRow.WTItem(oColInfo), "", "").Trim();
       }
 
       cVEntry oCurEntry = null;
@@ -915,8 +915,8 @@ namespace Vok.Core.Online.Wiki
        // In a joined row the main cell holds only "~", so it is not parsed.
        if (!bJoinSense)
        {
-        string sMain = gV.ObjStr(oRow1.WTItem(oColMain), "", "").Trim();
-        if (ImportTreatBlock(vVF, oCurEntry, sMain, sComm, false, oRow1, oColMain, oColInfo, vLog, vOpt))
+        string sMain = gV.ObjStr(oRow.WTItem(oColMain), "", "").Trim();
+        if (ImportTreatBlock(vVF, oCurEntry, sMain, sComm, false, oRow, oColMain, oColInfo, vLog, vOpt))
         {
          bTreatedBit = true;
         }
@@ -924,15 +924,15 @@ namespace Vok.Core.Online.Wiki
       }
       if (oColAdd != null)
       {
-       string sAdd = gV.ObjStr(oRow1.WTItem(oColAdd), "", "").Trim();
-       if (ImportTreatBlock(vVF, oCurEntry, sAdd, sComm, true, oRow1, oColAdd, oColInfo, vLog, vOpt))
+       string sAdd = gV.ObjStr(oRow.WTItem(oColAdd), "", "").Trim();
+       if (ImportTreatBlock(vVF, oCurEntry, sAdd, sComm, true, oRow, oColAdd, oColInfo, vLog, vOpt))
        {
         bTreatedBit = true;
        }
       }
       if (!bTreatedBit)
       {
-       vLog.AppendLineVoc(cWikiLog.nType.Warning, oRow1, gV.Tx(mUI.Res((int)gM.nResMsg.DTB_SenseUnitContainsNoWords, "Dieser Eintrag enthält in Sprache ~1 weder Stichwörter noch Sätze!"), gV.CultStr(iPass)));
+       vLog.AppendLineVoc(cWikiLog.nType.Warning, oRow, gV.Tx(mUI.Res((int)gM.nResMsg.DTB_SenseUnitContainsNoWords, "Dieser Eintrag enthält in Sprache ~1 weder Stichwörter noch Sätze!"), gV.CultStr(iPass)));
        // A joined row that adds nothing leaves the previous entry unchanged; a new row gets a
        // default empty entry instead.
        if (!bJoinSense)
