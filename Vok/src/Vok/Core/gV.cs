@@ -814,18 +814,18 @@ public static class gV
     {
         if (vfntFont is null) return "";
 
-        var Str = new System.Text.StringBuilder();
-        Str.Append(vfntFont.Name).Append(maFONT_SEP);
-        Str.Append(DataStr(vfntFont.Size)).Append(maFONT_SEP);
-        Str.Append(DataStr(vfntFont.Bold)).Append(maFONT_SEP);
-        Str.Append(DataStr(vfntFont.Italic)).Append(maFONT_SEP);
-        Str.Append(DataStr(vfntFont.Underline)).Append(maFONT_SEP);
-        Str.Append(DataStr(vfntFont.Strikeout)).Append(maFONT_SEP);
-        Str.Append(DataStr((int)vfntFont.Unit)).Append(maFONT_SEP);
+        var sbFont = new System.Text.StringBuilder();
+        sbFont.Append(vfntFont.Name).Append(maFONT_SEP);
+        sbFont.Append(DataStr(vfntFont.Size)).Append(maFONT_SEP);
+        sbFont.Append(DataStr(vfntFont.Bold)).Append(maFONT_SEP);
+        sbFont.Append(DataStr(vfntFont.Italic)).Append(maFONT_SEP);
+        sbFont.Append(DataStr(vfntFont.Underline)).Append(maFONT_SEP);
+        sbFont.Append(DataStr(vfntFont.Strikeout)).Append(maFONT_SEP);
+        sbFont.Append(DataStr((int)vfntFont.Unit)).Append(maFONT_SEP);
         // GdiCharSet is a byte and is written through short, so it reads back with DataSho.
-        Str.Append(DataStr((short)vfntFont.GdiCharSet)).Append(maFONT_SEP);
-        Str.Append(DataStr(vfntFont.GdiVerticalFont));
-        return Str.ToString();
+        sbFont.Append(DataStr((short)vfntFont.GdiCharSet)).Append(maFONT_SEP);
+        sbFont.Append(DataStr(vfntFont.GdiVerticalFont));
+        return sbFont.ToString();
     }
 
     /// <summary>
@@ -1202,29 +1202,29 @@ public static class gV
     /// </summary>
     internal static bool TagsEmbrace(string vsText, int vkCur, string vsSfTag, string vsSfTagE)
     {
-        var Index = vsText.LastIndexOf(vsSfTag, vkCur, StringComparison.Ordinal);
-        if (Index < 0) return false;
-        var IndexE = vsText.LastIndexOf(vsSfTagE, vkCur, StringComparison.Ordinal);
+        var kTag = vsText.LastIndexOf(vsSfTag, vkCur, StringComparison.Ordinal);
+        if (kTag < 0) return false;
+        var kTagE = vsText.LastIndexOf(vsSfTagE, vkCur, StringComparison.Ordinal);
         // A closing tag after the last opening tag means the enclosing pair is already closed.
-        if (IndexE >= 0 && IndexE >= Index) return false;
-        Index = vsText.IndexOf(vsSfTagE, vkCur, StringComparison.Ordinal);
-        if (Index < 0) return false;
-        IndexE = vsText.IndexOf(vsSfTag, vkCur, StringComparison.Ordinal);
+        if (kTagE >= 0 && kTagE >= kTag) return false;
+        kTag = vsText.IndexOf(vsSfTagE, vkCur, StringComparison.Ordinal);
+        if (kTag < 0) return false;
+        kTagE = vsText.IndexOf(vsSfTag, vkCur, StringComparison.Ordinal);
         // An opening tag that comes before the next closing tag means vkCur is outside any pair.
-        if (IndexE >= 0 && IndexE <= Index) return false;
+        if (kTagE >= 0 && kTagE <= kTag) return false;
         return true;
     }
 
     internal static bool TagsEmbrace(string vsText, int vkCur, char vaSfTag, char vaSfTagE)
     {
-        var Index = vsText.LastIndexOf(vaSfTag, vkCur);
-        if (Index < 0) return false;
-        var IndexE = vsText.LastIndexOf(vaSfTagE, vkCur);
-        if (IndexE >= 0 && IndexE >= Index) return false;
-        Index = vsText.IndexOf(vaSfTagE, vkCur);
-        if (Index < 0) return false;
-        IndexE = vsText.IndexOf(vaSfTag, vkCur);
-        if (IndexE >= 0 && IndexE <= Index) return false;
+        var kTag = vsText.LastIndexOf(vaSfTag, vkCur);
+        if (kTag < 0) return false;
+        var kTagE = vsText.LastIndexOf(vaSfTagE, vkCur);
+        if (kTagE >= 0 && kTagE >= kTag) return false;
+        kTag = vsText.IndexOf(vaSfTagE, vkCur);
+        if (kTag < 0) return false;
+        kTagE = vsText.IndexOf(vaSfTag, vkCur);
+        if (kTagE >= 0 && kTagE <= kTag) return false;
         return true;
     }
 
@@ -1295,12 +1295,12 @@ public static class gV
             return "";
         else
         {
-            var Str = new System.Text.StringBuilder();
+            var sbChars = new System.Text.StringBuilder();
             foreach (var Char in vsChars)
             {
-                Str.Append((char)AscO(Char));
+                sbChars.Append((char)AscO(Char));
             }
-            return Str.ToString();
+            return sbChars.ToString();
         }
     }
 
@@ -1943,31 +1943,31 @@ public static class gV
         var MatchCount = 0;
         var i = 0;
         var j = 0;
-        var value1 = vValues1[i];
-        var value2 = vValues2[j];
+        var iValue1 = vValues1[i];
+        var iValue2 = vValues2[j];
         while (true)
         {
-            if (value1 < value2)
+            if (iValue1 < iValue2)
             {
                 i++;
                 if (i == vValues1.Count) return MatchCount;
-                value1 = vValues1[i];
+                iValue1 = vValues1[i];
             }
-            else if (value2 < value1)
+            else if (iValue2 < iValue1)
             {
                 j++;
                 if (j == vValues2.Count) return MatchCount;
-                value2 = vValues2[j];
+                iValue2 = vValues2[j];
             }
             else
             {
                 MatchCount++;
                 i++;
                 if (i == vValues1.Count) return MatchCount;
-                value1 = vValues1[i];
+                iValue1 = vValues1[i];
                 j++;
                 if (j == vValues2.Count) return MatchCount;
-                value2 = vValues2[j];
+                iValue2 = vValues2[j];
             }
         }
     }
