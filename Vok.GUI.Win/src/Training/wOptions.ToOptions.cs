@@ -282,19 +282,19 @@ namespace Vok.GUI.Win.Training {
         private void LoadCboPos() {
             // Both selections are saved before the lists are refilled and restored afterwards. The
             // statistic list depends on the box index from before the refill.
-            int num = cboPosBox.SelectedIndex;
-            int num2 = cboPosStat.SelectedIndex;
+            int iPosBox = cboPosBox.SelectedIndex;
+            int iPosStat = cboPosStat.SelectedIndex;
             // miChanging is a counter rather than a flag, so it stays raised through nested calls
             // until every caller has decremented it.
             miChanging++;
-            int num3 = cboPosControl.SelectedIndex;
+            int iPosControl = cboPosControl.SelectedIndex;
             // Control positions 2 and 3 use the above/below wording for the box and statistic
             // lists. All other positions, including -1, use the left/right wording.
-            if (num3 == 2 || num3 == 3) {
+            if (iPosControl == 2 || iPosControl == 3) {
                 gF.CboFill(cboPosBox, mUI.Res(2645, "{{Position der Kärtchen-Grafik:}} Über Steuerung und Statistik#Oben und vergrößert#Zwischen Steuerung und Statistik#Unter Steuerung und Statistik#Unten und vergrößert"), -2);
                 // Box positions 1 and 4 are the enlarged entries. Each has its own statistic list;
                 // every other box index uses the default three entries.
-                switch (num) {
+                switch (iPosBox) {
                     case 1: {
                             gF.CboFill(cboPosStat, mUI.Res(2646, "{{Position der Statistik:}} Über Grafik / Steuerung#Links von Steuerung#Rechts von Steuerung"), -2);
                             break;
@@ -310,7 +310,7 @@ namespace Vok.GUI.Win.Training {
                 }
             } else {
                 gF.CboFill(cboPosBox, mUI.Res(2649, "Links von Steuerung und Statistik#Links und vergrößert#Zwischen Steuerung und Statistik#Rechts von Steuerung und Statistik#Rechts und vergrößert"), -2);
-                switch (num) {
+                switch (iPosBox) {
                     case 1: {
                             gF.CboFill(cboPosStat, mUI.Res(2650, "Links von Grafik / Steuerung#Über Steuerung#Unter Steuerung"), -2);
                             break;
@@ -325,20 +325,20 @@ namespace Vok.GUI.Win.Training {
                         }
                 }
             }
-            gF.SetCbo(cboPosBox, num);
-            gF.SetCbo(cboPosStat, num2);
+            gF.SetCbo(cboPosBox, iPosBox);
+            gF.SetCbo(cboPosStat, iPosStat);
             miChanging--;
         }
 
         private void LoadCboPosRtf() {
             int selectedIndex = cboPosRtf.SelectedIndex;
             miChanging++;
-            int num = cboPosQA.SelectedIndex;
+            int iPosQA = cboPosQA.SelectedIndex;
             // QA positions 0 and 1 offer three input-field positions, and 2 and 3 offer two. Any
             // other index leaves the list unchanged.
-            if (num == 0 | num == 1) {
+            if (iPosQA == 0 | iPosQA == 1) {
                 gF.CboFill(cboPosRtf, mUI.Res(2653, "{{Position des Eingabefelds:}} Über Frage / Antwort#Unter Frage / Antwort#Zwischen Frage / Antwort"), -2);
-            } else if (num == 2 | num == 3) {
+            } else if (iPosQA == 2 | iPosQA == 3) {
                 gF.CboFill(cboPosRtf, mUI.Res(2654, "Über Frage / Antwort#Unter Frage / Antwort"), -2);
             }
             // Here the counter is lowered before the selection is restored, while LoadCboPos
