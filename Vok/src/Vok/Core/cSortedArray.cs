@@ -213,8 +213,8 @@ namespace Vok.Core
     {
       // A large source is appended unsorted and sorted once. A small one is inserted item by item.
       // 2*sqrt(count) is the threshold: with 100 items, more than 20 new items take the bulk path.
-      bool flag = ItemCount == 0 || vsoaSource.ItemCount > 2 * Convert.ToInt32(Math.Sqrt(ItemCount));
-      if (!flag)
+      bool bBulkAdd = ItemCount == 0 || vsoaSource.ItemCount > 2 * Convert.ToInt32(Math.Sqrt(ItemCount));
+      if (!bBulkAdd)
       {
         do
         {
@@ -525,10 +525,10 @@ namespace Vok.Core
         var j = default(int);
         for (int i = 0; i < miItemCount; i++)
         {
-          bool flag1;
+          bool bTwin;
           // j > 0 stops the first item from being compared against the default value.
-          flag1 = j > 0 && curComparer.Compare(mItems[i].SortValue, nextSortValue) == 0;
-          if (!flag1)
+          bTwin = j > 0 && curComparer.Compare(mItems[i].SortValue, nextSortValue) == 0;
+          if (!bTwin)
           {
             mItems[j] = mItems[i];
             j += 1;
@@ -878,7 +878,7 @@ namespace Vok.Core
     internal int CurrentSortPos(cSortType vtypSortValue)
     {
       FlushAndSort();
-      int result = -1;
+      int jSortPos = -1;
       IComparer<cSortType> curComparer = mCommons.mSortTypeComparer;
       int from = -1, to = miItemCount;
       while (from + 1 < to)
@@ -898,7 +898,7 @@ namespace Vok.Core
         }
       }
       // Returns -1 when the value is absent.
-      return result;
+      return jSortPos;
     }
     #endregion
   }
