@@ -63,15 +63,15 @@ namespace Vok.Core.Online.Wiki
         /// </summary>
         internal cWikiPageNames(string vsVFWikiPageName)
         {
-            string[] msPart = vsVFWikiPageName.Split(new char[] { maPAGE_NAME_SEP });
-            if (msPart.Length < 3)
+            string[] asParts = vsVFWikiPageName.Split(new char[] { maPAGE_NAME_SEP });
+            if (asParts.Length < 3)
             {
                 gM.UnexpectedCase("");
                 mbValid = false;
                 return;
             }
 
-            Initialize(msPart[0], msPart[1], msPart[2]);
+            Initialize(asParts[0], asParts[1], asParts[2]);
 
         }
 
@@ -84,7 +84,7 @@ namespace Vok.Core.Online.Wiki
             msVFFileBase = gV.SReplace(vsFileBase, msPAGE_NAME_TARGET_GROUP_SEP, "#", false);  // # cannot occur in wiki page names. use this for the target group name in the VF wiki page name (=file name on the wiki)
 
             // Reverses the mapping ("#" becomes "*"), so the page name and caption use "*".
-            string vsVFFileBaseV = gV.SReplace(vsFileBase, "#", msPAGE_NAME_TARGET_GROUP_SEP, false);  // the file name in the V+folder -
+            string sVFFileBaseV = gV.SReplace(vsFileBase, "#", msPAGE_NAME_TARGET_GROUP_SEP, false);  // the file name in the V+folder -
 
             // page names
             msPageNameIndex[1] = msPAGE_NAME_BIT_INDEX1;
@@ -93,12 +93,12 @@ namespace Vok.Core.Online.Wiki
             msPageNameIndex[2] = vsTargetGroupCode.ToUpper() + msPAGE_NAME_SEP + msPAGE_NAME_BIT_INDEX2;
             msPageNameIndex[3] = vsTargetGroupCode.ToUpper() + msPAGE_NAME_SEP + vsFolder + msPAGE_NAME_SEP + msPAGE_NAME_BIT_INDEX3;
             // Example: code "en", folder "Basics", file "a#b" gives the page name "EN:Basics:a*b".
-            msPageNameVF = vsTargetGroupCode.ToUpper() + msPAGE_NAME_SEP + vsFolder + msPAGE_NAME_SEP + vsVFFileBaseV;
+            msPageNameVF = vsTargetGroupCode.ToUpper() + msPAGE_NAME_SEP + vsFolder + msPAGE_NAME_SEP + sVFFileBaseV;
             // ref captions
             msRefCaptionIndex[1] = msPAGE_NAME_BIT_INDEX1;
             msRefCaptionIndex[2] = vsTargetGroupCode.ToUpper();
             msRefCaptionIndex[3] = vsFolder;
-            msRefCaptionVF = vsVFFileBaseV;
+            msRefCaptionVF = sVFFileBaseV;
 
             mbValid = true;
         }
@@ -178,14 +178,14 @@ namespace Vok.Core.Online.Wiki
         internal static cLanguage TargetGroup(cWikiIndex1Item vIndex1Item)
         {
             // Takes the first part of the link, which is the upper-cased target group code.
-            string[] msPart = vIndex1Item.msIndex2Link.Split(new char[] { maPAGE_NAME_SEP });
-            return new cLanguage(vIndex1Item.msNativeCaption, msPart[0]);
+            string[] asParts = vIndex1Item.msIndex2Link.Split(new char[] { maPAGE_NAME_SEP });
+            return new cLanguage(vIndex1Item.msNativeCaption, asParts[0]);
         }
 
         internal static cLanguage TargetGroup(cWikiIndex2Item vIndex2Item)
         {
-            string[] msPart = vIndex2Item.msIndex3Link.Split(new char[] { maPAGE_NAME_SEP });
-            return new cLanguage(vIndex2Item.msNativeCaption, msPart[0]);
+            string[] asParts = vIndex2Item.msIndex3Link.Split(new char[] { maPAGE_NAME_SEP });
+            return new cLanguage(vIndex2Item.msNativeCaption, asParts[0]);
         }
 
         internal string VFFileBaseWithWikiRef(cWikiRef vWikiRef)
