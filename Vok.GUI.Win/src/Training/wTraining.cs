@@ -1443,10 +1443,8 @@ namespace Vok.GUI.Win.Training
 			VscControlx.SetBounds(PicControlx.Right - VscControlx.Width, PicControlx.Top, VscControlx.Width, PicControlx.Height);
 			BringControlToFront(VscControlx, false);
 			
-			{var withBlock = VDispx;
-				withBlock.Border = mU.PicTextShowBorder(CTx);
-				withBlock.BackColor = mU.PicTextBackColor(CTx);
-			}
+			VDispx.Border = mU.PicTextShowBorder(CTx);
+			VDispx.BackColor = mU.PicTextBackColor(CTx);
 		}
 		
 		// Scrollbars of hidden text areas are only hidden here, never shown.

@@ -250,87 +250,27 @@ namespace Vok.GUI.Win.User
     /// </summary>
     internal void ColorsChanged(cColors.nResolveMode veMode)
     {
-      {
-        var withBlock = this;
-        withBlock.BackColor = cSkinWin.moCONTENT_BACK;
-      }
+      this.BackColor = cSkinWin.moCONTENT_BACK;
       pnlContent.BackColor = cSkinWin.moCONTENT_BACK;
-      {
-        var withBlock = pnlActivities;
-        withBlock.BackColor = cSkinWin.moCONTENT_BACK;
-      }
-      {
-        var withBlock = pnlTut;
-        withBlock.BackColor = cSkinWin.moCONTENT_BACK;
-      }
-      {
-        var withBlock = pnlTut1;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = picGraphTut;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = pnlTutEnd;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = pnlTutUnitSize;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = pnlTutUnitLeitner;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = pnlTutUnitProgress;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = picGraphTutUnit;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = pnlUnit;
-        withBlock.BackColor = cSkinWin.moCONTENT_BACK;
-      }
-      {
-        var withBlock = pnlUnit1;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = picGraphUnit;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = picExamUnit;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = pnlEdit;
-        withBlock.BackColor = cSkinWin.moCONTENT_BACK;
-      }
-      {
-        var withBlock = pnlEdit1;
-        withBlock.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
-      }
-      {
-        var withBlock = lblAction;
-        withBlock.ForeColor = cSkinWin.moGRAY_TEXT;
-      }
-      {
-        var withBlock = lblLinAction;
-        withBlock.BackColor = cSkinWin.moACTION_LINE;
-      }
-      {
-        var withBlock = lblLinTut;
-        withBlock.BackColor = cSkinWin.moACTION_LINE;
-      }
-      {
-        var withBlock = lblLinUnit;
-        withBlock.BackColor = cSkinWin.moACTION_LINE;
-      }
+      pnlActivities.BackColor = cSkinWin.moCONTENT_BACK;
+      pnlTut.BackColor = cSkinWin.moCONTENT_BACK;
+      pnlTut1.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      picGraphTut.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      pnlTutEnd.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      pnlTutUnitSize.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      pnlTutUnitLeitner.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      pnlTutUnitProgress.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      picGraphTutUnit.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      pnlUnit.BackColor = cSkinWin.moCONTENT_BACK;
+      pnlUnit1.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      picGraphUnit.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      picExamUnit.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      pnlEdit.BackColor = cSkinWin.moCONTENT_BACK;
+      pnlEdit1.BackColor = cSkinWin.moCUR_ACTIVITY_BACK;
+      lblAction.ForeColor = cSkinWin.moGRAY_TEXT;
+      lblLinAction.BackColor = cSkinWin.moACTION_LINE;
+      lblLinTut.BackColor = cSkinWin.moACTION_LINE;
+      lblLinUnit.BackColor = cSkinWin.moACTION_LINE;
       lblLinEdit.BackColor = cSkinWin.moACTION_LINE;
 
       mSession.W.ResolveColors(this, meForm, veMode);

@@ -625,10 +625,7 @@ namespace Vok.Core.VEntry
                             continue;
 
                         // handle container at the beginning of each Gap
-                        {
-                            var withBlock = vGap.mVAdds;
-                            withBlock.msInfoMx = DisplayInfoSReplace(withBlock.msInfoMx, vbDisplayAll, vFound);
-                        }
+                        vGap.mVAdds.msInfoMx = DisplayInfoSReplace(vGap.mVAdds.msInfoMx, vbDisplayAll, vFound);
                     }
 
                     // pass-by with infocontainer, if not vbDisplayAll and something has already been submitted
@@ -636,10 +633,7 @@ namespace Vok.Core.VEntry
                         continue;
 
                     // handle the container at the end of this line
-                    {
-                        var withBlock = vVLin.mVAdds;
-                        withBlock.msInfoMx = DisplayInfoSReplace(withBlock.msInfoMx, vbDisplayAll, vFound);
-                    }
+                    vVLin.mVAdds.msInfoMx = DisplayInfoSReplace(vVLin.mVAdds.msInfoMx, vbDisplayAll, vFound);
 
                     // exit at first match in all line except for the Dis = All mode
                     if (!vbDisplayAll && vFound.mbValue)

@@ -393,42 +393,36 @@ namespace Vok.Core.Export.Video {
 
             vSmartMobile.Initialize(vSession, vAct);
             if (vSession.mShow.SmartMobileComplex) {
-                {
-                    var withBlock = vSmartMobile;
-                    for (vj = 0; vj <= 3; vj++) {
-                        var withBlock1 = withBlock.mPics[vj];
-                        withBlock1.mbPic = mbPic[vj];
-                        withBlock1.miCont = miCont[vj];
-                        withBlock1.mOutSimple.CopyFrom(mOutSimple[vj]);
-                        withBlock1.mdDuration = mfDuration[vj];
-                    }
-                    withBlock.mdDurationPause = mfDurationPause;
-                    withBlock.mdAddDurationPerChar[1] = mfAddDurationPerChar[1];
-                    withBlock.mdAddDurationPerChar[2] = mfAddDurationPerChar[2];
-                    // Rounded to one decimal, so 2.46 becomes 2.5 frames per second.
-                    withBlock.mdVideoFrameRate = System.Math.Round(mfVideoFrameRate, 1);
+                for (vj = 0; vj <= 3; vj++) {
+                    var lPic = vSmartMobile.mPics[vj];
+                    lPic.mbPic = mbPic[vj];
+                    lPic.miCont = miCont[vj];
+                    lPic.mOutSimple.CopyFrom(mOutSimple[vj]);
+                    lPic.mdDuration = mfDuration[vj];
+                }
+                vSmartMobile.mdDurationPause = mfDurationPause;
+                vSmartMobile.mdAddDurationPerChar[1] = mfAddDurationPerChar[1];
+                vSmartMobile.mdAddDurationPerChar[2] = mfAddDurationPerChar[2];
+                // Rounded to one decimal, so 2.46 becomes 2.5 frames per second.
+                vSmartMobile.mdVideoFrameRate = System.Math.Round(mfVideoFrameRate, 1);
 
-                    for (vj = 1; vj <= 2; vj++) {
-                            withBlock.InitAudio(vj, mbAudioWrd[vj], mbAudioPhr[vj], mbAudioForm[vj], mbAudioComment[vj]);
-                    }
+                for (vj = 1; vj <= 2; vj++) {
+                        vSmartMobile.InitAudio(vj, mbAudioWrd[vj], mbAudioPhr[vj], mbAudioForm[vj], mbAudioComment[vj]);
                 }
             } else {
                 vSmartMobile.InitSimpleCont(meSimpleContBlock, meSimpleDirec, mbSimpleFourPics);
-                {
-                    var withBlock2 = vSmartMobile;
-                    for (vj = 0; vj <= 3; vj++) {
-                            withBlock2.mPics[vj].mdDuration = mfPREF_DURATION;
-                    }
+                for (vj = 0; vj <= 3; vj++) {
+                        vSmartMobile.mPics[vj].mdDuration = mfPREF_DURATION;
+                }
 
-                    withBlock2.mbPause_OLD = true;
-                    withBlock2.mdDurationPause = mfPREF_DURATION_PAUSE;
-                    withBlock2.mdAddDurationPerChar[1] = mfPREF_ADD_DURATION_PER_CHAR_1;
-                    withBlock2.mdAddDurationPerChar[2] = mfPREF_ADD_DURATION_PER_CHAR_2;
-                    withBlock2.mdVideoFrameRate = System.Math.Round(mfPREF_VIDEO_FRAME_RATE, 1);
+                vSmartMobile.mbPause_OLD = true;
+                vSmartMobile.mdDurationPause = mfPREF_DURATION_PAUSE;
+                vSmartMobile.mdAddDurationPerChar[1] = mfPREF_ADD_DURATION_PER_CHAR_1;
+                vSmartMobile.mdAddDurationPerChar[2] = mfPREF_ADD_DURATION_PER_CHAR_2;
+                vSmartMobile.mdVideoFrameRate = System.Math.Round(mfPREF_VIDEO_FRAME_RATE, 1);
 
-                    for (vj = 1; vj <= 2; vj++) {
-                            withBlock2.InitAudio(vj, true, true, true, true);
-                    }
+                for (vj = 1; vj <= 2; vj++) {
+                        vSmartMobile.InitAudio(vj, true, true, true, true);
                 }
             }
             vSmartMobile.mbUseSort = mbUseSort;
