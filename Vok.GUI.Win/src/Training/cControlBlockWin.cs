@@ -99,17 +99,17 @@ namespace Vok.GUI.Win.Training
             mmuViewRight = vmmuViewRight;
 
 
-            var withBlock = new cImageButtonWin(cmdViewLeft, this.mmuViewLeft, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Left : cResources.nButton.V4_Training_View_Left, false);
-            withBlock.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_LeftSel : cResources.nButton.V4_Training_View_LeftSel, false);
-            mImageButtonViewLeft = withBlock;
+            var lImageButtonViewLeft = new cImageButtonWin(cmdViewLeft, this.mmuViewLeft, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Left : cResources.nButton.V4_Training_View_Left, false);
+            lImageButtonViewLeft.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_LeftSel : cResources.nButton.V4_Training_View_LeftSel, false);
+            mImageButtonViewLeft = lImageButtonViewLeft;
 
-            var withBlock1 = new cImageButtonWin(cmdViewBoth, this.mmuViewBoth, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Both : cResources.nButton.V4_Training_View_Both, false);
-            withBlock1.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_BothSel : cResources.nButton.V4_Training_View_BothSel, false);
-            mImageButtonViewBoth = withBlock1;
+            var lImageButtonViewBoth = new cImageButtonWin(cmdViewBoth, this.mmuViewBoth, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Both : cResources.nButton.V4_Training_View_Both, false);
+            lImageButtonViewBoth.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_BothSel : cResources.nButton.V4_Training_View_BothSel, false);
+            mImageButtonViewBoth = lImageButtonViewBoth;
 
-            var withBlock2 = new cImageButtonWin(cmdViewRight, this.mmuViewRight, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Right : cResources.nButton.V4_Training_View_Right, false);
-            withBlock2.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_RightSel : cResources.nButton.V4_Training_View_RightSel, false);
-            mImageButtonViewRight = withBlock2;
+            var lImageButtonViewRight = new cImageButtonWin(cmdViewRight, this.mmuViewRight, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_View_Right : cResources.nButton.V4_Training_View_Right, false);
+            lImageButtonViewRight.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_View_RightSel : cResources.nButton.V4_Training_View_RightSel, false);
+            mImageButtonViewRight = lImageButtonViewRight;
         }
 
         internal void InitSuper(Button vcmdSuperPauseResume, Button vcmdSuperRight, Button vcmdSuperWrong, Button vcmdSuperLearned, ToolStripMenuItem vmmuSuperPauseResume, ToolStripMenuItem vmmuSuperRight, ToolStripMenuItem vmmuSuperWrong, ToolStripMenuItem vmmuSuperLearned, Click vdelSuperPauseResume, Click vdelSuperRight, Click vdelSuperWrong, Click vdelSuperLearned)
@@ -125,21 +125,21 @@ namespace Vok.GUI.Win.Training
             mmuSuperLearned = vmmuSuperLearned;
 
 
-            var withBlock = new cImageButtonWin(cmdSuperPauseResume, this.mmuSuperPauseResume, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
-            withBlock.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
-            mImageButtonSuperPauseResume = withBlock;
+            var lImageButtonSuperPauseResume = new cImageButtonWin(cmdSuperPauseResume, this.mmuSuperPauseResume, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
+            lImageButtonSuperPauseResume.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
+            mImageButtonSuperPauseResume = lImageButtonSuperPauseResume;
 
-            var withBlock1 = new cImageButtonWin(cmdSuperRight, this.mmuSuperRight, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
-            withBlock1.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
-            mImageButtonSuperRight = withBlock1;
+            var lImageButtonSuperRight = new cImageButtonWin(cmdSuperRight, this.mmuSuperRight, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
+            lImageButtonSuperRight.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
+            mImageButtonSuperRight = lImageButtonSuperRight;
 
-            var withBlock2 = new cImageButtonWin(cmdSuperWrong, this.mmuSuperWrong, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
-            withBlock2.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
-            mImageButtonSuperWrong = withBlock2;
+            var lImageButtonSuperWrong = new cImageButtonWin(cmdSuperWrong, this.mmuSuperWrong, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
+            lImageButtonSuperWrong.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
+            mImageButtonSuperWrong = lImageButtonSuperWrong;
 
-            var withBlock3 = new cImageButtonWin(cmdSuperLearned, this.mmuSuperLearned, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
-            withBlock3.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
-            mImageButtonSuperLearned = withBlock3;
+            var lImageButtonSuperLearned = new cImageButtonWin(cmdSuperLearned, this.mmuSuperLearned, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
+            lImageButtonSuperLearned.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
+            mImageButtonSuperLearned = lImageButtonSuperLearned;
 
             cmdSuperPauseResume.Click += (sender, e) => { vdelSuperPauseResume(); };
             cmdSuperRight.Click += (sender, e) => { vdelSuperRight(); };
@@ -168,21 +168,21 @@ namespace Vok.GUI.Win.Training
             mmuLearned = vmmuLearned;
 
 
-            var withBlock = new cImageButtonWin(cmdSolve, this.mmuSolve, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
-            withBlock.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
-            mImageButtonSolve = withBlock;
+            var lImageButtonSolve = new cImageButtonWin(cmdSolve, this.mmuSolve, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
+            lImageButtonSolve.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
+            mImageButtonSolve = lImageButtonSolve;
 
-            var withBlock1 = new cImageButtonWin(cmdRight, this.mmuRight, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
-            withBlock1.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
-            mImageButtonRight = withBlock1;
+            var lImageButtonRight = new cImageButtonWin(cmdRight, this.mmuRight, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
+            lImageButtonRight.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
+            mImageButtonRight = lImageButtonRight;
 
-            var withBlock2 = new cImageButtonWin(cmdWrong, this.mmuWrong, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
-            withBlock2.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
-            mImageButtonWrong = withBlock2;
+            var lImageButtonWrong = new cImageButtonWin(cmdWrong, this.mmuWrong, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
+            lImageButtonWrong.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
+            mImageButtonWrong = lImageButtonWrong;
 
-            var withBlock3 = new cImageButtonWin(cmdLearned, this.mmuLearned, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
-            withBlock3.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
-            mImageButtonLearned = withBlock3;
+            var lImageButtonLearned = new cImageButtonWin(cmdLearned, this.mmuLearned, mToolTip, cResources.nButton.V4_Train3_ButtonMid, false);
+            lImageButtonLearned.AddState(cResources.nButton.V4_Train3_ButtonMidSel, false);
+            mImageButtonLearned = lImageButtonLearned;
 
             cmdSolve.Click += (sender, e) => { vdelSolve(); };
             cmdRight.Click += (sender, e) => { vdelRight(); };
@@ -245,24 +245,24 @@ namespace Vok.GUI.Win.Training
             // button was passed, and the replay button of that pair is assumed present with it.
             if (cmdRecordLarge != null)
             {
-                var withBlock = new cImageButtonWin(cmdRecordLarge, mmuRecord, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Record : cResources.nButton.V4_Train2_Record, true);
-                withBlock.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_RecordSel : cResources.nButton.V4_Train2_RecordSel, false);
-                mImageButtonRecordLarge = withBlock;
+                var lImageButtonRecordLarge = new cImageButtonWin(cmdRecordLarge, mmuRecord, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Record : cResources.nButton.V4_Train2_Record, true);
+                lImageButtonRecordLarge.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_RecordSel : cResources.nButton.V4_Train2_RecordSel, false);
+                mImageButtonRecordLarge = lImageButtonRecordLarge;
 
-                var withBlock1 = new cImageButtonWin(cmdReplayLarge, mmuReplay, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Replay : cResources.nButton.V4_Train2_Replay, true);
-                withBlock1.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_ReplaySel : cResources.nButton.V4_Train2_ReplaySel, false);
-                mImageButtonReplayLarge = withBlock1;
+                var lImageButtonReplayLarge = new cImageButtonWin(cmdReplayLarge, mmuReplay, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Replay : cResources.nButton.V4_Train2_Replay, true);
+                lImageButtonReplayLarge.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_ReplaySel : cResources.nButton.V4_Train2_ReplaySel, false);
+                mImageButtonReplayLarge = lImageButtonReplayLarge;
             }
 
             if (cmdRecordSmall != null)
             {
-                var withBlock2 = new cImageButtonWin(cmdRecordSmall, mmuRecord, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Record : cResources.nButton.V4_Train1_Record, true);
-                withBlock2.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_RecordSel : cResources.nButton.V4_Train1_RecordSel, false);
-                mImageButtonRecordSmall = withBlock2;
+                var lImageButtonRecordSmall = new cImageButtonWin(cmdRecordSmall, mmuRecord, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Record : cResources.nButton.V4_Train1_Record, true);
+                lImageButtonRecordSmall.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_RecordSel : cResources.nButton.V4_Train1_RecordSel, false);
+                mImageButtonRecordSmall = lImageButtonRecordSmall;
 
-                var withBlock3 = new cImageButtonWin(cmdReplaySmall, mmuReplay, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Replay : cResources.nButton.V4_Train1_Replay, true);
-                withBlock3.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_ReplaySel : cResources.nButton.V4_Train1_ReplaySel, false);
-                mImageButtonReplaySmall = withBlock3;
+                var lImageButtonReplaySmall = new cImageButtonWin(cmdReplaySmall, mmuReplay, mToolTip, gM.Skin.V7 ? cResources.nButton.V7_Training_Replay : cResources.nButton.V4_Train1_Replay, true);
+                lImageButtonReplaySmall.AddState(gM.Skin.V7 ? cResources.nButton.V7_Training_ReplaySel : cResources.nButton.V4_Train1_ReplaySel, false);
+                mImageButtonReplaySmall = lImageButtonReplaySmall;
             }
 
             // The record size is applied after both pairs are built, so that it can find whichever

@@ -174,12 +174,10 @@ partial class wVFileSelect
         lstVFile.Items.Clear();
         if (mU.VFList is not null)
         {
-            {
-                // A folder with no files may return null, which leaves the list empty.
-                var withBlock = mU.VFList.ToVFileArray(cboFolder.Text);
-                if (withBlock is not null)
-                    lstVFile.Items.AddRange(withBlock);
-            }
+            // A folder with no files may return null, which leaves the list empty.
+            var lVFiles = mU.VFList.ToVFileArray(cboFolder.Text);
+            if (lVFiles is not null)
+                lstVFile.Items.AddRange(lVFiles);
         }
 
         // The file list was just refilled with nothing selected, so "open existing" becomes

@@ -60,11 +60,11 @@ namespace Vok.Core.Online {
 			long llDownloadResult = lDownload.DownloadFile(cUrl.UpdateIndex(gM.nVersion.V6),lsPth,null,null);
 			lDownload.Dispose();
 			if (llDownloadResult < 0 || !gIO.FileExists(lsPth)) {
-				string tmp = this.mUI.Res(4024,"Fehler{{error}}: Die Update-Informationen konnten nicht aus dem Internet geladen werden.");
-				tmp += "\r\n\r\n" + this.mUI.Res(8318,"Bitte überprüfen Sie den Internetzugang und ggf. die Einstellungen der Firewall, um dem+V+trainer den Zugriff auf das Internet zu erlauben.");
-				tmp += " " + this.mUI.Res(8319,"Klicken Sie anschließend bitte erneut auf 'Neues Update suchen'.");
-				tmp += "\r\n\r\n" + gV.Tx(this.mUI.Res(7974,"Statt die Funktion 'Online / Update suchen' zu verwenden, können Sie uns auch direkt unter der Adresse ~1 im Internet besuchen und von dort aus das Update herunterladen (Rubrik 'Support')."),cUrl.DeveloperMain);
-				this.mUI.MsgBoxWithProgramTitle(tmp,cOS.MessageBoxButtons.OK,cOS.MessageBoxIcon.None,cOS.MessageBoxDefaultButton.Button1);
+				string lsMsg = this.mUI.Res(4024,"Fehler{{error}}: Die Update-Informationen konnten nicht aus dem Internet geladen werden.");
+				lsMsg += "\r\n\r\n" + this.mUI.Res(8318,"Bitte überprüfen Sie den Internetzugang und ggf. die Einstellungen der Firewall, um dem+V+trainer den Zugriff auf das Internet zu erlauben.");
+				lsMsg += " " + this.mUI.Res(8319,"Klicken Sie anschließend bitte erneut auf 'Neues Update suchen'.");
+				lsMsg += "\r\n\r\n" + gV.Tx(this.mUI.Res(7974,"Statt die Funktion 'Online / Update suchen' zu verwenden, können Sie uns auch direkt unter der Adresse ~1 im Internet besuchen und von dort aus das Update herunterladen (Rubrik 'Support')."),cUrl.DeveloperMain);
+				this.mUI.MsgBoxWithProgramTitle(lsMsg,cOS.MessageBoxButtons.OK,cOS.MessageBoxIcon.None,cOS.MessageBoxDefaultButton.Button1);
 		return false;
 			}
 			lUpdateInfos = new cUpdateInfos();

@@ -1957,16 +1957,16 @@ namespace Vok.Core.Med.Wav
 				}
 				
 				if (vbShowSoundLength) {
-					string tmp = null;
+					string sLength = null;
 					if (vArgs.PaintingPart) {
-						tmp = gV.Tx(vUI.Res(5825, "~1 / ~2 Sek."), new[] {gV.CultStr(vArgs.FileTime_sec, 3), gV.CultStr(miNSample / (double) miSamplesPerSec, 3)});
+						sLength = gV.Tx(vUI.Res(5825, "~1 / ~2 Sek."), new[] {gV.CultStr(vArgs.FileTime_sec, 3), gV.CultStr(miNSample / (double) miSamplesPerSec, 3)});
 					}
 					else {
-						tmp = gV.Tx(vUI.Res(5826, "~1 Sek."), new[] {gV.CultStr(miNSample / (double) miSamplesPerSec, 3)});
+						sLength = gV.Tx(vUI.Res(5826, "~1 Sek."), new[] {gV.CultStr(miNSample / (double) miSamplesPerSec, 3)});
 					}
 					
 					if (vdEnlargeY > 1) {
-						tmp = gV.Tx("~1x, ", new[] {gV.CultStr(vdEnlargeY, 0, true)}) + tmp;
+						sLength = gV.Tx("~1x, ", new[] {gV.CultStr(vdEnlargeY, 0, true)}) + sLength;
 					}
 					
 					
@@ -1975,7 +1975,7 @@ namespace Vok.Core.Med.Wav
 					mTextRendererML.FirstLineOffset = 0;
 					mTextRendererML.WidthMax = vArgs.PaintWidth_px;
 					mTextRendererML.Font = secFont;
-					mTextRendererML.Text = tmp;
+					mTextRendererML.Text = sLength;
 					
 					int x = (vArgs.PaintXMin_px + (vArgs.PaintWidth_px - cOS.Pix(2) - mTextRendererML.RealWidthSingleLine()));
 					int y = (vArgs.PaintYMin_px + cOS.Pix(2));

@@ -127,14 +127,14 @@ namespace Vok.Core.Online.Wiki {
 			string lsResult; System.IO.StreamReader loReader=null;
 			lsResult="";
 			try {
-				{var withBlock = (System.Net.HttpWebResponse)vRequest.GetResponse();
-					if (withBlock.Cookies.Count > 0) {
-						foreach (System.Net.Cookie lCookie in withBlock.Cookies) {
+				{var loResponse = (System.Net.HttpWebResponse)vRequest.GetResponse();
+					if (loResponse.Cookies.Count > 0) {
+						foreach (System.Net.Cookie lCookie in loResponse.Cookies) {
 							this.mCookieColl.Add(lCookie);
 						}
 					}
 					
-					loReader = new System.IO.StreamReader(withBlock.GetResponseStream());
+					loReader = new System.IO.StreamReader(loResponse.GetResponseStream());
 					lsResult = loReader.ReadToEnd();
 				}
 			} catch (Exception exc) {

@@ -157,22 +157,22 @@ namespace Vok.Core.Tools.Audio
             if (vOpt.mbUseDatabase)
             {
                 {
-                    var withBlock = new cAudioTable(this.mShowArgs.msDatabaseDiry, vLanguage.IsoLang, false, false, gM.nVersion.V6);
-                    var My_data_path = withBlock.DataPth;
+                    var lAudioTable = new cAudioTable(this.mShowArgs.msDatabaseDiry, vLanguage.IsoLang, false, false, gM.nVersion.V6);
+                    var My_data_path = lAudioTable.DataPth;
 
                     // A missing database file does not stop the run. It only adds a warning to the
                     // final message, and no items are removed by the database.
                     if (gIO.FileExists(My_data_path))
                     {
-                        withBlock.LoadData(gM.nVersion.V6, false, false, this.mUI);
+                        lAudioTable.LoadData(gM.nVersion.V6, false, false, this.mUI);
                         // Only database entries whose status counts as OK remove an item.
-                        iInAudioTable += AudioList.RemoveItems(withBlock, cAudioTableFile.nStatusCondition.MustBeOK);
+                        iInAudioTable += AudioList.RemoveItems(lAudioTable, cAudioTableFile.nStatusCondition.MustBeOK);
                     }
                     else
                     {
                         strWarn += "\r\n\r\n" + gV.Tx(this.mUI.Res(7945, "Datei '~1' nicht gefunden: Die Vertonungs-Datenbank enthält bisher keine ~2-Vertonungen oder der Hauptordner der Datenbank wurde falsch eingestellt."), My_data_path, vLanguage.Caption);
                     }
-                    withBlock.Dispose(this.mUI);
+                    lAudioTable.Dispose(this.mUI);
                 }
             }
 
