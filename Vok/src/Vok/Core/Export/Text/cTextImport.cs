@@ -213,8 +213,8 @@ namespace Vok.Core.Export.Text {
 		}
 
 		public void InitAddStyImport(cSty vSty) {
-			var miIndex = mVF.Stys.StyIndOfSty(vSty, 0);
-			mStyImports.Add(new cStyImport(vSty, miIndex, mVF.Stys.StyToFontSize(miIndex, 0, false)));
+			var jStyInd = mVF.Stys.StyIndOfSty(vSty, 0);
+			mStyImports.Add(new cStyImport(vSty, jStyInd, mVF.Stys.StyToFontSize(jStyInd, 0, false)));
 		}
 
 		public void InitClearStyProps(int viExpectedItemCount) {
@@ -255,25 +255,25 @@ namespace Vok.Core.Export.Text {
 				// this one becomes the element's prefix, which later serves as the search string
 				// that introduces it.
 				var cInstrResult = gV.FirstInstr(kPrefix, vsCont, asElemMarks);
-				var mkStart = cInstrResult.mkStart;
+				var kStart = cInstrResult.mkStart;
 				if (!cInstrResult.Found) {
 					break;
 				}
 				lElem.mkTxtPrefix = kPrefix;
-				lElem.mkTxtElemMin = mkStart;
-				lElem.mkTxtElemMax = mkStart;
+				lElem.mkTxtElemMin = kStart;
+				lElem.mkTxtElemMax = kStart;
 				// Example: with template "[A]\t[B]" wrapped as "{[A]\t[B]}", the element "[B]"
 				// gets prefix "\t" and "[A]" gets an empty prefix.
-				lElem.msPrefix = (mkStart - kPrefix <= 0) ? "" : vsCont.Substring(kPrefix, mkStart - kPrefix);
+				lElem.msPrefix = (kStart - kPrefix <= 0) ? "" : vsCont.Substring(kPrefix, kStart - kPrefix);
 				var c = cInstrResult.msText[0];
 				switch (c) {
 					case '[':
-						var kFieldEnd = vsCont.IndexOf(']', mkStart + 1);
+						var kFieldEnd = vsCont.IndexOf(']', kStart + 1);
 						if (kFieldEnd < 0) {
 							return new cTextImportError(
-								gV.Tx(vUI.Res(3438, "Klammer ~1 fehlt!"), new[] { "]" }), mkStart, iContLen);
+								gV.Tx(vUI.Res(3438, "Klammer ~1 fehlt!"), new[] { "]" }), kStart, iContLen);
 						}
-						var sFieldCaption = vsCont.Substring(mkStart + 1, kFieldEnd - mkStart - 1);
+						var sFieldCaption = vsCont.Substring(kStart + 1, kFieldEnd - kStart - 1);
 						lElem.msCaption = "[" + sFieldCaption + "]";
 						lElem.mkTxtElemMax = kFieldEnd;
 						lElem.miGroupLevel = iLevel;
@@ -306,7 +306,7 @@ namespace Vok.Core.Export.Text {
 						}
 						if (!bFound) {
 							return new cTextImportError(
-								gV.Tx(vUI.Res(3439, "Unbekanntes Element ~1!"), new[] { lElem.msCaption }), mkStart,
+								gV.Tx(vUI.Res(3439, "Unbekanntes Element ~1!"), new[] { lElem.msCaption }), kStart,
 								sFieldCaption.Length + 2);
 						}
 						kPrefix = kFieldEnd + 1;
@@ -326,7 +326,7 @@ namespace Vok.Core.Export.Text {
 						lElem.miGroupID = iNextGroupID;
 						iGroupIDs[iLevel] = lElem.miGroupID;
 						iNextGroupID++;
-						kPrefix = mkStart + 1;
+						kPrefix = kStart + 1;
 						break;
 					case '}':
 						lElem.meBrack = cTextImportElem.nBrack.End;
@@ -336,11 +336,11 @@ namespace Vok.Core.Export.Text {
 						iLevel--;
 						// Closing the outer group before the end of the wrapped text means the
 						// user typed a surplus closing brace.
-						if (iLevel <= 0 && mkStart + 1 < vsCont.Length) {
+						if (iLevel <= 0 && kStart + 1 < vsCont.Length) {
 							return new cTextImportError(
-								gV.Tx(vUI.Res(3440, "Überschüssige Klammer ~1 !"), new[] { "}" }), mkStart, 1);
+								gV.Tx(vUI.Res(3440, "Überschüssige Klammer ~1 !"), new[] { "}" }), kStart, 1);
 						}
-						kPrefix = mkStart + 1;
+						kPrefix = kStart + 1;
 						break;
 				}
 				mElems.Add(lElem);
@@ -354,27 +354,27 @@ namespace Vok.Core.Export.Text {
 			// records the start's index as mjGroupMin; CalcSearch uses this to jump back to a
 			// group's start when a closing brace lets the group repeat.
 			for (var i = 0; i < mElems.Count; i++) {
-				var cTextImportElem2 = mElems[i];
-				if (!cTextImportElem2.IsBrackStart) {
+				var lGroupStart = mElems[i];
+				if (!lGroupStart.IsBrackStart) {
 					continue;
 				}
 				for (var j = i + 1; j < mElems.Count; j++) {
-					var cTextImportElem3 = mElems[j];
-					if (!cTextImportElem3.IsBrackEnd || cTextImportElem3.miGroupID != cTextImportElem2.miGroupID) {
+					var lGroupEnd = mElems[j];
+					if (!lGroupEnd.IsBrackEnd || lGroupEnd.miGroupID != lGroupStart.miGroupID) {
 						continue;
 					}
 					for (var k = i; k <= j; k++) {
-						var cTextImportElem4 = mElems[k];
-						if (cTextImportElem4.miGroupID == cTextImportElem2.miGroupID) {
-							cTextImportElem4.mjGroupMin = i;
+						var lGroupElem = mElems[k];
+						if (lGroupElem.miGroupID == lGroupStart.miGroupID) {
+							lGroupElem.mjGroupMin = i;
 						}
 					}
 					break;
 				}
 			}
 			var jFirstEntryStart = mElems.Count;
-			foreach (var cTextImportElem5 in mElems) {
-				cTextImportElem5.mbCanBeFound = false;
+			foreach (var lElem in mElems) {
+				lElem.mbCanBeFound = false;
 			}
 			// The first real element (index 1) is reachable at the start of each entry even
 			// without a prefix, since reading begins there.
@@ -383,78 +383,78 @@ namespace Vok.Core.Export.Text {
 			}
 			var jUnbounded = -1;
 			for (var l = 1; l < mElems.Count - 1; l++) {
-				var cTextImportElem6 = mElems[l];
+				var lElem = mElems[l];
 				// Only element 1 and elements with a prefix decide where reading continues; other
 				// elements run until the next prefix found by CalcSearch.
-				if (l == 1 || !string.IsNullOrEmpty(cTextImportElem6.msPrefix)) {
-					CalcSearch(l, cTextImportElem6);
+				if (l == 1 || !string.IsNullOrEmpty(lElem.msPrefix)) {
+					CalcSearch(l, lElem);
 					// An element with no following prefix can never end, so its index is
 					// remembered to report a missing delimiter.
-					if (cTextImportElem6.mSearches.Count == 0) {
+					if (lElem.mSearches.Count == 0) {
 						jUnbounded = l;
 					} else {
-						for (var m = 0; m < cTextImportElem6.mSearches.Count; m++) {
-							var cTextImportSearch = cTextImportElem6.mSearches[m];
-							if (cTextImportSearch.mbNextEntry) {
+						for (var jSearch = 0; jSearch < lElem.mSearches.Count; jSearch++) {
+							var lSearch = lElem.mSearches[jSearch];
+							if (lSearch.mbNextEntry) {
 								// jFirstEntryStart becomes the lowest element index reachable as the
 								// start of a new entry; elements before it would be ambiguous.
-								jFirstEntryStart = Math.Min(jFirstEntryStart, cTextImportSearch.mjElem);
+								jFirstEntryStart = Math.Min(jFirstEntryStart, lSearch.mjElem);
 							}
-							var mjElem = cTextImportSearch.mjElem;
-							var cTextImportElem7 = mElems[mjElem];
-							cTextImportElem7.mbCanBeFound = true;
-							if (m + 1 >= cTextImportElem6.mSearches.Count) {
+							var jNextElem = lSearch.mjElem;
+							var lNextElem = mElems[jNextElem];
+							lNextElem.mbCanBeFound = true;
+							if (jSearch + 1 >= lElem.mSearches.Count) {
 								continue;
 							}
-                            var m2 = m + 1;
-                            while (m2 < cTextImportElem6.mSearches.Count) {
-								var cTextImportSearch2 = cTextImportElem6.mSearches[m2];
+                            var jLaterSearch = jSearch + 1;
+                            while (jLaterSearch < lElem.mSearches.Count) {
+								var lLaterSearch = lElem.mSearches[jLaterSearch];
 								// Two successor candidates with the same introducing text could
 								// not be told apart while reading, so this is rejected.
-								if (cTextImportSearch.msText == cTextImportSearch2.msText) {
+								if (lSearch.msText == lLaterSearch.msText) {
 									return new
 									cTextImportError(
 										gV.Tx(vUI.Res(3442,
 													"Element Nr. ~1 '~2' und Nr. ~3 '~4' werden mit derselben Zeichenfolge ~5 eingeleitet!"),
 											new[] {
-												gV.CultStr(mjElem + 1), cTextImportElem7.msCaption,
-												gV.CultStr(cTextImportSearch2.mjElem + 1),
-												mElems[cTextImportSearch2.mjElem].msCaption, cTextImportSearch.msText
+												gV.CultStr(jNextElem + 1), lNextElem.msCaption,
+												gV.CultStr(lLaterSearch.mjElem + 1),
+												mElems[lLaterSearch.mjElem].msCaption, lSearch.msText
 											}),
-										cTextImportElem7.mkTxtPrefix,
-										cTextImportElem7.mkTxtElemMin - cTextImportElem7.mkTxtPrefix);
+										lNextElem.mkTxtPrefix,
+										lNextElem.mkTxtElemMin - lNextElem.mkTxtPrefix);
 								}
-                                m2++;
+                                jLaterSearch++;
 							}
 						}
 					}
 				}
 			}
 			for (var iElem = 0; iElem < mElems.Count; iElem++) {
-				var cTextImportElem10 = mElems[iElem];
+				var lElem = mElems[iElem];
 				// An element nobody searches for can only be reached if it has a prefix; without
 				// one the template is ambiguous.
-				if (!cTextImportElem10.mbCanBeFound && !cTextImportElem10.IsBrackStartOrEnd) {
-					if (string.IsNullOrEmpty(cTextImportElem10.msPrefix)) {
+				if (!lElem.mbCanBeFound && !lElem.IsBrackStartOrEnd) {
+					if (string.IsNullOrEmpty(lElem.msPrefix)) {
 						return
 						new cTextImportError(
 							gV.Tx(vUI.Res(3443, "Das Element Nr. ~1 '~2' ist nicht eindeutig abgegrenzt."),
-									new[] { gV.CultStr(iElem + 1), cTextImportElem10.msCaption }) + " " +
+									new[] { gV.CultStr(iElem + 1), lElem.msCaption }) + " " +
 							vUI.Res(3444, "Bitte geben Sie an, mit welcher Zeichenfolge es eingeleitet wird!"),
-							cTextImportElem10.mkTxtElemMin, 0);
+							lElem.mkTxtElemMin, 0);
 					}
 					gM.UnexpectedCase("");
 				}
 			}
 			if (jUnbounded >= 0) {
-				var cTextImportElem8 = mElems[jUnbounded];
+				var lUnboundedElem = mElems[jUnbounded];
 				return
 				new cTextImportError(
 					gV.Tx(
 						vUI.Res(3445,
 							"Die Abgrenzung des Elements Nr. ~1 '~2' zum nächsten Element fehlt!"),
-						new[] { gV.CultStr(jUnbounded + 1), cTextImportElem8.msCaption }), cTextImportElem8.mkTxtElemMin,
-					cTextImportElem8.mkTxtElemMax - cTextImportElem8.mkTxtElemMin + 1);
+						new[] { gV.CultStr(jUnbounded + 1), lUnboundedElem.msCaption }), lUnboundedElem.mkTxtElemMin,
+					lUnboundedElem.mkTxtElemMax - lUnboundedElem.mkTxtElemMin + 1);
 			}
 			// When a new entry can begin at element jFirstEntryStart, any field before it has no
 			// clear boundary to the end of the previous entry.
@@ -471,10 +471,10 @@ namespace Vok.Core.Export.Text {
 					}
 				}
 			}
-			foreach (var cTextImportElem9 in mElems) {
+			foreach (var lElem in mElems) {
 				// Prefixes are converted only after all checks, so error positions above still
 				// refer to the raw template text.
-				cTextImportElem9.msPrefix = cTextFile.ChangeText(cTextImportElem9.msPrefix);
+				lElem.msPrefix = cTextFile.ChangeText(lElem.msPrefix);
 			}
 			return null;
 		}
@@ -536,9 +536,9 @@ namespace Vok.Core.Export.Text {
 			// needs none.
 			var loopTo = mElems.Count - 2;
 			for (var i = 1; i <= loopTo; i++) {
-				var cTextImportElem2 = mElems[i];
-				if (i == 1 || !string.IsNullOrEmpty(cTextImportElem2.msPrefix)) {
-					CalcSearch(i, cTextImportElem2);
+				var lElem = mElems[i];
+				if (i == 1 || !string.IsNullOrEmpty(lElem.msPrefix)) {
+					CalcSearch(i, lElem);
 				}
 			}
 		}
@@ -694,17 +694,17 @@ namespace Vok.Core.Export.Text {
 						if (jGroupElem > jRepeatMax) {
 							break;
 						}
-						var cTextImportElem2 = mElems[jGroupElem];
-						iGroupMinLevel = Math.Min(iGroupMinLevel, cTextImportElem2.miGroupLevel);
-						if (!string.IsNullOrEmpty(cTextImportElem2.msPrefix)) {
-							vDestElem.AddSearch(new cTextImportSearch(cTextImportElem2.msPrefix, jGroupElem,
+						var lGroupElem = mElems[jGroupElem];
+						iGroupMinLevel = Math.Min(iGroupMinLevel, lGroupElem.miGroupLevel);
+						if (!string.IsNullOrEmpty(lGroupElem.msPrefix)) {
+							vDestElem.AddSearch(new cTextImportSearch(lGroupElem.msPrefix, jGroupElem,
 								jElem == mElems.Count - 1));
 							// A prefix at the lowest level seen so far must always occur, so
 							// nothing beyond it can follow directly.
-							if (cTextImportElem2.miGroupLevel <= iGroupMinLevel) {
+							if (lGroupElem.miGroupLevel <= iGroupMinLevel) {
 								break;
 							}
-							iSkipLevel = cTextImportElem2.miGroupLevel;
+							iSkipLevel = lGroupElem.miGroupLevel;
 							// Deeper, optional groups are skipped as a whole after their first
 							// prefix is added.
 							while (jGroupElem <= jRepeatMax && mElems[jGroupElem].miGroupLevel >= iSkipLevel) {
@@ -801,7 +801,7 @@ namespace Vok.Core.Export.Text {
 				}
 				var cReadPos = new cReadPos(kStart);
 				while (cReadPos.mkRead < kEnd) {
-					var mkRead = cReadPos.mkRead;
+					var kElemStart = cReadPos.mkRead;
 					var sElemText = mElems[jElem].NextText(msSourceText, cReadPos);
 					if (bNextEntry) {
 						// The previous entry is finished only when the next one starts, since its
@@ -842,9 +842,9 @@ namespace Vok.Core.Export.Text {
 					}
 					if (!cTextImportElem.IsBrackStartOrEnd) {
 						if (cTextImportElem.IsVocEntry) {
-							// mkRead is the text's start offset, needed to look up each
+							// kElemStart is the text's start offset, needed to look up each
 							// character's formatting in the rich text box.
-							var cStyString = StartCalcStyString(sElemText, mkRead);
+							var cStyString = StartCalcStyString(sElemText, kElemStart);
 							StartVText(cStyString, cTextImportEntry.mVEntry[cTextImportElem.Lang], cTextImportElem,
 								cTextImportElem.Lang, vUI);
 							cTextImportEntry.mbUseVLang[cTextImportElem.Lang] = true;
@@ -883,12 +883,12 @@ namespace Vok.Core.Export.Text {
 				// Imported learning results are only merged into the user's results for the fields
 				// that occurred in the template.
 				if (cTextImportFlags.AnyTransfer()) {
-					foreach (var cVoc2 in mVF.Vocs) {
-						var cTrainResult = hItems.ItemOfHash(cVoc2.ID, false);
+					foreach (var lVoc in mVF.Vocs) {
+						var cTrainResult = hItems.ItemOfHash(lVoc.ID, false);
 						if (cTrainResult == null) {
 							continue;
 						}
-						cTextImportFlags.TransferTrainResults(cTrainResult, vUser.mTrainResults.ItemOfHash(cVoc2.Hash, true));
+						cTextImportFlags.TransferTrainResults(cTrainResult, vUser.mTrainResults.ItemOfHash(lVoc.Hash, true));
 					}
 				}
 				DisposeRtf();
@@ -1021,8 +1021,8 @@ namespace Vok.Core.Export.Text {
 			}
 			// Media are extracted before additions, so a media placeholder may sit inside an
 			// addition's text.
-			var vVMedsQueue = StartVTextExtractMeds(vstsCurText);
-			Queue<cVAdds> vQueue = StartVTextExtractAdds(vstsCurText, vElem.Lang, vElem.meBlock == cTextImportElem.nBlock.Phr, vUI);
+			var lVMedsQueue = StartVTextExtractMeds(vstsCurText);
+			Queue<cVAdds> lVAddsQueue = StartVTextExtractAdds(vstsCurText, vElem.Lang, vElem.meBlock == cTextImportElem.nBlock.Phr, vUI);
 			var nStyContext = vElem.meBlock == cTextImportElem.nBlock.Wrd ? gM.nDefStyContext.Wrd : gM.nDefStyContext.Phr;
 			// For formatted text the style string carries the styles itself, so "0" stands for the
 			// default.
@@ -1043,15 +1043,15 @@ namespace Vok.Core.Export.Text {
 					bIsSentence = "!?¡¿".IndexOf(vstsCurText.Text[i]) >= 0;
 				}
 				var vsAllowedSeps = mbUseSep && !bIsSentence ? msMainTextSeps : msPAR_SEPS;
-				StartVTextSplit(vstsCurText, vVEntry, sPreStySC, vVMedsQueue, vQueue, viILang, vsAllowedSeps);
+				StartVTextSplit(vstsCurText, vVEntry, sPreStySC, lVMedsQueue, lVAddsQueue, viILang, vsAllowedSeps);
 				return;
 			}
 			// A phrase stays one line, so line breaks become " - ".
 			vstsCurText.Replace("\r\n", " - ", true);
 			vstsCurText.Replace("\r", " - ", true);
 			vstsCurText.Replace("\n", " - ", true);
-			var vVSep = new cVBits(cVBit.nSpecial.Par);
-			StartVTextEnterVLin(vVSep, vstsCurText, vVEntry, true, sPreStySC, vVMedsQueue, vQueue);
+			var lVSep = new cVBits(cVBit.nSpecial.Par);
+			StartVTextEnterVLin(lVSep, vstsCurText, vVEntry, true, sPreStySC, lVMedsQueue, lVAddsQueue);
 		}
 
 		private Queue<cVAdds> StartVTextExtractAdds(cStyString vstsCurText, int viILang, bool vbForPhr, cUI vUI) {
@@ -1105,25 +1105,25 @@ namespace Vok.Core.Export.Text {
 					if (!cInstrResult.Found) {
 						break;
 					}
-					var cStyString2 = new cStyString(cStyString, 0, cInstrResult.mkStart);
+					var lPart = new cStyString(cStyString, 0, cInstrResult.mkStart);
 					cStyString.Remove(0, cInstrResult.NextChar);
 					var cVBits = new cVBits();
-					if (gV.StrBeginsWithT(cStyString2.Text, msSEP_PAR)) {
+					if (gV.StrBeginsWithT(lPart.Text, msSEP_PAR)) {
 						cVBits.AddSpecial(cVBit.nSpecial.Par, "0");
-						cStyString2.Remove(0, msSEP_PAR.Length);
+						lPart.Remove(0, msSEP_PAR.Length);
 					}
 					var nType = gM.nAddType.None;
 					// The part's prefix picks the type: "nicht:" for wrong, "= " for right, "# "
 					// for puzzle, otherwise info.
-					if (gV.StrBeginsWithT(cStyString2.Text, stringContainingNegationsAndAlternativeName)) {
+					if (gV.StrBeginsWithT(lPart.Text, stringContainingNegationsAndAlternativeName)) {
 						nType = gM.nAddType.Wro;
-						cStyString2.Remove(0, stringContainingNegationsAndAlternativeName.Length);
-					} else if (gV.StrBeginsWithT(cStyString2.Text, "= ")) {
+						lPart.Remove(0, stringContainingNegationsAndAlternativeName.Length);
+					} else if (gV.StrBeginsWithT(lPart.Text, "= ")) {
 						nType = gM.nAddType.Rig;
-						cStyString2.Remove(0, ("= ").Length);
-					} else if (gV.StrBeginsWithT(cStyString2.Text, "# ")) {
+						lPart.Remove(0, ("= ").Length);
+					} else if (gV.StrBeginsWithT(lPart.Text, "# ")) {
 						nType = gM.nAddType.Puz;
-						cStyString2.Remove(0, "# ".Length);
+						lPart.Remove(0, "# ".Length);
 					} else {
 						nType = gM.nAddType.Inf;
 					}
@@ -1136,40 +1136,40 @@ namespace Vok.Core.Export.Text {
 						if (cVBits.IsEmpty && !bFirstInf) {
 							cVBits.AddOrAppendText("; ", "0");
 						}
-						var cVBits2 = new cVBits();
+						var lInfo = new cVBits();
 						if (meSourceFormat == nSourceFormat.PlainText) {
-							cStyString2.AppendPlainTextToCont(0, cStyString2.Length, cVBits2,
+							lPart.AppendPlainTextToCont(0, lPart.Length, lInfo,
 								mVF.DefStySC(viILang, gM.nDefStyContext.AddInf));
 						} else {
-							cStyString2.AppendFormattedTextToCont(0, cStyString2.Length, cVBits2, mVF.StysCommon);
+							lPart.AppendFormattedTextToCont(0, lPart.Length, lInfo, mVF.StysCommon);
 						}
-						cVAdds.Type(nType).AddElem(new cVBits(cVBits), cVBits2);
+						cVAdds.Type(nType).AddElem(new cVBits(cVBits), lInfo);
 						bFirstInf = false;
 						continue;
 					}
 					// Non-info parts are lists split at ", "; a trailing ", " ensures the last
 					// item is taken.
-					cStyString2.AppendText(", ", miSTY_IND_SEP);
+					lPart.AppendText(", ", miSTY_IND_SEP);
 					while (true) {
-						var kComma = cStyString2.IndexOfText(", ");
+						var kComma = lPart.IndexOfText(", ");
 						if (kComma < 0) {
 							break;
 						}
 						var kNextItem = kComma + (", ").Length;
-						var cVBits3 = new cVBits();
+						var lItem = new cVBits();
 						if (meSourceFormat == nSourceFormat.PlainText) {
-							cStyString2.AppendPlainTextToCont(0, kComma, cVBits3,
+							lPart.AppendPlainTextToCont(0, kComma, lItem,
 								mVF.DefStySC(viILang, gM.nDefStyContext.Wrd));
 						} else {
-							cStyString2.AppendFormattedTextToCont(0, kComma, cVBits3, mVF.StysCommon);
+							lPart.AppendFormattedTextToCont(0, kComma, lItem, mVF.StysCommon);
 						}
-						cVAdds.Type(nType).AddElem(new cVBits(cVBits), cVBits3);
+						cVAdds.Type(nType).AddElem(new cVBits(cVBits), lItem);
 						// Only the first item keeps the leading separator; the following ones are
 						// joined by ", ".
 						if (cVBits.IsEmpty) {
 							cVBits = new cVBits(", ", "0");
 						}
-						cStyString2.Remove(0, kNextItem);
+						lPart.Remove(0, kNextItem);
 					}
 				}
 				queue.Enqueue(cVAdds);
@@ -1273,42 +1273,42 @@ namespace Vok.Core.Export.Text {
 			// first separator.
 			var cSep = new cSep(0, "");
 			StartVTextSplitSepNum(vstsCurText, cSep, true);
-			var vVSep = cSep.IsEmpty ? new cVBits() : cSep.ToVBitsSep;
+			var lVSep = cSep.IsEmpty ? new cVBits() : cSep.ToVBitsSep;
 			var kLine = cSep.IsEmpty ? 0 : cSep.mkEnd;
 			var kSearch = kLine;
             do {
 				var cInstrResult = gV.FirstInstr(kSearch, vstsCurText.Text, vsAllowedSeps);
-				cSep cSep2;
+				cSep lNextSep;
 				if (!cInstrResult.Found) {
-					cSep2 = new cSep(vstsCurText.Length, "");
+					lNextSep = new cSep(vstsCurText.Length, "");
 				}
 				else {
-					var mkStart = cInstrResult.mkStart;
-					kSearch = mkStart + 1;
-					var msText = cInstrResult.msText;
+					var kFound = cInstrResult.mkStart;
+					kSearch = kFound + 1;
+					var sFound = cInstrResult.msText;
 					// Separators like "): " only count right after an opening bracket at the line
 					// start, and split two positions later so the bracket stays with the text.
-					if (msText == "): " || msText == ":) ") {
+					if (sFound == "): " || sFound == ":) ") {
 						if (!gV.StrContainsAtB(vstsCurText.Text, kLine, '(')) {
 							continue;
 						}
-						cSep2 = new cSep(mkStart + 2, " ");
-					} else if (msText == "]: " || msText == ":] ") {
+						lNextSep = new cSep(kFound + 2, " ");
+					} else if (sFound == "]: " || sFound == ":] ") {
 						if (!gV.StrContainsAtB(vstsCurText.Text, kLine, '[')) {
 							continue;
 						}
-						cSep2 = new cSep(mkStart + 2, " ");
+						lNextSep = new cSep(kFound + 2, " ");
 					} else {
 						// Separators inside round or square brackets are ignored; a null support
 						// array means every style supports that bracket.
-						if (vstsCurText.TagsEmbrace(mkStart, "(", ")", mbStySupportsRoundBrackets) ||
-						    vstsCurText.TagsEmbrace(mkStart, "[", "]", mbStySupportsSquareBrackets)) {
+						if (vstsCurText.TagsEmbrace(kFound, "(", ")", mbStySupportsRoundBrackets) ||
+						    vstsCurText.TagsEmbrace(kFound, "[", "]", mbStySupportsSquareBrackets)) {
 							continue;
 						}
-						cSep2 = new cSep(mkStart, msText);
+						lNextSep = new cSep(kFound, sFound);
 					}
 				}
-				int kLineEnd = cSep2.mkStart;
+				int kLineEnd = lNextSep.mkStart;
                 var kPlaceholder = kLineEnd;
                 // A run of placeholders before the separator ends the line there, so additions and
                 // media attach to the line they follow.
@@ -1327,25 +1327,25 @@ namespace Vok.Core.Export.Text {
 				}
 				if (kPlaceholder < kLineEnd) {
 					kLineEnd = kPlaceholder;
-					cSep2 = new cSep(kPlaceholder, "");
+					lNextSep = new cSep(kPlaceholder, "");
 				}
 				var cStyString = vstsCurText.SubString(kLine, kLineEnd - kLine);
 				var vsPrefixesForSrt = mbSepUseSrt ? mVF.AutoTexts(viLang).AutoText(false, cAutoText.nAutoType.Rig).PrefixesForStyBoldKeywords : null;
-				StartVTextEnterVLin(vVSep, cStyString, vVEntry, false, vsIPreStySC, vVMedsQueue, vVAddsQueue,
+				StartVTextEnterVLin(lVSep, cStyString, vVEntry, false, vsIPreStySC, vVMedsQueue, vVAddsQueue,
 					vsPrefixesForSrt);
 				// Adjacent separators, e.g. ", " followed by a paragraph mark, are merged into
 				// one.
 				while (true) {
-					var sNextSep = gV.StrContainsAtB(vstsCurText.Text, cSep2.mkEnd, vsAllowedSeps);
+					var sNextSep = gV.StrContainsAtB(vstsCurText.Text, lNextSep.mkEnd, vsAllowedSeps);
 					if (string.IsNullOrEmpty(sNextSep)) {
 						break;
 					}
-					cSep2.Add(sNextSep);
+					lNextSep.Add(sNextSep);
 				}
-				cSep2.ReplaceParAndTab(msParSeps, msTabSeps);
-				StartVTextSplitSepNum(vstsCurText, cSep2, false);
-				vVSep = cSep2.ToVBitsSep;
-				kLine = cSep2.mkEnd;
+				lNextSep.ReplaceParAndTab(msParSeps, msTabSeps);
+				StartVTextSplitSepNum(vstsCurText, lNextSep, false);
+				lVSep = lNextSep.ToVBitsSep;
+				kLine = lNextSep.mkEnd;
 				kSearch = kLine;
             } while (kSearch < vstsCurText.Length);
         }
@@ -1646,32 +1646,32 @@ namespace Vok.Core.Export.Text {
 						continue;
 					}
 				}
-				var mirStyInd = maStyDefault;
-				foreach (var mStyImport in mStyImports) {
-					var mSty = mStyImport.mSty;
+				var aStyInd = maStyDefault;
+				foreach (var lStyImport in mStyImports) {
+					var lSty = lStyImport.mSty;
 					var bMatch = false;
 					foreach (var eStyProp in meStyProps) {
 						switch (eStyProp) {
 							case cTextFileStyProp.nType.FontName:
-								bMatch = string.Compare(mSty.msFontName, font.Name, StringComparison.OrdinalIgnoreCase) == 0;
+								bMatch = string.Compare(lSty.msFontName, font.Name, StringComparison.OrdinalIgnoreCase) == 0;
 								break;
 							case cTextFileStyProp.nType.Size:
-								bMatch = mStyImport.mfSize == font.Size;
+								bMatch = lStyImport.mfSize == font.Size;
 								break;
 							case cTextFileStyProp.nType.Bold:
-								bMatch = mSty.mbBold == font.Bold;
+								bMatch = lSty.mbBold == font.Bold;
 								break;
 							case cTextFileStyProp.nType.Italic:
-								bMatch = mSty.mbItalic == font.Italic;
+								bMatch = lSty.mbItalic == font.Italic;
 								break;
 							case cTextFileStyProp.nType.Underline:
-								bMatch = mSty.mbUnderline == font.Underline;
+								bMatch = lSty.mbUnderline == font.Underline;
 								break;
 							case cTextFileStyProp.nType.StrikeOut:
-								bMatch = mSty.mbStrikeOut == font.Strikeout;
+								bMatch = lSty.mbStrikeOut == font.Strikeout;
 								break;
 							case cTextFileStyProp.nType.Color:
-								bMatch = mSty.moColor == color;
+								bMatch = lSty.moColor == color;
 								break;
 							default:
 								gM.UnexpectedCase("");
@@ -1685,10 +1685,10 @@ namespace Vok.Core.Export.Text {
 					if (!bMatch) {
 						continue;
 					}
-					mirStyInd = mStyImport.maIndexInStys;
+					aStyInd = lStyImport.maIndexInStys;
 					break;
 				}
-				stringBuilder.Append(mirStyInd);
+				stringBuilder.Append(aStyInd);
 				if (font != null) {
 					font.Dispose();
 				}
