@@ -519,7 +519,7 @@ namespace Vok.Core
       // Since we can not test with all IDMs, IDSs we need this.
       if (vbRemoveTwins)
       {
-        cSortType nextSortValue = default(cSortType);
+        cSortType lastKeptSortValue = default(cSortType);
 
         IComparer<cSortType> curComparer = mCommons.mSortTypeComparer;
         var j = default(int);
@@ -527,12 +527,12 @@ namespace Vok.Core
         {
           bool bTwin;
           // j > 0 stops the first item from being compared against the default value.
-          bTwin = j > 0 && curComparer.Compare(mItems[i].SortValue, nextSortValue) == 0;
+          bTwin = j > 0 && curComparer.Compare(mItems[i].SortValue, lastKeptSortValue) == 0;
           if (!bTwin)
           {
             mItems[j] = mItems[i];
             j += 1;
-            nextSortValue = mItems[i].SortValue;
+            lastKeptSortValue = mItems[i].SortValue;
           }
         }
 
