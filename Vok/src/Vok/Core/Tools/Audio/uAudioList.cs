@@ -158,11 +158,11 @@ namespace Vok.Core.Tools.Audio
             {
                 {
                     var lAudioTable = new cAudioTable(this.mShowArgs.msDatabaseDiry, vLanguage.IsoLang, false, false, gM.nVersion.V6);
-                    var My_data_path = lAudioTable.DataPth;
+                    var sDataPth = lAudioTable.DataPth;
 
                     // A missing database file does not stop the run. It only adds a warning to the
                     // final message, and no items are removed by the database.
-                    if (gIO.FileExists(My_data_path))
+                    if (gIO.FileExists(sDataPth))
                     {
                         lAudioTable.LoadData(gM.nVersion.V6, false, false, this.mUI);
                         // Only database entries whose status counts as OK remove an item.
@@ -170,7 +170,7 @@ namespace Vok.Core.Tools.Audio
                     }
                     else
                     {
-                        strWarn += "\r\n\r\n" + gV.Tx(this.mUI.Res(7945, "Datei '~1' nicht gefunden: Die Vertonungs-Datenbank enthält bisher keine ~2-Vertonungen oder der Hauptordner der Datenbank wurde falsch eingestellt."), My_data_path, vLanguage.Caption);
+                        strWarn += "\r\n\r\n" + gV.Tx(this.mUI.Res(7945, "Datei '~1' nicht gefunden: Die Vertonungs-Datenbank enthält bisher keine ~2-Vertonungen oder der Hauptordner der Datenbank wurde falsch eingestellt."), sDataPth, vLanguage.Caption);
                     }
                     lAudioTable.Dispose(this.mUI);
                 }
