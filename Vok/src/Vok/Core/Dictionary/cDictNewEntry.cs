@@ -133,14 +133,14 @@ namespace Vok.Core.Dictionary {
 			if (vDictOpt.mbNoTwins && mbAllowTwinCheck) {
 				// The twin keys are built in destination order; a matching entry is only shown,
 				// not entered again.
-				string cVKey1 = mVEntry[bLang12TransposedStatus ? 2 : 1].ToStringV(true);
-				string cVKey2 = mVEntry[bLang12TransposedStatus ? 1 : 2].ToStringV(true);
-				Int64 hash = cVoc.TestHash(cVKey1, cVKey2);
+				string sVKey1 = mVEntry[bLang12TransposedStatus ? 2 : 1].ToStringV(true);
+				string sVKey2 = mVEntry[bLang12TransposedStatus ? 1 : 2].ToStringV(true);
+				Int64 hash = cVoc.TestHash(sVKey1, sVKey2);
 				// The hash is compared first as a quick filter before the full strings are
 				// compared.
 				for (Int32 iV = xVFDest.VocCount - 1; iV >= 0; iV--) {
 					cVoc xVoc = xVFDest.VocOfIndex(iV);
-					if ((xVoc.Hash == hash) && (xVoc.VEntry1 == cVKey1 && xVoc.VEntry2 == cVKey2)) {
+					if ((xVoc.Hash == hash) && (xVoc.VEntry1 == sVKey1 && xVoc.VEntry2 == sVKey2)) {
 						mdelShowEnteredVocID(xVoc.ID, xVoc.BaseSort1, false);
 						return;
 					}
