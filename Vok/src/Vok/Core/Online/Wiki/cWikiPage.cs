@@ -63,40 +63,40 @@ internal cWikiPage(nType veType, string vsText, cUI vUI, cWikiLog vLog) {
     //import titles and find tables
     int iStartLine = 0;
     int iStartCol = 0;
-    int iLine2 = 0;
-    while(iLine2 < saLine.Length) {
-        string sLine2 = saLine[iLine2];
+    int iScanLine = 0;
+    while(iScanLine < saLine.Length) {
+        string sLine = saLine[iScanLine];
 
         // A line that starts and ends with "=" counts as a title even if it lies outside any
         // table.
-        if(gV.StrBeginsWithB(sLine2, "=")  &&  gV.StrEndsWithB(sLine2, "="))  mTitles.Add(new cWikiTitle(sLine2));
-        if(!gV.StrBeginsWithB(sLine2, "{|")) { iLine2++; continue; }
+        if(gV.StrBeginsWithB(sLine, "=")  &&  gV.StrEndsWithB(sLine, "="))  mTitles.Add(new cWikiTitle(sLine));
+        if(!gV.StrBeginsWithB(sLine, "{|")) { iScanLine++; continue; }
 
-        int iTableStart = iLine2;
-        for(; iLine2 < saLine.Length; iLine2++) {
-            sLine2 = saLine[iLine2];
-            if(gV.StrBeginsWithB(sLine2, "|}"))  break;
+        int iTableStart = iScanLine;
+        for(; iScanLine < saLine.Length; iScanLine++) {
+            sLine = saLine[iScanLine];
+            if(gV.StrBeginsWithB(sLine, "|}"))  break;
             }//for
         // Without a closing "|}" the rest of the page is not scanned, so later tables are lost,
         // not just this one.
-        if(iLine2 >= saLine.Length) {
+        if(iScanLine >= saLine.Length) {
             vLog.AppendLine(cWikiLog.nType.Err, iTableStart, gV.Tx(vUI.Res(7287, "Tabellenende ~1 fehlt!"), "|}"));
             break;
             }//if
-        cWikiTable wTable = new cWikiTable(this, saLine, iStartLine, iStartCol, iTableStart, iLine2, vUI, vLog);
+        cWikiTable wTable = new cWikiTable(this, saLine, iStartLine, iStartCol, iTableStart, iScanLine, vUI, vLog);
         if(wTable.IsValid)  mTables.Add(wTable);
 
         //continue
-        if(sLine2.Length > "|}".Length) {
-            iStartLine = iLine2;
+        if(sLine.Length > "|}".Length) {
+            iStartLine = iScanLine;
             iStartCol = "|}".Length;
             }//if
         else {
-            iStartLine = iLine2 + 1;
+            iStartLine = iScanLine + 1;
             iStartCol = 0;
             }//else
 
-        iLine2++;
+        iScanLine++;
         }//while
 
     // Column checks run only after all tables are cut, so one invalid table marks the whole page
