@@ -1053,9 +1053,9 @@ namespace Vok.Core.Tutorial
 						viNewVocsPerDayMax = j;
 					}
 
-					cGraphState.cEstimateVocsPerDayResult nResult1 = mGraphState.EstimateLeitner(mTutorialTemp.TutSys, vbThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
-					cGraphState.cEstimateRemainingDaysResult nResult2 = vGraphState.EstimateLeitnerRemainingDays(mTutorialTemp.TutSys, vbThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
-					nResult = new cEstimateResult(mVF, miTodayDate, nResult1, nResult2);
+					cGraphState.cEstimateVocsPerDayResult lVocsPerDayResult = mGraphState.EstimateLeitner(mTutorialTemp.TutSys, vbThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
+					cGraphState.cEstimateRemainingDaysResult lRemainingDaysResult = vGraphState.EstimateLeitnerRemainingDays(mTutorialTemp.TutSys, vbThrowBack, fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax);
+					nResult = new cEstimateResult(mVF, miTodayDate, lVocsPerDayResult, lRemainingDaysResult);
 					mGraphUI.PicToolTip = Training.Sys.cGraphState.ToolTipTextLeitner(fRefuse, viNewVocsPerDayMin, viNewVocsPerDayMax, mUI);
 					ShowTutSys();
 					break;
