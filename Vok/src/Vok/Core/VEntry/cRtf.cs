@@ -811,16 +811,16 @@ namespace Vok.Core.VEntry
                     else if (iMetaPos < 0)
                     {
                         // Kein gültiges Gap-End vorhanden, vor dem nächsten Gap-Begin einfügen
-                        char cStyleCopyFromPrev2 = msSty[iMetaPos3 - 1];
-                        Insert(iMetaPos3, "]", cStyleCopyFromPrev2, cGapCopyFromPrev, nMeta.GapEnd);
+                        char cStyleBeforeInsert = msSty[iMetaPos3 - 1];
+                        Insert(iMetaPos3, "]", cStyleBeforeInsert, cGapCopyFromPrev, nMeta.GapEnd);
                         iMetaPos = iMetaPos3;
                         sbModified = true;
                     }
                     else if ((iMetaPos3 >= 0) && (iMetaPos3 < iMetaPos))
                     {
                         // Fehlenden End-Marker vor dem nächsten Gap-Begin einfügen
-                        char cStyleCopyFromPrev2 = msSty[iMetaPos3 - 1];
-                        Insert(iMetaPos3, "]", cStyleCopyFromPrev2, cGapCopyFromPrev, nMeta.GapEnd);
+                        char cStyleBeforeInsert = msSty[iMetaPos3 - 1];
+                        Insert(iMetaPos3, "]", cStyleBeforeInsert, cGapCopyFromPrev, nMeta.GapEnd);
                         sbModified = true;
                         iMetaPos = iMetaPos3;
                     }
