@@ -1668,18 +1668,18 @@ namespace Vok.Core.Dictionary
 		private static string RtfFormatDictXmlGetContent(string vsDictPth, long vlReadPos, int viReadLength, cDict vDict)
 		{
 			var pFileStr = new System.IO.FileStream(vsDictPth, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
-			var arrHalfriff = new byte[viReadLength];
+			var arrBytes = new byte[viReadLength];
 			// Reads viReadLength bytes at the stored byte offset. A short read is flagged, and
 			// only the bytes actually read are decoded with the dictionary's encoding.
 			pFileStr.Position = vlReadPos;
-			int iHalfriffRead = pFileStr.Read(arrHalfriff, 0, viReadLength);
-			if (iHalfriffRead != viReadLength)
+			int iBytesRead = pFileStr.Read(arrBytes, 0, viReadLength);
+			if (iBytesRead != viReadLength)
 			{
 				gM.UnexpectedCase("");
 			}
 
 			gIO.SecureClose(pFileStr);
-			return new string(vDict.Encoding.GetChars(arrHalfriff, 0, iHalfriffRead));
+			return new string(vDict.Encoding.GetChars(arrBytes, 0, iBytesRead));
 		}
 
 		private void RtfFormatDict(cDictResult vDictResult, cDictScroll vDictScroll = null)
