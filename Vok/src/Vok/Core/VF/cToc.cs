@@ -1971,10 +1971,10 @@ namespace Vok.Core.VF
 			// UI only
 			// calculate All/None/NoEntry/Part in descending order,
 			// depending on whether all, none or some entries are selected within a chapter
-			cTocItem.nSelectionType[] seteaft = new cTocItem.nSelectionType[33];
+			cTocItem.nSelectionType[] aSelTypeOfLevel = new cTocItem.nSelectionType[33];
 
 			int jlevelLast = 0;
-			// Walk the list backwards so every child is seen before its parent; seteaft[level]
+			// Walk the list backwards so every child is seen before its parent; aSelTypeOfLevel[level]
 			// gathers the combined selection state of the subtree at that level and is handed to
 			// the parent once the walk reaches it.
 			for (int jmTocItem = mItems.Count - 1; jmTocItem >= 0; jmTocItem--)
@@ -1987,7 +1987,7 @@ namespace Vok.Core.VF
 				{
 					for (int jS = jlevelLast; jS <= currentItem.mjLevel; jS++)
 					{
-						seteaft[jS] = cTocItem.nSelectionType.NoEntry;
+						aSelTypeOfLevel[jS] = cTocItem.nSelectionType.NoEntry;
 					}
 				}
 				if (currentItem.HasEntries)
@@ -2011,18 +2011,18 @@ namespace Vok.Core.VF
 					// For example, a parent with one All child and one None child ends up as Part.
 					for (int jS = 0; jS <= currentItem.mjLevel; jS++)
 					{
-						cTocItem.nSelectionType oldSelType = seteaft[jS];
+						cTocItem.nSelectionType oldSelType = aSelTypeOfLevel[jS];
 						if (oldSelType == cTocItem.nSelectionType.NoEntry)
 						{
-							seteaft[jS] = newSelType;
+							aSelTypeOfLevel[jS] = newSelType;
 						}
 						else if (oldSelType != newSelType)
 						{
-							seteaft[jS] = cTocItem.nSelectionType.Part;
+							aSelTypeOfLevel[jS] = cTocItem.nSelectionType.Part;
 						}
 					}
 				}
-				currentItem.meSelectionType = seteaft[currentItem.mjLevel];
+				currentItem.meSelectionType = aSelTypeOfLevel[currentItem.mjLevel];
 				jlevelLast = currentItem.mjLevel;
 			} // end of for transposing child-selection to parent
 		} // CalcSelectionType
