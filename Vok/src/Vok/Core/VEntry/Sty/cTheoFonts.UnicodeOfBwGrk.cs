@@ -732,8 +732,8 @@ namespace Vok.Core.VEntry.Sty {
           // default branch steps bx back so that character is processed normally on the next loop
           // pass.
           bx--;
-          var bnEraliph = vsText[bx];
-          switch(bnEraliph) {
+          var bcharPrev = vsText[bx];
+          switch(bcharPrev) {
           // Only this subset of mark codes is accepted in front of a capital. Any other code, such
           // as '[' or '=', is left for the main switch, where it would attach to the next letter
           // to the left instead.
