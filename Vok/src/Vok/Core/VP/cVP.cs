@@ -4153,9 +4153,9 @@ namespace Vok.Core.VP
                 }
 
                 // symbols and symbol separators take the style of a neighbouring text
-                int jPipi;
+                int jLeft;
                 int jOne;
-                jPipi = 0;
+                jLeft = 0;
                 jOne = 0;
                 if (miNPrePrin > 0)
                 {
@@ -4166,12 +4166,12 @@ namespace Vok.Core.VP
                         {
                             if (gV.StrHasContent(PrePrin1.msText.Trim()))
                             {
-                                jPipi = i1;
+                                jLeft = i1;
                             }
                         }
                         else
                         {
-                            bool bRepairLeft = (jPipi > 0);
+                            bool bRepairLeft = (jLeft > 0);
                             bool bRepairRight = false;
                             if (i1 < miNPrePrin)
                             {
@@ -4186,7 +4186,7 @@ namespace Vok.Core.VP
                             }
                             if (bRepairLeft && bRepairRight)
                             {
-                                if (mPrePrin[jPipi].mjPar != PrePrin1.mjPar)
+                                if (mPrePrin[jLeft].mjPar != PrePrin1.mjPar)
                                 {
                                     bRepairLeft = false;
                                 }
@@ -4197,7 +4197,7 @@ namespace Vok.Core.VP
                             }
                             if (bRepairLeft && bRepairRight)
                             {
-                                if (gV.StrEndsWithB(mPrePrin[jPipi].msText, ' '))
+                                if (gV.StrEndsWithB(mPrePrin[jLeft].msText, ' '))
                                 {
                                     bRepairLeft = false;
                                 }
@@ -4208,7 +4208,7 @@ namespace Vok.Core.VP
                             }
                             if (bRepairLeft || bRepairRight)
                             {
-                                int jSeek = bRepairLeft ? jPipi : jOne;
+                                int jSeek = bRepairLeft ? jLeft : jOne;
 
                                 PrePrin1.miISty = mPrePrin[jSeek].miISty;
                                 PrePrin1.meUseStyAdd[0] = mPrePrin[jSeek].meUseStyAdd[0];
