@@ -189,12 +189,12 @@ namespace Vok.Core.Dictionary
         RtfLastLin.FromVocFormat(LastVLin.mCont, 0, true, true, false, StysCommon);
         Rtf.Append(RtfLastLin);
         LastVLin.mCont.Clear();
-        for (int homk = 0; homk < RtfLastLin.msText.Length; homk++)
+        for (int k = 0; k < RtfLastLin.msText.Length; k++)
         {
-          if (RtfLastLin.msSty[homk] != kStyGrammar)
+          if (RtfLastLin.msSty[k] != kStyGrammar)
           {
-            kLemmaStart = homk;
-            kPOSTextStart = homk;
+            kLemmaStart = k;
+            kPOSTextStart = k;
             break;
           }
         }
