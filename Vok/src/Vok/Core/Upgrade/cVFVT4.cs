@@ -874,23 +874,23 @@ namespace Vok.Core.Upgrade
             foreach (cVoc voc in vVFDest.Vocs)
             {
                 cVEntry ve = new cVEntry(1, voc.VEntry(1));
-                bool fome = false;
+                bool bChanged = false;
                 foreach (cVLin x in ve.mVLins)
                 {
-                    fome |= LoadFileEndConvertTheoMed(x.mVMeds, iso);
+                    bChanged |= LoadFileEndConvertTheoMed(x.mVMeds, iso);
                     if (x.mVAdds != null)
                     {
                         if (x.mVAdds.HasInf)
                         {
                             foreach (cVAddElem ai in x.mVAdds.TypeInf.mElems)
                             {
-                                fome |= LoadFileEndConvertTheoMed(ai.mVMeds, iso);
+                                bChanged |= LoadFileEndConvertTheoMed(ai.mVMeds, iso);
                             }
                         }
                     }
                 }
 
-                if (fome) voc.SetVEntry(1, ve.ToStringV(false));
+                if (bChanged) voc.SetVEntry(1, ve.ToStringV(false));
             }
         }
 
