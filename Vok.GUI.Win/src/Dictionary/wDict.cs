@@ -1268,7 +1268,7 @@ namespace Vok.GUI.Win.Dictionary{
 		vRenderer.ToControl(new cDictEntryRendererControlWin(rtfTexts[vjControl]));
 	}
 	private void RefreshCboDestVFile(cAct vSetToAct){
-		var res = mU.AvailabeDestVFiles(vSetToAct);
+		var res = mU.AvailableDestVFiles(vSetToAct);
 		cboChapter.Items.Clear();
 		// Refilling the list must not open or create a file through DestVFileChanged.
 		mbChangingCboDestVFile = true;

@@ -1553,7 +1553,7 @@ namespace Vok.Core.Dictionary
 			}
 		}
 
-		public cAvailableDestVFilesResult AvailabeDestVFiles(cAct vSetToAct)
+		public cAvailableDestVFilesResult AvailableDestVFiles(cAct vSetToAct)
 		{
 			string sLang = mDictFolder.Caption;
 			if (string.IsNullOrEmpty(sLang)) { return null; }
