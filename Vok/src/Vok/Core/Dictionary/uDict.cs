@@ -1810,10 +1810,10 @@ namespace Vok.Core.Dictionary
 			mChapterCat = null;
 			// The first existing chapter table wins: the fixed German names are tried before the
 			// localized ones.
-			string[] vsCharterNames = new string[] { "Kapitel", "Lektion", mUI.Res(8085, "Kapitel"), mUI.Res(8086, "Lektion{{unit}}") };
-			foreach (string sCharterName in vsCharterNames)
+			string[] vsChapterNames = new string[] { "Kapitel", "Lektion", mUI.Res(8085, "Kapitel"), mUI.Res(8086, "Lektion{{unit}}") };
+			foreach (string sChapterName in vsChapterNames)
 			{
-				var pCat = mActEnter.mVF.Cat(sCharterName);
+				var pCat = mActEnter.mVF.Cat(sChapterName);
 				if (pCat != null)
 				{
 					mChapterCat = pCat;
