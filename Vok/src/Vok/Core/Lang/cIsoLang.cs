@@ -143,7 +143,7 @@ namespace Vok.Core.Lang
 		private const string msADDON_BWHEB_OLD = "-BWHEB";
 		internal const string msADDON_AE = "-AE";
 		internal const string msADDON_BE = "-BE";
-		private const string msUNKOWN = "###";
+		private const string msUNKNOWN = "###";
 
 		internal const int miN_UI_LANG_OLD = 7;
 		internal const int miN_MEDIA_COLL_LANG_OLD = 8;
@@ -375,7 +375,7 @@ namespace Vok.Core.Lang
 		internal cIsoLang(string vsIso639_3, string vsAddOn)
 		{
 			if (string.IsNullOrEmpty(vsIso639_3) || string.IsNullOrEmpty(vsIso639_3.Trim())) {
-				msIso639_3 = msUNKOWN;
+				msIso639_3 = msUNKNOWN;
 			} else {
 				msIso639_3 = vsIso639_3.Trim().ToLower();
 			}
