@@ -276,7 +276,7 @@ namespace Vok.Core.Training.Sys
     {
       int li;
       int liNBox;
-      float lfTuttorDelay;
+      float lfTutorDelay;
       
 
       liNBox = miNBox;
@@ -335,23 +335,23 @@ namespace Vok.Core.Training.Sys
 
       for (li = 1; li <= liNBox; li++)
       {
-        lfTuttorDelay = mfRDelay[li];
+        lfTutorDelay = mfRDelay[li];
         if (vbTutSysQuotOld && veType == gM.nSysType.Tut)
         {
           // Old Tut values are 20 times larger than the new unit, so 60 becomes 3. OldFreq_UNUSED
           // multiplies by 20 to go back.
-          lfTuttorDelay = lfTuttorDelay / 20;
+          lfTutorDelay = lfTutorDelay / 20;
         }
 
         // Cleared first because the slot may only be filled again by the next box's value; the
         // last box keeps 0.
         mfRDelay[li] = 0;
         if (li > 1)
-          mfRDelay[li - 1] = lfTuttorDelay;
+          mfRDelay[li - 1] = lfTutorDelay;
         if (li < liNBox)
-          mfWDelay[li + 1] = lfTuttorDelay;
+          mfWDelay[li + 1] = lfTutorDelay;
         if (li == 1)
-          mfWDelay[li] = lfTuttorDelay;
+          mfWDelay[li] = lfTutorDelay;
 
       }
 
