@@ -2552,9 +2552,9 @@ namespace Vok.Core.Tutorial
             {
                 for (int viDayInd = vjDay - 1; viDayInd >= 0; viDayInd--)
                 {
-                    int viDayToded = mStatDays[viDayInd].miAsk;
-                    if (viDayToded > 0 && viDayToded <= viDayVocs)
-                        return viDayVocs - viDayToded;
+                    int viDayAsked = mStatDays[viDayInd].miAsk;
+                    if (viDayAsked > 0 && viDayAsked <= viDayVocs)
+                        return viDayVocs - viDayAsked;
                 }
             }
 
