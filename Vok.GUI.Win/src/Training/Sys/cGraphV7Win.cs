@@ -85,7 +85,7 @@ namespace Vok.GUI.Win.Training.Sys {
 			Int32 vjBox;
 			Int32 jGap;
 
-			Int32 jEfftXte;
+			Int32 jFirstCardOffset;
 			Int32 jEinh;
 			
 			Int32 fjTmp;
@@ -152,7 +152,7 @@ namespace Vok.GUI.Win.Training.Sys {
 			jGap = Convert.ToInt32((fjBaseWidthMax-fCard)/2);		
 			// The first card's top lies one card height plus one pixel above the base top, leaving
 			// a one-pixel line between them.
-			jEfftXte = -miCardHeight - 1;	//In V6 (negative Zahl!);
+			jFirstCardOffset = -miCardHeight - 1;	//In V6 (negative Zahl!);
 			jRechts = (Int32)Math.Ceiling(fjGap * fjBaseWidthMax);	
 
 			switch (meContentAlignX) {
@@ -178,7 +178,7 @@ namespace Vok.GUI.Win.Training.Sys {
 				miBaseLeft[vjBox] = jGut;							
         miBaseTop[vjBox] = miPicBottom - miBaseHeight;									
 				miFirstCardLeft[vjBox] = miBaseLeft[vjBox] + jGap; 
-				miFirstCardTop[vjBox] = miBaseTop[vjBox] + jEfftXte;  
+				miFirstCardTop[vjBox] = miBaseTop[vjBox] + jFirstCardOffset;  
 				jGut = jGut + jEinh;
 			
 				Single fjGapFac;
