@@ -335,11 +335,11 @@ namespace Vok.GUI.Win.Training.Sys {
 				//Box-#-Text schreiben
 				if (meBoxNumVisible == cGraphUI.nVisibility.Always || (meBoxNumVisible == cGraphUI.nVisibility.OnMouseOver && mbMouseOver)) {
 				   mTextRenderer.Font = styles.mfntBoxNum;
-					 String jXte = base.BoxCaption(jBox, mUI);
-					 mTextRenderer.Text = jXte;
+					 String jCaption = base.BoxCaption(jBox, mUI);
+					 mTextRenderer.Text = jCaption;
 					 // A caption as wide as the base or wider is cut to its first character.
-					 if (gV.StrHasContent(jXte) && mTextRenderer.Width() >= miBaseWidth) { 
-              mTextRenderer.Text = jXte.Substring(0, 1); 
+					 if (gV.StrHasContent(jCaption) && mTextRenderer.Width() >= miBaseWidth) { 
+              mTextRenderer.Text = jCaption.Substring(0, 1); 
            }
 					 Int32 jLeft = BaseMidX(jBox) - mTextRenderer.Width() / 2;			//Ausrichtung
 					 Int32 jTop = miTextBoxNumTop;
