@@ -455,10 +455,10 @@ namespace Vok.GUI.Win.Training
             cTaskPos TaskPos = CalcTaskPos(vjTask - vPagePos.mjFirstTask, vPagePos);
 
             nTaskColor eTaskColor = TaskColor(vjTask, out iProgressOrMark_100);
-            bool bIsOnwer;
-            SolidBrush brush = BrushOfTaskColor(eTaskColor, iProgressOrMark_100, out bIsOnwer);
+            bool bIsOwner;
+            SolidBrush brush = BrushOfTaskColor(eTaskColor, iProgressOrMark_100, out bIsOwner);
             g.FillRectangle(brush, TaskPos.miX, TaskPos.miY, miTaskWidth, miTaskHeight);
-            if (bIsOnwer)
+            if (bIsOwner)
             {
                 brush.Dispose();
             }

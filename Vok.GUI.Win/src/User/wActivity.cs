@@ -196,16 +196,16 @@ namespace Vok.GUI.Win.User
       // empty text from the activity count.
       mU.PrepareShow(vArgs);
       mSession.W.ShowFrameChildForm(nForm.Activity, this, mU, this);
-      ShowActivitiesOrNoAcitivity();
+      ShowActivitiesOrNoActivity();
     } //Show
 
-    private void ShowActivitiesOrNoAcitivity()
+    private void ShowActivitiesOrNoActivity()
     {
       // Exactly one of the list and the empty-plan text is visible.
       bool bCountNonZero = (mActivitiesWin.Count > 0);
       pnlActivities.Visible = bCountNonZero;
       lblNoActivities.Visible = !bCountNonZero;
-    } //ShowActivitiesOrNoAcitivity
+    } //ShowActivitiesOrNoActivity
 
     public new Size Size
     {
@@ -1006,8 +1006,8 @@ namespace Vok.GUI.Win.User
       // Close all open activities before the plan is rebuilt from the stored units and tutorials.
       // Then reshow the list or the empty text.
       mU.CloseAllActivities();
-      mU.RecalculateActivites();
-      ShowActivitiesOrNoAcitivity();
+      mU.RecalculateActivities();
+      ShowActivitiesOrNoActivity();
     } //RecalculateActivities
 
     #endregion

@@ -1193,7 +1193,7 @@ namespace Vok.GUI.Win.Training.Puzzle
 		/// Keine Medien abspielen, wenn die Methode nicht vom Ereignis lstToFind_SelectedIndexChanged ausgeführt wird.<para/>
 		/// Z.B. nicht bei Programmsteuerung 
 		/// </summary>
-		private void LstToFindSelectedIndexChanged(bool vbSuppresPlayMed)
+		private void LstToFindSelectedIndexChanged(bool vbSuppressPlayMed)
         {
             if (lstToFind.SelectedItem != null)
             {
@@ -1223,7 +1223,7 @@ namespace Vok.GUI.Win.Training.Puzzle
                 gF.SetLst(lstToFind, -1);
                 SearchShowStat();
             }
-            if (r.PlayCAbf > 0 && !vbSuppresPlayMed)
+            if (r.PlayCAbf > 0 && !vbSuppressPlayMed)
             {
                 mU.PlayCAbf(r.PlayCAbf);
             }

@@ -279,12 +279,12 @@ namespace Vok.GUI.Win.Training.Sys
             for (int jBox = 0; jBox <= miActiveBoxCount + 1; jBox++)
             {
                 Color ColStart;
-                int iboxWidth, iboxHight;
+                int iboxWidth, iboxHeight;
                 int ix, iy;
                 ix = BoxLeft(jBox);
                 iy = BoxTop(jBox);
                 iboxWidth = miBoxWidth_px;
-                iboxHight = miBoxHeight_px;
+                iboxHeight = miBoxHeight_px;
                 // The progress fraction goes from 0 for the supply box to 1 for the learned box.
                 ColStart = cSkin.ProgressColor((double)jBox / (miActiveBoxCount + 1)); // color of most intense nuance (in the middle)
                 switch (meBOX_STYLE)
@@ -292,7 +292,7 @@ namespace Vok.GUI.Win.Training.Sys
                     case nBoxStyle.Square:
                         {
                             var bb = new System.Drawing.SolidBrush(ColStart);
-                            g.FillRectangle(bb, ix, iy, iboxWidth, iboxHight);
+                            g.FillRectangle(bb, ix, iy, iboxWidth, iboxHeight);
                             bb.Dispose();
                             break;
                         }
@@ -317,14 +317,14 @@ namespace Vok.GUI.Win.Training.Sys
                                     // The outer rings fade further toward the background colour,
                                     // which gives a soft edge.
                                     var bb = new System.Drawing.SolidBrush(cColors.ColTransition(ColStart, moBackColor, fQuot));
-                                    g.FillEllipse(bb, ix - fOffset_px, iy - fOffset_px, iboxWidth + 2 * fOffset_px, iboxHight + 2 * fOffset_px);
+                                    g.FillEllipse(bb, ix - fOffset_px, iy - fOffset_px, iboxWidth + 2 * fOffset_px, iboxHeight + 2 * fOffset_px);
                                     bb.Dispose();
                                 }
                             }
 
                             // draw x'th circle
                             var brush = new SolidBrush(ColStart);
-                            g.FillEllipse(brush, ix, iy, iboxWidth, iboxHight);
+                            g.FillEllipse(brush, ix, iy, iboxWidth, iboxHeight);
                             brush.Dispose();
                             break;
                         }

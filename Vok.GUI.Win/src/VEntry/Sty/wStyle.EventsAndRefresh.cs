@@ -29,10 +29,10 @@ namespace Vok.GUI.Win.VEntry.Sty
             // The typed character is never inserted directly. The shortcut text comes only from
             // mU, and an empty result leaves the box unchanged.
             e.Handled = true;
-            string sNewShortkut = mU.TxtShortcut_KeyPress(txtShortcut.Text, e.KeyChar.ToString());
-            if (gV.StrHasContent(sNewShortkut))
+            string sNewShortcut = mU.TxtShortcut_KeyPress(txtShortcut.Text, e.KeyChar.ToString());
+            if (gV.StrHasContent(sNewShortcut))
             {
-                txtShortcut.Text = sNewShortkut;
+                txtShortcut.Text = sNewShortcut;
             }
             gF.TxtEnter(txtShortcut, null);
         }

@@ -1085,7 +1085,7 @@ namespace Vok.Core.User
             return new uTutEnd.cShowArgs(mSession.Act);
         }
 
-        public void RecalculateActivites()
+        public void RecalculateActivities()
         {
             // The activities are recalculated from the data (the true argument) and then shown
             // again.
