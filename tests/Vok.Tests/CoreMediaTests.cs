@@ -91,6 +91,25 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// A spectrum with another of the same shape added to it keeps that shape: compared with the
+    /// added one, the sum-normalised spectra match.
+    /// </summary>
+    [Fact]
+    public void FourierIntensityWithSameShapeAddedMatchesIt()
+    {
+      cFourierGraphIntensity oSum = new cFourierGraphIntensity(null, 0, 1, 1, 1, true, 0);
+      cFourierGraphIntensity oAdd = new cFourierGraphIntensity(null, 0, 1, 1, 1, true, 0);
+      foreach (cFourierGraphIntensity o in new[] { oSum, oAdd })
+      {
+        o.AddToIntensity(0, 1);
+        o.AddToIntensity(1, 3);
+        o.FinishInit(null);
+      }
+      oSum.Add(oAdd, 1);
+      Assert.Equal(0, oSum.TestAgainst(oAdd), 9);
+    }
+
+    /// <summary>
     /// A sound as the media form stores it with the default MP3 recording format: the WAV is made
     /// MP3 by the LAME encoder (lame.exe in the program's folder, here the tests' folder, where
     /// .ci/run links it), added under its key to a new media collection, which is saved; opened

@@ -121,9 +121,6 @@ namespace Vok.Core.Med.Wav
                 mdMaxIntensity = Math.Max(mdMaxIntensity, mdIntensity[jY]);
                 mdSumIntensity += mdIntensity[jY];
             }
-            // The loop has already summed the new values, so this line adds the model's weighted
-            // sum a second time. The sum is then larger than the total of the array.
-            mdSumIntensity += vModel.mdSumIntensity * vdFac;
         }
 
         internal void Dispose()
