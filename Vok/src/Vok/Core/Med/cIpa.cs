@@ -330,10 +330,9 @@ namespace Vok.Core.Med {
 				// A lone combining tilde or breve reaching here had no matching digraph. Nothing
 				// is appended for it, so the mark is dropped from the output.
 				if (gV.Confirm(false)) {
-				    // Reassigns the loop index to the first occurrence of the mark in the whole
-				    // string, not the current position; the loop then continues from there plus
-				    // one.
-				    i = vsIpa.IndexOf(c);
+				    // Searches from the current position, so the index stays on this mark and the
+				    // loop goes on after it.
+				    i = vsIpa.IndexOf(c, i);
 				    if (i >= 0) {
 					// With vbAcceptSingle771Or774 set, an input consisting of only the bare mark
 					// is accepted silently; any other occurrence still reports it.
