@@ -77,6 +77,19 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// A chapter added as the dictionary's "add chapter" adds one (cCat.Add) with a leading
+    /// backslash takes the level of the chapter before it: "\Abschnitt a" after "Lektion 1".
+    /// </summary>
+    [Fact]
+    public void ChapterWithLeadingBackslashTakesLevelOfChapterBefore()
+    {
+      cCat oCat = new cCat("Kapitel");
+      oCat.Add("Lektion 1");
+
+      Assert.Equal("Lektion 1\\Abschnitt a", oCat.Add("\\Abschnitt a").Name);
+    }
+
+    /// <summary>
     /// The editor's sort (uEdit.GetAndSortSelection: cSelection.Sort with vbSetSortToResults)
     /// stores each entry's place in the sorted list as its user order, so a later sort by user
     /// order gives the same order.

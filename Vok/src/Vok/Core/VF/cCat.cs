@@ -522,10 +522,10 @@ namespace Vok.Core.VF
             // The scope goes through the validating setter, so constructor input is normalized the
             // same way as edits.
             ScopeTextForDisplayEditAndExport = vsScope;
-            Name = vsName;  
-            msMed_UNUSED = vsMed;
             mjIndexInCat = vjIndexInCat;
             mParentCat = vParentCat;
+            Name = vsName;  
+            msMed_UNUSED = vsMed;
         }
 
         /// <summary> Clone constructor</summary>
