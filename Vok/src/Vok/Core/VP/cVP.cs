@@ -6023,7 +6023,6 @@ namespace Vok.Core.VP
             int iLength = 0;
             foreach (cVBit VBit in vCont.mVBits)
             {
-                iLength += VBit.msText.Length;
                 cSty SyVBit = mStys.StyOfShortcut(VBit.msStySC, false);
                 if (SyVBit != null)
                 {
@@ -6038,6 +6037,7 @@ namespace Vok.Core.VP
                         iLength = 0;
                     }
                 }
+                iLength += VBit.msText.Length;
             }
             if (bReverseActive)
             {
