@@ -1,6 +1,11 @@
+using System.IO;
 using Vok.Core;
+using Vok.Core.Lang;
 using Vok.Core.Training;
 using Vok.Core.Training.Sys;
+using Vok.Core.UI;
+using Vok.Core.VEntry;
+using Vok.Core.VP;
 using Xunit;
 
 namespace Vok.Tests
@@ -34,6 +39,34 @@ namespace Vok.Tests
       Assert.Equal(2, oEval.LearnedCount);
       Assert.Equal(25f, oEval.AverageMis);
       Assert.Equal(new short[] { 100, 50 }, oEval.mAbfEvals.mAbfEvals.ConvertAll(o => o.mhResult).ToArray());
+    }
+
+    /// <summary>
+    /// A misspelling list as its file keeps it (cSpellWrong.Save, then Load, which keeps the
+    /// language names only): a German word misspelt for a fill-in takes the German patterns,
+    /// not the general ones.
+    /// </summary>
+    [Fact]
+    public void MisspellingListReadFromItsFileUsesTheGermanPatternsForGerman()
+    {
+      cUI oUI = new cUI();
+      var oList = new cSpellWrong();
+      cSpellWrongLang oGeneral = oList.AddLang("*generell*", "");
+      cSpellWrongLang oGerman = oList.AddLang("*Deutsch*", "*deu*");
+      for (int i = 0; i < cSpellWrong.miLEVEL_COUNT_MAX; i++) { oGeneral.AddLevel("a>e/"); oGerman.AddLevel("a>o/"); }
+      var oFile = new cFile(gM.mInstallInfo, cFile.nLocation.Common, cFile.nType.SpellWrong, null, true);
+      try
+      {
+        oList.Save(oFile);
+        var oRead = new cSpellWrong();
+        Assert.Equal(0, oRead.Load(gM.mInstallInfo.meVersion, false, oFile, oUI));
+        cVBits oWrong = oRead.SpellWrongFirstResult(new cVBits("Haus"), new cLanguage("Deutsch", "deu"), 1, 1, null, oUI);
+        Assert.Equal("Hous", oWrong.TextSum(cVBits.nControlStyle.Ignore));
+      }
+      finally
+      {
+        File.Delete(oFile.Pth);
+      }
     }
   }
 }

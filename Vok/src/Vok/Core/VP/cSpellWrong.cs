@@ -128,10 +128,10 @@ namespace Vok.Core.VP
       for (int i = 1; i < mLangs.Count; i++)
       {
         cSpellWrongLang lCurr = mLangs[i];
-        // With a valid ISO code only the ISO list is compared, otherwise the caption against the
-        // language names; both lists are star-delimited, so the value is wrapped in stars to match
-        // whole entries only.
-        if (vLang.IsoLang != null && vLang.IsoLang.IsValid)
+        // With a valid ISO code and an ISO list only the ISO list is compared, otherwise the
+        // caption against the language names; both lists are star-delimited, so the value is
+        // wrapped in stars to match whole entries only.
+        if (vLang.IsoLang != null && vLang.IsoLang.IsValid && gV.StrHasContent(lCurr.msIsoVar))
         {
           // Only the ISO list is lower-cased here, so a mixed-case entry such as "engUS" can never
           // match.
