@@ -1,7 +1,10 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Training;
+using Vok.Core.Training.Hapi;
 using Vok.GUI.Win;
 using Xunit;
 
@@ -53,6 +56,52 @@ namespace Vok.Tests
       ((cForms)oSession.W).ShowWExamResult(new uExamResult.cShowArgs(null, oUnitOpt, 33, oUnitOpt.mScreens));
 
       Assert.Contains("12", asTexts);
+    }
+
+    /// <summary>
+    /// With only the speech languages English (UK) and Italian installed, the options' language
+    /// list holds just these two; a limit set for Italian, the second entry, is kept on OK. The
+    /// screen is taken as 1280 x 1024, on which the options form fits.
+    /// </summary>
+    [Fact]
+    public void OptionsKeepTheSpeechLimitOfTheSecondInstalledLanguage()
+    {
+      cHapi oHapi = gM.mHapi;
+      int iScreenWidth = gM.miEFFECTIVE_SCREEN_WIDTH, iScreenHeight = gM.miEFFECTIVE_SCREEN_HEIGHT;
+      string sDiry = Path.Combine(Path.GetTempPath(), "VokHapi_" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(sDiry);
+      File.WriteAllText(Path.Combine(sDiry, "ECRL_UK_WTRI.mmf"), "");
+      File.WriteAllText(Path.Combine(sDiry, "EPCW1_IT02.mmf"), "");
+      try
+      {
+        gM.mHapi = new cHapi(sDiry + Path.DirectorySeparatorChar);
+        gM.miEFFECTIVE_SCREEN_WIDTH = 1280;
+        gM.miEFFECTIVE_SCREEN_HEIGHT = 1024;
+        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        oSession.User = new Core.User.cUser(gM.mInstallInfo) { Shortcut = "GuiTrainTests" };
+        GUI.Win.Training.wOptions oForm = oSession.W.WOptions;
+        Timer oTimer = new Timer { Interval = 200 };
+        oTimer.Tick += (s, e) =>
+        {
+          oTimer.Stop();
+          oForm.cboHapiLangEdit.SelectedIndex = 1;
+          oForm.txtHapiLimitAbf.Text = "55";
+          oForm.ValidateChildren();
+          oForm.cmdOK.PerformClick();
+        };
+        oTimer.Start();
+
+        ((cForms)oSession.W).ShowWOptions(new uOptions.cShowArgs(false));
+
+        Assert.Equal(55, oSession.mTrainOpt.mhHapiLimitAbf[(int)gM.nHapiLang.IT]);
+      }
+      finally
+      {
+        gM.mHapi = oHapi;
+        gM.miEFFECTIVE_SCREEN_WIDTH = iScreenWidth;
+        gM.miEFFECTIVE_SCREEN_HEIGHT = iScreenHeight;
+        Directory.Delete(sDiry, true);
+      }
     }
   }
 }

@@ -251,9 +251,9 @@ namespace Vok.GUI.Win.Training {
             // temporary arrays, row 0 holds the Abf values and row 1 the Conn values.
             if (gV.Confirm(true)) {
                 for (int ha = 0; ha < 6; ha++) {
-                    // Slots whose combo entry has no language keep their stored values. OptionsSet
-                    // fills this mapping from the languages actually available.
-                    if (meHapiLangOfCboLI_HAPI[ha] != gM.nHapiLang.None) {
+                    // Languages with no combo entry keep their stored values. OptionsSet fills
+                    // this mapping from the languages actually available.
+                    if (Array.IndexOf(meHapiLangOfCboLI_HAPI, (gM.nHapiLang)ha) >= 0) {
                         vOpt.mhHapiGarbageAbf[ha] = mhTmpHapiGarbage_HAPI[0, ha];
                         vOpt.mhHapiLimitAbf[ha] = mhTmpHapiLimit_HAPI[0, ha];
                         vOpt.mhHapiGarbageConn[ha] = mhTmpHapiGarbage_HAPI[1, ha];
