@@ -44,9 +44,8 @@ namespace Vok.GUI.Win.Export.Voc
 			InitializeComponent();
 			cMonoProblemWin.InitializeComponent2(this);
 
-			// The flag is true during InitializeComponent only when early initialization is
-			// reported done, so Size/ClientSize setters called by the designer code can treat
-			// scaling differently before construction ends.
+			// The flag is still false during InitializeComponent, so the Size/ClientSize setters
+			// called by the designer code do their one-time scaling there and not afterwards.
 			mbInitializeDone = cMonoProblemWin.EarlyInitializeDone;
 			// Eigene Initialisierungen nach InitializeComponent
 
