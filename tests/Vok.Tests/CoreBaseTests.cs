@@ -41,6 +41,21 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// A separated string without a closing separator reads field by field to its last field,
+    /// and only then is done.
+    /// </summary>
+    [Fact]
+    public void SplitReadsEveryFieldToTheLast()
+    {
+      var oSplit = new gV.cSplit("3/7");
+
+      Assert.Equal(3, oSplit.NextDataInt());
+      Assert.False(oSplit.Done);
+      Assert.Equal(7, oSplit.NextDataInt());
+      Assert.True(oSplit.Done);
+    }
+
+    /// <summary>
     /// A licence file found in the installation never counts as valid, so the access stays the
     /// demo that SetPrefsVT5OrHigher sets.
     /// </summary>

@@ -3331,7 +3331,7 @@ public static class gV
         {
             get
             {
-                return msBit is null || !(miNextBit + 1 < msBit.Length);
+                return msBit is null || !(miNextBit < msBit.Length);
             }
         }
 
