@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Online.Wiki;
+using Vok.Core.Tools;
 using Vok.Core.Tools.Audio;
 using Vok.GUI.Win;
 using Xunit;
@@ -28,6 +29,26 @@ namespace Vok.Tests
       Assert.Equal("Basics", oRead.VFFolder);
       Assert.Equal("Verbs#Fr", oRead.VFFileBase);
       Assert.Equal(oNames.PageNameVF, oRead.PageNameVF);
+    }
+
+    // The keyboard templates read from their file replace the ones held before, so a list read
+    // again from the file it was saved to holds each template once.
+    [Fact]
+    public void TemplatesReadAgainReplaceTheOnesHeld()
+    {
+      cTemplates oTemplates = new cTemplates();
+      oTemplates.AddNew(-1);
+      cFile oFile = new cFile(gM.mInstallInfo, cFile.nLocation.Common, cFile.nType.Templates, null, true);
+      try
+      {
+        oTemplates.Save(oFile.Pth);
+        oTemplates.Load(gM.nVersion.V6, false, oFile, new cUI());
+        Assert.Single(oTemplates.mTemplates);
+      }
+      finally
+      {
+        File.Delete(oFile.Pth);
+      }
     }
 
     // Tools / Setup-Konfigurationsdateien erstellen opens the setup URL configurations: a shop

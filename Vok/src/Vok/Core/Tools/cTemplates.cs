@@ -142,8 +142,8 @@ namespace Vok.Core.Tools
         }
 
 		/// <summary>
-		/// Returns -1 on a missing file or error and 0 otherwise. Unlike LoadVT2, templates are
-		/// appended to the current list, not replacing it.
+		/// Returns -1 on a missing file or error and 0 otherwise. As in LoadVT2, the templates read
+		/// replace the current list.
 		/// </summary>
 		internal int Load(gVersion veVersion, bool vbSetPrefsIfNotFound, cFile vFile, cUI vUI)
 		{
@@ -182,6 +182,7 @@ namespace Vok.Core.Tools
 
                 int iCount = oReader.ReadInt32();
 
+                mTemplates.Clear();
                 if (iCount > 0) {
                     for (int i = 0; i < iCount; i++) {
                         mTemplates.Add(new cTemplate(veVersion, oReader));
