@@ -2,12 +2,15 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Export.Text;
 using Vok.Core.Lang;
 using Vok.Core.Med;
 using Vok.Core.Med.Wav;
 using Vok.Core.VF;
+using Vok.GUI.Win;
+using Vok.GUI.Win.Med;
 using Xunit;
 
 namespace Vok.Tests
@@ -135,6 +138,41 @@ namespace Vok.Tests
       {
         gM.mMediaCollManager.Close(sIndex, oUI);
         try { Directory.Delete(sDiry, true); } catch (IOException) { }
+      }
+    }
+
+    /// <summary>
+    /// A collection changed with Ändern in the media sources list of the file settings shows its
+    /// new file in its row and in the list's tooltip at once.
+    /// </summary>
+    [Fact]
+    public void ChangedCollectionShowsItsNewFileInItsRowAndTooltip()
+    {
+      cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      cMediaCollInfo oNewColl = new cMediaCollInfo(gM.nVersion.V6, Path.GetTempPath(), "Audio_ENG_User_New", cFile.nLocation.Personal);
+      Form oForm = new Form();
+      ListBox oLst = new ListBox();
+      ToolTip oTip = new ToolTip();
+      Button[] aCmd = Enumerable.Range(0, 7).Select(i => new Button()).ToArray();
+      oForm.Controls.Add(oLst);
+      oForm.Controls.AddRange(aCmd);
+      cMediaSourcesWin oSourcesUI = new cMediaSourcesWin(oSession, () => cIsoLang.English, (a) => new cMediaCollInfoItem(oNewColl, false), true, false,
+        oLst, aCmd[0], aCmd[1], aCmd[2], aCmd[3], aCmd[4], aCmd[5], aCmd[6], oTip);
+      cMediaSources oSources = new cMediaSources();
+      oSources.SourcesOfType(gM.nMT.Aud).AddSource(cMediaTypeSource.nType.MediaColl, false, Path.Combine(Path.GetTempPath(), "Audio_ENG_User_Old" + gM.msSUFFIX_MI(gM.nVersion.V6)));
+      try
+      {
+        oForm.Show();
+        oSourcesUI.Sources = oSources;
+        oLst.SelectedIndex = 0;
+        aCmd[4].PerformClick();
+
+        Assert.Contains("Audio_ENG_User_New", oLst.GetItemText(oLst.Items[0]));
+        Assert.Contains("Audio_ENG_User_New", oTip.GetToolTip(oLst));
+      }
+      finally
+      {
+        oForm.Dispose();
       }
     }
 

@@ -357,6 +357,7 @@ namespace Vok.Core.Med
 			{
 				lxSource.msSource = lsSource;
 				RedrawItem(ljIndex);
+				Lst_SelectedIndexChanged();
 			}
 		}
 		protected void CmdDestForNew_Click()
@@ -586,18 +587,19 @@ namespace Vok.Core.Med
 	
 	public class cMediaTypeSourceItem
 	{ //uc
-		private string msCaption;
+		private cUI mUI;
 		private cMediaTypeSource mMediaTypeSource;
 		internal cMediaTypeSourceItem(cMediaTypeSource vMediaTypeSource, cUI vUI)
 		{
 			mMediaTypeSource = vMediaTypeSource;
-			// The caption is built once here. Changes such as a new default destination only show
-			// up after the list is refilled.
-			msCaption = vMediaTypeSource.Caption(true, true, true, true, vUI);
+			mUI = vUI;
 		}
+		/// <summary>
+		/// Built from the source on each call, so an edited source shows when its row is redrawn.
+		/// </summary>
 		public override string ToString()
 		{
-			return msCaption;
+			return mMediaTypeSource.Caption(true, true, true, true, mUI);
 		}
 		internal cMediaTypeSource MediaTypeSource
 		{
