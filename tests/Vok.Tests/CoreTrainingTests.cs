@@ -1,4 +1,6 @@
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
 using Vok.Core;
 using Vok.Core.Lang;
 using Vok.Core.Training;
@@ -65,6 +67,29 @@ namespace Vok.Tests
       }
       finally
       {
+        File.Delete(oFile.Pth);
+      }
+    }
+
+    /// <summary>
+    /// A misspelling list file that needs a newer program leaves no patterns; the first
+    /// misspelling then takes the built-in ones. The version message it shows is closed.
+    /// </summary>
+    [Fact]
+    public void MisspellingWithAListFileOfANewerVersionUsesTheBuiltInPatterns()
+    {
+      cUI oUI = new cUI();
+      var oFile = new cFile(gM.mInstallInfo, cFile.nLocation.Common, cFile.nType.SpellWrong, null, true);
+      cData.SecureClose(gM.Data.CreateDataWriter(oFile.Pth, cSpellWrong.miREQ_VERSION + 99999));
+      System.EventHandler oClose = (s, e) => { foreach (Form o in Application.OpenForms.Cast<Form>().ToArray()) { if (o.Modal) o.Close(); } };
+      Application.Idle += oClose;
+      try
+      {
+        Assert.NotNull(new cSpellWrong().SpellWrongFirstResult(new cVBits("Haus"), new cLanguage("Deutsch", "deu"), 1, 1, null, oUI));
+      }
+      finally
+      {
+        Application.Idle -= oClose;
         File.Delete(oFile.Pth);
       }
     }

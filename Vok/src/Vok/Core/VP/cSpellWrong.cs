@@ -42,12 +42,13 @@ namespace Vok.Core.VP
       {
         return null;
       }
-      // Patterns are loaded lazily on first use; if the file is missing, built-in defaults are
-      // installed instead.
+      // Patterns are loaded lazily on first use; if the file is missing or gives no patterns,
+      // built-in defaults are installed instead.
       if (mLangs.Count == 0)
       {
         //  inits only the first time
         Load(gM.mInstallInfo, true, vUI);
+        if (mLangs.Count == 0) { SetPrefs(); }
       }
 
       cSpellWrongLang lLangWrong = GetSpellWrongLang(vLang);
