@@ -360,6 +360,23 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// A line's phonetics element given as IPA, copied with the line's media as the add-info swap
+    /// of the export does: the copy is a phonetics element again, with the same words and IPA.
+    /// </summary>
+    [Fact]
+    public void CopiedPhoneticsElementKeepsItsWords()
+    {
+      Core.VEntry.cVLin oLin = new Core.VEntry.cVEntry(1, "{+house").FirstVLin;
+      oLin.mVMeds.TypePho.AddElem("IPA:haʊs", false, gM.nHapiLang.UK, null);
+      var oPhon = (Core.VEntry.cVPhon)oLin.mVMeds.TypePho.FirstElem;
+
+      var oCopy = new Core.VEntry.cVMeds(oLin, oLin.mVMeds).TypePho.FirstElem as Core.VEntry.cVPhon;
+      Assert.NotNull(oCopy);
+      Assert.Equal(oPhon.mWords, oCopy.mWords);
+      Assert.Equal(oPhon.IpaCaption(true, false), oCopy.IpaCaption(true, false));
+    }
+
+    /// <summary>
     /// Lists the chunks of a RIFF file below its lists, by tag and the offset of their data.
     /// </summary>
     private static void RiffChunks(byte[] y, int iStart, int iEnd, List<KeyValuePair<string, int>> lChunks)

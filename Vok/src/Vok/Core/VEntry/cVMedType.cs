@@ -113,7 +113,7 @@ namespace Vok.Core.VEntry
             mElems = new List<cVMedElem>(vModel.ElemCount);
             foreach (cVMedElem oElem in vModel.mElems)
             {
-                mElems.Add(new cVMedElem(this, oElem));
+                mElems.Add(oElem is cVPhon oPhon ? new cVPhon(this, oPhon) : new cVMedElem(this, oElem));
             }
         }
 
@@ -151,9 +151,8 @@ namespace Vok.Core.VEntry
         {
             foreach (cVMedElem oElem in vSource.mElems)
             {
-                // The copies keep the auto-text flag. A source cVPhon comes back as a plain
-                // cVMedElem, because this overload builds plain elements.
-                this.AddElem(oElem.msText, oElem.mbIsAutoText);
+                // The copies keep the auto-text flag; a source cVPhon stays a cVPhon.
+                mElems.Add(oElem is cVPhon oPhon ? new cVPhon(this, oPhon) : new cVMedElem(this, oElem));
             }
         }
 

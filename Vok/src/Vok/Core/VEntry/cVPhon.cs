@@ -49,6 +49,15 @@ namespace Vok.Core.VEntry
             }
         }
 
+        /// <summary>Copy constructor; the lists are copied, as Dispose clears mWords.</summary>
+        internal cVPhon(cVMedType vParentMedType, cVPhon vModel)
+            : base(vParentMedType, vModel)
+        {
+            meHapiLang = vModel.meHapiLang;
+            mWords = new List<cVPhonWord>(vModel.mWords);
+            msTextWords = new List<string>(vModel.msTextWords);
+        }
+
         internal override void Dispose()
         {
             mWords.Clear();
