@@ -335,9 +335,10 @@ namespace Vok.Core.Med {
 				    i = vsIpa.IndexOf(c, i);
 				    if (i >= 0) {
 					// With vbAcceptSingle771Or774 set, an input consisting of only the bare mark
-					// is accepted silently; any other occurrence still reports it.
+					// is accepted silently; any other occurrence still reports it. A mark at the
+					// start has no character before it, so the report shows the mark alone.
 					if (!vbAcceptSingle771Or774 || vsIpa != c.ToString()) {
-					    cUI.MsgBoxNoTitle(gV.Tx(cUI.NoRes("Noch nicht berücksichtigt: ChrW(~1) nach ChrW(~2) = ~3"), new string[] { gV.DataStr((int)c), gV.DataStr((int)vsIpa[i - 1]), vsIpa.Substring(i - 1, 2) }), cOS.MessageBoxIcon.None);
+					    cUI.MsgBoxNoTitle(gV.Tx(cUI.NoRes("Noch nicht berücksichtigt: ChrW(~1) nach ChrW(~2) = ~3"), new string[] { gV.DataStr((int)c), gV.DataStr((int)vsIpa[Math.Max(i - 1, 0)]), vsIpa.Substring(Math.Max(i - 1, 0), Math.Min(i + 1, 2)) }), cOS.MessageBoxIcon.None);
 					}
 				    }
 				}
