@@ -19,8 +19,10 @@ namespace Vok.Core.Training.BreakOut
         private const char maLINK_Y = '|';
 
         internal string msName = "";
-        internal int miSIZE_X = 4;
-        internal int miSIZE_Y = 4;
+        // The grid takes the size of the layout that SetPrefs feeds in: 8 by 8 screens for the
+        // sixteen-column one, 4 by 4 for the eight-column one.
+        internal int miSIZE_X = gV.Confirm(true) ? 4 : 8;
+        internal int miSIZE_Y = gV.Confirm(true) ? 4 : 8;
 
         internal cScreen[,] mScreen;
         internal int miCurMapPosX;
