@@ -79,6 +79,29 @@ namespace Vok.Tests
       Assert.Equal(new[] { "ShopA (0 Links)" }, sListed);
     }
 
+    // In the setup URL configurations a link of the type "Upgrade ... herunterladen bei ~1" uses
+    // placeholder 1 only, so of the placeholder boxes only the first one is shown.
+    [Fact]
+    public void SetupConfigurationsShowTheBoxOfThePlaceholderTheLinkUses()
+    {
+      cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+      ToolStripItem oItem = ((ToolStripMenuItem)((MenuStrip)oSession.W.WFrame.Controls.Find("mnsMain", true)[0]).Items["mmuTools"]).DropDownItems["mmuToolsUrlConfigs"];
+      Func<string, Control> oCtl = (sName) => oSession.W.WZUrlConfig.Controls.Find(sName, true)[0];
+      bool[] bShown = null;
+      EventHandler oLink = null;
+      oLink = (s, e) => { Application.Idle -= oLink; try { ((Button)oCtl("cmdAddUrlConfig")).PerformClick(); ((Button)oCtl("cmdAddLink")).PerformClick(); ((ComboBox)oCtl("cboLinkType")).SelectedIndex = 1; bShown = new[] { oCtl("txtLinkVar1").Visible, oCtl("txtLinkVar2").Visible, oCtl("txtLinkVar3").Visible }; } finally { oSession.W.FormHide(oSession.W.WZUrlConfig, cForms.nForm.ZUrlConfig); } };
+      try
+      {
+        Application.Idle += oLink;
+        oItem.PerformClick();
+      }
+      finally
+      {
+        Application.Idle -= oLink;
+      }
+      Assert.Equal(new[] { true, false, false }, bShown);
+    }
+
     // Tools / Vertonungsliste erstellen from a source without any "SoundFile<Tab>Category<Tab>Word"
     // line writes a complete list of no records: the 28-byte header with count 0, the index of
     // the name block alone (0 and its end, 1) and the name block "/", whose end closes the data.

@@ -541,8 +541,8 @@ namespace Vok.GUI.Win.Tools.Homepage
             cUrlConfigLink? vOpt = this.CurUrlConfigLink;
             if (vOpt is null) return;
             bool bTextIfPlain = vOpt.meTextType == cUrlConfigLink.nTextType.Plain;
-            bool bUseVar1 = vOpt.IsPlaceholderUsed(2, mUI);
-            bool bUseVar2 = vOpt.IsPlaceholderUsed(1, mUI);
+            bool bUseVar1 = vOpt.IsPlaceholderUsed(1, mUI);
+            bool bUseVar2 = vOpt.IsPlaceholderUsed(2, mUI);
             bool bUseVar3 = vOpt.IsPlaceholderUsed(3, mUI);
             lblLinkTextIfPlain!.Visible = bTextIfPlain;
             txtLinkTextIfPlain!.Visible = bTextIfPlain;
