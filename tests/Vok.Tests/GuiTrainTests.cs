@@ -59,6 +59,38 @@ namespace Vok.Tests
     }
 
     /// <summary>
+    /// The BookOff key (Strg + Minustaste) in a training clears the bookmark of the entry and,
+    /// like BookOn, reports the key handled, so it does not go on to the answer box.
+    /// </summary>
+    [Fact]
+    public void BookOffKeyInTheTrainingIsHandled()
+    {
+      cUI oUI = new cUI();
+      string sPth = Path.Combine(Path.GetTempPath(), "VokTrain_" + Guid.NewGuid().ToString("N") + gM.msSUFFIX_VT());
+      try
+      {
+        cSessionWin oSession = new cSessionWin(gM.nVersion.V6, gM.mInstallInfo.mUIDefaultIsoLang, gM.mAccess.Publisher, new cFormsWin(), new GUI.Win.Info.cHelpWin(gM.nVersion.V6));
+        oSession.User = new Core.User.cUser(gM.mInstallInfo);
+        Core.VF.cAct oAct = new Core.VF.cAct(oSession.User, cFile.nLocation.Personal, sPth, new Core.Lang.cLanguage("Test", "eng"), null, "Test",
+          new Core.Lang.cLanguage("Deutsch", "deu"), new Core.Lang.cLanguage("English", "eng"), true, oUI);
+        Core.VF.cVoc oVoc = oAct.mVF.NewVoc();
+        oVoc.SetVEntries("{+Haus", "{+house");
+        oAct.mVF.AddVoc(oVoc);
+        oAct.LoadFilterSorts(oUI);
+        oSession.SetAct(oAct);
+        oAct.mFilterSorts.ItemOfVocID(oVoc.ID, true).Bookmark = true;
+        oSession.BookVocID = oVoc.ID;
+
+        Assert.True(oSession.W.WTraining.Form_KeyDown(cTrainOpt.nKey.BookOff));
+        Assert.False(oAct.mFilterSorts.ItemOfVocID(oVoc.ID).Bookmark);
+      }
+      finally
+      {
+        File.Delete(sPth);
+      }
+    }
+
+    /// <summary>
     /// With only the speech languages English (UK) and Italian installed, the options' language
     /// list holds just these two; a limit set for Italian, the second entry, is kept on OK. The
     /// screen is taken as 1280 x 1024, on which the options form fits.

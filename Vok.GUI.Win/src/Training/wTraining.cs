@@ -593,7 +593,7 @@ namespace Vok.GUI.Win.Training
 				
 				case cTrainOpt.nKey.BookOff:
 					mSession.W.WFrame.mU.CmdBook(Vok.Core.Frame.uFrame.nBookAction.BookOff);
-					return false;
+					return true;
 			}
 		}
 		catch (Exception ex)
@@ -626,10 +626,10 @@ namespace Vok.GUI.Win.Training
 		{
 			if (veKey == cTrainOpt.nKey.Record)
 			{
+				mbRecordKeyDown = false;
 				if (mU.IsButtonClickable(cControlBlock.nButton.Record))
 				{
 					mU.CmdRecord_MouseUp();
-					mbRecordKeyDown = false;
 					return true;
 				}
 			}
